@@ -1,0 +1,30 @@
+using com.solvetix.UtilG;
+using com.solvetix.Objects;
+using com.solvetix.CapStar.Util;
+
+namespace com.solvetix.CapStar.Input
+{
+    /// <summary>
+    /// Base for input readers, holding the shared input and output files.
+    /// </summary>
+    public class ReadCapStarInput
+    {
+        protected ReadAsciiFile InpFile;
+        protected WriteToTextFile OutFile;
+
+        public ReadCapStarInput(ReadAsciiFile inpFile, WriteToTextFile outFile)
+        {
+            InpFile = inpFile;
+            OutFile = outFile;
+        }
+
+        /// <summary>
+        /// The SP helpers append one space after the field as a separator.
+        /// </summary>
+        protected string Out11SP(double v) { return v.To10Chars() + " "; }
+        protected string Out14SP(double v) { return v.To13Chars() + " "; }
+        protected string Out13(double v) { return v.To13Chars(); }
+        protected string Out(int v, int n) { return CsUtil.Out(v.ToString(), n); }
+        protected string Out(string v, int n) { return CsUtil.Out(v, n); }
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.solvetix.CapStar.Objects
+{
+    public class CmGRID
+    {
+        public static double CUTLEV;
+    }
+}

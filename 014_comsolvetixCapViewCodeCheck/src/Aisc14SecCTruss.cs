@@ -1,0 +1,144 @@
+using System.Collections;
+using com.solvetix.CapView.Objects;
+using com.solvetix.Objects;
+
+namespace com.solvetix.CapView.CodeCheck
+{
+    /// <summary>
+    /// Truss-channel adapter; the channel legs come from GetChannelEqualHeight and the web depth
+    /// from GetChannelEqualWidth, all with one thickness.
+    /// </summary>
+    public class Aisc14SecCTruss : SecCTruss, IAisc14CC
+    {
+        public Aisc14SecCTruss(SecAISC sec) : base(sec) { }
+
+        public double GetTableB4d1a_bot()
+        {
+            // Leg height over the single plate thickness acts as the flange b/t.
+            return GetChannelEqualHeight() / Thickness;
+        }
+        public double GetTableB4d1a_hotw()
+        {
+            return GetWebInnerDepth2Thickness();
+        }
+        /// <summary>
+        /// Classification cases match Aisc14SecChannel, so both section types are classified alike.
+        /// </summary>
+        public Int2D GetClassifcationTable4d1aFlangeCompress(double eoFy2)
+        {
+            double bot = GetTableB4d1a_bot();
+            return new Int2D(Aisc14P16B.GetSecClassificaitonForCase1(eoFy2, bot), 1);
+        }
+        public Int2D GetClassifcationTable4d1aWebCompress(double eoFy2)
+        {
+            double hotw = GetTableB4d1a_hotw();
+            return new Int2D(Aisc14P16B.GetSecClassificaitonForCase5(eoFy2, hotw), 5);
+        }
+        public double GetTableB4d1a_LrFlange(double eoFy2)
+        {
+            return 0.56 * eoFy2;
+        }
+        public double GetTableB4d1a_LrWeb(double efy2)
+        {
+            return 1.49 * efy2;
+        }
+
+        public Int2D GetClassifcationTable4d1bFlangeFlexure(double eoFy2)
+        {
+            double bot = GetTableB4d1a_bot();
+            return new Int2D(Aisc14P16B.GetSecClassificaitonForCase10(eoFy2, bot), 10);
+        }
+
+        public Int2D GetClassifcation4FlexureMinor(double eoFy2)
+        {
+            double bot = GetTableB4d1a_bot();
+            return new Int2D(Aisc14P16B.GetSecClassificaitonForCase13(eoFy2, bot), 13);
+        }
+
+        public Int2D GetClassifcationTable4d1bWebFlexure(double eoFy2)
+        {
+            double hotw = GetTableB4d1a_hotw();
+            return new Int2D(Aisc14P16B.GetSecClassificationForCase15(eoFy2, hotw), 15);
+        }
+
+        public Double2D GetTableB4d1bW2TRatiosFlange(double efy2, double kc)
+        {
+            // kc is unused; the flange limits are 0.38 and 1.0 times sqrt(E/Fy).
+            return new Double2D(0.38 * efy2, efy2);
+        }
+
+        public Double2D GetTableB4d1bW2TRatiosWeb(double efy2)
+        {
+            return new Double2D(3.76 * efy2, 5.7 * efy2);
+        }
+
+        public DoubleString GetF2Mn(double Lb, double Lp, double Cb, double youngsModulus, double yieldStress, double Mpx, SortedList results)
+        {
+            // Lb at or below Lp returns the plastic moment via F2-1 without buckling checks.
+            if (Lb <= Lp)
+            {
+                return new DoubleString(Mpx, "Mnx(F2-1)");
+            }
+            // Flange and web share one thickness, so ho is the web depth less one thickness; e.g.
+            // 8 - 0.25 = 7.75.
+            double ho = GetChannelEqualWidth() - Thickness; //h0 is the distance between the flange centroids
+
+            // Axis 33 is the weak axis here, matching the Iy argument of GetF2Mn.
+            double Iy = GetMomentOfInertia33();
+            double Sxc = GetElasticSM22();
+            double J = GetTorsionOfInertia();
+            double Cw = GetWarpingConstantCw();
+            return Aisc14P16F_Flexure.GetF2Mn(ho, Lb, Lp, Cb, youngsModulus, yieldStress, Mpx, Iy, Sxc, J, results, true, Cw);
+        }
+
+        public double GetLambda_pfF3d2(double efy2)
+        {
+            return 0.38 * efy2;
+        }
+        public DoubleString GetF6Mn(double youngsModulus, double yieldStress)
+        {
+            //Aisc14_V15.0.pdf, F6.1, PP-26
+            double efy2 = System.Math.Sqrt(youngsModulus / yieldStress);
+            double Sy = GetElasticSM33();
+            double Mpy = Aisc14P16F_Flexure.F6d1Mn(yieldStress, GetPlasticSM33(), Sy);
+
+            //Aisc14_V14.2_P16_F6, PP-88, 3rd paragraph, if a channel section
+            double widthThick = GetChannelEqualHeight() / Thickness / 2;
+            double lamb_p = GetLambda_pfF3d2(efy2);
+            // lamb_r equals sqrt(E/Fy) itself, so the flange is slender once the halved ratio
+            // exceeds it.
+            double lamb_r = efy2;
+            return Aisc14P16F_Flexure.GetF6Mn(youngsModulus, yieldStress, Sy, Mpy, widthThick, lamb_p, lamb_r);
+        }
+        double Geth()
+        {
+            return GetChannelEqualWidth() - 2 * Thickness;
+        }
+        //Table 6-1
+        //http://www.aisc.org/Co-Channels/20414/func-product_summary/objKey-515585073?Action=Channel_Product_Detail&Product_ProductId=2639
+        public override double GetShearCenterToCentroidInLocalX()
+        {
+            double halfh = GetChannelEqualWidth() / 2;
+            double channelHeight = GetChannelEqualHeight();
+            double area2 = channelHeight * Thickness * halfh;
+            double Iyx2 = area2 * channelHeight / 2 * halfh * 2;
+            // Distance from the centroid to the web mid-thickness, with the web taken as thickness
+            // Thickness.
+            double dClip = (GetCentroidDistanceToLeftWebEdge() - Thickness / 2);
+            double areaClip = GetChannelEqualWidth() * dClip;
+            double Iyxc = area2 * areaClip;
+            double Ixc = halfh * halfh * Thickness / 2;
+            double Iyxc2 = 2.0 / 3.0 * Ixc * areaClip;
+            double iy = GetMomentOfInertia22();
+            // Dividing by the axis-22 inertia; a zero inertia would give an infinite or NaN
+            // offset.
+            double val = (Iyx2 + Iyxc + Iyxc2) / iy;
+            return val;
+        }
+        public override double GetShearCenterToCentroidInLocalY()
+        {
+            // Symmetry about local X puts the shear centre on that axis.
+            return 0.0;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace com.solvetix.CapView.CodeCheck
+{
+	public interface IASCE10
+	{
+		/// <summary>
+		/// ASCE 10 width-to-thickness and minimum thickness limits.
+		/// </summary>
+		double GetMininumThickness();
+		double GetWotMax();
+		double GetWotFlange();
+		double GetWotWeb();
+
+		double GetPressureForce(double outsidePressure, double insidePressure);
+	}
+}

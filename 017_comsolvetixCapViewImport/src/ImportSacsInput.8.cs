@@ -1,0 +1,675 @@
+using System;
+using System.Collections;
+using com.solvetix.Objects;
+using com.solvetix.UtilG;
+using com.solvetix.CapView.Objects;
+
+namespace com.solvetix.CapView.Import
+{
+	public partial class ImportSacsInput : ImportTextInput
+	{
+		private void CreateLoadCase(string loadCaseName, com.solvetix.CapView.DB.Objects.DfMacroStat macroStatDead, com.solvetix.CapView.DB.Objects.DfMacroStat macroStat, bool eigen, com.solvetix.CapView.DB.Objects.DfEditMacro editMacro)
+		{
+			// If a load case with this name already exists, nothing is written and the existing
+			// case is left as is.
+			if (!CreateLoad(loadCaseName))
+			{
+				WriteWarning(loadCaseName + " Load Case already exists. Skip this load case creation.");
+				return;
+			}
+			if (editMacro == null)
+			{
+				editMacro = new com.solvetix.CapView.DB.Objects.DfEditMacro();
+			}
+			System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
+			// Macro order is dead load, static load, eigen, dynamic, and a closing DfMacroNone
+			// that always ends the list.
+			if (macroStatDead != null && macroStatDead.GravityLoad())
+			{
+				arrayList.Add(macroStatDead);
+			}
+			if (macroStat != null)
+			{
+				arrayList.Add(macroStat);
+			}
+			if (eigen)
+			{
+				((com.solvetix.CapView.Objects.EditMacro)editMacro).AnalysisMode = '\u0002';
+				arrayList.Add(new com.solvetix.CapView.DB.Objects.DfMacroEign());
+			}
+			if (((com.solvetix.CapView.Objects.EditMacro)editMacro).WaveLoad == 1)
+			{
+				((com.solvetix.CapView.Objects.EditMacro)editMacro).AnalysisMode = '\u0003';
+				com.solvetix.CapView.DB.Objects.DfMacroDyn2 macroDyn = new com.solvetix.CapView.DB.Objects.DfMacroDyn2();
+				double num = 0.1;
+				int num2 = 101;
+				double num3 = 2.0;
+				// Only a regular wave (hydro type below 2, selection 0) sets the period from the
+				// wave. Its 100 intervals give dt = T/100, for example 12 s gives 0.12 s. Every
+				// other case keeps dt = 0.1 s and uses 2 s as the damping target period.
+				if (((com.solvetix.CapView.Objects.EditMacro)editMacro).HydroLoadType < 2 && ((com.solvetix.CapView.Objects.EditMacro)editMacro).WaveSelection == 0)
+				{
+					num3 = editMacro.GetRegularWavePeriod();
+					num = num3 / (double)(num2 - 1);
+					((com.solvetix.CapView.Objects.Macro)macroDyn).MacTitle = "Dynamic Wave Load Analysis";
+				}
+				else
+				{
+					((com.solvetix.CapView.Objects.Macro)macroDyn).MacTitle = "Current Load Analysis";
+				}
+				// Guards against a zero or negative wave period giving a dt that is not positive.
+				if (num <= 0.0)
+				{
+					num = 0.1;
+				}
+				((com.solvetix.CapView.Objects.MacroDyn)macroDyn).dt = num;
+				((com.solvetix.CapView.Objects.MacroDyn2)macroDyn).nstep = num2;
+				arrayList.Add(macroDyn);
+				double firstGroupDamping = com.solvetix.CapView.DB.Objects.DbGroup.GetFirstGroupDamping();
+				WriteInfo("Update mass damping factor for Load Case " + loadCaseName + " with a 2% Rayleigh damping ratio for a target period at " + num3.ToString("##.#") + " seconds and for a stiffness damping factor of " + com.solvetix.Objects.ObjectUtil.ToDisplayString(firstGroupDamping) + ".");
+				// The mass-damping factor is chosen so the group's stiffness damping plus mass
+				// damping give 2% at the target period.
+				if (num3 > 0.0)
+				{
+					((com.solvetix.CapView.Objects.MacroDyn)macroDyn).dampm = com.solvetix.UtilG.RayleighDampingConstants.GetMassDampingFactor(2.0, firstGroupDamping, num3);
+				}
+			}
+			arrayList.Add(new com.solvetix.CapView.DB.Objects.DfMacroNone());
+			((com.solvetix.CapView.Objects.EditMacro)editMacro).MacroList = arrayList;
+			if (HydroPerAPI)
+			{
+				((com.solvetix.CapView.Objects.EditMacro)editMacro).WaveCoefficientType = 1;
+				((com.solvetix.CapView.Objects.EditMacro)editMacro).WlcApi.SetDefaults();
+			}
+			editMacro.ResetMassFromSTAT(false);
+			string editMacroFullName = com.solvetix.CapView.Util.LoadCaseUtil.GetLoadCaseFullName();
+			editMacro.Write(editMacroFullName);
+		}
+
+		public void MergeWaveCurrent(com.solvetix.CapView.Objects.EditMacro em, com.solvetix.CapView.Objects.EditMacro em1)
+		{
+			// Wave and current settings are copied only when em lacks them and em1 has them.
+			// Settings already in em are never overwritten.
+			if (!em.IsWaveLoadApplied() && em1.IsWaveLoadApplied())
+			{
+				em.AddWaveLoad();
+				em.WaveKSFFlag = em1.WaveKSFFlag;
+				em.WaveKSF = em1.WaveKSF;
+				em.WaveSelection = em1.WaveSelection;
+				em.RegularWaveTypeFlag = em1.RegularWaveTypeFlag;
+				em.RegularWaveType = em1.RegularWaveType;
+				em.RegularWaveType = em1.RegularWaveType;
+				em.WaveOrderStreamF = em1.WaveOrderStreamF;
+				em.WaveHeight = em1.WaveHeight;
+				em.WaveHeightFlag = em1.WaveHeightFlag;
+				em.WavePeriod = em1.WavePeriod;
+				em.WavePeriodFlag = em1.WavePeriodFlag;
+				em.WaveAngleInDeg = em1.WaveAngleInDeg;
+				em.WaveDirectionX = em1.WaveDirectionX;
+				em.WaveDirectionY = em1.WaveDirectionY;
+				em.WaveDirFlag = em1.WaveDirFlag;
+				em.WaveDirType = em1.WaveDirType;
+				em.WaveStartPos2Origin = em1.WaveStartPos2Origin;
+				em.WaveStartPos2Origin = em1.WaveStartPos2Origin;
+				em.WaveStartPos2OriginFlag = em1.WaveStartPos2OriginFlag;
+			}
+			if (!em.IsCurrentLoadApplied() && em1.IsCurrentLoadApplied())
+			{
+				em.AddCurrentLoad();
+				em.CurrentProfileFlag = em1.CurrentProfileFlag;
+				em.CurrentBFFlag = em1.CurrentBFFlag;
+				em.CurrentBF = em1.CurrentBF;
+				em.CurrentHistory = new CurrentHistory(em1.CurrentHistory);
+			}
+		}
+
+		private void AddLoadCase(string lcNo, double lcFactor, System.Collections.ArrayList loadCaseList)
+		{
+			// Blank or null load case numbers are skipped, so the list holds only real entries.
+			if (lcNo != null && lcNo.Trim().Length != 0)
+			{
+				loadCaseList.Add(new com.solvetix.Objects.StringDoublePair(lcNo, lcFactor));
+			}
+		}
+
+		private com.solvetix.CapView.DB.Objects.DfEditMacro SetLoadCase(com.solvetix.CapView.DB.Objects.DfMacroStat macroStatDead, com.solvetix.CapView.DB.Objects.DfMacroStat macroStat, string lcNo, double lcFactor)
+		{
+			if (lcNo == null)
+			{
+				return null;
+			}
+			// macroStatDead and macroStat are dereferenced here, so both must be non-null and have
+			// at least one segment.
+			com.solvetix.CapView.DB.Objects.DfMacroStatSegment dfMacroStatSegment = (com.solvetix.CapView.DB.Objects.DfMacroStatSegment)((com.solvetix.CapView.Objects.MacroStat)macroStatDead).segments[0];
+			if ((string)LoadConditionDeadList[lcNo] != null)
+			{
+				((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).weight = '\u0001';
+				((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).facsw = lcFactor;
+				// Load condition "R" gets self-weight without buoyancy. Every other dead-load
+				// condition includes buoyancy at factor 1.
+				if (lcNo.Equals("R"))
+				{
+					((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).buoyancy = '\0';
+					((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).facby = 0.0;
+				}
+				else
+				{
+					((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).buoyancy = '\u0001';
+					((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).facby = 1.0;
+				}
+			}
+			com.solvetix.CapView.DB.Objects.DfMacroStatSegment dfMacroStatSegment2 = (com.solvetix.CapView.DB.Objects.DfMacroStatSegment)((com.solvetix.CapView.Objects.MacroStat)macroStat).segments[0];
+			int num = ((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment2).ndlFFcrcount;
+			string loadGroupName = GetLoadGroupName(lcNo);
+			string text = loadGroupName + "m";
+			// Matches the load group name and the same name with a trailing "m". Both get this
+			// load case's factor.
+			for (int i = 0; i < num; i++)
+			{
+				if (loadGroupName.Equals(((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment2).ndlFFcrStr[i]) || text.Equals(((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment2).ndlFFcrStr[i]))
+				{
+					((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment2).ndlFFcrCh[i] = '\u0001';
+					((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment2).ndlFFcr[i] = lcFactor;
+				}
+			}
+			// Returns null when lcNo has no entry in LoadConditionList. Wind is applied only when
+			// that entry defines it.
+			com.solvetix.CapView.DB.Objects.DfEditMacro dfEditMacro = (com.solvetix.CapView.DB.Objects.DfEditMacro)LoadConditionList[lcNo];
+			if (dfEditMacro != null && ((com.solvetix.CapView.Objects.EditMacro)dfEditMacro).IsWindLoadDefined())
+			{
+				((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment2).IsWindApplied = 1;
+				((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment2).WindSF = lcFactor;
+			}
+			return dfEditMacro;
+		}
+
+		private com.solvetix.CapView.DB.Objects.DfMacroStat MacroStatGeneral()
+		{
+			com.solvetix.CapView.DB.Objects.DfMacroStat dfMacroStat = new com.solvetix.CapView.DB.Objects.DfMacroStat((com.solvetix.CapView.DB.Objects.DfEditMacro)null);
+			com.solvetix.CapView.DB.Objects.DfMacroStatSegment dfMacroStatSegment = (com.solvetix.CapView.DB.Objects.DfMacroStatSegment)((com.solvetix.CapView.Objects.MacroStat)dfMacroStat).segments[0];
+			System.Collections.IList nameList = dbNFC.GetNameList();
+			int count = nameList.Count;
+			if (count > 0)
+			{
+				// One slot per load group name, all switched off with factor 0. SetLoadCase later
+				// switches on the matching ones.
+				char[] array = new char[count];
+				double[] array2 = new double[count];
+				string[] array3 = new string[count];
+				for (int i = 0; i < count; i++)
+				{
+					array[i] = '\0';
+					array2[i] = 0.0;
+					array3[i] = (string)nameList[i];
+				}
+				((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).ndlFFcrcount = count;
+				((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).ndlFFcrCh = array;
+				((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).ndlFFcr = array2;
+				((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).ndlFFcrStr = array3;
+			}
+			return dfMacroStat;
+		}
+
+		private bool getOPTIONS()
+		{
+			bool notFound = !DF.StartsWith("OPTIONS");
+			if (notFound)
+			{
+				status.NextMessage("Can't find OPTIONS card.");
+			}
+			else
+			{
+				// Unit codes sit in columns 13-14, with columns 15-16 as a fallback. EN gives E,
+				// MN gives N, and ME gives K, which is rejected below. The blank unit is written
+				// as the English system.
+				string text = DF.CurrentLine.Substring(13, 2);
+				string text2 = DF.CurrentLine.Substring(15, 2);
+				units = ' ';
+				if (text.Equals("EN"))
+				{
+					units = 'E';
+				}
+				else if (text.Equals("MN"))
+				{
+					units = 'N';
+				}
+				else if (text.Equals("ME"))
+				{
+					units = 'K';
+				}
+				else if (text2.Equals("MN"))
+				{
+					units = 'N';
+				}
+				else
+				{
+					if (!text2.Equals("ME"))
+					{
+						LineProcessed(false);
+						throw new System.Exception("Can't figure out units");
+					}
+					units = 'K';
+				}
+				LineProcessSucceed();
+				if (units == 'E' || units == ' ')
+				{
+					com.solvetix.UtilG.GS.ProjProp.Put(com.solvetix.CapView.Util.CapPropList.UNIT_SYSTEM, UnitSystem.Names[1]);
+				}
+				else
+				{
+					com.solvetix.UtilG.GS.ProjProp.Put(com.solvetix.CapView.Util.CapPropList.UNIT_SYSTEM, UnitSystem.Names[0]);
+				}
+				Unit = new UnitSystem(com.solvetix.UtilG.GS.GetString(com.solvetix.CapView.Util.CapPropList.UNIT_SYSTEM));
+			}
+			if (units == 'K')
+			{
+				WriteError("Cannot process data in an ME unit system");
+				throw new System.Exception("Program cannot handle the SACS data in an ME unit system.");
+			}
+			return !notFound;
+		}
+
+		private void CheckAndSetDefaultUnits(double waterDensity)
+		{
+			if (units == ' ')
+			{
+				// When units were not given on OPTIONS, the water density decides them. A value of
+				// about 64 means English, and about 1.0 means metric.
+				if (waterDensity > 60.0 && waterDensity < 66.0)
+				{
+					units = 'E';
+				}
+				else if (waterDensity > 0.95 && waterDensity < 1.05)
+				{
+					units = 'N';
+				}
+			}
+			if (units == 'E')
+			{
+				if (waterDensity < 60.0 || waterDensity > 66.0)
+				{
+					WriteWarning("The specified value of water density, " + waterDensity.ToString() + " exceeds its nomal range.");
+				}
+			}
+			else if (waterDensity < 0.95 || waterDensity > 1.05)
+			{
+				WriteWarning("The specified value of water density, " + waterDensity.ToString() + " exceeds its nomal range.");
+			}
+		}
+
+		private bool getLDOPT()
+		{
+			if (!DF.StartsWith("LDOPT"))
+			{
+				string text = "Can't find LDOPT card in file " + DF.DataFileName;
+				status.NextMessage(text);
+				WriteWarning(text);
+				WriteWarning("No water density, gravity, and mudline information will be defined.");
+				return false;
+			}
+			// The mudline is read from columns 32-39 and the density from columns 16-23. Metric
+			// values are converted to ft, and density to the same scale as English density divided
+			// by 1000.
+			double num = ReadDouble(32, 8);
+			double waterDensity = ReadDouble(16, 8);
+			CheckAndSetDefaultUnits(waterDensity);
+			string text2 = DF.ReadString(14, 2);
+			if (!text2.Equals("+Z") || text2.Equals(" Z"))
+			{
+				WriteWarning("Gravity needs to in a direction of -Z in order to have all the data imported into CAP properly.");
+			}
+			if (units == 'E')
+			{
+				waterDensity /= 1000.0;
+			}
+			else
+			{
+				num /= 0.3048;
+				waterDensity *= 0.06242796;
+			}
+			waterData.WeightDensity = waterDensity;
+			waterData.MudLineZElev = num;
+			LineProcessSucceed();
+			return true;
+		}
+
+		private bool getHYDRO()
+		{
+			if (!DF.StartsWith("HYDRO"))
+			{
+				WriteWarning("No HYDRO Cards are found. Mean water elevation is assumed to be zero.");
+				return false;
+			}
+			string text = DF.ReadString(6, 2);
+			if (!text.Equals("+Z") || text.Equals(" Z"))
+			{
+				WriteWarning("Gravity needs to in a direction of -Z in order to have all the data imported into CAP properly.");
+			}
+			double num = ReadDouble(30, 10);
+			double num2 = ReadDouble(20, 10);
+			double num3 = ReadDouble(50, 10);
+			CheckAndSetDefaultUnits(num3);
+			// The blank unit system is treated as English here, unlike in getLDOPT.
+			if (units == 'E' || units == ' ')
+			{
+				num3 /= 1000.0;
+			}
+			else
+			{
+				num /= 0.3048;
+				num2 /= 0.3048;
+				num3 *= 0.06242796;
+			}
+			// A blank mudline field keeps the mudline from LDOPT. The mean water surface is stored
+			// as depth plus mudline, for example -150 plus 100 gives -50.
+			if (DF.ReadString(30, 10).Trim().Length > 0)
+			{
+				waterData.MudLineZElev = num;
+			}
+			else
+			{
+				num = waterData.MudLineZElev;
+			}
+			waterData.WaterSurfaceZElevMean = num2 + num;
+			waterData.WeightDensity = num3;
+			LineProcessSucceed();
+			return true;
+		}
+
+		private bool getMGProf()
+		{
+			if (!DF.StartsWith("MGROV"))
+			{
+				status.NextMessage("Can't find MGROV card.");
+				return false;
+			}
+			LineProcessSucceed();
+			bool flag = !DF.GetNextLine();
+			int num = 0;
+			SortedList sortedList = new SortedList();
+			while (!flag && DF.CurrentLine.StartsWith("MGROV"))
+			{
+				com.solvetix.CapView.Objects.MarineGrowthProfile marineGrowthProfile = new com.solvetix.CapView.Objects.MarineGrowthProfile();
+				marineGrowthProfile.bottom = ReadDouble(8, 8);
+				marineGrowthProfile.top = ReadDouble(16, 8);
+				marineGrowthProfile.mgValue = ReadDouble(24, 8);
+				marineGrowthProfile.drydensity = ReadDouble(48, 8);
+				// Only the first MGROV card may override the datum with a nonzero value in columns
+				// 32-39. Later cards use the mudline, not that override.
+				double num2 = waterData.MudLineZElev;
+				if (num == 0)
+				{
+					double num3 = ReadDouble(32, 8);
+					if (Math.Abs(num3) > DELTA)
+					{
+						num2 = num3;
+						if (units != 'E' && units != ' ')
+						{
+							num2 /= 0.3048;
+						}
+					}
+				}
+				// English thickness is in inches and dry density is divided by 1000 (for example
+				// 64 becomes 0.064). Metric elevations are in m, thickness in cm, and density is
+				// scaled by 0.06242796 (1.025 becomes about 0.064).
+				if (units == 'E' || units == ' ')
+				{
+					marineGrowthProfile.mgValue /= 12.0;
+					marineGrowthProfile.drydensity /= 1000.0;
+				}
+				else
+				{
+					marineGrowthProfile.bottom /= 0.3048;
+					marineGrowthProfile.top /= 0.3048;
+					marineGrowthProfile.mgValue /= 30.48;
+					marineGrowthProfile.drydensity *= 0.06242796;
+				}
+				// Band elevations on the card are measured from the mudline (or from the first
+				// card's own datum), so they are shifted to absolute Z here. A top of zero marks a
+				// single-elevation entry, whose top is set equal to its bottom.
+				marineGrowthProfile.bottom += num2;
+				if (marineGrowthProfile.top != 0.0)
+				{
+					marineGrowthProfile.top += num2;
+				}
+				else
+				{
+					marineGrowthProfile.top = marineGrowthProfile.bottom;
+				}
+				// The stored value is twice the read value. For example, 1.5 in becomes 0.125 ft
+				// and then 0.25; 2.54 cm becomes 0.0833 ft and then 0.1667.
+				marineGrowthProfile.mgValue *= 2.0;
+				// Keyed by top elevation, so two cards with the same top make SortedList.Add throw
+				// ArgumentException.
+				sortedList.Add(marineGrowthProfile.top, marineGrowthProfile);
+				if (marineGrowthProfile.drydensity > 0.0)
+				{
+					// The last card with a positive dry density wins.
+					MGDryDensity = marineGrowthProfile.drydensity;
+				}
+				num++;
+				LineProcessSucceed();
+				flag = !DF.GetNextLine();
+			}
+			int count = sortedList.Count;
+			SortedList sortedList2 = new SortedList();
+			com.solvetix.CapView.Objects.MarineGrowthProfile marineGrowthProfile2 = null;
+			double mGDelta = MGDelta;
+			// This turns bands into elevation/value breakpoints. A band that starts where the
+			// previous one ends has its ends pulled in by MGDelta, so two different values never
+			// share one key. A gap between bands gets two zero-value points, so growth drops to
+			// zero inside the gap.
+			for (int i = 0; i < count; i++)
+			{
+				double key = (double)sortedList.GetKey(i);
+				com.solvetix.CapView.Objects.MarineGrowthProfile marineGrowthProfile3 = (com.solvetix.CapView.Objects.MarineGrowthProfile)sortedList[key];
+				bool flag2 = false;
+				// A zero-height band becomes a single breakpoint. It takes no part in the joining
+				// logic below, but it still becomes the previous band for the next card.
+				if (marineGrowthProfile3.top == marineGrowthProfile3.bottom)
+				{
+					sortedList2.Add(marineGrowthProfile3.bottom, marineGrowthProfile3.mgValue);
+					flag2 = true;
+				}
+				if (i == 0)
+				{
+					if (!flag2)
+					{
+						sortedList2.Add(marineGrowthProfile3.bottom, marineGrowthProfile3.mgValue);
+					}
+					marineGrowthProfile2 = marineGrowthProfile3;
+				}
+				else if (!flag2)
+				{
+					if (marineGrowthProfile2.top == marineGrowthProfile3.bottom)
+					{
+						sortedList2.Add(marineGrowthProfile3.bottom + mGDelta, marineGrowthProfile3.mgValue);
+					}
+					else
+					{
+						if (marineGrowthProfile2.top < marineGrowthProfile3.bottom)
+						{
+							sortedList2.Add(marineGrowthProfile2.top + mGDelta, 0.0);
+							sortedList2.Add(marineGrowthProfile3.bottom - mGDelta, 0.0);
+						}
+						sortedList2.Add(marineGrowthProfile3.bottom, marineGrowthProfile3.mgValue);
+					}
+				}
+				if (!flag2)
+				{
+					if (i == count - 1)
+					{
+						sortedList2.Add(marineGrowthProfile3.top, marineGrowthProfile3.mgValue);
+					}
+					else if (marineGrowthProfile2.top == marineGrowthProfile3.bottom)
+					{
+						sortedList2.Add(marineGrowthProfile3.top - mGDelta, marineGrowthProfile3.mgValue);
+					}
+					else
+					{
+						sortedList2.Add(marineGrowthProfile3.top, marineGrowthProfile3.mgValue);
+					}
+				}
+				marineGrowthProfile2 = marineGrowthProfile3;
+			}
+			com.solvetix.CapView.DB.Objects.DbScreen.MarineGrowth = new com.solvetix.CapView.DB.Objects.DpMarineGrowth(sortedList2);
+			string sValue = com.solvetix.CapView.DB.Objects.DbScreen.MarineGrowth.ToString(",");
+			com.solvetix.UtilG.GS.ProjProp.Put(com.solvetix.CapView.Util.CapPropList.MARINE_GROWTH_PROFILE, sValue);
+			com.solvetix.UtilG.GS.ProjProp.Put(com.solvetix.CapView.Util.CapPropList.MARINE_GROWTH_DENSITY, MGDryDensity);
+			return !flag;
+		}
+
+		private bool getNodes()
+		{
+			if (!DF.StartsWith("JOINT"))
+			{
+				status.NextMessage("Can't find JOINT card.");
+				return false;
+			}
+			LineProcessSucceed();
+			bool flag = !DF.GetNextLine();
+			// A joint card that fails is logged and skipped, and reading continues with the next
+			// card.
+			while (!flag && DF.CurrentLine.StartsWith("JOINT"))
+			{
+				try
+				{
+					processNode();
+					LineProcessSucceed();
+				}
+				catch (System.Exception ex)
+				{
+					LineProcessFailed(ex.Message);
+				}
+				flag = !DF.GetNextLine();
+			}
+			return !flag;
+		}
+
+		private bool IsNumber(string str)
+		{
+			foreach (char c in str)
+			{
+				if (!char.IsNumber(c))
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+
+		private void processNode()
+		{
+			// Only all-digit names update maxNodeNumber. The range covers Unicode digits, as
+			// char.IsNumber accepts them.
+			string text = DF.ReadStringTrim(6, 4);
+			if (IsNumber(text))
+			{
+				int num = int.Parse(text);
+				if (num > maxNodeNumber)
+				{
+					maxNodeNumber = num;
+				}
+			}
+			status.NextMessageAutoSkip("Reading Joint " + text);
+			Double3D double3D = new Double3D(ReadDouble(11, 7), ReadDouble(18, 7), ReadDouble(25, 7));
+			Double3D double3D2 = new Double3D(ReadDouble(32, 7), ReadDouble(39, 7), ReadDouble(46, 7));
+			string text2 = DF.ReadString(54, 6);
+			int num2 = 0;
+			if (text2 != null)
+			{
+				if (text2.Equals("PILEHD"))
+				{
+					// The fixity value is a six-bit mask, one bit per DOF. 63 fixes all six, and 7
+					// fixes only the first three (translations).
+					num2 = 63;
+				}
+				else if (text2.Equals("PINNED"))
+				{
+					num2 = 7;
+				}
+				else if (text2.StartsWith("FIXED"))
+				{
+					num2 = 63;
+				}
+				else
+				{
+					if (text2.Equals("ELASTI"))
+					{
+						// ELASTI joints are only recorded here, with their coordinates, offsets
+						// and optional node pair from columns 72-79. No node is created for them
+						// on this pass.
+						ElastiList.Add(text, new Double6D(double3D, double3D2));
+						string text3 = DF.ReadStringTrim(72, 4);
+						string text4 = DF.ReadStringTrim(76, 4);
+						if (text3 != null && text3.Length > 0)
+						{
+							ElastiNodesList.Add(text, new string[]
+							{
+								text3,
+								text4
+							});
+						}
+						return;
+					}
+					int num3 = text2.Length;
+					if (num3 > 6)
+					{
+						num3 = 6;
+					}
+					// Any other code reads column i as DOF bit i when it is '1'. For example,
+					// "111000" gives 7.
+					for (int i = 0; i < num3; i++)
+					{
+						if (text2[i] == '1')
+						{
+							num2 += 1 << i;
+						}
+					}
+				}
+			}
+			Double3D double3D3 = null;
+			// The offset in columns 32-52 is in inches (English) or cm (metric) and is added to
+			// the coordinate. For metric, the sum in m is then converted to ft: 2 m plus 50 cm
+			// gives 2.5 m, which is 8.2 ft.
+			if (units == 'E' || units == ' ')
+			{
+				double3D3 = double3D2 / 12.0;
+				double3D3.Add(double3D);
+			}
+			else
+			{
+				double3D3 = double3D2 / 100.0;
+				double3D3.Add(double3D);
+				double3D3.DividedBy(0.3048);
+			}
+			com.solvetix.CapView.Objects.Node node = new com.solvetix.CapView.DB.Objects.DrNode();
+			node.Name = text;
+			node.PointT = double3D3;
+			Bool6D bool6D = new Bool6D(num2);
+			node.DofT = bool6D.GetFirstBool3D();
+			node.DofR = bool6D.GetLastBool3D();
+			// A repeated joint name replaces the earlier node instead of adding a second one.
+			if (dbNode.HasThisNameinList(node.Name))
+			{
+				dbNode.Replace(node);
+			}
+			else
+			{
+				dbNode.AddQuick(node);
+			}
+		}
+
+		private static int shimNumber = 1;
+
+		private static int shimInGroupCount = 0;
+
+		private static int maxShimNumber = 0;
+
+		private static int grpNumber = 1;
+
+		private static int elemInGroupCount = 0;
+
+		private static string oldGrupName = "ThisIsPreviousGroupName";
+	}
+}

@@ -1,0 +1,95 @@
+namespace com.solvetix.CapView.Report;
+
+using System.Collections;
+using CapView.DB.Objects;
+using CapView.Objects;
+using CapView.Util;
+
+/// <summary>
+/// Lists fiber settings for the E19 fiber groups among the groups of the selected generic members.
+/// </summary>
+public class RptGroupFiberE19: Rpt
+{
+    public SortedList SelectedGroups = new SortedList();
+
+    public RptGroupFiberE19()
+    {
+        this.Title2 = "//" + CapPropList.IEF_GROUP_Fiber_E19 + " (" + Unit.GetCurrentUnits() + ")";
+    }
+
+    public override void SetTitle()
+    {
+        this.Title = "//CAP " + CapPropList.IEF_GROUP_Fiber_E19 + " Report for Selected Elements" + this.GetTitleAppended();
+    }
+
+    public override void SetHeaders()
+    {
+        this.Headers = new[] {"//Group_Name", "NoOfFibers", "NoOfPMHinges", "PMHingeType"};
+    }
+
+    /// <summary>
+    /// Each group is collected once by name, in sorted order. Names with no group record are
+    /// skipped.
+    /// </summary>
+    public override void GetSelected()
+    {
+        DbGroupFiber19 gdpbc = DbStatic.GroupFiber19;
+        this.SelectedGroups.Clear();
+        foreach (DrGenericMember member in (ArrayList) DbScreen.GenericMember.GetSelectedList())
+        {
+            string groupName = GroupBase.GetGroupName(member.Name);
+            DrGroup grp = (DrGroup) this.SelectedGroups[groupName];
+            if (grp == null)
+            {
+                grp = DbGroup.GetGroup(groupName);
+                if (grp != null)
+                {
+                    this.SelectedGroups.Add(groupName, grp);
+                }
+            }
+        }
+    }
+
+    public override void SetData()
+    {
+        ArrayList grp = [];
+        foreach (DrGroup group in this.SelectedGroups.GetValueList())
+        {
+            if (group.ElementType == CapObjectTypes.GROUP_TYPE_FIBER19)
+            {
+                grp.Add(group);
+            }
+        }
+
+        this.SetData(grp);
+    }
+
+    /// <summary>
+    /// A group without a stored E19 record gets a row from a new DrGroupFiber19 that carries only
+    /// the name. Columns 1 to 3 match the three headers after the name.
+    /// </summary>
+    public void SetData(ArrayList dPBCGroups)
+    {
+        int rows = dPBCGroups.Count;
+        this.Data = new string[rows, 4];
+        for (int i = 0; i < rows; i++)
+        {
+            DrGroup drGroup = (DrGroup) dPBCGroups[i];
+            DrGroupFiber19 group = null;
+            if (DbStatic.GroupFiber19.Get(drGroup.Name))
+            {
+                group = DbStatic.GroupFiber19.GroupFiber19;
+            }
+            else
+            {
+                group = new DrGroupFiber19();
+                group.Name = drGroup.Name;
+            }
+
+            this.Data[i, 0] = group.Name;
+            this.Data[i, 1] = ToDisplayString(group.NoOfFibers);
+            this.Data[i, 2] = ToDisplayString(group.NoOfPMHinges);
+            this.Data[i, 3] = ToDisplayString(group.PMHingeType);
+        }
+    }
+}

@@ -1,0 +1,109 @@
+using System;
+using System.Collections;
+using com.solvetix.CapView.DB.Objects;
+using com.solvetix.CapView.Objects;
+using com.solvetix.CapView.Util;
+
+namespace com.solvetix.CapView.Report
+{
+    /// <summary>
+    /// Report group that lists load factors and check flags of each STAT macro, followed by
+    /// variable-length nodal load pattern columns.
+    /// </summary>
+    public class RptLcGroupStatLoadCondition : RptLcGroup
+    {
+        public RptLcGroupStatLoadCondition()
+        {
+            Title2 = "//" + CapPropList.IEF_LC_STATIC_LOAD_CONDITION;
+        }
+
+        public override void SetTitle()
+        {
+            Title = "//CAP Load Case Group Report " + this.GetTitleAppended();
+        }
+
+        public override void SetHeaders()
+        {
+            Headers = 
+                new[]
+                {
+                    "//LcName",
+                    "STAT",
+                    "MacroSeq#",
+                    "Gravity",
+                    "Weight",
+                    "Buoyancy",
+                    "BuoyancyCheck",
+                    "Current",
+                    "CurrentCheck",
+                    "Wind",
+                    "WindCheck",
+                    "LFCount",
+                    "DFCount"
+                } ;
+        }
+
+        /// <summary>
+        /// Adds one row per STAT macro. Its cell count grows with the two pattern counts, so rows
+        /// from different macros may differ in length.
+        /// </summary>
+        public override bool AddTo(ArrayList dataList, DfEditMacro em,  string loadCaseName)
+        {
+            for (int i = 0; i<em.MacroList.Count; i++)
+            {
+                Macro macro = em.MacroList[i] as Macro;
+
+                if (macro is MacroStat)
+                {
+                    // Only the first segment is read, the same as in the static output report.
+                    MacroStatSegment sistaticsMacro = 
+                        (( MacroStat ) macro).segments[0] as MacroStatSegment;
+                    ArrayList temp = new ArrayList();
+                    temp.Add(loadCaseName);
+                    temp.Add("STAT");
+                    temp.Add((i+1).ToString());
+                    temp.Add(((double)sistaticsMacro.facsw).ToString());
+                    temp.Add(sistaticsMacro.weight.ToString());
+                    temp.Add(((double)sistaticsMacro.facby).ToString());
+                    temp.Add(sistaticsMacro.buoyancy.ToString());
+                    temp.Add(((double)sistaticsMacro.facic).ToString());
+                    temp.Add(sistaticsMacro.statCurrent.ToString());
+                    temp.Add(((double)sistaticsMacro.WindSF).ToString());
+                    temp.Add(sistaticsMacro.IsWindApplied.ToString());
+                    // The two counts are written before the pattern pairs. A reader of the row can
+                    // use them to split the trailing columns.
+                    temp.Add( sistaticsMacro.ndlFFcrcount.ToString());
+                    temp.Add(sistaticsMacro.ndlDFcrcount.ToString());
+                    // Each pattern adds a check flag and a factor as a pair. The header array
+                    // grows by two in step, so names match the cells just added.
+                    for(int j = 0; j< sistaticsMacro.ndlFFcrcount; j++)
+                    {
+                        temp.Add(sistaticsMacro.ndlFFcrCh[j].ToString());
+                        temp.Add(((double)sistaticsMacro.ndlFFcr[j]).ToString());
+
+                        // Headers is resized on every call and never reset here. Its length
+                        // depends on how many macros were added since SetHeaders last ran.
+                        Array.Resize(ref Headers, Headers.Length + 2);
+                        Headers[Headers.Length - 1] = "LFCheck" + "(" + j.ToString() + ")" ;
+                        Headers[Headers.Length - 2] = "LF" + "(" + j.ToString() + ")" ;
+
+                    }
+
+                    for(int u = 0; u< sistaticsMacro.ndlDFcrcount; u++)
+                    {
+                        temp.Add(sistaticsMacro.ndlFFcrCh[u].ToString());
+                        temp.Add(((double)sistaticsMacro.ndlFFcr[u]).ToString());
+
+                        Array.Resize(ref Headers, Headers.Length + 2);
+                        Headers[Headers.Length - 1] = "DFCheck" + "(" + u.ToString() + ")" ;
+                        Headers[Headers.Length - 2] = "DF" + "(" + u.ToString() + ")" ;
+
+                    }
+
+                    dataList.Add(temp);
+                }
+            }
+            return true;
+        }
+    }
+}

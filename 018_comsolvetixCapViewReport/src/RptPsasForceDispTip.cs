@@ -1,0 +1,46 @@
+using System.Windows.Forms;
+
+using com.solvetix.Objects;
+using com.solvetix.UtilG;
+using com.solvetix.CapView.Objects;
+using com.solvetix.CapView.DB.Objects;
+using com.solvetix.CapView.Util;
+
+namespace com.solvetix.CapView.Report
+{
+	public class RptPsasForceDispTip : RptPsas
+	{
+		public RptPsasForceDispTip(): base()
+		{
+			// Title2 records the unit system that is current when the report object is built.
+			Title2 = "//" + CapPropList.IEF_PSAS_FORCE_DISP_TIP + " (" + Unit.GetCurrentUnits() + ")";
+		}
+
+		public override void SetTitle ()
+		{
+			Title = "//CAP " + CapPropList.IEF_PSAS_FORCE_DISP_TIP + " Report " + GetTitleAppended();
+		}
+
+		public override void SetHeaders ()
+		{
+			// Each unit string already ends with ")" so that the header text only opens the
+			// parenthesis.
+			string f_f_p = Unit.GetForcePerLengthUnit() + ")";
+			string f = Unit.GetForceUnit() + ")";
+			string len = Unit.GetLengthUnit() + ")";
+			string sigma = Unit.GetStressUnit() + ")";
+			
+			Headers = new string[]{
+				"//Group_Name",
+				"Name",
+				"Soil_Mat_Name",
+				"Gap_Type",
+				"Gap_Parameter",
+				"Tuc_for_Axial_Compression(" + f,
+				"Tut_for_Axial_Tension(" + f,
+				"Zc_for_Axial_Deflection(" + len,
+				"Damping_Coeff._for_Axial_Behavior(" + f_f_p + "*Sec"};
+		}
+
+	}
+}

@@ -1,0 +1,129 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+using com.solvetix.CapView.DB.Objects;
+
+namespace com.solvetix.CapView.Select
+{
+	/// <summary>
+	/// Panel that matches and sets cable visibility. The Shown radio stands for Visible true and
+	/// Hidden for Visible false.
+	/// </summary>
+	public class SelectCableVisibility : SelectCable
+	{
+		private System.Windows.Forms.RadioButton radShown;
+		private System.Windows.Forms.RadioButton radHidden;
+
+		private System.ComponentModel.Container components = null;
+
+		public SelectCableVisibility()
+		{
+			InitializeComponent();
+		}
+
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if( components != null )
+					components.Dispose();
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.radShown = new System.Windows.Forms.RadioButton();
+			this.radHidden = new System.Windows.Forms.RadioButton();
+			this.grp.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// grp
+			// 
+			this.grp.Controls.Add(this.radShown);
+			this.grp.Controls.Add(this.radHidden);
+			this.grp.Size = new System.Drawing.Size(286, 119);
+			this.grp.Text = "Visibility";
+			// 
+			// radShown
+			// 
+			this.radShown.AutoSize = true;
+			this.radShown.Checked = true;
+			this.radShown.Location = new System.Drawing.Point(172, 32);
+			this.radShown.Name = "radShown";
+			this.radShown.Size = new System.Drawing.Size(58, 17);
+			this.radShown.TabIndex = 5;
+			this.radShown.TabStop = true;
+			this.radShown.Text = "Shown";
+			// 
+			// radHidden
+			// 
+			this.radHidden.AutoSize = true;
+			this.radHidden.Location = new System.Drawing.Point(60, 32);
+			this.radHidden.Name = "radHidden";
+			this.radHidden.Size = new System.Drawing.Size(59, 17);
+			this.radHidden.TabIndex = 4;
+			this.radHidden.Text = "Hidden";
+			// 
+			// SelectCableVisibility
+			// 
+			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			this.ClientSize = new System.Drawing.Size(286, 119);
+			this.Name = "SelectCableVisibility";
+			this.grp.ResumeLayout(false);
+			this.grp.PerformLayout();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+
+		}
+		#endregion
+
+		public override String GrpName()
+		{
+			return grp.Text;
+		}
+
+		public override bool CanChange()
+		{
+			return true;
+		}
+
+		public override bool SetParametersIn(DrCableElem target)
+		{
+
+			// The template element takes the radio choice. This always succeeds.
+			target.Visible = radShown.Checked;
+			return true;
+		}
+
+		public override bool CompareParametersIn(DrCableElem target, DrCableElem elem)
+		{
+
+			return (target.Visible == elem.Visible);
+		}
+
+		/// <summary>
+		/// Returns true only when the target's visibility actually changes, so callers can tell
+		/// which elements changed. radAbsolute is not used here.
+		/// </summary>
+		public override bool SetParameters(DrCableElem from, DrCableElem to, bool radAbsolute)
+		{
+
+			if (to.Visible == from.Visible)
+				return false;
+
+			to.Visible = from.Visible;
+			return true;
+
+		}
+
+	}
+
+}

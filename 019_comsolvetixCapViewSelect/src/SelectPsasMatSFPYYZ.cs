@@ -1,0 +1,183 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+using com.solvetix.CapView;
+using com.solvetix.CapView.Dao;
+using com.solvetix.CapView.DB;
+using com.solvetix.CapView.DB.Objects;
+using com.solvetix.CapView.Objects;
+using com.solvetix.CapView.Util;
+using com.solvetix.CapView.View;
+using com.solvetix.CapView.GraphicsLib;
+
+using comUtil = com.solvetix.UtilG;
+
+namespace com.solvetix.CapView.Select {
+	/// <summary>
+	/// Selects PSAS elements by the scale factors of the virgin P-Y curve of their soil material.
+	/// </summary>
+	public class SelectPsasMatSFPYYZ : SelectPsasMat {
+        
+        private TextBox txtLateral;
+		private CheckBox chkLateral;
+		private CheckBox chkAxial;
+        private TextBox txtAxial;
+		private Label lblMain;
+		
+		private System.ComponentModel.Container components = null;
+
+
+
+		/// <summary>
+		/// Set by SetParametersIn before any comparison.
+		/// </summary>
+		private double lateral;
+		private double axial;
+
+		public SelectPsasMatSFPYYZ() { InitializeComponent(); }
+
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing ) {
+			if (disposing) {
+				if (components != null) {
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+		#endregion
+
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent() {
+			this.txtLateral = new System.Windows.Forms.TextBox();
+			this.chkLateral = new System.Windows.Forms.CheckBox();
+			this.chkAxial = new System.Windows.Forms.CheckBox();
+			this.txtAxial = new System.Windows.Forms.TextBox();
+			this.lblMain = new System.Windows.Forms.Label();
+			this.grp.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// grp
+			// 
+			this.grp.Controls.Add(this.lblMain);
+			this.grp.Controls.Add(this.chkAxial);
+			this.grp.Controls.Add(this.txtAxial);
+			this.grp.Controls.Add(this.chkLateral);
+			this.grp.Controls.Add(this.txtLateral);
+			this.grp.Size = new System.Drawing.Size(260, 145);
+			this.grp.Text = "SF of P-Y Curve for Y && Z";
+			// 
+			// txtLateral
+			// 
+			this.txtLateral.Location = new System.Drawing.Point(85, 61);
+			this.txtLateral.Name = "txtLateral";
+			this.txtLateral.Size = new System.Drawing.Size(150, 20);
+			this.txtLateral.TabIndex = 38;
+			this.txtLateral.Text = "0.0";
+			this.txtLateral.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+			// 
+			// chkLateral
+			// 
+			this.chkLateral.AutoSize = true;
+			this.chkLateral.Location = new System.Drawing.Point(10, 62);
+			this.chkLateral.Name = "chkLateral";
+			this.chkLateral.Size = new System.Drawing.Size(58, 17);
+			this.chkLateral.TabIndex = 41;
+			this.chkLateral.Text = "Lateral";
+			this.chkLateral.UseVisualStyleBackColor = true;
+			// 
+			// chkAxial
+			// 
+			this.chkAxial.AutoSize = true;
+			this.chkAxial.Location = new System.Drawing.Point(10, 100);
+			this.chkAxial.Name = "chkAxial";
+			this.chkAxial.Size = new System.Drawing.Size(48, 17);
+			this.chkAxial.TabIndex = 43;
+			this.chkAxial.Text = "Axial";
+			this.chkAxial.UseVisualStyleBackColor = true;
+			// 
+			// txtAxial
+			// 
+			this.txtAxial.Location = new System.Drawing.Point(85, 99);
+			this.txtAxial.Name = "txtAxial";
+			this.txtAxial.Size = new System.Drawing.Size(150, 20);
+			this.txtAxial.TabIndex = 42;
+			this.txtAxial.Text = "0.0";
+			this.txtAxial.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+			// 
+			// lblMain
+			// 
+			this.lblMain.AutoSize = true;
+			this.lblMain.Location = new System.Drawing.Point(7, 29);
+			this.lblMain.Name = "lblMain";
+			this.lblMain.Size = new System.Drawing.Size(208, 13);
+			this.lblMain.TabIndex = 44;
+			this.lblMain.Text = "Scale Factors of Virgin P-Y Curve for Y && Z";
+			// 
+			// SelectPsasMatSFPYYZ
+			// 
+			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			this.ClientSize = new System.Drawing.Size(260, 145);
+			this.Name = "SelectPsasMatSFPYYZ";
+			this.Text = "Select Psas Material Data";
+			this.Load += new System.EventHandler(this.SelectPsasMatSFPYYZ_Load);
+			this.grp.ResumeLayout(false);
+			this.grp.PerformLayout();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+
+		}
+        #endregion
+
+        public override string GrpName() { return grp.Text; }
+
+		public override bool  CanChange() { return true; }
+
+		/// <summary>
+		/// An unticked box resets its value to 0.0, so an earlier search leaves nothing stale.
+		/// Double.Parse follows the current culture and throws FormatException on unreadable text.
+		/// </summary>
+		public override bool SetParametersIn(DrSoilPyMat target) {
+
+			lateral = 0.0;
+			if (chkLateral.Checked)
+				lateral = Double.Parse(txtLateral.Text);
+
+			axial = 0.0;
+			if (chkAxial.Checked)
+				axial = Double.Parse(txtAxial.Text);
+
+			return true;
+		}
+
+		/// <summary>
+		/// The lateral box is compared with sfy and the axial box with sfz, only when ticked. mat
+		/// must be a SoilPyMat, or the cast throws.
+		/// </summary>
+		public override bool CompareParametersIn(DrSoilPyMat target, DrSoilPyMat mat) {
+
+
+			return isSelected(lateral, axial, 
+				((SoilPyMat) mat).sfy, ((SoilPyMat) mat).sfz,
+				chkLateral.Checked, chkAxial.Checked);
+
+		}
+
+
+
+		private void SelectPsasMatSFPYYZ_Load(object sender, System.EventArgs e) {
+		
+		}
+        
+
+	}
+
+}

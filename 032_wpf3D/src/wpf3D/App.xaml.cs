@@ -1,0 +1,13 @@
+using System.Windows;
+
+namespace wpf3D
+{
+    /// <summary>
+    /// Interaction logic for App.xaml
+    /// </summary>
+    public partial class App : System.Windows.Application
+    {
+
+    }
+
+}
