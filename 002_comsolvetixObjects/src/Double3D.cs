@@ -48,6 +48,13 @@ namespace com.solvetix.Objects
             Set(double.Parse(x), double.Parse(y), double.Parse(z));
         }
         /// <summary>
+        /// Each value as ObjectUtil.ToDouble reads it: blank text gives 0.
+        /// </summary>
+        public Double3D(object x, object y, object z)
+        {
+            Set(ObjectUtil.ToDouble(x), ObjectUtil.ToDouble(y), ObjectUtil.ToDouble(z));
+        }
+        /// <summary>
         /// Parses the three fields from s[start] on. Fields past the end of s stay 0.
         /// </summary>
         public Double3D(string[] s, int start)

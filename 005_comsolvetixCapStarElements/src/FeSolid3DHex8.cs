@@ -21,7 +21,7 @@ namespace com.solvetix.CapStar.Elements
 
 		public FeSolid3DHex8(FeGroup group) : base(group) { }
 
-		public FeSolid3DHex8(IElement s) : base (s) { }
+		public FeSolid3DHex8(IElement s) : base ((CsSolid3dHex8)s) { }
 
 
 		public IElement DuplicateObject()
@@ -60,7 +60,7 @@ namespace com.solvetix.CapStar.Elements
 			CM0.sband(na, ndkodlm, NDOF);
 
 			if (WDEN != 0.0) {
-				double vol = Hex8ElementNGP.GetHex8Volume(XYZ);
+				double vol = Hexahedra8Nodes.ComputeVolume(XYZ);
 				// Each node receives one eighth of the weight. For example, volume 2.0 and WDEN
 				// 4.0 give 1.0 per node.
 				double gravityWeight = vol * WDEN / 8.0;
@@ -153,7 +153,7 @@ namespace com.solvetix.CapStar.Elements
 			double[,] elms = new double[NDOF, NDOF];
 			// Stiffness is rebuilt on every call from the unscaled YModul, so the damping does not
 			// include the Stif step factor.
-			Hex8ElementNGP.Hex8Stiffness(XYZ, YModul, PRatio, NGPs, elms );
+			CsUtil.CopyTo(elms, Hexahedra8Nodes.ComputeStiffnessMatrix(XYZ, YModul, PRatio), NDOF, NDOF);
             MultipyStiffnessesToGetDamping(DK, elms, VS, FZ, NDOF);
         }
 
@@ -166,7 +166,7 @@ namespace com.solvetix.CapStar.Elements
 		{
             CsUtil.Zero(FE, NDOF);
 
-            Hex8ElementNGP.Hex8InternalForces(XYZ, QT, YModul, PRatio, NGPs, FE);
+            CsUtil.AddTo(FE, Hexahedra8Nodes.ComputeInternalForces(XYZ, QT, YModul, PRatio));
 
             if (IFLAG == 1) return;
 
@@ -179,7 +179,7 @@ namespace com.solvetix.CapStar.Elements
 				return;
 			}
 			double[,] elms = new double[NDOF, NDOF];
-			Hex8ElementNGP.Hex8Stiffness(XYZ, YModul, PRatio, NGPs, elms );
+			CsUtil.CopyTo(elms, Hexahedra8Nodes.ComputeStiffnessMatrix(XYZ, YModul, PRatio), NDOF, NDOF);
 
             double[] VS = new double[NDOF];
             MultipyStiffnessesToGetDamping(Group.dko + Group.dkt, elms, VEL, VS, NDOF);
@@ -237,7 +237,7 @@ namespace com.solvetix.CapStar.Elements
 				}
 			}
 			double[,] sk = new double[NDOF, NDOF];
-			Hex8ElementNGP.Hex8Stiffness(XYZ, ym, PRatio, NGPs, sk );
+			CsUtil.CopyTo(sk, Hexahedra8Nodes.ComputeStiffnessMatrix(XYZ, ym, PRatio), NDOF, NDOF);
 
             // FK is filled row by row from the transpose, FK[i*n + j] = sk[j, i], and must hold at
             // least n*n values.

@@ -19,7 +19,7 @@ namespace com.solvetix.CapStar.Elements {
 
         public FeSolid3dTetra4(FeGroup group) : base(group) { }
 
-		public FeSolid3dTetra4(IElement s) : base (s) { }
+		public FeSolid3dTetra4(IElement s) : base ((CsSolid3dTet4)s) { }
 
 
 		public IElement DuplicateObject()

@@ -23,12 +23,12 @@ namespace com.solvetix.CapStar.Elements
 
 		public FeTemplate(FeGroup group) : base(group) { }
 
-		public FeTemplate(IElement P) : base(P) { }
+		public FeTemplate(IElement P) : base((CsElementTemplate)P) { }
 
 
 		public IElement DuplicateObject()
 		{
-			return new FePlate(this);
+			return new FeTemplate(this);
 		}
 
 

@@ -44,6 +44,89 @@ namespace com.solvetix.CapStar.Input
 
         public ReadBeamColumn(FeGroup group, ReadAsciiFile inpFile, WriteToTextFile outFile)
             : base(group, inpFile, outFile) { }
+        /// <summary>
+        /// Two lines per element. Line 1: name, nodes I, J, K, KOUT, KGEOM, KTYP, E, Poisson
+        /// ratio, A, Ixx, Iyy, Izz, and the stiffness shares of yield components 1 and 2 (the
+        /// rest stays elastic). Line 2: the capacities M-y, M-z, M-x and axial force of yield
+        /// surfaces 1 and 2, the same at both ends.
+        /// </summary>
+        public System.Collections.ArrayList Get(System.Collections.ArrayList nodes)
+        {
+            System.Collections.ArrayList list = new System.Collections.ArrayList();
+            for (int n = 0; n < Group.nels; n++)
+            {
+                string[] sa = InpFile.GetNextLineDataInArrayByhWritingCommentLines(OutFile);
+                FeBeamColumn bc = new FeBeamColumn(Group);
+                bc.Name = sa[0];
+                bc.NodeIName = sa[1];
+                bc.NodeJName = sa[2];
+                bc.NodeKName = StringUtil.ToString(sa, 3);
+                bc.KOUT = StringUtil.ToInt(sa, 4);
+                bc.KGEOM = StringUtil.ToInt(sa, 5);
+                bc.KTYP = StringUtil.ToInt(sa, 6);
+                double e = StringUtil.ToDouble(sa, 7);
+                double nu = StringUtil.ToDouble(sa, 8);
+                double area = StringUtil.ToDouble(sa, 9);
+                double ixx = StringUtil.ToDouble(sa, 10);
+                double iyy = StringUtil.ToDouble(sa, 11);
+                double izz = StringUtil.ToDouble(sa, 12);
+                double[] share = { StringUtil.ToDouble(sa, 13), StringUtil.ToDouble(sa, 14), 0.0 };
+                share[2] = 1.0 - share[0] - share[1];
+
+                CsNode ni = CM0.GetNode(bc.NodeIName);
+                CsNode nj = CM0.GetNode(bc.NodeJName);
+                CsNode nk = bc.NodeKName == null ? null : CM0.GetNode(bc.NodeKName);
+                if (ni == null || nj == null)
+                {
+                    throw new Exception("Beam-Column " + bc.Name + " refers to an undefined node.");
+                }
+                bc.E = null;
+                double length = 0.0;
+                DCOS21(ni, nj, nk, nk == null ? -3 : 1, bc.E, ref length, bc.DCOS1);
+                CsUtil.CopyTo(bc.DCOSI, bc.DCOS1, 3, 3);
+                bc.FL = length;
+                bc.FLT = length;
+                Double3D[] ends = { ni.PointT, nj.PointT };
+                for (int k = 0; k < 2; k++)
+                {
+                    bc.XYZ[0, k] = ends[k].X;
+                    bc.XYZ[1, k] = ends[k].Y;
+                    bc.XYZ[2, k] = ends[k].Z;
+                }
+                CsUtil.CopyTo(bc.XYZI, bc.XYZ, 3, 2);
+                CsUtil.SetGlobalToLocalMatrix(CsUtil.GetGlobalToLocalMatrix21(length), bc.A, bc.DCOS1);
+
+                double g = e / (2.0 * (1.0 + nu));
+                double[] full = { e * iyy / length, e * izz / length, g * ixx / length, e * area / length };
+                for (int m = 0; m < 3; m++)
+                    for (int c = 0; c < 4; c++) bc.STF[m, c] = share[m] * full[c];
+                for (int m = 0; m < 3; m++)
+                {
+                    double[,] sk = new double[6, 6];
+                    CsBeamColumn.ESTF21(m, bc.STF, sk);
+                    CsUtil.AddTo(bc.SKE, sk, 6, 6);
+                }
+                CsUtil.CopyTo(bc.SKF, bc.SKE, 6, 6);
+                bc.YMOD = e;
+
+                sa = InpFile.GetNextLineDataInArrayByhWritingCommentLines(OutFile);
+                for (int s = 0; s < 2; s++)
+                {
+                    for (int end = 0; end < 2; end++)
+                    {
+                        bc.BSYS[end, s] = StringUtil.ToDouble(sa, 4 * s);
+                        bc.BSZS[end, s] = StringUtil.ToDouble(sa, 4 * s + 1);
+                        bc.TSSS[end, s] = StringUtil.ToDouble(sa, 4 * s + 2);
+                        bc.AXSS[end, s] = StringUtil.ToDouble(sa, 4 * s + 3);
+                    }
+                }
+                bc.PYP = bc.AXSS[0, 0];
+                bc.PYN = -bc.AXSS[0, 0];
+                list.Add(bc);
+            }
+            return list;
+        }
+
         protected void DCOS21(CsNode nodeI, CsNode nodeJ, CsNode nodeK, int NK, double[] E, ref double DL, double[,] T)
         {
             double XD = nodeJ.PointT.X - nodeI.PointT.X;

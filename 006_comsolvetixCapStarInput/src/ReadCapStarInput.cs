@@ -21,9 +21,9 @@ namespace com.solvetix.CapStar.Input
         /// <summary>
         /// The SP helpers append one space after the field as a separator.
         /// </summary>
-        protected string Out11SP(double v) { return v.To10Chars() + " "; }
-        protected string Out14SP(double v) { return v.To13Chars() + " "; }
-        protected string Out13(double v) { return v.To13Chars(); }
+        protected string Out11SP(double v) { return ObjectUtil.To10Chars(v) + " "; }
+        protected string Out14SP(double v) { return ObjectUtil.To13Chars(v) + " "; }
+        protected string Out13(double v) { return ObjectUtil.To13Chars(v); }
         protected string Out(int v, int n) { return CsUtil.Out(v.ToString(), n); }
         protected string Out(string v, int n) { return CsUtil.Out(v, n); }
     }

@@ -16,6 +16,58 @@ namespace com.solvetix.CapStar.Input
 		}
 
 		/// <summary>
+		/// Three control lines, then the load application commands:
+		/// NSTEPS DT BETA DELTA DAMPM KEVENT KSD /
+		/// IGM NDLGC NSDGC NITHJ NITHE NIENV KSAVE NPPS /
+		/// MAXIT KUF KSUF ISDUF TOL ITUNB IMUNB IQUIT.
+		/// </summary>
+		public InpDynConstStep Get()
+		{
+			InpDynConstStep d = new InpDynConstStep();
+			OutFile.WriteLine(" DYNAMIC ANALYSIS, CONSTANT TIME STEP");
+			string[] sa = InpFile.GetNextLineDataInArray();
+			d.NSTEPS = StringUtil.ToInt(sa, 0);
+			d.DT = StringUtil.ToDouble(sa, 1);
+			d.BETA = StringUtil.ToDouble(sa, 2);
+			d.DELTA = StringUtil.ToDouble(sa, 3);
+			d.DAMPM = StringUtil.ToDouble(sa, 4);
+			d.KEVENT = StringUtil.ToInt(sa, 5);
+			d.KSD = StringUtil.ToInt(sa, 6);
+			sa = InpFile.GetNextLineDataInArray();
+			d.IGM = StringUtil.ToInt(sa, 0);
+			d.NDLGC = StringUtil.ToInt(sa, 1);
+			d.NSDGC = StringUtil.ToInt(sa, 2);
+			d.NITHJ = StringUtil.ToInt(sa, 3);
+			d.NITHE = StringUtil.ToInt(sa, 4);
+			d.NIENV = StringUtil.ToInt(sa, 5);
+			d.KSAVE = StringUtil.ToInt(sa, 6);
+			d.NPPS = StringUtil.ToInt(sa, 7);
+			sa = InpFile.GetNextLineDataInArray();
+			d.MAXIT = StringUtil.ToInt(sa, 0);
+			d.KUF = StringUtil.ToInt(sa, 1);
+			d.KSUF = StringUtil.ToInt(sa, 2);
+			d.ISDUF = StringUtil.ToInt(sa, 3);
+			d.TOL = StringUtil.ToDouble(sa, 4);
+			d.ITUNB = StringUtil.ToInt(sa, 5);
+			d.IMUNB = StringUtil.ToInt(sa, 6);
+			d.IQUIT = StringUtil.ToInt(sa, 7);
+			if (d.NSTEPS <= 0 || d.DT <= 0.0)
+			{
+				OutFile.WriteLine("     The number of steps and the time step must be positive.");
+				return null;
+			}
+
+			OutFile.WriteLine("     Number of Time Steps ............................... = " + d.NSTEPS);
+			OutFile.WriteLine("     Time Step .......................................... = " + d.DT);
+			OutFile.WriteLine("     Newmark Beta (0: from Delta) ....................... = " + d.BETA);
+			OutFile.WriteLine("     Numerical Damping Delta ............................ = " + d.DELTA);
+			OutFile.WriteLine("     Mass Proportional Damping .......................... = " + d.DAMPM);
+			OutFile.WriteLine("     Print Interval (steps) ............................. = " + d.NITHJ);
+			dynapp(d);
+			return d;
+		}
+
+		/// <summary>
 		/// The three sections must appear in the file in this order: ground acceleration, dynamic
 		/// loads, imposed displacements. A zero flag writes (NONE) and consumes no input line for
 		/// that section.

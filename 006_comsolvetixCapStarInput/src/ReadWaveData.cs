@@ -3,7 +3,6 @@ namespace com.solvetix.CapStar.Input
     using com.solvetix.Objects;
     using com.solvetix.UtilG;
     using com.solvetix.CapStar.Objects;
-    using static com.solvetix.CapStar.Objects.CommonStaticMethods;
 
     /// <summary>
     /// Reads the wave and current section and echoes each value with its meaning to the report.

@@ -1,5 +1,6 @@
 using System;
 using com.solvetix.CapStar.Util;
+using com.solvetix.CapStar.Objects;
 
 namespace com.solvetix.CapStar.Main
 {

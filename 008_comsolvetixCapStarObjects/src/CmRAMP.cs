@@ -1,4 +1,3 @@
-using com.solvetix.Util;
 using com.solvetix.UtilG;
 
 namespace com.solvetix.CapStar.Objects

@@ -1,5 +1,3 @@
-using com.solvetix.Api.Util.RD;
-using com.solvetix.CapStar.UtilJ;
 using com.solvetix.CapStar.Util;
 using com.solvetix.UtilG;
 using System;

@@ -567,10 +567,10 @@ namespace com.solvetix.CapStar.Objects
             Double3D v1 = node1N - node2I;
             // Both vectors are normalised, so the cross product length depends only on the angle
             // between them.
-            v1.Normalized();
+            v1.NormalizeItSelf();
 
             Double3D v2 = node1N - node3J;
-            v2.Normalized();
+            v2.NormalizeItSelf();
 
             DCS[0,0] = v2.X;
             DCS[0,1] = v2.Y;

@@ -1,5 +1,4 @@
 using System.Collections;
-using com.solvetix.Util;
 using com.solvetix.UtilG;
 using com.solvetix.CapStar.Util;
 

@@ -1,6 +1,5 @@
 using System;
 using com.solvetix.Objects;
-using com.solvetix.Util;
 
 using com.solvetix.CapStar.Util;
 

@@ -1,7 +1,6 @@
 using System;
 
 using com.solvetix.Objects;
-using com.solvetix.Util;
 
 using com.solvetix.CapStar.Util;
 

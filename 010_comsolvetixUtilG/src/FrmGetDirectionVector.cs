@@ -2,9 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using com.solvetix.Objects;
-using com.solvetix.Layout;
-using com.solvetix.wfsystem;
-using com.solvetix.gui;
 
 namespace com.solvetix.UtilG
 {

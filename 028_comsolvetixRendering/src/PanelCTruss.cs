@@ -1,4 +1,3 @@
-using com.solvetix.tools;
 using System;
 using System.Collections;
 

@@ -174,7 +174,7 @@ namespace com.solvetix.Rendering
 
 
 
-        public static void GetPositionNormals4TubeEnd(Vector3 start, Vector3 end, Vector3 dir2, Vector3 dir3, double diameter, int color, int noSec, PanelsList pnsList, bool opposite)
+        public static void GetPositionNormals4TubeEnd(Vector3 start, Vector3 end, Vector3 dir2, Vector3 dir3, double diameter, int color, int noSec, PanelsList pnsList, bool opposite = false)
         {
             double d = diameter / 2;
             double theta = 0;

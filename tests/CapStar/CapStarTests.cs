@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using com.solvetix.CapStar.Input;
+using com.solvetix.CapStar.Main;
+using Xunit;
+
+namespace Tests
+{
+  public class CapStarTests
+  {
+    static string ExampleText()
+    {
+      // the example input kept beside the program, found from the test output folder upward
+      DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+      while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "004_CapStar")))
+        dir = dir.Parent;
+      return File.ReadAllText(Path.Combine(dir.FullName, "004_CapStar", "examples", "cantilever.inp"));
+    }
+
+    /// <summary>
+    /// Runs the job with a WinForms timer that closes any message box the code shows.
+    /// </summary>
+    static int Run(string input)
+    {
+      using (Timer closer = new Timer { Interval = 200 })
+      {
+        closer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close(); };
+        closer.Start();
+        return CapStarInput.RunCapStar(input);
+      }
+    }
+
+    [Fact]
+    public void CantileverTipDeflectionIsPL3Over3EI()
+    {
+      string dir = TestUtil.NewFolder();
+      string input = Path.Combine(dir, "cantilever.inp");
+      File.WriteAllText(input, ExampleText());
+
+      Assert.Equal(-2, Run(input));
+
+      string[] lines = File.ReadAllLines(Path.Combine(dir, "CapStar.out"));
+      int table = Array.FindLastIndex(lines, l => l.Contains("Nodal Responses"));
+      string[] tip = lines.Skip(table).First(l => l.Trim().StartsWith("N2 ")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+      double expected = -10.0 * Math.Pow(120.0, 3) / (3.0 * 29000.0 * 100.0);
+      Assert.Equal(expected, double.Parse(tip[3]), 3);
+      // rotation about Y at the tip: PL²/2EI, positive for a downward load
+      Assert.Equal(10.0 * 120.0 * 120.0 / (2.0 * 29000.0 * 100.0), double.Parse(tip[5]), 4);
+    }
+
+    [Theory]
+    [InlineData("CapStar", 1)]               // first line must start with //CapStar
+    [InlineData("Bem 1 1 0 0", 1)]           // unknown element group tag
+    public void BadInputStopsBeforeAnalysis(string badLine, int code)
+    {
+      string dir = TestUtil.NewFolder();
+      string input = Path.Combine(dir, "bad.inp");
+      string text = ExampleText();
+      text = badLine.StartsWith("Bem") ? text.Replace("Beam 1 1 0 0", badLine) : text.Replace("//CapStar", badLine);
+      File.WriteAllText(input, text);
+
+      Assert.Equal(code, Run(input));
+      Assert.False(File.Exists(Path.Combine(dir, "CapStar.sts")));
+    }
+
+    [Fact]
+    public void MissingInputIsReported()
+    {
+      string dir = TestUtil.NewFolder();
+      Assert.Equal(-99, Run(Path.Combine(dir, "none.inp")));
+      Assert.False(File.Exists(Path.Combine(dir, "CapStar.out")));
+    }
+
+    [Fact]
+    public void SkylineSolverKeepsPrescribedValueAndMovesItsCoupling()
+    {
+      // K = [[2,-1],[-1,2]] in skyline form (diagonals at 0 and 2), equation 2 prescribed to 1
+      double[] a = { 2, -1, 2 };
+      int[] na = { 0, 2 };
+      int[] list = { 0, 1 };
+      com.solvetix.CapStar.Main.CsLoads.modbc(list, 2);
+      double[] b = { 0, 1 };
+      CsMath.optspd(a, b, na, list, 2, 0, 0, 3);
+      Assert.Equal(0.5, b[0], 12);
+      Assert.Equal(1.0, b[1], 12);
+    }
+  }
+}

@@ -1,0 +1,29 @@
+using com.solvetix.Objects;
+using com.solvetix.Rendering;
+using Microsoft.DirectX.Direct3D;
+using Xunit;
+
+namespace Tests
+{
+  public class PanelPlateTests
+  {
+    [Fact]
+    public void FlippedPlateGetsOffsetFrontAndReversedBack()
+    {
+      // Unit square in z = 0: (node2-node1) x (node3-node1) = (0,1,0) x (-1,1,0) = (0,0,1);
+      // cull 2 flips it to (0,0,-1), and width 0.4 puts the front face 0.2 along it, the back 0.2 against it.
+      var pns = new PanelsList();
+      PanelPlate.GetPositionNormalsFromPlate(new Double3D(0, 0, 0), new Double3D(1, 0, 0), new Double3D(1, 1, 0),
+        new Double3D(0, 1, 0), 0.4, 0x00FF00, 2, pns, 0);
+
+      Assert.Equal(8, pns.TotalCount);
+      var front = (CustomVertex.PositionNormalColored)((System.Collections.ArrayList)pns.PNList[0])[0];
+      var back = (CustomVertex.PositionNormalColored)((System.Collections.ArrayList)pns.PNList[1])[0];
+      Assert.Equal(new[] { 0f, 0f, -0.2f, 0f, 0f, -1f },
+        new[] { front.Position.X, front.Position.Y, front.Position.Z, front.Normal.X, front.Normal.Y, front.Normal.Z });
+      // The back strip starts at node3.
+      Assert.Equal(new[] { 0f, 1f, 0.2f, 0f, 0f, 1f },
+        new[] { back.Position.X, back.Position.Y, back.Position.Z, back.Normal.X, back.Normal.Y, back.Normal.Z });
+    }
+  }
+}
