@@ -136,6 +136,12 @@ namespace com.solvetix.LicenseControl
         public static int DebugOption = 0;      // 0: debug off, 1: debug on
         public static int WebLicenseOption = 0; // 0: web license on, 1: web license off
 
+        // License types (values of LicenseType; a negative value is a type whose data could not be read)
+        public const int LOCAL_LICENSE_TYPE = 0;
+        public const int COMPANY_WEB_LICENSE_TYPE = 1;
+        public const int INDIVIDUAL_WEB_LICENSE_TYPE = 2;
+        public const int TRIAL_WEB_LICENSE_TYPE = 3;
+
         // Base license control object
         //
         // Host name and file name of a website

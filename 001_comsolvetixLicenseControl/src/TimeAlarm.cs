@@ -127,6 +127,7 @@ public class TimeAlarm
     }
     catch
     {
+      num1 = 0;
     }
     if (binaryReader != null)
     {

@@ -7,6 +7,7 @@ public class TimeKey
 {
   private const string ACCESSPASSWORD = "43596183DCQ3";
   private const long PASSWORDKEY = 81520498;
+  public const int TIME_KEY_VERSION_1 = 1;
   private int ShiftInt;
   private int ApplicationNameLength;
   private int UserNameLength;
