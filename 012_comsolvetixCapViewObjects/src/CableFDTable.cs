@@ -260,7 +260,7 @@ namespace com.solvetix.CapView.Objects
     {
       for (int i = 0; i < HorizontalProjection.Length; i++)
       {
-        HorizontalForces[vRow, i] = dl.Doubles[i];
+        HorizontalForces[vRow, i] = (double)dl.Doubles[i];
       }
     }
 
@@ -268,7 +268,7 @@ namespace com.solvetix.CapView.Objects
     {
       for (int i = 0; i < HorizontalProjection.Length; i++)
       {
-        VerticalForces[vRow, i] = dl.Doubles[i];
+        VerticalForces[vRow, i] = (double)dl.Doubles[i];
       }
     }
     

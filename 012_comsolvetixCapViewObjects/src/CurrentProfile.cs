@@ -17,6 +17,15 @@ namespace com.solvetix.CapView.Objects
         public double StartingTime;
         public const int ANGLE=0;
         public const int VECTOR=1;
+        /// <summary>
+        /// The input modes of a profile: speed with an angle, or velocity components.
+        /// </summary>
+        public const int USE_ANGLE_MODE=ANGLE;
+        public const int VELO_COMP_MODE=VECTOR;
+        public class CurrentProfileType
+        {
+            public const int Vectors=VECTOR;
+        }
         public int Type;
         public static string[] AngleHeaders=new string[]{"Depth","Angle(deg)","Speed"};
         public static string[] VectorHeaders=new string[]{"Depth","X-Component","Y-Component","Z-Component","Speed"};

@@ -2,7 +2,6 @@ using System;
 using com.solvetix.Objects ;
 using System.Collections;
 using System.Windows.Forms;
-using com.solvetix.CapView.Geometry;
 
 namespace com.solvetix.CapView.Objects
 {

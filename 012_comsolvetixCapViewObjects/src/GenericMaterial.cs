@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using com.solvetix.Objects;
-using com.solvetix.CapObjects.Objects;
 
 namespace com.solvetix.CapView.Objects {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using com.solvetix.Objects;
-using com.solvetix.CapObjects;
 
 namespace com.solvetix.CapView.Objects
 {

@@ -150,37 +150,37 @@ namespace com.solvetix.CapView.Objects
 					this.icor   != m.icor )	return false;
 				if (this.kodenv != m.kodenv ||
 					this.kedump != m.kedump ||
-					!this.EqualD(this.dtmin ,m.dtmin  )||
-					!this.EqualD(this.dtmax ,m.dtmax  )||
-					!this.EqualD(this.cred  ,m.cred   )||
-					!this.EqualD(this.cinc  ,m.cinc   )||
-					!this.EqualD(this.tolup ,m.tolup  )||
-					!this.EqualD(this.tolow ,m.tolow   ))	return false;
+					!EqualD(this.dtmin ,m.dtmin  )||
+					!EqualD(this.dtmax ,m.dtmax  )||
+					!EqualD(this.cred  ,m.cred   )||
+					!EqualD(this.cinc  ,m.cinc   )||
+					!EqualD(this.tolup ,m.tolup  )||
+					!EqualD(this.tolow ,m.tolow   ))	return false;
 				if (this.imom   != m.imom    ||
-					!this.EqualD(this.capfac  ,m.capfac    )||
-					!this.EqualD(this.tproc ,m.tproc   )||     
+					!EqualD(this.capfac  ,m.capfac    )||
+					!EqualD(this.tproc ,m.tproc   )||     
 					this.nstep  != m.nstep )	return false;
 
-				if (!this.EqualD(this.tinc    ,m.tinc    ) ||
-					!this.EqualD(this.tol     ,m.tol     ) ||
-					!this.EqualD(this.dismax  ,m.dismax  ) ||
-					!this.EqualD(this.dislim  ,m.dislim  ) ||
+				if (!EqualD(this.tinc    ,m.tinc    ) ||
+					!EqualD(this.tol     ,m.tol     ) ||
+					!EqualD(this.dismax  ,m.dismax  ) ||
+					!EqualD(this.dislim  ,m.dislim  ) ||
 					this.maxsub != m.maxsub || 
-					!this.EqualD(this.capvel  ,m.capvel  ) ||
+					!EqualD(this.capvel  ,m.capvel  ) ||
 					this.nunb   != m.nunb   )return false;
 
 
 				if (this.nithj != m.nithj ||  
-					!this.EqualD(this.tithj  ,m.tithj)||
+					!EqualD(this.tithj  ,m.tithj)||
 					this.nithe != m.nithe || 
-					!this.EqualD(this.tithe  ,m.tithe)||
+					!EqualD(this.tithe  ,m.tithe)||
 					this.nienv != m.nienv || 
-					!this.EqualD(this.tienv  ,m.tienv)||
+					!EqualD(this.tienv  ,m.tienv)||
 					this.nisave != m.nisave || 
-					!this.EqualD(this.tisave  ,m.tisave)||
+					!EqualD(this.tisave  ,m.tisave)||
 					this.npps != m.npps || 
 					this.nppsValue != m.nppsValue || 
-					!this.EqualD(this.tpsave , m.tpsave))return false;
+					!EqualD(this.tpsave , m.tpsave))return false;
 
 
 				if (!base.EqualD(macro)) return false;

@@ -1,6 +1,5 @@
 using System;
 using com.solvetix.Objects;
-using com.solvetix.Diagram;
 
 namespace com.solvetix.CapView.Objects
 {

@@ -231,7 +231,7 @@ namespace com.solvetix.CapView.Objects
 
 			// When only the name differs, DcName is returned instead of a fixed label.
 			if(!CapObject.EqualD(this.Name, n.Name)) 
-				return this.DcName;
+				return DcName;
 
 			if(!CapObject.EqualD(this.ChordName, n.ChordName)) 
 				return "ChordName - " +  ObjectUtil.ToStringBlankAsTextNull(this.ChordName) + " : " +  ObjectUtil.ToStringBlankAsTextNull(n.ChordName);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using com.solvetix.Objects;
-using com.solvetix.CapOM;
 using System.Windows.Forms;
 using com.solvetix.UtilG;
 

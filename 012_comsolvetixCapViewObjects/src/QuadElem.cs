@@ -2,9 +2,6 @@ using System;
 using System.Collections;
 using com.solvetix.UtilG;
 using com.solvetix.Objects;
-using com.solvetix.Diagram;
-using com.solvetix.Project;
-using com.solvetix.MytMat;
 
 namespace com.solvetix.CapView.Objects
 {

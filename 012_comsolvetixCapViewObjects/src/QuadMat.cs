@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using com.solvetix.Objects ;
-using com.solvetix.CapUtil ;
 
 namespace com.solvetix.CapView.Objects
 {

@@ -1,7 +1,6 @@
 using System;
 
 using com.solvetix.Objects ;
-using com.solvetix.CapUtil ;
 
 namespace com.solvetix.CapView.Objects
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using Microsoft.DirectX ;
 
 using com.solvetix.Objects;
-using com.solvetix.CapUtil;
 
 namespace com.solvetix.CapView.Objects 
 {

@@ -1,7 +1,6 @@
 using System.IO;
 
 using com.solvetix.Objects;
-using com.solvetix.CapUtil;
 
 namespace com.solvetix.CapView.Objects
 {

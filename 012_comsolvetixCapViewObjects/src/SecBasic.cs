@@ -15,6 +15,12 @@ namespace com.solvetix.CapView.Objects
     /// </summary>
     public class SecBasic : HasName, ISet
     {
+        /// <summary>
+        /// Section kinds of a member: tube, special (AISC) section, general section.
+        /// </summary>
+        public const int TUBE_SEC_TYPE_ID = 0;
+        public const int AISC_SEC_TYPE_ID = 1;
+        public const int GENERAL_SEC_TYPE_ID = 2;
         #region basic variables
         /// <summary>
         /// Seven scalar section properties; areas scale with length squared and inertias with

@@ -1,8 +1,5 @@
 using System;
-using com.solvetix.CapView.Site.Objects;
 using com.solvetix.Objects;
-using com.solvetix.Objects.SectionProperty;
-using com.solvetix.Util;
 
 namespace com.solvetix.CapView.Objects
 {

@@ -1,4 +1,3 @@
-using com.solvetix.CapView.Site.Objects;
 
 namespace com.solvetix.CapView.Objects
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using com.solvetix.Objects;
-using com.solvetix.Util;
 
 namespace com.solvetix.CapView.Objects
 {

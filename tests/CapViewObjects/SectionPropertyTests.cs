@@ -1,0 +1,61 @@
+using com.solvetix.CapView.Objects;
+using Xunit;
+
+namespace Tests
+{
+  public class SectionPropertyTests
+  {
+    [Fact]
+    public void WideFlangeFromDimensions()
+    {
+      // d 12, tw 0.5, bf 8, tf 1: A = 2*8*1 + 10*0.5; I22 = (8*12^3 - 7.5*10^3)/12; I33 = 2*8^3/12 + 10*0.5^3/12.
+      SecWF wf = new SecWF(12, 0.5, 8, 1, 0);
+
+      Assert.Equal(21, wf.GetAxialArea(), 6);
+      Assert.Equal(527, wf.GetMomentOfInertia22(), 6);
+      Assert.Equal(85.4375, wf.GetMomentOfInertia33(), 6);
+      Assert.Equal(527 / 6.0, wf.GetElasticSM22(), 6);
+      Assert.Equal(85.4375 / 4, wf.GetElasticSM33(), 6);
+      Assert.Equal(8 * 11 + 0.5 * 100 / 4.0, wf.GetPlasticSM22(), 6);
+    }
+
+    [Fact]
+    public void TubeRecordIsComputedByItsShape()
+    {
+      // A stored record of type 0 (tube) with D 10 and t 0.5, as the database holds it.
+      SecAISC tube = new SecAISC { SecType = 0, D = 10, Tw = 0.5 };
+      double i = System.Math.PI / 64 * (10000 - 6561);
+
+      Assert.Equal(System.Math.PI / 4 * (100 - 81), tube.GetAxialArea(), 6);
+      Assert.Equal(i, tube.GetMomentOfInertia22(), 6);
+      Assert.Equal(i / 5, tube.GetElasticSM33(), 6);
+      Assert.Equal((1000 - 729) / 6.0, tube.GetPlasticSM22(), 6);
+      Assert.Equal(2 * i, tube.GetTorsionOfInertia(), 6);
+    }
+
+    [Fact]
+    public void AngleMatchesTableValues()
+    {
+      // L6x4x1/2: A 4.75, Ix 17.4, Iy 6.27, Sx 4.33 (steel tables).
+      SecAngle angle = new SecAngle(6, 4, 0.5);
+
+      Assert.Equal(4.75, angle.GetAxialArea(), 6);
+      Assert.Equal(17.4, angle.GetMomentOfInertia22(), 1);
+      Assert.Equal(6.27, angle.GetMomentOfInertia33(), 2);
+      Assert.Equal(4.33, angle.GetElasticSM22(), 2);
+      Assert.NotEqual(0, angle.GetMomentOfInertia23());
+    }
+
+    [Fact]
+    public void CalculateKeepsGivenPropertiesAndFillsTheRest()
+    {
+      SecWF wf = new SecWF(12, 0.5, 8, 1, 0);
+      wf.Ax = 30;
+
+      wf.Calculate();
+
+      Assert.Equal(30, wf.Ax);
+      Assert.Equal(527, wf.I22, 6);
+    }
+  }
+}
