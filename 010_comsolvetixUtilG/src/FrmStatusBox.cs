@@ -53,6 +53,14 @@ namespace com.solvetix.UtilG
 		}
 
 		/// <summary>
+		/// A line that stays, as NextMessage.
+		/// </summary>
+		public void NextMessageNoSkip(string message)
+		{
+			NextMessage(message);
+		}
+
+		/// <summary>
 		/// Repaints at most every 100 ms, so a loop calling it per item is not slowed down.
 		/// </summary>
 		public void NextMessageAutoSkip(string message)

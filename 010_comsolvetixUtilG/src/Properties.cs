@@ -140,6 +140,37 @@ namespace com.solvetix.UtilG
             return ToDouble(Get(key), defaultValue);
         }
 
+        public bool GetBool(string key, bool defaultValue)
+        {
+            return ToBool(Get(key), defaultValue);
+        }
+
+        /// <summary>
+        /// The list kept under the key as text; empty when there is none.
+        /// </summary>
+        public ArrayList GetStringList(string key)
+        {
+            ArrayList list = new ArrayList();
+            foreach (object item in GetRecents(key))
+            {
+                list.Add(ToText(item));
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// The list kept under the key as numbers; empty when there is none.
+        /// </summary>
+        public ArrayList GetDoubleList(string key)
+        {
+            ArrayList list = new ArrayList();
+            foreach (object item in GetRecents(key))
+            {
+                list.Add(ToDouble(item, 0.0));
+            }
+            return list;
+        }
+
         /// <summary>
         /// Sets the value and marks the properties changed when it differs from the one held.
         /// </summary>

@@ -30,7 +30,7 @@ namespace com.solvetix.UtilG
 
         private static readonly string[] ForceUnits = { "kN", "kip", "kip", "lb", "N", "lb" };
         private static readonly string[] LengthUnits = { "m", "ft", "in", "in", "mm", "ft" };
-        private static readonly string[] StressUnits = { "kPa", "ksf", "ksi", "psi", "MPa", "psf" };
+        public static readonly string[] StressUnits = { "kPa", "ksf", "ksi", "psi", "MPa", "psf" };
         // Display units per database unit: 1 kip = 4.4482216152605 kN, 1 ft = 0.3048 m.
         private static readonly double[] ForceMultipliers = { 4.4482216152605, 1, 1, 1000, 4448.2216152605, 1000 };
         private static readonly double[] LengthMultipliers = { 0.3048, 1, 12, 12, 304.8, 1 };
@@ -61,6 +61,48 @@ namespace com.solvetix.UtilG
         public string GetCurrentUnits()
         {
             return GetForceUnit() + ", " + GetLengthUnit();
+        }
+
+        /// <summary>
+        /// Chooses the system whose units a data header names in parentheses, as GetCurrentUnits
+        /// gives them: "//Node Mass (kip, ft)"; a header naming none keeps the system.
+        /// </summary>
+        public void CheckUnits(string header)
+        {
+            string units = GetUnitsInParentheses(header);
+            for (int i = 0; units != null && i < Names.Length; i++)
+            {
+                if (units.Equals(ForceUnits[i] + ", " + LengthUnits[i]))
+                {
+                    Current = i;
+                }
+            }
+        }
+
+        /// <summary>
+        /// As CheckUnits, where only the length unit, the last one named, counts: a system of
+        /// another length unit is changed for the first system of that length unit.
+        /// </summary>
+        public void CheckLengthUnit(string header)
+        {
+            string units = GetUnitsInParentheses(header);
+            if (units == null)
+            {
+                return;
+            }
+            string length = units.Substring(units.LastIndexOf(',') + 1).Trim();
+            int index = Array.IndexOf(LengthUnits, length);
+            if (index >= 0 && !length.Equals(GetLengthUnit()))
+            {
+                Current = index;
+            }
+        }
+
+        private static string GetUnitsInParentheses(string header)
+        {
+            int start = header.LastIndexOf('(');
+            int end = header.LastIndexOf(')');
+            return start < 0 || end < start ? null : header.Substring(start + 1, end - start - 1).Trim();
         }
 
         private double Multiplier(int forcePower, int lengthPower)
@@ -115,6 +157,7 @@ namespace com.solvetix.UtilG
         public double FromDbMass(double value) { return value * Multiplier(1, -1); }
         public double FromDbRotMass(double value) { return value * Multiplier(1, 1); }
         public double FromDbRotForce(double value) { return value * Multiplier(1, 2); }
+        public double FromDbLength(string text) { return FromDbLength(Parse(text)); }
 
         public string FromDbLengthToDisplayString(double value) { return ToDisplayString(FromDbLength(value)); }
         public string FromDbForceToDisplayString(double value) { return ToDisplayString(FromDbForce(value)); }
@@ -130,6 +173,7 @@ namespace com.solvetix.UtilG
         public double ToDbStress(double value) { return value / Multiplier(1, -2); }
         public double ToDbMoment(double value) { return value / Multiplier(1, 1); }
         public double ToDbArea(double value) { return value / Multiplier(0, 2); }
+        public double ToDbVolume(double value) { return value / Multiplier(0, 3); }
         public double ToDbMomOfInertia(double value) { return value / Multiplier(0, 4); }
         public double ToDbForcePerLength(double value) { return value / Multiplier(1, -1); }
         public double ToDbWeightDensity(double value) { return value / Multiplier(1, -3); }
@@ -141,6 +185,7 @@ namespace com.solvetix.UtilG
         public double ToDbStress(string text) { return ToDbStress(Parse(text)); }
         public double ToDbMoment(string text) { return ToDbMoment(Parse(text)); }
         public double ToDbArea(string text) { return ToDbArea(Parse(text)); }
+        public double ToDbVolume(string text) { return ToDbVolume(Parse(text)); }
         public double ToDbMomOfInertia(string text) { return ToDbMomOfInertia(Parse(text)); }
         public double ToDbForcePerLength(string text) { return ToDbForcePerLength(Parse(text)); }
         public double ToDbWeightDensity(string text) { return ToDbWeightDensity(Parse(text)); }

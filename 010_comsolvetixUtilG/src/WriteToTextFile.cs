@@ -50,7 +50,7 @@ namespace com.solvetix.UtilG
         /// <summary>
         /// With query set, an existing file is overwritten only when the user agrees.
         /// </summary>
-        public StreamWriter OpenFileToWrite(bool query)
+        public virtual StreamWriter OpenFileToWrite(bool query)
         {
             if (query && File.Exists(FileName))
             {
@@ -81,7 +81,7 @@ namespace com.solvetix.UtilG
             return FileToWrite;
         }
 
-        public void CloseFileToWrite()
+        public virtual void CloseFileToWrite()
         {
             if (FileToWrite != null)
             {
@@ -113,6 +113,11 @@ namespace com.solvetix.UtilG
         public void WriteLine(string text)
         {
             FileToWrite.WriteLine(text);
+        }
+
+        public void WriteLine(string format, params object[] args)
+        {
+            FileToWrite.WriteLine(format, args);
         }
 
         /// <summary>

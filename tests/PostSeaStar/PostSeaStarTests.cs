@@ -1,0 +1,108 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using com.solvetix.SpecialFiles;
+using Xunit;
+
+namespace Tests
+{
+    public class PostSeaStarTests
+    {
+        // One SSModel.ovr event record in Fortran unformatted form: length, IVEC(9) as 4-byte
+        // integers, S(21) as 8-byte reals with the time in S(1), length again.
+        static void WriteEvent(BinaryWriter w, int type, int elem, int[] codes, int step, double time)
+        {
+            w.Write(9 * 4 + 21 * 8);
+            foreach (int i in new[] { type, elem, 100 + elem, 200 + elem, codes[0], codes[1], codes[2], -3, step })
+                w.Write(i);
+            w.Write(time);
+            for (int i = 1; i < 21; i++)
+                w.Write(i * 10.0);
+            w.Write(9 * 4 + 21 * 8);
+        }
+
+        static string NewOvr(params Action<BinaryWriter>[] records)
+        {
+            string dir = TestUtil.NewFolder();
+            using (var w = new BinaryWriter(File.Create(Path.Combine(dir, "SSModel.ovr"))))
+                foreach (var r in records) r(w);
+            return dir;
+        }
+
+        static string[] Tokens(string line)
+        {
+            return line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        [Fact]
+        public void PostProcessorWritesFrequenciesAndEventReports()
+        {
+            string dir = NewOvr(
+                w => WriteEvent(w, 12, 7, new[] { 1, 0, 0 }, 3, 0.25),
+                w => WriteEvent(w, 8, 9, new[] { 0, 1, 2 }, 4, 0.5));
+            File.WriteAllLines(Path.Combine(dir, "SSModel.out"), new[] {
+                " SOLVER RUN", " STRUCTURE FREQUENCIES", "", "  MODE  NO  RAD/SEC  CPS  PERIOD", "", "", "",
+                "     1     1   6.2832   1.0000   1.0000",
+                "     2     2   12.566   2.0000   0.5000",
+                " END OF FREQUENCIES" });
+
+            new GenerateFreq().ProcessOutFile(dir);
+            new CapEvent(dir).ProcessEvent();
+
+            string[] freq = File.ReadAllLines(Path.Combine(dir, "SSModel.Freq"));
+            Assert.Equal(6, freq.Length);
+            Assert.Equal("2 12.566 2 0.5", string.Join(" ", Tokens(freq[5])));
+
+            string[] pvt = File.ReadAllLines(Path.Combine(dir, "SSModel.pvt"));
+            Assert.Equal(new[] { "0.25 12 -3 7 1 0 0 3", "0.5 8 -3 9 0 1 2 4" },
+                pvt.Select(l => string.Join(" ", Tokens(l))).ToArray());
+
+            string evt = File.ReadAllText(Path.Combine(dir, "SSModel.evt"));
+            Assert.Contains("ELEMENT FORCES IN LOCAL COORDINATE SYSTEM", evt);
+            Assert.Contains("DUCTILITY RATIOS", evt);
+            Assert.Contains(" 7  107  1", evt);
+        }
+
+        [Fact]
+        public void MissingInputsAreReportedAndNothingIsWritten()
+        {
+            string dir = TestUtil.NewFolder();
+            var console = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                new GenerateFreq().ProcessOutFile(dir);
+                new CapEvent(dir).ProcessEvent();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Contains("Input File, SSModel.out, doesn't exist.", output.ToString());
+            Assert.Contains("Fail to read Input File", output.ToString());
+            Assert.Empty(Directory.GetFiles(dir));
+        }
+
+        [Fact]
+        public void EventsOfOneElementAndStepAreMergedByKeepWorst()
+        {
+            // For MTruss (type 8) a hinge at I (code 1) ranks above a middle hinge (code 3), so the
+            // later record with the larger code does not replace it.
+            string dir = NewOvr(
+                w => WriteEvent(w, 8, 5, new[] { 0, 0, 2 }, 2, 0.1),
+                w => WriteEvent(w, 8, 5, new[] { 0, 0, 4 }, 2, 0.2),
+                w => WriteEvent(w, 8, 5, new[] { 0, 0, 4 }, 3, 0.4));
+
+            SortedList steps = new CapEvent(dir).GetAllEventData(0);
+
+            Assert.Equal(new object[] { 2, 3 }, steps.Keys.Cast<object>().ToArray());
+            var merged = (MemberEventData)((SortedList)steps[2])[5];
+            Assert.Equal(1, merged.elemCode);
+            Assert.Equal(0.1, merged.eventTime);
+            var later = (MemberEventData)((SortedList)steps[3])[5];
+            Assert.Equal(3, later.elemCode);
+        }
+    }
+}
