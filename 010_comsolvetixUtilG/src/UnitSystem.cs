@@ -202,16 +202,11 @@ namespace com.solvetix.UtilG
         }
 
         /// <summary>
-        /// The first column of the first n rows, in database length.
+        /// The first noOfRows rows of the table in database length.
         /// </summary>
-        public double[] ToDbLength(double[,] values, int n)
+        public double[,] ToDbLength(double[,] values, int noOfRows)
         {
-            double[] result = new double[n];
-            for (int i = 0; i < n; i++)
-            {
-                result[i] = ToDbLength(values[i, 0]);
-            }
-            return result;
+            return Scale(values, noOfRows, 1.0 / Multiplier(0, 1));
         }
 
         /// <summary>

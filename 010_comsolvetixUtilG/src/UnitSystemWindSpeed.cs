@@ -24,21 +24,12 @@ namespace com.solvetix.UtilG
 
         public double FromDbSpeed(double speed)
         {
-            if (Current < Multipliers.Length)
-            {
-                return speed * Multipliers[Current];
-            }
-            return 0.5 * AirMassDensity * speed * Math.Abs(speed) * PressureMultipliers[Current - Multipliers.Length];
+            return SpeedFromDb(speed, Multipliers, PressureMultipliers, AirMassDensity);
         }
 
         public double ToDbSpeed(double value)
         {
-            if (Current < Multipliers.Length)
-            {
-                return value / Multipliers[Current];
-            }
-            double pressure = value / PressureMultipliers[Current - Multipliers.Length];
-            return Math.Sign(pressure) * Math.Sqrt(2 * Math.Abs(pressure) / AirMassDensity);
+            return SpeedToDb(value, Multipliers, PressureMultipliers, AirMassDensity);
         }
 
         public double ToDbSpeed(string text)
