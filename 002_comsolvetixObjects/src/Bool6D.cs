@@ -67,6 +67,13 @@ namespace com.solvetix.Objects
                 Data[i] = b;
             }
         }
+        /// <summary>
+        /// The three translations to t and the three rotations to r.
+        /// </summary>
+        public void Set(bool t, bool r)
+        {
+            Set(t, t, t, r, r, r);
+        }
         public void Set(bool x, bool y, bool z, bool rx, bool ry, bool rz)
         {
             Data[0] = x;

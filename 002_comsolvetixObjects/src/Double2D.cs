@@ -22,6 +22,13 @@ namespace com.solvetix.Objects
         {
             Set(double.Parse(x), double.Parse(y));
         }
+        /// <summary>
+        /// Each value as ObjectUtil.ToDouble reads it: blank text gives 0.
+        /// </summary>
+        public Double2D(object x, object y)
+        {
+            Set(ObjectUtil.ToDouble(x), ObjectUtil.ToDouble(y));
+        }
         public Double2D(Double2D d)
         {
             Set(d.X, d.Y);

@@ -88,6 +88,14 @@ namespace com.solvetix.Objects
         {
             return new Double3D(a.X / f, a.Y / f, a.Z / f);
         }
+        /// <summary>
+        /// Value by value: (a.X * b.X, a.Y * b.Y, a.Z * b.Z), e.g. a displacement by its
+        /// amplification factors.
+        /// </summary>
+        public static Double3D operator *(Double3D a, Double3D b)
+        {
+            return new Double3D(a.X * b.X, a.Y * b.Y, a.Z * b.Z);
+        }
 
         public void Set(double x, double y, double z)
         {
@@ -102,6 +110,19 @@ namespace com.solvetix.Objects
         public void SetDefaults()
         {
             Set(0, 0, 0);
+        }
+        public void SetAllTo(double v)
+        {
+            Set(v, v, v);
+        }
+        /// <summary>
+        /// Takes the first three values; a shorter array leaves the rest unchanged.
+        /// </summary>
+        public void Set(double[] d)
+        {
+            if (d.Length > 0) X = d[0];
+            if (d.Length > 1) Y = d[1];
+            if (d.Length > 2) Z = d[2];
         }
 
         /// <summary>
@@ -125,6 +146,14 @@ namespace com.solvetix.Objects
             X *= f;
             Y *= f;
             Z *= f;
+        }
+        /// <summary>
+        /// This vector, given in the frame of the unit axes x, y and z, in the frame those axes
+        /// are given in: X x + Y y + Z z.
+        /// </summary>
+        public Double3D MultipliedBy(Double3D x, Double3D y, Double3D z)
+        {
+            return new Double3D(X * x.X + Y * y.X + Z * z.X, X * x.Y + Y * y.Y + Z * z.Y, X * x.Z + Y * y.Z + Z * z.Z);
         }
         public void DividedBy(double f)
         {
@@ -209,6 +238,14 @@ namespace com.solvetix.Objects
         public override string ToString()
         {
             return X + ", " + Y + ", " + Z;
+        }
+
+        /// <summary>
+        /// Each value followed by the delimiter, e.g. "1 2 3 " for " ".
+        /// </summary>
+        public string ToString(string delimiter)
+        {
+            return X + delimiter + Y + delimiter + Z + delimiter;
         }
 
         public double[] ToArray()

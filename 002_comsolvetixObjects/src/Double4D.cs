@@ -26,6 +26,10 @@ namespace com.solvetix.Objects
         {
             Set(d.A, d.B, d.C, d.D);
         }
+        public Double4D(string a, string b, string c, string d)
+        {
+            Set(double.Parse(a), double.Parse(b), double.Parse(c), double.Parse(d));
+        }
 
         public void Set(double a, double b, double c, double d)
         {

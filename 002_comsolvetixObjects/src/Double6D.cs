@@ -22,6 +22,10 @@ namespace com.solvetix.Objects
         public Double6D(Double6D d) : base(d, 6)
         {
         }
+        public Double6D(string d0, string d1, string d2, string d3, string d4, string d5)
+            : this(double.Parse(d0), double.Parse(d1), double.Parse(d2), double.Parse(d3), double.Parse(d4), double.Parse(d5))
+        {
+        }
         /// <summary>
         /// Takes the first six values; a shorter array leaves the rest at 0.
         /// </summary>
@@ -35,6 +39,18 @@ namespace com.solvetix.Objects
         public Double6D(int dof, double value) : base(6)
         {
             Data[dof] = value;
+        }
+        /// <summary>
+        /// The first three values of each array, e.g. a velocity and an acceleration; a null or
+        /// shorter array leaves its values at 0.
+        /// </summary>
+        public Double6D(double[] first3, double[] last3) : base(6)
+        {
+            for (int i = 0; i < 3; i++)
+            {
+                if (first3 != null && i < first3.Length) Data[i] = first3[i];
+                if (last3 != null && i < last3.Length) Data[3 + i] = last3[i];
+            }
         }
         /// <summary>
         /// A null half stays 0.
@@ -81,6 +97,13 @@ namespace com.solvetix.Objects
         public Double3D GetFirst3()
         {
             return new Double3D(Data[0], Data[1], Data[2]);
+        }
+        /// <summary>
+        /// Adds a force to the first three values and a moment to the last three.
+        /// </summary>
+        public void Add(Double3D force, Double3D moment)
+        {
+            Add(new Double6D(force, moment));
         }
         public Double3D GetLast3()
         {

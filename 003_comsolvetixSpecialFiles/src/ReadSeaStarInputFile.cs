@@ -45,6 +45,34 @@ namespace com.solvetix.SpecialFiles
         {
         }
 
+        /// <summary>
+        /// Advances to the line that holds text at column and then to the line after it; false when
+        /// no line does.
+        /// </summary>
+        public bool GetNextLineAfter(string text, int column)
+        {
+            while (GetNextLine())
+            {
+                if (ReadString(column, text.Length) == text)
+                    return GetNextLine();
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Advances to the next line that holds text at column or stopText at stopColumn; false
+        /// when neither comes before the end of the file.
+        /// </summary>
+        public bool GetNextLine(string text, int column, string stopText, int stopColumn)
+        {
+            while (GetNextLine())
+            {
+                if (ReadString(column, text.Length) == text || ReadString(stopColumn, stopText.Length) == stopText)
+                    return true;
+            }
+            return false;
+        }
+
         public bool RdVersion()
         {
             GetNextLine();

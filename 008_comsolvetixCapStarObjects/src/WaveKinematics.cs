@@ -35,11 +35,45 @@ namespace com.solvetix.UtilG
             CEL = omega / k;
             YYY[0] = 0.5 * H;
             UVD[0] = 0.5 * H * omega / Math.Tanh(k * D);
-            EJ = 0.5 * H;
+            // EJ: the wave length 2π/k (CapStar discards it; CapView's wave views read it).
+            EJ = 2.0 * Math.PI / k;
             BERNC = 0.0;
             bool ok = Math.Abs(change) <= tol * k;
             TOL = Math.Abs(change);
             return ok;
+        }
+
+        /// <summary>
+        /// Surface elevation of one linear wave component: amplitude·cos(k·x + phase), x the
+        /// distance along the wave direction already moved by the celerity.
+        /// </summary>
+        public static double GetFreeSurfaceHeight(double amplitude, double x, double phase, double waveNumber)
+        {
+            return amplitude * Math.Cos(waveNumber * x + phase);
+        }
+
+        /// <summary>
+        /// Particle velocity WVEL and acceleration WACC of a regular wave at COR and TIME, as
+        /// CapView's wave views call it: the stream function wave (type 5) by
+        /// StreamFunction.SFUNUV with the tabulated X, THETA and ETA, the other types by AIRYUV.
+        /// CUTLEV: points below get zero. STRETCH 1: Wheeler stretching. A current (NVELCT &gt; 0)
+        /// is taken from the depths VELVER and velocities VELMAG. The remaining arguments (start
+        /// phase, design factor, weighting, useWyy/wyy) are accepted and not used here.
+        /// </summary>
+        public static void WAVEUV(double[] COR, double TIME, double[] WVEL, double[] WACC, int WAVETYPE, double CUTLEV,
+            int STARTPHASE, int USTRETCH, double PERIOD, double WAVENUMBER, double WSTART, double[] DIRS, double H,
+            double WLEV, double DEPTH, int STRETCH, double TOTALTIME, double DSGN, int UVWEIGHT, int NVELCT,
+            double WAVELENGTH, ArrayList VELVER, ArrayList VELMAG, double CEL, double[] UVD, int NORDER, int NTHTS,
+            double[] X, double[] THETA, double[] ETA, bool USEWYY, double WYY)
+        {
+            int kurr = NVELCT > 0 ? 1 : 0;
+            if (WAVETYPE == 5 && X != null && THETA != null && ETA != null)
+                StreamFunction.SFUNUV(COR, TIME, CUTLEV, 1, WVEL, WACC, 0, PERIOD, WAVENUMBER, WSTART, DIRS, H, WLEV,
+                    DEPTH, STRETCH, PERIOD, 1.0, kurr, 0, WAVELENGTH, VELVER, VELMAG, CEL, NORDER,
+                    Math.Min(NTHTS, THETA.Length) - 1, X, THETA, ETA);
+            else
+                AIRYUV(COR, TIME, CUTLEV, 1, WVEL, WACC, 0, PERIOD, WAVENUMBER, WSTART, DIRS, H, WLEV, DEPTH, STRETCH,
+                    PERIOD, 1.0, kurr, 0, WAVELENGTH, VELVER, VELMAG, false, 0.0);
         }
 
         public static void SINCOH(ref double S, ref double C, double X)
@@ -180,6 +214,30 @@ namespace com.solvetix.UtilG
             }
             QBAR = UC * D;
             CHCG = 0.0;
+        }
+
+        /// <summary>
+        /// SFMAIN as CapView's wave views call it: THETA and ETA hold NTHTS phase points (crest to
+        /// trough), WLEN gets the wave length, ETA0 and ETA1 the crest and trough elevations, UC
+        /// is the current. Returns false when the dispersion iteration did not reach TOL.
+        /// </summary>
+        public static bool SFMAIN1(ref double TOL, int KSTOK, int KMAX, int NORDER, int NUTOFF, double H, double WT,
+            double GRA, double D, ref double BETAW, ref double CEL, ref double WLEN, int NTHTS, ref double ETA0,
+            ref double ETA1, double[] X, double[] THETA, double[] ETA, double UC, bool EXTFOU)
+        {
+            double tol = TOL > 0.0 ? TOL : 1.0e-10;
+            double wtol = tol;
+            int nn = 0;
+            double dtheta = 0, qbar = 0, chcg = 0;
+            int n = Math.Max(1, Math.Min(NTHTS, Math.Min(THETA.Length, ETA.Length)) - 1);
+            SFMAIN(ref wtol, KSTOK, KMAX, NORDER, NUTOFF, H, WT, GRA, D, ref BETAW, ref CEL, ref nn, n, X, null, null,
+                ref UC, THETA, ETA, ref dtheta, ref qbar, ref chcg, EXTFOU);
+            WLEN = BETAW > 0.0 ? 2.0 * Math.PI / BETAW : 0.0;
+            ETA0 = ETA[0];
+            ETA1 = ETA[n];
+            bool ok = wtol <= tol * Math.Max(BETAW, 1.0e-12);
+            TOL = wtol;
+            return ok;
         }
 
         /// <summary>

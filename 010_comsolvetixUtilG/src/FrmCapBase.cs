@@ -50,6 +50,17 @@ namespace com.solvetix.UtilG
 			Activate();
 		}
 
+		/// <summary>
+		/// Shows the dialogue modeless at a screen location, such as one saved in an earlier session.
+		/// </summary>
+		public void ShowAt(Point location)
+		{
+			StartPosition = FormStartPosition.Manual;
+			Location = location;
+			Show();
+			Activate();
+		}
+
 		public DialogResult ShowDialogAt(Form frmParent)
 		{
 			if (frmParent != null) FrmParent = frmParent;

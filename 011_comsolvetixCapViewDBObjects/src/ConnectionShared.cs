@@ -60,7 +60,7 @@ namespace com.solvetix.CapView.DB.Objects
 		public void CloseConnection()
 		{
 			{
-				dcConnection.Close();
+				dcConnection?.Close();
 			}
 		}
 
@@ -91,11 +91,19 @@ namespace com.solvetix.CapView.DB.Objects
 		#region Initialization
 		private void InitializeComponent()
 		{
+			// Mono has no OleDb (its classes throw NotImplementedException): the objects then stay
+			// null; only the .mdb database (DbOption 0) uses them, the CSV one none.
+			try
+			{
 			this.oleDbDeleteCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.dcConnection = new System.Data.OleDb.OleDbConnection();
 			this.oleDbInsertCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.oleDbSelectCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.oleDbUpdateCommand1 = new System.Data.OleDb.OleDbCommand();
+			}
+			catch (NotImplementedException)
+			{
+			}
 		}
 		/// <summary>
 		/// Returns false and leaves the connection unconfigured when the file is missing, so later

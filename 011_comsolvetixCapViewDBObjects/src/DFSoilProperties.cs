@@ -7,7 +7,13 @@ namespace com.solvetix.CapView.DB.Objects
 	/// This data object is for reading/writing a single continuou soil record, from the soil file(SOLVETIX.SOI) or an input file(SOLVETIX.DAT)
 	/// </summary>
 	public class DfSoilProperties : com.solvetix.CapView.Objects.SoilProperties
-	{ 
+	{
+		/// <summary>
+		/// Soil classes of DfSoilData.GenerateSoilDataBasedOnOCLSoilClassification: CA stiff clay,
+		/// D to DH sands (friction angle 39 to 30 degrees), E to ES stiff clays, F and FS soft clays.
+		/// </summary>
+		public enum SoilClass { CA = 0, D, DE, DF, DH, E, EF, ES, F, FS }
+ 
 		 
 		public DfSoilProperties()
 		{ 

@@ -254,20 +254,31 @@ namespace com.solvetix.CapView.DB.Objects
 		#region Initialization
 		private void InitializeComponent()
 		{
+			// Mono has no OleDb (its classes throw NotImplementedException): the OleDb objects
+			// then stay null; only the .mdb database (DbOption 0) uses them, the CSV one none.
+			try
+			{
 			this.daDataAdapter = new System.Data.OleDb.OleDbDataAdapter();
 			this.oleDbDeleteCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.dcConnection = new System.Data.OleDb.OleDbConnection();
 			this.oleDbInsertCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.oleDbSelectCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.oleDbUpdateCommand1 = new System.Data.OleDb.OleDbCommand();
+			}
+			catch (NotImplementedException)
+			{
+			}
 			this.dsDataSet = new System.Data.DataSet();
 			this.dtDataTable = new System.Data.DataTable();
 			// 
 			// daDataAdapter
 			// 
+			if (this.daDataAdapter != null)
+			{
 			this.daDataAdapter.DeleteCommand = this.oleDbDeleteCommand1;
 			this.daDataAdapter.InsertCommand = this.oleDbInsertCommand1;
 			this.daDataAdapter.SelectCommand = this.oleDbSelectCommand1;
+			}
 			// 
 			// dsDataSet
 			// 

@@ -77,7 +77,7 @@ namespace com.solvetix.CapView.DB.Objects
 				Db.DbOption = 0;
 				if(InitializeDBAccess())
 				{
-					DataRow[] drs = GetRecordList("select * from " + tableName);
+					ArrayList drs = GetRecordList("select * from " + tableName);
 					foreach(DataRow dr in drs)
 					{
 						string name = dr["name"].ToString();

@@ -101,6 +101,18 @@ namespace com.solvetix.CapView.DB.Objects
             return GenericMaterial;
         }
 
+        /// <summary>
+        /// Legend of the materials used by members, by colour.
+        /// </summary>
+        public static void DrawMaterialColorCodeLegend(System.Drawing.Graphics g, int startX, ref int startY,
+            System.Drawing.Font font, System.Drawing.SolidBrush defaultBrush, int fontHeight)
+        {
+            SortedList used = DbGenericMember.GetAllUsedMaterialNames1();
+            ArrayList records = new ArrayList();
+            foreach (DrGenericMaterial m in List.GetValueList())
+                if (used == null || used.ContainsKey(m.Name)) records.Add(m);
+            DbGroup.DrawColorCodeLegend(g, startX, ref startY, font, defaultBrush, fontHeight, records, "Material Colors:");
+        }
         public DrGenericMaterial GetMaterial(string matName)
         {
             // A null or empty name never queries the list and yields null; on success Get(string)

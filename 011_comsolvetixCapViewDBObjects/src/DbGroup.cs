@@ -774,6 +774,40 @@ namespace com.solvetix.CapView.DB.Objects
 			}
 		}			
 		/// <summary>
+		/// Legend of the member groups (generic beam element types) by colour.
+		/// </summary>
+		public static void DrawMemberGroupColorCodeLegend(Graphics g, int startX, ref int startY,
+			Font font, SolidBrush defaultBrush, int fontHeight)
+		{
+			SortedList colorList = new SortedList();
+			foreach (DrGroup grp in List.GetValueList())
+				if (DrGroup.IsGenericBeam(grp.ElementType)) AddRoNameColorList(colorList, grp.Name, grp.ColorRep.ToArgb());
+			DrawGroupColorCodeLegend(g, startX, ref startY, font, defaultBrush, fontHeight, colorList, "Member Group Colors:");
+		}
+		/// <summary>
+		/// Legend of the load groups (the nodal force load patterns) by colour.
+		/// </summary>
+		public static void DrawLoadGroupColorCodeLegend(Graphics g, int startX, ref int startY,
+			Font font, SolidBrush defaultBrush, int fontHeight)
+		{
+			DrawColorCodeLegend(g, startX, ref startY, font, defaultBrush, fontHeight, DbNodalForceCase.List.GetValueList(),
+				"Load Group Colors:");
+		}
+		/// <summary>
+		/// Legend of records that carry a colour (HasNameColor), names grouped by colour.
+		/// </summary>
+		public static void DrawColorCodeLegend(Graphics g, int startX, ref int startY,
+			Font font, SolidBrush defaultBrush, int fontHeight, IList records, string labelTitle)
+		{
+			SortedList colorList = new SortedList();
+			foreach (object o in records)
+			{
+				HasNameColor hc = o as HasNameColor;
+				if (hc != null) AddRoNameColorList(colorList, hc.Name, hc.ColorRep.ToArgb());
+			}
+			DrawGroupColorCodeLegend(g, startX, ref startY, font, defaultBrush, fontHeight, colorList, labelTitle);
+		}
+		/// <summary>
 		/// Each colour lists at most five names, then a single "..." marker; a sixth name or later
 		/// ones are dropped.
 		/// </summary>

@@ -4,9 +4,6 @@ using System.Data;
 using com.solvetix.CapView.Objects;
 using com.solvetix.Objects;
 using com.solvetix.UtilG;
-using com.solvetix.UtilKe;
-using com.solvetix.CapView.Files;
-using com.solvetix.UtilOs;
 using System.Windows.Forms;
 using com.solvetix.CapView.Rendering3D;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using com.solvetix.CapView.Objects;
 using com.solvetix.Objects;
-using com.solvetix.UtilKe;
 
 namespace com.solvetix.CapView.DB.Objects
 {

@@ -6,18 +6,11 @@ using System.Drawing;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using GlobalE;
 using com.solvetix.UtilG;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.DB.Objects.Custom;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Rendering3D;
-using com.solvetix.CapView.SpecialFiles;
 using com.solvetix.CapView.Util;
-using com.solvetix.CapView.DB.Objects.Forms;
-using DxUtil = com.solvetix.UtilG.DxUtil;
-using LinearAlgebra = com.solvetix.UtilG.LinearAlgebra;
-using com.solvetix.Logging;
 
 namespace com.solvetix.CapView.DB.Objects
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
+using Font = System.Drawing.Font;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Rendering3D;
 using com.solvetix.Objects;
@@ -14,9 +15,6 @@ namespace com.solvetix.CapView.DB.Objects
     public sealed partial class DbScreen : DbHasName
     {
         private const int PLOT_MODE_STATIC = 0;
-        private const int PLOT_MODE_INELASTIC = 1;
-        private const int PLOT_MODE_IR = 2;
-        private const int PLOT_MODE_FATIGUE = 3;
 
         private const int ShowLabelLoadGroup = 1;
 

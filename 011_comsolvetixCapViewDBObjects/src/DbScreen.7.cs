@@ -9,16 +9,12 @@ using com.solvetix.CapView.Util;
 
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
+using Font = System.Drawing.Font;
 using Microsoft.Win32;
 
 using com.solvetix.Objects ;
 using com.solvetix.UtilG;
 using com.solvetix.CapView.Objects;
-using com.solvetix.CapView.DisplayOBS;
-using com.solvetix.CapView.Macro;
-using com.solvetix.CapView.Util.FileObj;
-using com.solvetix.CapView.DS;
-using com.solvetix.CapView.Parser.Forms ;
 
 
 namespace com.solvetix.CapView.DB.Objects

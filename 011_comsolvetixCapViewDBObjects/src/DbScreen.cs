@@ -7,27 +7,8 @@ using com.solvetix.UtilG;
 using com.solvetix.Rendering;
 using com.solvetix.Objects;
 using com.solvetix.CapView.Util;
-using com.solvetix.CapView.DB.DB;
 using com.solvetix.CapView.Objects;
-using CapView.Rendering.Static;
-using com.solvetix.CapView.DB.Enum;
 using com.solvetix.SpecialFiles;
-using com.solvetix.SpecialFiles.COM;
-using CapView.Rendering.Dynamic;
-using com.solvetix.CapView.Rendering.COM;
-using com.solvetix.CapView.Rendering.Static;
-using com.solvetix.CapView.Rendering.Object;
-using com.solvetix.Microsoft.Direct3D.VertexShader;
-using com.solvetix.CapView.Rendering.VertexShader;
-using com.solvetix.CapView.Rendering.Object.Member;
-using com.solvetix.CapView.Rendering.Object.Entity;
-using com.solvetix.CapView.DB.Objects.Member.ELEM;
-using com.solvetix.CapView.DB.Objects.Load.NODLOAD;
-using com.solvetix.CapView.DB.Objects.Entity.SharedEntities;
-using com.solvetix.CapView.DB.Objects.Member.ELEM.Solid3D;
-using com.solvetix.CapView.DB.Objects.Material.MATERIAL11x;
-using CapView.Rendering.Dynamic.ObjectRenders;
-using com.solvetix.CapView.Utility;
 
 namespace com.solvetix.CapView.DB.Objects
 {

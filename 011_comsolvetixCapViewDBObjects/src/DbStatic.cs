@@ -1,13 +1,10 @@
 using com.solvetix.CapView.Objects;
 using System;
-using com.solvetix.Util;
 using System.Collections;
 using System.Collections.Generic;
 using com.solvetix.CapView.Util;
 using com.solvetix.UtilG;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.Interface;
-using com.solvetix.CapView.Objects.Material;
 using com.solvetix.Objects;
 using System.Windows.Forms;
 

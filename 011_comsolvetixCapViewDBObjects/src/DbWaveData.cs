@@ -1,12 +1,9 @@
 using System;
 using System.Collections;
-using com.solvetix.Util;
-using com.solvetix.CapView.Interface;
 using com.solvetix.CapView.Util;
 using System.Data;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.Window;
 using com.solvetix.UtilG;
 using com.solvetix.Objects;
 using System.Windows.Forms;

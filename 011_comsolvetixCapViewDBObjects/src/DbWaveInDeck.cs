@@ -1,14 +1,10 @@
 using System;
 using System.Collections;
-using com.solvetix.Util;
-using com.solvetix.CapView.Interface;
 using com.solvetix.CapView.Util;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.Window;
 using com.solvetix.CapView.Objects;
 using com.solvetix.UtilG;
 using System.Data;
-using com.solvetix.CapViewRendering3D;
 
 namespace com.solvetix.CapView.DB.Objects {
 	/// <summary>

@@ -1,11 +1,8 @@
 using System;
 using System.Collections;
-using com.solvetix.Util;
-using com.solvetix.CapView.Interface;
 using com.solvetix.CapView.Util;
 using System.Data;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.DB.Init;
 using com.solvetix.CapView.Objects;
 
 namespace com.solvetix.CapView.DB.Objects {
@@ -115,7 +112,7 @@ namespace com.solvetix.CapView.DB.Objects {
 		/// <summary>
 		/// Renames a node across records; each record changes at most its first matching slot.
 		/// </summary>
-		public static bool  ReplaceNameWith(string oldNodeName,string newNodeName,com.solvetix.CapView.Window.Undo undoProj){
+		public static bool  ReplaceNameWith(string oldNodeName,string newNodeName,Undo undoProj){
 			bool isFound=false;
 			foreach(DrWindLoadElem drWindLoadElem in List.GetValueList()){
 				for(int ii=0; ii<drWindLoadElem.StructuralNodes.Length; ii++){

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using com.solvetix.Util;
 using com.solvetix.UtilG;
-using com.solvetix.CapView.Interface;
 using com.solvetix.CapView.Objects;
 
 namespace com.solvetix.CapView.DB.Objects {

@@ -3,7 +3,6 @@ using com.solvetix.UtilG;
 using com.solvetix.Objects;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Util;
-using com.solvetix.CapRendering.CapRendering3D;
 using System.Data.OleDb;
 
 namespace com.solvetix.CapView.DB.Objects

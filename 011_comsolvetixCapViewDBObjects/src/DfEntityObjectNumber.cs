@@ -34,6 +34,28 @@ namespace com.solvetix.CapView.DB.Objects
         {
         }
 
+        /// <summary>
+        /// Opens the named file (it becomes DataFileName).
+        /// </summary>
+        public bool OpenFile(string fileName)
+        {
+            DataFileName = fileName;
+            return OpenFile();
+        }
+
+        /// <summary>
+        /// The next line into CurrentLine; with skipComments set, comment lines ("//") are passed
+        /// over.
+        /// </summary>
+        public bool GetNextLine(bool skipComments)
+        {
+            while (ReadLine())
+            {
+                if (!skipComments || !IsComment(CurrentLine)) return true;
+            }
+            return false;
+        }
+
         public DfEntityObjectNumber(string loadCaseFolder)
         {
             LoadCaseFolder = loadCaseFolder;

@@ -4,8 +4,6 @@ using System.IO;
 using com.solvetix.CapView;
 using com.solvetix.CapView.DB;
 using com.solvetix.CapView.Objects;
-using com.solvetix.CapView.Graphics;
-using com.solvetix.Graphics;
 using com.solvetix.Objects;
 using com.solvetix.UtilG;
 

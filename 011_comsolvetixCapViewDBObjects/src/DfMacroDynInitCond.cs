@@ -2,14 +2,7 @@ using System.IO;
 using com.solvetix.CapView;
 using com.solvetix.CapView.DB;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.Graphics;
 using com.solvetix.CapView.Objects;
-using com.solvetix.CapView.Objects.File;
-using com.solvetix.CapView.Objects.Macros;
-using com.solvetix.CapView.Runtime;
-using com.solvetix.CapView.Shells;
-using com.solvetix.CapView.Svr;
-using com.solvetix.Graphics;
 using com.solvetix.Objects;
 using com.solvetix.UtilG;
 

@@ -1,8 +1,5 @@
 using System.IO;
-using com.solvetix.CapView.Graphics;
 using com.solvetix.CapView.Objects;
-using com.solvetix.CapView.Shells;
-using com.solvetix.Graphics;
 using com.solvetix.Objects;
 using com.solvetix.UtilG;
 

@@ -440,7 +440,7 @@ namespace com.solvetix.CapView.DB.Objects {
 			String fname = null;
 			String line = null;
 			while (doNext) {
-				fname = dbCase.ODr.Name + ".wfor";
+				fname = ((DrNodalForceCase)dbCase.ODr).Name + ".wfor";
 				System.IO.StreamReader fstarter = ProjectUtil.GetStreamReaderWithoutMessage(fname);
 				if (fstarter != null) {
 					try {

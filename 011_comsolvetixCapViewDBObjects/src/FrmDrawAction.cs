@@ -1,11 +1,11 @@
 using System;
+using com.solvetix.Objects;
 using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using System.Data;
 
 using com.solvetix.UtilG;
-using com.solvetix.CapRendering;
 using com.solvetix.CapView.Util;  
 
 namespace com.solvetix.CapView.DB.Objects

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 
 using com.solvetix.UtilG;
-using com.solvetix.CapRendering;
 using com.solvetix.CapView.Util;  
 
 namespace com.solvetix.CapView.DB.Objects

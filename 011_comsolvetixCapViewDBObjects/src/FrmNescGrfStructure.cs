@@ -102,11 +102,11 @@ namespace com.solvetix.CapView.DB.Objects
                 // Only the x value is scaled for display; h stays in the stored unit for the GRF
                 // calls.
                 xData[i] = (float)(h * m);
-                double grfF = Nesc0.GetGRF_StructureFromEffectiveHeight(h, gf: false);
+                double grfF = Nesc0.GetGRF_StructureFromEffectiveHeight(h, useFormulaOnly: false);
                 yData[i, 0] = (float)grfF;
                 if (noc > 1)
                 {
-                    double grfG = Nesc0.GetGRF_StructureFromEffectiveHeight(h, gf: true);
+                    double grfG = Nesc0.GetGRF_StructureFromEffectiveHeight(h, useFormulaOnly: true);
                     double grfT = Nesc0.GetGRF_StructureFromTowerHeightUsingTable(h);
                     double grfF_T = Nesc0.GetGRF_StructureFromTowerHeightUsingFormula(h);
                     yData[i, 1] = (float)grfG;

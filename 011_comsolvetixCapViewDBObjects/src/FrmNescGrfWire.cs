@@ -101,11 +101,11 @@ namespace com.solvetix.CapView.DB.Objects
                 // Only x is scaled for display; h and lspan stay in the stored unit for
                 // GetGRF_Wire.
                 xData[i] = (float)(h * m);
-                double grfF = Nesc0.GetGRF_Wire(h, lspan, wf: true);
+                double grfF = Nesc0.GetGRF_Wire(h, lspan, useFormulaOnly: true);
                 yData[i, 0] = (float)grfF;
                 if (noc > 1)
                 {
-                    double grfT = Nesc0.GetGRF_Wire(h, lspan, wf: false);
+                    double grfT = Nesc0.GetGRF_Wire(h, lspan, useFormulaOnly: false);
                     yData[i, 1] = (float)grfT;
                 }
                 // Repeated addition can leave the last height slightly off highest.

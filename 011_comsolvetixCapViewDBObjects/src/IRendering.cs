@@ -1,12 +1,7 @@
 using System.Windows.Forms;
-using AviFile;
 
-using com.solvetix.Conversion;
 using com.solvetix.CapView.Objects;
-using com.solvetix.CapViewRendering3D;
-using CapView.DB;
 using com.solvetix.UtilG;
-using com.solvetix.Windows.Controls;
 using Microsoft.DirectX.Direct3D;
 using Microsoft.DirectX;
 

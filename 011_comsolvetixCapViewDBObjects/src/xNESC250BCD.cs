@@ -1,11 +1,7 @@
 using System;
-using com.solvetix.CapView.Main;
 using com.solvetix.CapView.Objects;
-using com.solvetix.CapView.Objects.ACD;
 using com.solvetix.Objects;
-using com.solvetix.StlUtil;
 using com.solvetix.UtilG;
-using com.solvetix.util;
 
 namespace com.solvetix.CapView.DB.Objects
 {

@@ -1,7 +1,5 @@
 using System;
-using com.solvetix.CapView.Main;
 using com.solvetix.CapView.Objects;
-using com.solvetix.util;
 
 namespace com.solvetix.CapView.DB.Objects
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using com.solvetix.Conversion;
 using com.solvetix.UtilG;
 using com.solvetix.CapView.Objects;
-using CapView.DB;
 
 namespace com.solvetix.CapView.DB.Objects{
 	/// <summary>

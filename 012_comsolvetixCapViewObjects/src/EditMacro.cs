@@ -23,6 +23,20 @@ namespace com.solvetix.CapView.Objects
 		public const int RESPONSE_SPECTRUM_MODE = 2;
 
 		public const int OTHER_MODE = 3;
+
+		/// <summary>
+		/// The mode in which large displacement beams print no fatigue results.
+		/// </summary>
+		public const int LARGE_DISPLACEMENT = FATIGUE_ANALYSIS_MODE;
+
+		/// <summary>
+		/// Values of EquivalentDiameterType, WaveLoad, WaveCoefficientType (coefficients worked
+		/// out and written back to the member) and GeometricStiffnessOverride.
+		/// </summary>
+		public const int NoAdjustment = 0;
+		public const int WAVE_LOAD_ON = 1;
+		public const int ASK = 1;
+		public const int Linear = 1, Negative = 2;
 		
 		/// <summary>
 		/// The index into this list is the StrengthPcrForTubular code, so entries must stay in code

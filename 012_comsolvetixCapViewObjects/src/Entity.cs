@@ -19,6 +19,13 @@ namespace com.solvetix.CapView.Objects
         public const string DcVisible = "Visible";
 
         /// <summary>
+        /// Member section types (tube, special section expanded along the member, general
+        /// section), and the original (SACS) member local axes option.
+        /// </summary>
+        public const int TUBULAR = 0, AISC_EXPANDED = 1, GENERAL = 2;
+        public const int ORIGINAL = 0;
+
+        /// <summary>
         /// These properties pass straight through to ED. If ED is replaced, all four values change
         /// together.
         /// </summary>

@@ -3,7 +3,7 @@ namespace com.solvetix.CapView.Objects ///solvetix/xsd/PseudoWallBeam2004/WallBe
   using System;
   using com.solvetix.Objects ;
 
-	public class GapContactPlane : HasName, ISet
+	public class GapContactPlane : HasName, ISet, IEqual
 	{
     public double Radius;
     public Double3D RefNodeCoord=new Double3D();

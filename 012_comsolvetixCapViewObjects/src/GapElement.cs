@@ -134,7 +134,7 @@ namespace com.solvetix.CapView.Objects {
     /// <summary>
     /// Stiffness and gap properties used by gap elements, with a display colour.
     /// </summary>
-    public class GapMaterial : HasNameColor, ISet {
+    public class GapMaterial : HasNameColor, ISet, IEqual {
         public double Gap, K1, YF1, K2, YF2, K3, Ktang, FCoeff, Krx, Kry, Krz, FCoeffV;
         /// <summary>
         /// Non-zero default; SetDefaults restores the same 45.74, so keep both in step.

@@ -24,6 +24,14 @@ namespace com.solvetix.CapView.Objects {
 
         public string CatenaryName;
         public int GeomStiffness, SaveTimeHistory, RenderOption;
+        /// <summary>
+        /// GeomStiffness values: no geometric stiffness, geometric stiffness included.
+        /// </summary>
+        public const int GS_LINEAR = 0, GS_GEOMETRIC = 1;
+        /// <summary>
+        /// SecType of a general (solid) section.
+        /// </summary>
+        public enum SectionType { SOLID_SECTION = 2 }
         public double InitialForce, Distance2SecBase;
         public bool IsLocalK, IsLocalCm, IsLocalLoadFactor, IsLocalYieldStress;
         /// <summary>

@@ -10,6 +10,40 @@ namespace com.solvetix.CapView.Objects
             "Redundant Member", "Guys", "Conductors(No Code Check)", "Shield Wires(No Code Check)"};
 
         public int MemberType = 0; // 0 - none, 1 - LegMember, 2 - MainMember, 3 - SubMember, 4 - Guys, 5 - Conductors, 6 - Shield
+
+        /// <summary>
+        /// The parameterType numbers of GetLabelAndType, Update and IsMatched.
+        /// </summary>
+        public enum ParameterType
+        {
+            MemberType = 0, ConcentricLoad = 1, RestraintCode = 2, SpecialCheck = 3, ConnectionI = 4,
+            ConnectionJ = 5, AssociatedXBrace = 6, An2AgI = 7, An2AgJ = 8, JMirrorToI = 9
+        }
+        /// <summary>
+        /// Values of MemberType, in the order of MemberTypeNames. XBrace has no entry in
+        /// MemberTypeNames (this version offers no X-brace member type), so no member is one.
+        /// </summary>
+        public enum MemberTypeType
+        {
+            None = 0, Leg = 1, Other = 2, Redundant = 3, Guys = 4, Conductors = 5, ShieldWires = 6, XBrace = 7
+        }
+        /// <summary>
+        /// Values of RestraintCode (RestraintCodeNames) named by the members each suits: Redundant
+        /// is "unrestrained against rotation at both ends" (3.7-8), Other "partially restrained at
+        /// one end" (3.7-9), Leg "partially restrained at both ends" (3.7-10).
+        /// </summary>
+        public enum RestraintCodeType
+        {
+            Default = 0, Redundant = 1, Other = 2, Leg = 3
+        }
+        /// <summary>
+        /// Values of the connection side, in the order of ConnectionSideNames. X (an X-brace
+        /// crossing) has no entry in ConnectionSideNames.
+        /// </summary>
+        public enum ConnectionISideType
+        {
+            Default = 0, ShortFace = 1, LongFace = 2, BothFaces = 3, Continuing = 4, X = 5
+        }
         public const int MemberType_Leg = 1;
         public const int MemberType_Other = 2;
         public const int MemberType_Redundant = 3;

@@ -17,6 +17,12 @@ namespace com.solvetix.CapView.Objects
 		public int NumOfGaussPoints = 2;
 		public int WaveMomentCode;
 		/// <summary>
+		/// Element types (indexes of MemberUtil.ElementTypes) the solver writers and data checks
+		/// single out, and the SaveResults code for the summary save of large displacement beams.
+		/// </summary>
+		public const int BEAM = 0, BEAM3D = 7, PSAS = 8, SHIM = 10, WAVE_LOAD = 18;
+		public const int SAVE_AS_SUMMARY = 2;
+		/// <summary>
 		/// Codes stored in WaveMomentCode; these are mutable statics, so changing them at runtime
 		/// changes what SetDefaults writes.
 		/// </summary>

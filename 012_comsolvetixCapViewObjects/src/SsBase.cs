@@ -15,6 +15,12 @@ namespace com.solvetix.CapView.Objects
 		public const int P420 = 3;
 		public const int P427 = 4;
 
+		/// <summary>
+		/// Section type of a tube, and element types of the nonlinear truss and the large
+		/// displacement beam.
+		/// </summary>
+		public const int TUBE = 0, NLTRUS = 1, BEAM2 = 2;
+
         public SsBase()
 		{
 		}

@@ -28,6 +28,7 @@ namespace com.solvetix.CapView.Objects
 		/// Stays 1 until ConvertFrom copies the member's setting.
 		/// </summary>
 		public int GeometricStiffness = 1;
+		public const int GS_LINEAR = GenericMember.GS_LINEAR, GS_GEOMETRIC = GenericMember.GS_GEOMETRIC;
 
 		#region constructors
 

@@ -984,5 +984,10 @@ namespace com.solvetix.CapView.Util
 		/// that sets it.
 		/// </summary>
 		public static int OsmoseVersion = 0;
+
+		/// <summary>
+		/// 1 offers the NESC 250 member weight loads; 0, the start value, only the material weight.
+		/// </summary>
+		public static int GalrovikVersion = 0;
     }
 }

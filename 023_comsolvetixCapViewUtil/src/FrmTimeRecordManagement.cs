@@ -6,8 +6,6 @@ namespace com.solvetix.CapView.Util
     using System.ComponentModel;
     using System.Windows.Forms;
 	using com.solvetix.UtilG;
-	using com.solvetix.CapModeler;
-	using com.solvetix.CapObject;
 
 
 	/// <summary>

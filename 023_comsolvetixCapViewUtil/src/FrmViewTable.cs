@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Windows.Forms;
 using com.solvetix.UtilG;
-using com.solvetix.CapUtilG;
 
 namespace com.solvetix.CapView.Util
 {

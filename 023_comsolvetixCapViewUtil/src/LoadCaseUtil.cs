@@ -27,6 +27,10 @@ namespace com.solvetix.CapView.Util
 		public const string CapCutForcesName = "CapCut.Forces";
 		public const string UR_OVERRIDE_FILE_NAME = "UrOverrideFile.txt";
 		public const string GhostFileName = "SSModel.ghost";
+		/// <summary>
+		/// EditMacro.CurrentProfileFlag of a load case that uses its own current profile.
+		/// </summary>
+		public const char CURRENT_CURRENT_PROFILE = (char)1;
 		public const string NESC250LoadFileName = "NESC250Load.xml";
 		public const string WindDirectionsFileName = "WindDirectionsForAnalysis.dat";
 		public const string SeaStarAnalysisMessageFileName = "SeaStarAnalysisMessages.txt";

@@ -52,6 +52,18 @@ namespace com.solvetix.CapView.Util
 				,"Thin Shell Elemeny (Under Develpment)"//26
 			};
 
+		/// <summary>
+		/// General element kinds, as the exports to other solvers name them. Each kind that has a
+		/// counterpart in ElementTypes holds its index there; the others lie past the end of
+		/// ElementTypes, so no group is of that kind.
+		/// </summary>
+		public const int Idx1dTruss = 0, Idx1dFrame3d = 2, Idx1dGap = 4, Idx1dPipe = 6, Idx2dSoilLoadTable = 8,
+			Idx2dPlane = 13, Idx0dDataPoint = 17, Idx3dBrick = 24, Idx3dSolid = 25, Idx2dAreaShellQ4 = 26;
+		public const int Idx1dFrame2d = 27, Idx1dPipeRigid = 28, Idx1dCable = 29, Idx1dCable2d = 30, IdxButtPipe = 31,
+			Idx3dTruss = 32, Idx1dNonlinearElastic = 33, Idx1dCableCompression = 34, Idx1dCableBending = 35,
+			Idx1dTetherConstRef = 36, Idx1dTether1Dir = 37, Idx1dTetherConstRefPipe = 38, Idx2dCableSurface = 39,
+			Idx2dCableSurfaceBending = 40, Idx1d3NodeBeam = 41, Idx2dOpening = 42;
+
 		private MemberUtil()
 		{
 		}

@@ -29,6 +29,9 @@ namespace com.solvetix.Rendering
 
         public bool lighting = true;
         public int TexturedType = 0;
+        /// <summary>Values of TexturedType: colour only, textured.</summary>
+        public const int noTexture = 0;
+        public const int uTexture = 1;
 
         public RenderBase()
         {

@@ -1,0 +1,197 @@
+using System.Collections;
+using System.Data;
+using com.solvetix.CapView.Objects;
+
+namespace com.solvetix.CapView.DB.Objects
+{
+    /// <summary>
+    /// The EQSlave table: the records of the project keyed by name in one list shared by all instances.
+    /// </summary>
+    public class DbEQSlave : DbListHasName
+    {
+        public static SortedList List = new SortedList();
+        public static bool IsDataChanged = false;
+        public static bool IsDataChangedBk = false;
+
+        public DrEQSlave EQSlave = new DrEQSlave();
+
+        public override SortedList GetList()
+        {
+            return List;
+        }
+        public override void SetList(SortedList list)
+        {
+            List = list;
+        }
+        public override object NewObject(object obj)
+        {
+            return new DrEQSlave((DrEQSlave)obj);
+        }
+        public override object NewObject(DataRow dr)
+        {
+            return new DrEQSlave(dr);
+        }
+        public override object NewObject(string[] dr)
+        {
+            return new DrEQSlave(dr);
+        }
+        public override object ODr
+        {
+            get { return EQSlave; }
+            set { EQSlave = (DrEQSlave)value; }
+        }
+        public override void SetIsDataChanged(bool flag)
+        {
+            DbHasName.SetIsDataChanged0(ref IsDataChanged, ref IsDataChangedBk, flag);
+        }
+        public override bool GetIsDataChanged()
+        {
+            return DbHasName.GetIsDataChanged0(IsDataChanged, IsDataChangedBk);
+        }
+        public override string[] GetDbColumnNames()
+        {
+            return DrEQSlave.DbColumnNames;
+        }
+
+        public DbEQSlave()
+        {
+        }
+        public DbEQSlave(string name) : base(name)
+        {
+        }
+
+        /// <summary>
+        /// Returns the name of the first record using the node, or null.
+        /// </summary>
+        public static string isNodeUsedBy(string nodeName)
+        {
+            foreach (DrEQSlave e in List.GetValueList())
+            {
+                if (nodeName.Equals(e.SlavedNodeName)) return e.Name;
+                if (nodeName.Equals(e.MasterNodeName)) return e.Name;
+            }
+            return null;
+        }
+        #region Lookups
+        /// <summary>
+        /// The first slaving whose slaved node is the one named, or null.
+        /// </summary>
+        public static DrEQSlave GetEQWithThisSlavedNode(string nodeName)
+        {
+            if (nodeName == null) return null;
+            foreach (DrEQSlave e in List.GetValueList())
+                if (nodeName.Equals(e.SlavedNodeName)) return e;
+            return null;
+        }
+        /// <summary>
+        /// The slavings in which the node is slaved or master.
+        /// </summary>
+        public static ArrayList GetEQList(string nodeName)
+        {
+            ArrayList list = new ArrayList();
+            if (nodeName == null) return list;
+            foreach (DrEQSlave e in List.GetValueList())
+                if (nodeName.Equals(e.SlavedNodeName) || nodeName.Equals(e.MasterNodeName)) list.Add(e);
+            return list;
+        }
+        /// <summary>
+        /// Slaved node name to master node name, for every slaving.
+        /// </summary>
+        public static SortedList GetEQSlavedNode2MasterNodeNameList()
+        {
+            SortedList s = new SortedList();
+            foreach (DrEQSlave e in List.GetValueList())
+                if (e.SlavedNodeName != null && !s.ContainsKey(e.SlavedNodeName)) s.Add(e.SlavedNodeName, e.MasterNodeName);
+            return s;
+        }
+        /// <summary>
+        /// The master node names, each once (key and value the name).
+        /// </summary>
+        public static SortedList GetEQSlaveMasterNameList()
+        {
+            SortedList s = new SortedList();
+            foreach (DrEQSlave e in List.GetValueList())
+                if (e.MasterNodeName != null && !s.ContainsKey(e.MasterNodeName)) s.Add(e.MasterNodeName, e.MasterNodeName);
+            return s;
+        }
+        public static ArrayList GetEQSlaveMasterNameArrayList()
+        {
+            return new ArrayList(GetEQSlaveMasterNameList().GetKeyList());
+        }
+        /// <summary>
+        /// A slaving is good when both nodes exist and differ, and (for a new record) its slaved
+        /// node is not slaved already; the message says what is wrong.
+        /// </summary>
+        public static bool IsDataGood(bool newRecord, DrEQSlave eq)
+        {
+            string error = null;
+            if (eq == null) return false;
+            if (DbNode.GetNode(eq.SlavedNodeName) == null) error = "The slaved node " + eq.SlavedNodeName + " does not exist.";
+            else if (DbNode.GetNode(eq.MasterNodeName) == null) error = "The master node " + eq.MasterNodeName + " does not exist.";
+            else if (eq.SlavedNodeName.Equals(eq.MasterNodeName)) error = "A node cannot be slaved to itself.";
+            else if (newRecord)
+            {
+                DrEQSlave other = GetEQWithThisSlavedNode(eq.SlavedNodeName);
+                if (other != null && !other.Name.Equals(eq.Name))
+                    error = "Node " + eq.SlavedNodeName + " is already slaved by " + other.Name + ".";
+            }
+            if (error == null) return true;
+            System.Windows.Forms.MessageBox.Show(error, "Invalid Slaving Data!");
+            return false;
+        }
+        #endregion
+
+        #region Changes
+        /// <summary>
+        /// Slaves one node to another under a new name ("EQ1", "EQ2"...): type 0 all six degrees of
+        /// freedom, otherwise the translations only (a pin). The new record is the current one.
+        /// </summary>
+        public bool AddEQSlave(string slavedNodeName, string masterNodeName, int type)
+        {
+            DrEQSlave eq = new DrEQSlave();
+            eq.Name = GetNewName("EQ1");
+            eq.SlavedNodeName = slavedNodeName;
+            eq.MasterNodeName = masterNodeName;
+            if (type == 0) eq.IsSlaved.Set(true);
+            else eq.SetToPin();
+            return Add(eq);
+        }
+        /// <summary>
+        /// Deletes every slaving in which the node is slaved or master (undo gets them back).
+        /// </summary>
+        public bool DeleteAllWithThisNode(string nodeName)
+        {
+            bool ok = true;
+            foreach (DrEQSlave e in GetEQList(nodeName))
+                if (!Delete(e.Name)) ok = false;
+            return ok;
+        }
+        #endregion
+
+        public static bool ReplaceNameWith(string oldNodeName, string newNodeName, Undo undoProj)
+        {
+            bool replaced = false;
+            foreach (DrEQSlave e in List.GetValueList())
+            {
+                DrEQSlave prev = null;
+                if (oldNodeName.Equals(e.SlavedNodeName))
+                {
+                    if (prev == null) prev = new DrEQSlave(e);
+                    e.SlavedNodeName = newNodeName;
+                }
+                if (oldNodeName.Equals(e.MasterNodeName))
+                {
+                    if (prev == null) prev = new DrEQSlave(e);
+                    e.MasterNodeName = newNodeName;
+                }
+                if (prev != null)
+                {
+                    replaced = true;
+                    if (undoProj != null) undoProj.Replace(prev);
+                }
+            }
+            if (replaced) IsDataChanged = true;
+            return replaced;
+        }
+    }
+}

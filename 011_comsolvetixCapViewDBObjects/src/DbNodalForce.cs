@@ -1,0 +1,138 @@
+using System.Collections;
+using System.Data;
+using com.solvetix.CapView.Objects;
+using com.solvetix.Objects;
+namespace com.solvetix.CapView.DB.Objects
+{
+    /// <summary>
+    /// The NodalForce table: the records of the project keyed by name in one list shared by all instances.
+    /// </summary>
+    public class DbNodalForce : DbEntityListHasName
+    {
+        public static SortedList List = new SortedList();
+        public static bool IsDataChanged = false;
+        public static bool IsDataChangedBk = false;
+
+        public DrNodalForce NodalForce = new DrNodalForce();
+
+        public override SortedList GetList()
+        {
+            return List;
+        }
+        public override void SetList(SortedList list)
+        {
+            List = list;
+        }
+        public override object NewObject(object obj)
+        {
+            return new DrNodalForce((DrNodalForce)obj);
+        }
+        public override object NewObject(DataRow dr)
+        {
+            return new DrNodalForce(dr);
+        }
+        public override object NewObject(string[] dr)
+        {
+            return new DrNodalForce(dr);
+        }
+        public override object ODr
+        {
+            get { return NodalForce; }
+            set { NodalForce = (DrNodalForce)value; }
+        }
+        public override void SetIsDataChanged(bool flag)
+        {
+            DbHasName.SetIsDataChanged0(ref IsDataChanged, ref IsDataChangedBk, flag);
+        }
+        public override bool GetIsDataChanged()
+        {
+            return DbHasName.GetIsDataChanged0(IsDataChanged, IsDataChangedBk);
+        }
+        public override string[] GetDbColumnNames()
+        {
+            return DrNodalForce.DbColumnNames;
+        }
+
+        public override Entity NewEntity(DataRow dr)
+        {
+            return new DrNodalForce(dr);
+        }
+        public override Entity NewEntity(string[] dr)
+        {
+            return new DrNodalForce(dr);
+        }
+        public override Entity GetEntity()
+        {
+            return NodalForce;
+        }
+        public override void SetEntityId(long id)
+        {
+            NodalForce.Id = id;
+        }
+
+        /// <summary>
+        /// True when any record is selected.
+        /// </summary>
+        public bool HasSelectedNodalForces()
+        {
+            return GetSelectedList().Count > 0;
+        }
+
+        public DbNodalForce()
+        {
+        }
+        public DbNodalForce(string name) : base(name)
+        {
+            DbEntity.Restore(NodalForce);
+        }
+
+        /// <summary>
+        /// Returns the name of the first record using the node, or null.
+        /// </summary>
+        public static string isNodeUsedBy(string nodeName)
+        {
+            foreach (DrNodalForce e in List.GetValueList())
+            {
+                if (nodeName.Equals(e.Node)) return e.Name;
+            }
+            return null;
+        }
+        public static bool ReplaceNameWith(string oldNodeName, string newNodeName, Undo undoProj)
+        {
+            bool replaced = false;
+            foreach (DrNodalForce e in List.GetValueList())
+            {
+                DrNodalForce prev = null;
+                if (oldNodeName.Equals(e.Node))
+                {
+                    if (prev == null) prev = new DrNodalForce(e);
+                    e.Node = newNodeName;
+                }
+                if (prev != null)
+                {
+                    replaced = true;
+                    if (undoProj != null) undoProj.Replace(prev);
+                }
+            }
+            if (replaced) IsDataChanged = true;
+            return replaced;
+        }
+
+        public static DrNodalForce GetNodalForce(string name)
+        {
+            return name == null ? null : (DrNodalForce)List[name];
+        }
+        /// <summary>
+        /// Sum of the forces of the pattern, as DbMemberLoad gives it for member loads.
+        /// </summary>
+        public static Double3D GetTotalForceFromLoadPattern(string loadPatternName)
+        {
+            Double3D total = new Double3D();
+            foreach (DrNodalForce f in DbGroupBase.GetListInGroup(loadPatternName, List.GetValueList()))
+            {
+                total.Add(f.Force);
+            }
+            return total;
+        }
+    }
+}

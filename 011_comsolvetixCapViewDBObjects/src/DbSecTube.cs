@@ -1,0 +1,63 @@
+using System.Collections;
+using System.Data;
+using com.solvetix.CapView.Objects;
+
+namespace com.solvetix.CapView.DB.Objects
+{
+    /// <summary>
+    /// The SecTube table: the records of the project keyed by name in one list shared by all instances.
+    /// </summary>
+    public class DbSecTube : DbListHasName
+    {
+        public static SortedList List = new SortedList();
+        public static bool IsDataChanged = false;
+        public static bool IsDataChangedBk = false;
+
+        public DrSecTube SecTube1 = new DrSecTube();
+
+        public override SortedList GetList()
+        {
+            return List;
+        }
+        public override void SetList(SortedList list)
+        {
+            List = list;
+        }
+        public override object NewObject(object obj)
+        {
+            return new DrSecTube((DrSecTube)obj);
+        }
+        public override object NewObject(DataRow dr)
+        {
+            return new DrSecTube(dr);
+        }
+        public override object NewObject(string[] dr)
+        {
+            return new DrSecTube(dr);
+        }
+        public override object ODr
+        {
+            get { return SecTube1; }
+            set { SecTube1 = (DrSecTube)value; }
+        }
+        public override void SetIsDataChanged(bool flag)
+        {
+            DbHasName.SetIsDataChanged0(ref IsDataChanged, ref IsDataChangedBk, flag);
+        }
+        public override bool GetIsDataChanged()
+        {
+            return DbHasName.GetIsDataChanged0(IsDataChanged, IsDataChangedBk);
+        }
+        public override string[] GetDbColumnNames()
+        {
+            return DrSecTube.DbColumnNames;
+        }
+
+        public DbSecTube()
+        {
+        }
+        public DbSecTube(string name) : base(name)
+        {
+        }
+    }
+}

@@ -1,0 +1,107 @@
+using System.Data;
+using System.Drawing;
+using com.solvetix.Objects;
+using com.solvetix.CapView.Objects;
+
+namespace com.solvetix.CapView.DB.Objects
+{
+    /// <summary>
+    /// A Solid3DElem record of the Solid3DElem table.
+    /// </summary>
+    public class DrSolid3DElem : Solid3DElem, IDrHasName, IDraw
+    {
+        public static string[] DbColumnNames = { "Name", "EntityId", "MatName", "OutputCode", "Nodes" };
+
+        public DrSolid3DElem() : base() { }
+        public DrSolid3DElem(Solid3DElem o) : base(o) { }
+        public DrSolid3DElem(DataRow dr) { SetFrom(dr); }
+        public DrSolid3DElem(string[] strs) { SetFrom(strs); }
+
+        #region Table
+        /// <summary>
+        /// The order of DbColumnNames.
+        /// </summary>
+        public void SetFrom(string[] strs)
+        {
+            DrRecord.Reader r = new DrRecord.Reader(strs);
+            Name = r.Str();
+            Id = r.Long();
+            MatName = r.Str();
+            OutputCode = r.Int();
+            Nodes = r.Strs();
+        }
+        public void SetFrom(DataRow dr)
+        {
+            SetFrom(DrRecord.ToStrings(dr, DbColumnNames));
+        }
+        public void ConvertTo(DataRow dr)
+        {
+            DrRecord.ToRow(dr, DbColumnNames, ConvertToStrings());
+        }
+        public string[] ConvertToStrings()
+        {
+            return new DrRecord.Writer()
+                .Add(Name)
+                .Add(Id)
+                .Add(MatName)
+                .Add(OutputCode)
+                .Add(Nodes)
+                .ToArray();
+        }
+        public string GetTableName()
+        {
+            return "Solid3DElem";
+        }
+        public string GetInsertStmt()
+        {
+            return DrRecord.GetInsertStmt(GetTableName(), DbColumnNames, ConvertToStrings());
+        }
+        public string GetUpdateStmt()
+        {
+            return DrRecord.GetUpdateStmt(GetTableName(), DbColumnNames, ConvertToStrings());
+        }
+        /// <summary>
+        /// Equal when the rows of the two records are.
+        /// </summary>
+        public new bool EqualForObjectsInTableOnly(HasName hn)
+        {
+            return DrRecord.EqualRows(this, hn);
+        }
+        public new void SetDefaults()
+        {
+            base.SetDefaults();
+        }
+        #endregion
+
+        #region Drawing
+        private string[] GetDrawNodes()
+        {
+            return Nodes;
+        }
+        public void Draw(ScreenEntity se, Image image, Graphics g)
+        {
+            Draw(se, image, g, DbScreen.DefaultColor);
+        }
+        public void Draw(ScreenEntity se, Image image, Graphics g, Color color)
+        {
+            DrDraw.Draw(this, GetDrawNodes(), true, se, image, g, color, 1);
+        }
+        public void DrawHighlighted(ScreenEntity se, Image image, Graphics g, Color color)
+        {
+            DrDraw.Draw(this, GetDrawNodes(), true, se, image, g, color, 2);
+        }
+        public bool IsShownOnScreen(ScreenEntity se, int x0, int x1, int y0, int y1)
+        {
+            return DrDraw.IsShownOnScreen(this, GetDrawNodes(), se, x0, x1, y0, y1, false);
+        }
+        public bool IsFullyShownOnScreen(ScreenEntity se, int x0, int x1, int y0, int y1)
+        {
+            return DrDraw.IsShownOnScreen(this, GetDrawNodes(), se, x0, x1, y0, y1, true);
+        }
+        public bool IsInsideProximity(ScreenEntity se, Point mouse, int x0, int x1, int y0, int y1)
+        {
+            return DrDraw.IsInsideProximity(this, GetDrawNodes(), true, se, mouse, x0, x1, y0, y1);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,93 @@
+using System.Collections;
+using com.solvetix.CapView.DB.Objects;
+using com.solvetix.CapView.Util;
+using com.solvetix.Objects;
+using com.solvetix.UtilG;
+using Xunit;
+
+namespace Tests
+{
+  public class CapViewDbTests
+  {
+    static DrNode NewNode(string name, double x, double y, double z)
+    {
+      DrNode n = new DrNode();
+      n.Name = name;
+      n.PointT = new Double3D(x, y, z);
+      return n;
+    }
+
+    static void NewProject()
+    {
+      GS.ProjProp.Put(CapPropList.PROJECT_LOCATION, TestUtil.NewFolder());
+      Db.DbOption = 1;
+      DbNode.List.Clear();
+      DbGenericMember.List.Clear();
+    }
+
+    [Fact]
+    public void ProjectSavedToCsvFilesOpensAgainAlike()
+    {
+      // A project opened, given two nodes and a member, saved, closed and opened again, as the
+      // main window does (it makes the drawing and the user AISC table first).
+      NewProject();
+      DbScreen.AiscUser = new DbSecAISC(null, TestUtil.NewFolder());
+      DbScreen.MainPic = new System.Windows.Forms.PictureBox();
+      DbScreen.MainPic.Image = new System.Drawing.Bitmap(200, 100);
+      DbScreen.OpenProject();
+      DbScreen.NewDxDraw1(GS.GetString(CapPropList.PROJECT_LOCATION), new System.Windows.Forms.Form());
+      Assert.True(DbScreen.Node.Add(NewNode("1", 0, 0, -10)));
+      Assert.True(DbScreen.Node.Add(NewNode("2", 5.5, 0, 12.25)));
+      DrGenericMember m = new DrGenericMember();
+      m.Name = "M1";
+      m.NodeI = "1";
+      m.NodeJ = "2";
+      m.Tube.OutsideDiameter = 2;
+      m.Tube.WallThickness = 0.5;
+      Assert.True(DbScreen.GenericMember.Add(m));
+      Assert.True(DbScreen.SaveProject(true) > 0);
+      ArrayList saved = new ArrayList(DbNode.List.GetValueList());
+      saved.Add(new DrGenericMember((DrGenericMember)DbGenericMember.List["M1"]));
+
+      DbScreen.CloseProject();
+      Assert.Empty(DbNode.List);
+      DbScreen.OpenProject();
+
+      Assert.Equal(2, DbNode.List.Count);
+      Assert.Single(DbGenericMember.List);
+      foreach (DrNode n in saved.GetRange(0, 2))
+        Assert.True(((DrNode)DbNode.List[n.Name]).EqualForObjectsInTableOnly(n));
+      DrGenericMember read = (DrGenericMember)DbGenericMember.List["M1"];
+      Assert.True(read.EqualForObjectsInTableOnly((DrGenericMember)saved[2]));
+      Assert.Equal(0.5, read.Tube.WallThickness);
+    }
+
+    [Fact]
+    public void NearestNodeAndCoordinateOrder()
+    {
+      NewProject();
+      DbNode nodes = new DbNode();
+      nodes.Add(NewNode("A", 0, 10, 0));
+      nodes.Add(NewNode("B", 3, 0, -5));
+      nodes.Add(NewNode("C", 3, 0, 5));
+      nodes.Add(NewNode("D", -1, 2, 5));
+
+      Assert.Equal("B", nodes.GetNearestNode(new Double3D(2, 0, -4)).Name);
+      // Of equally near nodes the last one in name order wins.
+      Assert.Equal("C", nodes.GetNearestNode(new Double3D(3, 0, 0)).Name);
+
+      // By X, then Y, then Z; by Z, then X, then Y.
+      Assert.Equal(new[] { "D", "A", "B", "C" }, Order(new DrNodeXYZ()));
+      Assert.Equal(new[] { "B", "A", "D", "C" }, Order(new DrNodeZXY()));
+    }
+
+    static string[] Order(IComparer comparer)
+    {
+      SortedList s = new SortedList(comparer);
+      foreach (DrNode n in DbNode.List.GetValueList()) s.Add(n, null);
+      string[] names = new string[s.Count];
+      for (int i = 0; i < names.Length; i++) names[i] = ((DrNode)s.GetKey(i)).Name;
+      return names;
+    }
+  }
+}
