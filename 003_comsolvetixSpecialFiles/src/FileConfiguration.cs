@@ -28,6 +28,18 @@ namespace com.solvetix.SpecialFiles
         }
 
         /// <summary>
+        /// Takes the values of the other settings (to be saved to this one's file).
+        /// </summary>
+        public void Set(FileConfiguration fc)
+        {
+            Prop.properties.Clear();
+            foreach (DictionaryEntry e in fc.Prop.properties)
+            {
+                Prop.Put(e.Key.ToString(), e.Value);
+            }
+        }
+
+        /// <summary>
         /// Replaces the values with those saved in the file; false when there is no file.
         /// </summary>
         public virtual bool Read()

@@ -202,8 +202,8 @@ namespace com.solvetix.CapStar.Input
 			array[2] = StringUtil.ToInt(data, 16);
 			CsPsas.KGAPA = StringUtil.ToInt(data, 17);
 			CsPsas.GAP = StringUtil.ToDouble(data, 18);
-			CsPsas.DMPL = StringUtil.ToDouble(data, 18);
-			CsPsas.DMPA = StringUtil.ToDouble(data, 18);
+			CsPsas.DMPL = StringUtil.ToDouble(data, 19);
+			CsPsas.DMPA = StringUtil.ToDouble(data, 20);
 
 			// TUC is made nonzero. TUT copies TUC before the Abs calls, so TUC -5 with TUT 0
 			// leaves both at 5.

@@ -44,6 +44,64 @@ namespace com.solvetix.UtilG
         }
 
         /// <summary>
+        /// Linear (Airy) wave number k and length L of a wave of height H and period T in water
+        /// of depth D, by SWVLGH; false when the iteration does not reach TOL.
+        /// </summary>
+        public static bool ComputeAiryWave(double TOL, int ITER, double H, double T, double D, double GRA,
+            ref double k, ref double L)
+        {
+            double tol = TOL, cel = 0, bernc = 0;
+            double[] yyy = new double[5], uvd = new double[5];
+            bool ok = SWVLGH(ref tol, ITER, 1, H, T, D, GRA, Math.PI, ref k, yyy, ref L, ref cel, uvd, ref bernc);
+            return ok && k > 0;
+        }
+
+        /// <summary>
+        /// A linear component a·cos(k·x − ω·t + φ) at the distance x as X·cos(ω·t) − Y·sin(ω·t):
+        /// X = a·cos(k·x + φ), Y = −a·sin(k·x + φ), a = H/2.
+        /// </summary>
+        public static Double2D GetCosSinLeadingFactors(double k, double H, double phase, double x)
+        {
+            double a = 0.5 * H, theta = k * x + phase;
+            return new Double2D(a * Math.Cos(theta), -a * Math.Sin(theta));
+        }
+
+        /// <summary>
+        /// Surface elevation WLEV + H/2·cos(k·(WSTART − CEL·t)) at the origin for the NPTS times
+        /// from TSTART by DT into X and Y[i, 0]; CREST and TROUGH are raised and lowered to the
+        /// highest and lowest.
+        /// </summary>
+        public static void Profile(double WLEV, double WSTART, double H, double TSTART, double DT, int NPTS,
+            double k, double CEL, ref double CREST, ref double TROUGH, double[] X, double[,] Y)
+        {
+            Profile(new double[] { 0.5 * H }, WLEV, WSTART, TSTART, DT, NPTS, k, CEL, ref CREST, ref TROUGH, X, Y);
+        }
+
+        /// <summary>
+        /// The same for a Stokes wave: the harmonics YYY[n−1]·cos(n·θ) of SWVLGH's coefficients.
+        /// </summary>
+        public static void Stoke5Profile(double[] YYY, double WLEV, double WSTART, double TSTART, double DT, int NPTS,
+            double k, double CEL, ref double CREST, ref double TROUGH, double[] X, double[,] Y)
+        {
+            Profile(YYY, WLEV, WSTART, TSTART, DT, NPTS, k, CEL, ref CREST, ref TROUGH, X, Y);
+        }
+
+        private static void Profile(double[] harmonics, double WLEV, double WSTART, double TSTART, double DT, int NPTS,
+            double k, double CEL, ref double CREST, ref double TROUGH, double[] X, double[,] Y)
+        {
+            for (int i = 0; i < NPTS && i < X.Length; i++)
+            {
+                X[i] = TSTART + i * DT;
+                double theta = k * (WSTART - CEL * X[i]);
+                double eta = 0.0;
+                for (int n = 0; n < harmonics.Length; n++) eta += harmonics[n] * Math.Cos((n + 1) * theta);
+                Y[i, 0] = WLEV + eta;
+                if (Y[i, 0] > CREST) CREST = Y[i, 0];
+                if (Y[i, 0] < TROUGH) TROUGH = Y[i, 0];
+            }
+        }
+
+        /// <summary>
         /// Surface elevation of one linear wave component: amplitude·cos(k·x + phase), x the
         /// distance along the wave direction already moved by the celerity.
         /// </summary>
@@ -258,6 +316,38 @@ namespace com.solvetix.UtilG
             RegularWaveUtil.Kinematics(COR, TIME, CUTLEV, NFK, UV, UUVV, BETAW, CEL, WSTR, WDCS, WLEV, D, ISTH, SFKINE,
                 X, Math.Min(NORDER, X.Length - 1), eta);
             if (KURR == 1) RegularWaveUtil.AddCurrentVelocity(WLEV - COR[2], UV, CLEV, CVEL);
+        }
+
+        /// <summary>
+        /// Surface elevation at the origin (SFUNWS) for the NPTS times from TSTART by DT into X and
+        /// Y[i, 0]; CREST and TROUGH are raised and lowered to the highest and lowest.
+        /// </summary>
+        public static void Profile(double[] WDCS, double WLEV, double WSTR, double BETAW, int NTHTS, double CEL, double D,
+            double[] X, double TSTART, double DT, int NPTS, double[] THETA, double[] ETA, ref double CREST,
+            ref double TROUGH, double[] T, double[,] Y)
+        {
+            double[] origin = new double[3];
+            for (int i = 0; i < NPTS && i < T.Length; i++)
+            {
+                T[i] = TSTART + i * DT;
+                Y[i, 0] = SFUNWS(T[i], origin, WLEV, WSTR, WDCS, BETAW, CEL, D, NTHTS, X, THETA, ETA);
+                if (Y[i, 0] > CREST) CREST = Y[i, 0];
+                if (Y[i, 0] < TROUGH) TROUGH = Y[i, 0];
+            }
+        }
+
+        /// <summary>
+        /// Weight of a regular wave embedded in an irregular sea at time t, its crest at
+        /// peakTime: 1 within half a period of the crest, going to 0 over the next period by a
+        /// cosine taper.
+        /// </summary>
+        public static double GetScaleFactorForEmbeddedWave(double t, double peakTime, double period)
+        {
+            if (period <= 0) return 0.0;
+            double s = Math.Abs(t - peakTime) - 0.5 * period;
+            if (s <= 0) return 1.0;
+            if (s >= period) return 0.0;
+            return 0.5 * (1.0 + Math.Cos(Math.PI * s / period));
         }
 
         private static double Elevation(double theta, int NTHTS, double[] THETA, double[] ETA)

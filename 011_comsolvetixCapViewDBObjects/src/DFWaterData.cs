@@ -16,7 +16,11 @@ namespace com.solvetix.CapView.DB.Objects
 		{ 
 		}
        
-        public void Read()
+        /// <summary>
+        /// True when the settings hold the water surface elevation (the project has its water
+        /// data).
+        /// </summary>
+        public bool Read()
 		{
 			// Each value falls back to the current field value when the property is absent.
 			this.WaterSurfaceZElevMean = com.solvetix.UtilG.GS.GetDouble(CapPropList.WATER_SURFACE_ELEVATION, this.WaterSurfaceZElevMean);
@@ -24,6 +28,7 @@ namespace com.solvetix.CapView.DB.Objects
 			this.Gravity = com.solvetix.UtilG.GS.GetDouble(CapPropList.GRAVITY, this.Gravity);
 			this.WeightDensity = com.solvetix.UtilG.GS.GetDouble(CapPropList.WATER_WEIGHT_DENSITY, this.WeightDensity);
 			this.AirDensityWeight = com.solvetix.UtilG.GS.GetDouble(CapPropList.AIR_WEIGHT_DENSITY, this.AirDensityWeight);
+			return com.solvetix.UtilG.GS.Get(CapPropList.WATER_SURFACE_ELEVATION) != null;
 		}
 
 		public void Write()

@@ -34,6 +34,10 @@ namespace com.solvetix.CapView.DB.Objects
 		public bool IsDrawNode;
 		public LineStyle DxLine = new LineStyle();
 		private ViewParameters tempVP;
+		/// <summary>
+		/// Size of the picture drawn instead of the window's (Set), until Restore.
+		/// </summary>
+		private Size imageSize = Size.Empty;
 
 		/// <summary>
 		/// Style of the lines drawn by DrawLine; Pattern is the dash bit pattern, -1 for solid.
@@ -83,6 +87,7 @@ namespace com.solvetix.CapView.DB.Objects
 		public void Restore()
 		{
 			if (tempVP != null) VP.Set(tempVP);
+			imageSize = Size.Empty;
 			ResetTransformProjection();
 		}
 		/// <summary>
@@ -97,7 +102,7 @@ namespace com.solvetix.CapView.DB.Objects
 		}
 		private Matrix GetProjection()
 		{
-			Viewport vp = d3dDevice.Viewport;
+			Size vp = GetViewportSize();
 			float w = Math.Max(1, vp.Width), h = Math.Max(1, vp.Height);
 			Matrix p = new Matrix();
 			if (IsPerspectiveView())
@@ -121,6 +126,23 @@ namespace com.solvetix.CapView.DB.Objects
 			}
 			return p;
 		}
+		/// <summary>
+		/// Projects to a picture of the size given (drawing to an image) until Restore.
+		/// </summary>
+		public void Set(Size size)
+		{
+			imageSize = size;
+			ResetTransformProjection();
+		}
+		/// <summary>
+		/// Turns the projection of the view perspective or parallel, keeping its kind of view.
+		/// </summary>
+		public void SetPerspectiveViewModeTo(bool perspective)
+		{
+			if (perspective == IsPerspectiveView()) return;
+			VP.SE.ProjectType += perspective ? ScreenEntity.PROJECT_TYPE_PERSPECTIVE : -ScreenEntity.PROJECT_TYPE_PERSPECTIVE;
+			ResetTransformProjection();
+		}
 		#endregion
 
 		#region Projection
@@ -140,6 +162,7 @@ namespace com.solvetix.CapView.DB.Objects
 		}
 		private Size GetViewportSize()
 		{
+			if (!imageSize.IsEmpty) return imageSize;
 			if (d3dDevice != null) return new Size(d3dDevice.Viewport.Width, d3dDevice.Viewport.Height);
 			return picBox == null ? new Size(1, 1) : picBox.ClientSize;
 		}
@@ -335,9 +358,13 @@ namespace com.solvetix.CapView.DB.Objects
 		{
 			ResetTransformProjection();
 		}
-		public void RenderOnce()
+		/// <summary>
+		/// True when the shaded rendering is shown (Visible).
+		/// </summary>
+		public bool RenderOnce()
 		{
 			ResetTransformProjection();
+			return Visible;
 		}
 		public void Rendering()
 		{
@@ -394,6 +421,20 @@ namespace com.solvetix.CapView.DB.Objects
 		{
 			DrawOnly(e);
 			if (picBox != null) picBox.Refresh();
+		}
+		/// <summary>
+		/// The dashed box with the corners given (a window being picked), shown at once.
+		/// </summary>
+		public void DrawBox(Point p1, Point p2)
+		{
+			if (picBox == null || picBox.Image == null) return;
+			using (Graphics g = Graphics.FromImage(picBox.Image))
+			using (Pen pen = new Pen(DbScreen.HighlightedColor))
+			{
+				pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
+				g.DrawRectangle(pen, Math.Min(p1.X, p2.X), Math.Min(p1.Y, p2.Y), Math.Abs(p2.X - p1.X), Math.Abs(p2.Y - p1.Y));
+			}
+			picBox.Refresh();
 		}
 		/// <summary>
 		/// A line through the picture points given.

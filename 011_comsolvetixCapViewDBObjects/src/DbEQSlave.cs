@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Data;
 using com.solvetix.CapView.Objects;
+using com.solvetix.Objects;
 
 namespace com.solvetix.CapView.DB.Objects
 {
@@ -155,6 +156,73 @@ namespace com.solvetix.CapView.DB.Objects
             if (type == 0) eq.IsSlaved.Set(true);
             else eq.SetToPin();
             return Add(eq);
+        }
+        /// <summary>
+        /// Deletes the slavings whose slaved or master node does not exist.
+        /// </summary>
+        public void CleanupOrphanRecords()
+        {
+            foreach (DrEQSlave e in new ArrayList(List.GetValueList()))
+                if (DbNode.GetNode(e.SlavedNodeName) == null || DbNode.GetNode(e.MasterNodeName) == null)
+                    Delete(e.Name);
+        }
+        /// <summary>
+        /// A slaving whose master node is itself slaved takes that node's master as its own, as
+        /// long as that slaving ties every degree of freedom it ties, until no master is slaved.
+        /// Returns the slavings that cannot be fixed so (also those in a loop).
+        /// </summary>
+        public ArrayList FixTwoLevelSlavingIssue()
+        {
+            ArrayList invalid = new ArrayList();
+            bool changed = true;
+            while (changed)
+            {
+                changed = false;
+                foreach (DrEQSlave e in List.GetValueList())
+                {
+                    DrEQSlave master = GetEQWithThisSlavedNode(e.MasterNodeName);
+                    if (master == null || invalid.Contains(e)) continue;
+                    if (e.CanPassMasterTo(master) && !master.MasterNodeName.Equals(e.SlavedNodeName))
+                    {
+                        e.MasterNodeName = master.MasterNodeName;
+                        IsDataChanged = true;
+                        changed = true;
+                    }
+                    else invalid.Add(e);
+                }
+            }
+            return invalid;
+        }
+        /// <summary>
+        /// Deletes the members given whose two nodes are at the same place, and ties their nodes
+        /// together instead: the J node slaved to the I node (or the other way when J is slaved
+        /// already), all six degrees of freedom or, with pin, the translations only. X of the
+        /// result counts the members deleted, Y the slavings added.
+        /// </summary>
+        public Int2D RemoveZeroLengthMembers(IList members, bool pin)
+        {
+            Int2D removed = new Int2D(0, 0);
+            foreach (DrGenericMember m in new ArrayList(members))
+            {
+                DrNode ni = DbNode.GetNode(m.NodeI), nj = DbNode.GetNode(m.NodeJ);
+                if (ni == null || nj == null || !ni.PointT.EqualD(nj.PointT)) continue;
+                if (!DbScreen.GenericMember.Delete((HasName)m)) continue;
+                removed.X++;
+                if (ni.Name.Equals(nj.Name) || IsSlavedTo(ni.Name, nj.Name) || IsSlavedTo(nj.Name, ni.Name)) continue;
+                string slaved = nj.Name, master = ni.Name;
+                if (GetEQWithThisSlavedNode(slaved) != null)
+                {
+                    slaved = ni.Name;
+                    master = nj.Name;
+                }
+                if (GetEQWithThisSlavedNode(slaved) == null && AddEQSlave(slaved, master, pin ? 1 : 0)) removed.Y++;
+            }
+            return removed;
+        }
+        private static bool IsSlavedTo(string slaved, string master)
+        {
+            DrEQSlave e = GetEQWithThisSlavedNode(slaved);
+            return e != null && master.Equals(e.MasterNodeName);
         }
         /// <summary>
         /// Deletes every slaving in which the node is slaved or master (undo gets them back).

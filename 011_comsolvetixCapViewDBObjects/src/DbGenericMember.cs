@@ -108,6 +108,14 @@ namespace com.solvetix.CapView.DB.Objects
             return List.IndexOfKey(name) >= 0;
 		}
 
+		/// <summary>
+		/// The Cm typed on a screen; -1 (Cm found from the end moments) when it is not a number.
+		/// </summary>
+		public static double GetCmFromDisplay(string text)
+		{
+			double cm;
+			return double.TryParse(text, out cm) ? cm : -1;
+		}
 		public static DrGenericMember GetGenericMember(string name)
 		{
 			int index = List.IndexOfKey(name);

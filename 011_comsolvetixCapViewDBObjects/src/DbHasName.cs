@@ -344,6 +344,16 @@ namespace com.solvetix.CapView.DB.Objects
 			PopulateComboOnly(cmb);
 			if (cmb.Items.Count > 0) cmb.SelectedIndex = 0;
 		}
+		/// <summary>
+		/// The record names in the combo after a blank one when asked (a name that may be left
+		/// out), the first selected.
+		/// </summary>
+		public void PopulateCombo(ComboBox cmb, bool addBlankFirst)
+		{
+			PopulateComboOnly(cmb);
+			if (addBlankFirst) cmb.Items.Insert(0, "");
+			if (cmb.Items.Count > 0) cmb.SelectedIndex = 0;
+		}
 		public virtual void PopulateComboEndWildcard(ComboBox cmb)
 		{
 			cmb.Items.Clear();

@@ -441,6 +441,15 @@ namespace com.solvetix.CapView.DB.Objects
             GetList().Add(Name, ODr);
             return true;
         }
+        /// <summary>
+        /// AddQuick of the record given.
+        /// </summary>
+        public bool AddQuick(object obj)
+        {
+            ODr = obj;
+            Name = ((HasName)obj).Name;
+            return AddQuick();
+        }
 
         ///<summary> 
         ///Update the ODr and the arguements of this class and the database.

@@ -71,6 +71,31 @@ namespace com.solvetix.CapView.DB.Objects
         }
 
         /// <summary>
+        /// Moves the loads given to the group given (after the confirmations of
+        /// CheckToReplaceObjectGroupNameTo): each is added under its new name and the old one
+        /// deleted, both in one undo step. False when nothing is changed.
+        /// </summary>
+        public bool ReplaceGroupNameTo(string grpName, ArrayList nfs0, Undo undoProj)
+        {
+            SortedList nfNames = CheckToReplaceObjectGroupNameTo(grpName, nfs0, undoProj);
+            if (nfNames == null) return false;
+            if (undoProj != null) undoProj.InitializeCurrentList("Replace Group Name");
+            foreach (string oldName in nfNames.GetKeyList())
+            {
+                DrNodalForce nf0 = (DrNodalForce)List[oldName];
+                DrNodalForce nf1 = new DrNodalForce(nf0);
+                nf1.Name = (string)nfNames[oldName];
+                if (Add(nf1))
+                {
+                    if (undoProj != null) undoProj.Delete(nf1);
+                    if (Delete(nf0) && undoProj != null) undoProj.Add(nf0);
+                }
+            }
+            if (undoProj != null) undoProj.AddToUndoList();
+            return true;
+        }
+
+        /// <summary>
         /// True when any record is selected.
         /// </summary>
         public bool HasSelectedNodalForces()

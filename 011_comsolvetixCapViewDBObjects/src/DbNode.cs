@@ -757,6 +757,15 @@ namespace com.solvetix.CapView.DB.Objects
                 return HasThisNameinList(nodeName);
             }
         }
+        /// <summary>
+        /// A name a new node can take: not blank, without a dash and not used yet.
+        /// </summary>
+        public bool IsValidNewName(String nodeName)
+        {
+            if (nodeName == null || nodeName.Trim().Length == 0 || nodeName.IndexOf("-") > -1)
+                return false;
+            return !HasThisNameinList(nodeName);
+        }
         public void PopulateComboWithKNode(ComboBox cmb)
         {
             cmb.Items.Clear();

@@ -544,7 +544,7 @@ namespace com.solvetix.CapView.DB.Objects
 				// referring to the entity that was replaced.
 				if ( Highlighted != null && name != null && name.Equals( ((IDrHasName)Highlighted).GetName() ) )
 				{
-					Highlighted = drawEntity;
+					Highlighted = (Entity)drawEntity;
 				}
 				// drawEntity has just been set from a non-null entity, so this check always
 				// passes.
@@ -595,7 +595,7 @@ namespace com.solvetix.CapView.DB.Objects
 			// The starting value of 1000 does not limit the search, because the first entry is
 			// always taken while nearest is still null.
 			int minDistance = 1000;
-			object nearest = null;
+			Entity nearest = null;
 
 			foreach ( Entity e in ProximityEntered.Keys )
 			{
@@ -623,7 +623,7 @@ namespace com.solvetix.CapView.DB.Objects
 		{
 			if ( ProximityEntered.Count > 0 )
 			{
-				object next = null;
+				Entity next = null;
 				bool found = false;
 
 				// Hashtable order is not sorted by distance, so the next entry follows the table's

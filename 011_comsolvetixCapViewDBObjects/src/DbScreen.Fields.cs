@@ -181,8 +181,8 @@ namespace com.solvetix.CapView.DB.Objects
 		public static StringFormat StrFormatTowardRight = new StringFormat();
 		public static StringFormat StrFormatCenterCenter = new StringFormat();
 
-		private static int jointAperture = 5;
-		private static int memberAperture = 5;
+		public static int jointAperture = 5;
+		public static int memberAperture = 5;
 		#endregion
 
 		#region Picture box and selection
@@ -191,7 +191,7 @@ namespace com.solvetix.CapView.DB.Objects
 		public static Label StatusLabel;
 		public static DXDraw DxDraw1;
 		public static IRendering IRenderingX;
-		public static object Highlighted;
+		public static Entity Highlighted;
 		public static CircularArray LatestSelected = new CircularArray(MaxSelectable);
 		public static ArrayList LatestSelectedCtrl = new ArrayList();
 		public static Hashtable ProximityEntered = new Hashtable();
@@ -211,7 +211,16 @@ namespace com.solvetix.CapView.DB.Objects
 		public static class DisplayMembers
 		{
 			public const int Default = 1;
-			public const int CompleteModel = 1;
+			public const int CompleteModel = 4;
+		}
+		/// <summary>
+		/// The member displays that clearing a query keeps (see NewDraw_Default): the default one
+		/// and the complete model.
+		/// </summary>
+		public static class memberObjectType
+		{
+			public const int ALL = DisplayMembers.Default;
+			public const int SELECTED = DisplayMembers.CompleteModel;
 		}
 		/// <summary>
 		/// Values of PlotMode.

@@ -2,6 +2,7 @@ using System.Data;
 using System.Drawing;
 using com.solvetix.Objects;
 using com.solvetix.CapView.Objects;
+using com.solvetix.UtilG;
 
 namespace com.solvetix.CapView.DB.Objects
 {
@@ -92,6 +93,109 @@ namespace com.solvetix.CapView.DB.Objects
         public new void SetDefaults()
         {
             base.SetDefaults();
+        }
+        #endregion
+
+        #region Generation parameter
+        private enum ParameterKind { Force, Length, Angle }
+        /// <summary>
+        /// What the input of a generation type is: the two angle types an angle in degrees, the
+        /// catenary length a length, the others (tension, horizontal load, bottom interaction) a
+        /// force.
+        /// </summary>
+        private static ParameterKind GetParameterKind(int generationType)
+        {
+            switch (generationType)
+            {
+                case OptionCatenaryLength: return ParameterKind.Length;
+                case OptionAngleBottomNode:
+                case OptionAngleTopNode:
+                case OptionAnglesTopBttm: return ParameterKind.Angle;
+                default: return ParameterKind.Force;
+            }
+        }
+        private static string GetUnitLabel(int generationType, UnitSystem unit)
+        {
+            switch (GetParameterKind(generationType))
+            {
+                case ParameterKind.Length: return unit.GetLengthUnit();
+                case ParameterKind.Angle: return "deg";
+                default: return unit.GetForceUnit();
+            }
+        }
+        /// <summary>
+        /// The name of the generation type with the unit of its input, e.g. "Horizontal Load (kip)".
+        /// </summary>
+        public static string GetGenerationTypeLabel(int generationType, UnitSystem unit)
+        {
+            if (generationType < 0 || generationType >= OPTION_NAMES.Length) return "";
+            return OPTION_NAMES[generationType] + " (" + GetUnitLabel(generationType, unit) + ")";
+        }
+        public static string GetGenerationTypeShortLabel(int generationType, UnitSystem unit)
+        {
+            if (generationType < 0 || generationType >= OPTION_SHORT_NAMES.Length) return "";
+            return OPTION_SHORT_NAMES[generationType] + " (" + GetUnitLabel(generationType, unit) + ")";
+        }
+        /// <summary>
+        /// The generation type of a short name, -1 for none.
+        /// </summary>
+        public static int GetGenerationTypeFromShortName(string shortName)
+        {
+            return System.Array.IndexOf(OPTION_SHORT_NAMES, shortName);
+        }
+        /// <summary>
+        /// The input of the generation type given on the screen, in database units.
+        /// </summary>
+        public static double GetScreenParameterToDB(int generationType, string text, UnitSystem unit)
+        {
+            switch (GetParameterKind(generationType))
+            {
+                case ParameterKind.Length: return unit.ToDbLength(text);
+                case ParameterKind.Angle: return double.Parse(text);
+                default: return unit.ToDbForce(text);
+            }
+        }
+        private static string ToScreen(int generationType, double value, UnitSystem unit)
+        {
+            switch (GetParameterKind(generationType))
+            {
+                case ParameterKind.Length: return ObjectUtil.ToDisplayString(unit.FromDbLength(value));
+                case ParameterKind.Angle: return ObjectUtil.ToDisplayString(value);
+                default: return ObjectUtil.ToDisplayString(unit.FromDbForce(value));
+            }
+        }
+        /// <summary>
+        /// Keeps the screen input in the field of the generation type (see GetOptionParameter).
+        /// </summary>
+        public void SetParameterToDB(string text, UnitSystem unit)
+        {
+            double value = GetScreenParameterToDB(GenerationType, text, unit);
+            switch (GenerationType)
+            {
+                case OptionTensionTopNode: TensionAtNode1 = value; break;
+                case OptionHorizontalLLoad:
+                case OptionHyperbolic: HorizontalLoad = value; break;
+                case OptionCatenaryLength: CatenaryLength = value; break;
+                case OptionAngleBottomNode: AngleAtNode1 = value; break;
+                case OptionAngleTopNode: AngleAtNode2 = value; break;
+                case OptionMooringBottomInteraction: MooringLength = value; break;
+                case OptionAnglesTopBttm: TopAngles = value; break;
+            }
+        }
+        /// <summary>
+        /// The input of the record's generation type, or of the type given, for the screen.
+        /// </summary>
+        public string GetParameterToScreen(UnitSystem unit)
+        {
+            return GetParameterToScreen(GenerationType, unit);
+        }
+        public string GetParameterToScreen(int generationType, UnitSystem unit)
+        {
+            int type = GenerationType;
+            GenerationType = generationType;
+            double value = GetOptionParameter();
+            GenerationType = type;
+            return ToScreen(generationType, value, unit);
         }
         #endregion
 

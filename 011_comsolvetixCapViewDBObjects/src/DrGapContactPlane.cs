@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Drawing;
 using com.solvetix.Objects;
@@ -13,6 +14,19 @@ namespace com.solvetix.CapView.DB.Objects
         public static string[] DbColumnNames = { "Name", "Radius", "RefNodeCoordX", "RefNodeCoordY", "RefNodeCoordZ", "VectorNormalX", "VectorNormalY", "VectorNormalZ", "Angle" };
 
         public DrGapContactPlane() : base() { }
+
+        /// <summary>
+        /// The I vector of the plane as the solver input gives it, kept as its Angle: the angle
+        /// in degrees from the normal (90 for a vector in the plane).
+        /// </summary>
+        public Double3D VectorI
+        {
+            set
+            {
+                double n = value.Magnitude() * VectorNormal.Magnitude();
+                Angle = n == 0 ? 90.0 : Math.Acos(Math.Max(-1, Math.Min(1, value.DotProduct(VectorNormal) / n))) * 180.0 / Math.PI;
+            }
+        }
         public DrGapContactPlane(GapContactPlane o) : base(o) { }
         public DrGapContactPlane(DataRow dr) { SetFrom(dr); }
         public DrGapContactPlane(string[] strs) { SetFrom(strs); }

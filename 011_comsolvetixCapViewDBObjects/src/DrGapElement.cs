@@ -13,6 +13,10 @@ namespace com.solvetix.CapView.DB.Objects
         public static string[] DbColumnNames = { "Name", "EntityId", "PrintOutput", "Node1N", "Node2I", "Node3J", "ContactPlane", "Mat", "Tola", "Node4M" };
 
         public DrGapElement() : base() { }
+        /// <summary>
+        /// A new record, with the defaults set when asked.
+        /// </summary>
+        public DrGapElement(bool setDefaults) : base() { if (setDefaults) SetDefaults(); }
         public DrGapElement(GapElement o) : base(o) { }
         public DrGapElement(DataRow dr) { SetFrom(dr); }
         public DrGapElement(string[] strs) { SetFrom(strs); }

@@ -6,6 +6,7 @@ using com.solvetix.Objects;
 using com.solvetix.UtilG;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Util;
+using com.solvetix.SpecialFiles;
 
 namespace com.solvetix.CapView.DB.Objects
 {
@@ -74,6 +75,10 @@ namespace com.solvetix.CapView.DB.Objects
 		public static int DrawMaxIRLevel = -1;
 
 		public DrGenericMember() : base() { }
+		/// <summary>
+		/// A new member, with the defaults set when asked.
+		/// </summary>
+		public DrGenericMember(bool setDefaults) : base() { if (setDefaults) SetDefaults(); }
 		public DrGenericMember(GenericMember m) : base(m) { }
 		public DrGenericMember(DataRow dr) { SetFrom(dr); }
 		public DrGenericMember(string[] strs) { SetFrom(strs); }
@@ -404,6 +409,13 @@ namespace com.solvetix.CapView.DB.Objects
 		{
 			return GetEquivalentWeakerTube();
 		}
+		/// <summary>
+		/// The tube taken for the bending of the member: its nominal tube.
+		/// </summary>
+		public SecTube GetEquivalentNominalTubeForBendingEffect()
+		{
+			return GetNominalTube();
+		}
 		public DrGenericMaterial GetMaterial()
 		{
 			return DbScreen.GenMat.GetMaterial(MaterialName);
@@ -483,6 +495,63 @@ namespace com.solvetix.CapView.DB.Objects
 		{
 			if (index >= 0 && index < 4) return index;
 			return -Math.Abs(ObjectUtil.ToDouble(cmText));
+		}
+		/// <summary>
+		/// The Cm shown for a stored Cm value: a given Cm itself, -1 (Cm found from the end
+		/// moments) for the types A to D.
+		/// </summary>
+		public static double GetCmForDisplay(double cmTypeValue)
+		{
+			return cmTypeValue < 0 ? -cmTypeValue : -1;
+		}
+		/// <summary>
+		/// Puts the project defaults in the values the member does not give itself, so that they
+		/// show as the member's.
+		/// </summary>
+		public void SetGlobalDefaults()
+		{
+			if (!IsLocalK)
+			{
+				KY = GetDefaultKy();
+				KZ = GetDefaultKz();
+			}
+			if (!IsLocalCm)
+			{
+				CmYTypeValue = GetDefaultCmyTypeValue();
+				CmZTypeValue = GetDefaultCmzTypeValue();
+			}
+			if (!IsLocalLoadFactor) LoadFactor = GetDefaultCcLoadFactor();
+			if (!IsLocalYieldStress) YieldStress = GetCcYieldStress();
+			if (!IsMarineGrowthLocal) MarineGrowth = GetMarineGrowthAtMidPoint();
+			WaveLoadCoeffs c = GetWaveLoadCoeffs();
+			WaveCoeffs.Drag = c.Drag;
+			WaveCoeffs.DragTangential = c.DragTangential;
+			WaveCoeffs.Inertia = c.Inertia;
+			WaveCoeffs.AddedMass = c.AddedMass;
+		}
+		/// <summary>
+		/// The member's row of the code check input file: lengths, K factors, Cm types, yield
+		/// stress, load factor and the (equivalent) tube.
+		/// </summary>
+		public void SetCodeCheckMemberData(CodeCheckMemberData data)
+		{
+			data.MemberName = Name;
+			data.IsFlooded = IsFlooded() ? "F" : "B";
+			data.EndToEndLength = GetMemberTrueLength();
+			data.UnbracedLengthY = GetUnbracedLengthY();
+			data.UnbracedLengthZ = GetUnbracedLengthZ();
+			data.KFactorY = GetKy();
+			data.KFactorZ = GetKz();
+			data.CMYTYP = GetCmyId();
+			data.CMZTYP = GetCmzId();
+			data.YieldStress = GetCcYieldStress();
+			double lf = GetCcLoadFactor();
+			if (lf > 0) data.LoadFactor = lf;
+			SecTube t = GetNominalTube();
+			data.OutsideDiameter = t.OutsideDiameter;
+			data.Thickness = t.WallThickness;
+			SecAISC a = GetAisc();
+			data.SecType = a == null ? "Tube" : a.GetTypeLabel();
 		}
 		public double GetCcYieldStress()
 		{
@@ -710,6 +779,186 @@ namespace com.solvetix.CapView.DB.Objects
 			}
 			return weight;
 		}
+		/// <summary>
+		/// Share of the yield stress left after the damage reduction, which is given in percent:
+		/// 10 gives 0.9.
+		/// </summary>
+		public double GetDamageReductionFactor()
+		{
+			return 1.0 - DamageReduction / 100.0;
+		}
+		public bool IsValidCanI()
+		{
+			return CanI.Length > 0 && CanI.Tube.OutsideDiameter > 0;
+		}
+		public bool IsValidCanJ()
+		{
+			return CanJ.Length > 0 && CanJ.Tube.OutsideDiameter > 0;
+		}
+		/// <summary>
+		/// A wire span: a special section of the span type.
+		/// </summary>
+		public bool IsSpan()
+		{
+			SecAISC a = GetAisc();
+			return a != null && a.SecType == SecSpan.SubType;
+		}
+		public string GetGroupNameWithDash()
+		{
+			return GroupBase.GetGroupNameWithDash(Name);
+		}
+		/// <summary>
+		/// Width the member shows a wind from the direction given, widened by ice of the radial
+		/// thickness given on both sides: the drag width of a special section at its angle to the
+		/// wind, otherwise the largest dimension.
+		/// </summary>
+		public double GetProjectedWidthForWindLoad(Double3D windDir, double iceRadialThickness)
+		{
+			SecAISC a = GetAiscExpandedAtMidPoint();
+			if (a != null)
+				return a.GetEquivalentWidthForDrag(2 * iceRadialThickness, GetAngleInDegBtnSectionLocal2AxisAnd(windDir));
+			return GetLagestDimension() + 2 * iceRadialThickness;
+		}
+		/// <summary>
+		/// NESC 250 force coefficient: 1.0 for round members (tubes and wire spans), 1.6 for flat
+		/// surfaced ones.
+		/// </summary>
+		public double GetNesc250ShapeFactor()
+		{
+			return (SecType == SEC_TYPE_TUBULAR_O_INDEX || IsSpan()) ? 1.0 : 1.6;
+		}
+		/// <summary>
+		/// End forces, in global axes and on clamped ends, of a load spread evenly over the member:
+		/// the whole load in the global direction given.
+		/// </summary>
+		public Double12D GetFixedEndForcesFromGravity(double load, Double3D dir)
+		{
+			double length = GetMemberTrueLength();
+			return GetFixedEndForces(0, length, load / length, dir);
+		}
+		/// <summary>
+		/// End forces of a load q a length spread from a distance a from end I over a length c.
+		/// </summary>
+		private Double12D GetFixedEndForces(double a, double c, double q, Double3D dir)
+		{
+			double length = GetMemberTrueLength();
+			RotationMatrix rot = GetLocalAxes();
+			Double3D local = new Double3D(rot.GetToMultiplyV3ByThis(dir.ToArray()));
+			Double6D fi = LoadUtil.GetMemberForcesFromDistributedLoadOnClampedEnds(0, length, a, q, c, q, local);
+			Double6D fj = LoadUtil.GetMemberForcesFromDistributedLoadOnClampedEnds(length, length, a, q, c, q, local);
+			fj.Multiply(-1);
+			return new Double12D(new Double6D(rot.MultipliedBy(fi.GetFirst3()), rot.MultipliedBy(fi.GetLast3())),
+				new Double6D(rot.MultipliedBy(fj.GetFirst3()), rot.MultipliedBy(fj.GetLast3())));
+		}
+		/// <summary>
+		/// End forces of the member's weight (GetTotalWeight) acting in the direction given;
+		/// zeroLoad tells whether it weighs nothing.
+		/// </summary>
+		public Double12D GetGravityFixedEndForces(bool ignoreWeightOfAdded, Double3D dir, ref bool zeroLoad)
+		{
+			bool needInternalFluid = false;
+			double weight = GetTotalWeight(ignoreWeightOfAdded, ref needInternalFluid);
+			zeroLoad = weight == 0;
+			return GetFixedEndForcesFromGravity(weight, dir);
+		}
+		/// <summary>
+		/// End forces of the weight of the marine growth, downward, on the part of the member
+		/// between the bottom and top elevations: exactly that part, or (not exact) the whole
+		/// member when its middle lies between them. Null when there is none.
+		/// </summary>
+		public Double12D GetMarineGrowthWeight(double topElevation, double bottomElevation, double marineGrowthDensity, bool exact)
+		{
+			double weight = GetMarineGrowthTotalWeight(marineGrowthDensity);
+			if (weight == 0 || topElevation <= bottomElevation) return null;
+			double zi = EndILocation().Z, zj = EndJLocation().Z;
+			double low = Math.Min(zi, zj), high = Math.Max(zi, zj);
+			double ratio;
+			if (!exact || high == low)
+				ratio = ((zi + zj) / 2 >= bottomElevation && (zi + zj) / 2 <= topElevation) ? 1 : 0;
+			else
+				ratio = Math.Max(0, Math.Min(high, topElevation) - Math.Max(low, bottomElevation)) / (high - low);
+			if (ratio == 0) return null;
+			return GetFixedEndForcesFromGravity(weight * ratio, new Double3D(0, 0, -1));
+		}
+		/// <summary>
+		/// Area of water the member displaces by its buoyancy type: none for the types without
+		/// buoyancy, the wall only for a flooded tube unless its internal fluid is ignored, the
+		/// outside of other tubes, and the section of other members.
+		/// </summary>
+		private double GetDisplacedArea(bool ignoreInternalFluid)
+		{
+			if (BuoyancyType == CAP_NO_BUOYANCY || BuoyancyType == CAP_NO_BUOY_INVARIED_FLUID || BuoyancyType == CAP_NO_BUOY_VARIED_FLUID)
+				return 0;
+			if (SecType != SEC_TYPE_TUBULAR_O_INDEX)
+				return GetAxialArea();
+			double d = Tube.OutsideDiameter;
+			if (IsFlooded() && !ignoreInternalFluid)
+				return Tube.GetAreaNet();
+			return Math.PI / 4.0 * d * d;
+		}
+		/// <summary>
+		/// Length that displaces water: the whole member for constant buoyancy, otherwise the part
+		/// below the water surface.
+		/// </summary>
+		private double GetBuoyantLength(DfWaterData wd)
+		{
+			if (BuoyancyType == CAP_CONSTANT_BUOY_FLOODED || BuoyancyType == CAP_CONSTANT_BUOY_NOT_FLOODED)
+				return GetMemberTrueLength();
+			return GetSubmergedLength(wd.GetWaterSurfaceFullElevation());
+		}
+		/// <summary>
+		/// Buoyancy as the weight of the displaced water, upward and spread over the member;
+		/// approach 2 ignores the internal fluid of flooded members.
+		/// </summary>
+		public Double12D GetBuoyancyByVolume(int approach, DfWaterData wd)
+		{
+			double b = wd.WeightDensity * GetDisplacedArea(approach == 2) * GetBuoyantLength(wd);
+			return GetFixedEndForcesFromGravity(b, new Double3D(0, 0, 1));
+		}
+		/// <summary>
+		/// Buoyancy as hydrostatic pressure: across the member spread over it, and along it on the
+		/// two capped ends by the pressure at each. The sum is the buoyancy by volume.
+		/// </summary>
+		public Double12D GetBuoyancyByPressure(DfWaterData wd)
+		{
+			return GetAccurateBuoyancy(wd, this, true, false, false);
+		}
+		/// <summary>
+		/// Pressure buoyancy with the cross load on the submerged part only (where it acts), the
+		/// end pressures on capped ends, and the internal fluid of flooded members ignored or not.
+		/// </summary>
+		public static Double12D GetAccurateBuoyancy(DfWaterData wd, DrGenericMember m, bool cappedEnds, bool ignoreInternalFluid)
+		{
+			return GetAccurateBuoyancy(wd, m, cappedEnds, ignoreInternalFluid, true);
+		}
+		private static Double12D GetAccurateBuoyancy(DfWaterData wd, DrGenericMember m, bool cappedEnds, bool ignoreInternalFluid, bool onSubmergedPart)
+		{
+			double area = m.GetDisplacedArea(ignoreInternalFluid);
+			double length = m.GetMemberTrueLength();
+			double submerged = m.GetBuoyantLength(wd);
+			Double3D e = m.GetLocal1Dir();
+			Double3D across = new Double3D(-e.Z * e.X, -e.Z * e.Y, 1 - e.Z * e.Z);
+			double q = wd.WeightDensity * area;
+			Double12D f;
+			if (onSubmergedPart && submerged < length)
+			{
+				// The submerged part lies at the lower end.
+				bool iLow = m.EndILocation().Z <= m.EndJLocation().Z;
+				f = m.GetFixedEndForces(iLow ? 0 : length - submerged, submerged, q, across);
+			}
+			else
+			{
+				f = m.GetFixedEndForcesFromGravity(q * submerged, across);
+			}
+			if (cappedEnds)
+			{
+				double surface = wd.GetWaterSurfaceFullElevation();
+				double pi = wd.WeightDensity * Math.Max(0, surface - m.EndILocation().Z);
+				double pj = wd.WeightDensity * Math.Max(0, surface - m.EndJLocation().Z);
+				f.Add(new Double12D(new Double6D(e * (pi * area), new Double3D()), new Double6D(e * (-pj * area), new Double3D())));
+			}
+			return f;
+		}
 		public double GetMarineGrowthTotalWeight(double marineGrowthDensity)
 		{
 			double mg = GetMarineGrowth();
@@ -804,6 +1053,54 @@ namespace com.solvetix.CapView.DB.Objects
 				}
 			}
 			return new Double5D(dry, marineGrowthDensity * areaMg * lengthMg, inside, external, entrapped);
+		}
+		#endregion
+
+		#region Loads in the local axes
+		/// <summary>
+		/// End forces of the member's weight (GetTotalWeight, the cans left out when asked) spread
+		/// over it, on clamped ends and in its local axes: I in the first six, J in the last six.
+		/// zeroLoad tells whether it weighs nothing.
+		/// </summary>
+		public Double12D GetFixedEndLocalForcesFromGravity(bool ignoreWeightOfAdded, ref bool zeroLoad)
+		{
+			bool needInternalFluid = false;
+			double weight = GetTotalWeight(ignoreWeightOfAdded, ref needInternalFluid);
+			zeroLoad = weight == 0;
+			double length = GetMemberTrueLength();
+			if (length <= 0) return new Double12D();
+			Double3D dir = new Double3D(GetLocalAxes().GetToMultiplyV3ByThis(new double[] { 0, 0, -1 }));
+			double q = weight / length;
+			Double6D fi = LoadUtil.GetMemberForcesFromDistributedLoadOnClampedEnds(0, length, 0, q, length, q, dir);
+			Double6D fj = LoadUtil.GetMemberForcesFromDistributedLoadOnClampedEnds(length, length, 0, q, length, q, dir);
+			fj.Multiply(-1);
+			return new Double12D(fi, fj);
+		}
+		/// <summary>
+		/// Axial force of the water pressure at elevation z on the section (on the wall of a
+		/// flooded tube, the water being on both sides): the hydrostatic pressure below the water
+		/// surface times the area displacing water; 0 above the surface or without buoyancy.
+		/// </summary>
+		public double GetCrossSectionNetWaterPressureForceAt(double z, double waterSurfaceElevation, double waterWeightDensity)
+		{
+			if (z >= waterSurfaceElevation) return 0;
+			return waterWeightDensity * (waterSurfaceElevation - z) * GetDisplacedArea(false);
+		}
+		/// <summary>
+		/// The same at the two ends, I in X and J in Y.
+		/// </summary>
+		public Double2D GetCrossSectionNetWaterPressureEndForces(double waterSurfaceElevation, double waterWeightDensity)
+		{
+			return new Double2D(
+				GetCrossSectionNetWaterPressureForceAt(EndILocation().Z, waterSurfaceElevation, waterWeightDensity),
+				GetCrossSectionNetWaterPressureForceAt(EndJLocation().Z, waterSurfaceElevation, waterWeightDensity));
+		}
+		/// <summary>
+		/// The save-time-history code of the solver input.
+		/// </summary>
+		public void SetSaveTimeHistory(int code)
+		{
+			SaveTimeHistory = code;
 		}
 		#endregion
 
@@ -928,7 +1225,7 @@ namespace com.solvetix.CapView.DB.Objects
 			}
 			xScorecardMember sm = DxScorecardM.GetxScorecardMember(Name);
 			DrDraw.Draw(this, new string[] { NodeI, NodeJ }, false, se, image, g,
-				DxScorecardM.SD.GetLineColor(sm.LineColorIndex), DxScorecardM.SD.GetLineWeight(sm.LineWeightIndex));
+				DxScorecardM.SD.GetLineColorOrDefault(sm.LineColorIndex), DxScorecardM.SD.GetLineWeightOrDefault(sm.LineWeightIndex));
 		}
 		public bool IsShownOnScreen(ScreenEntity se, int x0, int x1, int y0, int y1)
 		{

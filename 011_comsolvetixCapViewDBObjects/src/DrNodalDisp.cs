@@ -13,6 +13,10 @@ namespace com.solvetix.CapView.DB.Objects
         public static string[] DbColumnNames = { "Name", "EntityId", "Node", "TranslationX", "TranslationY", "TranslationZ", "RotationX", "RotationY", "RotationZ" };
 
         public DrNodalDisp() : base() { }
+        /// <summary>
+        /// A new record, with the defaults set when asked.
+        /// </summary>
+        public DrNodalDisp(bool setDefaults) : base() { if (setDefaults) SetDefaults(); }
         public DrNodalDisp(NodalDisp o) : base(o) { }
         public DrNodalDisp(DataRow dr) { SetFrom(dr); }
         public DrNodalDisp(string[] strs) { SetFrom(strs); }

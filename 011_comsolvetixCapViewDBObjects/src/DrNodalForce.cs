@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Drawing;
 using com.solvetix.Objects;
@@ -111,20 +112,28 @@ namespace com.solvetix.CapView.DB.Objects
         {
             Draw(se, image, g, color, 2);
         }
-        /// <summary>
-        /// An arrow of LOADDIM pixels pointing at the node along the force, or along the moment
-        /// when there is no force.
-        /// </summary>
         private void Draw(ScreenEntity se, Image image, Graphics g, Color color, int thickness)
+        {
+            Draw(se, image, g, color, thickness, 1, 1);
+        }
+        /// <summary>
+        /// An arrow pointing at the node along the force, LOADDIM pixels times forceScale long, or
+        /// along the moment when there is no force, times momentScale.
+        /// </summary>
+        public void Draw(ScreenEntity se, Image image, Graphics g, Color color, int thickness, double forceScale, double momentScale)
         {
             if (!IsShownOnScreen(se, 0, image.Width, 0, image.Height)) return;
             Point p0, p1;
-            if (!GetArrow(out p0, out p1)) return;
+            if (!GetArrow(out p0, out p1, (int)Math.Round(LOADDIM * (Force.EqualsZero() ? momentScale : forceScale)))) return;
             Pen pen = new Pen(color, thickness);
             pen.CustomEndCap = new System.Drawing.Drawing2D.AdjustableArrowCap(3, 3);
             g.DrawLine(pen, p0, p1);
         }
         private bool GetArrow(out Point tail, out Point head)
+        {
+            return GetArrow(out tail, out head, LOADDIM);
+        }
+        private bool GetArrow(out Point tail, out Point head, int length)
         {
             tail = head = Point.Empty;
             DrNode n = DbNode.GetNode(Node);
@@ -138,7 +147,7 @@ namespace com.solvetix.CapView.DB.Objects
                 return true;
             }
             Point p = DbScreen.Get2DPoint(loc + dir.Normalized());
-            Point d = DbScreen.GetNewPointWithGivenLength(new Point(p.X - head.X, p.Y - head.Y), LOADDIM);
+            Point d = DbScreen.GetNewPointWithGivenLength(new Point(p.X - head.X, p.Y - head.Y), length);
             tail = new Point(head.X - d.X, head.Y - d.Y);
             return true;
         }

@@ -30,6 +30,10 @@ namespace com.solvetix.CapView.DB.Objects
 		private static Hashtable endFigures = new Hashtable();
 
 		public DrNode() : base() { }
+		/// <summary>
+		/// A new node, with the defaults set when asked.
+		/// </summary>
+		public DrNode(bool setDefaults) : base() { if (setDefaults) SetDefaults(); }
 		public DrNode(Node n) : base(n) { }
 		public DrNode(string name) : base(name) { }
 		public DrNode(DataRow dr) { SetFrom(dr); }

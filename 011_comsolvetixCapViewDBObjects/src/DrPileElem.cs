@@ -14,6 +14,13 @@ namespace com.solvetix.CapView.DB.Objects
         public static string[] DbColumnNames = { "Name", "EntityId", "NodeIFreeField", "NodeJPile", "NodeKAxialDir", "MatName", "PileDiamLateral", "PileDiamAxial", "TributaryLength", "PuLateralLoad", "YcLateralDeflect", "TucAxialCompress", "ZcLateralDeflect", "TutAxial", "GapParam", "DampLateral", "DampAxial", "IsTip", "ToPrint", "GapType", "SeastarName", "LsDLat1", "LsDLat2", "LsDAxial" };
 
         public DrPileElem() : base() { }
+        /// <summary>
+        /// The group (soil profile) of a pile element name: the part before its dash.
+        /// </summary>
+        public static string GetGroupName(string name)
+        {
+            return GroupBase.GetGroupName(name);
+        }
         public DrPileElem(PileElem o) : base(o) { }
         public DrPileElem(DataRow dr) { SetFrom(dr); }
         public DrPileElem(string[] strs) { SetFrom(strs); }

@@ -14,6 +14,21 @@ namespace com.solvetix.CapView.DB.Objects
 
         public DrSecAISC() : base() { }
         public DrSecAISC(SecAISC o) : base(o) { }
+        /// <summary>
+        /// A copy, turned 90 degrees about axis 1 when asked: depth and width, web and flange
+        /// thicknesses and the properties about the 2 and 3 axes change places.
+        /// </summary>
+        public DrSecAISC(SecAISC o, bool rotate90) : base(o)
+        {
+            if (!rotate90) return;
+            double t = D; D = Bf; Bf = t;
+            t = Tw; Tw = Tf; Tf = t;
+            t = Ay; Ay = Az; Az = t;
+            t = I22; I22 = I33; I33 = t;
+            t = S22; S22 = S33; S33 = t;
+            t = Z22; Z22 = Z33; Z33 = t;
+            I23 = -I23;
+        }
         public DrSecAISC(DataRow dr) { SetFrom(dr); }
         public DrSecAISC(string[] strs) { SetFrom(strs); }
 

@@ -1,5 +1,6 @@
 using System;
 using com.solvetix.UtilG;
+using com.solvetix.Objects;
 using com.solvetix.CapView.Objects;
 
 namespace com.solvetix.CapView.DB.Objects
@@ -23,6 +24,32 @@ namespace com.solvetix.CapView.DB.Objects
         /// Current speed in the wave direction, set by the load case (not a column of the table).
         /// </summary>
         public double CurrentVelocity;
+
+        /// <summary>
+        /// Whether warnings may be shown while the waves are drawn (off during batch runs).
+        /// </summary>
+        public static bool WarningForDrawing = true;
+        public static void SetWarningForDrawingFlag(bool flag)
+        {
+            WarningForDrawing = flag;
+        }
+        /// <summary>
+        /// Sets the flag and returns the one it replaces, to be put back afterwards.
+        /// </summary>
+        public static bool SetNewAndGetOldWarningForDrawingFlag(bool flag)
+        {
+            bool old = WarningForDrawing;
+            WarningForDrawing = flag;
+            return old;
+        }
+
+        /// <summary>
+        /// The name of the wave type for titles, e.g. "Airy Wave".
+        /// </summary>
+        public string GetWaveTypeTitle()
+        {
+            return GetRegularWaveTypeName();
+        }
 
         /// <summary>
         /// The record's depth, or when it is 0 or less the load case water depth with surge.
@@ -101,6 +128,46 @@ namespace com.solvetix.CapView.DB.Objects
             }
             tc = waveCelerity != 0 ? Math.Abs(Period * (1.0 + CurrentVelocity / waveCelerity)) : Period;
             return ok && waveNumber > 0;
+        }
+
+        /// <summary>
+        /// Surface elevation of the wave above the water surface given at the origin and time
+        /// given: the wave is solved for its depth, or when that is 0 the depth down to the load
+        /// case mud line. 0 when the wave cannot be solved.
+        /// </summary>
+        public double GetWaveSurfaceElevation(double time, double gravity, double waterSurfaceElevation)
+        {
+            double depth = Depth > 0 ? Depth : waterSurfaceElevation - DbScreen.LoadCaseWaterData.MudLineZElev;
+            int nthts = Math.Max(2, Nthts);
+            double[] uvd = new double[5], ufx = new double[5], x = new double[Math.Max(Norder, 1) + 2];
+            double[] theta = new double[nthts], eta = new double[nthts];
+            double k = 0, c = 0, l = 0, tc = 0;
+            if (!SetWaveProperties(uvd, ufx, ref k, ref c, ref l, waterSurfaceElevation, depth, x, theta, eta, gravity, ref tc))
+                return 0;
+            return GetWaveSurfaceAboveMWL(uvd, k, c, depth, x, theta, eta, time, new double[3]);
+        }
+
+        /// <summary>
+        /// Water pressure by Airy theory at elevation z, at the distance x along the wave and the
+        /// time given: X the hydrostatic part rho·g·(wlev − z), Y the dynamic part
+        /// rho·g·H/2·cosh(k(z − wlev + d))/cosh(k·d)·cos θ, Z their sum. The depth d is the
+        /// record's, or the load case depth with surge.
+        /// </summary>
+        public Double3D GetWaterPressureForAiryWave(double wlev, double z, double waveNumber, double rhoG, double x, double time)
+        {
+            double d = GetDepth(DbScreen.LoadCaseWaterData);
+            double hydrostatic = rhoG * (wlev - z);
+            double dynamic = 0;
+            if (waveNumber > 0 && Period > 0 && d > 0)
+            {
+                double omega = 2.0 * Math.PI / Period;
+                double theta = waveNumber * (x + WaveStart) - omega * time;
+                double kz = waveNumber * Math.Max(0.0, z - wlev + d);
+                double kd = waveNumber * d;
+                double ratio = kd > 300 ? Math.Exp(kz - kd) : Math.Cosh(kz) / Math.Cosh(kd);
+                dynamic = rhoG * 0.5 * Height * ratio * Math.Cos(theta);
+            }
+            return new Double3D(hydrostatic, dynamic, hydrostatic + dynamic);
         }
 
         /// <summary>

@@ -149,21 +149,32 @@ namespace com.solvetix.CapView.DB.Objects
 
 		#region By index and name
 		/// <summary>
-		/// The colour of the index, or of the default index when out of range.
+		/// The entry of the index, null when out of range.
 		/// </summary>
-		public Color GetLineColor(int index)
+		public LineColor GetLineColor(int index)
 		{
-			if (index < 0 || index >= AvailableLineColors.Count) index = DefaultLineColorIndex;
-			return index >= 0 && index < AvailableLineColors.Count ? ((LineColor)AvailableLineColors[index]).LColor : Color.Black;
+			return index >= 0 && index < AvailableLineColors.Count ? (LineColor)AvailableLineColors[index] : null;
 		}
-		public int GetLineWeight(int index)
+		public LineWeight GetLineWeight(int index)
 		{
-			if (index < 0 || index >= AvailableLineWeights.Count) index = DefaultLineWeightIndex;
-			return index >= 0 && index < AvailableLineWeights.Count ? ((LineWeight)AvailableLineWeights[index]).Thickness : 1;
+			return index >= 0 && index < AvailableLineWeights.Count ? (LineWeight)AvailableLineWeights[index] : null;
 		}
-		public Color GetEndColor(int index)
+		public EndColor GetEndColor(int index)
 		{
-			return index >= 0 && index < AvailableEndColors.Count ? ((EndColor)AvailableEndColors[index]).EColor : Color.Black;
+			return index >= 0 && index < AvailableEndColors.Count ? (EndColor)AvailableEndColors[index] : null;
+		}
+		/// <summary>
+		/// The colour and thickness of the index, or of the default index when out of range.
+		/// </summary>
+		public Color GetLineColorOrDefault(int index)
+		{
+			LineColor lc = GetLineColor(index) ?? GetLineColor(DefaultLineColorIndex);
+			return lc == null ? Color.Black : lc.LColor;
+		}
+		public int GetLineWeightOrDefault(int index)
+		{
+			LineWeight lw = GetLineWeight(index) ?? GetLineWeight(DefaultLineWeightIndex);
+			return lw == null ? 1 : lw.Thickness;
 		}
 		public LineColor GetLineColor(string name)
 		{
@@ -181,23 +192,30 @@ namespace com.solvetix.CapView.DB.Objects
 			return null;
 		}
 		/// <summary>
-		/// The names with titles; a list given is filled too.
+		/// The names with titles, in the order of their indexes; the default entry is marked with
+		/// the label given, e.g. "Black - Not checked (Default)".
 		/// </summary>
-		public ArrayList GetLineColorNameTitles(ArrayList list)
+		public ArrayList GetLineColorNameTitles(string defaultLabel)
 		{
-			if (list == null) list = new ArrayList();
-			foreach (LineColor lc in AvailableLineColors) list.Add(lc.GetNameTitle());
+			ArrayList list = new ArrayList();
+			for (int i = 0; i < AvailableLineColors.Count; i++)
+				list.Add(MarkDefault(((LineColor)AvailableLineColors[i]).GetNameTitle(), i == DefaultLineColorIndex, defaultLabel));
 			return list;
 		}
-		public ArrayList GetLineWeightNameThicknesses(ArrayList list)
+		public ArrayList GetLineWeightNameThicknesses(string defaultLabel)
 		{
-			if (list == null) list = new ArrayList();
-			foreach (LineWeight lw in AvailableLineWeights) list.Add(lw.GetNameThickness());
+			ArrayList list = new ArrayList();
+			for (int i = 0; i < AvailableLineWeights.Count; i++)
+				list.Add(MarkDefault(((LineWeight)AvailableLineWeights[i]).GetNameThickness(), i == DefaultLineWeightIndex, defaultLabel));
 			return list;
 		}
-		public ArrayList GetEndColorNames(ArrayList list)
+		private static string MarkDefault(string name, bool isDefault, string defaultLabel)
 		{
-			if (list == null) list = new ArrayList();
+			return isDefault && defaultLabel != null ? name + " (" + defaultLabel + ")" : name;
+		}
+		public ArrayList GetEndColorNames()
+		{
+			ArrayList list = new ArrayList();
 			foreach (EndColor ec in AvailableEndColors) list.Add(ec.Name);
 			return list;
 		}

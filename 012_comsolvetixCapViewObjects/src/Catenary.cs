@@ -44,6 +44,10 @@ public class Catenary : Entity
   public const int OptionMooringBottomInteraction = 5;
   public const int OptionAnglesTopBttm = 6;
   public const int OptionHyperbolic = 7;
+  /// <summary>
+  /// The options by name.
+  /// </summary>
+  public enum eOption { MAX_TENSION = OptionTensionTopNode }
   
   public static readonly string[] OPTION_NAMES = new String[] { "Tension at Top Node",
                         "Horizontal Load",

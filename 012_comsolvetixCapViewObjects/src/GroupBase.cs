@@ -107,6 +107,11 @@ namespace com.solvetix.CapView.Objects
 
 
         /// <summary>
+        /// Element types of the groups of special members, as MemberUtil.ElementTypes lists them.
+        /// </summary>
+        public enum eMembers { WaveDfi = 19 }
+
+        /// <summary>
         /// A name with no dash gains one, so "G" and "G-1" both give the dashed group name "G-".
         /// </summary>
         public static string GetGroupNameWithDash(string fullName)

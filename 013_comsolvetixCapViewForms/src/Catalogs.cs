@@ -9,7 +9,6 @@ using com.solvetix.UtilG;
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Windows.Input;
 using System.Windows.Forms;
 using System.IO;
 
@@ -322,7 +321,7 @@ namespace com.solvetix.CapView.Forms {
             TnLoadCase = GetNewTreeNode("Load Combination Cases", 1035, new string[] { 
 				"Add a New Load Case"
 			});
-			string[] names = ProjectUtil.GetLoadCaseShortNames();
+			string[] names = (string[])ProjectUtil.GetLoadCaseShortNames().ToArray(typeof(string));
             foreach (string n in names) {
 				TreeNode tn = new TreeNode(n);
                 // The first name from GetSeparateLoadCaseAndAnalysisNames marks the case drawn in
@@ -494,7 +493,7 @@ namespace com.solvetix.CapView.Forms {
 				} else if(CmbType.SelectedIndex == Analysis) {
 					this.Process_Analysis(e.Node, -1);
 				}  else {
-					if (Keyboard.IsKeyDown(Key.LeftShift) || Keyboard.IsKeyDown(Key.RightShift)) {
+					if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift) {
 						PerformCatalogAction(e.Node, -2, CmbType.SelectedIndex);
 					} else {
 						PerformCatalogAction(e.Node, -1, CmbType.SelectedIndex);

@@ -8,10 +8,7 @@ using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.DB.Processing;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Report;
-using com.solvetix.CapView.DB.Objects.LoadProcessing;
 using com.solvetix.CapView.Results.Forms;
-using com.solvetix.CapView.Rendering.Animation;
-using com.solvetix.CapView.Report.Table;
 using com.solvetix.CapView.Util;
 using com.solvetix.UtilG;
 
@@ -314,7 +311,7 @@ namespace com.solvetix.CapView.Forms
 
             TnLoadCase = GetNewTreeNode("Load Combination Cases", 1035, new String[] { "Add a New Load Case" });
 
-            String[] loads = ProjectUtil.GetLoadCaseShortNames();
+            String[] loads = (String[])ProjectUtil.GetLoadCaseShortNames().ToArray(typeof(String));
 
             foreach (String A in loads)
             {
@@ -399,7 +396,7 @@ namespace com.solvetix.CapView.Forms
                 }
                 else
                 {
-                    if (System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftShift) || System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.RightShift))
+                    if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
                     {
                         PerformCatalogAction(e.Node, -2, CmbType.SelectedIndex);
                     }

@@ -3,11 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections;
 
-using com.solvetix.CapRendering;
 using com.solvetix.CapView.DB.Forms;
 using com.solvetix.CapView.Forms;
 using com.solvetix.CapView.Util;
-using com.solvetix.Resource;
 using com.solvetix.UtilG;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
@@ -17,7 +15,7 @@ namespace com.solvetix.CapView.Forms
 	/// <summary>
 	/// Base form for the catalog tree panels.
 	/// </summary>
-	public class CatalogsBase : FrmCapBase
+	public partial class CatalogsBase : FrmCapBase
 	{
         protected static int TagLagestIDUsed = 1089;
 

@@ -7,7 +7,6 @@ using com.solvetix.CapView.Util;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.UtilG;
-using com.solvetix.Util;
 
 namespace com.solvetix.CapView.Forms
 {

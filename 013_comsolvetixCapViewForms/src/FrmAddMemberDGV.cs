@@ -379,7 +379,7 @@ namespace com.solvetix.CapView.Forms
             gm.NodeI = nodei;
             gm.NodeJ = nodej;
             gm.MaterialName = matName;
-            gm.SecType = DbSecType.SST_AISC_STEEL_SECTION;
+            gm.SecType = SecBasic.AISC_SEC_TYPE_ID;
             gm.SecName = secName;
 
             // On success, the undo step is a Delete of a copy of the member just stored, so

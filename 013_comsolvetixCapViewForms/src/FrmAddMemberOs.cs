@@ -10,7 +10,6 @@ using com.solvetix.CapView.Util;
 
 using com.solvetix.Objects;
 using com.solvetix.UtilG;
-using com.solvetix.UtilG.Graph;
 
 namespace com.solvetix.CapView.Forms
 {

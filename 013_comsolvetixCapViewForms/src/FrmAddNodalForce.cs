@@ -399,7 +399,7 @@ namespace com.solvetix.CapView.Forms
 			// We will register load force names in this vector to provide undo
 			ArrayList ha = new ArrayList();
 
-			object[] drNodeList = DbScreen.Node.GetSelectedList();
+			object[] drNodeList = DbScreen.Node.GetSelectedList().ToArray();
 			foreach (var node in drNodeList)
 			{
 				string jointName = ((DrNode)node).Name;

@@ -184,14 +184,14 @@ namespace com.solvetix.CapView.Forms
             AddButtonComboBoxRow("Applied Node", "", NodeNames, Dgv1);
             
             string d1 = "(" + LocalUnit.GetForceUnit() + ")";
-            AddNewStringRow("X Force" + d1, String1D.GetTextString(0.0), Dgv1);
-            AddNewStringRow("Y Force" + d1, String1D.GetTextString(0.0), Dgv1);
-            AddNewStringRow("Z Force" + d1, String1D.GetTextString(0.0), Dgv1);
+            AddNewStringRow("X Force" + d1, ObjectUtil.Format(0.0), Dgv1);
+            AddNewStringRow("Y Force" + d1, ObjectUtil.Format(0.0), Dgv1);
+            AddNewStringRow("Z Force" + d1, ObjectUtil.Format(0.0), Dgv1);
 
             string d2 = "(" + LocalUnit.GetMomentUnit() + ")";
-            AddNewStringRow("X Moment" + d2, String1D.GetTextString(0.0), Dgv1);
-            AddNewStringRow("Y Moment" + d2, String1D.GetTextString(0.0), Dgv1);
-            AddNewStringRow("Z Moment" + d2, String1D.GetTextString(0.0), Dgv1);
+            AddNewStringRow("X Moment" + d2, ObjectUtil.Format(0.0), Dgv1);
+            AddNewStringRow("Y Moment" + d2, ObjectUtil.Format(0.0), Dgv1);
+            AddNewStringRow("Z Moment" + d2, ObjectUtil.Format(0.0), Dgv1);
 
             this.AutoSize = false;
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using com.solvetix.Objects;
 using com.solvetix.UtilG;
-using com.solvetix.CadUtil;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.DB.Forms;

@@ -12,7 +12,6 @@ namespace com.solvetix.CapView.Forms {
     using com.solvetix.CapView.DB.Forms;
     using com.solvetix.CapView.Objects;
     using com.solvetix.CapView.Util;
-    using com.solvetix.CapView.Result.Objects;
 
     public class FrmAddQuad : FrmAdd {
         private enum CONFIGURATIONS {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using com.solvetix.UtilG;
 using com.solvetix.Objects;
 using com.solvetix.CapView.Util;
-using com.solvetix.CapView.Main;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.DB.Forms;

@@ -3,21 +3,15 @@ namespace com.solvetix.CapView.Forms {
     using System.Drawing.Imaging;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
-    using com.solvetix.CapView.Code;
     using com.solvetix.CapView.DB.Forms;
     using com.solvetix.CapView.DB.Objects;
     using com.solvetix.CapView.DB.Processing;
     using com.solvetix.CapView.Import.Forms;
     using com.solvetix.CapView.Objects;
     using com.solvetix.CapView.Report;
-    using com.solvetix.CapView.Results.Dialog;
     using com.solvetix.CapView.Results.Forms;
     using com.solvetix.CapView.Select;
-    using com.solvetix.CapView.SpecialFiles;
-    using com.solvetix.CapView.UserSys;
     using com.solvetix.CapView.Util;
-    using com.solvetix.Cap3D.Renderers;
-    using com.solvetix.Results;
     using com.solvetix.UtilG;
 
     public partial class FrmCapView : System.Windows.Forms.Form, com.solvetix.UtilG.IAddAction, com.solvetix.UtilG.IRefresh {

@@ -3,7 +3,6 @@ using com.solvetix.LicenseControl;
 using com.solvetix.SpecialFiles;
 using com.solvetix.UtilG;
 using com.solvetix.CapView.Report;
-using com.solvetix.CapView.Rendering;
 using com.solvetix.CapView.Results;
 using com.solvetix.CapView.Results.Forms;
 using com.solvetix.CapView.DB.Forms;
@@ -487,7 +486,7 @@ namespace com.solvetix.CapView.Forms
 
             foreach (DrGenericMember member in membersList)
             {
-                if (member.SecType == CapTypeList.MEMBER_PROP_AISC && member.SecName != null && member.SecName.Length > 0 
+                if (member.SecType == Objects.SecBasic.AISC_SEC_TYPE_ID && member.SecName != null && member.SecName.Length > 0 
                     && DbScreen.AiscProject.Get(member.SecName))
                 {
                     // Get loads the found section into SecAISC1, so this entry belongs to the

@@ -17,29 +17,13 @@ using com.solvetix.CapView.Results.Forms;
 using com.solvetix.SpecialFiles;
 using com.solvetix.CapView.DB.Forms;
 using System.Collections;
-using com.solvetix.CapView.Rendering;
 using com.solvetix.Objects;
 using com.solvetix.CapView.Rendering3D;
-using com.solvetix.CapView.ResultsReadWrite;
-using com.solvetix.CapView.ResultsRead;
-using System.Windows.Media.Media3D;
 
 namespace com.solvetix.CapView.Forms
 {
     public partial class FrmCapView : Form, IAddAction, IRefresh
     {
-        private Form MainParent = null;
-
-        private FrmSelectPsas1 frmSelectPsas1;
-        private FrmSelectPsasFD frmSelectPsasFD;
-        private FrmSelectPsasMat frmSelectPsasMat;
-        private FrmCreateWaveKinematicMultipleLoads frmCreateWaveKinematicMultipleLoads = null;
-        private FrmToolModeShapesXFroces frmToolModeShapesXFroces = null;
-        private FrmToolModeShapesXMass frmToolModeShapesXMass = null;
-        private FrmVesselMotionsGeneration FrmVesselMotionsGeneration1 = null;
-        private FrmListSelectBase frmListSelectElements = null;
-        private FrmListSelectNodes frmListSelectNodes = null;
-
         /// <summary>
         /// Each report handler is guarded by a check for a matching selection, so a report is never
         /// opened with nothing to show.

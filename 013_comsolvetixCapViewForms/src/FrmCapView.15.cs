@@ -5,19 +5,14 @@ using System.IO;
 using System.IO.Compression;
 using System.Collections;
 using com.solvetix.UtilG;
-using com.solvetix.UtilG.Matrix;
 using com.solvetix.CapView.Util;
 
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Forms;
 
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.DbForms;
-using com.solvetix.CapView.Forms.Util;
-using com.solvetix.CapView.Util.Forms;
 
 using com.solvetix.Objects;
-using com.solvetix.UtilG.Util;
 
 namespace com.solvetix.CapView.Forms
 {
@@ -87,7 +82,7 @@ namespace com.solvetix.CapView.Forms
 				return;
 			}
 
-			UndoManager undoProj = DbScreen.UndoProj;
+			Undo undoProj = DbScreen.UndoProj;
 			bool updated = DbScreen.NodalForce.ReplaceGroupNameTo(nfc.NameDashAdded, DbScreen.NodalForce.GetSelectedList(), undoProj);
 
 			if (updated)

@@ -10,20 +10,12 @@ using System.Diagnostics;
 using com.solvetix.CapView.DB.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Report;
-using com.solvetix.CapView.Res;
 using com.solvetix.CapView.Select;
 using com.solvetix.CapView.Util;
-using com.solvetix.CapObjects.Abaqus.Model;
 using com.solvetix.Objects;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.CodeCheck;
 using com.solvetix.CapView.Results.Forms;
-using com.solvetix.CapView.DB.Forms.XtraForms;
-using com.solvetix.CapView.DbForms.Forms;
-using com.solvetix.CapView.DbForms.Forms.Dialog;
-using com.solvetix.CapView.Input;
-using com.solvetix.CapView.Objects.Results;
-using com.solvetix.CapView.Objects.Spectrum;
 using com.solvetix.UtilG;
 
 namespace com.solvetix.CapView.Forms

@@ -15,19 +15,14 @@ using com.solvetix.CapView.DB.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.DB.Processing;
 using com.solvetix.CapView.Objects;
-using com.solvetix.CapView.Rendering;
 using com.solvetix.CapView.Import;
-using com.solvetix.CapView.Export;
 using com.solvetix.CapView.Select;
 using com.solvetix.CapView.CodeCheck;
 using com.solvetix.CapView.Results;
 using com.solvetix.CapView.Results.Forms;
-using com.solvetix.CapView.ToSeaStar;
-using com.solvetix.CapView.ToCapStar;
 using com.solvetix.CapView.ToMyStran;
 using com.solvetix.CapView.Report;
 
-using com.solvetix.AC;
 using com.solvetix.SpecialFiles;
 
 namespace com.solvetix.CapView.Forms

@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Results;
 
 namespace com.solvetix.CapView.Forms
 {

@@ -1,18 +1,11 @@
-using com.solvetix.CapView.Data;
 using com.solvetix.UtilG;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Windows.Interop;
 using System.Windows.Markup;
 using Microsoft.DirectX.Direct3D;
-using com.solvetix.CapView.Reports;
 using com.solvetix.CapView.Objects;
-using com.solvetix.CapView.Tools;
-using com.solvetix.CapView.Frames;
-using com.solvetix.CapView.Functions;
-using com.solvetix.CapObjects;
 
 namespace com.solvetix.CapView.Forms
 {

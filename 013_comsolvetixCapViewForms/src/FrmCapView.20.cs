@@ -3,25 +3,13 @@ using System.Collections;
 using System.Drawing.Printing;
 using System.IO.Compression;
 using System.Windows.Forms;
-using CapView.Code.Identifiers;
-using com.solvetix.CapLicense.Forms;
-using com.solvetix.CapSpecial.CSEP;
-using com.solvetix.CapView.Code;
-using com.solvetix.CapView.Code.Calc;
-using com.solvetix.CapView.Code.Identifiers;
 using com.solvetix.CapView.DB.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Import.Forms;
-using com.solvetix.CapView.Import.To;
 using com.solvetix.CapView.Objects;
-using com.solvetix.CapView.Objects.Common;
-using com.solvetix.CapView.Result.Forms;
-using com.solvetix.CapView.Toolbox.To;
 using com.solvetix.CapView.Util;
-using com.solvetix.CapView.Util.Common;
 using com.solvetix.Objects;
 using com.solvetix.UtilG;
-using com.solvetix.UtilG.CapStar.Import;
 
 
 namespace com.solvetix.CapView.Forms

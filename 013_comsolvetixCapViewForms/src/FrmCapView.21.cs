@@ -13,22 +13,14 @@ using com.solvetix.CapView.DB.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Util;
-using com.solvetix.CapView.UtilD3D;
 using com.solvetix.Objects;
 using com.solvetix.UtilG;
-using DistBetween = com.solvetix.CapView.Objects.DistBetween;
-using DistBetweenD = com.solvetix.CapView.DB.Objects.DistBetweenD;
-using DrMember = com.solvetix.CapView.DB.Objects.DrMember;
 using DXDraw = com.solvetix.CapView.DB.Objects.DXDraw;
 using Entity = com.solvetix.CapView.Objects.Entity;
-using Filter = com.solvetix.CapView.Objects.Filter;
 using FormWindowState = System.Windows.Forms.FormWindowState;
 using HasName = com.solvetix.CapView.Objects.HasName;
 using MessageBox = System.Windows.Forms.MessageBox;
 using Node = com.solvetix.CapView.Objects.Node;
-using PointD = com.solvetix.CapView.DB.Objects.PointD;
-using SymbolPath = com.solvetix.CapView.DB.Objects.SymbolPath;
-using ViewPoint = com.solvetix.CapView.Objects.ViewPoint;
 
 namespace com.solvetix.CapView.Forms
 {

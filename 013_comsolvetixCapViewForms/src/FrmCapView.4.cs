@@ -1,4 +1,3 @@
-using com.solvetix.prog;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
@@ -6,44 +5,21 @@ using System.IO.Compression;
 using System.Windows.Forms;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
-using com.solvetix.IslandCAFE;
-using com.solvetix.Bean;
-using com.solvetix.CapTube3D;
 using com.solvetix.CapView.Forms;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Results;
 using com.solvetix.CapView.Util;
-using com.solvetix.CapView.DB.Extensions;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.DB.Processing;
-using com.solvetix.CapView.DbForms;
-using com.solvetix.CapView.DB.Objects.AseeObjects;
-using com.solvetix.CapView.DB.Objects.UserObjects;
-using com.solvetix.CapView.Codecheck.Objects;
-using com.solvetix.CapView.LicenseControl;
 using com.solvetix.CapView.Report;
-using com.solvetix.CapView.Report.Forms;
 using com.solvetix.CapView.Import;
 using com.solvetix.CapView.ToMyStran;
-using com.solvetix.CapView.DB.ToCapSTAR;
-using com.solvetix.CapView.DB.ToSeaStar;
 using com.solvetix.CapView.Rendering3D;
-using com.solvetix.capstarinput;
 using com.solvetix.CapView.Select;
 using com.solvetix.UtilG;
-using com.solvetix.seastar;
-using com.solvetix.capspecial;
-using com.solvetix.CapView.Util.Licensing;
-using com.solvetix.CapView.WPFRenderer;
-using System.Windows.Media;
-using System.Windows.Threading;
 using System.Windows;
-using com.solvetix
-    .Results;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 using static com.solvetix.CapView.Forms.FrmCapView;
-using static com.solvetix.prog.CommandLine;
-using static com.solvetix.IslandCAFE.ImportCAFExml;
 
 
 namespace com.solvetix.CapView.Forms

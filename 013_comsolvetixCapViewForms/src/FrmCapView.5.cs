@@ -3,37 +3,18 @@ using System.IO.Compression;
 using System.Windows.Forms;
 using System.Data;
 using Microsoft.DirectX.Direct3D;
-using Results.ExcelReport;
-using Results.UtilityFunctions;
-using CapUtil.ResultsForms;
-using CapUtil.CommandLine;
-using CapUtil.SpecialFiles;
-using CapStarInput;
-using com.solvetix.ImportResults;
 using com.solvetix.CapView;
 using com.solvetix.CapView.CodeCheck;
-using com.solvetix.CapView.CodeCheck.LRFD;
 using com.solvetix.CapView.DB;
-using com.solvetix.CapView.DbForms;
 using com.solvetix.CapView.DB.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Rendering3D;
-using com.solvetix.CapView.Test;
 using com.solvetix.CapView.Results;
-using com.solvetix.CapView.Rendering;
 using com.solvetix.CapView.Select;
-using com.solvetix.CapView.Utility;
 using com.solvetix.CapView.Import;
-using com.solvetix.CapView.Import.ExportDarArgus;
-using com.solvetix.CapViewReport;
-using com.solvetix.CapView.IO;
-using com.solvetix.CapViewToMyStran;
-using com.solvetix.CapViewToCapStar;
-using com.solvetix.CapViewToSeaStar;
 using com.solvetix.LicenseControl;
 using com.solvetix.Objects;
 using com.solvetix.UtilG;
-using com.solvetix.VectorDll;
 
 namespace com.solvetix.CapView.Forms {
   public partial class FrmCapView : Form, IAddAction, IRefresh {

@@ -8,8 +8,6 @@ using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 
 using com.solvetix.UtilG;
-using com.solvetix.Util;
-using com.solvetix.CapUtil;
 using com.solvetix.Objects;
 
 using com.solvetix.CapView.DB.Objects;
@@ -17,17 +15,8 @@ using com.solvetix.CapView.DB.Forms;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Forms;
 using com.solvetix.CapView.Util;
-using com.solvetix.CapView.Import.Forms;
-using com.solvetix.CapView.ToMyStran.Forms;
-using com.solvetix.CapView.Db.CodeCheck.Forms;
-using com.solvetix.CapView.CodeCheck.Forms;
-using com.solvetix.CapView.CodeCheck.Util;
 using com.solvetix.CapView.CodeCheck;
-using com.solvetix.CapView.Output.Forms;
 using com.solvetix.CapView.Results.Forms;
-using com.solvetix.CapView.Rendering3D.Forms;
-using com.solvetix.CapView.ToCapStar;
-using com.solvetix.CapView.ToSeaStar.Forms;
 using static com.solvetix.CapView.DB.Objects.DbScreen;
 
 namespace com.solvetix.CapView.Forms

@@ -1,11 +1,7 @@
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.Results3D;
 using com.solvetix.CapView.Rendering3D;
 using com.solvetix.CapView.Select;
-using com.solvetix.CapView.UtilArrow;
 using com.solvetix.CapView.Util;
-using com.solvetix.CapViewCodeCheck;
-using com.solvetix.CapViewUtil;
 using com.solvetix.UtilG;
 using System;
 using System.Collections.Generic;

@@ -11,9 +11,7 @@ using com.solvetix.CapView.Objects;
 using com.solvetix.Objects;
 using com.solvetix.SpecialFiles;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.Dialog;
 using com.solvetix.UtilG;
-using com.solvetix.CapView.Designer;
 using com.solvetix.CapView.DB.Forms;
 using com.solvetix.CapView.Util;
 using com.solvetix.CapView.MyStran;
@@ -21,9 +19,7 @@ using com.solvetix.CapView.Results;
 using com.solvetix.CapView.Report;
 using com.solvetix.CapView.Select;
 using com.solvetix.CapView.Import;
-using com.solvetix.CapView.Code;
 using com.solvetix.CapView.Rendering3D;
-using com.solvetix.Results;
 
 namespace com.solvetix.CapView.Forms
 {
@@ -477,7 +473,7 @@ namespace com.solvetix.CapView.Forms
 		{
 			if (DbScreen.Solid3DElem.HasAnySelectedHexahedraElem())
 			{
-				RptGenericMembersByLocation r = new RptHexahedralBasic();
+				Rpt r = new RptHexahedralBasic();
 				r.ShowAt(MainParent);
 			}
 		}
@@ -486,7 +482,7 @@ namespace com.solvetix.CapView.Forms
 		{
 			if (DbScreen.Solid3DElem.HasAnySelectedTetrahedraElem())
 			{
-				RptGenericMembersByLocation r = new RptTetrahedralBasic();
+				Rpt r = new RptTetrahedralBasic();
 				r.ShowAt(MainParent);
 			}
 		}

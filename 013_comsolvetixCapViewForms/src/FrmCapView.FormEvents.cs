@@ -17,7 +17,6 @@ using com.solvetix.CapView.Util;
 
 using com.solvetix.UtilG;
 using com.solvetix.LicenseControl;
-using com.solvetix.CapView.Report.Forms;
 
 namespace com.solvetix.CapView.Forms
 {

@@ -17,7 +17,6 @@ using com.solvetix.CapView.Util;
 using com.solvetix.SpecialFiles;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.CodeCheck;
-using com.solvetix.CapView.DB.Dialog;
 namespace com.solvetix.CapView.Forms
 {
 	/// <summary>

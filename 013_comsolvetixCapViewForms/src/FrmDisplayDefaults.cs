@@ -17,7 +17,7 @@ namespace com.solvetix.CapView.Forms {
   /// Dialog that edits the shared DbScreen display settings in place. Each change is written and
   /// redrawn at once, and closing does not undo anything.
   /// </summary>
-  public class FrmDisplayDefaults : FrmCapBase {
+  public partial class FrmDisplayDefaults : FrmCapBase {
     private System.Windows.Forms.GroupBox groupBox2;
     private System.Windows.Forms.Label label1;
     private System.Windows.Forms.Label label2;

@@ -389,7 +389,7 @@ namespace com.solvetix.CapView.Forms
 			txtMWSEL.Text = ToDisplayString(unit.FromDbLength(ConfFile1.GetWaterSurfaceElevation()));
 			txtMudline.Text = ToDisplayString(unit.FromDbLength(ConfFile1.GetMudlineElevation()));
 			// CaseNumber is read but not used here.
-			int CaseNumber = ConfFile1.GetMemberCodeCheckCode();
+			string CaseNumber = ConfFile1.GetMemberCodeCheckCode();
 			
 			int maxLS = LoadCaseUtil.GetMaxLoadStep();
 			if(maxLS < 0) {

@@ -298,7 +298,7 @@ namespace com.solvetix.CapView.Forms
         }
         public string ToDisplayString(object data)
         {
-            return ObjectUtil.ToDisplayString(data);
+            return com.solvetix.Objects.ObjectUtil.ToDisplayString(data);
         }
 
 

@@ -9,7 +9,6 @@ using com.solvetix.Objects;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Util;
-using CapUtilS = com.solvetix.UtilG.CapUtil;
 using FileUtil = com.solvetix.UtilG.FileUtil;
 using ObjectUtil = com.solvetix.Objects.ObjectUtil;
 
@@ -659,7 +658,7 @@ namespace com.solvetix.CapView.Forms
 
 				RayleighDampingConstants rdc = new RayleighDampingConstants(T1, T2, targetDamping);
 				double k = rdc.GetStiffnessDampingFactor();
-				double m = rdc.GetMassDampingFactor();
+				double m = RayleighDampingConstants.GetMassDampingFactor(targetDamping, k, T1);
 
 				txtMassDamping.Text      = ObjectUtil.ToDisplayString(m);
 				txtStiffnessDamping.Text = ObjectUtil.ToDisplayString(k);

@@ -2,17 +2,12 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using com.solvetix.CapView.Code;
 using com.solvetix.CapView.Util;
-using com.solvetix.CapObjects;
 using com.solvetix.CapView.DB.Objects;
 
 using com.solvetix.UtilG;
 using com.solvetix.CapView.DB.Forms;
 
-using Chart3DObj;
-using com.solvetix.CapView.Res.Forms;
-using com.solvetix.CapView.Arc.Forms;
 
 using com.solvetix.CapView.Forms;
 

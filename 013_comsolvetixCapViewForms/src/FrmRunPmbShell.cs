@@ -6,8 +6,6 @@ using System.IO;
 using System.Windows.Forms;
 
 using com.solvetix.UtilG;
-using com.solvetix.CapView.CapIO;
-using com.solvetix.CapView.ResultsForms.Interpretation;
 using com.solvetix.CapView.DB.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.SeaStar;

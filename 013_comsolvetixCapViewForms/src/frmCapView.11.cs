@@ -5,21 +5,13 @@ using System.Windows.Forms;
 
 using com.solvetix.CapView.DB.Forms;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.DXF;
-using com.solvetix.CapView.GraphicObject;
 using com.solvetix.CapView.Import;
 using com.solvetix.CapView.Objects;
-using com.solvetix.CapView.Program_Util;
 using com.solvetix.CapView.Report;
 using com.solvetix.CapView.Results;
 using com.solvetix.CapView.Results.Forms;
-using com.solvetix.CapView.Search_Util;
 using com.solvetix.CapView.Select;
-using com.solvetix.CapView.Special.Objects;
 using com.solvetix.CapView.Util;
-using com.solvetix.CapView.ViewOp;
-using com.solvetix.CapView.ViewOp.Forms;
-using com.solvetix.CapView.ViewOp.Results;
 using com.solvetix.UtilG;
 
 namespace com.solvetix.CapView.Forms

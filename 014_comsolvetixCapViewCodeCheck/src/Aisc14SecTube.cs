@@ -1,6 +1,5 @@
 using com.solvetix.Objects;
 using com.solvetix.CapView.Objects;
-using CapView.Utility;
 
 #nullable enable
 

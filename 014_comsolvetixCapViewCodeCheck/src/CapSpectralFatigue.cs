@@ -5,11 +5,9 @@ using System.Windows.Forms;
 
 using com.solvetix.Objects;
 using com.solvetix.UtilG;
-using com.solvetix.CapView.Constants;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Util;
-using com.solvetix.CapView.Utilities;
 
 namespace com.solvetix.CapView.CodeCheck
 {

@@ -1,8 +1,5 @@
 using System;
-using com.solvetix.CapView.Constants;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.Utilities;
-using com.solvetix.DB.Util;
 using com.solvetix.Objects;
 using com.solvetix.UtilG;
 

@@ -20,9 +20,9 @@ namespace com.solvetix.CapView.CodeCheck
 			{
 				if (codeName.Equals(ChordAndBraceAPI2005.CodeName))
 					code= 1;
-				else if (codeName.Equals(ChordAndBraceAPI2002.CodeNameIg))
+				else if (codeName.Equals(ChordAndBraceAPI2002NoCompressive.CodeName))
 					code= 2;
-				else if (codeName.Equals(ChordAndBrace2007Ignored.CodeName))
+				else if (codeName.Equals(ChordAndBraceAPI2005NoCompressive.CodeName))
 					code= 3;
 				else if (codeName.Equals(ChordAndBraceAPI22nd.CodeName))
 					code= 4;
@@ -34,10 +34,10 @@ namespace com.solvetix.CapView.CodeCheck
 			int code=0;
 			if (codeName != null)
 			{
-				// Unknown names map to 0, the same as MemberCircularAPI2007.
-				if (codeName.Equals(MemberCircularAPI2007.CodeName))
+				// Unknown names map to 0, the same as IrApi (2007).
+				if (codeName.Equals(IrApi.CodeName))
 					code= 0;
-				else if (codeName.Equals(Member22nd.CodeName))
+				else if (codeName.Equals(IrApiRP2A22nd.CodeName))
 					code= 1;
 			}
 			return code;
@@ -57,12 +57,12 @@ namespace com.solvetix.CapView.CodeCheck
 		}
 		public static Object[] JointCodeCheckNames()
 		{
-			Object[] names= new String[] {ChordAndBraceAPI2002.CodeName, ChordAndBraceAPI2005.CodeName, ChordAndBraceAPI2002.CodeNameIg, ChordAndBrace2007Ignored.CodeName, ChordAndBraceAPI22nd.CodeName };
+			Object[] names= new String[] {ChordAndBraceAPI2002.CodeName, ChordAndBraceAPI2005.CodeName, ChordAndBraceAPI2002NoCompressive.CodeName, ChordAndBraceAPI2005NoCompressive.CodeName, ChordAndBraceAPI22nd.CodeName };
 			return names;
 		}
 		public static Object[] MemberCodeCheckNames()
 		{
-			Object[] names= new String[] {MemberCircularAPI2007.CodeName};
+			Object[] names= new String[] {IrApi.CodeName};
 			return names;
 		}
 		public static String[] JointIrLabels(int code)

@@ -7,16 +7,13 @@ using System.Windows.Forms;
 
 using com.solvetix.UtilG;
 using com.solvetix.Objects;
-using com.solvetix.CapM;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.DB.Forms;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.CodeCheck;
 using System.Data.SqlClient;
-using com.solvetix.CapSpecialF;
 using com.solvetix.CapView.Util;
 
-using com.solvetix.AISC2001;
 
 namespace com.solvetix.CapView.CodeCheck
 {

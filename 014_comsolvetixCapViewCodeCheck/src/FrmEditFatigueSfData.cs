@@ -7,13 +7,8 @@ using System.Data.Common;
 
 using com.solvetix.UtilG;
 using com.solvetix.CapView.Objects;
-using com.solvetix.CapView.CapData;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.CapMath;
 using com.solvetix.CapView.DB;
-using com.solvetix.Math;
-using com.solvetix.Math.Polynomials;
-using com.solvetix.CapView.Objects.FileObjects;
 using com.solvetix.Objects;
 
 namespace com.solvetix.CapView.CodeCheck

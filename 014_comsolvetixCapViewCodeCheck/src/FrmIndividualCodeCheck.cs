@@ -3,14 +3,10 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.DB.Util;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Util;
-using com.solvetix.CapView.Util.Database;
 using com.solvetix.Objects;
-using com.solvetix.User.View;
 using com.solvetix.UtilG;
-using com.solvetix.vb;
 
 namespace com.solvetix.CapView.CodeCheck
 {

@@ -466,7 +466,7 @@ namespace com.solvetix.CapView.CodeCheck
             Double3D chordForces = null;
 
 #region       =========  Chord forces
-            Double12D chordFrc12 = PJF.GetForces(loadStep, Chord.SeaStarNumber);
+            Double12D chordFrc12 = PJF.GetForces(loadStep, Chord.SeaStarNumber, false);
 
             txtOCAxialF.Text = "";
             txtOCMoment1.Text = "";
@@ -480,7 +480,7 @@ namespace com.solvetix.CapView.CodeCheck
                 // ==============   Compare to other chord force
                 if (Joint.OtherChord != null)
                 {
-                    Double12D OtherChordFrc12 = PJF.GetForces(loadStep, Joint.OtherChord.SeaStarNumber);
+                    Double12D OtherChordFrc12 = PJF.GetForces(loadStep, Joint.OtherChord.SeaStarNumber, false);
 
                     Double3D OtherChordForces = Joint.OtherChord.GetChordCodeCheckForces(hp, OtherChordFrc12, waterSF, true);
 
@@ -529,7 +529,7 @@ namespace com.solvetix.CapView.CodeCheck
 #endregion
 
 #region         ==========  Brace forces
-            Double12D braceFrc12 = PJF.GetForces(loadStep, Brace.SeaStarNumber);
+            Double12D braceFrc12 = PJF.GetForces(loadStep, Brace.SeaStarNumber, false);
 
             if (braceFrc12 != null)
             {

@@ -1,11 +1,6 @@
-using com.solvetix.CapView.DB.FormControls;
 using com.solvetix.CapView;
 using com.solvetix.CapView.Objects;
-using CapViewCodeCheck;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.Utilities;
-using com.solvetix.CapView.Tools;
-using CapView.Tools;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -14,15 +9,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using com.solvetix.CapView.DB.Forms;
-using com.solvetix.CapView.SACS;
 using com.solvetix.CapView.Results;
-using Capsacs.Containers;
-using Capsacs.Definitions;
-using Capview.Definitions;
-using Capview.Forms;
-using Capview.Interfaces;
-using Capview.Records;
-using com.solvetix.CapView.APIWC;
 
 namespace com.solvetix.CapView.CodeCheck
 {

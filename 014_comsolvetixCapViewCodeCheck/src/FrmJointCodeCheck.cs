@@ -3,11 +3,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using com.solvetix.CapView.DB.Forms;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapObjects;
 using com.solvetix.CapView.CodeCheck;
 using com.solvetix.SpecialFiles;
-using com.solvetix.CapLicenseControl;
-using com.solvetix.CapUtil;
 using com.solvetix.CapView.Util;
 
 namespace com.solvetix.CapView.CodeCheck

@@ -226,7 +226,7 @@ namespace com.solvetix.CapView.CodeCheck
 		{
 			// Forces are set before load data, and both are set before Process runs on the new
 			// step.
-			SetForces(getLoadStep());
+			SetForces(getLoadStep(), -2);
 			SetLoadData();
 			Process();
 		}
@@ -267,7 +267,7 @@ namespace com.solvetix.CapView.CodeCheck
             this.txtChordNumber.Text        = Chord.SeaStarNumber.ToString();
 
             // Chord forces depend on the chord just selected, so they are reloaded here.
-            SetForces(getLoadStep());
+            SetForces(getLoadStep(), -2);
 		}
 
         private void SetJointBraceCmb(CodeCheckBrace brace)
@@ -352,7 +352,7 @@ namespace com.solvetix.CapView.CodeCheck
 			int tmpLoadStep = getLoadStep();
 			if(lastLoadStep == tmpLoadStep)
 				return;
-			SetForces(tmpLoadStep);
+			SetForces(tmpLoadStep, -2);
 			SetLoadData(tmpLoadStep);
             SetJointClassification(cmbClassificationType.SelectedIndex);
 		}

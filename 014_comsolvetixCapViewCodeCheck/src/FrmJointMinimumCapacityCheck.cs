@@ -1,9 +1,7 @@
 namespace com.solvetix.CapView.CodeCheck {
     using System.Collections;
     using System.Windows.Forms;
-    using com.solvetix.SolveTix.Structure;
     using com.solvetix.CapView.DB.Objects;
-    using com.solvetix.Exceptions;
     using com.solvetix.SpecialFiles;
     #region Implementation
     public partial class FrmJointMinimumCapacityCheck: FrmJointCodeCheckFatigue {

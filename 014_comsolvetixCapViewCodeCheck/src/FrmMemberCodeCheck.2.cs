@@ -5,13 +5,8 @@ namespace com.solvetix.CapView.CodeCheck
   using System.Drawing;
   using System.Windows.Forms;
 
-  using com.solvetix.CapObject;
-  using com.solvetix.CapObject.Interface;
-  using com.solvetix.CapObject.Interface.OptionPara;
-  using com.solvetix.CapUtil;
   using com.solvetix.CapView.DB.Objects;
   using com.solvetix.CapView.Objects;
-  using CapSpecialFiles;
 
   public partial class FrmMemberCodeCheck : FrmIndividualCodeCheck
   {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using com.solvetix.SpecialFiles;
-using com.solvetix.CapViewDbForms;
 using com.solvetix.CapView.DB.Objects;
 
 namespace com.solvetix.CapView.CodeCheck {

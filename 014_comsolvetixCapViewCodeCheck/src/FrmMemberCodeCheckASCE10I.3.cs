@@ -4,13 +4,9 @@ using System.Text;
 using System.Windows.Forms;
 using com.solvetix.Objects;
 using com.solvetix.CapView.Objects;
-using com.solvetix.CapView.Tools;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.DB_Forms;
 using com.solvetix.UtilG;
 using com.solvetix.CapView.Util;
-using com.solvetix.CapView.CommandObjects;
-using com.solvetix.CapView.TreeNodes;
 
 namespace com.solvetix.CapView.CodeCheck {
 	public partial class FrmMemberCodeCheckASCE10I : FrmIndividualCodeCheck{
@@ -23,8 +19,8 @@ namespace com.solvetix.CapView.CodeCheck {
                 return;
             }
             this.member = mem;
-            base.SetMemberPropertiesToScreen();
-            base.SetSectionPropertiesToScreen();
+            SetMemberPropertiesToScreen();
+            SetSectionPropertiesToScreen();
             ASCE10MemberCCData amcc = new ASCE10MemberCCData(DbScreen.DxMemberASCE10.GetxGenericMemberASCE10(mem.Name));
             SetAscePropertiesToScreen(amcc);
             SetGravityLoadStep();
@@ -72,7 +68,7 @@ namespace com.solvetix.CapView.CodeCheck {
                     double gravitySF = DfEditMacro.GetGravitySF(loadSFs);
                     SortedList memberLoadSFs = DfEditMacro.GetMemberLoadSFs(ascXBrace.MemberLoads, loadSFs);
 
-                    Double12D FEFs = this.GetUnModifiedAndModifiedForces(loadStep, lsGravity, lsDeadLoad
+                    Double12D FEFs = GetUnModifiedAndModifiedForces(loadStep, lsGravity, lsDeadLoad
                         , AmplicationFactors, 0, gravitySF, xbrace.GetMemberTrueLength()
                         , xbrace.CanI.EndRelease, xbrace.CanJ.EndRelease, ascXBrace.RotMatrix
                         , memberLoadSFs, ascXBrace.GravityForces, ascXBrace.MemberLoads

@@ -2,14 +2,12 @@ namespace com.solvetix.CapView.CodeCheck
 {
 
 	using DbScreen = com.solvetix.CapView.DB.Objects.DbScreen;
-	using ASCE10MemberCCData = com.solvetix.CapView.Objects.ASCE10MemberCCData;
 	using GenericMember = com.solvetix.CapView.Objects.GenericMember;
 	using GenericMemberASCE10 = com.solvetix.CapView.Objects.GenericMemberASCE10;
 	using GenericMemberASCE10Connect = com.solvetix.CapView.Objects.GenericMemberASCE10Connect;
 	using HasName = com.solvetix.CapView.Objects.HasName;
 	using SecAISC = com.solvetix.CapView.Objects.SecAISC;
 	using Sec6Forces = com.solvetix.CapView.Objects.Sec6Forces;
-	using ASCE10Util = com.solvetix.CapView.Util.ASCE10Util;
 	using FrmShowCapView2DPlots = com.solvetix.CapView.Util.FrmShowCapView2DPlots;
 	using LoadCaseUtil = com.solvetix.CapView.Util.LoadCaseUtil;
 	using ObjectUtil = com.solvetix.Objects.ObjectUtil;

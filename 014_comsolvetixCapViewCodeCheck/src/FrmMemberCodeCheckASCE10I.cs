@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using com.solvetix.Objects;
 
-using com.solvetix.Util;
 using com.solvetix.SpecialFiles;
 using com.solvetix.CapView.Util;
 using com.solvetix.CapView.Objects;

@@ -5,8 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
 using System.Runtime.InteropServices;
-using com.solvetix.CapObjs;
-using cAnalysisResults = com.solvetix.CapObjs.CAnalysisResults;
 using com.solvetix.CapView;
 
 

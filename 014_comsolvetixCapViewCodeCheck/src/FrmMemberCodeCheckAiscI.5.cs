@@ -314,7 +314,7 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
         applicableSections += ", F8";
 
         if (scf == 2) {
-          double MnxF2 = (0.21 * youngsModulus / d_t + Fy) * tube.GetElasticSM22();
+          double MnxF2 = (0.021 * youngsModulus / d_t + Fy) * tube.GetElasticSM22();
           if (wd != null) wd.WriteLineWithTab("Mnx(F8-2)", unit.FromDbForce(MnxF2).ToString());
 
           if (MnxF2 < Mnx) {

@@ -1,13 +1,10 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using com.solvetix.CapSTDObjects;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Util;
-using com.solvetix.ClassDataDef.AISC;
 using com.solvetix.Objects;
 using com.solvetix.UtilG;
-using CoordSys = com.solvetix.CapView.Objects.CoordSys;
 using Point = System.Drawing.Point;
 
 using SecAISC            = com.solvetix.CapView.Objects.SecAISC;

@@ -1,16 +1,13 @@
 using System;
 using System.Windows.Forms;
 using System.Collections;
-using com.solvetix.CapObjects;
 using com.solvetix.CapView.CodeCheck;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
 using com.solvetix.SpecialFiles;
 using com.solvetix.UtilG;
-using com.solvetix.CapView.Autos;
 using com.solvetix.Objects;
 using com.solvetix.CapView.DB.Forms;
-using com.solvetix.UtilG.View;
 namespace com.solvetix.CapView.CodeCheck {
 	public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
 		#region processing procedures--never changed

@@ -2,11 +2,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Collections;
 
-using com.solvetix.CapObjects;
 using com.solvetix.Objects;
-using com.solvetix.ExtMethodG;
 using com.solvetix.UtilG;
-using com.solvetix.CapView.CodeCheck.CanView;
 using com.solvetix.CapView.Objects;
 using System.Data.OleDb;
 

@@ -2,13 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using com.solvetix.CapView.CodeCheck;
-using com.solvetix.CapObjects.Member;
-using com.solvetix.CapView.Objects.DataStore;
-using com.solvetix.CapView.Objects.SpecialFiles;
-using com.solvetix.CapObjects;
-using com.solvetix.CapObjects.Section;
-using com.solvetix.CapObjects.CapCurve;
-using com.solvetix.CapMath;
 
 namespace com.solvetix.CapView.CodeCheck
 {

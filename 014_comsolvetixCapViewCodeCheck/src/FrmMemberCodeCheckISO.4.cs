@@ -2,7 +2,6 @@ using com.solvetix.CapView.DB.Forms;
 using System;
 using System.Windows.Forms;
 using com.solvetix.UtilG;
-using CapUtil;
 
 namespace com.solvetix.CapView.CodeCheck
 {

@@ -2,14 +2,10 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms; 
 using com.solvetix.SpecialFiles;
-using com.solvetix.CapObjects;
-using com.solvetix.CapUtil;
 using com.solvetix.UtilG;
 using com.solvetix.CapView.Util;
 using com.solvetix.CapView.DB;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.SpecialFiles;
-using com.solvetix.CapView.CodeCheck.Iso;
 using Microsoft.Win32;
 
 namespace com.solvetix.CapView.CodeCheck

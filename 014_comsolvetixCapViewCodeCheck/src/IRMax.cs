@@ -1,8 +1,6 @@
 using System;
 using com.solvetix.Objects;
-using com.solvetix.UtilForm;
 using com.solvetix.UtilG;
-using com.solvetix.Calc.Param;
 
 namespace com.solvetix.CapView.CodeCheck
 {

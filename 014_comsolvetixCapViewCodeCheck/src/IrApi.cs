@@ -1,6 +1,4 @@
 using com.solvetix.UtilG;
-using com.solvetix.Calc.Param;
-using com.solvetix.UtilForm;
 
 namespace com.solvetix.CapView.CodeCheck
 {
@@ -14,7 +12,7 @@ namespace com.solvetix.CapView.CodeCheck
 		/// All work is done in the base constructor, so the ratios in IRS are complete once
 		/// construction returns.
 		/// </summary>
-		public IrApi(EndStress esi, CapView.CodeCheck.CodeCheckAllowables mccpa, Calc.Param.EndForce efi, 
+		public IrApi(EndStress esi, CapView.CodeCheck.CodeCheckAllowables mccpa, EndForce efi, 
 			SpecialFiles.CodeCheckFactors ccf, int hydrostaticCheckType,
 			double mainFPEY, double mainFPEZ, double mainKLORY, double mainKLORZ, 
 			string CMYTYP, string CMZTYP, bool underMudLine, int floodedType, 

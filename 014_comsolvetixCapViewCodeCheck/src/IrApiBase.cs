@@ -1,7 +1,5 @@
 using System;
 using com.solvetix.UtilG;
-using com.solvetix.Calc.Param;
-using com.solvetix.UtilForm;
 
 namespace com.solvetix.CapView.CodeCheck
 {
@@ -24,7 +22,7 @@ namespace com.solvetix.CapView.CodeCheck
 		public double SFTENS = 1;
 		public double SFXC = 1;
 
-		public IrApiBase(EndStress esi, CapView.CodeCheck.CodeCheckAllowables mccpa, Calc.Param.EndForce efi, 
+		public IrApiBase(EndStress esi, CapView.CodeCheck.CodeCheckAllowables mccpa, EndForce efi, 
 			SpecialFiles.CodeCheckFactors ccf, int hydrostaticCheckType,
 			double mainFPEY, double mainFPEZ, double mainKLORY, double mainKLORZ,
 			string CMYTYP, string CMZTYP, bool underMudLine, int floodedType, 

@@ -1,6 +1,4 @@
 using com.solvetix.UtilG;
-using com.solvetix.Calc.Param;
-using com.solvetix.UtilForm;
 
 namespace com.solvetix.CapView.CodeCheck
 {
@@ -10,7 +8,7 @@ namespace com.solvetix.CapView.CodeCheck
 		/// <summary>
 		/// Same checks as the 21st-edition class. Only CodeName differs.
 		/// </summary>
-		public IrApiRP2A22nd(EndStress esi, CapView.CodeCheck.CodeCheckAllowables mccpa, Calc.Param.EndForce efi, 
+		public IrApiRP2A22nd(EndStress esi, CapView.CodeCheck.CodeCheckAllowables mccpa, EndForce efi, 
 			SpecialFiles.CodeCheckFactors ccf, int hydrostaticCheckType,
 			double mainFPEY, double mainFPEZ, double mainKLORY, double mainKLORZ, 
 			string CMYTYP, string CMZTYP, bool underMudLine, int floodedType, 

@@ -52,7 +52,7 @@ namespace com.solvetix.CapView.CodeCheck
 		{
 		}
 
-		public IsoUmCone GetIsoUmCone(Calc.Param.EndForce ef, Calc.Param.EndForce efi, Calc.Param.EndForce efj, int hydrostaticCheckType)
+		public IsoUmCone GetIsoUmCone(EndForce ef, EndForce efi, EndForce efj, int hydrostaticCheckType)
 		{
 			IsoUmCone um = new IsoUmCone();
 			double De = De13d6dh9(SecConeI.OutsideDiameter);

@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 
-using com.solvetix.UtilForm;
-using com.solvetix.Calc.Param;
 using com.solvetix.UtilG;
-using com.solvetix.UtilG.InputForm;
 
 using com.solvetix.CapView.CodeCheck;
 

@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Windows.Forms;
 
-using com.solvetix.UtilForm;
-using com.solvetix.Calc.Param;
 using com.solvetix.UtilG;
 
 namespace com.solvetix.CapView.CodeCheck

@@ -60,7 +60,7 @@ namespace com.solvetix.CapView.CodeCheck
 
             // On an unknown material MainE stays 0 after the message is shown, which makes later
             // Euler and buckling values zero or infinite.
-            DrGenericMaterial mat = DbScreen.GenMat.Get(member.MaterialName);
+            DrGenericMaterial mat = DbScreen.GenMat.GetMaterial(member.MaterialName);
             if (mat == null) // bad mmaterial name
             {
                 MessageUtil.BadData("Member " + member.Name + " has an undefined material name, " + member.MaterialName +".");

@@ -643,7 +643,7 @@ namespace com.solvetix.CapView.CodeCheck
 
             // The per-step maxima of both ends are returned so the caller can write the step's
             // history record, independent of the running maximum.
-            return new Float2D(couldBeMaxI.IR, couldBeMaxJ.IR);
+            return new Float2D((float)couldBeMaxI.IR, (float)couldBeMaxJ.IR);
         }
 
         void ProcessMemberCodeCheckEach(int seqno, int imem, Double12D forces, FileMaxIr fileIR, bool useStub, bool useDisplacedPosition)

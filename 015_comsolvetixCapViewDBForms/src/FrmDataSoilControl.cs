@@ -802,7 +802,7 @@ namespace com.solvetix.CapView.DB.Forms
 
 			// The shared record is reset to defaults before naming, so the new material starts
 			// from defaults. The editor opens only if Add succeeds.
-			DbSoilMat.ODr.SetDefaults();
+			((DrSoilPyMat)DbSoilMat.ODr).SetDefaults();
 			DbSoilMat.Name = newName;
 			if (DbSoilMat.Add())
 			{

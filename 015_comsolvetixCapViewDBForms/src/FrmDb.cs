@@ -1002,6 +1002,19 @@ namespace com.solvetix.CapView.DB.Forms
             this.Close();
         }
 
+        /// <summary>
+        /// Lets the user pick the colour shown on btnColor; the button changes only on OK.
+        /// </summary>
+        protected void SetColor(Button btnColor)
+        {
+            ColorDialog dlg = new ColorDialog();
+            dlg.Color = btnColor.BackColor;
+            if (dlg.ShowDialog(this) == DialogResult.OK)
+            {
+                btnColor.BackColor = dlg.Color;
+            }
+        }
+
         protected void ResetColor(IList iList, string eName, Button btnColor)
         {
             DialogResult dialogResult = MessageUtil.Confirmation(

@@ -120,7 +120,7 @@ namespace com.solvetix.CapView.DB.Forms
 			this.cmbNodeN.MaxDropDownItems = 20;
 			EntityName = memberName;
 
-			this.DB = (Db) new DbFroudeKrylovWave( memberName );
+			this.DB = (DbHasName) new DbFroudeKrylovWave( memberName );
 		}
 
 		private void PopulateCmbNodes()
@@ -1031,7 +1031,7 @@ namespace com.solvetix.CapView.DB.Forms
 
         private void btnNode1_Click(object sender, System.EventArgs e)
         {
-            FrmDbNode.ShowDialog( cmbNodeN.Text, this, DB.ODr );
+            FrmDbNode.ShowDialog( cmbNodeN.Text, this, (Entity)DB.ODr );
         }
 
         #endregion modeless references

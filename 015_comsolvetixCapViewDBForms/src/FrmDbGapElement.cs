@@ -539,12 +539,12 @@ namespace com.solvetix.CapView.DB.Forms
 
 		private void btnNodeN_Click(object sender, System.EventArgs e)
 		{
-			FrmDbNode.ShowDialog(cmbNodeN.Text, this, DB.ODr);
+			FrmDbNode.ShowDialog(cmbNodeN.Text, this, (Entity)DB.ODr);
 		}
 
 		private void btnNodeM_Click(object sender, System.EventArgs e)
 		{
-			FrmDbNode.ShowDialog(cmbNodeM.Text, this, DB.ODr);
+			FrmDbNode.ShowDialog(cmbNodeM.Text, this, (Entity)DB.ODr);
 		}
 
 		private void cmbNodeM_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -554,7 +554,7 @@ namespace com.solvetix.CapView.DB.Forms
 
 		private void btnEIGap_Click(object sender, System.EventArgs e)
 		{
-			CallEI(Util.CapPropList.IEF_GAP_BASICS);
+			CallEI(CapView.Util.CapPropList.IEF_GAP_BASICS);
 		}
 
 		void CallEI(string label)

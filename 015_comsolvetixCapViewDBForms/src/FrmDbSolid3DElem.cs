@@ -837,22 +837,22 @@ namespace com.solvetix.CapView.DB.Forms
 
 		private void btnNode1_Click(object sender, System.EventArgs e) 
 		{
-			FrmDbNode.ShowDialog(cmbNode1.Text,this,DB.ODr);
+			FrmDbNode.ShowDialog(cmbNode1.Text,this,(Entity)DB.ODr);
 		}
 
 		private void btnNode2_Click(object sender, System.EventArgs e) 
 		{
-			FrmDbNode.ShowDialog(cmbNode2.Text,this,DB.ODr);
+			FrmDbNode.ShowDialog(cmbNode2.Text,this,(Entity)DB.ODr);
 		}
 
 		private void btnNode3_Click(object sender, System.EventArgs e) 
 		{
-			FrmDbNode.ShowDialog(cmbNode3.Text,this,DB.ODr);
+			FrmDbNode.ShowDialog(cmbNode3.Text,this,(Entity)DB.ODr);
 		}
 
 		private void btnNode4_Click(object sender, System.EventArgs e) 
 		{
-			FrmDbNode.ShowDialog(cmbNode4.Text,this,DB.ODr);
+			FrmDbNode.ShowDialog(cmbNode4.Text,this,(Entity)DB.ODr);
 		}
 
 		private void btnEI_Click(object sender, System.EventArgs e)

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 
-using com.solvetix.CapObjects;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Import;
 using com.solvetix.CapView.Report;
@@ -35,50 +34,50 @@ namespace com.solvetix.CapView.DB.Forms
 		/// Each array below is one data group. Position in the group combo maps to an array in
 		/// SetDataTypes, so adding a group means changing both the combo items and that method.
 		/// </summary>
-		private ICapImport[] ImportSpecial = { new ReadSmart ()};
-		private ICapImport[] ImportGroups = { new ReadGroup (), new ReadGroupSlipSlides(), new ReadGroupDPBC(), 
-										new ReadGroupFiberE18(), new ReadGroupFiberE19() };
-		private ICapImport[] ImportNodes = { new ReadNodeCoordinates(), new ReadNodeMass(), 
-										 new ReadNodeFixity(), new ReadEQSlaveNode(),
-										 new ReadNodeCodeCheck()};
-		private ICapImport[] ImportMembers = { new ReadMemberConnectivity (), new ReadMemberStructural(), 
-												 new ReadMemberAnalysis (), 
-                                                 new ReadMemberParameters(), new ReadMemberForces(), 
-                                                 new ReadMemberInitialMoments(),
-                                                 new ReadMemberCanEach (), new ReadMemberCanSub (),
-												 new ReadMemberEndEccentiricities (), new ReadMemberEndRelase(),
-                                                 new ReadMemberCcUnbracedLength(), new ReadMemberCcKValue(),												
-												 new ReadMemberCcCm(), new ReadMemberCcFy(), 
-                                                 new ReadMemberCcGapSizes(),
-                                                 new ReadMemberCcCanLc(),
-                                                 new ReadMemberCcOtherProperties(),
-                                                 new ReadMemberInitialDeformations()
+		private ICapImport[] ImportSpecial = { new ReadSmart(null)};
+		private ICapImport[] ImportGroups = { new ReadGroup(null), new ReadGroupSlipSlides(null), new ReadGroupDPBC(null), 
+										new ReadGroupFiberE18(null), new ReadGroupFiberE19(null) };
+		private ICapImport[] ImportNodes = { new ReadNodeCoordinates(null), new ReadNodeMass(null), 
+										 new ReadNodeFixity(null), new ReadEQSlaveNode(null),
+										 new ReadNodeCodeCheck(null)};
+		private ICapImport[] ImportMembers = { new ReadMemberConnectivity(null), new ReadMemberStructural(null), 
+												 new ReadMemberAnalysis(null), 
+                                                 new ReadMemberParameters(null), new ReadMemberForces(null), 
+                                                 new ReadMemberInitialMoments(null),
+                                                 new ReadMemberCanEach(null), new ReadMemberCanSub(null),
+												 new ReadMemberEndEccentiricities(null), new ReadMemberEndRelase(null),
+                                                 new ReadMemberCcUnbracedLength(null), new ReadMemberCcKValue(null),												
+												 new ReadMemberCcCm(null), new ReadMemberCcFy(null), 
+                                                 new ReadMemberCcGapSizes(null),
+                                                 new ReadMemberCcCanLc(null),
+                                                 new ReadMemberCcOtherProperties(null),
+                                                 new ReadMemberInitialDeformations(null)
 												};
-		private ICapImport[] ImportSections = {new ReadSecGeneral(), new ReadAiscAll(), 
-												 new ReadAiscBasic(), new ReadAiscInch(), new ReadAiscInchFull() };
-		private ICapImport[] ImportMaterials = {new ReadMaterialBasic(), new ReadMaterialBcStiffness(),
-												new ReadMaterialBcStrength()};
-		private ICapImport[] ImportLoads = {new ReadNodalForces(), new ReadNodalForcesFromMembers(), 
-                                       new ReadMemLoadsSimple(), new ReadMemLoadsBasic(), new ReadNodalDisplacements(), 
-                                       new ReadNodalTemperature(), new ReadNodalForceNames() };
-		private ICapImport[] ImportPsas = {new ReadSoilGeneral(), new ReadSoilPyCurves(), new ReadSoilTzCurves(),
-											new ReadPsasGeneral(), new ReadPsasForceDisp(), new ReadPsasForceDispTip(),
-											new UpdateSoilProfilePyCurves(), new UpdateSoilProfileTzCurves(), new UpdateSoilProfileQzCurves(),
-											new UpdateSoilProfilePyDegradedCurves(), new UpdateSoilProfileTzDegradedCurves(),
-											new UpdateSoilProfileQzDegradedCurves()
+		private ICapImport[] ImportSections = {new ReadSecGeneral(null), new ReadAiscAll(null), 
+												 new ReadAiscBasic(null), new ReadAiscInch(null), new ReadAiscInchFull(null) };
+		private ICapImport[] ImportMaterials = {new ReadMaterialBasic(null), new ReadMaterialBcStiffness(null),
+												new ReadMaterialBcStrength(null)};
+		private ICapImport[] ImportLoads = {new ReadNodalForces(null), new ReadNodalForcesFromMembers(null), 
+                                       new ReadMemLoadsSimple(null), new ReadMemLoadsBasic(null), new ReadNodalDisplacements(null), 
+                                       new ReadNodalTemperature(null), new ReadNodalForceNames(null) };
+		private ICapImport[] ImportPsas = {new ReadSoilGeneral(null), new ReadSoilPyCurves(null), new ReadSoilTzCurves(null),
+											new ReadPsasGeneral(null), new ReadPsasForceDisp(null), new ReadPsasForceDispTip(null),
+											new UpdateSoilProfilePyCurves(null), new UpdateSoilProfileTzCurves(null), new UpdateSoilProfileQzCurves(null),
+											new UpdateSoilProfilePyDegradedCurves(null), new UpdateSoilProfileTzDegradedCurves(null),
+											new UpdateSoilProfileQzDegradedCurves(null)
 	    };
-		private ICapImport[] ImportGaps = { new ReadGapGeneral(), new ReadGapMaterial(), new ReadGapContactPlane() };
-		private ICapImport[] ImportSlipSlides = { new ReadGroupSlipSlides(), new ReadSlipSlideBasic() };
-		private ICapImport[] ImportPlates = { new ReadPlateGeneral(), new ReadPlateConnectivity(), new ReadPlateEccentricities(), new ReadPlateMaterial()};
-		private ICapImport[] ImportSolid3DElems = { new ReadHexahedralBasic(), new ReadTetrahedralBasic()};
-		private ICapImport[] ImportCables = { new ReadCableGeneral()};
-		private ICapImport[] ImportWindLes = { new ReadWindLeSurface(), new ReadWindLeNodes(), 
-											 new ReadWindLeLocation()
+		private ICapImport[] ImportGaps = { new ReadGapGeneral(null), new ReadGapMaterial(null), new ReadGapContactPlane(null) };
+		private ICapImport[] ImportSlipSlides = { new ReadGroupSlipSlides(null), new ReadSlipSlideBasic(null) };
+		private ICapImport[] ImportPlates = { new ReadPlateGeneral(null), new ReadPlateConnectivity(null), new ReadPlateEccentricities(null), new ReadPlateMaterial(null)};
+		private ICapImport[] ImportSolid3DElems = { new ReadHexahedralBasic(null), new ReadTetrahedralBasic(null)};
+		private ICapImport[] ImportCables = { new ReadCableGeneral(null)};
+		private ICapImport[] ImportWindLes = { new ReadWindLeSurface(null), new ReadWindLeNodes(null), 
+											 new ReadWindLeLocation(null)
 											 };
-		private ICapImport[] ImportMemberOverrides = { new ReadMemberOverrideAll(), new ReadMemberOverrideNonDefault() };
-		private ICapImport[] ImportIrrSeas = {new ReadIrrSeaBasic() };
+		private ICapImport[] ImportMemberOverrides = { new ReadMemberOverrideAll(null), new ReadMemberOverrideNonDefault(null) };
+		private ICapImport[] ImportIrrSeas = {new ReadIrrSeaBasic(null) };
 
-		private ICapImport[] ImportJointOverrides = {new ReadJointOverrideAll(), new ReadJointOverrideNonDefault() };
+		private ICapImport[] ImportJointOverrides = {new ReadJointOverrideAll(null), new ReadJointOverrideNonDefault(null) };
 
 		private Button btnExport2TB;
 		private Button btnExport2Table;

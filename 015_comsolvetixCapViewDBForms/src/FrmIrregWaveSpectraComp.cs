@@ -8,7 +8,6 @@ using com.solvetix.Objects;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Util;
-using com.solvetix.CapView.DB.Reader;
 using com.solvetix.CapView.DB.Util;
 
 namespace com.solvetix.CapView.DB.Forms

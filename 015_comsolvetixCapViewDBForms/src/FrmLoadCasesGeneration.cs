@@ -369,7 +369,7 @@ namespace com.solvetix.CapView.DB.Forms
                 string name = (string)lcg.LoadCaseNames[i] + ".lcd";
                 // WaveProbabilities is index-aligned with LoadCaseNames, so every name needs a
                 // probability at the same position.
-                Double2D lcInfo = new Double2D(lcg.WaveProbabilities[i], 1.0);
+                Double2D lcInfo = new Double2D((double)lcg.WaveProbabilities[i], 1.0);
                 afgGroup.LoadCasesData.Add(name, lcInfo);
             }
             

@@ -18,7 +18,7 @@ namespace com.solvetix.CapView.DB.Processing
 
         public override int CreateLoads()
         {
-            DbEntityList<DrGenericMember> memberList = DbScreen.GenericMember.GetSelectedList();
+            System.Collections.ArrayList memberList = DbScreen.GenericMember.GetSelectedList();
             foreach (DrGenericMember member in memberList)
             {
                 // Only members with section type 0 and a named material are processed; others get

@@ -11,7 +11,7 @@ using Entity = com.solvetix.CapView.Objects.Entity;
 
 namespace com.solvetix.CapView.DB.Processing
 {
-    public class DataCheck : DataCheckBase {
+    public partial class DataCheck : DataCheckBase {
         /// <summary>
         /// Suggested element limits per group, indexed by group element type. The 12 entries cover
         /// types 0 to 11. Exceeding a limit gives a warning that suggests splitting the group.

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using com.solvetix.Objects;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.DB.Properties;
 using com.solvetix.UtilG;
 namespace com.solvetix.CapView.DB.Processing
 {

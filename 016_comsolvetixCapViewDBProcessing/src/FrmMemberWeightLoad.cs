@@ -6,7 +6,6 @@ using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
 using com.solvetix.UtilG;
 using com.solvetix.Objects;
-using com.solvetix.Util;
 
 namespace com.solvetix.CapView.DB.Processing
 {

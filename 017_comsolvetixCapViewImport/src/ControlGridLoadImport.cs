@@ -225,7 +225,7 @@ namespace com.solvetix.CapView.Import
         public static void WriteGridLoadData(FileGridLoadData fgld, UnitSystem outUnit)
         {
             string msg = fgld.CheckGridLoadData(outUnit);
-            if(msg!=null)
+            if(msg==null)
             {
                 string fullName = LoadCaseUtil.GetFullName("GridLoad.dat");
                 if(File.Exists(fullName))

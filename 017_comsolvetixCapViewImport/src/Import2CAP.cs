@@ -180,7 +180,7 @@ namespace com.solvetix.CapView.Import
         /// <param name="stepi"></param>
         protected DfMacroStat MacroStatGeneral(double ndlfactor,double stepi)
         {
-            DfMacroStat macroStat     = new DfMacroStat(null);
+            DfMacroStat macroStat     = new DfMacroStat((DfEditMacro)null);
             DfMacroStatSegment segment1    = (DfMacroStatSegment) macroStat.segments[0];
             // set default values
             segment1.SetDefaultsForLatticeTower();

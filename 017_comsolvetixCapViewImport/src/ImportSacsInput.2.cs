@@ -4,9 +4,7 @@ using com.solvetix.UtilG;
 using com.solvetix.Objects;
 using com.solvetix.CapView.DB.Objects;
 
-using com.solvetix.CapView.Studies;
 using com.solvetix.CapView.Objects;
-using com.solvetix.CapView.Objects.Members;
 using com.solvetix.SpecialFiles;
 
 namespace com.solvetix.CapView.Import

@@ -3,12 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-using com.solvetix.Functions;
 using com.solvetix.Objects;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.Utility;
-using com.solvetix.CAP.Util;
 
 namespace com.solvetix.CapView.Import
 {
@@ -452,7 +449,7 @@ namespace com.solvetix.CapView.Import
             if (o is SecTube)
             {
                 // Tubular section
-                newBeam.SecType = (int)DbScreen.SecStructBase.SecStruct.SecType.DrTube;
+                newBeam.SecType = DrGenericMember.SEC_TYPE_TUBULAR_O_INDEX;
                 newBeam.Tube = (SecTube)o;
                 od0 = newBeam.Tube.OutsideDiameter;
                 SacsCDM cdm = this.MemberHydro(newBeam.Tube.OutsideDiameter);
@@ -492,7 +489,7 @@ namespace com.solvetix.CapView.Import
 
                 if (o is SecGeneral)
                 {
-                    newBeam.SecType = (int)DbScreen.SecStructBase.SecStruct.SecType.DrGeneric;  //GEN
+                    newBeam.SecType = DrGenericMember.SEC_TYPE_GENERAL_AREA_INERTIA_INDEX;  //GEN
                     newBeam.SecName = secName;
                     DrSecGeneral drsg = (DrSecGeneral)DbScreen.SecGen.GetSecGeneral(secName);
                     if (drsg == null)
@@ -504,7 +501,7 @@ namespace com.solvetix.CapView.Import
                 }
                 else
                 {
-                    newBeam.SecType = (int)DbScreen.SecStructBase.SecStruct.SecType.DrShape; // AISC
+                    newBeam.SecType = DrGenericMember.SEC_TYPE_AISC_SPECIAL_INDEX; // AISC
                     string secName1 = secName;
                     DrSecAISC sasc = null;
                     if (o != null)
@@ -549,7 +546,7 @@ namespace com.solvetix.CapView.Import
                                     sasc.Bf = wt / 10.0 / 12.0;
                                     sasc.Tf = tk / 16.0 / 12.0;
                                     sasc.Tw = sasc.Tf;
-                                    sasc.SecType = (int)SecAISCEvent.SecAISC.SecType.SecAISCLeg;
+                                    sasc.SecType = SecAngle.SubType;
                                     this.dbSecAisc.AddQuick(sasc);
                                     this.WriteInfo("Create new AISC section " + secName);
 
@@ -567,7 +564,7 @@ namespace com.solvetix.CapView.Import
                     // A TQW section that follows a tube whose OD matches its Bf, not its D, is
                     // swapped for a rotated copy with the suffix "r". The loop keeps adding "r"
                     // until it finds a copy with D and Bf swapped, or creates one.
-                    if (sasc != null && sasc.SecType == (int)SecAISCEvent.SecAISC.SecType.SecAISCTQW
+                    if (sasc != null && sasc.SecType == SecBox.SubType
                         && previousOD0 > 0 && !previousOD0.EqualUnderDisplay(sasc.D) && previousOD0.EqualUnderDisplay(sasc.Bf))  // Add TQWr sections
                     {
                         int found = 0;
@@ -677,7 +674,7 @@ namespace com.solvetix.CapView.Import
                 newBeam.IsLocalCm = false;
 
             // Keep the time history permanently.
-            newBeam.SaveTimeHistory = (int)DrGenericMemberEvent.SaveTimeHistory.TimeHistoryPermanent;
+            newBeam.SaveTimeHistory = 1; // To SSModel.out
 
             if (nodeK != null && nodeK.Length > 0)
             {
@@ -722,11 +719,11 @@ namespace com.solvetix.CapView.Import
                 newBeam.Name = grupName1 + "s" + subIndex.ToString() + "-" + GroupBase.GetFirstName(newBeam.Name);
             }
 
-            this.AddGroupWhenNeeded(newBeam.Name, (int)DbMemberGroup.GroupType.GtMember);
+            this.AddGroupWhenNeeded(newBeam.Name, (int)EnMemberElementType.BEAM);
             this.dbGenMember.Add(newBeam);
             // lbTorsion becomes a ratio to the true member length. UpdateMemberCCData skips
             // creating a record when the ratio is exactly 1.
-            if (newBeam.SecType == (int)DbScreen.SecStructBase.SecStruct.SecType.DrShape && lbTorsion > 0)
+            if (newBeam.SecType == DrGenericMember.SEC_TYPE_AISC_SPECIAL_INDEX && lbTorsion > 0)
                 this.UpdateMemberCCData(newBeam.Name, lbTorsion / newBeam.GetMemberTrueLength());
 
             generatedMembers.Add(newBeam);

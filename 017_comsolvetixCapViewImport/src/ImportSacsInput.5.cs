@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Diagnostics;
 
-using com.solvetix.CapSpecialFiles;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
 using com.solvetix.Objects;

@@ -368,7 +368,7 @@ namespace com.solvetix.CapView.Import
 
 			if(elem1.SecType == 2)
 			{
-				DrSecGeneral dsg1 = dbSecGen.GetSecGeneral(elem1.SecName);
+				DrSecGeneral dsg1 = (DrSecGeneral)dbSecGen.GetSecGeneral(elem1.SecName);
 				// change this from section elem.Tube.OutsideDiameter to be displaydiameter only in the case of the section.
 				if(dsg1 != null && dsg1.DisplayDiameter > 0)
 				{
@@ -978,7 +978,7 @@ namespace com.solvetix.CapView.Import
 				
 			for (int i = 0; i < vList.Count; i++)
 			{
-				Double2D d2 = new Double2D(depthList[i], vList[i]);
+				Double2D d2 = new Double2D((double)depthList[i], (double)vList[i]);
 				if(units != 'E')
 				{
 					// Metric depths are converted to feet so they compare with depths measured

@@ -7,7 +7,6 @@ using com.solvetix.Objects;
 using com.solvetix.CapView.Util;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.FormG2D;
 
 namespace com.solvetix.CapView.Import
 {

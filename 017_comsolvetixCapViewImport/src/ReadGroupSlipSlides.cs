@@ -58,12 +58,12 @@ namespace com.solvetix.CapView.Import
 			// comparison covers only the values read from the row.
 			if(dbGrpSlipSlide.Get(name)) 
 			{
-				DrGroupSlipSlide gss = new DrGroupSlipSlide(dbGrpSlipSlide.ODr);
+				DrGroupSlipSlide gss = new DrGroupSlipSlide((GroupSlipSlide)dbGrpSlipSlide.ODr);
 				SetData(gss, rowDataStr);
 
 				// An unchanged record is never rewritten. The user is told once, and confirmImport
 				// then suppresses the same message for later rows.
-				if(! dbGrpSlipSlide.ODr.EqualD(gss))
+				if(! ((GroupSlipSlide)dbGrpSlipSlide.ODr).EqualD(gss))
 				{
 					bool updateO = true;
 					if(!updateAll) 

@@ -3,9 +3,9 @@ using System.Windows.Forms;
 using com.solvetix.UtilG;
 using com.solvetix.Objects;
 using com.solvetix.CapView.Objects;
-using com.solvetix.CapView.Platform;
 using com.solvetix.SpecialFiles;
 using com.solvetix.CapView.Util;
+using com.solvetix.CapView.DB.Objects;
 
 
 namespace com.solvetix.CapView.Import

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using com.solvetix.UtilG;
 using com.solvetix.CapView.Objects;
-using com.solvetix.CapView.IO;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.Platform;
 using com.solvetix.CapView.Util;
 
 

@@ -1,6 +1,5 @@
 using com.solvetix.Objects;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.IO;
 using com.solvetix.CapView.Util;
 
 namespace com.solvetix.CapView.Import

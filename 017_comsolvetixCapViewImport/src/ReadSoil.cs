@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Rendering3D;
-using com.solvetix.Math3D;
 using com.solvetix.UtilG;
-using com.solvetix.UtilG.Generic;
 using netDxf;
 using Unit = com.solvetix.CapView.Util.CapUnit;
 
@@ -42,7 +40,7 @@ namespace com.solvetix.CapView.Import
                 // values and EqualD can tell whether the row changes anything.
                 DrSoilPyMat s = new DrSoilPyMat((DrSoilPyMat)dbSoilPyMat.ODr);
                 SetData(s, rowDataStr);
-                if (!dbSoilPyMat.ODr.EqualD(s))
+                if (!((DrSoilPyMat)dbSoilPyMat.ODr).EqualD(s))
                 {
                     bool doUpdate = true;
                     if (!updateAll)

@@ -4,7 +4,6 @@ using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Rendering3D;
 using com.solvetix.CapView.Util;
-using com.solvetix.Math3D;
 using com.solvetix.Objects;
 using com.solvetix.UtilG;
 using netDxf.Tables;
@@ -50,7 +49,7 @@ namespace com.solvetix.CapView.Import
                 // anything actually changed.
                 DrSolid3DElem s = new DrSolid3DElem((DrSolid3DElem)dbSolid3.ODr);
                 SetData(s, rowDataStr);
-                if (!dbSolid3.ODr.EqualD(s))
+                if (!((DrSolid3DElem)dbSolid3.ODr).EqualD(s))
                 {
                     bool doUpdate = true;
                     if (!updateAll)

@@ -40,7 +40,7 @@ namespace com.solvetix.CapView.Import
                 SetData(wle, rowDataStr);
                 // Compares the stored element with an edited copy, so a row with no changes gives
                 // the one-time skip notice.
-                if (!dbWLE.ODr.EqualD(wle))
+                if (!((DrWindLoadElem)dbWLE.ODr).EqualD(wle))
                 {
                     bool doUpdate = true;
                     if (!updateAll)

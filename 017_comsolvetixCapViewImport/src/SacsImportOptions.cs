@@ -17,6 +17,13 @@ namespace com.solvetix.CapView.Import
 		/// saved strings readable.
 		/// </summary>
 		public int TwoTubesToOne = 2;
+		/// <summary>
+		/// Values of TwoTubesToOne: Convert splits double tubes into two tubular members.
+		/// </summary>
+		public static class Tubes2Trusses
+		{
+			public const int Convert = 3;
+		}
 		public int OverrideTubeToTube = 1;
 		public bool CleanupCansFromGRUP = true;
 		public bool CleanupTapers = false;

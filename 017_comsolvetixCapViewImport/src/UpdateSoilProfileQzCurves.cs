@@ -200,7 +200,7 @@ Examples:
 					string group1 = (DrPileElem.GetGroupName(pe.Name));
 					//all other elemments will be ignored - must be the same group as ones to update.
 					int soilPyMatIndex=0;
-					DrSoilPyMat spm0 = this.GetSoilMat(pe, out soilPyMatIndex);
+					DrSoilPyMat spm0 = this.GetSoilMat(pe, ref soilPyMatIndex);
 					DrNode node =  DbNode.GetNode(pe.NodeJPile);
 					// The depth is the mudline of the element's soil group minus the Z of its J
 					// node; positive below the mudline.

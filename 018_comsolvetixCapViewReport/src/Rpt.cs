@@ -18,6 +18,15 @@ namespace com.solvetix.CapView.Report
 		public String TableNameFormat = "T_[ID].txt";
 		public String[,] Data;
 		public String[] Headers;
+		/// <summary>
+		/// The Export type that shows the table instead of filling the text box.
+		/// </summary>
+		public const int SHOW = 1;
+		/// <summary>
+		/// SeaStar names of the elements whose results are read, by row; null when the results
+		/// are found by element number alone.
+		/// </summary>
+		protected String[] storyRange;
 
 		public Rpt()
 		{

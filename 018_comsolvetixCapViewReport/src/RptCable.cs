@@ -1,4 +1,5 @@
 using com.solvetix.CapView.DB.Objects;
+using com.solvetix.Objects;
 
 namespace com.solvetix.CapView.Report
 {
@@ -33,6 +34,23 @@ namespace com.solvetix.CapView.Report
 	    public override void GetSelected()
 		{
 			Cables = DbScreen.CableElem.GetSelectedList().ToArray();
+		}
+
+		public override void SetData()
+		{
+			int n = Cables.Length;
+			Data = new string[n, 7];
+			for (int i = 0; i < n; i++)
+			{
+				DrCableElem c = (DrCableElem) Cables[i];
+				Data[i, 0] = GetGroupName(c.Name);
+				Data[i, 1] = GetMemberName(c.Name);
+				Data[i, 2] = c.NodeIConnect;
+				Data[i, 3] = c.NodeJAnchor;
+				Data[i, 4] = c.NodeKDirection;
+				Data[i, 5] = c.OutputCode.ToString();
+				Data[i, 6] = ObjectUtil.ToStringBlankAsTextNull(c.FDTableName);
+			}
 		}
         
     }

@@ -11,7 +11,7 @@ namespace com.solvetix.CapView.Report
     {
         /// <summary>
         /// Reads GridLoad.dat of the current load case. Nothing is written or opened if the binary
-        /// read fails or the data check returns null. Otherwise the report goes to a new temp file,
+        /// read fails or the data check finds a problem. Otherwise the report goes to a new temp file,
         /// which is then opened for editing.
         /// </summary>
         public void Export()
@@ -21,8 +21,7 @@ namespace com.solvetix.CapView.Report
             if (fileGridLoadData.ReadDataFromBinaryFile())
             {
                 UnitSystem unitSystem = new UnitSystem(GS.GetString(CapPropList.UNIT_SYSTEM));
-                GridLoad gridLoad = fileGridLoadData.CheckGridLoadData(unitSystem);
-                if (gridLoad != null)
+                if (fileGridLoadData.CheckGridLoadData(unitSystem) == null)
                 {
                     string fileName = TempFile.GetNextTempFileName();
                     WriteToTextFile textFile = new WriteToTextFile(fileName);

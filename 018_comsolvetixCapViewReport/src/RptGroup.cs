@@ -62,5 +62,30 @@ namespace com.solvetix.CapView.Report
                 "NoOfElements"
             };
         }
+
+        /// <summary>
+        /// In the layout ReadGroup reads: element types count from 1 in the file, and the colour is
+        /// its ARGB value.
+        /// </summary>
+        public override void SetData()
+        {
+            int n = Groups.Count;
+            Data = new string[n, 11];
+            for (int i = 0; i < n; i++)
+            {
+                DrGroup g = (DrGroup)Groups[i];
+                Data[i, 0] = GetGroupName(g.Name);
+                Data[i, 1] = (g.ElementType + 1).ToString();
+                Data[i, 2] = g.SaveResults.ToString();
+                Data[i, 3] = ToDisplayString(g.Dk0);
+                Data[i, 4] = ToDisplayString(g.Dkt);
+                Data[i, 5] = g.ColorRep.ToArgb().ToString();
+                Data[i, 6] = g.SpecialCode.ToString();
+                Data[i, 7] = g.NumOfGaussPoints.ToString();
+                Data[i, 8] = g.WaveMomentCode.ToString();
+                Data[i, 9] = g.SequenceNumber.ToString();
+                Data[i, 10] = g.NumOfElements.ToString();
+            }
+        }
     }
 }

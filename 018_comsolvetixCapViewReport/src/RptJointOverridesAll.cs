@@ -3,7 +3,7 @@ using com.solvetix.CapView.DB.Objects;
 using System.Windows.Forms;
 using com.solvetix.CapView.Report;
 using com.solvetix.CapView.Objects;
-using com.solvetix.CapView.Cplus;
+using com.solvetix.CapView.Util;
 using System.Collections;
 using com.solvetix.UtilG;
 

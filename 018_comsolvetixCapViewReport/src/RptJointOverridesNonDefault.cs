@@ -2,13 +2,12 @@ using System;
 
 using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.Control;
 using System.IO;
 using com.solvetix.CapView.Report;
 using com.solvetix.UtilG;
 using com.solvetix.CapView.Objects;
 using System.Collections;
-using com.solvetix.CapView.Cplus;
+using com.solvetix.CapView.Util;
 
 namespace com.solvetix.CapView.Report
 {

@@ -9,7 +9,6 @@ using com.solvetix.CapView.Report;
 
 using com.solvetix.CapView.Objects;
 
-using com.solvetix.CapView.Control;
 using com.solvetix.CapView.DB.Objects;
 
 namespace com.solvetix.CapView.Report

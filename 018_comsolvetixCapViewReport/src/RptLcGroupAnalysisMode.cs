@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using com.solvetix.CapView.Report;
 using com.solvetix.CapView.Util;
 using com.solvetix.UtilG;
-using com.solvetix.CapView.Control;
 using com.solvetix.CapView.Objects;
 using System.Collections;
 using com.solvetix.CapView.DB.Objects;

@@ -91,8 +91,8 @@ namespace com.solvetix.CapView.Report
 
                     for(int u = 0; u< sistaticsMacro.ndlDFcrcount; u++)
                     {
-                        temp.Add(sistaticsMacro.ndlFFcrCh[u].ToString());
-                        temp.Add(((double)sistaticsMacro.ndlFFcr[u]).ToString());
+                        temp.Add(sistaticsMacro.ndlDFcrCh[u].ToString());
+                        temp.Add(((double)sistaticsMacro.ndlDFcr[u]).ToString());
 
                         Array.Resize(ref Headers, Headers.Length + 2);
                         Headers[Headers.Length - 1] = "DFCheck" + "(" + u.ToString() + ")" ;

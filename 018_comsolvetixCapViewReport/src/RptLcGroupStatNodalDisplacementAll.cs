@@ -3,10 +3,8 @@ using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Report;
 using com.solvetix.UtilG;
 using com.solvetix.CapView.Objects;
-using com.solvetix.CapView.Control;
 using com.solvetix.CapView.Util;
 using System.Collections;
-using com.solvetix.CapView.Cplus;
 
 namespace com.solvetix.CapView.Report
 {

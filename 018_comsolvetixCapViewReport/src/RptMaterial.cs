@@ -68,5 +68,29 @@ namespace com.solvetix.CapView.Report
                 "Thermal_E_Coeff"
             };
         }
+
+        public override void SetData()
+        {
+            int n = Materials.Count;
+            Data = new string[n, 14];
+            for (int i = 0; i < n; i++)
+            {
+                DrGenericMaterial m = (DrGenericMaterial)Materials[i];
+                Data[i, 0] = m.Name;
+                Data[i, 1] = ToDisplayString(Unit.FromDbStress(m.YieldStress));
+                Data[i, 2] = ToDisplayString(Unit.FromDbStress(m.CompYieldStress));
+                Data[i, 3] = ToDisplayString(Unit.FromDbStress(m.YoungsModulus));
+                Data[i, 4] = ToDisplayString(m.PoissonsRatio);
+                Data[i, 5] = ToDisplayString(Unit.FromDbWeightDensity(m.WeightDensity));
+                Data[i, 6] = ToDisplayString(Unit.FromDbWeightDensity(m.FluidDensity));
+                Data[i, 7] = ToDisplayString(Unit.FromDbStress(m.FluidPressure));
+                Data[i, 8] = ToDisplayString(m.StrainHM);
+                Data[i, 9] = ToDisplayString(m.MStrut.StrainSM1);
+                Data[i, 10] = ToDisplayString(m.MStrut.StrainSM2);
+                Data[i, 11] = m.FractureFlag.ToString();
+                Data[i, 12] = ToDisplayString(m.FractureStrain);
+                Data[i, 13] = ToDisplayString(m.ThermalEC);
+            }
+        }
     }
 }

@@ -233,6 +233,28 @@ namespace com.solvetix.CapView.Report
 		{
 			Headers = new string[] { "//Group_Name", "Member_Name", "SeaStar_ID", "Group_ID", "Element_Type", "Node_I_Name", "Node_I_ID", "Node_J_Name", "Node_J_ID", "Node_K_Name", "Node_K_ID", "Rot_Angle(deg)" };
 		}
+		public override void SetData()
+		{
+			int length = members.Length;
+			Data = new string[length, 12];
+			for (int i = 0; i < length; i++)
+			{
+				DrGenericMember mem = (DrGenericMember)members[i];
+				DrGroup group = GetGroup(mem.Name);
+				Data[i, 0] = GetGroupName(mem.Name);
+				Data[i, 1] = GetMemberName(mem.Name);
+				Data[i, 2] = mem.ObjectNumber.ToString();
+				Data[i, 3] = GetGroupNumber(mem.Name).ToString();
+				Data[i, 4] = (group.ElementType + 1).ToString();
+				Data[i, 5] = mem.NodeI;
+				Data[i, 6] = GetNodeNumber(mem.NodeI).ToString();
+				Data[i, 7] = mem.NodeJ;
+				Data[i, 8] = GetNodeNumber(mem.NodeJ).ToString();
+				Data[i, 9] = ObjectUtil.ToStringBlankAsTextNull(mem.NodeK);
+				Data[i, 10] = GetKNodeNumber(mem.NodeK).ToString();
+				Data[i, 11] = mem.AngleInDegMSR.ToString();
+			}
+		}
 	}
 
 
@@ -654,8 +676,8 @@ namespace com.solvetix.CapView.Report
 			{
 				DrGenericMember mem = (DrGenericMember)members[i];
 				DrGroup group = GetGroup(mem.Name);
-				EndRelease eRelI = mem.CanI.EndRelease;
-				EndRelease eRelJ = mem.CanJ.EndRelease;
+				Bool6D eRelI = mem.CanI.EndRelease;
+				Bool6D eRelJ = mem.CanJ.EndRelease;
 				data += GetGroupName(mem.Name) + "\t" + GetMemberName(mem.Name);
 				if (axialForceOnly)
 				{

@@ -42,5 +42,32 @@ namespace com.solvetix.CapView.Report
 				"Damping_Coeff._for_Axial_Behavior(" + f_f_p + "*Sec"};
 		}
 
+		/// <summary>
+		/// Tip elements only, in the units ReadPsasForceDispTip reads them back with.
+		/// </summary>
+		public override void SetData ()
+		{
+			System.Collections.ArrayList rows = new System.Collections.ArrayList();
+			foreach (DrPileElem p in psas)
+			{
+				if (p.IsTip)
+					rows.Add(p);
+			}
+			Data = new string[rows.Count, 9];
+			for (int i = 0; i < rows.Count; i++)
+			{
+				DrPileElem p = (DrPileElem)rows[i];
+				Data[i, 0] = GetGroupName(p.Name);
+				Data[i, 1] = GetMemberName(p.Name);
+				Data[i, 2] = ObjectUtil.ToStringBlankAsTextNull(p.MatName);
+				Data[i, 3] = p.GapType.ToString();
+				Data[i, 4] = ToDisplayString(p.GapParam);
+				Data[i, 5] = ToDisplayString(Unit.FromDbForce(p.TucAxialCompress));
+				Data[i, 6] = ToDisplayString(Unit.FromDbForce(p.TutAxial));
+				Data[i, 7] = ToDisplayString(Unit.FromDbLength(p.ZcLateralDeflect));
+				Data[i, 8] = ToDisplayString(Unit.FromDbForcePerLength(p.DampAxial));
+			}
+		}
+
 	}
 }

@@ -28,6 +28,28 @@ namespace com.solvetix.CapView.Report
              "Pile_Axial_Diameter(" + len, "Tributary_Length(" + len,
              "To_Print", "Is_Tip", "LsDLat1(Local)", "LsDLat2", "LsDAxial"};
     }
+
+    public override void SetData()
+    {
+      int n = psas.Length;
+      Data = new string[n, 13];
+      for (int i = 0; i < n; i++) {
+        DrPileElem p = (DrPileElem)psas[i];
+        Data[i, 0] = GetGroupName(p.Name);
+        Data[i, 1] = GetMemberName(p.Name);
+        Data[i, 2] = p.NodeIFreeField;
+        Data[i, 3] = p.NodeJPile;
+        Data[i, 4] = p.NodeKAxialDir;
+        Data[i, 5] = ToDisplayString(Unit.FromDbLength(p.PileDiamLateral));
+        Data[i, 6] = ToDisplayString(Unit.FromDbLength(p.PileDiamAxial));
+        Data[i, 7] = ToDisplayString(Unit.FromDbLength(p.TributaryLength));
+        Data[i, 8] = p.ToPrint ? "1" : "0";
+        Data[i, 9] = p.IsTip ? "1" : "0";
+        Data[i, 10] = p.LsDLat1.ToString();
+        Data[i, 11] = p.LsDLat2.ToString();
+        Data[i, 12] = p.LsDAxial.ToString();
+      }
+    }
   }
 
 }

@@ -1,4 +1,5 @@
 using com.solvetix.CapView.DB.Objects;
+using com.solvetix.CapView.Objects;
 
 namespace com.solvetix.CapView.Report
 {
@@ -27,6 +28,26 @@ namespace com.solvetix.CapView.Report
 			string swUnit = Unit.GetWeightDensityUnit();
 			string ssUnit = Unit.GetStressUnit();
 			Headers = new string[]{"//Profile_Point", "Vertical_Distance_Below_Mud_Line(" + distUnit + ")", "Submerged_Unit_Weight(" + swUnit + ")", "Soil_Type", "Clay_Type", "Undrained_Shear_Strength(" + ssUnit + ")", "Angle_of_Friction(deg)"};
+		}
+		/// <summary>
+		/// One row per layer of the profile; the clay type is given for clay layers only.
+		/// </summary>
+		public override void SetData()
+		{
+			int n = soilData.Props.Count;
+			Data = new string[n, 7];
+			for (int i = 0; i < n; i++)
+			{
+				SoilProperties sp = (SoilProperties)soilData.Props[i];
+				bool clay = sp.Type == SoilProperties.CLAY_TYPE;
+				Data[i, 0] = (i + 1).ToString();
+				Data[i, 1] = ToDisplayString(Unit.FromDbLength(sp.Depth));
+				Data[i, 2] = ToDisplayString(Unit.FromDbWeightDensity(sp.Density));
+				Data[i, 3] = sp.ToBasicIdentifier();
+				Data[i, 4] = !clay ? "" : sp.ClayType == SoilProperties.SOFT_CLAY ? "Soft" : "Stiff";
+				Data[i, 5] = ToDisplayString(Unit.FromDbStress(sp.Cu));
+				Data[i, 6] = ToDisplayString(sp.Angle);
+			}
 		}
 	}
 }

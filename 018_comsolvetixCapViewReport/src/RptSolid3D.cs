@@ -38,5 +38,22 @@ namespace com.solvetix.CapView.Report
 			Solid3DElems = OpenSees.DbScreen.Solid3DElem.GetSelectedList(ElemType).ToArray();
 		}
 
+		public override void SetData()
+		{
+			int nodes = ElemType == 24 ? 8 : 4;
+			int n = Solid3DElems.Length;
+			Data = new string[n, 4 + nodes];
+			for (int i = 0; i < n; i++)
+			{
+				OpenSees.DrSolid3DElem e = (OpenSees.DrSolid3DElem) Solid3DElems[i];
+				Data[i, 0] = GetGroupName(e.Name);
+				Data[i, 1] = GetMemberName(e.Name);
+				Data[i, 2] = e.MatName;
+				Data[i, 3] = e.OutputCode.ToString();
+				for (int j = 0; j < nodes; j++)
+					Data[i, 4 + j] = e.Nodes[j];
+			}
+		}
+
 	}
 }

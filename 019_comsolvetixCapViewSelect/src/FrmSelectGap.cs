@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using com.solvetix.CapView.Data;
-using com.solvetix.CapView.Tool;
 using com.solvetix.UtilG;
 using com.solvetix.CapView.DB.Objects;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using com.solvetix.UtilG;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.Data;
 
 namespace com.solvetix.CapView.Select
 {

@@ -28,6 +28,11 @@ namespace com.solvetix.CapView.Select
 		/// </summary>
 		protected bool ToHighlight;
 
+		/// <summary>
+		/// Selection type 2: only entities already selected are considered.
+		/// </summary>
+		public const int INCLUDE = 2;
+
 		private System.ComponentModel.Container components = null;
 
 		public SelectEntity()

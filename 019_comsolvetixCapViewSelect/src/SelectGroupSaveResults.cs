@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using com.solvetix.db;
 using com.solvetix.CapView;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.Tools;
 using com.solvetix.CapView.Objects;
 
 namespace com.solvetix.CapView.Select

@@ -4,11 +4,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using com.solvetix.UtilG;
-using com.solvetix.db;
-using GridViewSupport;
 using com.solvetix.CapView;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.Tools;
 using com.solvetix.CapView.Objects;
 
 namespace com.solvetix.CapView.Select

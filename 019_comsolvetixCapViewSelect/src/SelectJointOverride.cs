@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using com.solvetix.UtilG;
 using com.solvetix.CapView.Util;
-using com.solvetix.CapView.DB.App;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.DB.Objects;
 
@@ -41,7 +40,7 @@ namespace com.solvetix.CapView.Select
 				return 0;
 
 			int count = 0;
-			ArrayList AllNodes = GetList ();
+			IList AllNodes = GetList ();
 			foreach (Entity e in AllNodes)
 			{
 				if (type <= 1 || e.QuerySelected)

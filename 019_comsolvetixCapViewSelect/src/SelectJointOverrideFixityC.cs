@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using com.solvetix.CapView.DB.App;
 using com.solvetix.CapView.Util;
 using com.solvetix.UtilG;
 

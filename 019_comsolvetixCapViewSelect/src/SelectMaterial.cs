@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using com.solvetix.UtilG;
-using com.solvetix.CapView.DB.App;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.DB.Objects;
 

@@ -7,9 +7,6 @@ namespace com.solvetix.CapView.Select
 	using com.solvetix.Objects;
 	using com.solvetix.CapView.Objects;
 	using com.solvetix.CapView.DB.Objects;
-	using com.solvetix.CapView.DBObjects;
-	using com.solvetix.CapView.DbForms;
-	using com.solvetix.CapView.Result.FormCommon;
 
 	/// <summary>
 	/// Summary description for SelectMaterialBeamColumn.

@@ -5,7 +5,6 @@ namespace com.solvetix.CapView.Select
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using com.solvetix.Objects;
-	using com.solvetix.CapView.DBObjects;
 	using com.solvetix.CapView.DB.Objects;
 	using com.solvetix.CapView.Objects;
 

@@ -4,7 +4,6 @@ namespace com.solvetix.CapView.Select
 	using System.Drawing;
 	using System.Collections;
 	using System.Windows.Forms;
-	using com.solvetix.CapView.DBObjects;
 	using com.solvetix.CapView.DB.Objects;
 	using com.solvetix.CapView.Objects;
 

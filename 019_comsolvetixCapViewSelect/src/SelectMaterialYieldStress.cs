@@ -3,9 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.Selection;
-using com.solvetix.CapView.Sys.Ctrl;
-using com.solvetix.DataTypes;
 using com.solvetix.Objects;
 
 namespace com.solvetix.CapView.Select

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using com.solvetix.CapView.DB.App;
 using com.solvetix.UtilG;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.DB.Objects;

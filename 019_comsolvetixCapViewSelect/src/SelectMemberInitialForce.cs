@@ -4,8 +4,6 @@ using System.Windows.Forms;
 
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.ViewObjects;
-using com.solvetix.CapView.Select.Dialog;
 
 namespace com.solvetix.CapView.Select
 {

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.ViewObjects;
-using com.solvetix.CapView.Select.Dialog;
 using com.solvetix.CapView.DB.Forms;
 
 namespace com.solvetix.CapView.Select

@@ -686,7 +686,7 @@ namespace com.solvetix.CapView.Select
                 return 0;
             }
             int result = 0;
-            ArrayList list = GetList();
+            IList list = GetList();
             foreach (Entity e in list)
             {
                 xGenericMemberCC elem = DbScreen.DxMemberCC.GetxGenericMemberCC(e.Name);							
@@ -717,7 +717,7 @@ namespace com.solvetix.CapView.Select
 			// The list is rebuilt on every call. It holds override records, not entities, and some
 			// of them may be new ones not yet stored in DxMemberCC.
 			ListToChange = new ArrayList();
-            ArrayList list = GetList();
+            IList list = GetList();
             foreach (Entity e in list)
             {
                 // Missing records are created here but not stored until Change applies an update.
@@ -857,7 +857,7 @@ namespace com.solvetix.CapView.Select
                 return 0;
             }
             int result = 0;
-            ArrayList list = GetList();
+            IList list = GetList();
             foreach (Entity e in list)
             {
                 xGenericMemberASCE10 elem = DbScreen.DxMemberASCE10.GetxGenericMemberASCE10(e.Name);
@@ -884,7 +884,7 @@ namespace com.solvetix.CapView.Select
         public override void ResetListToChange(bool chkExcludeChecked)
         {
             ListToChange = new ArrayList();
-            ArrayList list = GetList();
+            IList list = GetList();
             foreach (Entity e in list)
             {
                 // Missing records are created here but not stored until Change applies an update.

@@ -4,7 +4,6 @@ namespace com.solvetix.CapView.Select
 	using DataGrid = System.Windows.Forms.DataGrid;
 	using Control = System.Windows.Forms.Control;
 	using Objects = com.solvetix.CapView.Objects;
-	using Utility = com.solvetix.CapView.Utility;
 	using DrGenericMember=com.solvetix.CapView.DB.Objects.DrGenericMember;
 
 	/// <summary>

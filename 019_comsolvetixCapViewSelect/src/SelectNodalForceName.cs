@@ -4,10 +4,8 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.DB.Objects.Filter;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Util;
-using com.solvetix.CapView.Dialog;
 using com.solvetix.CapView.DB.Forms;
 
 namespace com.solvetix.CapView.Select

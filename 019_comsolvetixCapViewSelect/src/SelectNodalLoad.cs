@@ -3,7 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using com.solvetix.UtilG;
-using com.solvetix.Units;
 using com.solvetix.CapView.DB;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
-using com.solvetix.Util;
 
 namespace com.solvetix.CapView.Select
 {

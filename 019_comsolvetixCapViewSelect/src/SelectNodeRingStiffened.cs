@@ -2,8 +2,6 @@ namespace com.solvetix.CapView.Select
 {
 	using com.solvetix.CapView.DB.Objects;
 	using com.solvetix.CapView.Objects;
-	using com.solvetix.CapView.ExportImport;
-	using com.solvetix.CapView.Renderable;
 	using com.solvetix.UtilG;
 	using System.ComponentModel;
 	using System.Windows.Forms;

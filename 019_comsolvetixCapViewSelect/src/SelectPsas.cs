@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using com.solvetix.CapView.Utility;
 using com.solvetix.CapView.DB.Objects;
 
 

@@ -5,12 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using com.solvetix.CapView.Utility;
 using com.solvetix.CapView.DB.Objects;
 using Objects = com.solvetix.CapView.Objects;
 
 using com.solvetix.CapView;
-using Utility = com.solvetix.CapView.Utility;
 
 namespace com.solvetix.CapView.Select
 {

@@ -227,6 +227,33 @@ namespace com.solvetix.CapView.Select {
 		}
 		
 		/// <summary>
+		/// Writes the ticked spring numbers to the elements in ListToChange.
+		/// </summary>
+		private bool changePsasCyclicDegredation() {
+			if (!CheckIfAnySelected())
+				return false;
+			bool changed = false;
+			foreach (DrPileElem de in ListToChange) {
+				int lsd1 = chkLatSpring1.Checked ? (int) nudLatSpring1.Value : de.LsDLat1;
+				int lsd2 = chkLatSpring2.Checked ? (int) nudLatSpring2.Value : de.LsDLat2;
+				int lsda = chkAxialSpring.Checked ? (int) nudAxialSpring.Value : de.LsDAxial;
+				if (lsd1 == de.LsDLat1 && lsd2 == de.LsDLat2 && lsda == de.LsDAxial)
+					continue;
+				int updateThis = UpdateThisRecord(de.Name);
+				if (updateThis == NO_UPDATE_ALL)
+					break;
+				if (updateThis == NO_UPDATE_THIS)
+					continue;
+				de.LsDLat1 = lsd1;
+				de.LsDLat2 = lsd2;
+				de.LsDAxial = lsda;
+				DbScreen.PileElem.Replace(de);
+				changed = true;
+			}
+			return changed;
+		}
+
+		/// <summary>
 		/// Shows a message and returns false when no box is ticked.
 		/// </summary>
 		private bool CheckIfAnySelected() {

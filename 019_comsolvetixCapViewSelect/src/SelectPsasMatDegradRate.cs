@@ -3,13 +3,10 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using com.solvetix.CapView;
-using com.solvetix.CapView.Dao;
 using com.solvetix.CapView.DB;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Util;
-using com.solvetix.CapView.View;
-using com.solvetix.CapView.GraphicsLib;
 
 using comLib = com.solvetix.UtilG;
 

@@ -193,6 +193,36 @@ namespace com.solvetix.CapView.Select
 			return count;
 		}
 
+		/// <summary>
+		/// Writes the ticked nodes to the elements in ListToChange. A node name not in the model is
+		/// refused before anything changes.
+		/// </summary>
+		private bool changePsasNode() {
+			if (!CheckIfAnySelected()) return false;
+			string freeName = chkFreeField.Checked ? cmbFreeField.Text : null;
+			string dirName = chkDirection.Checked ? cmbDirection.Text : null;
+			foreach (string name in new string[] {freeName, dirName}) {
+				if (name != null && !dbNode.Contains(name)) {
+					System.Windows.Forms.MessageBox.Show("The given node " + name + " doesn't exist.", "Data Error");
+					return false;
+				}
+			}
+			bool changed = false;
+			foreach (DB.Objects.DrPileElem pe1 in ListToChange) {
+				if ((freeName == null || freeName.Equals(pe1.NodeIFreeField))
+					&& (dirName == null || dirName.Equals(pe1.NodeKAxialDir)))
+					continue;
+				int updateThis = UpdateThisRecord(pe1.Name);
+				if (updateThis == NO_UPDATE_ALL) break;
+				if (updateThis == NO_UPDATE_THIS) continue;
+				if (freeName != null) pe1.NodeIFreeField = freeName;
+				if (dirName != null) pe1.NodeKAxialDir = dirName;
+				DB.Objects.DbScreen.PileElem.Replace(pe1);
+				changed = true;
+			}
+			return changed;
+		}
+
 		private bool CheckIfAnySelected() {
 			if (!chkDirection.Checked && !chkFreeField.Checked) {
 				System.Windows.Forms.MessageBox.Show("At least one applicable item need to be selected.");

@@ -8,6 +8,7 @@ using com.solvetix.UtilG;
 using com.solvetix.CapView.CapStar;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
+using com.solvetix.LicenseControl;
 
 namespace com.solvetix.CapView.SeaStar{
  	public class DB2PMBShell: DBToFEM{

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
+using com.solvetix.Objects;
 
 namespace com.solvetix.CapView.SeaStar
 {

@@ -92,7 +92,7 @@ namespace com.solvetix.CapView.SeaStar
 			// tolerances.
 			if (GrpTruss.KBUCK == 2)
 			{
-				DblList prestressList = GrpTruss.GetD2FCondensedList();
+				System.Collections.ArrayList prestressList = GrpTruss.GetD2FCondensedList();
 				foreach (Double2D double2D in prestressList)
 				{
 					outFile.Write(To10Chars(double2D.X));

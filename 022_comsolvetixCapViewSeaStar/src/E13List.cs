@@ -1,6 +1,5 @@
 using System.Collections;
 using System.IO;
-using com.solvetix.IO;
 using com.solvetix.Objects;
 using com.solvetix.UtilG;
 using com.solvetix.CapView.Util;

@@ -164,7 +164,7 @@ namespace com.solvetix.CapView.SeaStar
 
                  for (int k = 0; k < NumCols; k++)
                  {
-                     List<string> vls = FileUtil.ReadNextLineInStrings(sr);
+                     string[] vls = FileUtil.ReadNextLineInStrings(sr);
                      foreach (string vs in vls)
                      {
                          // double.Parse uses the current culture, so the decimal separator must

@@ -1,6 +1,4 @@
-using com.solvetix.CapView.DB.Dialog;
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.Manager;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Util;
 using com.solvetix.Objects;

@@ -7,7 +7,6 @@ using System.IO;
 using com.solvetix.Objects;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Util;
-using com.solvetix.Utilities;
 
 using com.solvetix.UtilG;
 

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using com.solvetix.CapView.Util;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.UtilG;
-using com.solvetix.Rendering3D;
 using com.solvetix.SpecialFiles;
 
 #endregion

@@ -9,7 +9,6 @@ using com.solvetix.CapView.Util;
 using com.solvetix.Objects;
 using com.solvetix.SpecialFiles;
 using com.solvetix.UtilG;
-using Unit=com.solvetix.CapView.Util.Unit;
 
 #endregion
 

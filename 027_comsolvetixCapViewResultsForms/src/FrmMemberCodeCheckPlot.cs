@@ -1353,7 +1353,7 @@ namespace com.solvetix.CapView.Results.Forms
             conf.Read();
 			PerformCodeCheck perform = new PerformCodeCheck(lcName, conf);
             ArrayList irList = perform.ProcessSelectedMembers(members, 
-                startsn, endsn, this.MaxLoadStep);
+                startsn, endsn, this.MaxLoadStep, JointCodeCheckCode);
             return irList;
         }
 

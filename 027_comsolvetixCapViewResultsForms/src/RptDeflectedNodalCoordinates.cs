@@ -1,4 +1,5 @@
 using com.solvetix.UtilG;
+using com.solvetix.Objects;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Util;
 using com.solvetix.CapView.Report;

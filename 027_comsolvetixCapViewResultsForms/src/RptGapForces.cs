@@ -74,7 +74,7 @@ namespace com.solvetix.CapView.Results.Forms {
             
             // The arrays are filled in place by the query. The six cntrNode buffers take the extra
             // outputs and are not shown in the report.
-            String[] err = ToSeaStar.GetMemForcesNew(LoadCaseUtil.GetLoadCaseFullName(),
+            System.Collections.SortedList err = ToSeaStar.GetMemForcesNew(LoadCaseUtil.GetLoadCaseFullName(),
                 fx, fy, fz, mx, my, mz, cntrNodeTx, cntrNodeTy, cntrNodeTz, cntrNodeRx, cntrNodeRy, cntrNodeRz, 
                 sequenceNumbers, gapGroupTypes, storyRange, noOfCols, LoadStep, names);
             // Any error codes are reported before formatting. Rows are still written from whatever

@@ -77,7 +77,7 @@ namespace com.solvetix.CapView.Results.Forms {
             
             // The twelve float buffers are filled in place. Their order in the call fixes which
             // raw value each letter-named array holds.
-            String[] err = ToSeaStar.GetMemForcesNew(LoadCaseUtil.GetLoadCaseFullName(),
+            System.Collections.SortedList err = ToSeaStar.GetMemForcesNew(LoadCaseUtil.GetLoadCaseFullName(),
                 stpi, ai, aj, ti, tj, vi, vj, mi, mj, ui, uj, wi, sequenceNumbers, objectNumbers, storyRange, noOfCols, LoadStep,names);
             ToSeaStar.ReportSeaStarDatafileProcessCodes(err);
             factorM = Unit.GetMomentMultiplier();

@@ -90,7 +90,7 @@ namespace com.solvetix.CapView.Results.Forms {
                 spare[i] = 0;
             }
 
-            String[] err = ToSeaStar.GetMemForcesNew(LoadCaseUtil.GetLoadCaseFullName(),
+            System.Collections.SortedList err = ToSeaStar.GetMemForcesNew(LoadCaseUtil.GetLoadCaseFullName(),
                 sig11Ss, sig22Ss, sig12Ss, sig11Bs, sig22Bs, sig12Bs, sig13Bs,sig23Bs, sig31Bs, sig32Bs, sig33Bs, spare,
                 sequenceNumbers, quadGroupTypes, storyRange, noOfCols, LoadStep, names);
 

@@ -4,9 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.DB.Objects.Generic;
-using com.solvetix.CapView.Db.Processing.Irregular;
-using com.solvetix.CapView.Db.Processing.Regular;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Util;
 
@@ -15,7 +12,7 @@ using com.solvetix.Objects;
 
 namespace com.solvetix.CapView.CapStar
 {
-	public class DBToCapStar : DBToFEM
+	public partial class DBToCapStar : DBToFEM
 	{
 		private ArrayList dynamicForceList;
 		private ArrayList dynamicDispList;
@@ -298,8 +295,8 @@ namespace com.solvetix.CapView.CapStar
 					if (axialMeshSize == 0)
 						axialMeshSize = editMacro.LsDAxial;
 				}
-				outFile.Write(To10CharsMax(lateralMeshSize1) + " " + To10CharsMax(lateralMeshSize2) + " " + 
-					To10CharsMax(axialMeshSize) + " ");
+				outFile.Write(lateralMeshSize1 + " " + lateralMeshSize2 + " " + 
+					axialMeshSize + " ");
 				outFile.Write(e.GapType + " ");
 				outFile.WriteLine(To10CharsMax(e.GapParam) + " " + 
 					To10CharsMax(e.DampLateral) + " " + 
@@ -656,7 +653,7 @@ namespace com.solvetix.CapView.CapStar
 				outFile.WriteLine("//G.5.1.1 Time");
 				outFile.WriteLine(cp.StartingTime.ToString());
 				outFile.WriteLine("//Depth Velx Vely Vel SF");
-				CurrentData.WriteProfile(outFile, bk, cp, maxNoOfElevations);
+				CurrentData.WriteProfileCapStar(outFile, bk, cp);
 			}
 		}
 		private void GenerateIrregulaSea(StreamWriter outFile)

@@ -304,7 +304,7 @@ namespace com.solvetix.CapView.ToMyStran
 			foreach (DrGroup dG in (newGroupList.GetValueList()))
 			{
 				ArrayList eList = DbGroup.GetElementList(dG);
-				eList = XSubModel.CleanupMembers(eList);
+				eList = (ArrayList)XSubModel.CleanupMembers(eList);
 
 				switch (dG.ElementType)
 				{

@@ -48,7 +48,7 @@ namespace com.solvetix.UtilG
         }
 
         public static string[] Split(string input, char separator) {
-            return input.Split(separator);
+            return input == null ? null : input.Split(separator);
         }
 
         /// <summary>

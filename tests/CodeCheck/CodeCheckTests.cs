@@ -1,0 +1,195 @@
+using System;
+using com.solvetix.CapView.CodeCheck;
+using com.solvetix.CapView.DB.Objects;
+using com.solvetix.CapView.Objects;
+using com.solvetix.Objects;
+using com.solvetix.SpecialFiles;
+using Xunit;
+
+namespace Tests
+{
+  public class CodeCheckTests
+  {
+    // database units: ft, kip, ksf
+    const double Fy = 36 * 144, E = 29000 * 144, KLr = 60;
+
+    /// <summary>
+    /// API RP 2A member check of a 24 in x 1 in tube (Fy 36 ksi, KL/r 60, Mz 100 kip-ft) against
+    /// hand values: Fa 17.43 ksi (E2-1), Fb 0.75 Fy, F'e 41.48 ksi.
+    /// </summary>
+    [Theory]
+    [InlineData(100.0, 0.19081)]  // compression, fa/Fa <= 0.15: fa/Fa + fb/Fb
+    [InlineData(400.0, 0.42689)]  // compression, fa/Fa > 0.15: fa/Fa + Cm fb/((1 - fa/F'e) Fb), Cm 0.85
+    [InlineData(-100.0, 0.17548)] // tension: fa/0.6Fy + fb/Fb
+    public void ApiTubeMemberInteractionRatio(double axialAtIEnd, double expected)
+    {
+      TubeProp tube = new TubeProp(2.0, 1.0 / 12);
+      double fe = 12 * Math.PI * Math.PI * E / (23 * KLr * KLr);
+      CodeCheckAllowables allowables = new CodeCheckAllowables();
+      allowables.FY = Fy;
+      allowables.CalculateAllowable(tube, E, KLr, KLr, fe, fe, 0);
+      Assert.Equal(17.4297, allowables.FAC / 144, 3);
+
+      EndForce fi = new EndForce(new Double6D(axialAtIEnd, 0, 0, 0, 0, 100), 0, true);
+      EndForce fj = new EndForce(new Double6D(-axialAtIEnd, 0, 0, 0, 0, -100), 0, false);
+      IrApi ir = new IrApi(new EndStress(fi, tube, 0, 0), allowables, fi, new CodeCheckFactors("A", 1, 2, 1.67, 1.67),
+        0, fe, fe, KLr, KLr, "A", "A", false, 1, true, fj);
+      Assert.Equal(expected, ir.IRS.IR1, 4);
+    }
+
+    /// <summary>
+    /// API RP 2A 21st (2007) T joint: chord 36 in x 1 in, brace 18 in x 0.5 in at 90 degrees, Fy 36
+    /// ksi, no chord load (Qf 1), Mipb 1000 and Mopb 500 kip-in. Hand values: Qu ip (5+0.7g)b^1.2,
+    /// Qu op 2.5+(4.5+0.2g)b^2.6, Pa Qu Fy T^2/1.6; UR = P/Pa + (Mip/Maip)^2 + Mop/Maop.
+    /// </summary>
+    [Theory]
+    [InlineData(100.0, 0.72201)]  // tension: Qu = 30 beta
+    [InlineData(-100.0, 0.73986)] // compression: Qu = 2.8 + (20 + 0.8 gamma) beta^1.6
+    public void ApiTJointUnityRatio(double braceAxial, double expected)
+    {
+      CodeCheckBrace chord = new CodeCheckBrace();
+      chord.Tube = new SecTube(3.0, 1.0 / 12);
+      chord.Fy = Fy;
+      CodeCheckBrace brace = new CodeCheckBrace();
+      brace.Tube = new SecTube(1.5, 1.0 / 24);
+      brace.Fy = Fy;
+      brace.Angle = 90;
+      brace.JTP1.PercentTBrace = 100;
+
+      ChordAndBraceAPI2005 joint = new ChordAndBraceAPI2005(chord, brace, 1, false, braceAxial, 1000.0 / 12, 500.0 / 12, 0, 0, 0, 0, 0);
+      joint.CalculateAll();
+      Assert.Equal(3102.642 / 12, joint.MaIP, 2);
+      Assert.Equal(expected, joint.IRs[0], 4);
+    }
+
+    /// <summary>
+    /// ISO 19902 (2007) tube, N and mm: D 610, Fy 345, E 200000, KL 10000, Mz 300 kNm, Cm 0.85,
+    /// flooded (no hydrostatic terms). Hand values by 13.2-8/9 (Fc), 13.2-13/14 (Fb) and the
+    /// interactions 13.3-7 (compression) and 13.3-2 (tension).
+    /// </summary>
+    [Theory]
+    [InlineData(25.0, 2e6, 0.26350)]  // compression, compact (Fy D/E t <= 0.0517): Fb = Z/S Fy
+    [InlineData(12.0, 2e6, 0.56286)]  // compression, Fb = (1.13 - 2.58 Fy D/E t) Z/S Fy
+    [InlineData(25.0, -2e6, 0.23913)] // tension
+    public void IsoTubeMemberUtilisation(double wall, double axialAtIEnd, double expected)
+    {
+      MemberCodeCheckProperties props = new MemberCodeCheckProperties();
+      props.MainTube = new TubeProp(610, wall);
+      props.Allowables.FY = 345;
+      props.MainE = 200000;
+      props.KFactorY = props.KFactorZ = 1;
+      props.UnbracedLengthY = props.UnbracedLengthZ = 10000;
+
+      IsoTubularMemberCodeCheck check = new IsoTubularMemberCodeCheck(new IsoPartialResistanceFactors(), true, props, false, false, 0);
+      EndForce fi = new EndForce(new Double6D(axialAtIEnd, 0, 0, 0, 0, 3e8), 0, true);
+      EndForce fj = new EndForce(new Double6D(-axialAtIEnd, 0, 0, 0, 0, -3e8), 0, false);
+      IsoUm um = check.GetIsoUm(fi, fi, fj, 1);
+      Assert.Equal(expected, axialAtIEnd > 0 ? um.Um3dh7ComprAndBending : um.Um3dh2TensionAndBending, 4);
+    }
+
+    /// <summary>
+    /// AISC ASD 9th ed. W14 shape (d 14, bf 14.5, tf 0.71, tw 0.44 in) with KL/r 40, Lb 5 ft,
+    /// 50 kips and Mx 150 kip-ft: fa/Fa &lt;= 0.15, so H1-3 (fa/Fa + fbx/Fbx) or H2-1 (fa/Ft +
+    /// fbx/Fbx). Hand values: Fa by E2-1, Fbx 0.66 Fy (F1-1) or Fy(0.79 - 0.002 bf/2tf sqrt Fy)
+    /// (F1-3), Ft 0.5 Fu Ae/Ag with the defaults Fu 1.4 Fy and Ae 0.75 Ag (D1).
+    /// </summary>
+    [Theory]
+    [InlineData(36.0, -50.0, 0.63919)] // compact flange, compression
+    [InlineData(50.0, -50.0, 0.47116)] // non-compact flange (65 < bf/2tf sqrt Fy <= 95), compression
+    [InlineData(36.0, 50.0, 0.64072)]  // compact flange, tension
+    public void Aisc9WideFlangeInteractionRatio(double fyKsi, double axial, double expected)
+    {
+      Aisc9SecWF sec = new Aisc9SecWF(new SecWF(14.0 / 12, 0.44 / 12, 14.5 / 12, 0.71 / 12, 0));
+      AiscMemberCCData memCC = new AiscMemberCCData(new com.solvetix.CapView.DB.Objects.xGenericMemberCC("W14"), 1);
+      memCC.SecAISC1 = sec;
+      memCC.Fy = fyKsi * 144;
+      memCC.YoungsModulus = E;
+      memCC.Ag = sec.GetAxialArea();
+      memCC.KFactor22x = memCC.KFactor33y = 1;
+      memCC.KLr22x = memCC.KLr33y = 40;
+
+      Sec6Forces forces = new Sec6Forces(new Double6D(axial, 0, 0, 0, 150, 0));
+      Aisc9Stresses stresses = new Aisc9Stresses(forces, sec);
+      stresses.SetCm(memCC);
+      Aisc9Allowables allowables = new Aisc9Allowables(memCC.Fy);
+      allowables.LbInFt = 5;
+      FrmMemberCodeCheckAisc1989I.SetAllowables(allowables, forces, stresses, memCC, sec, null, null);
+      Aisc9IR ir = new Aisc9IR();
+      ir.ComputeH(stresses, allowables, memCC, null);
+      Assert.Equal(expected, ir.GetMaxIR(), 4);
+    }
+
+    /// <summary>
+    /// AISC 360-10 (14th ed.) ASD round HSS, D 24 in, Fy 50 ksi, KL/r 60, 300 kips compression and
+    /// 300 kip-ft: Pc = 0.658^(Fy/Fe) Fy Ag / 1.67 (E3), Mc = Mn / 1.67 with Mn = Fy Z when
+    /// D/t &lt;= 0.07 E/Fy, else (0.021 E/(D/t) + Fy) S (F8); H1-1b below Pr/Pc 0.2, H1-1a above.
+    /// </summary>
+    [Theory]
+    [InlineData(1.0, 0.31737)] // D/t 24: compact, H1-1b
+    [InlineData(0.5, 0.75445)] // D/t 48: non-compact, H1-1a
+    public void Aisc14RoundHssInteractionRatio(double wallInches, double expected)
+    {
+      double fy = 50 * 144;
+      Aisc14SecTube sec = new Aisc14SecTube("P24", new SecTube(2.0, wallInches / 12));
+      double sqrtEoFy = Math.Sqrt(E / fy);
+      int scc = Math.Max(sec.GetClassifcationTable4d1aFlangeCompress(sqrtEoFy).X, sec.GetClassifcationTable4d1aWebCompress(sqrtEoFy).X);
+      int scff = sec.GetClassifcationTable4d1bFlangeFlexure(sqrtEoFy).X;
+      int scwf = sec.GetClassifcationTable4d1bWebFlexure(sqrtEoFy).X;
+      double ag = sec.GetAxialArea();
+      double cb = 1;
+
+      System.Collections.SortedList results = FrmMemberCodeCheckAiscI.processCDEFGH(0, new Sec6Forces(new Double6D(-300, 0, 0, 0, 300, 0)), 0,
+        new System.Collections.ArrayList(), E, fy, 65 * 144, 10, 0, sec, scwf, scff, scc, ag, ag, KLr, KLr, 5, 1.2, false, 1, ref cb, KLr, null, null);
+      Assert.Equal(expected, ((DoubleString)results["H1UR"]).Data, 4);
+    }
+
+    /// <summary>
+    /// ASCE 10 leg member, equal angle 4 x 4 in (no fillet), Fy 36 ksi, L 60 in, r 1.25 in, rz
+    /// 0.79 in, 20 kips compression: KL/r = L/rz (3.7-4), Fa = [1 - (KL/r / Cc)^2 / 2] Fcr with
+    /// Cc = pi sqrt(2E/Fy) (3.6-1), Fcr = Fy for w/t &lt;= 80/sqrt(Fy), else (1.677 - 0.677
+    /// (w/t)/(w/t)lim) Fy (3.7-2); UR = P / (Fa Ag).
+    /// </summary>
+    [Theory]
+    [InlineData(0.5, 0.180973)]  // w/t 7: Fcr = Fy
+    [InlineData(0.25, 0.382653)] // w/t 15 > 13.3: reduced Fcr
+    public void Asce10AngleCompressionRatio(double legThickness, double expected)
+    {
+      ASCE10SecAngle sec = new ASCE10SecAngle(new SecAngle(4.0 / 12, 4.0 / 12, legThickness / 12));
+      ASCE10MemberCCData memCC = new ASCE10MemberCCData(new com.solvetix.CapView.DB.Objects.xGenericMemberASCE10("L4"));
+      memCC.SecAISC1 = sec;
+      memCC.Fy = 36 * 144;
+      memCC.YoungsModulus = E;
+      memCC.Ag = sec.GetAxialArea();
+      memCC.MemberType = 1;
+      memCC.MemberLength = memCC.UnbraceL22x = memCC.UnbraceL33y = 5;
+      memCC.r22x = memCC.r33y = 1.25 / 12;
+      memCC.rz = 0.79 / 12;
+
+      System.Collections.SortedList results = FrmMemberCodeCheckASCE10I.ProcessChapter3(memCC, new Sec6Forces(new Double6D(-20, 0, 0, 0, 0, 0)),
+        0, new System.Collections.ArrayList(), sec, 1, null, null);
+      Assert.Equal(expected, ((DoubleString)results["URmax"]).Data, 4);
+    }
+
+    /// <summary>
+    /// CodeCheck.mem overrides: a written record is read back under its member name; a line
+    /// that does not parse is skipped.
+    /// </summary>
+    [Fact]
+    public void MemberOverrideFileRoundTrip()
+    {
+      string dir = TestUtil.NewFolder();
+      FileCodeCheckMember file = new FileCodeCheckMember(dir, "English");
+      file.OpenFileToWrite(false);
+      file.WriteHeader();
+      file.WriteRecord(new CodeCheckMemberData { MemberName = "M1", IsFlooded = "F", KFactorY = 0.8, YieldStress = 5184 });
+      file.WriteLine("M2 F not-a-number");
+      file.CloseFileToWrite();
+
+      System.Collections.SortedList data = new FileCodeCheckMember(dir).ReadAllData();
+      Assert.Equal(1, data.Count);
+      CodeCheckMemberData m1 = (CodeCheckMemberData)data["M1"];
+      Assert.Equal(0.8, m1.KFactorY);
+      Assert.Equal(1, m1.GetFloodedType());
+    }
+  }
+}

@@ -1,0 +1,117 @@
+using System;
+using System.IO;
+using System.Text;
+using com.solvetix.CapView.DB.Objects;
+using com.solvetix.CapView.Import;
+using com.solvetix.CapView.Objects;
+using com.solvetix.CapView.Util;
+using com.solvetix.UtilG;
+using Xunit;
+
+namespace Tests
+{
+  public class ImportTests
+  {
+    /// <summary>
+    /// Reads the rows as ReadSmart has each table reader read its section: no questions asked.
+    /// </summary>
+    static void Import(Read reader, int unit, string rows)
+    {
+      reader.SetNewUnit(unit);
+      reader.SetNoQuery();
+      FrmStatusBox status = new FrmStatusBox("Import");
+      try
+      {
+        reader.ProcessFileContinued(new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(rows))), status);
+      }
+      finally
+      {
+        status.Exit();
+      }
+    }
+
+    [Fact]
+    public void MemberCodeCheckRowsSetTheCanAtTheNamedEnd()
+    {
+      GS.ProjProp.Put(CapPropList.PROJECT_LOCATION, TestUtil.NewFolder());
+      Db.DbOption = 1;
+      Db.CapMdbActive = false;
+      DbGenericMember.List.Clear();
+      DrGenericMember m = new DrGenericMember();
+      m.Name = "leg-1001";
+      m.NodeI = "1";
+      m.NodeJ = "2";
+      DbGenericMember.List.Add(m.Name, m);
+
+      // Unit 2 is kip and inch: 6 in is 0.5 ft, 36 ksi is 36*144 ksf.
+      Import(new ReadMemberCcGapSizes(null), 2, "//Member Gap Sizes between Braces\r\nleg 1001 2 6 3\r\n");
+      Import(new ReadMemberCcCanLc(null), 2, "leg 1001 1 24\r\n");
+      Import(new ReadMemberCcFy(null), 2, "leg 1001 Yes 36\r\n");
+      m = (DrGenericMember)DbGenericMember.List["leg-1001"];
+      Assert.Equal(0.5, m.CanJ.GapTo2ndBrace, 9);
+      Assert.Equal(0.25, m.CanJ.GapTo3rdBrace, 9);
+      Assert.Equal(0, m.CanI.GapTo2ndBrace);
+      Assert.Equal(2, m.CanI.LcETL, 9);
+      Assert.True(m.IsLocalYieldStress);
+      Assert.Equal(36 * 144, m.YieldStress, 6);
+
+      Exception e = Assert.ThrowsAny<Exception>(() => Import(new ReadMemberCcCanLc(null), 2, "leg 1001 3 24\r\n"));
+      Assert.Contains("not an end", e.Message);
+    }
+
+    class LoadCondition : ReadLcStaticLoadCondition
+    {
+      public LoadCondition() : base(null) { }
+      public int Set(DfEditMacro em, params string[] row) { return SetFrom(row, em); }
+    }
+
+    class LoadPatterns : ReadLcStatNodalLoadPatterns
+    {
+      public LoadPatterns() : base(null) { }
+      public int Set(DfEditMacro em, params string[] row) { return SetFrom(row, em); }
+    }
+
+    [Fact]
+    public void StatRowsGoToTheFirstSegmentOfTheNumberedStatMacro()
+    {
+      DfEditMacro em = new DfEditMacro();
+      em.MacroList.Add(new DfMacroNone());
+      DfMacroStat stat = new DfMacroStat((DfEditMacro)null);
+      em.MacroList.Add(stat);
+      MacroStatSegment s = (MacroStatSegment)stat.segments[0];
+      s.ndlFFcrcount = 2;
+      s.ndlFFcrStr = new[] { "LP1-", "LP2-" };
+      s.ndlFFcrCh = new[] { '\u0001', '\u0001' };
+      s.ndlFFcr = new[] { 1.0, 1.0 };
+
+      // Flags as the report writes them (the character) or as their codes.
+      Assert.Equal(1, new LoadCondition().Set(em, "a.lcd", "STAT", "2", "1", "\u0001", "0.5", "1", "0", "\0", "0", "0",
+        "2", "0", "0", "1", "1", "3"));
+      Assert.Equal('\u0001', s.weight);
+      Assert.Equal('\u0001', s.buoyancy);
+      Assert.Equal(0.5, s.facby);
+      Assert.Equal('\0', s.ndlFFcrCh[0]);
+      Assert.Equal(3, s.ndlFFcr[1]);
+      Assert.Equal(-1, new LoadCondition().Set(em, "a.lcd", "STAT", "2", "1", "1", "0", "0", "0", "0", "0", "0", "1", "0", "1", "1"));
+      Assert.Equal(-1, new LoadCondition().Set(em, "a.lcd", "STAT", "1", "1", "1", "0", "0", "0", "0", "0", "0", "2", "0"));
+
+      // Listed patterns are applied, the others not; an unknown name changes nothing.
+      Assert.Equal(-1, new LoadPatterns().Set(em, "a.lcd", "STAT", "2", "LP1-", "2", "LP9-", "1"));
+      Assert.Equal('\0', s.ndlFFcrCh[0]);
+      Assert.Equal(1, new LoadPatterns().Set(em, "a.lcd", "STAT", "2", "LP1-", "2", ""));
+      Assert.Equal(new[] { '\u0001', '\0' }, s.ndlFFcrCh);
+      Assert.Equal(2, s.ndlFFcr[0]);
+      Assert.Equal(2, new LoadPatterns().Set(em, "a.lcd", "STAT", "2", "LP1-", "2"));
+    }
+
+    [Fact]
+    public void RisaFileNeedsNodesAndMembers()
+    {
+      string file = Path.Combine(TestUtil.NewFolder(), "m.r3d");
+      File.WriteAllText(file, "RISA-3D Version\r\n[.UNITS] <1>\r\n0 1;\r\n[NODES] <2>\r\n\"N1\" 0 0 0;\r\n\"N 2\" 0 10 0;\r\n[END_NODES]\r\n");
+      Assert.False(new ImportRISA3D(file).CheckDataToProceed());
+      File.AppendAllText(file, "[.MEMBERS_MAIN_DATA] <1>\r\n\"M1\" \"N1\" \"N 2\" \"\" 0 \"PIPE_2.0\";\r\n[.END_MEMBERS_MAIN_DATA]\r\n");
+      Assert.True(new ImportRISA3D(file).CheckDataToProceed());
+    }
+  }
+}

@@ -1,0 +1,84 @@
+using System.Drawing;
+using System.IO;
+using com.solvetix.CapView.DB.Objects;
+using com.solvetix.CapView.Report;
+using com.solvetix.CapView.Util;
+using com.solvetix.UtilG;
+using Xunit;
+
+namespace Tests
+{
+  public class ReportTests
+  {
+    static string NewProject()
+    {
+      string folder = TestUtil.NewFolder();
+      GS.ProjProp.Put(CapPropList.PROJECT_LOCATION, folder);
+      Db.DbOption = 1;
+      // A project without cap.mdb, as opening one finds it.
+      Db.CapMdbActive = false;
+      DbGroup.List.Clear();
+      DbGenericMember.List.Clear();
+      DbPileElem.List.Clear();
+      return Path.Combine(folder, "report.txt");
+    }
+
+    static string[] DataLines(string file, string prefix)
+    {
+      return System.Array.FindAll(File.ReadAllLines(file), l => l.StartsWith(prefix));
+    }
+
+    [Fact]
+    public void GroupReportWritesTheSelectedMembersGroupsInTheImportLayout()
+    {
+      string file = NewProject();
+      DrGroup g = new DrGroup();
+      g.Name = "g1-";
+      g.ElementType = 3;
+      g.SaveResults = 1;
+      g.ColorRep = Color.Red;
+      g.NumOfGaussPoints = 4;
+      g.SequenceNumber = 7;
+      g.NumOfElements = 2;
+      DbGroup.List.Add(g.Name, g);
+      DrGenericMember m = new DrGenericMember();
+      m.Name = "g1-101";
+      m.QuerySelected = true;
+      DbGenericMember.List.Add(m.Name, m);
+
+      new RptGroup().SaveTo(file, false);
+
+      // Element types count from 1 in the file, and the colour is its ARGB value.
+      string zero = RptBase.ToDisplayString(0.0);
+      Assert.Equal(new[] { "g1\t4\t1\t" + zero + "\t" + zero + "\t" + Color.Red.ToArgb() + "\t0\t4\t0\t7\t2" },
+        DataLines(file, "g1"));
+    }
+
+    [Fact]
+    public void PsasForceDisplacementReportsSplitShaftAndTipElements()
+    {
+      string file = NewProject();
+      foreach (string name in new[] { "Soil-901", "Soil-902" })
+      {
+        DrPileElem p = new DrPileElem();
+        p.Name = name;
+        p.MatName = "sm1";
+        p.IsTip = name.EndsWith("2");
+        p.QuerySelected = true;
+        DbPileElem.List.Add(p.Name, p);
+      }
+
+      new RptPsasForceDisp().SaveTo(file, false);
+      string[] shaft = DataLines(file, "Soil\t");
+      new RptPsasForceDispTip().SaveTo(file, false);
+      string[] tip = DataLines(file, "Soil\t");
+
+      Assert.Single(shaft);
+      Assert.StartsWith("Soil\t901\tsm1\t0\t", shaft[0]);
+      Assert.Equal(12, shaft[0].Split('\t').Length);
+      Assert.Single(tip);
+      Assert.StartsWith("Soil\t902\tsm1\t0\t", tip[0]);
+      Assert.Equal(9, tip[0].Split('\t').Length);
+    }
+  }
+}

@@ -1,0 +1,41 @@
+using System.Windows.Forms;
+using com.solvetix.CapView.DB.Objects;
+using com.solvetix.CapView.Select;
+using com.solvetix.CapView.Util;
+using com.solvetix.UtilG;
+using Xunit;
+
+namespace Tests
+{
+  public class SelectTests
+  {
+    static DrGenericMember NewMember(string name, double ringSpacing)
+    {
+      DrGenericMember m = new DrGenericMember();
+      m.Name = name;
+      m.RingSpacing = ringSpacing;
+      DbGenericMember.List.Add(m.Name, m);
+      return m;
+    }
+
+    [Fact]
+    public void NumberPanelAddsTheMembersWithinTheAccuracyToTheSelection()
+    {
+      GS.ProjProp.Put(CapPropList.PROJECT_LOCATION, TestUtil.NewFolder());
+      Db.DbOption = 1;
+      Db.CapMdbActive = false;
+      DbNode.List.Clear();
+      DbGenericMember.List.Clear();
+      // The boxes are read in the panel's unit, whichever it is.
+      SelectMemberCCRingSpacing panel = new SelectMemberCCRingSpacing();
+      DrGenericMember near = NewMember("g1-1", panel.unit.ToDbLength(10.0005));
+      DrGenericMember far = NewMember("g1-2", panel.unit.ToDbLength(10.01));
+      panel.grp.Controls["txtValue"].Text = "10";
+      panel.grp.Controls["txtAccuracy"].Text = "0.001";
+
+      Assert.Equal(1, panel.SelectAction(1));
+      Assert.True(near.QuerySelected);
+      Assert.False(far.QuerySelected);
+    }
+  }
+}
