@@ -70,6 +70,14 @@ namespace com.solvetix.CapView.DB.Objects
             Catenary.Id = id;
         }
 
+        /// <summary>
+        /// The solver number of the catenary a member belongs to: 0 when it belongs to none.
+        /// </summary>
+        public override int GetObjectNumber(string name)
+        {
+            if (name == null || name.Length == 0) return 0;
+            return base.GetObjectNumber(name);
+        }
         public DbCatenary()
         {
         }

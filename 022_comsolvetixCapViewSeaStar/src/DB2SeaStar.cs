@@ -451,20 +451,7 @@ namespace com.solvetix.CapView.SeaStar
 			if (wave == 0) return;
 
 			DrWaveData wd = DbScreen.LoadCaseWaveData;
-			int waveType = 3;
-			if (editMacro.IsIrregularWaveApplied())
-			{
-				waveType = 4;
-			}
-			else if (editMacro.IsRegularWaveApplied())
-			{
-				waveType = wd.WaveType;
-				if (editMacro.RegularWaveTypeFlag != 0)
-				{
-					int[] types = { WaveData.AIRY_WAVE, WaveData.STOKES_5TH_ORDER_WAVE, WaveData.STREAM_FUNCTION_WAVE };
-					waveType = types[editMacro.RegularWaveType];
-				}
-			}
+			int waveType = GetWaveType(wd);
 			int current = editMacro.IsCurrentLoadApplied() && CurrentData.Profiles.Count > 0 ? 1 : 0;
 			outFile.Write("{0, 5:G}{1, 5:G}{2, 5:G}{3, 5:G}", waveType, current, editMacro.WaveKiDeformed, editMacro.DragForceRelVelocity);
 			outFile.Write(To10Chars(editMacro.RampTime));

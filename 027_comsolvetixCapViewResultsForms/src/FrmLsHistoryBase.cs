@@ -103,9 +103,14 @@ namespace com.solvetix.CapView.Results.Forms
 		/// </summary>
 		protected bool ReadElementComponent(string name, int comp, int startsn, int endsn, float[] y)
 		{
+			return ReadElementComponent(Entities, name, comp, startsn, endsn, y);
+		}
+
+		internal static bool ReadElementComponent(DbEntityListHasName entities, string name, int comp, int startsn, int endsn, float[] y)
+		{
 			float[] x = new float[y.Length];
 			return ToSeaStar.GetMemForces(LoadCaseUtil.GetLoadCaseFullName(), x, y, DbGroup.GetGroupNumber(name), 0,
-				Entities.GetObjectNumber(name), MemberUtil.GetMemberName4C(name), comp, startsn, endsn) > 0;
+				entities.GetObjectNumber(name), MemberUtil.GetMemberName4C(name), comp, startsn, endsn) > 0;
 		}
 
 		protected static void Scale(float[] y, double multiplier)

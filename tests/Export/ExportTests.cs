@@ -6,6 +6,7 @@ using com.solvetix.CapStar.Input;
 using com.solvetix.CapView.CapStar;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
+using com.solvetix.CapView.SeaStar;
 using com.solvetix.CapView.Util;
 using com.solvetix.Objects;
 using com.solvetix.UtilG;
@@ -66,11 +67,15 @@ namespace Tests
       beam.NodeI = "N1";
       beam.NodeJ = "N2";
       beam.MaterialName = "Steel";
+      DrSecGeneral section = new DrSecGeneral();
+      section.Name = "G1";
+      section.AreaAxial = 10;
+      section.TorsionOfInertia = 200;
+      section.MomentOfInertia22 = 100;
+      section.MomentOfInertia33 = 100;
+      DbScreen.SecGen.Add(section);
       beam.SecType = 2;
-      beam.GeneralSecT.AreaAxial = 10;
-      beam.GeneralSecT.TorsionOfInertia = 200;
-      beam.GeneralSecT.MomentOfInertia22 = 100;
-      beam.GeneralSecT.MomentOfInertia33 = 100;
+      beam.SecName = "G1";
       new DbGenericMember().Add(beam);
 
       DrNodalForceCase tip = new DrNodalForceCase();
@@ -123,6 +128,25 @@ namespace Tests
       int table = Array.FindLastIndex(lines, l => l.Contains("Nodal Responses"));
       string[] n2 = lines.Skip(table).First(l => l.Trim().StartsWith("N2 ")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
       Assert.Equal(-10.0 * Math.Pow(120.0, 3) / (3.0 * 29000.0 * 100.0), double.Parse(n2[3]), 3);
+    }
+
+    [Fact]
+    public void SeaStarExportKeepsTheColumnsOfTheCards()
+    {
+      string input = Path.Combine(NewCantileverProject(2), "SSModel.inp");
+
+      Assert.True(Closing(() => new DB2SeaStar(input).Process(false, false)));
+
+      string[] lines = File.ReadAllLines(input);
+      Assert.StartsWith(" STAR   P", lines[0]);
+      // the group heading: element type 3 (linear beam) in columns 3-4, "(GROUP" from column 45
+      string group = lines.First(l => l.Contains("(GROUP"));
+      Assert.Equal(" 3", group.Substring(3, 2));
+      Assert.Equal(45, group.IndexOf("(GROUP"));
+      // the load pattern TIP: node 2, Fz in columns 25-34
+      string force = lines.SkipWhile(l => l != "# F").Skip(3).First();
+      Assert.Equal(2, int.Parse(force.Substring(0, 5)));
+      Assert.Equal(-10, double.Parse(force.Substring(25, 10)));
     }
 
     [Fact]

@@ -191,20 +191,7 @@ namespace com.solvetix.CapView.CapStar
 		public void WriteWaveLoads(StreamWriter outFile)
 		{
 			DrWaveData wd = DbScreen.LoadCaseWaveData;
-			int waveType = 3;
-			if (editMacro.IsIrregularWaveApplied())
-			{
-				waveType = 4;
-			}
-			else if (editMacro.IsRegularWaveApplied())
-			{
-				waveType = wd.WaveType;
-				if (editMacro.RegularWaveTypeFlag != 0)
-				{
-					int[] types = { WaveData.AIRY_WAVE, WaveData.STOKES_5TH_ORDER_WAVE, WaveData.STREAM_FUNCTION_WAVE };
-					waveType = types[editMacro.RegularWaveType];
-				}
-			}
+			int waveType = GetWaveType(wd);
 			int current = editMacro.IsCurrentLoadApplied() && CurrentData.Profiles.Count > 0 ? 1 : 0;
 			double ksf = editMacro.WaveKSFFlag == 1 ? editMacro.WaveKSF : 1.0;
 			outFile.WriteLine("//Wave Data");

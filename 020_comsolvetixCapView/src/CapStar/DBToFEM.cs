@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.IO;
 
@@ -77,8 +76,8 @@ namespace com.solvetix.CapView.CapStar
 		}
 
 		/// <summary>
-		/// Lumped masses from the node input and from the loads the macro turns into mass. Member
-		/// masses are not included: the elements carry their own.
+		/// Lumped masses from the node input and from the loads the macro turns into mass; nodes
+		/// without mass are left out. Member masses are not included: the elements carry their own.
 		/// </summary>
 		protected void SetMassList()
 		{
@@ -91,7 +90,11 @@ namespace com.solvetix.CapView.CapStar
 			foreach (string nodeName in masses.Keys)
 			{
 				object m = masses[nodeName];
-				MassList.Add(nodeName, m is Double3D ? new Double6D((Double3D)m, new Double3D()) : (Double6D)m);
+				Double6D mass = m is Double3D ? new Double6D((Double3D)m, new Double3D()) : (Double6D)m;
+				if (!mass.EqualZero())
+				{
+					MassList.Add(nodeName, mass);
+				}
 			}
 		}
 
@@ -113,6 +116,29 @@ namespace com.solvetix.CapView.CapStar
 		protected void CloseInputDf(StreamWriter outFile)
 		{
 			outFile.Close();
+		}
+
+		/// <summary>
+		/// Wave type the macro applies: 4 an irregular sea, for a regular wave that of the wave
+		/// data unless the macro gives its own (1 Airy, 2 Stokes 5th order, 5 stream function),
+		/// otherwise 3, current only.
+		/// </summary>
+		protected int GetWaveType(WaveData wd)
+		{
+			if (editMacro.IsIrregularWaveApplied())
+			{
+				return 4;
+			}
+			if (!editMacro.IsRegularWaveApplied())
+			{
+				return 3;
+			}
+			if (editMacro.RegularWaveTypeFlag != 0)
+			{
+				int[] types = { WaveData.AIRY_WAVE, WaveData.STOKES_5TH_ORDER_WAVE, WaveData.STREAM_FUNCTION_WAVE };
+				return types[editMacro.RegularWaveType];
+			}
+			return wd.WaveType;
 		}
 
 		/// <summary>

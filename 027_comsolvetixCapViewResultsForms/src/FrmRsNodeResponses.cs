@@ -1,0 +1,38 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+
+using com.solvetix.SpecialFiles;
+using com.solvetix.CapView.Report;
+using com.solvetix.CapView.Util;
+
+namespace com.solvetix.CapView.Results.Forms
+{
+	/// <summary>
+	/// Reports the nodal displacements and accelerations of the response spectrum analysis
+	/// (CapResp.out of the load case), for all or the selected nodes.
+	/// </summary>
+	public class FrmRsNodeResponses : FrmResultsInputBase
+	{
+		private CheckBox chkSelected;
+
+		public FrmRsNodeResponses()
+		{
+			Text = "Response Spectrum Nodal Responses";
+			chkSelected = AddWide(new CheckBox());
+			chkSelected.Text = "Selected nodes only";
+			AddButton("&Report", new EventHandler(btnReport_Click));
+		}
+
+		private void btnReport_Click(object sender, EventArgs e)
+		{
+			SortedList responses = new FileCapRespNode(LoadCaseUtil.GetLoadCaseFullName()).GetAllData();
+			if (responses == null)
+			{
+				MessageBox.Show("No nodal responses are found in " + FileCapRespNode.RespForceFileName + ".", "Information");
+				return;
+			}
+			new RptNodesRSDisAcc(responses, chkSelected.Checked).ShowAt(this);
+		}
+	}
+}
