@@ -371,7 +371,8 @@ namespace com.solvetix.CapView.DB.Objects
 		public static string GetSelectedListName(IList list)
 		{
 			ArrayList names = new ArrayList();
-			foreach (HasName hn in list) names.Add(hn.Name);
+			foreach (HasName hn in list)
+				if (!(hn is Entity e) || e.QuerySelected) names.Add(hn.Name);
 			return StringUtil.GetNameListString(names, ", ");
 		}
 		public static string GetNameAppended3DigitsInterger(string name, int k)

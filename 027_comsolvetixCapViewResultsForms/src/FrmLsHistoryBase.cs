@@ -18,7 +18,7 @@ namespace com.solvetix.CapView.Results.Forms
 	{
 		protected Label lblList;
 		protected TextBox txtList;
-		protected Button btnSelected;
+		private Button btnSelected;
 		protected CheckedListBox lstComponents;
 		private Label lblFirst;
 		private Label lblLast;
@@ -27,10 +27,10 @@ namespace com.solvetix.CapView.Results.Forms
 		protected NumericUpDown nudLastLoadStep;
 		private TextBox txtMaximum;
 		private GroupBox grpX;
-		protected RadioButton radLoadStep;
-		protected RadioButton radTime;
-		protected Button btnPlot;
-		protected Button btnTable;
+		private RadioButton radLoadStep;
+		private RadioButton radTime;
+		private Button btnPlot;
+		private Button btnTable;
 		private Button btnDone;
 
 		/// <summary>
@@ -196,6 +196,11 @@ namespace com.solvetix.CapView.Results.Forms
 						rep.Next();
 					}
 				}
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, "Unable to process the result");
+				found = false;
 			}
 			finally
 			{

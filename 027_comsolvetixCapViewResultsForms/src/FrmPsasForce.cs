@@ -6,7 +6,7 @@ namespace com.solvetix.CapView.Results.Forms
 {
 	/// <summary>
 	/// Plots or tabulates the spring forces of the PSAS (pile-soil) elements of a list over a
-	/// range of load steps: the two lateral forces and the axial force, per length of pile.
+	/// range of load steps: the two lateral forces and the axial force.
 	/// </summary>
 	public class FrmPsasForce : FrmLsHistoryBase
 	{
@@ -19,14 +19,14 @@ namespace com.solvetix.CapView.Results.Forms
 
 		protected override string GetUnit(int comp)
 		{
-			return Unit.GetForcePerLengthUnit();
+			return Unit.GetForceUnit();
 		}
 
 		protected override bool ReadSeries(string name, int comp, int startsn, int endsn, float[] y)
 		{
 			if (!ReadElementComponent(name, comp + 1, startsn, endsn, y))
 				return false;
-			Scale(y, Unit.FromDbForcePerLength(1));
+			Scale(y, Unit.GetForceMultiplier());
 			return true;
 		}
 	}

@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Windows.Forms;
 
@@ -12,19 +11,13 @@ namespace com.solvetix.CapView.Results.Forms
 	/// Reports the member forces of the response spectrum analysis (Resp.Force of the load
 	/// case), for all or the selected members.
 	/// </summary>
-	public class FrmRsMemberForces : FrmResultsInputBase
+	public class FrmRsMemberForces : FrmRsNodeResponses
 	{
-		private CheckBox chkSelected;
-
-		public FrmRsMemberForces()
+		public FrmRsMemberForces() : base("Response Spectrum Member Forces", "Selected members only")
 		{
-			Text = "Response Spectrum Member Forces";
-			chkSelected = AddWide(new CheckBox());
-			chkSelected.Text = "Selected members only";
-			AddButton("&Report", new EventHandler(btnReport_Click));
 		}
 
-		private void btnReport_Click(object sender, EventArgs e)
+		protected override void ShowReport(bool selectedOnly)
 		{
 			SortedList forces = new FileRespForce(LoadCaseUtil.GetLoadCaseFullName()).GetAllData();
 			if (forces == null || forces.Count == 0)
@@ -32,7 +25,7 @@ namespace com.solvetix.CapView.Results.Forms
 				MessageBox.Show("No member forces are found in " + FileRespForce.RespForceFileName + ".", "Information");
 				return;
 			}
-			new RptMembersForcesRSA(forces, chkSelected.Checked).ShowAt(this);
+			new RptMembersForcesRSA(forces, selectedOnly).ShowAt(this);
 		}
 	}
 }

@@ -53,6 +53,8 @@ namespace com.solvetix.CapView.Results.Forms
 
 		private void FrmRsModeShapePlot_Closed(object sender, EventArgs e)
 		{
+			if (DbScreen.ModeShapeScale == 0)
+				return;
 			DbScreen.ModeShapeScale = 0;
 			Draw();
 		}

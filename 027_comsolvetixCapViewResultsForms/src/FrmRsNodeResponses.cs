@@ -16,15 +16,19 @@ namespace com.solvetix.CapView.Results.Forms
 	{
 		private CheckBox chkSelected;
 
-		public FrmRsNodeResponses()
+		public FrmRsNodeResponses() : this("Response Spectrum Nodal Responses", "Selected nodes only")
 		{
-			Text = "Response Spectrum Nodal Responses";
+		}
+
+		protected FrmRsNodeResponses(string title, string selectedOnly)
+		{
+			Text = title;
 			chkSelected = AddWide(new CheckBox());
-			chkSelected.Text = "Selected nodes only";
+			chkSelected.Text = selectedOnly;
 			AddButton("&Report", new EventHandler(btnReport_Click));
 		}
 
-		private void btnReport_Click(object sender, EventArgs e)
+		protected virtual void ShowReport(bool selectedOnly)
 		{
 			SortedList responses = new FileCapRespNode(LoadCaseUtil.GetLoadCaseFullName()).GetAllData();
 			if (responses == null)
@@ -32,7 +36,12 @@ namespace com.solvetix.CapView.Results.Forms
 				MessageBox.Show("No nodal responses are found in " + FileCapRespNode.RespForceFileName + ".", "Information");
 				return;
 			}
-			new RptNodesRSDisAcc(responses, chkSelected.Checked).ShowAt(this);
+			new RptNodesRSDisAcc(responses, selectedOnly).ShowAt(this);
+		}
+
+		private void btnReport_Click(object sender, EventArgs e)
+		{
+			ShowReport(chkSelected.Checked);
 		}
 	}
 }

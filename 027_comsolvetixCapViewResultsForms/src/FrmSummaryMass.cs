@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 
+using com.solvetix.UtilG;
 using com.solvetix.Objects;
 using com.solvetix.CapView.Report;
 using com.solvetix.CapView.Util;
@@ -33,6 +34,11 @@ namespace com.solvetix.CapView.Results.Forms
 		private void ShowSummary()
 		{
 			string lcPath = LoadCaseUtil.GetLoadCaseFullName();
+			if (!FileUtil.FileExists(lcPath, "SSModel.out"))
+			{
+				txtSummary.Text = "No SeaStar results (SSModel.out) are found in load case " + CurrentLoadCaseName + ".";
+				return;
+			}
 			double m = Unit.GetMassMultiplier();
 			string unit = " (" + Unit.GetMassUnit() + ")";
 			string text = "";

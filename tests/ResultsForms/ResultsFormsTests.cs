@@ -23,6 +23,13 @@ namespace Tests
       }
     }
 
+    // Drops what the readers keep of the load case read last. The solver library closed last in
+    // Initialize is not on this machine; the kept data are dropped before that call.
+    static void ResetReaders()
+    {
+      try { ToSeaStar.Initialize(); } catch (DllNotFoundException) { }
+    }
+
     [Fact]
     public void NodalDisplacementsAreReadFromTheSeaStarFilesInDisplayUnits()
     {
@@ -48,6 +55,7 @@ namespace Tests
           foreach (double v in d) w.Write(v);
         }
       }
+      ResetReaders();
       Db.DbOption = 1;
       DbNode.List.Clear();
       DrNode node = new DrNode();
@@ -58,7 +66,7 @@ namespace Tests
       NodalDisplacementReader reader = new NodalDisplacementReader();
       float[,] x = reader.Read("1", 0, 1, 2);
       float[,] rz = reader.Read("1", 5, 0, 2);
-      ToSeaStar.CloseDisplacementFiles();
+      ResetReaders();
 
       Assert.Equal(1.2, x[0, 0], 4);
       Assert.Equal(2.4, x[1, 0], 4);
