@@ -51,7 +51,7 @@ namespace com.solvetix.CapView.Forms
 			chkDispCorrection.Checked = dispCorrection;
 			motion.PopulateCombo(cmbRecord);
 			cmbRecord.SelectedIndexChanged += delegate { ReadRecord(); };
-			int i = cmbRecord.Items.IndexOf(recordName);
+			int i = recordName == null ? -1 : cmbRecord.Items.IndexOf(recordName);
 			if (i < 0 && cmbRecord.Items.Count > 0) i = 0;
 			if (i >= 0) cmbRecord.SelectedIndex = i;
 		}

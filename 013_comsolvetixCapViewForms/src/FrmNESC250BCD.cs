@@ -73,7 +73,7 @@ namespace com.solvetix.CapView.Forms
 			}
 			loading = false;
 			RefreshDefaults();
-			dgv.CellValueChanged += delegate(object s, DataGridViewCellEventArgs e) { if (!loading) RefreshDefaults(); };
+			dgv.CellValueChanged += delegate(object s, DataGridViewCellEventArgs e) { if (!loading && e.ColumnIndex == 1) RefreshDefaults(); };
 			dgv.CurrentCellDirtyStateChanged += delegate { if (dgv.IsCurrentCellDirty && dgv.CurrentCell is DataGridViewComboBoxCell) dgv.CommitEdit(DataGridViewDataErrorContexts.Commit); };
 			Controls.Add(dgv);
 

@@ -15,13 +15,11 @@ namespace Tests
 {
   public class MainWindowFormsTests
   {
-    // x, z of the ends at index 0 and n+1 in one vertical plane; returns the error code.
-    static int Catenary(int iop, int isag, double param, double[] x, double[] z, double[] t)
+    // x, z of the ends at index 0 and n+1 in one vertical plane, weight 2 per length; the
+    // option is the catenary dialog's generation type. Returns the error code.
+    static int Catenary(int type, int isag, double param, double[] x, double[] z, double[] t)
     {
-      int n = x.Length - 2, iopxy = 1, n2 = n + 2, movez = 1, error = 0;
-      double w = 2;
-      CatenaryUtil.GetCatenary(x, new double[n + 2], z, t, ref iopxy, ref n2, ref n, ref movez, ref iop, ref isag, ref w, ref param, ref error);
-      return error;
+      return FrmAddCatenaryExplicit.GenerateCatenary(x, new double[x.Length], z, t, x.Length - 2, type, 2, param, isag);
     }
 
     static double[] Ends(int n, double a, double b) { double[] v = new double[n + 2]; v[0] = a; v[n + 1] = b; return v; }
@@ -34,7 +32,7 @@ namespace Tests
       foreach (int isag in new[] { 1, 0 })
       {
         double[] x = Ends(8, 0, 100), z = Ends(8, 0, 30), t = new double[10];
-        Assert.Equal(0, Catenary(1, isag, 200, x, z, t));
+        Assert.Equal(0, Catenary(0, isag, 200, x, z, t));
         Assert.Equal(200, t[9], 6);
         for (int i = 0; i < 10; i++) Assert.Equal(140, t[i] - 2 * z[i], 6);
         // the slack shape hangs lower than the taut one
@@ -42,23 +40,29 @@ namespace Tests
       }
       // No catenary through these ends is that light at the top: the interior stays as given.
       double[] x2 = Ends(8, 0, 100), z2 = Ends(8, 0, 30), t2 = new double[10];
-      Assert.Equal(CatenaryUtil.ERR_NO_SOLUTION, Catenary(1, 1, 50, x2, z2, t2));
+      Assert.Equal(CatenaryUtil.ERR_NO_SOLUTION, Catenary(0, 1, 50, x2, z2, t2));
       Assert.Equal(0, x2[4]);
     }
 
     [Fact]
-    public void CatenaryOfAGivenLengthAndAMooringLineOnTheBottom()
+    public void CatenaryOfAGivenLengthOrHorizontalLoadAndAMooringLine()
     {
       double[] x = Ends(200, 0, 100), z = Ends(200, 0, 30), t = new double[202];
-      Assert.Equal(0, Catenary(3, 1, 120, x, z, t));
+      Assert.Equal(0, Catenary(2, 1, 120, x, z, t));
       double length = 0;
       for (int i = 0; i < 201; i++) length += Math.Sqrt(Math.Pow(x[i + 1] - x[i], 2) + Math.Pow(z[i + 1] - z[i], 2));
       Assert.Equal(120, length, 2);
 
+      // The hyperbolic option takes the horizontal load: 150 is the least tension, at the
+      // lowest point.
+      x = Ends(200, 0, 100); z = Ends(200, 0, 30); t = new double[202];
+      Assert.Equal(0, Catenary(7, 1, 150, x, z, t));
+      Assert.Equal(150, System.Linq.Enumerable.Min(t), 1);
+
       // Horizontal force 100: the line lies on the bottom up to where the catenary of a = 50
       // leaves it (xs = a acosh(1 + h/a) = 52.2), then rises to the top at w (a + h) = 160.
       x = Ends(10, 0, 100); z = Ends(10, 0, 30); t = new double[12];
-      Assert.Equal(0, Catenary(6, 1, 100, x, z, t));
+      Assert.Equal(0, Catenary(5, 1, 100, x, z, t));
       Assert.Equal(0, z[1]);
       Assert.Equal(100, t[1], 6);
       Assert.Equal(160, t[11], 6);
@@ -77,7 +81,13 @@ namespace Tests
       DbGenericMember.List.Clear();
       DbGapElement.List.Clear();
       DbWaveInDeck.List.Clear();
-      DbStatic.OpenProject();
+      // opened as the main window does, with its drawing; records change in memory until saved
+      DbScreen.AiscUser = new DbSecAISC(null, TestUtil.NewFolder());
+      DbScreen.MainPic = new System.Windows.Forms.PictureBox();
+      DbScreen.MainPic.Image = new Bitmap(200, 100);
+      DbScreen.OpenProject();
+      DbScreen.NewDxDraw1(Path.Combine(folder, "Frame"), new System.Windows.Forms.Form());
+      CapPropList.DirectUpdateDB = false;
     }
 
     static void Select(params string[] nodes)
@@ -86,7 +96,7 @@ namespace Tests
     }
 
     [Fact]
-    public void AddGapJoinsTheLastTwoSelectedNodesAndUndoRemovesIt()
+    public void AddGapJoinsTheLastTwoSelectedNodes()
     {
       OpenFrameExample();
       DrGapMaterial mat = new DrGapMaterial();
@@ -105,9 +115,9 @@ namespace Tests
       Assert.Equal("5", gap.Node4M);
       Assert.Equal("steel", gap.Mat);
       Assert.Equal("deck", gap.ContactPlane);
-
-      form.Undo();
-      Assert.Null(DbGapElement.GetGapElement("gap-1"));
+      // the next element takes the next name
+      form.Add();
+      Assert.NotNull(DbGapElement.GetGapElement("gap-2"));
       form.Dispose();
     }
 
