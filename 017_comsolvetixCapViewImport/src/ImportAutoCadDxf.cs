@@ -24,7 +24,7 @@ namespace com.solvetix.CapView.Import
 		protected int NoOfSteps = 370;
 		protected int NoOfRampingSteps = 10;
 		protected double TimeStep = 100;
-		string outFileName = "AutoCAD_Dxf_Data_Processing_Messages.txt";
+		protected string outFileName = "AutoCAD_Dxf_Data_Processing_Messages.txt";
 
 		DbSecAISCProj dbSecAisc = DbScreen.AiscProject;
 		DbSecAISC dbProgramAisc = DbScreen.AiscProgram;
@@ -188,6 +188,14 @@ namespace com.solvetix.CapView.Import
 				retVal = false;
 			}
 
+			return FinishImport(retVal);
+		}
+
+		/// <summary>
+		/// Splits the members read as the options ask, renumbers and closes the log; gives back retVal.
+		/// </summary>
+		protected bool FinishImport(bool retVal)
+		{
 			//after reading the input
 			if (Options.SplitMemberByMidNodes > 0)
 				DbScreen.GenericMember.SplitIntoSegmentsByMiddleNodes(DbScreen.GenericMember.GetAllVisible(), null, (Options.SplitMemberByMidNodes == 2));

@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
-using com.solvetix.CapView.Rendering3D;
 using com.solvetix.CapView.Util;
 using com.solvetix.Objects;
 using com.solvetix.UtilG;
@@ -21,18 +20,16 @@ namespace com.solvetix.CapView.Import
 	/// are taken as feet and RISA's vertical Y becomes CAP's Z (X, Y, Z to X, -Z, Y). A section
 	/// is taken from the AISC libraries by its name, or else is a small 1 inch pipe that must be
 	/// updated before analysis. Members are named R-label; the options split members after the
-	/// import as they do for AutoCAD DXF data.
+	/// import, and the import ends, as for AutoCAD DXF data.
 	/// </summary>
-	public class ImportRISA3D : Import2CAP
+	public class ImportRISA3D : ImportAutoCadDxf
 	{
-		public RisaImportOptions Options = new RisaImportOptions(true);
-
-		private string outFileName = "RISA3D_Data_Processing_Messages.txt";
 		private SortedList Sections = new SortedList();
 
 		public ImportRISA3D(string risaFile) : base(risaFile)
 		{
-			status = new FrmStatusBox("Import data from RISA-3D Data File ");
+			outFileName = "RISA3D_Data_Processing_Messages.txt";
+			status.Text = "Import data from RISA-3D Data File ";
 			try
 			{
 				ReadSections(risaFile);
@@ -46,12 +43,12 @@ namespace com.solvetix.CapView.Import
 		/// <summary>
 		/// True when the file has nodes and members.
 		/// </summary>
-		public bool CheckDataToProceed()
+		public new bool CheckDataToProceed()
 		{
 			return GetRecords("NODES").Count > 0 && GetRecords("MEMBERS_MAIN_DATA").Count > 0;
 		}
 
-		public bool Process()
+		public new bool Process()
 		{
 			if (!CheckDataToProceed() || !OpenOutputFile(outFileName))
 			{
@@ -79,28 +76,7 @@ namespace com.solvetix.CapView.Import
 				WriteError("Fail to process the data. " + ex.Message + ex.StackTrace);
 				retVal = false;
 			}
-
-			if (Options.SplitMemberByMidNodes > 0)
-				DbScreen.GenericMember.SplitIntoSegmentsByMiddleNodes(DbScreen.GenericMember.GetAllVisible(), null, Options.SplitMemberByMidNodes == 2);
-			if (Options.XBrace > 0)
-				DbScreen.GenericMember.SplitSelectedMembersIntoXBraces(DbScreen.GenericMember.GetAllVisible(), null, Options.XBrace == 2, false);
-			DbScreen.EQSlave.RemoveZeroLengthMembers(DbScreen.GenericMember.GetAllVisible(), false);
-			if (Options.SplitMemberByMidNodes > 0 || Options.XBrace > 0)
-				DbScreen.EQSlave.FixTwoLevelSlavingIssue();
-			SetProjProp();
-			DbScreen.RenumberingAll();
-
-			WaterData0.Write();
-			DbScreen.DxMemberASCE10.WriteDataOnlyNeeded(false);
-			CloseOutputFile();
-			ProjectUtil.EditFile(ProjectUtil.GetFullName(outFileName));
-			GS.ProjProp.Put(CapPropList.SHOW_WATER_SURFACE, 0);
-			GS.ProjProp.Put(CapRenderPropList.WATER_SURFACE_DISPLAY, 0);
-			status.Exit();
-
-			DbGenericMember.SetBestRedneringOption(DbGenericMember.List.GetValueList());
-			DbScreen.DeleleAllUnusedOnes(false);
-			return retVal;
+			return FinishImport(retVal);
 		}
 
 		private void ReadSections(string fileName)
