@@ -1,12 +1,15 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using com.solvetix.CapStar.Input;
 using com.solvetix.CapView.CapStar;
 using com.solvetix.CapView.DB.Objects;
+using com.solvetix.CapView.MyStran;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.SeaStar;
+using com.solvetix.CapView.ToMyStran;
 using com.solvetix.CapView.Util;
 using com.solvetix.Objects;
 using com.solvetix.UtilG;
@@ -147,6 +150,98 @@ namespace Tests
       string force = lines.SkipWhile(l => l != "# F").Skip(3).First();
       Assert.Equal(2, int.Parse(force.Substring(0, 5)));
       Assert.Equal(-10, double.Parse(force.Substring(25, 10)));
+    }
+
+    [Fact]
+    public void MyStranExportWritesTheBulkDataCards()
+    {
+      string input = Path.Combine(NewCantileverProject(2), "MyStran.bdf");
+      // the tip end of the beam offset 5 down
+      ((DrGenericMember)DbGenericMember.List["B-1"]).CanJ.Eccentricity = new Double3D(0, 0, -5);
+
+      Assert.True(Closing(() => new DB2MyStran(input).Process()));
+
+      // fixed 8-column fields: grids from 10001, elements from 20001, PIDs from 1001, MIDs from 2001
+      string[] lines = File.ReadAllLines(input);
+      Assert.Contains("  LOAD = 1992", lines);
+      // ID CP X Y Z CD PS: N1 holds all six DOFs
+      Assert.Contains("GRID       10001              0.      0.      0.        123456", lines);
+      Assert.Contains("GRID       10002            120.      0.      0.        ", lines);
+      // EID PID GA GB and the local 2 axis; then blank PA PB and the offsets W1A..W3B
+      int cbar = Array.IndexOf(lines, "CBAR       20001    1001   10001   10002      0.      1.      0.");
+      Assert.Equal("                              0.      0.      0.      0.      0.     -5.", lines[cbar + 1]);
+      // PID MID A I1 I2 J
+      Assert.Contains("PBAR        1001    2001     10.    100.    100.    200.      0. ", lines);
+      // MID E G=E/2(1+NU) NU
+      Assert.StartsWith("MAT1        2001  29000.11153.84     0.3", lines.Single(l => l.StartsWith("MAT1")));
+      // SID G CID F N1 N2 N3
+      Assert.Contains("FORCE       1992   10002              1.      0.      0.    -10.", lines);
+      Assert.Equal("ENDDATA", lines.Last());
+    }
+
+    [Fact]
+    public void MyStranExportSkipsATrussGroupAndFailsOnAMemberWithoutMaterial()
+    {
+      // a truss group is left out, and the deck is still written
+      string input = Path.Combine(NewCantileverProject(0), "MyStran.bdf");
+      Assert.True(Closing(() => new DB2MyStran(input).Process()));
+      Assert.DoesNotContain(File.ReadAllLines(input), l => l.StartsWith("CBAR") || l.StartsWith("PBAR"));
+
+      // a member whose material is not in the table: false, so the solver is not run
+      input = Path.Combine(NewCantileverProject(2), "MyStran.bdf");
+      ((DrGenericMember)DbGenericMember.List["B-1"]).MaterialName = "Concrete";
+      Assert.False(Closing(() => new DB2MyStran(input).Process()));
+      Assert.DoesNotContain("ENDDATA", File.ReadAllLines(input));
+    }
+
+    /// <summary>
+    /// MyStran's displacement table as the reader finds it, in Fortran records (length, bytes,
+    /// length): three heading records, the tape code, the table name OUGV1, its 146-word
+    /// identification (static, displacements), the markers -4, 1, 0, the word count, and per
+    /// grid 10 ID + 1, the point type and six displacements.
+    /// </summary>
+    static void WriteOp2(string file, int[] grids, float[][] disps)
+    {
+      using (BinaryWriter w = new BinaryWriter(File.Create(file)))
+      {
+        Action<byte[]> record = b => { w.Write(b.Length); w.Write(b); w.Write(b.Length); };
+        Action<int> word = i => record(BitConverter.GetBytes(i));
+        word(3); word(7); word(0);
+        record(System.Text.Encoding.ASCII.GetBytes("NASTRAN FORT TAPE ID CODE - "));
+        record(System.Text.Encoding.ASCII.GetBytes("OUGV1   "));
+        byte[] ident = new byte[584];
+        BitConverter.GetBytes(11).CopyTo(ident, 0);
+        BitConverter.GetBytes(1).CopyTo(ident, 4);
+        record(ident);
+        word(-4); word(1); word(0); word(grids.Length * 8);
+        MemoryStream data = new MemoryStream();
+        BinaryWriter d = new BinaryWriter(data);
+        for (int g = 0; g < grids.Length; g++)
+        {
+          d.Write(grids[g] * 10 + 1);
+          d.Write(1);
+          foreach (float f in disps[g]) d.Write(f);
+        }
+        record(data.ToArray());
+      }
+    }
+
+    [Fact]
+    public void Op2DisplacementsComeBackOnTheExportedNodes()
+    {
+      string loadCase = NewCantileverProject(2);
+      Assert.True(Closing(() => new DB2MyStran(Path.Combine(loadCase, "MyStran.bdf")).Process()));
+      GS.ProjProp.Put(CapPropList.LOAD_CASE_NAME, "base.lcd");
+      WriteOp2(Path.Combine(loadCase, "MyStran.OP2"), new[] { 10001, 10002 },
+        new[] { new float[6], new float[] { 0, 0, -0.1986f, 0, 0.0025f, 0 } });
+
+      // as the main window's Convert DOF Displacements does
+      Assert.True(Op2Reader.IsFileAvailable());
+      Op2Reader op2 = new Op2Reader();
+      SortedList disps = op2.ConvertToDisplacments(op2.OpenAndReadDisplacementRecord(true, 2), 2);
+      SortedList nodes = DbScreen.Node.GetObjectNumberAndEntitySortedList();
+      Assert.Equal("N2", ((DrNode)nodes[disps.GetKey(1)]).Name);
+      Assert.Equal(-0.1986f, ((float[])disps.GetByIndex(1))[2]);
     }
 
     [Fact]

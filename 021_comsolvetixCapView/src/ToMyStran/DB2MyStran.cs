@@ -568,10 +568,11 @@ namespace com.solvetix.CapView.ToMyStran
 				Double3D d1 = ((GenericMember)dgm).CanI.Eccentricity;
 				Double3D d2 = ((GenericMember)dgm).CanJ.Eccentricity;
 				// The offset continuation line is written only when at least one end has a nonzero
-				// eccentricity.
+				// eccentricity. After the blank first field and the blank pin flags PA and PB, the
+				// offsets fill W1A to W3B.
 				if (d1.NotAllEqual2(0.0) || d2.NotAllEqual2(0.0))
 				{
-					OutFile.WriteLine("       " +
+					OutFile.WriteLine(Str8Chars + Str8Chars + Str8Chars +
 						To8Chars(d1.X) + To8Chars(d1.Y) + To8Chars(d1.Z) +
 						To8Chars(d2.X) + To8Chars(d2.Y) + To8Chars(d2.Z));
 				}
