@@ -10,11 +10,8 @@ namespace com.solvetix.CapView.DB.Objects
 	/// double lists given: its horizontal and vertical projections (name-HP, name-VP) and its
 	/// horizontal and vertical forces row by row (name-HF, name-VF).
 	/// </summary>
-	public class DbCableFDTable : DbListHasName
+	public class DbCableFDTable : DbListOf<DbCableFDTable>
 	{
-		public static SortedList List = new SortedList();
-		public static bool IsDataChanged = false;
-		public static bool IsDataChangedBk = false;
 		private static readonly string[] Suffixes = { "-HP", "-VP", "-HF", "-VF" };
 
 		public DrCableFDTable CableFDTable = new DrCableFDTable();
@@ -23,14 +20,6 @@ namespace com.solvetix.CapView.DB.Objects
 		public DbCableFDTable(DbDoubleList doubleList, string name) : base(name)
 		{
 			this.doubleList = doubleList;
-		}
-		public override SortedList GetList()
-		{
-			return List;
-		}
-		public override void SetList(SortedList list)
-		{
-			List = list;
 		}
 		public override object NewObject(object obj)
 		{
@@ -48,14 +37,6 @@ namespace com.solvetix.CapView.DB.Objects
 		{
 			get { return CableFDTable; }
 			set { CableFDTable = (DrCableFDTable)value; }
-		}
-		public override void SetIsDataChanged(bool flag)
-		{
-			DbHasName.SetIsDataChanged0(ref IsDataChanged, ref IsDataChangedBk, flag);
-		}
-		public override bool GetIsDataChanged()
-		{
-			return DbHasName.GetIsDataChanged0(IsDataChanged, IsDataChangedBk);
 		}
 		public override string[] GetDbColumnNames()
 		{

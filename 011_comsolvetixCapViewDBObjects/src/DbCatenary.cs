@@ -7,22 +7,10 @@ namespace com.solvetix.CapView.DB.Objects
     /// <summary>
     /// The Catenary table: the records of the project keyed by name in one list shared by all instances.
     /// </summary>
-    public class DbCatenary : DbEntityListHasName
+    public class DbCatenary : DbEntityListOf<DbCatenary>
     {
-        public static SortedList List = new SortedList();
-        public static bool IsDataChanged = false;
-        public static bool IsDataChangedBk = false;
-
         public DrCatenary Catenary = new DrCatenary();
 
-        public override SortedList GetList()
-        {
-            return List;
-        }
-        public override void SetList(SortedList list)
-        {
-            List = list;
-        }
         public override object NewObject(object obj)
         {
             return new DrCatenary((DrCatenary)obj);
@@ -39,14 +27,6 @@ namespace com.solvetix.CapView.DB.Objects
         {
             get { return Catenary; }
             set { Catenary = (DrCatenary)value; }
-        }
-        public override void SetIsDataChanged(bool flag)
-        {
-            DbHasName.SetIsDataChanged0(ref IsDataChanged, ref IsDataChangedBk, flag);
-        }
-        public override bool GetIsDataChanged()
-        {
-            return DbHasName.GetIsDataChanged0(IsDataChanged, IsDataChangedBk);
         }
         public override string[] GetDbColumnNames()
         {
@@ -99,37 +79,12 @@ namespace com.solvetix.CapView.DB.Objects
         }
         public static string isNodeUsedBy(string nodeName)
         {
-            foreach (DrCatenary e in List.GetValueList())
-            {
-                if (nodeName.Equals(e.Node1Beg)) return e.Name;
-                if (nodeName.Equals(e.Node2End)) return e.Name;
-            }
-            return null;
+            return DbHasName.NodeUsedBy<DrCatenary>(List, nodeName, e => new string[] { e.Node1Beg, e.Node2End });
         }
         public static bool ReplaceNameWith(string oldNodeName, string newNodeName, Undo undoProj)
         {
-            bool replaced = false;
-            foreach (DrCatenary e in List.GetValueList())
-            {
-                DrCatenary prev = null;
-                if (oldNodeName.Equals(e.Node1Beg))
-                {
-                    if (prev == null) prev = new DrCatenary(e);
-                    e.Node1Beg = newNodeName;
-                }
-                if (oldNodeName.Equals(e.Node2End))
-                {
-                    if (prev == null) prev = new DrCatenary(e);
-                    e.Node2End = newNodeName;
-                }
-                if (prev != null)
-                {
-                    replaced = true;
-                    if (undoProj != null) undoProj.Replace(prev);
-                }
-            }
-            if (replaced) IsDataChanged = true;
-            return replaced;
+            return DbHasName.ReplaceNodeName<DrCatenary>(List, oldNodeName, newNodeName, undoProj, ref IsDataChanged,
+                e => new DrCatenary(e), (e, map) => { e.Node1Beg = map(e.Node1Beg); e.Node2End = map(e.Node2End); });
         }
     }
 }

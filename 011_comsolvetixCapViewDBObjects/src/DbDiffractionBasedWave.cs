@@ -7,22 +7,10 @@ namespace com.solvetix.CapView.DB.Objects
     /// <summary>
     /// The DiffractionBasedWave table: the records of the project keyed by name in one list shared by all instances.
     /// </summary>
-    public class DbDiffractionBasedWave : DbEntityListHasName
+    public class DbDiffractionBasedWave : DbEntityListOf<DbDiffractionBasedWave>
     {
-        public static SortedList List = new SortedList();
-        public static bool IsDataChanged = false;
-        public static bool IsDataChangedBk = false;
-
         public DrDiffractionBasedWave DiffractionBasedWave1 = new DrDiffractionBasedWave();
 
-        public override SortedList GetList()
-        {
-            return List;
-        }
-        public override void SetList(SortedList list)
-        {
-            List = list;
-        }
         public override object NewObject(object obj)
         {
             return new DrDiffractionBasedWave((DrDiffractionBasedWave)obj);
@@ -39,14 +27,6 @@ namespace com.solvetix.CapView.DB.Objects
         {
             get { return DiffractionBasedWave1; }
             set { DiffractionBasedWave1 = (DrDiffractionBasedWave)value; }
-        }
-        public override void SetIsDataChanged(bool flag)
-        {
-            DbHasName.SetIsDataChanged0(ref IsDataChanged, ref IsDataChangedBk, flag);
-        }
-        public override bool GetIsDataChanged()
-        {
-            return DbHasName.GetIsDataChanged0(IsDataChanged, IsDataChangedBk);
         }
         public override string[] GetDbColumnNames()
         {
@@ -83,31 +63,12 @@ namespace com.solvetix.CapView.DB.Objects
         /// </summary>
         public static string isNodeUsedBy(string nodeName)
         {
-            foreach (DrDiffractionBasedWave e in List.GetValueList())
-            {
-                if (nodeName.Equals(e.NodeN)) return e.Name;
-            }
-            return null;
+            return DbHasName.NodeUsedBy<DrDiffractionBasedWave>(List, nodeName, e => new string[] { e.NodeN });
         }
         public static bool ReplaceNameWith(string oldNodeName, string newNodeName, Undo undoProj)
         {
-            bool replaced = false;
-            foreach (DrDiffractionBasedWave e in List.GetValueList())
-            {
-                DrDiffractionBasedWave prev = null;
-                if (oldNodeName.Equals(e.NodeN))
-                {
-                    if (prev == null) prev = new DrDiffractionBasedWave(e);
-                    e.NodeN = newNodeName;
-                }
-                if (prev != null)
-                {
-                    replaced = true;
-                    if (undoProj != null) undoProj.Replace(prev);
-                }
-            }
-            if (replaced) IsDataChanged = true;
-            return replaced;
+            return DbHasName.ReplaceNodeName<DrDiffractionBasedWave>(List, oldNodeName, newNodeName, undoProj, ref IsDataChanged,
+                e => new DrDiffractionBasedWave(e), (e, map) => { e.NodeN = map(e.NodeN); });
         }
     }
 }

@@ -8,22 +8,10 @@ namespace com.solvetix.CapView.DB.Objects
     /// <summary>
     /// The EQSlave table: the records of the project keyed by name in one list shared by all instances.
     /// </summary>
-    public class DbEQSlave : DbListHasName
+    public class DbEQSlave : DbListOf<DbEQSlave>
     {
-        public static SortedList List = new SortedList();
-        public static bool IsDataChanged = false;
-        public static bool IsDataChangedBk = false;
-
         public DrEQSlave EQSlave = new DrEQSlave();
 
-        public override SortedList GetList()
-        {
-            return List;
-        }
-        public override void SetList(SortedList list)
-        {
-            List = list;
-        }
         public override object NewObject(object obj)
         {
             return new DrEQSlave((DrEQSlave)obj);
@@ -40,14 +28,6 @@ namespace com.solvetix.CapView.DB.Objects
         {
             get { return EQSlave; }
             set { EQSlave = (DrEQSlave)value; }
-        }
-        public override void SetIsDataChanged(bool flag)
-        {
-            DbHasName.SetIsDataChanged0(ref IsDataChanged, ref IsDataChangedBk, flag);
-        }
-        public override bool GetIsDataChanged()
-        {
-            return DbHasName.GetIsDataChanged0(IsDataChanged, IsDataChangedBk);
         }
         public override string[] GetDbColumnNames()
         {
@@ -66,12 +46,7 @@ namespace com.solvetix.CapView.DB.Objects
         /// </summary>
         public static string isNodeUsedBy(string nodeName)
         {
-            foreach (DrEQSlave e in List.GetValueList())
-            {
-                if (nodeName.Equals(e.SlavedNodeName)) return e.Name;
-                if (nodeName.Equals(e.MasterNodeName)) return e.Name;
-            }
-            return null;
+            return DbHasName.NodeUsedBy<DrEQSlave>(List, nodeName, e => new string[] { e.SlavedNodeName, e.MasterNodeName });
         }
         #region Lookups
         /// <summary>
@@ -238,28 +213,8 @@ namespace com.solvetix.CapView.DB.Objects
 
         public static bool ReplaceNameWith(string oldNodeName, string newNodeName, Undo undoProj)
         {
-            bool replaced = false;
-            foreach (DrEQSlave e in List.GetValueList())
-            {
-                DrEQSlave prev = null;
-                if (oldNodeName.Equals(e.SlavedNodeName))
-                {
-                    if (prev == null) prev = new DrEQSlave(e);
-                    e.SlavedNodeName = newNodeName;
-                }
-                if (oldNodeName.Equals(e.MasterNodeName))
-                {
-                    if (prev == null) prev = new DrEQSlave(e);
-                    e.MasterNodeName = newNodeName;
-                }
-                if (prev != null)
-                {
-                    replaced = true;
-                    if (undoProj != null) undoProj.Replace(prev);
-                }
-            }
-            if (replaced) IsDataChanged = true;
-            return replaced;
+            return DbHasName.ReplaceNodeName<DrEQSlave>(List, oldNodeName, newNodeName, undoProj, ref IsDataChanged,
+                e => new DrEQSlave(e), (e, map) => { e.SlavedNodeName = map(e.SlavedNodeName); e.MasterNodeName = map(e.MasterNodeName); });
         }
     }
 }

@@ -7,22 +7,10 @@ namespace com.solvetix.CapView.DB.Objects
     /// <summary>
     /// The FroudeKrylovWave table: the records of the project keyed by name in one list shared by all instances.
     /// </summary>
-    public class DbFroudeKrylovWave : DbEntityListHasName
+    public class DbFroudeKrylovWave : DbEntityListOf<DbFroudeKrylovWave>
     {
-        public static SortedList List = new SortedList();
-        public static bool IsDataChanged = false;
-        public static bool IsDataChangedBk = false;
-
         public DrFroudeKrylovWave FroudeKrylovWave1 = new DrFroudeKrylovWave();
 
-        public override SortedList GetList()
-        {
-            return List;
-        }
-        public override void SetList(SortedList list)
-        {
-            List = list;
-        }
         public override object NewObject(object obj)
         {
             return new DrFroudeKrylovWave((DrFroudeKrylovWave)obj);
@@ -39,14 +27,6 @@ namespace com.solvetix.CapView.DB.Objects
         {
             get { return FroudeKrylovWave1; }
             set { FroudeKrylovWave1 = (DrFroudeKrylovWave)value; }
-        }
-        public override void SetIsDataChanged(bool flag)
-        {
-            DbHasName.SetIsDataChanged0(ref IsDataChanged, ref IsDataChangedBk, flag);
-        }
-        public override bool GetIsDataChanged()
-        {
-            return DbHasName.GetIsDataChanged0(IsDataChanged, IsDataChangedBk);
         }
         public override string[] GetDbColumnNames()
         {
@@ -94,31 +74,12 @@ namespace com.solvetix.CapView.DB.Objects
         /// </summary>
         public static string isNodeUsedBy(string nodeName)
         {
-            foreach (DrFroudeKrylovWave e in List.GetValueList())
-            {
-                if (nodeName.Equals(e.NodeN)) return e.Name;
-            }
-            return null;
+            return DbHasName.NodeUsedBy<DrFroudeKrylovWave>(List, nodeName, e => new string[] { e.NodeN });
         }
         public static bool ReplaceNameWith(string oldNodeName, string newNodeName, Undo undoProj)
         {
-            bool replaced = false;
-            foreach (DrFroudeKrylovWave e in List.GetValueList())
-            {
-                DrFroudeKrylovWave prev = null;
-                if (oldNodeName.Equals(e.NodeN))
-                {
-                    if (prev == null) prev = new DrFroudeKrylovWave(e);
-                    e.NodeN = newNodeName;
-                }
-                if (prev != null)
-                {
-                    replaced = true;
-                    if (undoProj != null) undoProj.Replace(prev);
-                }
-            }
-            if (replaced) IsDataChanged = true;
-            return replaced;
+            return DbHasName.ReplaceNodeName<DrFroudeKrylovWave>(List, oldNodeName, newNodeName, undoProj, ref IsDataChanged,
+                e => new DrFroudeKrylovWave(e), (e, map) => { e.NodeN = map(e.NodeN); });
         }
     }
 }

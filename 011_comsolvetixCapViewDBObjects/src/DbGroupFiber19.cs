@@ -7,22 +7,10 @@ namespace com.solvetix.CapView.DB.Objects
     /// <summary>
     /// The GroupFiber19 table: the records of the project keyed by name in one list shared by all instances.
     /// </summary>
-    public class DbGroupFiber19 : DbListHasName
+    public class DbGroupFiber19 : DbListOf<DbGroupFiber19>
     {
-        public static SortedList List = new SortedList();
-        public static bool IsDataChanged = false;
-        public static bool IsDataChangedBk = false;
-
         public DrGroupFiber19 GroupFiber19 = new DrGroupFiber19();
 
-        public override SortedList GetList()
-        {
-            return List;
-        }
-        public override void SetList(SortedList list)
-        {
-            List = list;
-        }
         public override object NewObject(object obj)
         {
             return new DrGroupFiber19((DrGroupFiber19)obj);
@@ -39,14 +27,6 @@ namespace com.solvetix.CapView.DB.Objects
         {
             get { return GroupFiber19; }
             set { GroupFiber19 = (DrGroupFiber19)value; }
-        }
-        public override void SetIsDataChanged(bool flag)
-        {
-            DbHasName.SetIsDataChanged0(ref IsDataChanged, ref IsDataChangedBk, flag);
-        }
-        public override bool GetIsDataChanged()
-        {
-            return DbHasName.GetIsDataChanged0(IsDataChanged, IsDataChangedBk);
         }
         public override string[] GetDbColumnNames()
         {

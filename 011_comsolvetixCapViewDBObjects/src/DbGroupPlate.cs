@@ -7,22 +7,10 @@ namespace com.solvetix.CapView.DB.Objects
     /// <summary>
     /// The GroupPlate table: the records of the project keyed by name in one list shared by all instances.
     /// </summary>
-    public class DbGroupPlate : DbListHasName
+    public class DbGroupPlate : DbListOf<DbGroupPlate>
     {
-        public static SortedList List = new SortedList();
-        public static bool IsDataChanged = false;
-        public static bool IsDataChangedBk = false;
-
         public DrGroupPlate GroupPlate = new DrGroupPlate();
 
-        public override SortedList GetList()
-        {
-            return List;
-        }
-        public override void SetList(SortedList list)
-        {
-            List = list;
-        }
         public override object NewObject(object obj)
         {
             return new DrGroupPlate((DrGroupPlate)obj);
@@ -39,14 +27,6 @@ namespace com.solvetix.CapView.DB.Objects
         {
             get { return GroupPlate; }
             set { GroupPlate = (DrGroupPlate)value; }
-        }
-        public override void SetIsDataChanged(bool flag)
-        {
-            DbHasName.SetIsDataChanged0(ref IsDataChanged, ref IsDataChangedBk, flag);
-        }
-        public override bool GetIsDataChanged()
-        {
-            return DbHasName.GetIsDataChanged0(IsDataChanged, IsDataChangedBk);
         }
         public override string[] GetDbColumnNames()
         {

@@ -508,5 +508,51 @@ namespace com.solvetix.CapView.DB.Objects
 			return true;
 		}
 		#endregion
+
+		#region Node names kept in records
+		/// <summary>
+		/// The name of the first record of the list with nodeName in one of the node fields that
+		/// nodes gives, or null.
+		/// </summary>
+		public static string NodeUsedBy<T>(SortedList list, string nodeName, Func<T, string[]> nodes) where T : HasName
+		{
+			foreach (T e in list.GetValueList())
+			{
+				foreach (string n in nodes(e))
+				{
+					if (nodeName.Equals(n)) return e.Name;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Renames the node in the records of the list: rename sets each node field of a record to
+		/// what the map given makes of it. Each record changed goes to undoProj as it was, and sets
+		/// isDataChanged. True when any record changed.
+		/// </summary>
+		public static bool ReplaceNodeName<T>(SortedList list, string oldNodeName, string newNodeName, Undo undoProj,
+			ref bool isDataChanged, Func<T, T> copy, Action<T, Func<string, string>> rename) where T : class
+		{
+			bool replaced = false;
+			foreach (T e in list.GetValueList())
+			{
+				T prev = null;
+				rename(e, n =>
+				{
+					if (!oldNodeName.Equals(n)) return n;
+					if (prev == null) prev = copy(e);
+					return newNodeName;
+				});
+				if (prev != null)
+				{
+					replaced = true;
+					if (undoProj != null) undoProj.Replace(prev);
+				}
+			}
+			if (replaced) isDataChanged = true;
+			return replaced;
+		}
+		#endregion
 	}
 }

@@ -7,22 +7,10 @@ namespace com.solvetix.CapView.DB.Objects
     /// <summary>
     /// The NodalForce table: the records of the project keyed by name in one list shared by all instances.
     /// </summary>
-    public class DbNodalForce : DbEntityListHasName
+    public class DbNodalForce : DbEntityListOf<DbNodalForce>
     {
-        public static SortedList List = new SortedList();
-        public static bool IsDataChanged = false;
-        public static bool IsDataChangedBk = false;
-
         public DrNodalForce NodalForce = new DrNodalForce();
 
-        public override SortedList GetList()
-        {
-            return List;
-        }
-        public override void SetList(SortedList list)
-        {
-            List = list;
-        }
         public override object NewObject(object obj)
         {
             return new DrNodalForce((DrNodalForce)obj);
@@ -39,14 +27,6 @@ namespace com.solvetix.CapView.DB.Objects
         {
             get { return NodalForce; }
             set { NodalForce = (DrNodalForce)value; }
-        }
-        public override void SetIsDataChanged(bool flag)
-        {
-            DbHasName.SetIsDataChanged0(ref IsDataChanged, ref IsDataChangedBk, flag);
-        }
-        public override bool GetIsDataChanged()
-        {
-            return DbHasName.GetIsDataChanged0(IsDataChanged, IsDataChangedBk);
         }
         public override string[] GetDbColumnNames()
         {
@@ -116,31 +96,12 @@ namespace com.solvetix.CapView.DB.Objects
         /// </summary>
         public static string isNodeUsedBy(string nodeName)
         {
-            foreach (DrNodalForce e in List.GetValueList())
-            {
-                if (nodeName.Equals(e.Node)) return e.Name;
-            }
-            return null;
+            return DbHasName.NodeUsedBy<DrNodalForce>(List, nodeName, e => new string[] { e.Node });
         }
         public static bool ReplaceNameWith(string oldNodeName, string newNodeName, Undo undoProj)
         {
-            bool replaced = false;
-            foreach (DrNodalForce e in List.GetValueList())
-            {
-                DrNodalForce prev = null;
-                if (oldNodeName.Equals(e.Node))
-                {
-                    if (prev == null) prev = new DrNodalForce(e);
-                    e.Node = newNodeName;
-                }
-                if (prev != null)
-                {
-                    replaced = true;
-                    if (undoProj != null) undoProj.Replace(prev);
-                }
-            }
-            if (replaced) IsDataChanged = true;
-            return replaced;
+            return DbHasName.ReplaceNodeName<DrNodalForce>(List, oldNodeName, newNodeName, undoProj, ref IsDataChanged,
+                e => new DrNodalForce(e), (e, map) => { e.Node = map(e.Node); });
         }
 
         public static DrNodalForce GetNodalForce(string name)

@@ -7,22 +7,10 @@ namespace com.solvetix.CapView.DB.Objects
     /// <summary>
     /// The NodalTemperature table: the records of the project keyed by name in one list shared by all instances.
     /// </summary>
-    public class DbNodalTemperature : DbEntityListHasName
+    public class DbNodalTemperature : DbEntityListOf<DbNodalTemperature>
     {
-        public static SortedList List = new SortedList();
-        public static bool IsDataChanged = false;
-        public static bool IsDataChangedBk = false;
-
         public DrNodalTemperature NodalTemp = new DrNodalTemperature();
 
-        public override SortedList GetList()
-        {
-            return List;
-        }
-        public override void SetList(SortedList list)
-        {
-            List = list;
-        }
         public override object NewObject(object obj)
         {
             return new DrNodalTemperature((DrNodalTemperature)obj);
@@ -39,14 +27,6 @@ namespace com.solvetix.CapView.DB.Objects
         {
             get { return NodalTemp; }
             set { NodalTemp = (DrNodalTemperature)value; }
-        }
-        public override void SetIsDataChanged(bool flag)
-        {
-            DbHasName.SetIsDataChanged0(ref IsDataChanged, ref IsDataChangedBk, flag);
-        }
-        public override bool GetIsDataChanged()
-        {
-            return DbHasName.GetIsDataChanged0(IsDataChanged, IsDataChangedBk);
         }
         public override string[] GetDbColumnNames()
         {
@@ -91,31 +71,12 @@ namespace com.solvetix.CapView.DB.Objects
         /// </summary>
         public static string isNodeUsedBy(string nodeName)
         {
-            foreach (DrNodalTemperature e in List.GetValueList())
-            {
-                if (nodeName.Equals(e.Node)) return e.Name;
-            }
-            return null;
+            return DbHasName.NodeUsedBy<DrNodalTemperature>(List, nodeName, e => new string[] { e.Node });
         }
         public static bool ReplaceNameWith(string oldNodeName, string newNodeName, Undo undoProj)
         {
-            bool replaced = false;
-            foreach (DrNodalTemperature e in List.GetValueList())
-            {
-                DrNodalTemperature prev = null;
-                if (oldNodeName.Equals(e.Node))
-                {
-                    if (prev == null) prev = new DrNodalTemperature(e);
-                    e.Node = newNodeName;
-                }
-                if (prev != null)
-                {
-                    replaced = true;
-                    if (undoProj != null) undoProj.Replace(prev);
-                }
-            }
-            if (replaced) IsDataChanged = true;
-            return replaced;
+            return DbHasName.ReplaceNodeName<DrNodalTemperature>(List, oldNodeName, newNodeName, undoProj, ref IsDataChanged,
+                e => new DrNodalTemperature(e), (e, map) => { e.Node = map(e.Node); });
         }
     }
 }

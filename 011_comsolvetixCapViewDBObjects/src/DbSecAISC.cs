@@ -73,25 +73,13 @@ namespace com.solvetix.CapView.DB.Objects
 	/// <summary>
 	/// The AISC sections of the project.
 	/// </summary>
-	public class DbSecAISCProj : DbListHasName
+	public class DbSecAISCProj : DbListOf<DbSecAISCProj>
 	{
-		public static SortedList List = new SortedList();
-		public static bool IsDataChanged = false;
-		public static bool IsDataChangedBk = false;
-
 		public DrSecAISC SecAISC1 = new DrSecAISC();
 
 		public DbSecAISCProj() { }
 		public DbSecAISCProj(string name) : base(name) { }
 
-		public override SortedList GetList()
-		{
-			return List;
-		}
-		public override void SetList(SortedList list)
-		{
-			List = list;
-		}
 		public override object NewObject(object obj)
 		{
 			return new DrSecAISC((SecAISC)obj);
@@ -108,14 +96,6 @@ namespace com.solvetix.CapView.DB.Objects
 		{
 			get { return SecAISC1; }
 			set { SecAISC1 = (DrSecAISC)value; }
-		}
-		public override void SetIsDataChanged(bool flag)
-		{
-			DbHasName.SetIsDataChanged0(ref IsDataChanged, ref IsDataChangedBk, flag);
-		}
-		public override bool GetIsDataChanged()
-		{
-			return DbHasName.GetIsDataChanged0(IsDataChanged, IsDataChangedBk);
 		}
 		public override string[] GetDbColumnNames()
 		{

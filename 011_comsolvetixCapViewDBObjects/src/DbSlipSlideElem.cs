@@ -7,22 +7,10 @@ namespace com.solvetix.CapView.DB.Objects
     /// <summary>
     /// The SlipSlideElem table: the records of the project keyed by name in one list shared by all instances.
     /// </summary>
-    public class DbSlipSlideElem : DbEntityListHasName
+    public class DbSlipSlideElem : DbEntityListOf<DbSlipSlideElem>
     {
-        public static SortedList List = new SortedList();
-        public static bool IsDataChanged = false;
-        public static bool IsDataChangedBk = false;
-
         public DrSlipSlideElem DrSlipSlideElem1 = new DrSlipSlideElem();
 
-        public override SortedList GetList()
-        {
-            return List;
-        }
-        public override void SetList(SortedList list)
-        {
-            List = list;
-        }
         public override object NewObject(object obj)
         {
             return new DrSlipSlideElem((DrSlipSlideElem)obj);
@@ -39,14 +27,6 @@ namespace com.solvetix.CapView.DB.Objects
         {
             get { return DrSlipSlideElem1; }
             set { DrSlipSlideElem1 = (DrSlipSlideElem)value; }
-        }
-        public override void SetIsDataChanged(bool flag)
-        {
-            DbHasName.SetIsDataChanged0(ref IsDataChanged, ref IsDataChangedBk, flag);
-        }
-        public override bool GetIsDataChanged()
-        {
-            return DbHasName.GetIsDataChanged0(IsDataChanged, IsDataChangedBk);
         }
         public override string[] GetDbColumnNames()
         {
@@ -83,31 +63,12 @@ namespace com.solvetix.CapView.DB.Objects
         /// </summary>
         public static string isNodeUsedBy(string nodeName)
         {
-            foreach (DrSlipSlideElem e in List.GetValueList())
-            {
-                if (nodeName.Equals(e.SlipNode)) return e.Name;
-            }
-            return null;
+            return DbHasName.NodeUsedBy<DrSlipSlideElem>(List, nodeName, e => new string[] { e.SlipNode });
         }
         public static bool ReplaceNameWith(string oldNodeName, string newNodeName, Undo undoProj)
         {
-            bool replaced = false;
-            foreach (DrSlipSlideElem e in List.GetValueList())
-            {
-                DrSlipSlideElem prev = null;
-                if (oldNodeName.Equals(e.SlipNode))
-                {
-                    if (prev == null) prev = new DrSlipSlideElem(e);
-                    e.SlipNode = newNodeName;
-                }
-                if (prev != null)
-                {
-                    replaced = true;
-                    if (undoProj != null) undoProj.Replace(prev);
-                }
-            }
-            if (replaced) IsDataChanged = true;
-            return replaced;
+            return DbHasName.ReplaceNodeName<DrSlipSlideElem>(List, oldNodeName, newNodeName, undoProj, ref IsDataChanged,
+                e => new DrSlipSlideElem(e), (e, map) => { e.SlipNode = map(e.SlipNode); });
         }
     }
 }

@@ -81,10 +81,6 @@ namespace com.solvetix.CapView.DB.Objects
         {
             return DrRecord.EqualRows(this, hn);
         }
-        public new void SetDefaults()
-        {
-            base.SetDefaults();
-        }
         #endregion
     }
 }

@@ -83,10 +83,6 @@ namespace com.solvetix.CapView.DB.Objects
         {
             return DrRecord.EqualRows(this, hn);
         }
-        public new void SetDefaults()
-        {
-            base.SetDefaults();
-        }
         #endregion
 
         #region Drawing

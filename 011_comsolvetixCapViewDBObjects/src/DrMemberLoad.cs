@@ -77,10 +77,6 @@ namespace com.solvetix.CapView.DB.Objects
         {
             return DrRecord.EqualRows(this, hn);
         }
-        public new void SetDefaults()
-        {
-            base.SetDefaults();
-        }
 
         /// <summary>
         /// Member forces (local axes) at distance x from end I of a member of the given length

@@ -119,10 +119,6 @@ namespace com.solvetix.CapView.DB.Objects
         {
             return DrRecord.EqualRows(this, hn);
         }
-        public new void SetDefaults()
-        {
-            base.SetDefaults();
-        }
         #endregion
 
         private void SetRotationValues(DrRecord.Reader r)

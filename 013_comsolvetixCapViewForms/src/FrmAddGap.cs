@@ -1,10 +1,8 @@
-using System;
 using System.Windows.Forms;
 
 using com.solvetix.UtilG;
 
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.Objects;
 
 namespace com.solvetix.CapView.Forms
 {
@@ -13,7 +11,7 @@ namespace com.solvetix.CapView.Forms
 	/// picked first, and the moving boundary node (M). Each Add is one undo step and moves on to
 	/// the next free element name; the entries are kept for the next dialog.
 	/// </summary>
-	public class FrmAddGap : FrmAdd
+	public class FrmAddGap : FrmAddElement
 	{
 		private static string groupName = "gap";
 		private static string memName = "1";
@@ -22,36 +20,23 @@ namespace com.solvetix.CapView.Forms
 		private static string angle = "0.0";
 		private static bool printResult = true;
 
-		private DbGroup dbGroup = new DbGroup();
-		private ComboBox cmbGroup, cmbMaterial, cmbContactPlane;
-		private TextBox txtName, txtAngle;
+		private ComboBox cmbMaterial, cmbContactPlane;
+		private TextBox txtAngle;
 		private CheckBox chkPrint;
 
-		public FrmAddGap(IAddAction parent) : base(parent)
+		public FrmAddGap(IAddAction parent) : base(parent, "Add Gap Friction Elements", memName, DbScreen.GapElem, ElementTypes.GAP)
 		{
-			Text = "Add Gap Friction Elements";
-			FormBorderStyle = FormBorderStyle.FixedToolWindow;
-			int y = 10;
-			cmbGroup = FormRows.Add(this, "Group", new ComboBox(), ref y);
-			txtName = FormRows.Add(this, "Element Name", FormRows.Text(memName), ref y);
 			cmbMaterial = FormRows.Add(this, "Gap Material", FormRows.List(), ref y);
 			cmbContactPlane = FormRows.Add(this, "Contact Plane", FormRows.List(), ref y);
 			txtAngle = FormRows.Add(this, "Stiffness Formulation Angle (rad)", FormRows.Text(angle), ref y);
 			chkPrint = FormRows.Add(this, "Print Result", new CheckBox(), ref y);
-			FormRows.Note(this, "Instructions: select the structure node (N), then the moving boundary node (M), and click Add. Undo removes the last added element.", 3, ref y);
-			FormRows.Button(this, "Add", 10, y, delegate { Add(); });
-			FormRows.Button(this, "Undo", 95, y, delegate { Undo(); });
-			CancelButton = FormRows.Button(this, "Done", 180, y, delegate { Close(); });
-			ClientSize = new System.Drawing.Size(350, y + 33);
+			EndRows("Instructions: select the structure node (N), then the moving boundary node (M), and click Add. Undo removes the last added element.", groupName, memName);
 
-			dbGroup.PopulateCombo(cmbGroup, ElementTypes.GAP);
-			cmbGroup.Text = groupName;
 			DbScreen.GapMaterial1.PopulateCombo(cmbMaterial);
 			DbScreen.GapContactPln.PopulateCombo(cmbContactPlane);
 			SelectIfListed(cmbMaterial, matName);
 			SelectIfListed(cmbContactPlane, planeName);
 			chkPrint.Checked = printResult;
-			txtName.Text = DbScreen.GapElem.GetNewMemberName(GroupBase.AddDashIfNot(groupName), memName);
 		}
 
 		private static void SelectIfListed(ComboBox cmb, string name)
@@ -69,11 +54,9 @@ namespace com.solvetix.CapView.Forms
 				MessageBox.Show("To add a gap element, the last two selected objects must be two nodes: the structure node first, then the moving boundary node.", "Object Selection Error");
 				return;
 			}
-			string grpName = GroupBase.AddDashIfNot(cmbGroup.Text.Trim());
-			string name = txtName.Text.Trim();
-			if (grpName.Length <= 1 || name.Length == 0)
+			string grpName, name;
+			if (!ReadNames(out grpName, out name))
 			{
-				MessageBox.Show("Please specify a group name and an element name first.");
 				return;
 			}
 			if (cmbMaterial.Text.Length == 0 || cmbContactPlane.Text.Length == 0)
@@ -97,15 +80,9 @@ namespace com.solvetix.CapView.Forms
 			gap.Tola = tola;
 			gap.PrintOutput = chkPrint.Checked;
 
-			// The group is created in the same undo step as the element.
-			undo.InitializeCurrentList("Add Gap Element " + gap.Name);
-			undo.AddOriginalName(name);
-			bool added = dbGroup.CreateNewGroupIfNotExist(grpName, ElementTypes.GAP, true)
-				&& DbScreen.GapElem.Add(gap);
-			undo.AddToUndoList();
-			if (!added)
+			string next = AddElement(gap, "Gap", grpName, name);
+			if (next == null)
 			{
-				MessageBox.Show("Fail to create a new gap element named " + gap.Name + ". Please check whether an element with this name exists already.", "Input Data Error!");
 				return;
 			}
 			groupName = cmbGroup.Text.Trim();
@@ -113,22 +90,7 @@ namespace com.solvetix.CapView.Forms
 			planeName = cmbContactPlane.Text;
 			angle = txtAngle.Text;
 			printResult = chkPrint.Checked;
-			memName = DbScreen.GapElem.GetNextMemberName(grpName, name);
-			txtName.Text = memName;
-			DbScreen.NewDraw();
-		}
-
-		/// <summary>
-		/// The name given back is the one the undone element had, so it is offered again.
-		/// </summary>
-		public override void Undo()
-		{
-			if (undo.Apply(false))
-			{
-				string aName = (string)undo.GetOriginalName();
-				if (aName != null) txtName.Text = aName;
-				DbScreen.NewDraw();
-			}
+			memName = next;
 		}
 	}
 }

@@ -5,7 +5,6 @@ using com.solvetix.Objects;
 using com.solvetix.UtilG;
 
 using com.solvetix.CapView.DB.Objects;
-using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Util;
 
 namespace com.solvetix.CapView.Forms
@@ -16,7 +15,7 @@ namespace com.solvetix.CapView.Forms
 	/// its width B the side 1-4, and its angle from X that of the side 1-2 in plan. Each Add is
 	/// one undo step and moves on to the next free element name.
 	/// </summary>
-	public class FrmAddWaveInDeck : FrmAdd
+	public class FrmAddWaveInDeck : FrmAddElement
 	{
 		private static string groupName = "wid";
 		private static string memName = "1";
@@ -24,32 +23,18 @@ namespace com.solvetix.CapView.Forms
 		private static int outputCode = 0;
 
 		private UnitSystem unit = new UnitSystem(GS.GetString(CapPropList.UNIT_SYSTEM));
-		private DbGroup dbGroup = new DbGroup();
-		private ComboBox cmbGroup, cmbOutput;
-		private TextBox txtName, txtNX, txtNY, txtHeight, txtPhi;
+		private ComboBox cmbOutput;
+		private TextBox txtNX, txtNY, txtHeight, txtPhi;
 
-		public FrmAddWaveInDeck(IAddAction parent) : base(parent)
+		public FrmAddWaveInDeck(IAddAction parent) : base(parent, "Add Wave-In-Deck Elements", memName, DbScreen.WaveInDeckE, ElementTypes.WAVE_IN_DECK)
 		{
-			Text = "Add Wave-In-Deck Elements";
-			FormBorderStyle = FormBorderStyle.FixedToolWindow;
-			int y = 10;
-			cmbGroup = FormRows.Add(this, "Group", new ComboBox(), ref y);
-			txtName = FormRows.Add(this, "Element Name", FormRows.Text(memName), ref y);
 			txtNX = FormRows.Add(this, "Divisions along Length A", FormRows.Text(nx), ref y);
 			txtNY = FormRows.Add(this, "Divisions along Width B", FormRows.Text(ny), ref y);
 			txtHeight = FormRows.Add(this, "Deck Height (" + unit.GetLengthUnit() + ")", FormRows.Text(height), ref y);
 			txtPhi = FormRows.Add(this, "Angle Phi (deg)", FormRows.Text(phi), ref y);
 			cmbOutput = FormRows.Add(this, "Result Output", FormRows.List("No Output", "Print Results in SSModel.out"), ref y);
-			FormRows.Note(this, "Instructions: select the four corner nodes of the deck area in order, then click Add. Undo removes the last added element.", 3, ref y);
-			FormRows.Button(this, "Add", 10, y, delegate { Add(); });
-			FormRows.Button(this, "Undo", 95, y, delegate { Undo(); });
-			CancelButton = FormRows.Button(this, "Done", 180, y, delegate { Close(); });
-			ClientSize = new System.Drawing.Size(350, y + 33);
-
-			dbGroup.PopulateCombo(cmbGroup, ElementTypes.WAVE_IN_DECK);
-			cmbGroup.Text = groupName;
+			EndRows("Instructions: select the four corner nodes of the deck area in order, then click Add. Undo removes the last added element.", groupName, memName);
 			cmbOutput.SelectedIndex = outputCode;
-			txtName.Text = DbScreen.WaveInDeckE.GetNewMemberName(GroupBase.AddDashIfNot(groupName), memName);
 		}
 
 		public override void Add()
@@ -65,11 +50,9 @@ namespace com.solvetix.CapView.Forms
 					return;
 				}
 			}
-			string grpName = GroupBase.AddDashIfNot(cmbGroup.Text.Trim());
-			string name = txtName.Text.Trim();
-			if (grpName.Length <= 1 || name.Length == 0)
+			string grpName, name;
+			if (!ReadNames(out grpName, out name))
 			{
-				MessageBox.Show("Please specify a group name and an element name first.");
 				return;
 			}
 
@@ -101,14 +84,9 @@ namespace com.solvetix.CapView.Forms
 			wid.WidthB = corners[0].PointT.GetDistanceTo(corners[3].PointT);
 			wid.ThetaInDegFromX = Math.Atan2(sideA.Y, sideA.X) * 180.0 / Math.PI;
 
-			undo.InitializeCurrentList("Add Wave-In-Deck Element " + wid.Name);
-			undo.AddOriginalName(name);
-			bool added = dbGroup.CreateNewGroupIfNotExist(grpName, ElementTypes.WAVE_IN_DECK, true)
-				&& DbScreen.WaveInDeckE.Add(wid);
-			undo.AddToUndoList();
-			if (!added)
+			string next = AddElement(wid, "Wave-In-Deck", grpName, name);
+			if (next == null)
 			{
-				MessageBox.Show("Fail to create a new wave-in-deck element named " + wid.Name + ". Please check whether an element with this name exists already.", "Input Data Error!");
 				return;
 			}
 			groupName = cmbGroup.Text.Trim();
@@ -117,19 +95,7 @@ namespace com.solvetix.CapView.Forms
 			height = txtHeight.Text;
 			phi = txtPhi.Text;
 			outputCode = cmbOutput.SelectedIndex;
-			memName = DbScreen.WaveInDeckE.GetNextMemberName(grpName, name);
-			txtName.Text = memName;
-			DbScreen.NewDraw();
-		}
-
-		public override void Undo()
-		{
-			if (undo.Apply(false))
-			{
-				string aName = (string)undo.GetOriginalName();
-				if (aName != null) txtName.Text = aName;
-				DbScreen.NewDraw();
-			}
+			memName = next;
 		}
 	}
 }

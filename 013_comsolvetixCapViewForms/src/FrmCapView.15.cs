@@ -566,7 +566,7 @@ namespace com.solvetix.CapView.Forms
 		/// schema upgrade fails, leaving the folder and copied files behind, or 1 once the project
 		/// is open.
 		/// </summary>
-		private int ProcessAfterImportCheck(string modelFolderName)
+		internal static int ProcessAfterImportCheck(string modelFolderName)
 		{
 			Directory.CreateDirectory(modelFolderName + "");
 			GS.Cache.Put(com.solvetix.CapView.Util.CapPropList.PROJECT_LOCATION, modelFolderName);

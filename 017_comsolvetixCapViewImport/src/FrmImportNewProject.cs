@@ -2,7 +2,6 @@ using System.IO;
 using System.Windows.Forms;
 
 using com.solvetix.UtilG;
-using com.solvetix.CapView.Util;
 using com.solvetix.CapView.DB.Objects;
 
 namespace com.solvetix.CapView.Import
@@ -36,21 +35,10 @@ namespace com.solvetix.CapView.Import
 				MessageBox.Show("Project folder " + folder + " exists already. Remove or rename it before this import.", "Import Error");
 				return false;
 			}
-			Directory.CreateDirectory(folder);
-			GS.Cache.Put(CapPropList.PROJECT_LOCATION, folder);
-			GS.ProjProp.Initialization(folder + "\\CapViewProj.cfg");
-			FileUtil.CopyDirectory(ProgramUtil.GetBlankDbDirectory(), folder);
-			// Read again: the copy can bring in a CapViewProj.cfg from the blank database.
-			GS.ProjProp.Initialization(folder + "\\CapViewProj.cfg");
-			UpdateDb db = new UpdateDb();
-			if (!db.SchemaUpgrade(false, true))
+			if (com.solvetix.CapView.Forms.FrmCapView.ProcessAfterImportCheck(folder) == 0)
 			{
-				MessageBox.Show("Fail to upgrade CAP database.");
 				return false;
 			}
-			DbStatic.OpenProject();
-			db.DataUpgrade();
-
 			ImportModel(fileName);
 
 			DbHasName.TurnOffAutoBackup();
