@@ -33,8 +33,8 @@ namespace com.solvetix.CapView.Util
 
 		public static string GetExampleSourceDirectory()
 		{
-			string exePath = Application.ExecutablePath;
-			return exePath.Substring(0, exePath.LastIndexOf("\\")) + ExampleSourceDirectory ;
+			// The program folder as ProgramPath finds it: the path may be separated by "/" as well.
+			return FileUtil.GetParentDirectory(Application.ExecutablePath) + ExampleSourceDirectory ;
 		}
 
 		public static TimeKey UserTimeKey = null;

@@ -25,23 +25,7 @@ namespace Tests
     /// </summary>
     static string NewCantileverProject(int elementType)
     {
-      // A new project opened as the main window does (the drawing and user AISC table first).
-      string project = TestUtil.NewFolder();
-      GS.ProjProp.Put(CapPropList.PROJECT_LOCATION, project);
-      Db.DbOption = 1;
-      DbScreen.AiscUser = new DbSecAISC(null, TestUtil.NewFolder());
-      DbScreen.MainPic = new PictureBox();
-      DbScreen.MainPic.Image = new System.Drawing.Bitmap(200, 100);
-      DbScreen.OpenProject();
-      DbScreen.NewDxDraw1(project, new Form());
-      // A project without cap.mdb, as opening one finds it.
-      Db.CapMdbActive = false;
-      DbNode.List.Clear();
-      DbGenericMember.List.Clear();
-      DbGenericMaterial.List.Clear();
-      DbGroup.List.Clear();
-      DbNodalForceCase.List.Clear();
-      DbNodalForce.List.Clear();
+      string project = TestProject.Open();
 
       DrNode n1 = new DrNode();
       n1.Name = "N1";

@@ -1,0 +1,230 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using com.solvetix.CapView.DB.Objects;
+using com.solvetix.CapView.Forms;
+using com.solvetix.CapView.Import;
+using com.solvetix.CapView.Objects;
+using com.solvetix.Objects;
+using com.solvetix.CapView.Util;
+using com.solvetix.UtilG;
+using Xunit;
+
+namespace Tests
+{
+  /// <summary>
+  /// The main window's own menu handlers, behind the licence check: the form is made and never
+  /// shown, so its Load (and the check) does not run; what Load sets is set here.
+  /// </summary>
+  public class MenuTests
+  {
+    [Fact]
+    public void SaveAsCopiesTheFrameThenStopsAtTheLicenceGate()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      string target = TestUtil.NewFolder();
+      using (Timer dialogs = new Timer { Interval = 200 })
+      {
+        // fills the Save As dialog (name Frame_Copy) and presses OK; closes any other box
+        dialogs.Tick += (s, e) =>
+        {
+          foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+          {
+            if (f is FrmProjectSaveAs)
+            {
+              ((TextBox)typeof(FrmBuildNewProject).GetField("txtLocation", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Text = target;
+              f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            }
+            else if (f != main) f.Close();
+          }
+        };
+        dialogs.Start();
+        // After the copy the handler closes (saves) the old project, which needs the licence
+        // holder that only the check makes.
+        TargetInvocationException stop = Assert.Throws<TargetInvocationException>(() => MenuTestUtil.Call(main, "mniSaveAs_Click", null, EventArgs.Empty));
+        Assert.Contains("LicHolderIsValid", stop.InnerException.StackTrace);
+      }
+      string copy = Path.Combine(target, "Frame_Copy");
+      Assert.EndsWith("Frame_Copy", GS.GetString(CapPropList.PROJECT_LOCATION));
+      string[] nodes = File.ReadAllLines(Path.Combine(copy, "capDB", "Node.csv")).Where(l => l.Trim().Length > 0).ToArray();
+      Assert.Equal(6, nodes.Length - 1);
+      Assert.True(File.Exists(Path.Combine(copy, "capDB", "GenericMember.csv")));
+      main.Dispose();
+    }
+
+    [Fact]
+    public void AddNodeAndAddMemberMenusJoinTheNewNodeToTheFrame()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      string shown = "";
+      using (Timer boxes = new Timer { Interval = 200 })
+      {
+        // message boxes (the library's own forms) are closed and their text kept
+        boxes.Tick += (s, e) =>
+        {
+          foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Namespace == "System.Windows.Forms").ToArray())
+          {
+            string text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            // the user agrees to make the new group
+            if (text.StartsWith("The group, TOP-,")) f.Controls.OfType<Button>().First(b => b.Text.Contains("Yes")).PerformClick();
+            else { shown += text + "\n"; f.Close(); }
+          }
+        };
+        boxes.Start();
+        MenuTestUtil.Call(main, "mniAddNode_Click", null, EventArgs.Empty);
+        FrmAddNode addNode = MenuTestUtil.Field<FrmAddNode>(main, "frmAddNode1");
+        DataGridView grid = addNode.Controls.OfType<DataGridView>().First();
+        // the grid takes the length unit of the project's unit system (Kip, Inch); nodes keep feet
+        Assert.Equal("Inch (in)", grid.Rows[0].Cells[1].Value);
+        grid.Rows[1].Cells[1].Value = "7";
+        grid.Rows[2].Cells[1].Value = "120";
+        grid.Rows[4].Cells[1].Value = "30";
+        Assert.True((bool)typeof(FrmAddNode).GetMethod("Apply", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(addNode, null));
+        Assert.Equal(10, DbNode.GetNode("7").PointT.X, 9);
+        Assert.Equal(2.5, DbNode.GetNode("7").PointT.Z, 9);
+        addNode.Close();
+
+        // a tube member from the first picked node to the second
+        DbScreen.LatestSelected.Add(DbNode.GetNode("7"));
+        DbScreen.LatestSelected.Add(DbNode.GetNode("4"));
+        MenuTestUtil.Call(main, "mniAddMember_Click", null, EventArgs.Empty);
+        FrmAddMember addMember = MenuTestUtil.Field<FrmAddMember>(main, "frmAdd");
+        MenuTestUtil.Field<ComboBox>(addMember, "cmbGroup").Text = "TOP";
+        MenuTestUtil.Field<TextBox>(addMember, "txtMemberName").Text = "1";
+        // in inches too, the project's unit: 24 in is 2 ft
+        MenuTestUtil.Field<TextBox>(addMember, "txtOutsideDiameter").Text = "24";
+        MenuTestUtil.Field<TextBox>(addMember, "txtThickness").Text = "1";
+        addMember.Add();
+        Assert.Equal("", shown);
+        DrGenericMember m = (DrGenericMember)DbGenericMember.List["TOP-1"];
+        Assert.Equal(new[] { "7", "4" }, new[] { m.NodeI, m.NodeJ });
+        Assert.Equal(2, m.Tube.OutsideDiameter, 9);
+        Assert.NotNull(DbGroup.List["TOP-"]);
+        addMember.Close();
+      }
+      main.Dispose();
+    }
+
+    /// <summary>
+    /// Runs the handler while a WinForms timer fills, once, the dialog for which fill gives an
+    /// action (run after the tick, so the timer goes on closing boxes shown meanwhile) and closes
+    /// every other window but the main one, and after a minute that dialog too. A fault the
+    /// action leaves unhandled closes the dialog.
+    /// </summary>
+    static void Dialogs(FrmCapView main, Func<Form, Action> fill, Action handler)
+    {
+      bool filled = false;
+      DateTime limit = DateTime.Now.AddMinutes(1);
+      using (Timer dialogs = new Timer { Interval = 200 })
+      {
+        dialogs.Tick += (s, e) =>
+        {
+          foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != main).ToArray())
+          {
+            Action action = DateTime.Now > limit ? null : fill(f);
+            if (action == null) f.Close();
+            else if (!filled) f.BeginInvoke((Action)(() => { try { action(); } catch (Exception) { f.Close(); } }));
+            filled |= action != null;
+          }
+        };
+        dialogs.Start();
+        handler();
+      }
+      Assert.True(filled);
+    }
+
+    [Fact]
+    public void SacsStructureImportMenuAddsTheMembersToTheFrame()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      string file = Path.Combine(TestUtil.NewFolder(), "sacinp.tst");
+      // Fixed columns: GRUP name 6-8, OD 18-23, WT 24-29 (inches, EN), E G Fy 31-45; MEMBER joints
+      // 8-11 and 12-15, group 17-19. The joints are the Frame's nodes 2 and 4.
+      File.WriteAllLines(file, new[] {
+        "OPTIONS      EN SD",
+        "SECT",
+        "GRUP",
+        "GRUP TB1         12.000 0.500 29.0011.6036.00",
+        "MEMBER",
+        "MEMBER    2   4 TB1",
+        "JOINT",
+        "END" });
+      Dialogs(main, f => !(f is FrmImportSacsData) ? null : (Action)(() =>
+      {
+        ((TextBox)typeof(FrmImportFile).GetField("txtFile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Text = file;
+        MenuTestUtil.Field<ComboBox>(f, "cmbData").SelectedIndex = 4;
+        f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+      }), () => MenuTestUtil.Call(main, "mniSacsStructure_Click", null, EventArgs.Empty));
+      // the Frame's six members and the new tube between its nodes 2 and 4
+      Assert.Equal(7, DbGenericMember.List.Count);
+      DrGenericMember tube = DbGenericMember.List.GetValueList().Cast<DrGenericMember>().Single(m => m.NodeI == "2" && m.NodeJ == "4");
+      Assert.Equal(1, tube.Tube.OutsideDiameter, 9);
+      Assert.Equal(0.5 / 12, tube.Tube.WallThickness, 9);
+      main.Dispose();
+    }
+
+    [Fact]
+    public void SeaStarRunMenuExportsTheFrameAndCapStarSolvesIt()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      string loadCase = Path.Combine(GS.GetString(CapPropList.PROJECT_LOCATION), "Static.lcd");
+      // The example's load case Static.lcd has no step: a pattern TOP of 100 kip down at node 6
+      // and a static step applying it once, printing the responses at its end.
+      DrNodalForceCase top = new DrNodalForceCase();
+      top.Name = "TOP-";
+      new DbNodalForceCase().Add(top);
+      DrNodalForce load = new DrNodalForce("TOP-1");
+      load.Node = "6";
+      load.Force = new Double3D(0, 0, -100);
+      new DbNodalForce().Add(load);
+      DfEditMacro em = new DfEditMacro();
+      DfMacroStat stat = new DfMacroStat(MacroStatSegment.STANDARD, em);
+      MacroStatSegment segment = (MacroStatSegment)stat.segments[0];
+      segment.ndlFFcrcount = 1;
+      segment.ndlFFcrStr = new[] { "TOP" };
+      segment.ndlFFcr = new[] { 1.0 };
+      segment.ndlFFcrCh = new[] { (char)1 };
+      segment.kprin = (char)2;
+      em.MacroList.Add(stat);
+      em.MacroList.Add(new DfMacroNone());
+      em.Write(loadCase);
+
+      string capStar = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CapStar.exe");
+      string folder = Environment.CurrentDirectory;
+      try
+      {
+        // CapStar chosen, "Perform Analysis Run", Run Now
+        Dialogs(main, f => !(f is FrmRunSeaStar) ? null : (Action)(() =>
+        {
+          MenuTestUtil.Field<ComboBox>(f, "cmbSeaStar").Text = capStar;
+          MenuTestUtil.Field<ComboBox>(f, "cmbRunSeaStar").SelectedIndex = 1;
+          MenuTestUtil.Field<Button>(f, "btnApply").PerformClick();
+        }), () => MenuTestUtil.Call(main, "mniSeaStarRun_Click", null, EventArgs.Empty));
+      }
+      finally
+      {
+        // the run makes the load case the current folder
+        Environment.CurrentDirectory = folder;
+      }
+      // (After starting CapStar the handler clears the load case data through the native results
+      // reader, CapViewResultsToSeaStar.dll, which is not here: that fault closes the dialog.)
+      Assert.True(File.Exists(Path.Combine(loadCase, "CapStar.inp")));
+      // CapStar runs as its own process: wait for the end of its output, at most a minute
+      string output = Path.Combine(loadCase, "CapStar.out");
+      DateTime limit = DateTime.Now.AddMinutes(1);
+      while (!(File.Exists(output) && File.ReadAllText(output).Contains("Total Elapsed Time")) && DateTime.Now < limit)
+        System.Threading.Thread.Sleep(200);
+      Assert.Contains("Total Elapsed Time", File.ReadAllText(output));
+      // Node 6 holds the column COL-3 and the beam BM-2 only: the column's axial force and the
+      // beam's shear at that end take the 100 kip between them.
+      string[] lines = File.ReadAllLines(output);
+      Func<string, double[]> endJ = name => lines[Array.FindLastIndex(lines, l => l.Trim().StartsWith(name + " ")) + 1]
+        .Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(1).Select(double.Parse).ToArray();
+      Assert.Equal(-100, endJ("COL-3")[0] + endJ("BM-2")[2], 4);
+      main.Dispose();
+    }
+  }
+}
