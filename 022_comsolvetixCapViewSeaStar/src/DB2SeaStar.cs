@@ -93,7 +93,11 @@ namespace com.solvetix.CapView.SeaStar
 			}
 			if (ok)
 			{
-				new LoadCaseVerification(FileUtil.GetParentDirectory(InputFileName)).OpenWriteClose();
+				string loadCase = FileUtil.GetParentDirectory(InputFileName);
+				new LoadCaseVerification(loadCase).OpenWriteClose();
+				// the numbers the input gives nodes and members, for the results read after a reopen
+				new DfNodeObjectNumber(loadCase).WriteToCurrentLoadCase(XSubModel);
+				new DfMemberObjectNumber(loadCase).WriteToCurrentLoadCase(XSubModel);
 			}
 			return ok;
 		}

@@ -209,8 +209,6 @@ namespace Tests
         // the run makes the load case the current folder
         Environment.CurrentDirectory = folder;
       }
-      // (After starting CapStar the handler clears the load case data through the native results
-      // reader, CapViewResultsToSeaStar.dll, which is not here: that fault closes the dialog.)
       Assert.True(File.Exists(Path.Combine(loadCase, "CapStar.inp")));
       // CapStar runs as its own process: wait for the end of its output, at most a minute
       string output = Path.Combine(loadCase, "CapStar.out");

@@ -134,6 +134,13 @@ namespace Tests
       string force = lines.SkipWhile(l => l != "# F").Skip(3).First();
       Assert.Equal(2, int.Parse(force.Substring(0, 5)));
       Assert.Equal(-10, double.Parse(force.Substring(25, 10)));
+
+      // the member's number in the input is kept with the load case and set again on a reopen
+      DrGenericMember beam = (DrGenericMember)DbGenericMember.List["B-1"];
+      int number = beam.ObjectNumber;
+      beam.ObjectNumber = 99;
+      Assert.Equal(1, new DfMemberObjectNumber(Path.GetDirectoryName(input)).ReadFromCurrentLoadCaseAndSetObjectNumbers());
+      Assert.Equal(number, beam.ObjectNumber);
     }
 
     [Fact]
