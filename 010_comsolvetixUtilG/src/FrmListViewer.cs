@@ -157,6 +157,8 @@ namespace com.solvetix.UtilG
 		private void Set(string[,] data, string[] headers, string title)
 		{
 			InitializeComponent();
+			// a report that found nothing to list (and said so) shows an empty table
+			data = data ?? new string[0, headers.Length];
 			Data = data;
 			Headers = headers;
 			Title = title;

@@ -134,7 +134,8 @@ namespace com.solvetix.CapView.DB.Objects
 
         private string[] GetMemberNodes()
         {
-            DrGenericMember m = DbGenericMember.GetGenericMember(MemberName) as DrGenericMember;
+            // a new record names no member yet
+            DrGenericMember m = MemberName == null ? null : DbGenericMember.GetGenericMember(MemberName);
             return m == null ? new string[0] : new string[] { m.NodeI, m.NodeJ };
         }
     }
