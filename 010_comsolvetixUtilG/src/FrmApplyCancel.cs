@@ -6,8 +6,9 @@ namespace com.solvetix.UtilG
 {
 	/// <summary>
 	/// Dialogue with Apply and Cancel buttons. Apply reads the screen (SetDataFromScreen), saves
-	/// when the data changed (IsDataModified, Save) and closes with OK; a failure in any of these
-	/// is reported and keeps the dialogue open. Cancel closes with Cancel.
+	/// (Save) and closes with OK; a failure in any of these is reported and keeps the dialogue
+	/// open. Cancel closes with Cancel. Generators whose Save is their action report no change
+	/// (IsDataModified), so Apply does not ask it.
 	/// </summary>
 	public class FrmApplyCancel : FrmCapBase
 	{
@@ -62,7 +63,7 @@ namespace com.solvetix.UtilG
 			try
 			{
 				if (!SetDataFromScreen()) return;
-				if (IsDataModified()) Save();
+				Save();
 			}
 			catch (Exception ex)
 			{

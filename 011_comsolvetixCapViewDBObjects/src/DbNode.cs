@@ -758,13 +758,14 @@ namespace com.solvetix.CapView.DB.Objects
             }
         }
         /// <summary>
-        /// A name a new node can take: not blank, without a dash and not used yet.
+        /// True when a new node cannot take the name: blank, with a dash or used already (the add
+        /// dialogues refuse the name then).
         /// </summary>
         public bool IsValidNewName(String nodeName)
         {
             if (nodeName == null || nodeName.Trim().Length == 0 || nodeName.IndexOf("-") > -1)
-                return false;
-            return !HasThisNameinList(nodeName);
+                return true;
+            return HasThisNameinList(nodeName);
         }
         public void PopulateComboWithKNode(ComboBox cmb)
         {
