@@ -496,49 +496,49 @@ namespace com.solvetix.CapView.Forms
         {
             DbScreen.DxMemberASCE10.Select(
                 DbScreen.GenericMember.GetList().GetValueList(),
-                3, 0);
+                4, 0);
         }
         private void mniSelAsceConSideIShort_Click(object sender, EventArgs e)
         {
             DbScreen.DxMemberASCE10.Select(
                 DbScreen.GenericMember.GetList().GetValueList(),
-                3, 1);
+                4, 1);
         }
         private void mniSelAsceConSideILong_Click(object sender, EventArgs e)
         {
             DbScreen.DxMemberASCE10.Select(
                 DbScreen.GenericMember.GetList().GetValueList(),
-                3, 2);
+                4, 2);
         }
         private void mniSelAsceConSideIBoth_Click(object sender, EventArgs e)
         {
             DbScreen.DxMemberASCE10.Select(
                 DbScreen.GenericMember.GetList().GetValueList(),
-                3, 3);
+                4, 3);
         }
         private void mniSelAsceConSideJDefault_Click(object sender, EventArgs e)
         {
             DbScreen.DxMemberASCE10.Select(
                 DbScreen.GenericMember.GetList().GetValueList(),
-                4, 0);
+                5, 0);
         }
         private void mniSelAsceConSideJShort_Click(object sender, EventArgs e)
         {
             DbScreen.DxMemberASCE10.Select(
                 DbScreen.GenericMember.GetList().GetValueList(),
-                4, 1);
+                5, 1);
         }
         private void mniSelAsceConSideJLong_Click(object sender, EventArgs e)
         {
             DbScreen.DxMemberASCE10.Select(
                 DbScreen.GenericMember.GetList().GetValueList(),
-                4, 2);
+                5, 2);
         }
         private void mniSelAsceConSideJBoth_Click(object sender, EventArgs e)
         {
             DbScreen.DxMemberASCE10.Select(
                 DbScreen.GenericMember.GetList().GetValueList(),
-                4, 3);
+                5, 3);
         }
         private void mniAssignAsceXBraces_Click(object sender, EventArgs e)
         {

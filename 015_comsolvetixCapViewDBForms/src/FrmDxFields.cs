@@ -62,11 +62,9 @@ namespace com.solvetix.CapView.DB.Forms
         {
             Fields.Clear();
             AddFields();
-            if (xr != null)
-            {
-                EntityName = xr.GetName();
-                Fields.ShowValues(xr);
-            }
+            if (xr != null) EntityName = xr.GetName();
+            // With no record the grid shows a new record's values, so it can be read back.
+            Fields.ShowValues(xr != null ? xr : NewRecord(EntityName));
         }
 
         protected override IXmlRecord GetRecordFromScreen()
