@@ -767,7 +767,9 @@ namespace com.solvetix.CapView.DB.Objects
 			DrGenericMaterial m = GetMaterial();
 			if (m == null) return 0;
 			double length = GetMemberTrueLength();
-			double area = GetAxialArea();
+			// a special section weighs its own (catalogue) area, the one SeaStar gets
+			SecAISC aisc = SecType == SEC_TYPE_AISC_SPECIAL_INDEX ? GetAiscExpandedAtMidPoint() : null;
+			double area = aisc != null ? aisc.GetAxialArea() : GetAxialArea();
 			double weight = m.WeightDensity * area * length;
 			if (!ignoreWeightOfAdded && SecType == SEC_TYPE_TUBULAR_O_INDEX)
 			{

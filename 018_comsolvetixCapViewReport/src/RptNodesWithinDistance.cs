@@ -74,7 +74,7 @@ namespace com.solvetix.CapView.Report
 		public override void SetTitle ()
 		{
 			Title = "//CAP Selected Node Report for Nodes within " + 
-				ObjectUtil.ToDisplayStringShort (Distance) + " " + Unit.GetLengthUnit () + " " + 
+				ObjectUtil.ToDisplayStringShort (Unit.FromDbLength (Distance)) + " " + Unit.GetLengthUnit () + " " + 
 				GetTitleAppended  ();
 		} // end of SetTitle
 
