@@ -19,14 +19,8 @@ namespace Tests
   /// three translations, then of its three rotations) and CapStar.ModeShape (three integers, the
   /// middle one the equation count, then per mode one value and the mode's vector).
   /// </summary>
-  public class CheckResultMenuTests : IDisposable
+  public class CheckResultMenuTests
   {
-    public void Dispose()
-    {
-      foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-        f.Close();
-    }
-
     [Fact]
     public void ModeShapeMenuPlotsTheChosenModeFromTheModeShapeFile()
     {
