@@ -251,8 +251,10 @@ namespace com.solvetix.CapView.DB.Objects
 		#region Forces along a member from its end forces
 		/// <summary>
 		/// The forces at the ratio of the length from I of a member with the end forces given and
-		/// no span loads: the end I forces going linearly to minus the end J ones; seen from J
-		/// (EHalf.J) they change sign.
+		/// no span loads. Seen from I (EHalf.I), on the part from I to the section, the forces on
+		/// the member's ends (the solver's: I -axial, J +axial in tension) give the member forces
+		/// above (tension positive): minus the end I forces going linearly to the end J ones. Seen
+		/// from J (EHalf.J) they change sign, as load shares at the ends (the gravity ones) need.
 		/// </summary>
 		public static void SetMidForces(Double6D f, Double12D endForces, int half, double ratio)
 		{
@@ -261,7 +263,7 @@ namespace com.solvetix.CapView.DB.Objects
 				f.Set(0);
 				return;
 			}
-			double sign = half == (int)EHalf.J ? -1 : 1;
+			double sign = half == (int)EHalf.I ? -1 : 1;
 			for (int k = 0; k < 6; k++)
 			{
 				f.Data[k] = sign * ((1 - ratio) * endForces.Data[k] - ratio * endForces.Data[k + 6]);
