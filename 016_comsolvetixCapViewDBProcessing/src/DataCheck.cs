@@ -39,8 +39,6 @@ namespace com.solvetix.CapView.DB.Processing
             int errCount=0;
             FrmStatusBox status = new FrmStatusBox("Perform general data check ");
             errCount += Check0(errOut, status);
-            status.NextMessage("Check Member Matertial Data ...");
-            errCount+=CheckMemberMaterial(errOut);
             return errCount;
         }
 

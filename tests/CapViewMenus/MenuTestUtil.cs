@@ -6,6 +6,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Forms;
+using com.solvetix.CapView.Objects;
+using com.solvetix.Objects;
 using com.solvetix.CapView.Util;
 using com.solvetix.UtilG;
 
@@ -46,6 +48,33 @@ namespace Tests
       FrmCapView main = new FrmCapView(null);
       typeof(FrmCapView).GetField("MainParent", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, main);
       return main;
+    }
+
+    /// <summary>
+    /// A pattern TOP of the force given at the node given, and in the current load case (the
+    /// example's Static.lcd has no step) a static step applying it once, printing the responses
+    /// at its end.
+    /// </summary>
+    public static void TopPatternAppliedOnce(string node, Double3D force)
+    {
+      DrNodalForceCase top = new DrNodalForceCase();
+      top.Name = "TOP-";
+      new DbNodalForceCase().Add(top);
+      DrNodalForce load = new DrNodalForce("TOP-1");
+      load.Node = node;
+      load.Force = force;
+      new DbNodalForce().Add(load);
+      DfEditMacro em = new DfEditMacro();
+      DfMacroStat stat = new DfMacroStat(MacroStatSegment.STANDARD, em);
+      MacroStatSegment segment = (MacroStatSegment)stat.segments[0];
+      segment.ndlFFcrcount = 1;
+      segment.ndlFFcrStr = new[] { "TOP" };
+      segment.ndlFFcr = new[] { 1.0 };
+      segment.ndlFFcrCh = new[] { (char)1 };
+      segment.kprin = (char)2;
+      em.MacroList.Add(stat);
+      em.MacroList.Add(new DfMacroNone());
+      em.Write(LoadCaseUtil.GetLoadCaseFullName());
     }
 
     public static object Call(FrmCapView main, string method, params object[] args)

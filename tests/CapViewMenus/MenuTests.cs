@@ -114,7 +114,7 @@ namespace Tests
     /// every other window but the main one, and after a minute that dialog too. A fault the
     /// action leaves unhandled closes the dialog.
     /// </summary>
-    static void Dialogs(FrmCapView main, Func<Form, Action> fill, Action handler)
+    internal static void Dialogs(FrmCapView main, Func<Form, Action> fill, Action handler)
     {
       bool filled = false;
       DateTime limit = DateTime.Now.AddMinutes(1);
@@ -167,30 +167,27 @@ namespace Tests
     }
 
     [Fact]
+    public void GeneralDataCheckMenuWritesEachMaterialFindingOnce()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      DrGenericMaterial bad = new DrGenericMaterial();
+      bad.Name = "BADMAT";
+      bad.YoungsModulus = 4176000;
+      DbGenericMaterial.List["BADMAT"] = bad;
+      // the log is shown in an editor that does not run here (a box says so)
+      ResultMenuTests.ClosingBoxes(() => MenuTestUtil.Call(main, "mniDataCheckGeneral_Click", null, EventArgs.Empty));
+      string[] log = File.ReadAllLines(LoadCaseUtil.GetFullName("SSModel.err"));
+      Assert.Single(log, l => l == "Material Warning: Material BADMAT has zero or negative Yield Stress.");
+      main.Dispose();
+    }
+
+    [Fact]
     public void SeaStarRunMenuExportsTheFrameAndCapStarSolvesIt()
     {
       FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
       string loadCase = Path.Combine(GS.GetString(CapPropList.PROJECT_LOCATION), "Static.lcd");
-      // The example's load case Static.lcd has no step: a pattern TOP of 100 kip down at node 6
-      // and a static step applying it once, printing the responses at its end.
-      DrNodalForceCase top = new DrNodalForceCase();
-      top.Name = "TOP-";
-      new DbNodalForceCase().Add(top);
-      DrNodalForce load = new DrNodalForce("TOP-1");
-      load.Node = "6";
-      load.Force = new Double3D(0, 0, -100);
-      new DbNodalForce().Add(load);
-      DfEditMacro em = new DfEditMacro();
-      DfMacroStat stat = new DfMacroStat(MacroStatSegment.STANDARD, em);
-      MacroStatSegment segment = (MacroStatSegment)stat.segments[0];
-      segment.ndlFFcrcount = 1;
-      segment.ndlFFcrStr = new[] { "TOP" };
-      segment.ndlFFcr = new[] { 1.0 };
-      segment.ndlFFcrCh = new[] { (char)1 };
-      segment.kprin = (char)2;
-      em.MacroList.Add(stat);
-      em.MacroList.Add(new DfMacroNone());
-      em.Write(loadCase);
+      // 100 kip down at node 6
+      MenuTestUtil.TopPatternAppliedOnce("6", new Double3D(0, 0, -100));
 
       string capStar = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CapStar.exe");
       string folder = Environment.CurrentDirectory;
