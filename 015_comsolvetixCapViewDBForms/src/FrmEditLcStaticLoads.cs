@@ -176,7 +176,7 @@ namespace com.solvetix.CapView.DB.Forms
 		{
 			// This list is appended to, not cleared, so it must be built only once per form.
 			NodalLoadNames.Add(GRAVITY_LOAD_NAME);
-			NodalLoadNames.AddRange(DbStatic.NFC.GetNameArray());
+			NodalLoadNames.AddRange(DbStatic.NFC.GetNameListWithoutDash());
 
 			// Two extra columns hold the load label and the step count. Load names start at column
 			// 2, with self-weight first, so grid column j matches NodalLoadNames[j - 2] and

@@ -1,7 +1,9 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using com.solvetix.CapView.DB.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.DB.Processing;
 using com.solvetix.CapView.Forms;
@@ -52,6 +54,35 @@ namespace Tests
       }
       Assert.Equal(-50, ((DrNodalForce)DbNodalForce.List["Half-6"]).Force.Z, 9);
       Assert.True(convert.IsDisposed);
+      main.Dispose();
+    }
+
+    [Fact]
+    public void StaticLoadsEditorSetsTheFactorOfThePatternTheLoadSummaryApplies()
+    {
+      // 100 kip down at node 6, the step applying TOP x 1.0
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      MenuTestUtil.TopPatternAppliedOnce("6", new Double3D(0, 0, -100));
+      object shown = null;
+      bool closed = false;
+      // Analysis > Edit Analysis > Static Loads: TOP to 2, Apply
+      MenuTests.Dialogs(main, f => !(f is FrmEditLcStaticLoads) ? null : (Action)(() =>
+      {
+        DataGridViewCell top = MenuTestUtil.Field<DataGridView>(f, "dgv1").Rows[0].Cells["TOP"];
+        shown = top.Value;
+        top.Value = "2";
+        MenuTestUtil.Field<Button>(f, "btnApply").PerformClick();
+        closed = !f.Visible;
+      }), () => MenuTestUtil.Call(main, "mniEditLcStatLoads_Click", null, EventArgs.Empty));
+      Assert.Equal(1.0, double.Parse((string)shown));
+      Assert.True(closed);
+
+      // Summary Load: its table file, named by the box that says the table viewer does not run
+      // here ("Cannot run>EXCEL.EXE file. Check ...")
+      string box = ResultMenuTests.ClosingBoxes(() => MenuTestUtil.Call(main, "mniSummaryLoad_Click", null, EventArgs.Empty));
+      string file = box.Split(' ')[2].TrimEnd('.');
+      string[] total = File.ReadAllLines(file).Single(l => l.StartsWith("TOTAL SUM")).Split('\t');
+      Assert.Equal(-200, double.Parse(total[3]), 9);
       main.Dispose();
     }
 
