@@ -219,27 +219,21 @@ namespace com.solvetix.CapStar.Elements
         }
 
         /// <summary>
-        /// One 39-value record: 12 local end forces, 6 end coordinates, 9 direction cosines and 12
-        /// local end displacements.
+        /// One 33-value record: 12 local end forces, 6 end coordinates, 9 direction cosines and the
+        /// 6 natural deformations (end rotations in the two planes, twist, elongation).
         /// </summary>
         public void WMFss(SsWriteElementForces file)
         {
             if (Group.SaveResult == 0) return;
-            double[] temp = new double[39];
+            double[] temp = new double[33];
             CsUtil.CopyTo(temp, LocalEndForces(), ThisNDF);
             int index = 12;
             for (int k = 0; k < 2; k++)
                 for (int i = 0; i < 3; i++) temp[index++] = xyz[i, k];
             for (int i = 0; i < 3; i++)
                 for (int j = 0; j < 3; j++) temp[index++] = dcos[j, i];
-            for (int b = 0; b < 4; b++)
-                for (int i = 0; i < 3; i++)
-                {
-                    double sum = 0.0;
-                    for (int j = 0; j < 3; j++) sum += dcos[i, j] * qt[3 * b + j];
-                    temp[index++] = sum;
-                }
-            file.SaveElementPst(2, 0, null, 39, temp, 0);
+            vtot.CopyTo(temp, index);
+            file.SaveElementPst(2, 0, null, 33, temp, 0);
         }
     }
 }

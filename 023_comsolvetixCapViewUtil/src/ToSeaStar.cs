@@ -658,7 +658,7 @@ public class ToSeaStar
                     }
                     else if (elemType == 2)
                     {
-                        float[] mems = SeaPostFiles.ReadRptComponent(elemType, beamSeqIndex, 19, loadstep, 6);
+                        float[] mems = SeaPostFiles.ReadRptComponent(elemType, beamSeqIndex, 28, loadstep, 6);
 
                         // type  02 node I 6
                         // MI MJ VI VJ T AI dof=1/2/3/4/5/6
@@ -1071,7 +1071,7 @@ public class ToSeaStar
                 {
                     for (int i = 0; i < noOfSteps; i++)
                     {
-                        float[] mems = SeaPostFiles.ReadRptComponent(elemType, beamSeqIndex, 19, i + startsn, 6);
+                        float[] mems = SeaPostFiles.ReadRptComponent(elemType, beamSeqIndex, 28, i + startsn, 6);
                         if (mems == null)
                             return 0;
 

@@ -166,13 +166,15 @@ namespace Tests
       main.Dispose();
     }
 
-    [Fact]
-    public void SeaStarRunMenuExportsTheFrameAndCapStarSolvesIt()
+    /// <summary>
+    /// The Frame solved by CapStar through Analysis > SeaStar Run: the example's load case
+    /// Static.lcd has no step, so a pattern TOP of 100 kip down at node 6 and 10 kip in +X at
+    /// node 4 and a static step applying it once, printing the responses at its end.
+    /// </summary>
+    internal static FrmCapView SolvedFrame()
     {
       FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
       string loadCase = Path.Combine(GS.GetString(CapPropList.PROJECT_LOCATION), "Static.lcd");
-      // The example's load case Static.lcd has no step: a pattern TOP of 100 kip down at node 6
-      // and a static step applying it once, printing the responses at its end.
       DrNodalForceCase top = new DrNodalForceCase();
       top.Name = "TOP-";
       new DbNodalForceCase().Add(top);
@@ -180,6 +182,10 @@ namespace Tests
       load.Node = "6";
       load.Force = new Double3D(0, 0, -100);
       new DbNodalForce().Add(load);
+      DrNodalForce push = new DrNodalForce("TOP-2");
+      push.Node = "4";
+      push.Force = new Double3D(10, 0, 0);
+      new DbNodalForce().Add(push);
       DfEditMacro em = new DfEditMacro();
       DfMacroStat stat = new DfMacroStat(MacroStatSegment.STANDARD, em);
       MacroStatSegment segment = (MacroStatSegment)stat.segments[0];
@@ -216,6 +222,14 @@ namespace Tests
       while (!(File.Exists(output) && File.ReadAllText(output).Contains("Total Elapsed Time")) && DateTime.Now < limit)
         System.Threading.Thread.Sleep(200);
       Assert.Contains("Total Elapsed Time", File.ReadAllText(output));
+      return main;
+    }
+
+    [Fact]
+    public void SeaStarRunMenuExportsTheFrameAndCapStarSolvesIt()
+    {
+      FrmCapView main = SolvedFrame();
+      string output = Path.Combine(GS.GetString(CapPropList.PROJECT_LOCATION), "Static.lcd", "CapStar.out");
       // Node 6 holds the column COL-3 and the beam BM-2 only: the column's axial force and the
       // beam's shear at that end take the 100 kip between them.
       string[] lines = File.ReadAllLines(output);
