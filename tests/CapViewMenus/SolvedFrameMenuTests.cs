@@ -1,10 +1,12 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Forms;
 using com.solvetix.CapView.Objects;
+using com.solvetix.CapView.Util;
 using com.solvetix.UtilG;
 using Xunit;
 
@@ -16,6 +18,29 @@ namespace Tests
   /// </summary>
   public class SolvedFrameMenuTests
   {
+    /// <summary>
+    /// Runs the job with a timer that closes the message boxes it shows; their text is returned.
+    /// </summary>
+    static string ClosingBoxes(Action job)
+    {
+      string shown = "";
+      using (Timer boxes = new Timer { Interval = 200 })
+      {
+        boxes.Tick += (s, e) =>
+        {
+          foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+          {
+            FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            shown += (text == null ? f.Text : text.GetValue(f)) + "\n";
+            f.Close();
+          }
+        };
+        boxes.Start();
+        job();
+      }
+      return shown;
+    }
+
     static FrmListViewer Table(string title) => Application.OpenForms.OfType<FrmListViewer>().Last(f => f.Title.Contains(title));
 
     static Button Button(Control c, string text) =>
@@ -50,6 +75,115 @@ namespace Tests
       Assert.Equal(elongation, double.Parse(table.Data[row, Array.IndexOf(table.Headers, "J_Axial")]), 5);
       Assert.Equal(0, double.Parse(table.Data[row, Array.IndexOf(table.Headers, "I_Torsion")]), 9);
       main.Dispose();
+    }
+
+    /// <summary>
+    /// Fills the list of a load step history form (all six components checked) and shows its table.
+    /// </summary>
+    static string[,] Components(FrmCapView main, string menu, string list)
+    {
+      string shown = ClosingBoxes(() =>
+      {
+        MenuTestUtil.Call(main, menu, null, EventArgs.Empty);
+        Form f = Application.OpenForms.Cast<Form>().Last();
+        MenuTestUtil.Field<TextBox>(f, "txtList").Text = list;
+        CheckedListBox components = MenuTestUtil.Field<CheckedListBox>(f, "lstComponents");
+        for (int i = 0; i < 6; i++) components.SetItemChecked(i, true);
+        Button(f, "&Table").PerformClick();
+      });
+      Assert.Equal("", shown);
+      return Application.OpenForms.OfType<FrmListViewer>().Last().Data;
+    }
+
+    [Fact]
+    public void CutPlaneAndForceProfileMenusGiveTheLoadsAboveTheColumnsMidHeight()
+    {
+      FrmCapView main = MenuTests.SolvedFrame();
+      // A horizontal plane at 90 in (7.5 ft) cuts the three columns and the brace: the load above
+      // it, 10 kip in +X at node 4 and 100 kip down at node 6 (40 ft from the axis), about its
+      // point (0, 0, 7.5 ft): My = 7.5 * 10 + 40 * 100 = 4075 kip-ft, in kip-in.
+      double[] above = { 10, 0, -100, 0, 4075 * 12, 0 };
+      string[,] cut = Components(main, "mniLSCutPlane_Click", "0 0 90, 0 0 1, 1 0 0, 10000, 10000");
+      string[,] profile = Components(main, "mniLSForceProfile_Click", "90");
+      for (int i = 0; i < 6; i++)
+      {
+        // load steps 0 (nothing applied) and 1
+        Assert.Equal(0, double.Parse(cut[0, i + 1]), 1e-3);
+        Assert.Equal(above[i], double.Parse(cut[1, i + 1]), 1e-3 + Math.Abs(above[i]) * 1e-4);
+        Assert.Equal(above[i], double.Parse(profile[0, i + 1]), 1e-3 + Math.Abs(above[i]) * 1e-4);
+      }
+      main.Dispose();
+    }
+
+    [Fact]
+    public void SelectCompressionMenuSelectsTheMembersInCompressionInCapStarOut()
+    {
+      // no results yet: nothing is selected
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      MenuTestUtil.Call(main, "mniSelectCompression_Click", null, EventArgs.Empty);
+      Assert.Empty(DbScreen.GenericMember.GetSelectedList());
+      main.Dispose();
+
+      main = MenuTests.SolvedFrame();
+      // the members whose axial force at end J (P - X, the line after the name) is negative in CapStar.out
+      string[] lines = File.ReadAllLines(Path.Combine(LoadCaseUtil.GetLoadCaseFullName(), "CapStar.out"));
+      string[] compressed = DbGenericMember.List.GetKeyList().Cast<string>().Where(name =>
+        double.Parse(lines[Array.FindLastIndex(lines, l => l.Trim().StartsWith(name + " ")) + 1].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1]) < 0).ToArray();
+      Assert.Equal(new[] { "BM-1", "BM-2", "COL-2", "COL-3" }, compressed);
+      DbScreen.CurrentLoadStep = 1;
+      MenuTestUtil.Call(main, "mniSelectCompression_Click", null, EventArgs.Empty);
+      Assert.Equal(compressed, DbScreen.GenericMember.GetSelectedList().Cast<DrGenericMember>().Select(m => m.Name).OrderBy(n => n).ToArray());
+      main.Dispose();
+    }
+
+    /// <summary>
+    /// The catenary a catenary form adds between nodes 4 and 6 (10 interior nodes, a 100 kip
+    /// tension at the top node, 0.01 kip/in): the new nodes' coordinates, along X.
+    /// </summary>
+    static double[][] Catenary(string menu, Action<Form> pick)
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      Form f = null;
+      string shown = ClosingBoxes(() =>
+      {
+        MenuTestUtil.Call(main, menu, null, EventArgs.Empty);
+        f = Application.OpenForms.Cast<Form>().Last();
+        MenuTestUtil.Field<ComboBox>(f, "cmbGroup").Text = "BR";
+        Assert.Equal(0, MenuTestUtil.Field<ComboBox>(f, "cmbGenerationType").SelectedIndex);
+        MenuTestUtil.Field<TextBox>(f, "txtOption").Text = "100";
+        MenuTestUtil.Field<TextBox>(f, "txtWeightPerLength").Text = "0.01";
+        pick(f);
+      });
+      Assert.Equal("", shown);
+      double[][] nodes = DbNode.List.GetValueList().Cast<DrNode>().Where(n => n.Name.Length > 1)
+        .Select(n => new[] { n.PointT.X, n.PointT.Y, n.PointT.Z }).OrderBy(p => p[0]).ToArray();
+      f.Close();
+      main.Dispose();
+      return nodes;
+    }
+
+    [Fact]
+    public void ImplicitCatenaryMenuGivesTheNodesOfTheExplicitOne()
+    {
+      double[][] implicitNodes = Catenary("mniGenerationCatenary_Click", f =>
+      {
+        DbScreen.LatestSelected.Clear();
+        DbScreen.LatestSelected.Add(DbNode.GetNode("4"));
+        DbScreen.LatestSelected.Add(DbNode.GetNode("6"));
+        ((FrmAddCatenary)f).Add();
+      });
+      double[][] explicitNodes = Catenary("mniGenExplicitCat_Click", f =>
+      {
+        ((FrmAddCatenaryExplicit)f).ProcessSelected(DbNode.GetNode("4"));
+        ((FrmAddCatenaryExplicit)f).ProcessApply(DbNode.GetNode("6"));
+      });
+      Assert.Equal(10, implicitNodes.Length);
+      for (int i = 0; i < 10; i++)
+        for (int k = 0; k < 3; k++)
+          Assert.Equal(explicitNodes[i][k], implicitNodes[i][k], 1e-9);
+      // sagging below the chord (z 15 ft), symmetric about its middle
+      Assert.True(implicitNodes[4][2] < 15);
+      Assert.Equal(40 - implicitNodes[0][0], implicitNodes[9][0], 1e-9);
     }
   }
 }
