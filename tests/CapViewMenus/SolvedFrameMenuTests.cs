@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Forms;
@@ -18,29 +17,6 @@ namespace Tests
   /// </summary>
   public class SolvedFrameMenuTests
   {
-    /// <summary>
-    /// Runs the job with a timer that closes the message boxes it shows; their text is returned.
-    /// </summary>
-    static string ClosingBoxes(Action job)
-    {
-      string shown = "";
-      using (Timer boxes = new Timer { Interval = 200 })
-      {
-        boxes.Tick += (s, e) =>
-        {
-          foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
-          {
-            FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-            shown += (text == null ? f.Text : text.GetValue(f)) + "\n";
-            f.Close();
-          }
-        };
-        boxes.Start();
-        job();
-      }
-      return shown;
-    }
-
     static FrmListViewer Table(string title) => Application.OpenForms.OfType<FrmListViewer>().Last(f => f.Title.Contains(title));
 
     static Button Button(Control c, string text) =>
@@ -82,7 +58,7 @@ namespace Tests
     /// </summary>
     static string[,] Components(FrmCapView main, string menu, string list)
     {
-      string shown = ClosingBoxes(() =>
+      string shown = ResultMenuTests.ClosingBoxes(() =>
       {
         MenuTestUtil.Call(main, menu, null, EventArgs.Empty);
         Form f = Application.OpenForms.Cast<Form>().Last();
@@ -144,7 +120,7 @@ namespace Tests
     {
       FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
       Form f = null;
-      string shown = ClosingBoxes(() =>
+      string shown = ResultMenuTests.ClosingBoxes(() =>
       {
         MenuTestUtil.Call(main, menu, null, EventArgs.Empty);
         f = Application.OpenForms.Cast<Form>().Last();
