@@ -56,5 +56,56 @@ namespace com.solvetix.CapView.DB.Objects
                     BD.DensityCenter.Z / averageCount);
             return count;
         }
+
+        /// <summary>
+        /// Adds a block of the side given at each node of the visible members (once a node, inside
+        /// the slice and the picture): the three squares across it. Returns the number of nodes.
+        /// </summary>
+        public int CreateNodePanels(double side, int color)
+        {
+            ArrayList names = new ArrayList();
+            Double3D[] xyz = GetXYZ0();
+            int count = 0;
+            foreach (DrGenericMember mem in new ArrayList(DbGenericMember.List.Values))
+            {
+                if (!mem.Visible) continue;
+                foreach (string name in new string[] { mem.NodeI, mem.NodeJ })
+                {
+                    Double3D loc = GetLocation(name, names);
+                    if (loc == null) continue;
+                    PanelRectangular.SetRectangularVerticesX(xyz, loc, side * side, 0, 1);
+                    PanelPlate.GetPositionNormalsFromPlate(xyz, 0, color, 0, renderStructure.PNsList, 0);
+                    PanelRectangular.SetRectangularVerticesY(xyz, loc, side * side, 0, 1);
+                    PanelPlate.GetPositionNormalsFromPlate(xyz, 0, color, 0, renderStructure.PNsList, 0);
+                    PanelRectangular.SetRectangularVerticesZ(xyz, loc, side * side, 0, 1);
+                    PanelPlate.GetPositionNormalsFromPlate(xyz, 0, color, 0, renderStructure.PNsList, 0);
+                    count++;
+                }
+            }
+            return count;
+        }
+
+        /// <summary>
+        /// Adds a cone of the length given pointing at the node of each nodal force, along the
+        /// force (along the moment when there is no force), as the flat drawing's arrows.
+        /// </summary>
+        public int CreateLoadPanels(double length, int color)
+        {
+            int count = 0;
+            foreach (DrNodalForce f in DbNodalForce.List.GetValueList())
+            {
+                DrNode n = DbNode.GetNode(f.Node);
+                Double3D dir = f.Force.EqualsZero() ? f.Moment : f.Force;
+                if (n == null || dir.EqualsZero()) continue;
+                dir = dir.Normalized();
+                Double3D side = dir.CrosssProductUnit(Math.Abs(dir.Z) < 0.9 ? new Double3D(0, 0, 1) : new Double3D(1, 0, 0));
+                Double3D head = n.GetLocation3DAmplified();
+                renderStructure.PNsList.Add(PanelTube.GetPositionNormals4Cone(RenderUtil.ToVector(head - dir * length),
+                    RenderUtil.ToVector(head), RenderUtil.ToVector(side), RenderUtil.ToVector(dir.CrossProduct(side)),
+                    length / 4, 0, color, color, NoOfSec, false, 0), Microsoft.DirectX.Direct3D.PrimitiveType.TriangleStrip);
+                count++;
+            }
+            return count;
+        }
     }
 }

@@ -7,6 +7,8 @@ using Microsoft.DirectX.Direct3D;
 using com.solvetix.Objects;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Rendering3D;
+using com.solvetix.Rendering;
+using com.solvetix.UtilG;
 
 namespace com.solvetix.CapView.DB.Objects
 {
@@ -14,8 +16,8 @@ namespace com.solvetix.CapView.DB.Objects
 	/// The view of the model on the main picture box. It keeps the view parameters (VP, with the
 	/// previous ones in pVP), the device whose transforms hold the view, and projects model points
 	/// to the picture (Project / Get2DPoint) and back (Unproject). The orthographic view divides by
-	/// its M44 to zoom. The shaded 3-D rendering is not available here: Visible stays false and the
-	/// model is drawn as lines on the picture by DbScreen.
+	/// its M44 to zoom. While Visible, the model is rendered on the device (the members as panels,
+	/// with nodes, loads, axes, water and seafloor); otherwise DbScreen draws it as lines.
 	/// </summary>
 	public class DXDraw
 	{
@@ -38,6 +40,30 @@ namespace com.solvetix.CapView.DB.Objects
 		/// Size of the picture drawn instead of the window's (Set), until Restore.
 		/// </summary>
 		private Size imageSize = Size.Empty;
+		/// <summary>
+		/// The orthographic view kept when the perspective one is entered, given back on leaving it.
+		/// </summary>
+		private Matrix orthographicView;
+		private Double3D orthographicRotate;
+		/// <summary>
+		/// The rendered parts: the members (with nodes and loads) and what surrounds them.
+		/// </summary>
+		private RenderStructure renderStructure;
+		private CapRenderDataDirect renderData;
+		private Boundary BD = new Boundary();
+		private RenderAxis renderAxis = new RenderAxis();
+		private RenderWater renderWater;
+		private RenderSeafloor renderSeafloor;
+		private SortedList renderSoils = new SortedList();
+		private bool drawnNode, drawnLoad;
+		/// <summary>
+		/// Angle of view of the perspective projection, in radians (45 degrees).
+		/// </summary>
+		private const double FieldOfView = Math.PI / 4;
+		/// <summary>
+		/// Water surface and seafloor reach this many times the model's reach from its centre.
+		/// </summary>
+		private const double SurroundingSize = 1.5;
 
 		/// <summary>
 		/// Style of the lines drawn by DrawLine; Pattern is the dash bit pattern, -1 for solid.
@@ -53,6 +79,7 @@ namespace com.solvetix.CapView.DB.Objects
 			frmMain = mainForm;
 			this.picBox = picBox;
 			d3dDevice = XDeviceControl.GetXDevice(picBox, 0);
+			if (d3dDevice != null) XDeviceControl.OnResetDevice(d3dDevice);
 			VPList.Add(new ViewParameters(VP));
 			ResetTransformProjection();
 		}
@@ -107,14 +134,15 @@ namespace com.solvetix.CapView.DB.Objects
 			Matrix p = new Matrix();
 			if (IsPerspectiveView())
 			{
-				// Field of view of 45 degrees; depth from 1 to 1e6.
+				// Right-handed, as ViewParameters places the eye on the +look side looking back
+				// along -look; depth from 1 to 1e6.
 				float zn = 1f, zf = 1.0e6f;
-				float yScale = (float)(1.0 / Math.Tan(Math.PI / 8.0));
+				float yScale = (float)(1.0 / Math.Tan(FieldOfView / 2));
 				p.M11 = yScale * h / w;
 				p.M22 = yScale;
-				p.M33 = zf / (zf - zn);
-				p.M34 = 1f;
-				p.M43 = -zn * zf / (zf - zn);
+				p.M33 = zf / (zn - zf);
+				p.M34 = -1f;
+				p.M43 = zn * zf / (zn - zf);
 			}
 			else
 			{
@@ -135,13 +163,55 @@ namespace com.solvetix.CapView.DB.Objects
 			ResetTransformProjection();
 		}
 		/// <summary>
-		/// Turns the projection of the view perspective or parallel, keeping its kind of view.
+		/// Turns the projection of the view perspective or parallel, keeping its kind of view. The
+		/// perspective view looks as the orthographic one did, its eye back far enough to see the
+		/// whole model; leaving it gives the orthographic view back (fitted anew when there is none
+		/// kept).
 		/// </summary>
 		public void SetPerspectiveViewModeTo(bool perspective)
 		{
 			if (perspective == IsPerspectiveView()) return;
+			if (perspective)
+			{
+				orthographicView = VP.SE.GetDirectXMatrixFromOrthorgraphicView();
+				orthographicRotate = new Double3D(VP.SE.TotalRotate);
+			}
 			VP.SE.ProjectType += perspective ? ScreenEntity.PROJECT_TYPE_PERSPECTIVE : -ScreenEntity.PROJECT_TYPE_PERSPECTIVE;
 			ResetTransformProjection();
+			if (perspective)
+			{
+				FitPerspectiveView();
+			}
+			else if (orthographicRotate != null)
+			{
+				VP.SE.SetDirectXMatrix(orthographicView);
+				VP.SE.TotalRotate = orthographicRotate;
+				orthographicRotate = null;
+			}
+			else
+			{
+				Matrix r = VP.SE.RotationMatrix.GetDirectXMatrix();
+				r.M44 = 1;
+				DbScreen.SetViewMatrixToDefaultView(this, r);
+			}
+			ResetTransformProjection();
+		}
+		/// <summary>
+		/// Pivot at the centre of the model, the eye back along the look vector so that the sphere
+		/// holding every node fills the narrower angle of view.
+		/// </summary>
+		private void FitPerspectiveView()
+		{
+			Vector3 c;
+			GetModelSize(out c);
+			Double3D centre = RenderUtil.ToDouble3D(c);
+			double r = 1;
+			foreach (Double3D p in DbNode.GetXYZAmplifiedList(true)) r = Math.Max(r, p.GetDistanceTo(centre));
+			Size s = GetViewportSize();
+			double half = Math.Atan(Math.Tan(FieldOfView / 2) * Math.Min(1.0, (double)Math.Max(1, s.Width) / Math.Max(1, s.Height)));
+			VP.SetPivotCenter(centre);
+			VP.SE.Distance = -r / Math.Sin(half);
+			VP.ResetEyePosition();
 		}
 		#endregion
 
@@ -352,19 +422,39 @@ namespace com.solvetix.CapView.DB.Objects
 
 		#region Drawing
 		/// <summary>
-		/// The shaded rendering: not available here, so nothing is drawn while Visible is false.
+		/// Builds the scene anew (panels and buffers) and renders it; the view is shown (Visible).
 		/// </summary>
 		public void RenderingOnce(int loadStep, double time)
 		{
-			ResetTransformProjection();
+			Visible = true;
+			CreateStructurePanels(loadStep, false);
+			RenderOnce();
 		}
 		/// <summary>
-		/// True when the shaded rendering is shown (Visible).
+		/// Renders the scene built last (built first when there is none, or when nodes or loads were
+		/// turned on or off since) with the view's transforms and lights. True when shown (Visible).
 		/// </summary>
 		public bool RenderOnce()
 		{
 			ResetTransformProjection();
-			return Visible;
+			if (!Visible || d3dDevice == null) return Visible;
+			if (renderStructure == null || drawnNode != IsDrawNode || drawnLoad != IsDrawLoad) CreateStructurePanels(-1, false);
+			XDeviceControl.UpdateLighting(d3dDevice, VP);
+			d3dDevice.RenderState.CullMode = VP.GetCull();
+			d3dDevice.Clear(ClearFlags.Target | ClearFlags.ZBuffer, VP.BackColor, 1f, 0);
+			d3dDevice.BeginScene();
+			d3dDevice.Transform.World = Matrix.Identity;
+			renderStructure.SetDuringRendering(d3dDevice);
+			if (VP.AxesShownCode > 0) renderAxis.SetDuringRendering(d3dDevice);
+			if (VP.SeafloorShownCode > 0)
+			{
+				renderSeafloor.SetDuringRendering(d3dDevice);
+				foreach (RenderSoil soil in renderSoils.Values) soil.SetDuringRendering(d3dDevice);
+			}
+			if (VP.WaterShownCode > 0) renderWater.SetDuringRendering(d3dDevice);
+			d3dDevice.EndScene();
+			d3dDevice.Present();
+			return true;
 		}
 		public void Rendering()
 		{
@@ -372,12 +462,55 @@ namespace com.solvetix.CapView.DB.Objects
 		}
 		public bool RecreateAndRenderOnce()
 		{
-			RenderOnce();
-			return Visible;
+			CreateStructurePanels(-1, false);
+			return RenderOnce();
 		}
+		/// <summary>
+		/// The panels of the members (CapRenderDataDirect), with the nodes and loads when shown, and
+		/// of the axes, water surface, seafloor and soil layers, each in its vertex buffer on the
+		/// device. True when any member is rendered.
+		/// </summary>
 		public bool CreateStructurePanels(int type, bool reset)
 		{
-			return false;
+			if (d3dDevice == null) return false;
+			if (renderData == null)
+			{
+				renderStructure = new RenderStructure(ProjectLocation);
+				renderData = new CapRenderDataDirect(renderStructure);
+				renderWater = new RenderWater(ProjectLocation);
+				renderSeafloor = new RenderSeafloor(ProjectLocation);
+			}
+			bool any = renderData.CreateStructurePanels(type, VP, BD, reset, VP.NoOfSec);
+			float size = Math.Max(1f, BD.GetMaxDimension());
+			drawnNode = IsDrawNode;
+			drawnLoad = IsDrawLoad;
+			if (IsDrawNode) renderData.CreateNodePanels(size / 50, Color.Red.ToArgb());
+			if (IsDrawLoad) renderData.CreateLoadPanels(size / 10, Color.Yellow.ToArgb());
+			renderStructure.CreateBuffer(d3dDevice, VP.ForeColor);
+			renderAxis.CreateBuffer(size / 60, d3dDevice);
+
+			WaterData water = DbScreen.LoadCaseWaterData;
+			Vector3 c = BD.DensityCenter;
+			float reach = BD.GetMaxHoriDistToDensityCenter();
+			renderWater.NoData = renderSeafloor.NoData = water.GetWaterDepthWithSurge() <= 0;
+			renderWater.waterSrufaceElev = water.GetWaterSurfaceFullElevation();
+			renderWater.mudLineElev = renderSeafloor.mudLineElev = water.MudLineZElev;
+			renderWater.PNsList.Clear();
+			renderWater.CreatePanels(DbScreen.CurrentTime, SurroundingSize, VP.WaterColor, c, reach, VP.CullType, 0);
+			renderWater.CreateBuffer(d3dDevice);
+			renderSeafloor.PNsList.Clear();
+			renderSeafloor.CreatePanels(SurroundingSize, VP.SeafloorColor, new Double3D(c.X, c.Y, 0), reach, VP.CullType);
+			renderSeafloor.CreateBuffer(d3dDevice);
+			renderSoils.Clear();
+			foreach (string name in DbScreen.SoilProfiles.SoilProfiles.Keys)
+			{
+				RenderSoil soil = new RenderSoil();
+				soil.CreatePanels(SurroundingSize, new Double3D(c.X, c.Y, 0), reach, VP.CullType, name, null);
+				if (soil.PNsList.TotalCount == 0) continue;
+				soil.CreateBuffer(d3dDevice);
+				renderSoils.Add(name, soil);
+			}
+			return any;
 		}
 		public void Stop()
 		{
@@ -388,15 +521,57 @@ namespace com.solvetix.CapView.DB.Objects
 			return picBox != null && picBox.Focused;
 		}
 		/// <summary>
-		/// No rendering menu or keys without the 3-D rendering.
+		/// The 3-D rendering settings (CapRenderPropList): one is picked and given a new value,
+		/// kept in the project properties. True when a value changed.
 		/// </summary>
 		public bool Get3DRenderingMenu1(Form parent)
 		{
-			return false;
+			Properties p = new Properties();
+			VP.SetBasic(p);
+			ArrayList keys = new ArrayList(p.properties.Keys);
+			keys.Sort();
+			object[] items = new object[keys.Count];
+			for (int i = 0; i < keys.Count; i++) items[i] = keys[i] + " = " + p.GetString((string)keys[i]);
+			FrmGetComboBoxIndex pick = new FrmGetComboBoxIndex(items, "3D Control", "Select a 3D rendering setting");
+			if (!DialogResult.OK.Equals(pick.ShowDialog(parent)) || pick.cmbData.SelectedIndex < 0) return false;
+			string key = (string)keys[pick.cmbData.SelectedIndex];
+			FrmGetString value = new FrmGetString(key, p.GetString(key));
+			if (!DialogResult.OK.Equals(value.ShowDialog(parent))) return false;
+			string text = value.TextBox.Text.Trim();
+			if (text.Length == 0 || text.Equals(p.GetString(key))) return false;
+			GS.ProjProp.Put(key, text);
+			// A new ViewParameters reads the settings; the view and light stay this one's.
+			ViewParameters read = new ViewParameters();
+			read.SE.Set(VP.SE);
+			read.UnitIndicator = VP.UnitIndicator;
+			read.LightType = VP.LightType;
+			read.LightDirection = VP.LightDirection;
+			read.ColorsGradientType = VP.ColorsGradientType;
+			VP.Set(read);
+			return true;
 		}
+		/// <summary>
+		/// The keys that move the eye of the perspective view: + and - forward and back, the
+		/// number pad's 4/6, 8/2 and 7/9 turn about the up, right and out-of-screen axes. True
+		/// (and rendered again) when the key was one of them.
+		/// </summary>
 		public bool GetKeyboardInput(Keys keyData)
 		{
-			return false;
+			if (!IsPerspectiveView()) return false;
+			switch (keyData)
+			{
+				case Keys.Add: case Keys.Oemplus: VP.EyeMoveForward(1); break;
+				case Keys.Subtract: case Keys.OemMinus: VP.EyeMoveBackward(1); break;
+				case Keys.NumPad4: VP.RotateUpCounterClockWise(1); break;
+				case Keys.NumPad6: VP.RotateUpClockWise(1); break;
+				case Keys.NumPad8: VP.RotateRightCounterClockWise(1); break;
+				case Keys.NumPad2: VP.RotateRightClockWise(1); break;
+				case Keys.NumPad7: VP.RotateOutOfScreenCounterClockWise(1); break;
+				case Keys.NumPad9: VP.RotateOutOfScreenClockWise(1); break;
+				default: return false;
+			}
+			RenderOnce();
+			return true;
 		}
 		public void SaveVideoToFile(int startStep, int endStep, int stepInc, Form parent)
 		{

@@ -49,6 +49,7 @@ namespace com.solvetix.CapView.Forms
 
 				if (DbScreen.DxDraw1.d3dDevice != null)
 				{
+					dxDraw.Set(DbScreen.DxDraw1);
 					dxDraw.d3dDevice.Transform.Projection = DbScreen.DxDraw1.d3dDevice.Transform.Projection;
 					dxDraw.d3dDevice.Transform.World = DbScreen.DxDraw1.d3dDevice.Transform.World;
 				    dxDraw.d3dDevice.Transform.View = DbScreen.DxDraw1.d3dDevice.Transform.View;

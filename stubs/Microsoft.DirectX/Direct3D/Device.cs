@@ -1,5 +1,6 @@
 // Stand-in for the Managed Direct3D Device: no rendering happens; it keeps the state the code sets and reads back.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -15,6 +16,9 @@ namespace Microsoft.DirectX.Direct3D
 
         public PresentParameters PresentationParameters;
         public VertexFormats VertexFormat;
+        /// <summary>The vertex buffers drawn from since BeginScene, each once, in the order drawn.</summary>
+        public readonly List<VertexBuffer> Drawn = new List<VertexBuffer>();
+        private VertexBuffer streamSource;
 
         public Device(int adapter, DeviceType deviceType, Control renderWindow, CreateFlags behaviorFlags, params PresentParameters[] presentationParameters)
         {
@@ -67,14 +71,24 @@ namespace Microsoft.DirectX.Direct3D
 
         public void SetStreamSource(int streamNumber, VertexBuffer streamData, int offsetInBytes)
         {
+            streamSource = streamData;
         }
 
         public void DrawPrimitives(PrimitiveType primitiveType, int startVertex, int primitiveCount)
+        {
+            if (streamSource != null && !Drawn.Contains(streamSource))
+            {
+                Drawn.Add(streamSource);
+            }
+        }
+
+        public void Clear(ClearFlags flags, int color, float zdepth, int stencil)
         {
         }
 
         public void BeginScene()
         {
+            Drawn.Clear();
         }
 
         public void EndScene()
@@ -120,6 +134,7 @@ namespace Microsoft.DirectX.Direct3D
         public Blend SourceBlend;
         public Blend DestinationBlend;
         public Color Ambient;
+        public Cull CullMode;
     }
 
     public class SamplerStates

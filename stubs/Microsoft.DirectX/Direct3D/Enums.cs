@@ -27,6 +27,9 @@ namespace Microsoft.DirectX.Direct3D
 
     public enum PrimitiveType { LineList = 2, TriangleStrip = 5 }
 
+    [Flags]
+    public enum ClearFlags { Target = 1, ZBuffer = 2 }
+
     public enum Cull { None = 1, Clockwise = 2, CounterClockwise = 3 }
 
     public enum Blend { SourceAlpha = 5, InvSourceAlpha = 6 }
