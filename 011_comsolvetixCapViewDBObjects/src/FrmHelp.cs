@@ -22,6 +22,9 @@ namespace com.solvetix.CapView.DB.Objects
 				+ "Ctrl+NumPad 2/8    rotate about the screen X axis\r\n"
 				+ "Mouse wheel        zoom at the mouse\r\n"
 				+ "Alt+S              save the current view\r\n"
+				+ "M                  3D rendering settings (3D view)\r\n"
+				+ "+ / -              move the eye forward / back (perspective)\r\n"
+				+ "NumPad 4/6, 8/2, 7/9  turn the eye (perspective)\r\n"
 				+ "H or F3            this help";
 			Controls.Add(txt);
 		}

@@ -1,10 +1,14 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Forms;
+using com.solvetix.CapView.Rendering3D;
 using com.solvetix.Objects;
+using com.solvetix.Rendering;
+using com.solvetix.UtilG;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using Xunit;
@@ -74,6 +78,57 @@ namespace Tests
         .Select(b => new Double3D(b.Average(v => v.Position.X), b.Average(v => v.Position.Y), b.Average(v => v.Position.Z)));
       foreach (DrNode n in DbNode.List.Values)
         Assert.Single(centres, c => c.GetDistanceTo(n.PointT) < 1e-4);
+      main.Dispose();
+    }
+
+    [Fact]
+    public void ThreeDControlTurnsTheAxesOffInTheRendering()
+    {
+      FrmCapView main = NewMainWindow();
+      MenuTestUtil.Call(main, "mni3DOnOff_Click", null, EventArgs.Empty);
+      Device device = DbScreen.DxDraw1.d3dDevice;
+      Func<bool> axes = () => device.Drawn.Any(b => b.Lock(0, LockFlags.None) is RenderAxis.Vertex[]);
+      Assert.True(axes());
+      string offered = null;
+      using (Timer answer = new Timer { Interval = 200 })
+      {
+        // the user picks the axes display among the settings and gives it 0
+        answer.Tick += (s, e) =>
+        {
+          foreach (FrmGetComboBoxIndex f in Application.OpenForms.OfType<FrmGetComboBoxIndex>().ToArray())
+          {
+            offered = string.Join("\n", f.cmbData.Items.Cast<string>());
+            f.cmbData.SelectedIndex = f.cmbData.Items.Cast<string>().ToList().FindIndex(i => i.StartsWith(CapRenderPropList.AXES_DISPLAY + " = "));
+            f.DialogResult = DialogResult.OK;
+          }
+          foreach (FrmGetString f in Application.OpenForms.OfType<FrmGetString>().ToArray())
+          {
+            f.TextBox.Text = "0";
+            f.DialogResult = DialogResult.OK;
+          }
+        };
+        answer.Start();
+        MenuTestUtil.Call(main, "mni3DControl_Click", null, EventArgs.Empty);
+      }
+      Assert.Contains(CapRenderPropList.AXES_DISPLAY + " = 1", offered);
+      Assert.Contains(CapRenderPropList.WATER_SURFACE_DISPLAY + " = 1", offered);
+      Assert.Equal(0, DbScreen.DxDraw1.VP.AxesShownCode);
+      Assert.Equal("0", GS.ProjProp.GetString(CapRenderPropList.AXES_DISPLAY));
+      Assert.False(axes());
+      main.Dispose();
+    }
+
+    [Fact]
+    public void PlusKeyMovesTheEyeOfThePerspective3DViewForward()
+    {
+      FrmCapView main = NewMainWindow();
+      MenuTestUtil.Call(main, "mni3DOnOff_Click", null, EventArgs.Empty);
+      MenuTestUtil.Call(main, "mniPerspectiveVIew_Click", null, EventArgs.Empty);
+      double distance = DbScreen.DxDraw1.VP.SE.Distance;
+      object[] args = { new Message(), Keys.Add };
+      Assert.True((bool)typeof(FrmCapView).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, args));
+      // one step of the move speed (10) nearer: the distance is kept negative
+      Assert.Equal(distance + 10, DbScreen.DxDraw1.VP.SE.Distance, 3);
       main.Dispose();
     }
 
