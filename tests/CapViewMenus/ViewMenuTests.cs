@@ -59,7 +59,7 @@ namespace Tests
         {
           Double3D d = At(v.Position) - i;
           double t = d.X * axis.X + d.Y * axis.Y + d.Z * axis.Z;
-          if (Math.Abs((d - axis * t).GetDistanceTo(new Double3D())  - r) > 1e-3) continue;
+          if (Math.Abs((d - axis * t).GetDistanceTo(new Double3D()) - r) > 1e-3) continue;
           if (Math.Abs(t) < 1e-3) ends[0]++;
           else if (Math.Abs(t - length) < 1e-3) ends[1]++;
         }
