@@ -91,9 +91,10 @@ namespace com.solvetix.CapView.DB.Objects
 		#region Initialization
 		private void InitializeComponent()
 		{
-			// Mono has no OleDb (its classes throw NotImplementedException): the objects then stay
-			// null; only the .mdb database (DbOption 0) uses them, the CSV one none.
-			try
+			// Mono has no OleDb (its classes throw NotImplementedException, and a made one again
+			// when finalized, which ends the process): only the .mdb database (DbOption 0 or an
+			// .mdb file named) makes them; with the CSV one they stay null.
+			if (Db.DbOption == 0 || File.Exists(DataBaseName)) try
 			{
 			this.oleDbDeleteCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.dcConnection = new System.Data.OleDb.OleDbConnection();

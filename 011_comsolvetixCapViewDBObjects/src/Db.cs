@@ -254,9 +254,10 @@ namespace com.solvetix.CapView.DB.Objects
 		#region Initialization
 		private void InitializeComponent()
 		{
-			// Mono has no OleDb (its classes throw NotImplementedException): the OleDb objects
-			// then stay null; only the .mdb database (DbOption 0) uses them, the CSV one none.
-			try
+			// Mono has no OleDb (its classes throw NotImplementedException, and a made one again
+			// when finalized, which ends the process): only the .mdb database (DbOption 0 or an
+			// .mdb file named) makes them; with the CSV one they stay null.
+			if (DbOption == 0 || File.Exists(DataBaseName)) try
 			{
 			this.daDataAdapter = new System.Data.OleDb.OleDbDataAdapter();
 			this.oleDbDeleteCommand1 = new System.Data.OleDb.OleDbCommand();

@@ -137,6 +137,17 @@ namespace Tests
     }
 
     [Fact]
+    public void TheFrameRecordsOutliveAFullCollection()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      // an OleDb object that a record made throws when finalized under Mono, and ends the run
+      GC.Collect();
+      GC.WaitForPendingFinalizers();
+      Assert.Equal(6, DbNode.List.Count);
+      main.Dispose();
+    }
+
+    [Fact]
     public void SacsStructureImportMenuAddsTheMembersToTheFrame()
     {
       FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
