@@ -21,9 +21,13 @@ namespace com.solvetix.UtilG
             ArrayList names = new ArrayList();
             foreach (Process process in Process.GetProcesses())
             {
-                if (process.ProcessName.StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
+                // a process that ends while the processes are listed has no name any more
+                string name;
+                try { name = process.ProcessName; }
+                catch (InvalidOperationException) { continue; }
+                if (name.StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
                 {
-                    names.Add(process.ProcessName);
+                    names.Add(name);
                 }
             }
             return names;

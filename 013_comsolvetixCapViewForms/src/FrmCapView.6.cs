@@ -515,7 +515,8 @@ namespace com.solvetix.CapView.Forms
             //dispose everything if
             if (InitializeOnce() == -1)
             {
-                CloseProgram();
+                // closed once Load is over: a form closed inside its Load fails under Mono
+                BeginInvoke((MethodInvoker)CloseProgram);
                 return;
             }
             //add context menu to app buttons 
