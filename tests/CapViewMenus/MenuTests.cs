@@ -140,7 +140,8 @@ namespace Tests
     public void TheFrameRecordsOutliveAFullCollection()
     {
       FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
-      // an OleDb object that a record made throws when finalized under Mono, and ends the run
+      // an OleDb object that a record made throws when finalized under Mono, which ends the run
+      // (where the host has no legacy unhandled-exception policy: VSTest's testhost config sets it)
       GC.Collect();
       GC.WaitForPendingFinalizers();
       Assert.Equal(6, DbNode.List.Count);
