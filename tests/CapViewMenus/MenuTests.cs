@@ -137,6 +137,18 @@ namespace Tests
     }
 
     [Fact]
+    public void TheFrameRecordsOutliveAFullCollection()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      // an OleDb object that a record made throws when finalized under Mono, which ends the run
+      // (where the host has no legacy unhandled-exception policy: VSTest's testhost config sets it)
+      GC.Collect();
+      GC.WaitForPendingFinalizers();
+      Assert.Equal(6, DbNode.List.Count);
+      main.Dispose();
+    }
+
+    [Fact]
     public void SacsStructureImportMenuAddsTheMembersToTheFrame()
     {
       FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
