@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -139,13 +140,22 @@ namespace Tests
     [Fact]
     public void TheFrameRecordsOutliveAFullCollection()
     {
+      // in a process of its own: VSTest's test host sets Mono's legacy unhandled-exception policy,
+      // under which an OleDb object that a record made, throwing when finalized, would go unseen
+      ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + typeof(MenuTests).Assembly.Location + "\"");
+      start.UseShellExecute = false;
+      Process run = Process.Start(start);
+      Assert.True(run.WaitForExit(60000));
+      Assert.Equal(0, run.ExitCode);
+    }
+
+    /// <summary>What the test above runs: the Frame's records, then a full collection.</summary>
+    static int Main()
+    {
       FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
-      // an OleDb object that a record made throws when finalized under Mono, which ends the run
-      // (where the host has no legacy unhandled-exception policy: VSTest's testhost config sets it)
       GC.Collect();
       GC.WaitForPendingFinalizers();
-      Assert.Equal(6, DbNode.List.Count);
-      main.Dispose();
+      return DbNode.List.Count == 6 ? 0 : 1;
     }
 
     [Fact]
