@@ -45,6 +45,7 @@ namespace com.solvetix.CapView.Forms
             string appData = ProgramUtil.ApplicationDataFolder;
             if (!Directory.Exists(appData)) Directory.CreateDirectory(appData);
             GS.UserProp.Initialization(appData, "CapViewUser.cfg");
+            GS.ProgProp.Initialization(ProgramUtil.ProgramPath, "CapViewProg.cfg");
             DbScreen.UserLevel = GS.GetInt(CapPropList.USER_LEVEL, DbScreen.UserLevel_Basic);
             Db.DbOption = GS.GetInt(CapPropList.DB_OPTION, 0);
             DbScreen.GraphicOption = GS.GetInt(CapPropList.GRAPPHICS_OPTION, 0);

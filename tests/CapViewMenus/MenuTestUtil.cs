@@ -27,6 +27,8 @@ namespace Tests
       // windows an earlier (failed) test left open
       foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
       GS.UserProp.Initialization(TestUtil.NewFolder(), "CapViewUser.cfg");
+      // the program defaults, which the program reads beside CapView.exe at start
+      GS.ProgProp.Initialization(AppDomain.CurrentDomain.BaseDirectory, "CapViewProg.cfg");
       // as opening a project does: its location in the run's cache (a Save As of an earlier
       // test left another there) and its properties (units, load case) from its file
       GS.Cache = new Properties();
