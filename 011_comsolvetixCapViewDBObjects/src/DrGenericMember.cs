@@ -701,14 +701,16 @@ namespace com.solvetix.CapView.DB.Objects
 			}
 		}
 		/// <summary>
-		/// Hydrodynamic diameter: of the tube or equivalent tube with the marine growth given (as
-		/// a thickness, or as the grown diameter when grownDiameter is false).
+		/// Hydrodynamic diameter (HydrForD, and BDiam alike): of the tube or equivalent tube with
+		/// the marine growth given (as a thickness, or as the grown diameter when grownDiameter is
+		/// false).
 		/// </summary>
 		public SecHydro GetSecHydro(double marineGrowth, bool isThickness)
 		{
 			SecHydro h = new SecHydro();
 			double od = GetHydroDiameter();
 			h.Set(od, isThickness ? marineGrowth : (marineGrowth - od) / 2.0, 0);
+			h.BDiam = h.HydrForD;
 			return h;
 		}
 		private double GetHydroDiameter()
