@@ -649,9 +649,9 @@ namespace com.solvetix.CapView.DB.Objects
 			SortedList list = new SortedList();
 			foreach(object o in this.GetList().GetKeyList()) 
 			{
-				string groupName=GroupBase.GetGroupName((string)o);
-				// Names with no group, where GetGroupName returns null or an empty string, are
-				// left out. Each group is listed once.
+				string groupName=GroupBase.GetGroupNameWithDash((string)o);
+				// The group name with its dash, as the load cases are named ("LIVE-4" gives
+				// "LIVE-"); blank names are left out. Each group is listed once.
 				if(groupName!=null && groupName!="" && !list.Contains(groupName))
 					list.Add(groupName, null);
 			}
