@@ -35,10 +35,11 @@ namespace com.solvetix.CapView.DB.Processing
                             DrGenericMaterial materialSeg = DbScreen.GenMat.Get(member.CanI.MatName, member.MaterialName);
                             // Net extra weight per unit length: segment area times segment density
                             // minus main-tube area times main density. It can be negative when the
-                            // segment is lighter, e.g. 0.012 × 77 − 0.010 × 77 = 0.154.
+                            // segment is lighter, e.g. 0.012 × 77 − 0.010 × 77 = 0.154. It is a
+                            // weight, so it acts down (-Z).
                             double loadSeg0 = member.CanI.Tube.GetAreaNet() * materialSeg.WeightDensity - member.Tube.GetAreaNet() * materialSeg0.WeightDensity;
                             loadSeg0 *= member.CanI.Length;
-                            AddLoads(member.NodeI, loadSeg0);
+                            AddLoads(member.NodeI, -loadSeg0);
                         }
                     }
 
@@ -50,7 +51,7 @@ namespace com.solvetix.CapView.DB.Processing
                             DrGenericMaterial materialSeg = DbScreen.GenMat.Get(member.CanJ.MatName, member.MaterialName);
                             double loadSeg0 = member.CanJ.Tube.GetAreaNet() * materialSeg.WeightDensity - member.Tube.GetAreaNet() * materialSeg0.WeightDensity;
                             loadSeg0 *= member.CanJ.Length;
-                            AddLoads(member.NodeJ, loadSeg0);
+                            AddLoads(member.NodeJ, -loadSeg0);
                         }
                     }
                 }
