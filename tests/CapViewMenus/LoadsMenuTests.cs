@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.DB.Processing;
 using com.solvetix.CapView.Forms;
+using com.solvetix.CapView.Objects;
 using com.solvetix.Objects;
 using Xunit;
 
@@ -35,9 +36,20 @@ namespace Tests
       MenuTestUtil.Field<TextBox>(convert, "txtLoadCase").Text = "Half";
       foreach (string box in new[] { "txtXF", "txtYF", "txtZF", "txtXM", "txtYM", "txtZM" })
         MenuTestUtil.Field<TextBox>(convert, box).Text = "0.5";
+      ApplySavingTheNewPattern(convert);
+      Assert.Equal(-50, ((DrNodalForce)DbNodalForce.List["Half-6"]).Force.Z, 9);
+      Assert.True(convert.IsDisposed);
+      main.Dispose();
+    }
+
+    /// <summary>
+    /// Presses the generator's Apply: the table of the new loads is closed; the user saves the
+    /// new pattern.
+    /// </summary>
+    static void ApplySavingTheNewPattern(Form generator)
+    {
       using (Timer boxes = new Timer { Interval = 200 })
       {
-        // the table of the new loads is closed; the user saves the new pattern
         boxes.Tick += (s, e) =>
         {
           foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
@@ -48,10 +60,67 @@ namespace Tests
           }
         };
         boxes.Start();
-        MenuTestUtil.Field<Button>(convert, "btnApply").PerformClick();
+        MenuTestUtil.Field<Button>(generator, "btnApply").PerformClick();
       }
-      Assert.Equal(-50, ((DrNodalForce)DbNodalForce.List["Half-6"]).Force.Z, 9);
-      Assert.True(convert.IsDisposed);
+    }
+
+    /// <summary>
+    /// The Frame's brace BR-1 (node 1 at the origin to node 5 at (20, 0, 15): 25 ft) made a 2 ft
+    /// tube of wall 0.05 ft, selected.
+    /// </summary>
+    static DrGenericMember SelectedBraceTube()
+    {
+      DrGenericMember brace = (DrGenericMember)DbGenericMember.List["BR-1"];
+      brace.SecType = DrGenericMember.SEC_TYPE_TUBULAR_O_INDEX;
+      brace.Tube = new SecTube(2.0, 0.05);
+      brace.QuerySelected = true;
+      return brace;
+    }
+
+    [Fact]
+    public void WindLoadMenuLoadsTheBraceByItsDiameter()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      DrGenericMember brace = SelectedBraceTube();
+      brace.IsDragCLocal = true;
+      brace.WaveCoeffs.Drag = 0.7;
+      MenuTestUtil.Call(main, "mniGenerateWindLoad_Click", null, EventArgs.Empty);
+      Form wind = Application.OpenForms.OfType<FrmMemberCurrentLoad>().Single();
+      MenuTestUtil.Field<TextBox>(wind, "txtLcName").Text = "WIND";
+      MenuTestUtil.Field<ComboBox>(wind, "cmbApplicable").Text = "Selected Members Only";
+      MenuTestUtil.Field<ComboBox>(wind, "cmbSpeed").SelectedIndex = 1;
+      MenuTestUtil.Field<TextBox>(wind, "txtSpeed").Text = "10";
+      MenuTestUtil.Field<TextBox>(wind, "txtAngle").Text = "90";
+      ApplySavingTheNewPattern(wind);
+      // 10 ft/s along +Y, normal to the brace (in the XZ plane): 0.5 rho Cd V^2 L D with the
+      // Frame's water, rho = 0.064 / 32.2 kip-s2/ft4: 0.5 * 0.0019876 * 0.7 * 100 * 25 * 2
+      // = 3.478261 kip, half at each end along +Y
+      foreach (string load in new[] { "WIND-1", "WIND-5" })
+      {
+        Double3D force = ((DrNodalForce)DbNodalForce.List[load]).Force;
+        Assert.Equal(1.739130, force.Y, 6);
+        Assert.Equal(0, force.X, 9);
+        Assert.Equal(0, force.Z, 9);
+      }
+      main.Dispose();
+    }
+
+    [Fact]
+    public void CanWeightMenuAddsAHeavierCansExtraWeightDown()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      // a can of wall 0.1 ft, 3 ft long, at the brace's node 1
+      DrGenericMember brace = SelectedBraceTube();
+      brace.CanI.Tube = new SecTube(2.0, 0.1);
+      brace.CanI.Length = 3;
+      brace.CanI.MatName = "STEEL";
+      MenuTestUtil.Call(main, "mniNodalLoadCan_Click", null, EventArgs.Empty);
+      Form can = Application.OpenForms.OfType<FrmCanLoadGeneration>().Single();
+      MenuTestUtil.Field<TextBox>(can, "txtLcName").Text = "CAN";
+      ApplySavingTheNewPattern(can);
+      // the steel (0.49 kcf) between the tube's and the can's bore, 1.9 and 1.8 ft, over 3 ft:
+      // 0.49 * pi / 4 * (1.9^2 - 1.8^2) * 3 = 0.427178 kip, down
+      Assert.Equal(-0.427178, ((DrNodalForce)DbNodalForce.List["CAN-1"]).Force.Z, 6);
       main.Dispose();
     }
 

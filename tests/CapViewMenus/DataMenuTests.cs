@@ -1,0 +1,136 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using com.solvetix.CapView.DB.Forms;
+using com.solvetix.CapView.DB.Objects;
+using com.solvetix.CapView.Forms;
+using com.solvetix.CapView.Objects;
+using com.solvetix.Objects;
+using Xunit;
+
+namespace Tests
+{
+  /// <summary>
+  /// The Data menu's dialogs on the Frame example.
+  /// </summary>
+  public class DataMenuTests
+  {
+    /// <summary>
+    /// Runs the handler while a WinForms timer reads each window but the main one (read gives
+    /// the text of a message box) and then answers it Yes or closes it.
+    /// </summary>
+    static void Answering(FrmCapView main, Action<Form> read, Action handler)
+    {
+      using (Timer boxes = new Timer { Interval = 200 })
+      {
+        boxes.Tick += (s, e) =>
+        {
+          foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != main).ToArray())
+          {
+            read(f);
+            Button yes = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Contains("Yes"));
+            if (yes != null) yes.PerformClick();
+            else f.Close();
+          }
+        };
+        boxes.Start();
+        handler();
+      }
+    }
+
+    static string Text(Form box)
+    {
+      FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+      return text == null ? "" : (string)text.GetValue(box);
+    }
+
+    [Fact]
+    public void WaveLoadCoefficientsMenuShowsTheProgramDefaults()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      string[] shown = null;
+      Answering(main, f =>
+      {
+        if (f is FrmWaveLoadCoeff) shown = new[] { "txtProgDC", "txtProgIC", "txtProgCdR", "txtProgCmR" }
+          .Select(box => MenuTestUtil.Field<TextBox>(f, box).Text).ToArray();
+      }, () => MenuTestUtil.Call(main, "mniWaveLoadCoeff_Click", null, EventArgs.Empty));
+      // the program's smooth and rough drag and inertia coefficients
+      Assert.Equal(new[] { "0.65", "1.6", "1.05", "1.2" }, shown);
+      // a member with no coefficient of its own, in a project that gives none, takes them
+      Assert.Equal(0.65, ((DrGenericMember)DbGenericMember.List["BR-1"]).GetWaveLoadCoeffs().Drag, 9);
+      main.Dispose();
+    }
+
+    [Fact]
+    public void DeleteUnusedNodalLoadCasesKeepsTheCasesInUse()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      foreach (string name in new[] { "LIVE-", "BAD-", "EMPTY-" })
+        new DbNodalForceCase().Add(new DrNodalForceCase { Name = name });
+      foreach (string name in new[] { "LIVE-4", "LIVE-5", "BAD-6" })
+      {
+        DrNodalForce load = new DrNodalForce(name);
+        load.Node = name.Substring(name.IndexOf('-') + 1);
+        load.Force = new Double3D(0, 0, -1);
+        new DbNodalForce().Add(load);
+      }
+      string asked = "";
+      Answering(main, f => asked += Text(f) + "\n", () => MenuTestUtil.Call(main, "mniDelNLC_Click", null, EventArgs.Empty));
+      Assert.Contains("delete unused EMPTY- ", asked);
+      Assert.DoesNotContain("LIVE-", asked);
+      Assert.DoesNotContain("BAD-", asked);
+      Assert.True(DbNodalForceCase.GetLoadCaseIndex("LIVE-") >= 0);
+      Assert.True(DbNodalForceCase.GetLoadCaseIndex("BAD-") >= 0);
+      Assert.True(DbNodalForceCase.GetLoadCaseIndex("EMPTY-") < 0);
+      main.Dispose();
+    }
+
+    [Fact]
+    public void SoilGenerateMakesTheCurvesOfAPileNodeAtTheFirstLayersDepth()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      // the profile PILE, of the generalized model (whose dialog has Generate): mudline 20 ft, sand layers 20 and 40 ft down (phi 30 and 34 deg, 0.06
+      // kcf); its pile element at the Frame's node 1 (elevation 0: 20 ft down, the first layer's
+      // depth), 2 ft across
+      DfSoilData profile = new DfSoilData("PILE") { MudLine = 20, ModelType = (char)SoilData.GENERALIZED_MODEL };
+      foreach (double[] layer in new[] { new[] { 20, 30.0 }, new[] { 40, 34.0 } })
+        profile.Props.Add(new DfSoilProperties { Depth = layer[0], Angle = layer[1], Density = 0.06, Type = SoilProperties.SAND_TYPE });
+      DbScreen.SoilProfiles.SoilProfiles["PILE"] = profile;
+      new DbPileElem().Add(new DrPileElem { Name = "PILE-1", NodeJPile = "1", PileDiamLateral = 2, PileDiamAxial = 2 });
+      bool edited = false, generated = false;
+      using (Timer boxes = new Timer { Interval = 200 })
+      {
+        // Edit the profile, Generate (and confirm it), then close the dialogs and other boxes
+        boxes.Tick += (s, e) =>
+        {
+          foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != main).ToArray())
+          {
+            if (f is FrmSoilProfiles && !edited)
+            {
+              edited = true;
+              f.BeginInvoke((Action)(() => MenuTestUtil.Field<Button>(f, "btnEdit").PerformClick()));
+            }
+            else if (f is FrmDataSoilControl && !generated)
+            {
+              generated = true;
+              f.BeginInvoke((Action)(() => { MenuTestUtil.Field<Button>(f, "btnGenerate").PerformClick(); f.Close(); }));
+            }
+            else if (Text(f).StartsWith("Do you really want to generate"))
+              f.Controls.OfType<Button>().First(b => b.Text.Contains("Yes")).PerformClick();
+            else if (generated && !(f is FrmDataSoilControl)) f.Close();
+          }
+        };
+        boxes.Start();
+        MenuTestUtil.Call(main, "mniDataSoil_Click", null, EventArgs.Empty);
+      }
+      // the first layer's p-y curve at its depth Z 20: phi 30 gives C1 1.92, C2 2.65 and
+      // k = 33 * 1.728; pu/depth = (1.92 * 20 + 2.65 * 2) * 0.06 = 2.622 (below the deep 28.6 * 2
+      // * 0.06), A = 0.9 (3 - 0.8 * 20 / 2 is less); the last y: 3 * 0.9 * 2.622 / 57.024
+      DrSoilPyMat curves = (DrSoilPyMat)DbSoilPyMat.List["Soil-1N"];
+      Assert.Equal(0.1241477, curves.py[8].X, 6);
+      Assert.True(curves.py[8].Y > 0);
+      main.Dispose();
+    }
+  }
+}
