@@ -99,6 +99,7 @@ namespace Tests
       DbScreen.SoilProfiles.SoilProfiles["PILE"] = profile;
       new DbPileElem().Add(new DrPileElem { Name = "PILE-1", NodeJPile = "1", PileDiamLateral = 2, PileDiamAxial = 2 });
       bool edited = false, generated = false;
+      Exception failed = null;
       using (Timer boxes = new Timer { Interval = 200 })
       {
         // Edit the profile, Generate (and confirm it), then close the dialogs and other boxes
@@ -114,7 +115,12 @@ namespace Tests
             else if (f is FrmDataSoilControl && !generated)
             {
               generated = true;
-              f.BeginInvoke((Action)(() => { MenuTestUtil.Field<Button>(f, "btnGenerate").PerformClick(); f.Close(); }));
+              f.BeginInvoke((Action)(() =>
+              {
+                try { MenuTestUtil.Field<Button>(f, "btnGenerate").PerformClick(); }
+                catch (Exception fault) { failed = fault; }
+                f.Close();
+              }));
             }
             else if (Text(f).StartsWith("Do you really want to generate"))
               f.Controls.OfType<Button>().First(b => b.Text.Contains("Yes")).PerformClick();
@@ -127,6 +133,7 @@ namespace Tests
       // the first layer's p-y curve at its depth Z 20: phi 30 gives C1 1.92, C2 2.65 and
       // k = 33 * 1.728; pu/depth = (1.92 * 20 + 2.65 * 2) * 0.06 = 2.622 (below the deep 28.6 * 2
       // * 0.06), A = 0.9 (3 - 0.8 * 20 / 2 is less); the last y: 3 * 0.9 * 2.622 / 57.024
+      Assert.Null(failed);
       DrSoilPyMat curves = (DrSoilPyMat)DbSoilPyMat.List["Soil-1N"];
       Assert.Equal(0.1241477, curves.py[8].X, 6);
       Assert.True(curves.py[8].Y > 0);
