@@ -649,11 +649,15 @@ namespace com.solvetix.CapView.DB.Objects
 			SortedList list = new SortedList();
 			foreach(object o in this.GetList().GetKeyList()) 
 			{
-				string groupName=GroupBase.GetGroupNameWithDash((string)o);
-				// The group name with its dash, as the load cases are named ("LIVE-4" gives
-				// "LIVE-"); blank names are left out. Each group is listed once.
+				string groupName=GroupBase.GetGroupName((string)o);
+				// Names with no group, where GetGroupName returns null or an empty string, are
+				// left out. Each group is listed once, without and with its dash, as the cases
+				// are named either way ("LIVE-4" gives "LIVE" and "LIVE-").
 				if(groupName!=null && groupName!="" && !list.Contains(groupName))
+				{
 					list.Add(groupName, null);
+					list[GroupBase.GetGroupNameWithDash((string)o)] = null;
+				}
 			}
 			return list;
 		}

@@ -66,9 +66,10 @@ namespace Tests
     public void DeleteUnusedNodalLoadCasesKeepsTheCasesInUse()
     {
       FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
-      foreach (string name in new[] { "LIVE-", "BAD-", "EMPTY-" })
+      // cases are named with their dash or without (as imports name them)
+      foreach (string name in new[] { "LIVE-", "BAD-", "EMPTY-", "DEAD" })
         new DbNodalForceCase().Add(new DrNodalForceCase { Name = name });
-      foreach (string name in new[] { "LIVE-4", "LIVE-5", "BAD-6" })
+      foreach (string name in new[] { "LIVE-4", "LIVE-5", "BAD-6", "DEAD-4" })
       {
         DrNodalForce load = new DrNodalForce(name);
         load.Node = name.Substring(name.IndexOf('-') + 1);
@@ -80,8 +81,10 @@ namespace Tests
       Assert.Contains("delete unused EMPTY- ", asked);
       Assert.DoesNotContain("LIVE-", asked);
       Assert.DoesNotContain("BAD-", asked);
+      Assert.DoesNotContain("DEAD", asked);
       Assert.True(DbNodalForceCase.GetLoadCaseIndex("LIVE-") >= 0);
       Assert.True(DbNodalForceCase.GetLoadCaseIndex("BAD-") >= 0);
+      Assert.True(DbNodalForceCase.List.ContainsKey("DEAD"));
       Assert.True(DbNodalForceCase.GetLoadCaseIndex("EMPTY-") < 0);
       main.Dispose();
     }
