@@ -651,9 +651,13 @@ namespace com.solvetix.CapView.DB.Objects
 			{
 				string groupName=GroupBase.GetGroupName((string)o);
 				// Names with no group, where GetGroupName returns null or an empty string, are
-				// left out. Each group is listed once.
+				// left out. Each group is listed once, without and with its dash, as the cases
+				// are named either way ("LIVE-4" gives "LIVE" and "LIVE-").
 				if(groupName!=null && groupName!="" && !list.Contains(groupName))
+				{
 					list.Add(groupName, null);
+					list[GroupBase.GetGroupNameWithDash((string)o)] = null;
+				}
 			}
 			return list;
 		}
