@@ -262,14 +262,14 @@ namespace com.solvetix.CapView.DB.Objects
           }
 
           // A second layer, when there is one, lets SetParameters work between the bounding layers
-          // at depth zm.
+          // at depth zm; with none, the first bounds it on both sides (the curves read both).
           if (soilProperties.Count > 1)
           {
             sQ2 = (SoilQz) DfSoilData.CreateSoilCurveQz((SoilProperties) soilProperties[1], dr.PileDiamLateral, data);
           }
 
           sQ.ZM = zm;
-          sQ.SetParameters(sQ1, sQ2);
+          sQ.SetParameters(sQ1, sQ2 ?? sQ1);
           sQ.TRIB = trib;
           sQ.ComputeForceDispCurve();
 
@@ -316,7 +316,7 @@ namespace com.solvetix.CapView.DB.Objects
 
 
           py.ZM = zm;
-          py.SetParameters(py1, py2);
+          py.SetParameters(py1, py2 ?? py1);
           py.TRIB = trib;
 
           py.ComputeForceDispCurve();
@@ -324,7 +324,7 @@ namespace com.solvetix.CapView.DB.Objects
           sp.SetPy(py.YV, py.PV, py.PD);
 
           tz.ZM = zm;
-          tz.SetParameters(tz1, tz2);
+          tz.SetParameters(tz1, tz2 ?? tz1);
           tz.TRIB = trib;
 
           tz.ComputeForceDispCurve();

@@ -41,8 +41,6 @@ namespace com.solvetix.SoilUtil
 
             double FAC = base.SetParameters(scA, scB);
             double F = 1 - FAC;
-            // With no second bound (one layer, or the first layer's depth) FAC is 1: scA's values.
-            if (scB == null) scB = scA;
 
 
             PHI = F * scB.PHI + FAC * scA.PHI;

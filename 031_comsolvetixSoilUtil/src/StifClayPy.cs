@@ -57,8 +57,6 @@ public class StifClayPy : ClayPy
     public override double SetParameters(SoilCurve scA, SoilCurve scB)
     {
         double result = base.SetParameters(scA, scB);
-        // With no second bound (one layer, or the first layer's depth): scA's strength.
-        if (scB == null) scB = scA;
         _ = scA.GAMMA;
         _ = scA.ZM;
         double num = scA.STR;
