@@ -3139,7 +3139,7 @@ namespace com.solvetix.CapView.DB.Objects
                     if (valueRedu.Length > 0)
                     {
                         valueRedu = "Reduced from" + valueRedu;
-                        if (angl.Description.Length > 0) valueRedu = StringUtil.Get_CLRF_NL() + valueRedu;
+                        if (angl.Description.Length > 0) valueRedu = "; " + valueRedu;
                         angl.Description += valueRedu + " (ft)";
                     }
                     if (DbScreen.AiscProject.Add(angl))

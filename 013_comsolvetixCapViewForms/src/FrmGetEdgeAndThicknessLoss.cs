@@ -7,9 +7,9 @@ using com.solvetix.Objects;
 namespace com.solvetix.CapView.Forms
 {
 	/// <summary>
-	/// Reads the section loss applied to angle members: whether the values are ratios of the
-	/// section sizes or amounts lost, and the loss of the thickness, the depth and the width
-	/// (lossData.Type and lossData.Data X, Y, Z).
+	/// Reads the section loss applied to angle members: whether the values are amounts lost or
+	/// percentages of the section sizes, and the loss of the thickness, the depth and the width
+	/// (lossData.Type 0 or 1 and lossData.Data X, Y, Z).
 	/// </summary>
 	public class FrmGetEdgeAndThicknessLoss : Form
 	{
@@ -27,7 +27,7 @@ namespace com.solvetix.CapView.Forms
 			StartPosition = FormStartPosition.CenterParent;
 			ClientSize = new Size(300, 170);
 			cmbType.DropDownStyle = ComboBoxStyle.DropDownList;
-			cmbType.Items.AddRange(new object[] { "Ratio of Section Sizes", "Amount Lost (Database Units)" });
+			cmbType.Items.AddRange(new object[] { "Amount Lost (Database Units)", "Percentage of Section Sizes" });
 			cmbType.SelectedIndex = lossData.Type == 1 ? 1 : 0;
 			cmbType.Location = new Point(110, 10);
 			cmbType.Width = 180;

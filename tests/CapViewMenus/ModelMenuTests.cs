@@ -1,0 +1,60 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using com.solvetix.CapView.DB.Objects;
+using com.solvetix.CapView.Forms;
+using Xunit;
+
+namespace Tests
+{
+  /// <summary>
+  /// The Model menu's changes of the selected members on the Frame example.
+  /// </summary>
+  public class ModelMenuTests
+  {
+    [Fact]
+    public void SectionReductionMenuTakesTheAmountLostOffTheAngleAndKeepsItsRowWhole()
+    {
+      // the brace BR-1 as an L4X4X1/2 (ft) of the project's table, selected
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      DrSecAISC angle = new DrSecAISC();
+      angle.Name = angle.Description = "L4X4X1/2";
+      angle.SecType = 3;
+      angle.D = angle.Bf = 4 / 12.0;
+      angle.Tw = angle.Tf = 0.5 / 12;
+      angle.Fy = 7200;
+      DbScreen.AiscProject.Add(angle);
+      DrGenericMember brace = (DrGenericMember)DbGenericMember.List["BR-1"];
+      brace.SecName = "L4X4X1/2";
+      brace.QuerySelected = true;
+      using (Timer dialogs = new Timer { Interval = 200 })
+      {
+        // the user agrees twice, then gives a thickness loss of 0.01 ft
+        dialogs.Tick += (s, e) =>
+        {
+          foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+          {
+            if (f is FrmGetEdgeAndThicknessLoss)
+            {
+              MenuTestUtil.Field<ComboBox>(f, "cmbType").SelectedItem = "Amount Lost (Database Units)";
+              MenuTestUtil.Field<TextBox[]>(f, "txtLoss")[0].Text = "0.01";
+            }
+            f.Controls.OfType<Button>().First(b => b.Text.Contains("Yes") || b.Text == "OK").PerformClick();
+          }
+        };
+        dialogs.Start();
+        MenuTestUtil.Call(main, "mniSecReduction_Click", null, EventArgs.Empty);
+      }
+      Assert.Equal("L4X4X1/2_Red", brace.SecName);
+      Assert.Equal(0.5 / 12 - 0.01, ((DrSecAISC)DbSecAISCProj.List["L4X4X1/2_Red"]).Tw, 12);
+
+      // saved and read back: its description stays on its row
+      Assert.True(DbScreen.SaveProject(true) > 0);
+      DrSecAISC read = (DrSecAISC)DbScreen.AiscProject.GetListDB()["L4X4X1/2_Red"];
+      Assert.Equal(0.5 / 12 - 0.01, read.Tw, 9);
+      Assert.Equal(7200, read.Fy);
+      foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != main).ToArray()) f.Dispose();
+      main.Dispose();
+    }
+  }
+}
