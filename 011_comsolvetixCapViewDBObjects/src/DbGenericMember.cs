@@ -3088,6 +3088,7 @@ namespace com.solvetix.CapView.DB.Objects
                     string valueRedu = "";
                     DrSecAISC angl = new DrSecAISC(aisc);
                     angl.Name = DbScreen.AiscProject.GetNewName(aisc.Name + SecRedName);
+                    SecGeneral s0 = angl.GetExpandedSection().GetSecGen();
                     if (d != 0)
                     {
                         double sideReduce = d;
@@ -3142,6 +3143,8 @@ namespace com.solvetix.CapView.DB.Objects
                         if (angl.Description.Length > 0) valueRedu = "; " + valueRedu;
                         angl.Description += valueRedu + " (ft)";
                     }
+                    // the properties the table gives scaled as those of the reduced sizes
+                    angl.ResetCalculatedParamters(1, s0, angl.GetExpandedSection().GetSecGen());
                     if (DbScreen.AiscProject.Add(angl))
                     {
                         updatedSecName = angl.Name;

@@ -340,7 +340,7 @@ namespace com.solvetix.CapView.DB.Objects
 					t.AreaShear2 = t.AreaShear3 = t.AreaAxial / 2.0;
 					return t;
 				case SEC_TYPE_AISC_SPECIAL_INDEX:
-					SecAISC a = GetAiscExpandedAtMidPoint();
+					SecAISC a = GetAisc();
 					return a == null ? null : a.GetSecGen();
 				default:
 					return GetGeneralSection();
@@ -767,9 +767,7 @@ namespace com.solvetix.CapView.DB.Objects
 			DrGenericMaterial m = GetMaterial();
 			if (m == null) return 0;
 			double length = GetMemberTrueLength();
-			// a special section weighs its own (catalogue) area, the one SeaStar gets
-			SecAISC aisc = SecType == SEC_TYPE_AISC_SPECIAL_INDEX ? GetAiscExpandedAtMidPoint() : null;
-			double area = aisc != null ? aisc.GetAxialArea() : GetAxialArea();
+			double area = GetAxialArea();
 			double weight = m.WeightDensity * area * length;
 			if (!ignoreWeightOfAdded && SecType == SEC_TYPE_TUBULAR_O_INDEX)
 			{

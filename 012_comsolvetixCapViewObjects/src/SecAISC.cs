@@ -253,17 +253,17 @@ namespace com.solvetix.CapView.Objects
 
         #region calculation
         /// <summary>
-        /// The properties computed from the dimensions. A plain SecAISC asks the shape of its
-        /// SecType; a type with no shape gives the stored properties.
+        /// The properties of a plain SecAISC: the stored ones where given, the rest computed from
+        /// the dimensions by the shape of its SecType (a type with no shape gives the stored ones).
         /// </summary>
         public virtual SecGeneral GetSecGen()
         {
             SecAISC shape = GetExpandedSection();
-            if (shape.GetType() == typeof(SecAISC))
+            if (shape.GetType() != typeof(SecAISC))
             {
-                return GetStoredSecGen();
+                shape.SetProperties(shape.GetSecGen(), false);
             }
-            return shape.GetSecGen();
+            return shape.GetStoredSecGen();
         }
 
         private SecGeneral GetStoredSecGen()
@@ -310,7 +310,7 @@ namespace com.solvetix.CapView.Objects
         /// </summary>
         public virtual void Recalculate(bool force)
         {
-            SetProperties(GetSecGen(), force);
+            SetProperties(GetExpandedSection().GetSecGen(), force);
         }
 
         public void RecalculateWF(bool force)

@@ -209,7 +209,9 @@ namespace Tests
         // the run makes the load case the current folder
         Environment.CurrentDirectory = folder;
       }
-      Assert.True(File.Exists(Path.Combine(loadCase, "CapStar.inp")));
+      // the columns' W14X90 with the area of the table, 26.5 in2 (0.184028 ft2)
+      string column = File.ReadAllLines(Path.Combine(loadCase, "CapStar.inp")).Single(l => l.StartsWith("COL-1 "));
+      Assert.Equal(0.184028, double.Parse(column.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[9]), 6);
       // CapStar runs as its own process: wait for the end of its output, at most a minute
       string output = Path.Combine(loadCase, "CapStar.out");
       DateTime limit = DateTime.Now.AddMinutes(1);

@@ -15,7 +15,7 @@ namespace Tests
     [Fact]
     public void SectionReductionMenuTakesTheAmountLostOffTheAngleAndKeepsItsRowWhole()
     {
-      // the brace BR-1 as an L4X4X1/2 (ft) of the project's table, selected
+      // the brace BR-1 as an L4X4X1/2 (ft) of the project's table with its area 3.75 in2, selected
       FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
       DrSecAISC angle = new DrSecAISC();
       angle.Name = angle.Description = "L4X4X1/2";
@@ -23,6 +23,7 @@ namespace Tests
       angle.D = angle.Bf = 4 / 12.0;
       angle.Tw = angle.Tf = 0.5 / 12;
       angle.Fy = 7200;
+      angle.Ax = 3.75 / 144;
       DbScreen.AiscProject.Add(angle);
       DrGenericMember brace = (DrGenericMember)DbGenericMember.List["BR-1"];
       brace.SecName = "L4X4X1/2";
@@ -47,6 +48,9 @@ namespace Tests
       }
       Assert.Equal("L4X4X1/2_Red", brace.SecName);
       Assert.Equal(0.5 / 12 - 0.01, ((DrSecAISC)DbSecAISCProj.List["L4X4X1/2_Red"]).Tw, 12);
+      // the table's area, t (2 b - t) of the legs, scaled with t
+      double t = 0.5 / 12 - 0.01;
+      Assert.Equal(t * (8 / 12.0 - t), brace.GetAxialArea(), 9);
 
       // saved and read back: its description stays on its row
       Assert.True(DbScreen.SaveProject(true) > 0);
