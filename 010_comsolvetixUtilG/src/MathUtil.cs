@@ -52,9 +52,14 @@ namespace com.solvetix.UtilG
             return new Double3D(Math.Cos(angle), Math.Sin(angle), 0.0);
         }
 
+        /// <summary>
+        /// 0 to pi; 0 when either vector is zero, which makes no angle.
+        /// </summary>
         public static double GetAngleInRadianBetween(Double3D v1, Double3D v2)
         {
-            double cos = v1.DotProduct(v2) / (v1.Magnitude() * v2.Magnitude());
+            double magnitudes = v1.Magnitude() * v2.Magnitude();
+            if (magnitudes == 0) return 0;
+            double cos = v1.DotProduct(v2) / magnitudes;
             return Math.Acos(Math.Max(-1.0, Math.Min(1.0, cos)));
         }
 
