@@ -46,12 +46,22 @@ namespace com.solvetix.SpecialFiles
         }
 
         /// <summary>
+        /// The next line that is not a comment line that Delimitors mark (the "# " labels of a
+        /// SeaStar input file, which the solver's comment filter drops too); the searches below
+        /// see every line, the markers "# F" and "# G" among them.
+        /// </summary>
+        public override bool GetNextLine()
+        {
+            return GetNextLine(true);
+        }
+
+        /// <summary>
         /// Advances to the line that holds text at column and then to the line after it; false when
         /// no line does.
         /// </summary>
         public bool GetNextLineAfter(string text, int column)
         {
-            while (GetNextLine())
+            while (GetNextLine(false))
             {
                 if (ReadString(column, text.Length) == text)
                     return GetNextLine();
@@ -65,7 +75,7 @@ namespace com.solvetix.SpecialFiles
         /// </summary>
         public bool GetNextLine(string text, int column, string stopText, int stopColumn)
         {
-            while (GetNextLine())
+            while (GetNextLine(false))
             {
                 if (ReadString(column, text.Length) == text || ReadString(stopColumn, stopText.Length) == stopText)
                     return true;

@@ -76,6 +76,7 @@ namespace com.solvetix.CapView.Import {
       
       status  = new com.solvetix.UtilG.FrmStatusBox("Import data from SeaStar Input File ");
       DF      = new com.solvetix.SpecialFiles.ReadSeaStarInputFile(seastarFile);
+      DF.Delimitors = new string[] { "#" };
 
       // Macro file location inside the project folder. GetFolderUnderProject also resolves from
       // this path, so the time-history folders end up next to it.
