@@ -46,13 +46,14 @@ namespace com.solvetix.SpecialFiles
         }
 
         /// <summary>
-        /// The next line that is not a comment line that Delimitors mark (the "# " labels of a
-        /// SeaStar input file, which the solver's comment filter drops too); the searches below
-        /// see every line, the markers "# F" and "# G" among them.
+        /// The next line past the comment lines that Delimitors mark (the "# " labels of a SeaStar
+        /// input file, which the solver's comment filter drops too), asked for or not: no comment
+        /// line holds data. The searches below read every line, the markers "# F" and "# G"
+        /// among them.
         /// </summary>
-        public override bool GetNextLine()
+        public override bool GetNextLine(bool skipComments)
         {
-            return GetNextLine(true);
+            return base.GetNextLine(true);
         }
 
         /// <summary>
@@ -61,7 +62,7 @@ namespace com.solvetix.SpecialFiles
         /// </summary>
         public bool GetNextLineAfter(string text, int column)
         {
-            while (GetNextLine(false))
+            while (ReadLine())
             {
                 if (ReadString(column, text.Length) == text)
                     return GetNextLine();
@@ -75,7 +76,7 @@ namespace com.solvetix.SpecialFiles
         /// </summary>
         public bool GetNextLine(string text, int column, string stopText, int stopColumn)
         {
-            while (GetNextLine(false))
+            while (ReadLine())
             {
                 if (ReadString(column, text.Length) == text || ReadString(stopColumn, stopText.Length) == stopText)
                     return true;

@@ -26,7 +26,7 @@ namespace com.solvetix.UtilG
         /// <summary>
         /// With skipComments set, lines starting with one of the Delimitors are passed over.
         /// </summary>
-        public bool GetNextLine(bool skipComments)
+        public virtual bool GetNextLine(bool skipComments)
         {
             while (ReadLine())
             {
