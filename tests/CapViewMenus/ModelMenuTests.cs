@@ -46,16 +46,16 @@ namespace Tests
         dialogs.Start();
         MenuTestUtil.Call(main, "mniSecReduction_Click", null, EventArgs.Empty);
       }
-      Assert.Equal("L4X4X1/2_Red", brace.SecName);
-      Assert.Equal(0.5 / 12 - 0.01, ((DrSecAISC)DbSecAISCProj.List["L4X4X1/2_Red"]).Tw, 12);
-      // the table's area, t (2 b - t) of the legs, scaled with t
       double t = 0.5 / 12 - 0.01;
+      Assert.Equal("L4X4X1/2_Red", brace.SecName);
+      Assert.Equal(t, ((DrSecAISC)DbSecAISCProj.List["L4X4X1/2_Red"]).Tw, 12);
+      // the table's area, t (2 b - t) of the legs, scaled with t
       Assert.Equal(t * (8 / 12.0 - t), brace.GetAxialArea(), 9);
 
       // saved and read back: its description stays on its row
       Assert.True(DbScreen.SaveProject(true) > 0);
       DrSecAISC read = (DrSecAISC)DbScreen.AiscProject.GetListDB()["L4X4X1/2_Red"];
-      Assert.Equal(0.5 / 12 - 0.01, read.Tw, 9);
+      Assert.Equal(t, read.Tw, 9);
       Assert.Equal(7200, read.Fy);
       foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != main).ToArray()) f.Dispose();
       main.Dispose();
