@@ -46,12 +46,23 @@ namespace com.solvetix.SpecialFiles
         }
 
         /// <summary>
+        /// The next line past the comment lines that Delimitors mark (the "# " labels of a SeaStar
+        /// input file, which the solver's comment filter drops too), asked for or not: no comment
+        /// line holds data. The searches below read every line, the markers "# F" and "# G"
+        /// among them.
+        /// </summary>
+        public override bool GetNextLine(bool skipComments)
+        {
+            return base.GetNextLine(true);
+        }
+
+        /// <summary>
         /// Advances to the line that holds text at column and then to the line after it; false when
         /// no line does.
         /// </summary>
         public bool GetNextLineAfter(string text, int column)
         {
-            while (GetNextLine())
+            while (ReadLine())
             {
                 if (ReadString(column, text.Length) == text)
                     return GetNextLine();
@@ -65,7 +76,7 @@ namespace com.solvetix.SpecialFiles
         /// </summary>
         public bool GetNextLine(string text, int column, string stopText, int stopColumn)
         {
-            while (GetNextLine())
+            while (ReadLine())
             {
                 if (ReadString(column, text.Length) == text || ReadString(stopColumn, stopText.Length) == stopText)
                     return true;

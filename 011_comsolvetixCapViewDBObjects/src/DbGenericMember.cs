@@ -3088,6 +3088,7 @@ namespace com.solvetix.CapView.DB.Objects
                     string valueRedu = "";
                     DrSecAISC angl = new DrSecAISC(aisc);
                     angl.Name = DbScreen.AiscProject.GetNewName(aisc.Name + SecRedName);
+                    SecGeneral s0 = angl.GetExpandedSection().GetSecGen();
                     if (d != 0)
                     {
                         double sideReduce = d;
@@ -3139,9 +3140,11 @@ namespace com.solvetix.CapView.DB.Objects
                     if (valueRedu.Length > 0)
                     {
                         valueRedu = "Reduced from" + valueRedu;
-                        if (angl.Description.Length > 0) valueRedu = StringUtil.Get_CLRF_NL() + valueRedu;
+                        if (angl.Description.Length > 0) valueRedu = "; " + valueRedu;
                         angl.Description += valueRedu + " (ft)";
                     }
+                    // the properties the table gives scaled as those of the reduced sizes
+                    angl.ResetCalculatedParamters(1, s0, angl.GetExpandedSection().GetSecGen());
                     if (DbScreen.AiscProject.Add(angl))
                     {
                         updatedSecName = angl.Name;

@@ -26,8 +26,9 @@ namespace Tests
     public void DeformationMenusGiveTheBraceItsElongation()
     {
       FrmCapView main = MenuTests.SolvedFrame();
-      // BR-1 (HSS8X8X5/8, Ag 17.24 in^2, 300 in) carries 11.9787 kip: NL/EA = 0.007187 in
-      double elongation = 11.9787 * 300 / (29000 * 4 * (8 - 0.581) * 0.581);
+      // BR-1 (HSS8X8X5/8, the table's A 16.4 in^2, 300 in) carries 11.9495 kip in CapStar.out:
+      // NL/EA = 0.0075376 in
+      double elongation = 11.949549 * 300 / (29000 * 16.4);
       DbScreen.LatestSelected.Clear();
       DbScreen.LatestSelected.Add(DbGenericMember.List["BR-1"]);
       ((Entity)DbGenericMember.List["BR-1"]).QuerySelected = true;
