@@ -45,8 +45,7 @@ namespace com.solvetix.SpecialFiles
 		public bool Rerun()
 		{
 			string CapRespExePath=Application.ExecutablePath;
-			int l=CapRespExePath.LastIndexOf("\\");
-			string caprespPath=CapRespExePath.Substring(0,l)+"\\"+CapRespProgramName;
+			string caprespPath=Path.GetDirectoryName(CapRespExePath)+"\\"+CapRespProgramName;
 
 			if(!File.Exists(caprespPath))
 			{

@@ -352,29 +352,28 @@ namespace CapStar
 
         private void ViewOutput()
         {
-            // The match is case-sensitive and takes the first ".inp" in the whole path.
-            // "C:\run\beam.inp" gives "C:\run\beam.out", while "BEAM.INP" returns without opening
-            // anything.
+            // The match is case-sensitive: "BEAM.INP" returns without opening anything. A run
+            // writes CapStar.out beside its input: "C:\run\beam.inp" gives "C:\run\CapStar.out".
             int pos = cmbInputFile.Text.IndexOf(".inp");
             if( pos < 0)  
             {
                 return;
             }
 
-            string outfile = cmbInputFile.Text.Substring(0,pos) + ".out";
+            string outfile = FileUtil.GetValidFolder(cmbInputFile.Text) + "\\CapStar.out";
             View(outfile);
         }
 
         private void ViewStatus()
         {
-            // Same rule as ViewOutput: "C:\run\beam.inp" gives "C:\run\beam.sts".
+            // Same rule as ViewOutput: "C:\run\beam.inp" gives "C:\run\CapStar.sts".
             int pos = cmbInputFile.Text.IndexOf(".inp");
             if( pos < 0)  
             {
                 return;
             }
 
-            string stsfile = cmbInputFile.Text.Substring(0, pos) + ".sts";
+            string stsfile = FileUtil.GetValidFolder(cmbInputFile.Text) + "\\CapStar.sts";
             View(stsfile);
         }
 

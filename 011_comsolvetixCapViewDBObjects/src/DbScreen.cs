@@ -578,7 +578,7 @@ namespace com.solvetix.CapView.DB.Objects
 
             fMs2.Exit();     // 19.5.
             // Load case updates run only after every list and code-check table has been read.
-            UpdateFromLoadCaseData();
+            UpdateLoadCaseEditMacroData();
 
             TempFile.SetFolder(ProjectUtil.GetProjectTempFolderName());
             // The project is marked open only after loading finishes and the temp folder is set.

@@ -20,7 +20,7 @@ namespace com.solvetix.CapView.Util
 		public const string OutputFileName = "SSModel.out";
 		public const string StatusFileName = "SSModel.sts";
 		public const string StatusTapeName = "TAP53";
-		public const string FreqFileName = "SSModel.freq";
+		public const string FreqFileName = "SSModel.Freq";
 		public const string PstFileName = "SSModel.p00";
 		public const string CapRespInputName = "CapResp.inp";
 		public const string RsmIndicatorFileName = "ResponseSpectrumMode";

@@ -677,7 +677,7 @@ namespace com.solvetix.CapView.Util
             File.Delete("TAP2S");
             File.Delete("TAP.OK");
             File.Delete("TAP.SFORCE");
-            File.Delete("SSModel.freq");
+            File.Delete("SSModel.Freq");
             File.Delete("prfile");
             File.Delete("SSModel.out");
             // Lines whose first non-blank character is '#' are dropped before the solver reads the

@@ -76,9 +76,11 @@ namespace com.solvetix.CapView.Results.Forms {
             }
             
             // The twelve float buffers are filled in place. Their order in the call fixes which
-            // raw value each letter-named array holds.
+            // raw value each letter-named array holds: ai, aj the I and J axial forces, ti, vj the
+            // shears 2, tj, vi the shears 3, mj, uj the torsions, mi, wi the moments 2 and stpi,
+            // ui the moments 3.
             System.Collections.SortedList err = ToSeaStar.GetMemForcesNew(LoadCaseUtil.GetLoadCaseFullName(),
-                stpi, ai, aj, ti, tj, vi, vj, mi, mj, ui, uj, wi, sequenceNumbers, objectNumbers, storyRange, noOfCols, LoadStep,names);
+                ai, ti, tj, mj, mi, stpi, aj, vj, vi, uj, wi, ui, sequenceNumbers, objectNumbers, storyRange, noOfCols, LoadStep,names);
             ToSeaStar.ReportSeaStarDatafileProcessCodes(err);
             factorM = Unit.GetMomentMultiplier();
             factorF = Unit.GetForceMultiplier();
@@ -86,36 +88,34 @@ namespace com.solvetix.CapView.Results.Forms {
             double doubf=0;
             for (int i = 0; i < noOfCols; i++) {
                 double sm;
-                // When stpi and vi have opposite signs, the value is half their difference. For
-                // example, vi=10 and stpi=-6 give 0.5*(10+6)=8, times the force multiplier. A zero
-                // in either value falls through to the else branch.
-                if (stpi[i]*vi[i]<0){ //opposite signs
-                     Data[i,2] = RptBase.ToDisplayString(factorF2 * (vi[i]-stpi[i]));
+                // When the I and J axial forces have opposite signs, the value is half their
+                // difference. For example, aj=10 and ai=-6 give 0.5*(10+6)=8, times the force
+                // multiplier. A zero in either value falls through to the else branch.
+                if (ai[i]*aj[i]<0){ //opposite signs
+                     Data[i,2] = RptBase.ToDisplayString(factorF2 * (aj[i]-ai[i]));
                 }else{// same signed modified shear force
                      // When the signs match, or either value is zero, the column shows the negated
-                     // stpi.
-                     Data[i,2] = RptBase.ToDisplayString(-factorF * stpi[i]);
+                     // I axial force.
+                     Data[i,2] = RptBase.ToDisplayString(-factorF * ai[i]);
                 }
                 Data[i,3] = RptBase.ToDisplayString(factorM*mi[i]);
                 Data[i,4] = RptBase.ToDisplayString(factorM*wi[i]);
-                Data[i,5] = RptBase.ToDisplayString(factorM*ti[i]);
-                Data[i,6] = RptBase.ToDisplayString(factorM*uj[i]);
-                // Column 6 and doubf both come from uj. Column 8 always shows doubf.
+                Data[i,5] = RptBase.ToDisplayString(factorM*stpi[i]);
+                Data[i,6] = RptBase.ToDisplayString(factorM*ui[i]);
+                // Column 8 always shows doubf, the J torsion.
                 sm=factorM*mj[i];
                 doubf=factorM*uj[i];
                 // Braces flip the sign of both sm and doubf before they are written to columns 7
                 // and 8.
                 if(beamGroupTypes[i]==BeamOrColGroup.BC_BRACE){sm=-sm;doubf=-doubf;}
-                // For columns, I_Moment33 shows -doubf, so it equals -factorM*uj. Other types show
-                // sm there, which is factorM*mj, sign-flipped for braces.
+                // For columns, I_Torsion shows -doubf, the negated J torsion. Other types show sm
+                // there, the I torsion, sign-flipped for braces.
                 if(beamGroupTypes[i]==BeamOrColGroup.BC_COLUMN){
                     Data[i,7]=RptBase.ToDisplayString(-doubf);
                 }else{
                     Data[i,7]=RptBase.ToDisplayString(sm);
                 }
                 Data[i,8] = RptBase.ToDisplayString(doubf);
-                // Columns 11-14 take ti, vj, tj and vi in that order. They do not follow the order
-                // of the buffer names.
                 Data[i,9] = RptBase.ToDisplayString(factorF*ai[i]);
                 Data[i,10] = RptBase.ToDisplayString(factorF*aj[i]);
                 Data[i,11] = RptBase.ToDisplayString(factorF*ti[i]);
