@@ -1,9 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using com.solvetix.CapStar.Input;
 using com.solvetix.CapStar.Main;
+using com.solvetix.UtilG;
 using Xunit;
 
 namespace Tests
@@ -48,6 +50,38 @@ namespace Tests
       Assert.Equal(expected, double.Parse(tip[3]), 3);
       // rotation about Y at the tip: PL²/2EI, positive for a downward load
       Assert.Equal(10.0 * 120.0 * 120.0 / (2.0 * 29000.0 * 100.0), double.Parse(tip[5]), 4);
+    }
+
+    [Fact]
+    public void WindowViewsTheOutputAndStatusOfItsRun()
+    {
+      string dir = TestUtil.NewFolder();
+      string input = Path.Combine(dir, "cantilever.inp");
+      File.WriteAllText(input, ExampleText());
+      // the window's recent files, kept where its Load would keep them
+      GS.UserProp.Initialization(TestUtil.NewFolder(), "CapStarUser.cfg");
+      string shown = "";
+      using (global::CapStar.CapStar window = new global::CapStar.CapStar())
+      using (Timer closer = new Timer { Interval = 200 })
+      {
+        closer.Tick += (s, e) =>
+        {
+          foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+          {
+            shown += f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f) + "\n";
+            f.Close();
+          }
+        };
+        closer.Start();
+        ((ComboBox)typeof(global::CapStar.CapStar).GetField("cmbInputFile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)).Text = input;
+        // Run, View Output, View Status; the editor (NotePad.exe) is missing here, so a message
+        // names the file it was asked to open
+        foreach (string button in new[] { "btnRun_Click", "btnOutput_Click", "btnStatus_Click" })
+          typeof(global::CapStar.CapStar).GetMethod(button, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, EventArgs.Empty });
+      }
+      string[] asked = shown.Split('\n').Where(l => l.StartsWith("Cannot run>NotePad.exe ")).Select(l => l.Substring(23)).ToArray();
+      Assert.Equal(new[] { Path.Combine(dir, "CapStar.out"), Path.Combine(dir, "CapStar.sts") }, asked.Select(Path.GetFullPath).ToArray());
+      Assert.All(asked, f => Assert.True(File.Exists(f)));
     }
 
     [Theory]

@@ -14,13 +14,20 @@ namespace Tests
 {
   /// <summary>
   /// Result menus of the main window on the Frame example with the files an eigenvalue run leaves
-  /// in the load case folder: SSModel.freq (four header lines, then mode, two values and the
-  /// period per line), SSModel.nct (node count, equation count, then the equation of each node's
+  /// in the load case folder: SSModel.out (its frequency table, which Results > Modal > SS Model
+  /// Freq and PostSeaStar copy to SSModel.Freq, read for the modes' periods), SSModel.nct (node count, equation count, then the equation of each node's
   /// three translations, then of its three rotations) and CapStar.ModeShape (three integers, the
   /// middle one the equation count, then per mode one value and the mode's vector).
   /// </summary>
   public class CheckResultMenuTests
   {
+    static void WriteFrequencies(string lc)
+    {
+      File.WriteAllLines(Path.Combine(lc, "SSModel.out"), new[] {
+        " STRUCTURE FREQUENCIES", "", "  MODE  NO  RAD/SEC  CPS  PERIOD", "", "", "",
+        "     1     1   12.57   2.0   0.5", "     2     2   25.13   4.0   0.25", " END OF FREQUENCIES" });
+    }
+
     [Fact]
     public void ModeShapeMenuPlotsTheChosenModeFromTheModeShapeFile()
     {
@@ -28,7 +35,8 @@ namespace Tests
       string lc = LoadCaseUtil.GetLoadCaseFullName();
       // the run exports the model (the node numbers of its results) first
       Assert.True(new DB2SeaStar(Path.Combine(lc, "SSModel.inp")).Process(false, false));
-      File.WriteAllLines(Path.Combine(lc, "SSModel.freq"), new[] { "", "", "", "", "1 12.57 2.0 0.5", "2 25.13 4.0 0.25" });
+      WriteFrequencies(lc);
+      MenuTestUtil.Call(main, "mniSSModelFreq_Click", null, EventArgs.Empty);
       using (BinaryWriter w = new BinaryWriter(File.Create(Path.Combine(lc, "SSModel.nct"))))
       {
         // 6 nodes, 36 equations: node n, direction d (1 to 6) is equation (n - 1) 6 + d
@@ -60,6 +68,18 @@ namespace Tests
       DrNode node = (DrNode)DbNode.List["5"];
       Assert.Equal(new double[] { 225, 226, 227, 228, 229, 230 }, node.ModeShape.Data);
       Assert.Equal(100, DbScreen.ModeShapeScale);
+      main.Dispose();
+    }
+
+    [Fact]
+    public void PostSeaStarBesideCapViewWritesTheFrequenciesTheModalMenusRead()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      string lc = LoadCaseUtil.GetLoadCaseFullName();
+      WriteFrequencies(lc);
+      // as Results > SeaStar Results > SS2CAP starts it: from the folder of CapView.exe
+      ProjectUtil.CopyAndProcess("PostSeaStar.exe", Path.GetDirectoryName(typeof(FrmCapView).Assembly.Location), lc);
+      Assert.Equal(new object[] { 0.5, 0.25 }, LoadCaseUtil.GetModeShapePeriods().ToArray());
       main.Dispose();
     }
   }

@@ -39,6 +39,8 @@ namespace Tests
       DbScreen.MainPic = new PictureBox();
       DbScreen.MainPic.Image = new System.Drawing.Bitmap(200, 100);
       DbScreen.LatestSelected.Clear();
+      // a fresh start's load case macro, none read yet
+      DbScreen.LoadCaseEditMacro = new DfEditMacro();
       // the groups and load patterns, then DbScreen.OpenProject
       DbStatic.OpenProject();
       DbScreen.NewDxDraw1(project, new Form());

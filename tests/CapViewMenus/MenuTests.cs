@@ -114,7 +114,7 @@ namespace Tests
     /// every other window but the main one, and after a minute that dialog too. A fault the
     /// action leaves unhandled closes the dialog.
     /// </summary>
-    static void Dialogs(FrmCapView main, Func<Form, Action> fill, Action handler)
+    internal static void Dialogs(FrmCapView main, Func<Form, Action> fill, Action handler)
     {
       bool filled = false;
       DateTime limit = DateTime.Now.AddMinutes(1);
@@ -170,15 +170,35 @@ namespace Tests
     public void SeaStarRunMenuExportsTheFrameAndCapStarSolvesIt()
     {
       FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      string output = Path.Combine(SolveFrameWithCapStar(main), "CapStar.out");
+      // Node 6 holds the column COL-3 and the beam BM-2 only: the column's axial force and the
+      // beam's shear at that end take the 100 kip between them.
+      string[] lines = File.ReadAllLines(output);
+      Func<string, double[]> endJ = name => lines[Array.FindLastIndex(lines, l => l.Trim().StartsWith(name + " ")) + 1]
+        .Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(1).Select(double.Parse).ToArray();
+      Assert.Equal(-100, endJ("COL-3")[0] + endJ("BM-2")[2], 4);
+      main.Dispose();
+    }
+
+    /// <summary>
+    /// Analysis > SeaStar Run with CapStar on the Frame; gives the load case folder once CapStar
+    /// has finished. The example's load case Static.lcd has no step: a pattern TOP of 100 kip
+    /// down at node 6 and 10 kip in +X at node 4, and a static step applying it once, printing
+    /// the responses at its end.
+    /// </summary>
+    internal static string SolveFrameWithCapStar(FrmCapView main)
+    {
       string loadCase = Path.Combine(GS.GetString(CapPropList.PROJECT_LOCATION), "Static.lcd");
-      // The example's load case Static.lcd has no step: a pattern TOP of 100 kip down at node 6
-      // and a static step applying it once, printing the responses at its end.
       DrNodalForceCase top = new DrNodalForceCase();
       top.Name = "TOP-";
       new DbNodalForceCase().Add(top);
       DrNodalForce load = new DrNodalForce("TOP-1");
       load.Node = "6";
       load.Force = new Double3D(0, 0, -100);
+      new DbNodalForce().Add(load);
+      load = new DrNodalForce("TOP-2");
+      load.Node = "4";
+      load.Force = new Double3D(10, 0, 0);
       new DbNodalForce().Add(load);
       DfEditMacro em = new DfEditMacro();
       DfMacroStat stat = new DfMacroStat(MacroStatSegment.STANDARD, em);
@@ -216,13 +236,7 @@ namespace Tests
       while (!(File.Exists(output) && File.ReadAllText(output).Contains("Total Elapsed Time")) && DateTime.Now < limit)
         System.Threading.Thread.Sleep(200);
       Assert.Contains("Total Elapsed Time", File.ReadAllText(output));
-      // Node 6 holds the column COL-3 and the beam BM-2 only: the column's axial force and the
-      // beam's shear at that end take the 100 kip between them.
-      string[] lines = File.ReadAllLines(output);
-      Func<string, double[]> endJ = name => lines[Array.FindLastIndex(lines, l => l.Trim().StartsWith(name + " ")) + 1]
-        .Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(1).Select(double.Parse).ToArray();
-      Assert.Equal(-100, endJ("COL-3")[0] + endJ("BM-2")[2], 4);
-      main.Dispose();
+      return loadCase;
     }
   }
 }
