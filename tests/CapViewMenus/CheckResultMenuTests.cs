@@ -58,7 +58,7 @@ namespace Tests
         }
       }
 
-      MenuTestUtil.Call(main, "mniModeShape_Click", null, EventArgs.Empty);
+      Assert.Equal("", ResultMenuTests.ClosingBoxes(() => MenuTestUtil.Call(main, "mniModeShape_Click", null, EventArgs.Empty)));
       FrmRsModeShapePlot plot = Application.OpenForms.OfType<FrmRsModeShapePlot>().Single();
       MenuTestUtil.Field<NumericUpDown>(plot, "nudMode").Value = 2;
       Assert.Equal("0.25", MenuTestUtil.Field<TextBox>(plot, "txtPeriod").Text);
@@ -80,6 +80,18 @@ namespace Tests
       // as Results > SeaStar Results > SS2CAP starts it: from the folder of CapView.exe
       ProjectUtil.CopyAndProcess("PostSeaStar.exe", Path.GetDirectoryName(typeof(FrmCapView).Assembly.Location), lc);
       Assert.Equal(new object[] { 0.5, 0.25 }, LoadCaseUtil.GetModeShapePeriods().ToArray());
+      main.Dispose();
+    }
+
+    [Fact]
+    public void MpfMenuLooksForCapRespBesideTheProgram()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      WriteFrequencies(LoadCaseUtil.GetLoadCaseFullName());
+      MenuTestUtil.Call(main, "mniSSModelFreq_Click", null, EventArgs.Empty);
+      // CapResp.exe, an outside program, is not there: the menu says where it looked
+      string shown = ResultMenuTests.ClosingBoxes(() => MenuTestUtil.Call(main, "mniMPF_Click", null, EventArgs.Empty));
+      Assert.Equal("Cannot find program: " + Path.GetDirectoryName(Application.ExecutablePath) + "\\CapResp.exe\n", shown);
       main.Dispose();
     }
   }
