@@ -93,7 +93,7 @@ namespace com.solvetix.CapView.Results.Forms {
                 // multiplier. A zero in either value falls through to the else branch.
                 if (ai[i]*aj[i]<0){ //opposite signs
                      Data[i,2] = RptBase.ToDisplayString(factorF2 * (aj[i]-ai[i]));
-                }else{// same signed modified shear force
+                }else{// same signed axial forces
                      // When the signs match, or either value is zero, the column shows the negated
                      // I axial force.
                      Data[i,2] = RptBase.ToDisplayString(-factorF * ai[i]);

@@ -15,9 +15,10 @@ namespace Tests
   /// <summary>
   /// Result menus of the main window on the Frame example with the files an eigenvalue run leaves
   /// in the load case folder: SSModel.out (its frequency table, which Results > Modal > SS Model
-  /// Freq and PostSeaStar copy to SSModel.Freq, read for the modes' periods), SSModel.nct (node count, equation count, then the equation of each node's
-  /// three translations, then of its three rotations) and CapStar.ModeShape (three integers, the
-  /// middle one the equation count, then per mode one value and the mode's vector).
+  /// Freq and PostSeaStar copy to SSModel.Freq, read for the modes' periods), SSModel.nct (node
+  /// count, equation count, then the equation of each node's three translations, then of its
+  /// three rotations) and CapStar.ModeShape (three integers, the middle one the equation count,
+  /// then per mode one value and the mode's vector).
   /// </summary>
   public class CheckResultMenuTests
   {
