@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using com.solvetix.CapView.DB.Objects;
+using com.solvetix.CapView.Objects;
 
 namespace Tests
 {
@@ -10,6 +12,25 @@ namespace Tests
       string dir = Path.Combine(Path.GetTempPath(), "capTests", Guid.NewGuid().ToString("N"));
       Directory.CreateDirectory(dir);
       return dir;
+    }
+
+    /// <summary>
+    /// The load case macro of the folder: one static step applying the load pattern once and
+    /// printing the responses at its end.
+    /// </summary>
+    public static void WriteStaticStep(string folder, string pattern)
+    {
+      DfEditMacro em = new DfEditMacro();
+      DfMacroStat stat = new DfMacroStat(MacroStatSegment.STANDARD, em);
+      MacroStatSegment segment = (MacroStatSegment)stat.segments[0];
+      segment.ndlFFcrcount = 1;
+      segment.ndlFFcrStr = new[] { pattern };
+      segment.ndlFFcr = new[] { 1.0 };
+      segment.ndlFFcrCh = new[] { (char)1 };
+      segment.kprin = (char)2;
+      em.MacroList.Add(stat);
+      em.MacroList.Add(new DfMacroNone());
+      em.Write(folder);
     }
   }
 }

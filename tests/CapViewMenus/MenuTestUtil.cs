@@ -68,17 +68,7 @@ namespace Tests
       load.Node = node;
       load.Force = force;
       new DbNodalForce().Add(load);
-      DfEditMacro em = new DfEditMacro();
-      DfMacroStat stat = new DfMacroStat(MacroStatSegment.STANDARD, em);
-      MacroStatSegment segment = (MacroStatSegment)stat.segments[0];
-      segment.ndlFFcrcount = 1;
-      segment.ndlFFcrStr = new[] { "TOP" };
-      segment.ndlFFcr = new[] { 1.0 };
-      segment.ndlFFcrCh = new[] { (char)1 };
-      segment.kprin = (char)2;
-      em.MacroList.Add(stat);
-      em.MacroList.Add(new DfMacroNone());
-      em.Write(LoadCaseUtil.GetLoadCaseFullName());
+      TestUtil.WriteStaticStep(LoadCaseUtil.GetLoadCaseFullName(), "TOP");
     }
 
     public static object Call(FrmCapView main, string method, params object[] args)

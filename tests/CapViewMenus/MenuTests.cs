@@ -235,9 +235,6 @@ namespace Tests
         // the run makes the load case the current folder
         Environment.CurrentDirectory = folder;
       }
-      // the columns' W14X90 with the area of the table, 26.5 in2 (0.184028 ft2)
-      string column = File.ReadAllLines(Path.Combine(loadCase, "CapStar.inp")).Single(l => l.StartsWith("COL-1 "));
-      Assert.Equal(0.184028, double.Parse(column.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[9]), 6);
       // CapStar runs as its own process: wait for the end of its output, at most a minute
       string output = Path.Combine(loadCase, "CapStar.out");
       DateTime limit = DateTime.Now.AddMinutes(1);
@@ -251,7 +248,11 @@ namespace Tests
     public void SeaStarRunMenuExportsTheFrameAndCapStarSolvesIt()
     {
       FrmCapView main = SolvedFrame();
-      string output = Path.Combine(GS.GetString(CapPropList.PROJECT_LOCATION), "Static.lcd", "CapStar.out");
+      string loadCase = Path.Combine(GS.GetString(CapPropList.PROJECT_LOCATION), "Static.lcd");
+      // the columns' W14X90 with the area of the table, 26.5 in2 (0.184028 ft2)
+      string column = File.ReadAllLines(Path.Combine(loadCase, "CapStar.inp")).Single(l => l.StartsWith("COL-1 "));
+      Assert.Equal(0.184028, double.Parse(column.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[9]), 6);
+      string output = Path.Combine(loadCase, "CapStar.out");
       // Node 6 holds the column COL-3 and the beam BM-2 only: the column's axial force and the
       // beam's shear at that end take the 100 kip between them.
       string[] lines = File.ReadAllLines(output);

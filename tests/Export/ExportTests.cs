@@ -75,18 +75,7 @@ namespace Tests
 
       string loadCase = Path.Combine(project, "base.lcd");
       Directory.CreateDirectory(loadCase);
-      DfEditMacro em = new DfEditMacro();
-      DfMacroStat stat = new DfMacroStat(MacroStatSegment.STANDARD, em);
-      MacroStatSegment segment = (MacroStatSegment)stat.segments[0];
-      segment.ndlFFcrcount = 1;
-      segment.ndlFFcrStr = new[] { "TIP" };
-      segment.ndlFFcr = new[] { 1.0 };
-      segment.ndlFFcrCh = new[] { (char)1 };
-      // print the responses at the end of the segment
-      segment.kprin = (char)2;
-      em.MacroList.Add(stat);
-      em.MacroList.Add(new DfMacroNone());
-      em.Write(loadCase);
+      TestUtil.WriteStaticStep(loadCase, "TIP");
       return loadCase;
     }
 
