@@ -113,7 +113,8 @@ namespace Tests
     /// Runs the handler while a WinForms timer fills, once, the dialog for which fill gives an
     /// action (run after the tick, so the timer goes on closing boxes shown meanwhile) and closes
     /// every other window but the main one, and after a minute that dialog too. A fault the
-    /// action leaves unhandled closes the dialog.
+    /// action leaves unhandled closes the dialog. A status box stays: its job writes to it and
+    /// closes it itself.
     /// </summary>
     internal static void Dialogs(FrmCapView main, Func<Form, Action> fill, Action handler)
     {
@@ -123,7 +124,7 @@ namespace Tests
       {
         dialogs.Tick += (s, e) =>
         {
-          foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != main).ToArray())
+          foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != main && !(f is FrmStatusBox)).ToArray())
           {
             Action action = DateTime.Now > limit ? null : fill(f);
             if (action == null) f.Close();
