@@ -540,14 +540,8 @@ namespace com.solvetix.CapView.DB.Objects
 			string text = value.TextBox.Text.Trim();
 			if (text.Length == 0 || text.Equals(p.GetString(key))) return false;
 			GS.ProjProp.Put(key, text);
-			// A new ViewParameters reads the settings; the view and light stay this one's.
-			ViewParameters read = new ViewParameters();
-			read.SE.Set(VP.SE);
-			read.UnitIndicator = VP.UnitIndicator;
-			read.LightType = VP.LightType;
-			read.LightDirection = VP.LightDirection;
-			read.ColorsGradientType = VP.ColorsGradientType;
-			VP.Set(read);
+			// the settings read again; the view and light stay as they are
+			VP.ReSetDefault();
 			return true;
 		}
 		/// <summary>

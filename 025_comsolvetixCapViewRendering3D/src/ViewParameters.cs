@@ -113,7 +113,7 @@ namespace com.solvetix.CapView.Rendering3D
         /// Reads every persisted setting from GS. Values that would stall or freeze navigation are
         /// replaced by defaults.
         /// </summary>
-        private void ReSetDefault()
+        public void ReSetDefault()
         {
             ForeColor = GS.GetInt(CapRenderPropList.FORE_COLOR, ForeColor);
 
