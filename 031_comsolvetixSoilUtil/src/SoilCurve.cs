@@ -46,7 +46,6 @@ namespace com.solvetix.SoilUtil
             STR = F * scB.STR + FAC * scA.STR;
             PILED = F * scB.PILED + FAC * scA.PILED;
             OverPressure = F * scB.OverPressure + FAC * scA.OverPressure;
-            ZM = F * scB.ZM + FAC * scA.ZM;
             PU = F * scB.PU + FAC * scA.PU;
             GAP = F * scB.GAP + FAC * scA.GAP;
             // A ZCRIT of -1 marks an automatic value; it is replaced on the input curves

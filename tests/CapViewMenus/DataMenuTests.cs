@@ -89,15 +89,16 @@ namespace Tests
       main.Dispose();
     }
 
-    [Fact]
-    public void SoilGenerateMakesTheCurvesOfAPileNodeAtTheFirstLayersDepth()
+    /// <summary>
+    /// Data > Soil on the Frame example with the profile PILE of the generalized model (whose dialog has
+    /// Generate): mudline 20 ft, sand layers { depth ft, phi deg } of 0.06 kcf, and its pile element at
+    /// the Frame's node 1 (elevation 0: 20 ft down), 2 ft across; edits the profile, Generates (and
+    /// confirms it) and gives the p-y curve made for the node.
+    /// </summary>
+    static Double3D[] SoilGenerate(FrmCapView main, params double[][] layers)
     {
-      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
-      // the profile PILE, of the generalized model (whose dialog has Generate): mudline 20 ft, sand layers 20 and 40 ft down (phi 30 and 34 deg, 0.06
-      // kcf); its pile element at the Frame's node 1 (elevation 0: 20 ft down, the first layer's
-      // depth), 2 ft across
       DfSoilData profile = new DfSoilData("PILE") { MudLine = 20, ModelType = (char)SoilData.GENERALIZED_MODEL };
-      foreach (double[] layer in new[] { new[] { 20, 30.0 }, new[] { 40, 34.0 } })
+      foreach (double[] layer in layers)
         profile.Props.Add(new DfSoilProperties { Depth = layer[0], Angle = layer[1], Density = 0.06, Type = SoilProperties.SAND_TYPE });
       DbScreen.SoilProfiles.SoilProfiles["PILE"] = profile;
       new DbPileElem().Add(new DrPileElem { Name = "PILE-1", NodeJPile = "1", PileDiamLateral = 2, PileDiamAxial = 2 });
@@ -133,13 +134,34 @@ namespace Tests
         boxes.Start();
         MenuTestUtil.Call(main, "mniDataSoil_Click", null, EventArgs.Empty);
       }
+      Assert.Null(failed);
+      return ((DrSoilPyMat)DbSoilPyMat.List["Soil-1N"]).py;
+    }
+
+    [Fact]
+    public void SoilGenerateMakesTheCurvesOfAPileNodeAtTheFirstLayersDepth()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      // sand layers 20 and 40 ft down (phi 30 and 34 deg): the node is at the first layer's depth
+      Double3D[] py = SoilGenerate(main, new[] { 20, 30.0 }, new[] { 40, 34.0 });
       // the first layer's p-y curve at its depth Z 20: phi 30 gives C1 1.92, C2 2.65 and
       // k = 33 * 1.728; pu/depth = (1.92 * 20 + 2.65 * 2) * 0.06 = 2.622 (below the deep 28.6 * 2
       // * 0.06), A = 0.9 (3 - 0.8 * 20 / 2 is less); the last y: 3 * 0.9 * 2.622 / 57.024
-      Assert.Null(failed);
-      DrSoilPyMat curves = (DrSoilPyMat)DbSoilPyMat.List["Soil-1N"];
-      Assert.Equal(0.1241477, curves.py[8].X, 6);
-      Assert.True(curves.py[8].Y > 0);
+      Assert.Equal(0.1241477, py[8].X, 6);
+      Assert.True(py[8].Y > 0);
+      main.Dispose();
+    }
+
+    [Fact]
+    public void SoilGenerateWithOneLayerMakesTheCurveOfTheNodesDepth()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      // one sand layer at the mudline (phi 30): the node 20 ft below it gets the curve of Z 20, as
+      // above: the last y 0.1241477 ft, and p = 0.9 * 2.622 * 20 * tanh 3 = 46.963 kip/ft times the
+      // node's tributary length 7.5 ft
+      Double3D[] py = SoilGenerate(main, new[] { 0, 30.0 });
+      Assert.Equal(0.1241477, py[8].X, 6);
+      Assert.Equal(352.22, py[8].Y, 2);
       main.Dispose();
     }
   }
