@@ -1,5 +1,6 @@
 using System;
 
+using com.solvetix.UtilG;
 using com.solvetix.CapStar.Objects;
 using com.solvetix.CapStar.Util;
 
@@ -94,6 +95,20 @@ namespace com.solvetix.CapStar.Main
             }
 
             CM0.OutFile.WriteLine("\n  Mode   Eigenvalue      Frequency(rad/s)  Frequency(Hz)   Period(s)");
+            // SSModel.Freq: four header lines, then mode, rad/s, Hz and period (the table GenerateFreq
+            // writes); CapStar.ModeShape: three ints, the middle one NEQ, then per mode its rad/s and
+            // its NEQ equations, numbered as in SSModel.nct
+            WriteToTextFile freq = new WriteToTextFile(CsUtil.ParentAnalysisFolder, "SSModel.Freq");
+            freq.OpenFileToWriteAlways();
+            freq.WriteLine("           Mode       Circular                              ");
+            freq.WriteLine("            No       Frequency      Frequency         Period");
+            freq.WriteLine("                     (Rad/Sec)   (Cycles/Sec)          (Sec)");
+            freq.WriteLine("     ----------------------------------------------------------");
+            WriteBinary shapes = new WriteBinary(CsUtil.ParentAnalysisFolder + "\\CapStar.ModeShape");
+            shapes.Open();
+            shapes.Write(0);
+            shapes.Write(neq);
+            shapes.Write(0);
             for (int j = 0; j < nf; j++)
             {
                 double w2 = lambda[j] + inp.SHIFT;
@@ -103,12 +118,18 @@ namespace com.solvetix.CapStar.Main
                     w / (2.0 * Math.PI), w > 0.0 ? 2.0 * Math.PI / w : 0.0));
                 CM0.SetSlavedNodeDisplacements(x[j]);
                 CsPrint.RSTRT6(ref CM0.NOSEQ, w, x[j]);
+                freq.WriteLine("          {0, 5:G} {1, 14:G} {2, 14:G} {3, 14:G}", j + 1, w, w / (2.0 * Math.PI),
+                    w > 0.0 ? 2.0 * Math.PI / w : 0.0);
+                shapes.Write(w);
+                shapes.Write(x[j], neq);
                 if (inp.IFPR == 1)
                 {
                     CM0.OutFile.WriteLine("\n  ** Mode Shape " + (j + 1));
                     CsPrint.outpri(x[j], null, null, 0.0);
                 }
             }
+            freq.CloseFileToWrite();
+            shapes.Close();
             return true;
         }
     }

@@ -207,9 +207,10 @@ namespace Tests
     /// <summary>
     /// The Frame solved by CapStar through Analysis > SeaStar Run: the example's load case
     /// Static.lcd has no step, so a pattern TOP of 100 kip down at node 6 and 10 kip in +X at
-    /// node 4 and a static step applying it once, printing the responses at its end.
+    /// node 4 and a static step applying it once, printing the responses at its end; or, given a
+    /// macro, that macro alone.
     /// </summary>
-    internal static FrmCapView SolvedFrame()
+    internal static FrmCapView SolvedFrame(Macro macro = null)
     {
       FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
       string loadCase = Path.Combine(GS.GetString(CapPropList.PROJECT_LOCATION), "Static.lcd");
@@ -218,6 +219,13 @@ namespace Tests
       push.Node = "4";
       push.Force = new Double3D(10, 0, 0);
       new DbNodalForce().Add(push);
+      if (macro != null)
+      {
+        DfEditMacro em = new DfEditMacro();
+        em.MacroList.Add(macro);
+        em.MacroList.Add(new DfMacroNone());
+        em.Write(loadCase);
+      }
 
       string capStar = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CapStar.exe");
       string folder = Environment.CurrentDirectory;

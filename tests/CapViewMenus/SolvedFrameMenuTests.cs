@@ -1,10 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Forms;
 using com.solvetix.CapView.Objects;
+using com.solvetix.CapView.Results.Forms;
 using com.solvetix.CapView.Util;
 using com.solvetix.UtilG;
 using Xunit;
@@ -110,6 +112,44 @@ namespace Tests
       DbScreen.CurrentLoadStep = 1;
       MenuTestUtil.Call(main, "mniSelectCompression_Click", null, EventArgs.Empty);
       Assert.Equal(compressed, DbScreen.GenericMember.GetSelectedList().Cast<DrGenericMember>().Select(m => m.Name).OrderBy(n => n).ToArray());
+      main.Dispose();
+    }
+
+    [Fact]
+    public void ModalMenusShowTheModesOfCapStarsFrequencyAnalysis()
+    {
+      // the load case's macro a frequency analysis (EIGN) of 2 modes, their shapes printed
+      DfMacroEign eign = new DfMacroEign();
+      eign.Nf = 2;
+      eign.Ifpr = (char)1;
+      FrmCapView main = MenuTests.SolvedFrame(eign);
+      // CapStar.out: the period of mode 1 and its shape at node 5
+      string[] lines = File.ReadAllLines(Path.Combine(LoadCaseUtil.GetLoadCaseFullName(), "CapStar.out"));
+      Func<string, double[]> numbers = l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(1).Select(double.Parse).ToArray();
+      double period = numbers(lines[Array.FindIndex(lines, l => l.Contains("Period(s)")) + 1])[3];
+      double[] node5 = numbers(lines.SkipWhile(l => !l.Contains("** Mode Shape 1")).First(l => l.Trim().StartsWith("5 ")));
+
+      // Results > Mode Shape: mode 1, its period, plotted
+      Assert.Equal("", ResultMenuTests.ClosingBoxes(() => MenuTestUtil.Call(main, "mniModeShape_Click", null, EventArgs.Empty)));
+      FrmRsModeShapePlot plot = Application.OpenForms.OfType<FrmRsModeShapePlot>().Single();
+      Assert.Equal(period, double.Parse(MenuTestUtil.Field<TextBox>(plot, "txtPeriod").Text), 1e-6 * period);
+      typeof(FrmRsModeShapePlot).GetMethod("btnPlot_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(plot, new object[] { null, EventArgs.Empty });
+      double[] plotted = ((DrNode)DbNode.List["5"]).ModeShape.Data;
+      plot.Close();
+
+      // Results > Mode Shape to Loads, mode 1: the summary of the loads it makes
+      string[,] loads = null;
+      MenuTests.Dialogs(main, f => !(f is FrmListViewer) ? null : (Action)(() => { loads = ((FrmListViewer)f).Data; f.Close(); }), () =>
+      {
+        MenuTestUtil.Call(main, "mniMS2Loads_Click", null, EventArgs.Empty);
+        Button(Application.OpenForms.OfType<FrmModeShape2Loads>().Single(), "&Generate").PerformClick();
+      });
+      int row = Enumerable.Range(0, loads.GetLength(0)).Single(i => loads[i, 0] == "5");
+      for (int i = 0; i < 6; i++)
+      {
+        Assert.Equal(node5[i], plotted[i], 1e-6 + 1e-4 * Math.Abs(node5[i]));
+        Assert.Equal(node5[i], double.Parse(loads[row, i + 2]), 1e-6 + 1e-4 * Math.Abs(node5[i]));
+      }
       main.Dispose();
     }
 
