@@ -701,15 +701,19 @@ namespace com.solvetix.CapView.DB.Objects
 			}
 		}
 		/// <summary>
-		/// Hydrodynamic diameter (HydrForD, and BDiam alike): of the tube or equivalent tube with
-		/// the marine growth given (as a thickness, or as the grown diameter when grownDiameter is
-		/// false).
+		/// Hydrodynamic diameter (HydrForD, and BDiam alike) with the marine growth given (as a
+		/// thickness, or as the grown diameter when grownDiameter is false): a shape's are those
+		/// SecHydroForce.SetAisc gives it (its drag is scaled to that HydrForD), others' that of
+		/// the tube or equivalent tube.
 		/// </summary>
 		public SecHydro GetSecHydro(double marineGrowth, bool isThickness)
 		{
 			SecHydro h = new SecHydro();
-			double od = GetHydroDiameter();
-			h.Set(od, isThickness ? marineGrowth : (marineGrowth - od) / 2.0, 0);
+			double od = GetHydroDiameter(), mg = isThickness ? marineGrowth : (marineGrowth - od) / 2.0;
+			SecHydroForce shape = new SecHydroForce(4);
+			shape.SetAisc(GetAiscExpandedAtMidPoint(), mg);
+			if (shape.SH.HydrForD != 0) return shape.SH;
+			h.Set(od, mg, 0);
 			h.BDiam = h.HydrForD;
 			return h;
 		}

@@ -108,6 +108,29 @@ namespace Tests
     }
 
     [Fact]
+    public void WindLoadMenuLoadsTheW14X90ColumnByItsDepth()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      DrGenericMember column = (DrGenericMember)DbGenericMember.List["COL-1"];
+      column.QuerySelected = true;
+      column.IsDragCLocal = true;
+      column.WaveCoeffs.Drag = 0.7;
+      MenuTestUtil.Call(main, "mniGenerateWindLoad_Click", null, EventArgs.Empty);
+      Form wind = Application.OpenForms.OfType<FrmMemberCurrentLoad>().Single();
+      MenuTestUtil.Field<TextBox>(wind, "txtLcName").Text = "WIND";
+      MenuTestUtil.Field<ComboBox>(wind, "cmbApplicable").Text = "Selected Members Only";
+      MenuTestUtil.Field<ComboBox>(wind, "cmbSpeed").SelectedIndex = 1;
+      MenuTestUtil.Field<TextBox>(wind, "txtSpeed").Text = "10";
+      MenuTestUtil.Field<TextBox>(wind, "txtAngle").Text = "0";
+      ApplySavingTheNewPattern(wind);
+      // 10 ft/s along +X on the 15 ft column, across its depth d = 14 in (1.16667 ft in
+      // SecAISC.csv): 0.5 rho Cd V^2 L d (rho = 0.064 / 32.2 as for the brace)
+      // = 0.5 * 0.0019876 * 0.7 * 100 * 15 * 1.16667 = 1.217395 kip, half at each end
+      Assert.Equal(0.608697, ((DrNodalForce)DbNodalForce.List["WIND-1"]).Force.X, 6);
+      main.Dispose();
+    }
+
+    [Fact]
     public void CanWeightMenuAddsAHeavierCansExtraWeightDown()
     {
       FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
