@@ -198,12 +198,12 @@ namespace com.solvetix.CapView.DB.Objects
 		}
 		/// <summary>
 		/// Pivot at the centre of the model, the eye back along the look vector so that the sphere
-		/// holding every node fills the narrower angle of view.
+		/// holding every node fills the narrower angle of view; the eye's step by the model's size.
 		/// </summary>
 		private void FitPerspectiveView()
 		{
 			Vector3 c;
-			GetModelSize(out c);
+			VP.SetMoveSpeed(GetModelSize(out c));
 			Double3D centre = RenderUtil.ToDouble3D(c);
 			double r = 1;
 			foreach (Double3D p in DbNode.GetXYZAmplifiedList(true)) r = Math.Max(r, p.GetDistanceTo(centre));

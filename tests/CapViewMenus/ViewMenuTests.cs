@@ -127,8 +127,8 @@ namespace Tests
       double distance = DbScreen.DxDraw1.VP.SE.Distance;
       object[] args = { new Message(), Keys.Add };
       Assert.True((bool)typeof(FrmCapView).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, args));
-      // one step of the move speed (10) nearer: the distance is kept negative
-      Assert.Equal(distance + 10, DbScreen.DxDraw1.VP.SE.Distance, 3);
+      // one step of the move speed (the Frame's 40 ft / 60) nearer: the distance is kept negative
+      Assert.Equal(distance + 40 / 60.0, DbScreen.DxDraw1.VP.SE.Distance, 3);
       main.Dispose();
     }
 
@@ -158,6 +158,26 @@ namespace Tests
       MenuTestUtil.Call(main, "mniPerspectiveVIew_Click", null, EventArgs.Empty);
       Assert.False(DbScreen.IsPerspectiveView());
       Assert.Equal(ortho, picture());
+      main.Dispose();
+    }
+
+    [Fact]
+    public void ZoomInOfThePerspectiveViewKeepsTheFrameInThePictureAndZoomOutGivesItBack()
+    {
+      FrmCapView main = NewMainWindow();
+      Func<Point[]> picture = () => DbNode.List.Values.Cast<DrNode>().Select(n => DbScreen.Get2DPoint(n.PointT)).ToArray();
+      MenuTestUtil.Call(main, "mniPerspectiveVIew_Click", null, EventArgs.Empty);
+      Point[] fitted = picture();
+      double distance = DbScreen.DxDraw1.VP.SE.Distance;
+      MenuTestUtil.Call(main, "mniIn_Click", null, EventArgs.Empty);
+      // five steps of the Frame's 40 ft / 60 nearer
+      Assert.Equal(distance + 5 * 40 / 60.0, DbScreen.DxDraw1.VP.SE.Distance, 3);
+      Point[] nearer = picture();
+      foreach (Point p in nearer) Assert.True(p.X >= 0 && p.X <= 1000 && p.Y >= 0 && p.Y <= 670, string.Join(" ", nearer));
+      MenuTestUtil.Call(main, "mniOut_Click", null, EventArgs.Empty);
+      Assert.Equal(fitted, picture());
+      // orthographic again: the next window's view starts as this one's
+      MenuTestUtil.Call(main, "mniPerspectiveVIew_Click", null, EventArgs.Empty);
       main.Dispose();
     }
   }
