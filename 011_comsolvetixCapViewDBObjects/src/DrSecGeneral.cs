@@ -10,7 +10,7 @@ namespace com.solvetix.CapView.DB.Objects
     /// </summary>
     public class DrSecGeneral : SecGeneral, IDrHasName
     {
-        public static string[] DbColumnNames = { "Name", "AreaShear2", "AreaShear3", "TorsionOfInertia", "MomentOfInertia33", "MomentOfInertia22", "MomentOfInertia23", "ElasticSecModulus22", "PlasticSecModulus22", "ElasticSecModulus33", "PlasticSecModulus33", "ElasticSecModulus11", "PlasticSecModulus11", "K2Ratio1", "K2Ratio2", "K2Ratio3", "DisplayDiameter", "WaveDiameter", "InternalFluidDiameter" };
+        public static string[] DbColumnNames = { "Name", "AreaAxial", "AreaShear2", "AreaShear3", "TorsionOfInertia", "MomentOfInertia33", "MomentOfInertia22", "MomentOfInertia23", "ElasticSecModulus22", "PlasticSecModulus22", "ElasticSecModulus33", "PlasticSecModulus33", "ElasticSecModulus11", "PlasticSecModulus11", "K2Ratio1", "K2Ratio2", "K2Ratio3", "DisplayDiameter", "WaveDiameter", "InternalFluidDiameter" };
 
         public DrSecGeneral() : base() { }
         public DrSecGeneral(SecGeneral o) : base(o) { }
@@ -25,6 +25,7 @@ namespace com.solvetix.CapView.DB.Objects
         {
             DrRecord.Reader r = new DrRecord.Reader(strs);
             Name = r.Str();
+            AreaAxial = r.Dbl();
             AreaShear2 = r.Dbl();
             AreaShear3 = r.Dbl();
             TorsionOfInertia = r.Dbl();
@@ -56,6 +57,7 @@ namespace com.solvetix.CapView.DB.Objects
         {
             return new DrRecord.Writer()
                 .Add(Name)
+                .Add(AreaAxial)
                 .Add(AreaShear2)
                 .Add(AreaShear3)
                 .Add(TorsionOfInertia)

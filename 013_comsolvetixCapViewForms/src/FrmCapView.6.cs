@@ -119,7 +119,7 @@ namespace com.solvetix.CapView.Forms
                 {
                     //unzip all
                     ZipFile.ExtractToDirectory(filePath, unzipParentFolder);
-                    File.Create(timeStampFileName);
+                    File.Create(timeStampFileName).Close();
                 }
             }
         }

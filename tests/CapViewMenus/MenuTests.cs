@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Forms;
 using com.solvetix.CapView.Import;
+using com.solvetix.CapView.Import.Forms;
 using com.solvetix.CapView.Objects;
 using com.solvetix.Objects;
 using com.solvetix.CapView.Util;
@@ -150,13 +151,48 @@ namespace Tests
       Assert.Equal(0, run.ExitCode);
     }
 
-    /// <summary>What the test above runs: the Frame's records, then a full collection.</summary>
-    static int Main()
+    /// <summary>What the test above runs: the Frame's records, then a full collection; or, given an
+    /// argument, what the test below runs.</summary>
+    static int Main(string[] args)
     {
+      if (args.Length > 0) return DxfImportAfterTheExamplesAreUnpacked();
       FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
       GC.Collect();
       GC.WaitForPendingFinalizers();
       return DbNode.List.Count == 6 ? 0 : 1;
+    }
+
+    [Fact]
+    public void DxfImportMenuRunsInTheSessionThatUnpackedTheExamples()
+    {
+      // UnzipExamples unpacks beside the program, so the job runs in a process of its own started
+      // from this folder, left as fresh as a new install: the example zips without their folders
+      foreach (string d in Directory.GetDirectories(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Examples")))
+        Directory.Delete(d, true);
+      ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + typeof(MenuTests).Assembly.Location + "\" dxf");
+      start.UseShellExecute = false;
+      Process run = Process.Start(start);
+      Assert.True(run.WaitForExit(120000));
+      Assert.Equal(0, run.ExitCode);
+    }
+
+    /// <summary>
+    /// What the test above runs: the examples unpacked as Load does, then Project > New Project >
+    /// Import > DXF of one line, which the new project opened gets as two nodes.
+    /// </summary>
+    static int DxfImportAfterTheExamplesAreUnpacked()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      MenuTestUtil.Call(main, "UnzipExamples");
+      string file = Path.Combine(TestUtil.NewFolder(), "line.dxf");
+      File.WriteAllLines(file, new[] { "0", "SECTION", "2", "ENTITIES",
+        "0", "LINE", "8", "0", "10", "0", "20", "0", "30", "0", "11", "0", "21", "0", "31", "10", "0", "ENDSEC", "0", "EOF" });
+      Dialogs(main, f => !(f is FrmImportAutoCadDxf) ? null : (Action)(() =>
+      {
+        MenuTestUtil.Field<TextBox>(f, "txtFile").Text = file;
+        f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+      }), () => MenuTestUtil.Call(main, "mniDxfImport_Click", null, EventArgs.Empty));
+      return DbNode.List.Count == 2 ? 0 : 1;
     }
 
     [Fact]

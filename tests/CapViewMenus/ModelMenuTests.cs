@@ -1,8 +1,13 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Forms;
+using com.solvetix.CapView.Objects;
+using com.solvetix.CapView.SeaStar;
+using com.solvetix.CapView.Util;
+using com.solvetix.UtilG;
 using Xunit;
 
 namespace Tests
@@ -57,6 +62,40 @@ namespace Tests
       DrSecAISC read = (DrSecAISC)DbScreen.AiscProject.GetListDB()["L4X4X1/2_Red"];
       Assert.Equal(t, read.Tw, 9);
       Assert.Equal(7200, read.Fy);
+      foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != main).ToArray()) f.Dispose();
+      main.Dispose();
+    }
+
+    [Fact]
+    public void SeaStarImportMenuStoresTheAxialAreasOfTheGeneralSections()
+    {
+      // the Frame written as the analysis run writes it, then imported into it as the file the
+      // user picked last: its W12X35, HSS8X8X5/8 and W14X90 come in as general sections
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      string file = Path.Combine(LoadCaseUtil.GetLoadCaseFullName(), "SSModel.inp");
+      Assert.True(new DB2SeaStar(file).Process(false, true));
+      GS.UserProp.Put(CapPropList.IMPORT_SEASTAR_FILE, file);
+      using (Timer dialogs = new Timer { Interval = 200 })
+      {
+        // the file dialog opens that file; the user agrees to the import
+        dialogs.Tick += (s, e) =>
+        {
+          foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+          {
+            Button yes = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Contains("Yes") || b.Text.Contains("Open"));
+            if (yes != null) yes.PerformClick();
+            else f.Close();
+          }
+        };
+        dialogs.Start();
+        MenuTestUtil.Call(main, "mniModelImportSeaStar_Click", null, EventArgs.Empty);
+      }
+      Assert.True(DbScreen.SaveProject(true) > 0);
+      string[] csv = File.ReadAllLines(Path.Combine(GS.GetString(CapPropList.PROJECT_LOCATION), "capDB", "SecGeneral.csv"));
+      int column = Array.IndexOf(csv[0].Split(','), "AreaAxial");
+      double[] areas = { 0.0715278, 0.113889, 0.184028 };
+      Assert.Equal(areas, csv.Skip(1).Select(l => double.Parse(l.Split(',')[column])).OrderBy(a => a));
+      Assert.Equal(areas, DbScreen.SecGen.GetListDB().GetValueList().Cast<SecGeneral>().Select(g => g.AreaAxial).OrderBy(a => a));
       foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != main).ToArray()) f.Dispose();
       main.Dispose();
     }
