@@ -79,21 +79,27 @@ namespace Tests
       return brace;
     }
 
-    [Fact]
-    public void WindLoadMenuLoadsTheBraceByItsDiameter()
+    /// <summary>Loads > Generate Wind Load, pattern WIND: 10 ft/s at the angle given on the selected
+    /// member, whose drag coefficient is 0.7.</summary>
+    static void WindOnSelected(FrmCapView main, DrGenericMember member, string angle)
     {
-      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
-      DrGenericMember brace = SelectedBraceTube();
-      brace.IsDragCLocal = true;
-      brace.WaveCoeffs.Drag = 0.7;
+      member.IsDragCLocal = true;
+      member.WaveCoeffs.Drag = 0.7;
       MenuTestUtil.Call(main, "mniGenerateWindLoad_Click", null, EventArgs.Empty);
       Form wind = Application.OpenForms.OfType<FrmMemberCurrentLoad>().Single();
       MenuTestUtil.Field<TextBox>(wind, "txtLcName").Text = "WIND";
       MenuTestUtil.Field<ComboBox>(wind, "cmbApplicable").Text = "Selected Members Only";
       MenuTestUtil.Field<ComboBox>(wind, "cmbSpeed").SelectedIndex = 1;
       MenuTestUtil.Field<TextBox>(wind, "txtSpeed").Text = "10";
-      MenuTestUtil.Field<TextBox>(wind, "txtAngle").Text = "90";
+      MenuTestUtil.Field<TextBox>(wind, "txtAngle").Text = angle;
       ApplySavingTheNewPattern(wind);
+    }
+
+    [Fact]
+    public void WindLoadMenuLoadsTheBraceByItsDiameter()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      WindOnSelected(main, SelectedBraceTube(), "90");
       // 10 ft/s along +Y, normal to the brace (in the XZ plane): 0.5 rho Cd V^2 L D with the
       // Frame's water, rho = 0.064 / 32.2 kip-s2/ft4: 0.5 * 0.0019876 * 0.7 * 100 * 25 * 2
       // = 3.478261 kip, half at each end along +Y
@@ -113,16 +119,7 @@ namespace Tests
       FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
       DrGenericMember column = (DrGenericMember)DbGenericMember.List["COL-1"];
       column.QuerySelected = true;
-      column.IsDragCLocal = true;
-      column.WaveCoeffs.Drag = 0.7;
-      MenuTestUtil.Call(main, "mniGenerateWindLoad_Click", null, EventArgs.Empty);
-      Form wind = Application.OpenForms.OfType<FrmMemberCurrentLoad>().Single();
-      MenuTestUtil.Field<TextBox>(wind, "txtLcName").Text = "WIND";
-      MenuTestUtil.Field<ComboBox>(wind, "cmbApplicable").Text = "Selected Members Only";
-      MenuTestUtil.Field<ComboBox>(wind, "cmbSpeed").SelectedIndex = 1;
-      MenuTestUtil.Field<TextBox>(wind, "txtSpeed").Text = "10";
-      MenuTestUtil.Field<TextBox>(wind, "txtAngle").Text = "0";
-      ApplySavingTheNewPattern(wind);
+      WindOnSelected(main, column, "0");
       // 10 ft/s along +X on the 15 ft column, across its depth d = 14 in (1.16667 ft in
       // SecAISC.csv): 0.5 rho Cd V^2 L d (rho = 0.064 / 32.2 as for the brace)
       // = 0.5 * 0.0019876 * 0.7 * 100 * 15 * 1.16667 = 1.217395 kip, half at each end
