@@ -113,13 +113,13 @@ namespace com.solvetix.CapStar.Main
             {
                 double w2 = lambda[j] + inp.SHIFT;
                 double w = Math.Sqrt(Math.Max(w2, 0.0));
-                if (inp.COFT != 0.0 && w / (2.0 * Math.PI) > inp.COFT) break;
+                double hz = w / (2.0 * Math.PI), period = w > 0.0 ? 2.0 * Math.PI / w : 0.0;
+                if (inp.COFT != 0.0 && hz > inp.COFT) break;
                 CM0.OutFile.WriteLine(string.Format("  {0,4} {1,15:E6} {2,15:E6} {3,15:E6} {4,15:E6}", j + 1, w2, w,
-                    w / (2.0 * Math.PI), w > 0.0 ? 2.0 * Math.PI / w : 0.0));
+                    hz, period));
                 CM0.SetSlavedNodeDisplacements(x[j]);
                 CsPrint.RSTRT6(ref CM0.NOSEQ, w, x[j]);
-                freq.WriteLine("          {0, 5:G} {1, 14:G} {2, 14:G} {3, 14:G}", j + 1, w, w / (2.0 * Math.PI),
-                    w > 0.0 ? 2.0 * Math.PI / w : 0.0);
+                freq.WriteLine("          {0, 5:G} {1, 14:G} {2, 14:G} {3, 14:G}", j + 1, w, hz, period);
                 shapes.Write(w);
                 shapes.Write(x[j], neq);
                 if (inp.IFPR == 1)
