@@ -17,6 +17,28 @@ namespace Tests
   /// </summary>
   public class ModelMenuTests
   {
+    /// <summary>
+    /// Runs the job, the user agreeing (Yes, OK or Open) to each box it opens once fill has filled
+    /// it in; a box with none of those is closed.
+    /// </summary>
+    static void Agreeing(Action job, Action<Form> fill)
+    {
+      using (Timer dialogs = new Timer { Interval = 200 })
+      {
+        dialogs.Tick += (s, e) =>
+        {
+          foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+          {
+            fill(f);
+            Button agree = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Contains("Yes") || b.Text == "OK" || b.Text.Contains("Open"));
+            if (agree != null) agree.PerformClick();
+            else f.Close();
+          }
+        };
+        dialogs.Start();
+        job();
+      }
+    }
     [Fact]
     public void SectionReductionMenuTakesTheAmountLostOffTheAngleAndKeepsItsRowWhole()
     {
@@ -33,24 +55,13 @@ namespace Tests
       DrGenericMember brace = (DrGenericMember)DbGenericMember.List["BR-1"];
       brace.SecName = "L4X4X1/2";
       brace.QuerySelected = true;
-      using (Timer dialogs = new Timer { Interval = 200 })
+      // the user agrees twice, then gives a thickness loss of 0.01 ft
+      Agreeing(() => MenuTestUtil.Call(main, "mniSecReduction_Click", null, EventArgs.Empty), f =>
       {
-        // the user agrees twice, then gives a thickness loss of 0.01 ft
-        dialogs.Tick += (s, e) =>
-        {
-          foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
-          {
-            if (f is FrmGetEdgeAndThicknessLoss)
-            {
-              MenuTestUtil.Field<ComboBox>(f, "cmbType").SelectedItem = "Amount Lost (Database Units)";
-              MenuTestUtil.Field<TextBox[]>(f, "txtLoss")[0].Text = "0.01";
-            }
-            f.Controls.OfType<Button>().First(b => b.Text.Contains("Yes") || b.Text == "OK").PerformClick();
-          }
-        };
-        dialogs.Start();
-        MenuTestUtil.Call(main, "mniSecReduction_Click", null, EventArgs.Empty);
-      }
+        if (!(f is FrmGetEdgeAndThicknessLoss)) return;
+        MenuTestUtil.Field<ComboBox>(f, "cmbType").SelectedItem = "Amount Lost (Database Units)";
+        MenuTestUtil.Field<TextBox[]>(f, "txtLoss")[0].Text = "0.01";
+      });
       double t = 0.5 / 12 - 0.01;
       Assert.Equal("L4X4X1/2_Red", brace.SecName);
       Assert.Equal(t, ((DrSecAISC)DbSecAISCProj.List["L4X4X1/2_Red"]).Tw, 12);
@@ -75,21 +86,8 @@ namespace Tests
       string file = Path.Combine(LoadCaseUtil.GetLoadCaseFullName(), "SSModel.inp");
       Assert.True(new DB2SeaStar(file).Process(false, true));
       GS.UserProp.Put(CapPropList.IMPORT_SEASTAR_FILE, file);
-      using (Timer dialogs = new Timer { Interval = 200 })
-      {
-        // the file dialog opens that file; the user agrees to the import
-        dialogs.Tick += (s, e) =>
-        {
-          foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
-          {
-            Button yes = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Contains("Yes") || b.Text.Contains("Open"));
-            if (yes != null) yes.PerformClick();
-            else f.Close();
-          }
-        };
-        dialogs.Start();
-        MenuTestUtil.Call(main, "mniModelImportSeaStar_Click", null, EventArgs.Empty);
-      }
+      // the file dialog opens that file; the user agrees to the import
+      Agreeing(() => MenuTestUtil.Call(main, "mniModelImportSeaStar_Click", null, EventArgs.Empty), f => { });
       Assert.True(DbScreen.SaveProject(true) > 0);
       string[] csv = File.ReadAllLines(Path.Combine(GS.GetString(CapPropList.PROJECT_LOCATION), "capDB", "SecGeneral.csv"));
       int column = Array.IndexOf(csv[0].Split(','), "AreaAxial");
