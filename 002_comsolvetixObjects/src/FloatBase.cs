@@ -42,7 +42,7 @@ namespace com.solvetix.Objects
                 Dof = d.Length;
             }
             Data = new float[Dof];
-            Set(d);
+            if (d != null) Set(d);
         }
 
         public void Set(float d)
