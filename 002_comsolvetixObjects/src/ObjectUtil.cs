@@ -743,7 +743,7 @@ public sealed class ObjectUtil {
             return false;
         }
         foreach (string key1 in a1.GetKeyList()) {
-            if (!EqualDObjects(a1[key1], a2[key1])) {
+            if (!a2.ContainsKey(key1) || !EqualDObjects(a1[key1], a2[key1])) {
                 return false;
             }
         }
@@ -754,7 +754,7 @@ public sealed class ObjectUtil {
             return false;
         }
         foreach (double key1 in a1.GetKeyList()) {
-            if (!EqualDObjects(a1[key1], a2[key1])) {
+            if (!a2.ContainsKey(key1) || !EqualDObjects(a1[key1], a2[key1])) {
                 return false;
             }
         }
