@@ -339,14 +339,15 @@ namespace com.solvetix.Objects
         /// </summary>
         public void Update(Double3D newXVector)
         {
+            Double3D oldZ = this.ZVector;
             this.XVector = newXVector.Normalized();
             this.ZVector = this.XVector.CrossProduct(this.YVector);
 
-            // The new X is parallel to the old Y. The Z used here is zero, so the Y built from it
-            // is also zero.
+            // The new X is parallel to the old Y, so the old Z is used as the reference to build
+            // the new Y.
             if (this.ZVector.EqualsZero())
             { //xPrime and YVector are parallel
-                this.YVector = this.ZVector.CrossProduct(this.XVector);
+                this.YVector = oldZ.CrossProduct(this.XVector);
                 this.YVector = this.YVector.Normalized();
                 this.ZVector = newXVector.CrossProduct(this.YVector);
                 this.ZVector = this.ZVector.Normalized();
