@@ -229,6 +229,7 @@ namespace com.solvetix.SpecialFiles
 			// Both writers are created before the try block. If the second constructor throws, the
 			// first writer and the Fortran unit are never closed.
 			StreamWriter loadOut = new StreamWriter( loadOutFile );
+            bool failed = false;
             try
             {
 				// The section header is written only when the element type changes from the
@@ -321,12 +322,19 @@ namespace com.solvetix.SpecialFiles
             }
             catch
             {
+                failed = true;
+                Console.WriteLine("Fail to process file " + inputFile + ".");
             }
             finally
             {
                 ToFortranFile.CloseFile(ref inputFileUnit);
                 capOut.Close();
                 loadOut.Close();
+            }
+            if (failed)
+            {
+                File.Delete(capOutFile);
+                File.Delete(loadOutFile);
             }
         }
        
