@@ -14,7 +14,7 @@ namespace com.solvetix.SpecialFiles
 		///  '2=CQC spectral combination with mulitplier COMFACTOR',
 		///  '3=ABS spectral combination'
 		/// </summary>
-		public int SpectralCombType;
+		public int SpectralCombType = 2;
 		/// <summary>
 		/// Copied and compared, but not documented here. Defaults: modal type 2, Y spectrum 1, Z
 		/// spectrum 2.
