@@ -55,11 +55,11 @@ namespace com.solvetix.SpecialFiles
         }
 
         /// <summary>
-        /// Brace thickness validity rests on the joint percentages, not on the thickness itself.
+        /// Brace thickness validity rests on the thickness itself and on the joint percentages.
         /// </summary>
         public bool UpdateBraceThickness()
         {
-            return this.UpdateJointPercent();
+            return this.BraceThickness > 0.0 && this.UpdateJointPercent();
         }
 
         public bool UpdatePercentKBrace2()
