@@ -253,10 +253,8 @@ namespace com.solvetix.SpecialFiles
                 DeleteFile("Resp.PFactors");
             }
 
-            // WriteAlways's result is not checked, so this returns true even when the write
-            // failed.
-            WriteAlways(inputFile);
-            return true;
+            // WriteAlways's result is returned, so a failed write gives false.
+            return WriteAlways(inputFile);
         }
 
         private void DeleteFile(string respFile)
