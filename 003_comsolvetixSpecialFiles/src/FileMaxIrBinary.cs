@@ -268,8 +268,11 @@ namespace com.solvetix.SpecialFiles
 				}
 			}
 
-			saveLoadStep = loadStep;
-			saveDataList = result;
+			if (Path != null && path.Equals(Path))
+			{
+				saveLoadStep = loadStep;
+				saveDataList = result;
+			}
 
 			return result;
 		}
@@ -376,9 +379,12 @@ namespace com.solvetix.SpecialFiles
 				}
 			}
 
-			saveWorstLoadStepBegin =  lsBegin;
-			saveWorstLoadStepEnd = lsEnd;
-			saveWorstDataList = result;
+			if (Path != null && path.Equals(Path))
+			{
+				saveWorstLoadStepBegin =  lsBegin;
+				saveWorstLoadStepEnd = lsEnd;
+				saveWorstDataList = result;
+			}
 
 			return result;
 		}
@@ -426,7 +432,7 @@ namespace com.solvetix.SpecialFiles
 						byteLeft += (int)MemberCounts[i]*12;
 						continue;
 					}
-					else if (startsn == num) 
+					else
 					{
 						break;
 					}
@@ -443,7 +449,7 @@ namespace com.solvetix.SpecialFiles
 				{
 					// Consumes whole stored steps that come before ls, so the stream stays aligned
 					// with the 12-byte records.
-					while (num < ls)
+					while (num < ls && lb < count - 1)
 					{
 						for (int k=0; k< memberCount; k++)
 						{
