@@ -207,8 +207,11 @@ namespace com.solvetix.SpecialFiles
 
 			}
 
-			saveLoadStep = loadStep;
-			saveDataList = memberIrs;
+			if (path == Path)
+			{
+				saveLoadStep = loadStep;
+				saveDataList = memberIrs;
+			}
 			return memberIrs;
  		}
 		/// <summary>
@@ -285,8 +288,11 @@ namespace com.solvetix.SpecialFiles
 
 			}
 
-			saveWorstLoadStep = loadStep;
-			saveWorstDataList = memberIrs;
+			if (path == Path)
+			{
+				saveWorstLoadStep = loadStep;
+				saveWorstDataList = memberIrs;
+			}
 			return memberIrs;
 		}
 
