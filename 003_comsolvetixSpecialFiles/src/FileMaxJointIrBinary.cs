@@ -38,7 +38,7 @@ namespace com.solvetix.SpecialFiles
 		public bool OpenToWrite()
 		{			
 			string filePath = Path+"\\"+IrFileNameBinary;
-			WriteBinaryFileStream=new FileStream (filePath, FileMode.OpenOrCreate); 
+			WriteBinaryFileStream=new FileStream (filePath, FileMode.Create); 
 			WriteBinaryFile = new BinaryWriter(WriteBinaryFileStream);
 			WriteBinaryFile.Write(DataFormatVersion);
 
