@@ -50,7 +50,7 @@ namespace com.solvetix.SpecialFiles
 		public com.solvetix.Objects.Double12D GetForces(int iMeme)
 		{
 			SortedList forcedata = GetAllData();
-			if (forcedata == null || forcedata.Count < iMeme) return null;
+			if (forcedata == null || !forcedata.ContainsKey(iMeme)) return null;
 
 			return (com.solvetix.Objects.Double12D)forcedata[iMeme];
 		}
