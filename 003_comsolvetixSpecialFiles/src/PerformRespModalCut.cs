@@ -72,11 +72,12 @@ namespace com.solvetix.SpecialFiles
 
 			NT6	= new WriteToTextFile(OUTP);
 			NT6.OpenFileToWrite(true);
-			// A failed write open closes the readers but still returns true.
+			// A failed write open closes the readers and returns false.
 			if(NT6.FileToWrite == null)
 			{
 				NT5.CloseFile();
 				NT18.CloseFile();
+				return(false);
 			}
 			NT19	= new WriteToTextFile(fname);
 			NT19.OpenFileToWrite(true);
@@ -85,6 +86,7 @@ namespace com.solvetix.SpecialFiles
 				NT5.CloseFile();
 				NT18.CloseFile();
 				NT6.CloseFileToWrite();
+				return(false);
 			}
 			return(true);
 		}
