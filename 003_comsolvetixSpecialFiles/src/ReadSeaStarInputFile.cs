@@ -96,7 +96,7 @@ namespace com.solvetix.SpecialFiles
             // Columns 9 to 12 of the first line hold the format version, e.g. " STAR   P3.22"
             // gives 3.22. A line shorter than 13 characters throws here.
             string ver=HeaderTitle.Substring(9,4);
-            FormatVersion=Double.Parse(ver);
+            FormatVersion=Double.Parse(ver, System.Globalization.CultureInfo.InvariantCulture);
             return true;
         }
 
