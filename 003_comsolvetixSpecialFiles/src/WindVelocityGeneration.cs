@@ -409,7 +409,7 @@ namespace com.solvetix.SpecialFiles
                     string FileHi = loadCaseFolderName + "\\" + EQADFLE + ".whis";
                     string FileFor = loadCaseFolderName + "\\" + EQADFLE + ".wfor";
                     string FileCom = loadCaseFolderName + "\\" + EQADFLE + ".wcom";
-                    DataF2 = new StreamWriter(EQADFLE);
+                    DataF2 = new StreamWriter(FileCom);
                     DataF5 = new StreamWriter("GenWind.sol");
 
                     int MAXI2 = MAXI;
@@ -600,7 +600,7 @@ namespace com.solvetix.SpecialFiles
                             double QBAR = 0.5 * (W / G) * Vmean * Vmean;
 
                             DataF6.WriteLine("Output Parameters  (WindLoad version 5.1 08/06/03)");
-                            DataF6.WriteLine($"  Mean Wind Pressure at elevation Z (ksf), Pmean = {QBAR:F8.5}");
+                            DataF6.WriteLine($"  Mean Wind Pressure at elevation Z (ksf), Pmean = {QBAR,8:F5}");
                             DataF6.WriteLine(" Time (sec) Press (ksf)");
 
                             for (int i = 0; i < NPFOUR; i++)
@@ -902,7 +902,7 @@ namespace com.solvetix.SpecialFiles
                         string FileHi = EQADFLE + ".whis";
                         string FileFor = EQADFLE + ".wfor";
                         string FileCom = EQADFLE + ".wcom";
-                        DataF2 = new StreamWriter(EQADFLE);
+                        DataF2 = new StreamWriter(FileCom);
                         DataF5 = new StreamWriter("GenWind.sol");
 
                         int MAXI2 = MAXI;
@@ -962,7 +962,7 @@ namespace com.solvetix.SpecialFiles
                                     }
                                     // Ends the phase loop after maxloops trials, so that the outer
                                     // loop can redraw the phases.
-                                    if (MAXIMUM == maxloops) break;
+                                    if (MAXIMUM >= maxloops) break;
                                 }
                                 if (found || MAXI2 >= MAXI) break;
 
@@ -1006,13 +1006,15 @@ namespace com.solvetix.SpecialFiles
                                     Write810(DataF3, Vr, Zr, Z, vt1minc, V1MAX, exN, uLength, factori, Factork, iseedp, W, G, ncomp, ht1, ht2, chr1, chr2, ttot, tm, delt);
 
                                     DataF3.WriteLine("Output Parameters  (WindLoad version 2.1 03/23/03)");
-                                    DataF3.WriteLine($"  Mean Wind Velocity at elevation Z (fps), Vz  = {Vmean:F7.2}");
+                                    DataF3.WriteLine($"  Mean Wind Velocity at elevation Z (fps), Vz  = {Vmean,7:F2}");
                                     DataF3.WriteLine("  Time (sec) Vel (fps)");
 
                                     DataF6.WriteLine(title.PadRight(48));
                                     Write810(DataF6, Vr, Zr, Z, vt1minc, V1MAX, exN, uLength, factori, Factork, iseedp, W, G, ncomp, ht1, ht2, chr1, chr2, ttot, tm, delt);
                                 }
 
+                                TT = new double[NINC];
+                                HH = new double[NINC];
                                 for (int i = 0; i < NINC; i++)
                                 {
                                     TT[i] = T[i];
@@ -1031,7 +1033,7 @@ namespace com.solvetix.SpecialFiles
                                 else
                                 {
                                     DataF6.WriteLine("Output Parameters  (WindLoad version 2.1 04/23/03)");
-                                    DataF6.WriteLine($"  Mean Wind Pressure at elevation Z (ksf), Pmean = {qbar:F8.5}");
+                                    DataF6.WriteLine($"  Mean Wind Pressure at elevation Z (ksf), Pmean = {qbar,8:F5}");
                                 }
                                 DataF6.WriteLine(" Time (sec) Press (ksf)");
                                 for (int i = 0; i < NINC; i++)
@@ -1176,8 +1178,8 @@ namespace com.solvetix.SpecialFiles
         }
 
         /// <summary>
-        /// Direct cosine summation of N components at NINC+1 points. It uses 1-based indexing into
-        /// PER, HEIGHT and PHI.
+        /// Direct cosine summation of N components at NINC+1 points. Component i (from 1) takes
+        /// PER, HEIGHT and PHI at index i-1, as they are filled from 0.
         /// </summary>
         private void IRRWIND21(int N, int NINC, double DELT, double DEPTH, double GRAVITY)
         {
@@ -1195,9 +1197,9 @@ namespace com.solvetix.SpecialFiles
 
             for (int i = 1; i <= N; i++)
             {
-                double TP = PER[i];
+                double TP = PER[i - 1];
                 WN[i] = TWOPI / TP;
-                AN[i] = HEIGHT[i] / 2.0;
+                AN[i] = HEIGHT[i - 1] / 2.0;
 
                 int iter = 30;
                 double epss = 0.0000001;
@@ -1219,7 +1221,7 @@ namespace com.solvetix.SpecialFiles
 
                     if (kin > iter)
                     {
-                        Console.WriteLine($"ERROR IN CONV. FOR WIND COMPT. {i}, PERIOD {PER[i]:F4}");
+                        Console.WriteLine($"ERROR IN CONV. FOR WIND COMPT. {i}, PERIOD {PER[i - 1]:F4}");
                         return;
                     }
                 }
@@ -1227,7 +1229,7 @@ namespace com.solvetix.SpecialFiles
 
                 XKN[i] = Y;
                 XKN[i] = TWOPI / XKN[i];
-                EN[i] = PHI[i] * RAD;
+                EN[i] = PHI[i - 1] * RAD;
             }
 
             // With both weights zero, K is 0, so the spatial term XKN*K drops out and only time
@@ -1237,6 +1239,8 @@ namespace com.solvetix.SpecialFiles
             //c== Calculate wind elevation of a point (x,y) in N frequency components
 
             int L = NINC + 1;
+            H = new double[L + 1];
+            T = new double[L + 1];
             for (int i = 1; i <= L; i++)
             {
                 H[i] = 0.0;
