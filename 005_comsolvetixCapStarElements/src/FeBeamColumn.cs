@@ -121,9 +121,12 @@ namespace com.solvetix.CapStar.Elements
 				// scaled by the buoyancy factor.
 				var pdl = CmGBFAC.FACB * 2 * PSR * (0.5 * (Pressure.EPI + Pressure.EPJ));  
 				CsBeamBase.UpdateElementPressureLoads(DCOS1, Pressure.BFLN, CmGBFAC.FACB, gfl, pdl);
-				// Weight.GFL is read here even when Weight is null. The weight block above checks
-				// Weight for null, but this buoyancy block does not.
-				CsBeamBase.UpdateElementLoads(DCOSI, Weight.GFL, -CmGBFAC.FACB, gfl);
+				// Weight.GFL is read here only when Weight is present, as in the weight block
+				// above.
+				if (Weight != null)
+				{
+					CsBeamBase.UpdateElementLoads(DCOSI, Weight.GFL, -CmGBFAC.FACB, gfl);
+				}
 			}
 			if (Current != null && CmWAT.KGCRNT != 0)
 			{
@@ -139,6 +142,7 @@ namespace com.solvetix.CapStar.Elements
 				{
 					double[] wfl = (GetWaveForceArray());  
 
+					CsUtil.Zero(gfl, ThisNDF);
 					CsBeamBase.UpdateElementLoads(DCOS1, wfl, 1, gfl);
 					CsBeamBase.UpdateFromEccentricity(E, gfl);
 					for (int i = 0; i < ThisNDF; i++)
@@ -2130,7 +2134,7 @@ namespace com.solvetix.CapStar.Elements
 				{
 					// The geometric stiffness uses the axial force plus the end pressure over the
 					// current length. It is also scaled by ek so damping steps stay consistent.
-					PL = biyp / FLT * ek;
+					double PL = biyp / FLT * ek;
 					gst[0, 0] += PL;
 					gst[0, 6] += -PL;
 					gst[1, 1] += PL;
