@@ -253,7 +253,7 @@ namespace com.solvetix.CapStar.Input
                 }
                 if (Math.Abs(T[0, 2]) < 0.9999874)
                 {
-                    T[2, 0] = -T[0, 1] * T[0, 2];
+                    T[2, 0] = -T[0, 0] * T[0, 2];
                     T[2, 1] = -T[0, 1] * T[0, 2];
                     T[2, 2] = T[0, 0] * T[0, 0] + T[0, 1] * T[0, 1];
                     R = Math.Sqrt(T[2, 0] * T[2, 0] + T[2, 1] * T[2, 1] + T[2, 2] * T[2, 2]);
@@ -852,7 +852,7 @@ namespace com.solvetix.CapStar.Input
             {
                 double W = CsBeamColumn.DISOfxe(EMOD, DOB2 / TIB2);
                 FCR = CsBeamColumn.DISOfyc(FY, W);
-                FCR = CsBeamColumn.PcrISO(RLR) * FY;
+                FCR = CsBeamColumn.PcrISO(RLR) * FCR;
             }
             else if (ICCCR == 5)
             {
