@@ -138,7 +138,8 @@ namespace com.solvetix.CapStar.Input
                 {
                     if (Inc.ndnm > 0)
                     {
-                        Inc.nvgc = new int[Inc.ndnm];
+                        // At least six entries: index 5 holds the iteration vector's count.
+                        Inc.nvgc = new int[Math.Max(Inc.ndnm, 6)];
                         Inc.faci = new double[Inc.ndnm];
                         for (int i = 0; i < Inc.ndnm; i++)
                         {
