@@ -165,6 +165,7 @@ namespace com.solvetix.CapStar.Input
             {
                 this.OutFile.WriteLineAndThrow("HERROR ----- WAVE PERIOD CODE SHOULD BE POSITIVE");
             }
+            CmWAVE.IPW = NPWC;
 
             double UMAX = 0.0;
             this.CMAXD = 0.0;
