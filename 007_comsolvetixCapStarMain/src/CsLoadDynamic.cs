@@ -108,24 +108,24 @@ namespace com.solvetix.CapStar.Main
                                 if (T[L-1, KR] > TIME)
                                 {
                                     J = L;
+                                    break;
                                 }
                             }
                             // LINEAR INTERPOLATION
                             RATIO = (TIME - T[J-2, KR]) / (T [J-1, KR] - T [J-2, KR]);
                             GAX = RATIO * G[J-1, KR] +  (1.0 - RATIO) * G[J-2, KR];
                         }
+                        else
+                        {
+                            // TINT != 0.
+                            //adjust j for possible larger tint.
+                            J = (int) Math.Floor(TIME / TINT) + 3;
 
-                    }
-                    else
-                    {
-                        // TIMEB > 0.
-                        //adjust j for possible larger tint.
-                        J = (int) Math.Floor(TIME / TINT) + 3;
+                            // INTERPOLATE LINEARLY
 
-                        // INTERPOLATE LINEARLY
-
-                        double RATIO = (TIME - T[J-1, KR]) / (T[J, KR] - T[J-1, KR]);
-                        GAX = RATIO * G[J, KR] + (1.0 - RATIO) * G[J-1, KR];
+                            double RATIO = (TIME - T[J-1, KR]) / (T[J, KR] - T[J-1, KR]);
+                            GAX = RATIO * G[J, KR] + (1.0 - RATIO) * G[J-1, KR];
+                        }
                     }
                 }
 		        TIME -= DT;
