@@ -201,7 +201,7 @@ namespace com.solvetix.CapStar.Main
 
                 if (neq == 1)
                 {
-                    return 0;
+                    return kex < 3 ? 0 : optspd(a, b, na, list, neq, jcol, jrow, 2);
                 }
 
                 int nn1;
