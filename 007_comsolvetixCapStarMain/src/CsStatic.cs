@@ -709,11 +709,11 @@ namespace com.solvetix.CapStar.Main
 									if (iieq == 2) 
                                         rv5 = -dstep[5];
 									
-									// This loop runs from 1 to neq inclusive, unlike the 0-based
-									// loops elsewhere. It keeps the equation whose ratio gives the
+									// This loop runs over the equations 0 to neq-1. It keeps the
+									// equation whose ratio gives the
 									// smallest magnitude, so no entry overshoots the target; the
 									// 1.0e10 start value stands when every ra entry is zero.
-									for (int i = 1; i <= neq; i++)  
+									for (int i = 0; i < neq; i++)  
 									{
 										if (ra[i] != 0)
 										{
@@ -763,9 +763,9 @@ namespace com.solvetix.CapStar.Main
                                         alfab1 = -1.0;  
 									}
 
-									// ncvec is 1-based here, so dstep is indexed ncvec-1. Later
+									// ncvec is 0-based here, so dstep is indexed ncvec. Later
 									// svEqn and nvgc lookups use ncvec unchanged.
-									ddalfa = (alfab1 * dstep[ncvec-1] - cd)/cdd;    
+									ddalfa = (alfab1 * dstep[ncvec] - cd)/cdd;    
 									break;
 							}
 
@@ -811,6 +811,7 @@ namespace com.solvetix.CapStar.Main
 									else
 									{
 										CM0.CSP = 1.0;
+										rv2r2 = DotProduct(ra, ra, neq);
 										if (CM0.NSTEP != 1 || nit != 1) 
                                         {
                                             dummy = DotProduct(rinc, ra, neq) / rv2r2;
@@ -1009,15 +1010,15 @@ namespace com.solvetix.CapStar.Main
 									ax += fctw[ifac] * ra[nn];     
 									axx += fctw[ifac] * ru[nn];     
 								}
-								ddalfa = (dstep[ncvec-1] - axx) / ax;  
+								ddalfa = (dstep[ncvec] - axx) / ax;  
 								break;
 							case 4:
 								n7 = nvgc[6];
 								ictw = (int[])inc.ivEqn[0];
 								fctw = (double[])inc.ivFac[0];
-								// This loop runs 1..n7 inclusive over ivEqn[0], with its count
-								// taken from nvgc[6], unlike the other constraint loops.
-								for (int ifac = 1; ifac <= n7; ifac++) 
+								// This loop runs 0..n7-1 over ivEqn[0], with its count
+								// taken from nvgc[6].
+								for (int ifac = 0; ifac < n7; ifac++) 
 								{
 									nn = ictw[ifac];     
 									ax += fctw[ifac] * ra[nn];     
