@@ -320,7 +320,7 @@ namespace com.solvetix.CapStar.Main
 			{
 				for (int i=0; i<nitbf; i++)
 				{
-					double crot=urot[i,ivec]-(dup[i]*CsUtil.Vdot(dudp,r,neq));
+					double crot=urot[i,ivec-1]-(dup[i]*CsUtil.Vdot(dudp,r,neq));
 					for (int j=0; j<neq; j++)
 					{
 						r[j]=r[j]+dudp[j]*crot;
@@ -337,9 +337,9 @@ namespace com.solvetix.CapStar.Main
 				}
 				for (int i=0; i<nitbf; i++) 
 				{
-					int j=nitbf+1-i;
+					int j=nitbf-1-i;
 					double crot=dup[j]*(CsUtil.Vdot(dudp,r,neq));
-					urot[j,ivec]=crot;
+					urot[j,ivec-1]=crot;
 					for (int k=0; k<neq; k++)
 					{
 						r[k]=r[k]-(dudp[k]*crot);
