@@ -219,6 +219,8 @@ namespace com.solvetix.CapStar.Objects
 
 					if (IPOSIT1 * CmWAT.DIRIW > 0.0)
 						CmWAVE.CUTOFF(CORM, VectorUtil.ToFortranXYZ (XYZC, 1), CmWAVE.CUWA, CmWAVE.CUWB, CORL, CORT, ref ITDIR);
+					else
+						CmWAVE.CUTOFF(VectorUtil.ToFortranXYZ (XYZC, 0), CORM, CmWAVE.CUWA, CmWAVE.CUWB, CORL, CORT, ref ITDIR);
 				}
 				else
 					CmWAVE.CUTOFF(VectorUtil.ToFortranXYZ (XYZC, 0), CORM, CmWAVE.CUWA, CmWAVE.CUWB, CORL, CORT, ref ITDIR);
@@ -300,12 +302,12 @@ namespace com.solvetix.CapStar.Objects
 
 							if (CmWAVE.IADMAS != 0)
 							{
-								double XR = J;
+								double XR = J + 1;
 								int IWET;
 								for (i=0; i<3; i++)
 								{
-									// XR is the zero-based Gauss index J, so the first Gauss point
-									// uses XR - 1 = -1.
+									// XR is the one-based Gauss index, so the first Gauss point
+									// uses XR - 1 = 0.
 									CORI[i] = XYZI[i, 0] + (XR - 1.0) * DQI[i];
 									ACCI[i] = ACC[i] + (XR - 1.0) * DA[i];
 								}

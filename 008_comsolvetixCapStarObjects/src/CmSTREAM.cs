@@ -214,11 +214,11 @@ namespace com.solvetix.CapStar.Objects
                             CmGAUSS.FORCED(VELC, ANC, URR, LS, DCOSM, T, IWAVE, RATIO);
                             if (CmWAVE.IADMAS != 0)
                             {
-                                var RG = LS;
+                                var RG = LS + 1;
                                 for (var I = 0; I < 3; I++)
                                 {
-                                    // These use LS-1 as the interpolation factor, so it is -1 for
-                                    // the first Gauss point.
+                                    // RG is the one-based Gauss index, so the first Gauss point
+                                    // uses RG - 1 = 0.
                                     PP[I] = XYZI[I, 0] + (RG - 1) * DQI[I];
                                     TWT[I] = XYZC[I, 0] + (RG - 1) * DQ[I];
                                     AR[I] = ACC[I] + (RG - 1) * DA[I];
