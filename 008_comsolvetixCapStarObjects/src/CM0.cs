@@ -57,7 +57,7 @@ namespace com.solvetix.CapStar.Objects
 
 		/// <summary>
 		/// Slaved nodes in the order given by their equation numbers past NEQ. GetSlavedNodes
-		/// indexes this list with (lm - neq) / 6.
+		/// indexes this list with (lm - neq - 1) / 6.
 		/// </summary>
 		public static ArrayList SlavedListMS = new ArrayList ();
 
@@ -220,7 +220,7 @@ namespace com.solvetix.CapStar.Objects
 				{
 					// A DOF numbered past neq belongs to a slaved node, with six DOFs per slaved
 					// node. For example, neq = 100 and lm = 113 give ind6 = 2.
-					int ind6 = (lmInd - neq) / 6;
+					int ind6 = (lmInd - neq - 1) / 6;
 					nodeList.Add (SlavedListMS [ind6]);
 					anySlaved = true;
 				}
