@@ -31,9 +31,9 @@ namespace com.solvetix.CapStar.Objects
                 NTCURR = NORAMP + 1;
                 return 1;
             }
-            NTCURR = LS - 1;
-            if (NTCURR == 0)
+            if (LS == 0)
                 return 1;
+            NTCURR = LS - 1;
             // Linear interpolation; for example, times 0 and 10 with factors 0 and 1 give 0.5 at
             // TIME 5.
             return RAMPSF[NTCURR] + (RAMPSF[LS] - RAMPSF[NTCURR]) / (RAMPTM[LS] - RAMPTM[NTCURR]) * (TIME - RAMPTM[NTCURR]);
