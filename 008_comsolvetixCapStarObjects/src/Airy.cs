@@ -289,6 +289,7 @@ namespace com.solvetix.CapStar.Objects
 								PDDPDT [i] = VEL [i] + DS * DV [i];
 							}
 
+							bool UVDRY = UV[0] == 0.0 && UV[1] == 0.0 && UV[2] == 0.0;
 							// When IRUV is set, the relative velocity (water minus structure) is
 							// used. This does not apply at TIME 0.
 							if (TIME != 0.0 && CmWAVE.IRUV != 0)
@@ -313,7 +314,7 @@ namespace com.solvetix.CapStar.Objects
 								}
 								// A point is taken as dry (IWET = 1) when the wave routine
 								// returned exactly zero velocity.
-								if (UV[0] != 0.0 || UV[1] != 0.0 || UV[2] != 0.0)
+								if (!UVDRY)
 									IWET = 0;
 								else
 									IWET = 1;

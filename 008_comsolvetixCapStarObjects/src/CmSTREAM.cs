@@ -205,6 +205,7 @@ namespace com.solvetix.CapStar.Objects
                             RS2 = (PT[ID] - XYZC[ID, 0]) / DST[ID];
                             for (var I = 0; I < 3; I++)
                                 URR[I] = VEL[I] + RS2 * DV[I];
+                            var VDRY = VELC[0] == 0 && VELC[1] == 0 && VELC[2] == 0;
                             // Relative velocity is used after the first step when IRUV is set.
                             if (TIME != 0 && CmWAVE.IRUV != 0)
                             {
@@ -226,7 +227,7 @@ namespace com.solvetix.CapStar.Objects
                                 }
                                 var JAIRR = 0;
                                 // A zero fluid velocity is taken as the point being in air.
-                                if (VELC[0] == 0 && VELC[1] == 0 && VELC[2] == 0)
+                                if (VDRY)
                                 {
                                     JAIRR = 1;
                                 }

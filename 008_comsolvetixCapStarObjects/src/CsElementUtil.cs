@@ -1017,6 +1017,7 @@ namespace com.solvetix.CapStar.Objects
                                     VW[K] = VEL[K] + SG * DV[K];
                                 }
 
+                                bool CDRY = CSUTWAT[0] == 0.0 && CSUTWAT[1] == 0.0 && CSUTWAT[2] == 0.0;
                                 // The relative velocity is used only after the first step and when
                                 // IRUV is set.
                                 if (TIME != 0 && CmWAVE.IRUV != 0)
@@ -1050,7 +1051,7 @@ namespace com.solvetix.CapStar.Objects
                                     // Added mass cases: a wet point with flow gives +1, and a
                                     // point above the water with no flow gives -1 (removal). The
                                     // other cases add nothing.
-                                    if (CSUTWAT[0] != 0.0 || CSUTWAT[1] != 0.0 || CSUTWAT[2] != 0.0)
+                                    if (!CDRY)
                                         IZERO = 0;
 
                                     double ZX = XYZI2[2];
