@@ -121,14 +121,13 @@ namespace com.solvetix.CapStar.Objects
                 F[1] = F[1] + FACR * (CMET * IEMW[1] - CADET * F2[1]);
                 F[2] = F[2] + FACR * (CMET * IEMW[2] - CADET * F2[2]);
             }
-            // For the 3D case the normal components are rotated back to global axes; row 0 is
-            // excluded, so skin drag is dropped.
+            // For the 3D case the axial and normal components are rotated back to global axes.
             if (IWAVE == 2)
             {
                 for (var K = 0; K < 3; K++)
                 {
                     double SUM = 0.0;
-                    for (var L = 1; L < 3; L++)
+                    for (var L = 0; L < 3; L++)
                         SUM = SUM + T[L, K] * F[L];
                     F2[K] = SUM;
                 }
