@@ -66,6 +66,7 @@ namespace com.solvetix.CapStar.Objects
             // The result of this call is discarded, so ndkodlm is not copied.
             CsUtil.NewCopy(b.ndkodlm);
             nodi = b.nodi;
+            nodj = b.nodj;
             kout = b.kout;
             kgi = b.kgi;
             kge = b.kge;
