@@ -387,6 +387,7 @@ namespace com.solvetix.CapStar.Objects
             this.VTOT = b.VTOT;
             this.VPACP = b.VPACP;
             this.VBUCK = b.VBUCK;
+            this.VBUCEN = b.VBUCEN;
             this.XNUE = b.XNUE;
             this.XNUP = b.XNUP;
             this.XNUN = b.XNUN;
@@ -1461,7 +1462,7 @@ namespace com.solvetix.CapStar.Objects
             // returned 0 means no capacity.
             while(true) {
                 value = DIrISO19902Eq13d3d3(pc, sby, sbz, fc, fb, gRc, gRb, Cmy, Cmz, fey, fez);
-                if (value < 0) {
+                if (value <= 0) {
                     return 0.0;
                 }
                 if (!(value < 0.999) && !(value > 1.001)) // solving for pc
