@@ -25,8 +25,8 @@ namespace com.solvetix.CapStar.Objects
             CsElementTemplate e = (CsElementTemplate)o;
             IMEM = e.IMEM;
             KST = e.KST;
-            // The result of this call is discarded, so ndkodlm is not copied.
-            CsUtil.NewCopy(e.ndkodlm);
+            // Copy ndkodlm so this template does not share the source's array.
+            ndkodlm = CsUtil.NewCopy(e.ndkodlm);
             UpdateState(e);
         }
 
