@@ -16,7 +16,7 @@ namespace com.solvetix.CapStar.Objects
         /// n-point rule in its first n rows and the unused rows stay zero. For example, column 1 is
         /// +/-0.5773502692, the two-point rule.
         /// </summary>
-        public static double[,] GRS = { { 0, 0.5773502692, 0.7745966692, 0.8611363116 }, { 0, (-0.5773502692), (-0.7745966692), 0.3399810436 }, { 0, 0, 0, (-0.3399810436) }, { 0, 0, 0, (-0.8611363116) } };
+        public static double[,] GRS = { { 0, 0.5773502692, 0.7745966692, 0.8611363116 }, { 0, (-0.5773502692), 0, 0.3399810436 }, { 0, 0, (-0.7745966692), (-0.3399810436) }, { 0, 0, 0, (-0.8611363116) } };
         /// <summary>
         /// Weights matching GRS column by column, so the weights in each column sum to 2, the
         /// length of the interval [-1, 1]. For example, column 2 gives 0.5556 + 0.8889 + 0.5556 =
@@ -433,18 +433,18 @@ namespace com.solvetix.CapStar.Objects
                                 // local storage used by D3WC07.
                                 int II1 = ISTO -1;//#edited for .NET range
 
-                                DDL[II1] = 0.0;
                                 DDL[II1 + 1] = 0.0;
                                 DDL[II1 + 2] = 0.0;
 
                                 double DD23 = System.Math.Sqrt(VTAN[1] * VTAN[1] + VTAN[2] * VTAN[2]); 
                                 if (DD23 > 0)
                                 {
-                                    // D3WC07 works on a 3-value copy, which is then written back
-                                    // into DDL.
-                                    double[] DDLx=CsUtil.NewDoubleArray(DDL,II1,3);
+                                    // D3WC07 works on a 3-value array, whose slots 1 and 2 are then
+                                    // written into DDL.
+                                    double[] DDLx = new double[3];
                                     CmD3WAVE.D3WC07(DDLx, VTAN, DD23, VTAN[3]);
-                                    CsUtil.SetDataToDoubleArray(DDL, II1, DDLx);
+                                    DDL[II1 + 1] = DDLx[1];
+                                    DDL[II1 + 2] = DDLx[2];
                                 }
                             }
                         }
@@ -542,11 +542,11 @@ namespace com.solvetix.CapStar.Objects
                 }
             }
 
-            // Linear taper, s = 1 - TIME/RTIME. For example, at TIME = 0.25*RTIME the loads are
-            // scaled by 0.75.
+            // Linear ramp, s = TIME/RTIME. For example, at TIME = 0.25*RTIME the loads are
+            // scaled by 0.25.
             if (CmRAMP.RTIME > 0 && CM0.TIME < CmRAMP.RTIME)
             {
-                double s = 1.0 - CM0.TIME / CmRAMP.RTIME;
+                double s = CM0.TIME / CmRAMP.RTIME;
                 VectorUtil.MultipleInto(CFL, s);
             }
         }
@@ -654,6 +654,7 @@ namespace com.solvetix.CapStar.Objects
                 // Re-orthogonalise: y = z x oldx, then x = y x z. This gives a right-handed frame
                 // with the new z. The code assumes the new z is not parallel to the old x.
                 NEWY = NEWZ.CrossProduct(NEWX);
+                NEWY = NEWY / NEWY.Magnitude();
                 NEWX = NEWY.CrossProduct(NEWZ);
                 DCS[0, 0] = NEWX.X;
                 DCS[1, 0] = NEWY.X;
