@@ -107,7 +107,7 @@ namespace com.solvetix.CapStar.Objects
 
             IMEM = g.IMEM;
             KST = g.KST;
-            CsUtil.NewCopy(g.ndkodlm);
+            ndkodlm = CsUtil.NewCopy(g.ndkodlm);
 
             NODN = g.NODN;
             NODM = g.NODM;
