@@ -191,7 +191,7 @@ namespace com.solvetix.CapStar.Objects {
     public void SetPsasState(object o) {
       CsPsas a=(CsPsas)o;
       IMEM=a.IMEM;
-      CsUtil.NewCopy(a.ndkodlm);
+      ndkodlm=CsUtil.NewCopy(a.ndkodlm);
       INODE =a.INODE ;
       JNODE=a.JNODE;
       KNODE=a.KNODE;
