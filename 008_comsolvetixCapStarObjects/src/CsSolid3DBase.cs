@@ -64,7 +64,7 @@ namespace com.solvetix.CapStar.Objects {
       CsSolid3DBase s=(CsSolid3DBase)o;
       IMEM=s.IMEM;
       KST=s.KST;
-      CsUtil.NewCopy(s.ndkodlm);
+      ndkodlm=CsUtil.NewCopy(s.ndkodlm);
       CsUtil.CopyTo(NODEQ,s.NODEQ);
       KTHO=s.KTHO;
       YModul=s.YModul;
