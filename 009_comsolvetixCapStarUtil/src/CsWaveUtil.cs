@@ -36,8 +36,8 @@ namespace com.solvetix.CapStar.Util
                     // The second load acts over the remaining length, DL minus DWLEV, so its
                     // weights are mirrored onto the opposite ends.
                     double DW = DL - DWLEV;
-                    WFL[i - 3] = -F[i] * DW * (2 * DL - DW) / 2.0f / DL;
-                    WFL[i - 6] = -F[i] * DW * (DW) / 2.0f / DL;
+                    WFL[i - 3] = (F[i - 6] != 0 ? WFL[i - 3] : 0) - F[i] * DW * (2 * DL - DW) / 2.0f / DL;
+                    WFL[i - 6] = (F[i - 6] != 0 ? WFL[i - 6] : 0) - F[i] * DW * (DW) / 2.0f / DL;
                 }
             }
         }
