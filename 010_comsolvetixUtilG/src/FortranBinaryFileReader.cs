@@ -23,7 +23,7 @@ namespace com.solvetix.UtilG
             {
                 // File.Open with FileMode.Open throws if the file is missing, which is turned into
                 // a false return; the stream stays open until CloseFile.
-                BinReader = new BinaryReader(File.Open(dfFileName, FileMode.Open));
+                BinReader = new BinaryReader(File.Open(dfFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
             }
             catch (Exception ex)
             {
