@@ -255,7 +255,7 @@ namespace com.solvetix.UtilG
             //
             // FrmEditList
             //
-            this.AcceptButton = this.btnCancel;
+            this.AcceptButton = this.btnDone;
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.ClientSize = new System.Drawing.Size(367, 406);
             this.Controls.Add(this.pnlProfile);
@@ -590,10 +590,9 @@ namespace com.solvetix.UtilG
                      // repeated first-column values, later copies are not removed and stay beside
                      // the imported row.
                      int index = column.IndexOf(line[0]); 
-                     // SortedList.Add throws on a repeated key, so two imported lines whose first
-                     // column matches the same existing row make the import fail with an exception
-                     // rather than being counted once.
-                     if (index >= 0) { duplicates.Add(index, line[0]); }
+                     // Two imported lines whose first column matches the same existing row are
+                     // counted once.
+                     if (index >= 0) { duplicates[index] = line[0]; }
                 }
                 // remove all the repeated rows
                 if (duplicates.Count > 0)
