@@ -236,10 +236,10 @@ namespace com.solvetix.UtilG
 
 		protected override void Save()
 		{
-			// Only X and Y enter the check, so Z is ignored and a unit vector along Z fails. The
-			// 0.95 bound on the squared length allows a horizontal length down to about 0.975,
-			// e.g. (0.98, 0, 0) gives 0.9604 and passes. Lengths above one are never rejected.
-			if (direction.X * direction.X + direction.Y * direction.Y < 0.95)
+			// All three components enter the check. The squared length must lie between 0.95
+			// and 1.05, so lengths well below or well above one are rejected.
+			double lengthSq = direction.X * direction.X + direction.Y * direction.Y + direction.Z * direction.Z;
+			if (lengthSq < 0.95 || lengthSq > 1.05)
 			{
 				throw new Exception ("Invalid direction data! The direction magnitude must be 1.0.");
 			}
