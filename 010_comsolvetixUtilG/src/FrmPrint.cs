@@ -83,6 +83,7 @@ namespace com.solvetix.UtilG
 			set
 			{
 				title = value;
+				txtTitle.Text = value;
 				SetTitleAttributes();
 			}
 			get
@@ -134,6 +135,7 @@ namespace com.solvetix.UtilG
 			// prtDoc
 			// 
 			this.prtDoc.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.prtTable_PrintPage);
+			this.prtDoc.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this.prtDoc_BeginPrint);
 			// 
 			// prtPrevDialog
 			// 
@@ -270,6 +272,7 @@ namespace com.solvetix.UtilG
 			{
 				MessageBox.Show("No Printer available");
 				Close();
+				return;
 			}
 
 			lblTitle.Text = "Printer Name: " + prtDoc.DefaultPageSettings.PrinterSettings.PrinterName;
@@ -412,9 +415,17 @@ namespace com.solvetix.UtilG
 			}
 		}
 
+		private void prtDoc_BeginPrint(object sender, PrintEventArgs e)
+		{
+			if (prtDoc.PrinterSettings.PrintRange == PrintRange.SomePages)
+				CurrentImageNumber = Math.Max(0, prtDoc.PrinterSettings.FromPage - 1);
+			else
+				CurrentImageNumber = 0;
+		}
+
 		protected virtual void prtTable_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
 		{
-			if (Images == null || Images.Length == 0)
+			if (Images == null || CurrentImageNumber >= Images.Length)
 				return;
 			Image image = Images[CurrentImageNumber];
 			CurrentImageNumber ++;
@@ -467,11 +478,12 @@ namespace com.solvetix.UtilG
 					textFont = new Font("Verdana" , 12);
 				
 				SolidBrush brush = new SolidBrush(Color.Black);
-				e.Graphics.DrawString(Title, textFont, brush, rect.X , y0);
+				e.Graphics.DrawString(txtTitle.Text, textFont, brush, rect.X , y0);
 			}
 			
 			// Each image is printed once, as one page.
-			if (CurrentImageNumber < Images.Length)
+			if (CurrentImageNumber < Images.Length &&
+				(prtDoc.PrinterSettings.PrintRange != PrintRange.SomePages || CurrentImageNumber < prtDoc.PrinterSettings.ToPage))
 				e.HasMorePages = true;			
 			else
 				e.HasMorePages = false;		
