@@ -938,6 +938,13 @@ namespace com.solvetix.UtilG
 			}
 
 			this.Images = images;
+			if(Titles != null && Titles.Length > this.currentIndex)
+			{
+				string[] titles = new string[Titles.Length - 1];
+				Array.Copy(Titles, 0, titles, 0, this.currentIndex);
+				Array.Copy(Titles, this.currentIndex + 1, titles, this.currentIndex, Titles.Length - this.currentIndex - 1);
+				Titles = titles;
+			}
 			this.Current();
 		}
 
