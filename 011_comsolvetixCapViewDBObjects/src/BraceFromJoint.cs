@@ -669,7 +669,7 @@ namespace com.solvetix.CapView.DB.Objects
             }
             if (smys >= 10368)
                 smys = 10368;
-            return this.Fy; // unchanged
+            return smys;
         }
 
         public double LcECL; // length coefficient effective tubular length
