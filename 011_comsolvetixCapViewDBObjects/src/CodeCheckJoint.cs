@@ -1081,7 +1081,7 @@ namespace com.solvetix.CapView.DB.Objects
 			if(angle > 90.0)
 				return 180.0 - angle;
 			else if(angle < -90.0)
-				return 180.0 + angle;
+				return -180.0 - angle;
 			return angle;
 		}
 
