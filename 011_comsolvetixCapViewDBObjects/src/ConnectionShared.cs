@@ -213,9 +213,10 @@ namespace com.solvetix.CapView.DB.Objects
 
             OleDbCommand sqlCommand = new OleDbCommand(sqlStmt, dcConnection);
 
+			OleDbDataReader reader = null;
 			try
 			{
-				OleDbDataReader reader = sqlCommand.ExecuteReader();
+				reader = sqlCommand.ExecuteReader();
 				// One buffer is reused for every row; each value is copied into a new per-row list
 				// so later reads do not overwrite earlier rows.
 				object[] values = new object[reader.FieldCount];
@@ -230,13 +231,18 @@ namespace com.solvetix.CapView.DB.Objects
 					}
 					rows.Add(row);
 				}
-				// The reader is closed only on success; after an exception it stays open on the
-				// shared connection.
+				// The reader is closed here on success; after an exception it is closed in the
+				// finally block so the shared connection is not left with an open reader.
 				reader.Close();
 			}
 			catch(System.Exception ex)
 			{
 				MessageBox.Show("Error reading list of names. " + ex.Message);
+			}
+			finally
+			{
+				if (reader != null && !reader.IsClosed)
+					reader.Close();
 			}
 
 			return rows;
