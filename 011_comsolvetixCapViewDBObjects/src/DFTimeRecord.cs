@@ -398,8 +398,8 @@ namespace com.solvetix.CapView.DB.Objects
 		{
 			// Starts from the full span so any positive gap can be smaller; zero or negative gaps
 			// are ignored.
-			double stepSize = GetXData(NoOfColumns - 1) - GetXData(0);
-			for (int i = 0; i < NoOfColumns - 1; i++)
+			double stepSize = GetXData(NoOfSteps - 1) - GetXData(0);
+			for (int i = 0; i < NoOfSteps - 1; i++)
 			{
 				double aSize = GetXData(i + 1) - GetXData(i);
 				if (aSize > 0 && aSize < stepSize)
@@ -413,7 +413,7 @@ namespace com.solvetix.CapView.DB.Objects
 
 		public bool IsXDataRepeated()
 		{
-			for (int i = 0; i < NoOfColumns - 1; i++)
+			for (int i = 0; i < NoOfSteps - 1; i++)
 			{
 				if (GetXData(i) == GetXData(i + 1))
 				{
