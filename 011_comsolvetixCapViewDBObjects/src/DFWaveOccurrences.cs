@@ -38,6 +38,7 @@ namespace com.solvetix.CapView.DB.Objects
 						// The list is cleared after every new FTCASE, so only the final case
 						// survives; the one saved just above is discarded as well.
 						statWaveOccurrencess.Clear();
+						statPrs = new ArrayList();
 					}
 					else if(!inFile.CurrentLine.StartsWith("SCATD"))
 					{
