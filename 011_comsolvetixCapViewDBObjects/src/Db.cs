@@ -891,6 +891,8 @@ namespace com.solvetix.CapView.DB.Objects
 			} 
 			catch(Exception ex)
 			{
+				if(connectionShared == null && ! IsLocalConnectionOpen && dcConnection != null)
+					dcConnection.Close();
 				MessageBox.Show("Fail to execute: " + sqlStmt + ex.Message + ex.StackTrace.ToString(), "DB Error");
 				return false;
 			}
