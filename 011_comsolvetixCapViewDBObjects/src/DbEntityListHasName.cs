@@ -68,7 +68,7 @@ namespace com.solvetix.CapView.DB.Objects
 				}
 			}
 			// The database is read after the file, so its rows go into the same sorted list; a
-			// name already loaded from the file makes SortedList.Add throw.
+			// name already loaded from the file is skipped.
 			if(Db.CapMdbActive && dEntity)
 			{
 				int getoption = Db.DbOption;
@@ -81,6 +81,7 @@ namespace com.solvetix.CapView.DB.Objects
 					foreach(DataRow dr in drs)
 					{
 						string name = dr["name"].ToString();
+						if(s.Contains(name)) continue;
 						Entity e = NewEntity(dr);
 						AddEntity(e, name, list, s);
 					}
@@ -453,11 +454,11 @@ namespace com.solvetix.CapView.DB.Objects
 		public ArrayList GetEntities(string nameWithWildCard)
 		{
 				ArrayList aList = new ArrayList();
-				// Without "*" the result is the single exact match, which can be a null element;
-				// UpdateQuery then passes that null to DbEntity.UpdateQuery.
+				// Without "*" the result is the single exact match, or empty when there is none.
 				if(!nameWithWildCard.Contains("*"))
 				{
-					aList.Add(this.GetEntity(nameWithWildCard));
+					Entity exact = this.GetEntity(nameWithWildCard);
+					if(exact!=null) aList.Add(exact);
 				}
 				else
 				{
