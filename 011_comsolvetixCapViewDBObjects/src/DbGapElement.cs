@@ -134,12 +134,18 @@ namespace com.solvetix.CapView.DB.Objects
         public static bool ReplaceNameWith(string oldNodeName, string newNodeName, Undo undoProj)
         {
             var changed = false;
-            // Each element changes at most one node: the first of Node2I, Node3J, Node4M equal to
-            // the old name, in that order; Node1N is never renamed here.
+            // Each element changes at most one node: the first of Node1N, Node2I, Node3J, Node4M
+            // equal to the old name, in that order.
             foreach (DrGapElement drG in List.GetValueList())
             {
                 DrGapElement deS = null;
-                if (oldNodeName.Equals(drG.Node2I))
+                if (oldNodeName.Equals(drG.Node1N))
+                {
+                    deS = new DrGapElement(drG);
+                    drG.Node1N = newNodeName;
+                    changed = true;
+                }
+                else if (oldNodeName.Equals(drG.Node2I))
                 {
                     // Snapshot taken before the rename so the undo record holds the old node
                     // names.
