@@ -3455,7 +3455,7 @@ namespace com.solvetix.CapView.DB.Objects
                                 }
                                 else if (intO2.Y < Val2)
                                 {
-                                    intO2.Set(Val1, Val2);
+                                    intO2.Set(intO2.X, Val2);
                                 }
                             }
                         }
