@@ -298,9 +298,9 @@ namespace com.solvetix.CapView.DB.Objects
 				case 8: //"PSPD"
 					list = DbPileElem.List.GetKeyList();
 					break;
-				// Cable groups leave list null, so the result is always empty here, while
-				// GetElementList does read the cable table.
+				// Cable groups read the cable table, as GetElementList does.
 				case 9: //CABLE
+					list = DbCableElem.List.GetKeyList();
 					break;
                 case 13: //"Plate"
                 case 14: //"Thin Plate"
