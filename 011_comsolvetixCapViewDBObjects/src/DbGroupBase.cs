@@ -182,7 +182,7 @@ namespace com.solvetix.CapView.DB.Objects
                 }
                 cmb.Items.AddRange(strList.ToArray());
             }
-            if (nameList.Count > 0)
+            if (nameList != null && nameList.Count > 0)
             {
                 cmb.SelectedIndex = 0;
             }
