@@ -62,7 +62,7 @@ namespace com.solvetix.CapView.DB.Objects
 			ArrayList algIndexList = new ArrayList();
 			foreach (DataRow dr in objList)
 			{
-				algIndexList.Add(dr["Id"].ToString());
+				algIndexList.Add(Convert.ToInt64(dr["Id"]));
 			}
 			return algIndexList;
 		}
