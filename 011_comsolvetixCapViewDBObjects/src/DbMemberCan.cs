@@ -189,10 +189,9 @@ namespace  com.solvetix.CapView.DB.Objects
             } 
             else
             {
-                DrMemberCan temp = new DrMemberCan();
+                DrMemberCan temp = new DrMemberCan(member.CanI);
                 temp.Name = member.Name + "I";
-                // A missing can is added as a blank named can; the member's own can data is not
-                // copied into it.
+                // A missing can is added as a copy of the member's own can under the derived name.
                 Add(temp);
             }
             oMCan = (MemberCan)GetFromList(member.Name + "J");
@@ -202,7 +201,7 @@ namespace  com.solvetix.CapView.DB.Objects
             }
             else
             {
-                DrMemberCan temp = new DrMemberCan();
+                DrMemberCan temp = new DrMemberCan(member.CanJ);
                 temp.Name = member.Name + "J";
                 Add(temp);
             }
