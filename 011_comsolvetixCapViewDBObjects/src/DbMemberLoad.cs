@@ -365,7 +365,7 @@ namespace com.solvetix.CapView.DB.Objects
 
             Double6D fI = new Double6D();
             Double6D fJ = new Double6D();
-            if (isMoment)
+            if (!isMoment)
             {
                 fI.Force = rotMat.MultipliedBy(f1.GetFirst3());
                 fI.Moment = rotMat.MultipliedBy(f1.GetLast3());
