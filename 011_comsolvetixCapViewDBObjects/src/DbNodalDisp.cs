@@ -124,9 +124,9 @@ namespace com.solvetix.CapView.DB.Objects
                     DrNodalDisp tempDrForUndo = new DrNodalDisp(drNodalDisp);
                     drNodalDisp.Node = newNodeName;
                     string newElemName = drNodalDisp.Name.Replace("-" + oldNodeName, "-" + newNodeName);
-                    // When the name has no "-oldNodeName" part, only the node field changes and
-                    // undo records a replace.
-                    if (newElemName.Equals(drNodalDisp.Name)) // name is not consistent with data array
+                    // When the name has no "-oldNodeName" part, or the new name is already taken,
+                    // only the node field changes and undo records a replace.
+                    if (newElemName.Equals(drNodalDisp.Name) || List.ContainsKey(newElemName) || renameActionList.ContainsValue(newElemName)) // name is not consistent with data array
                     {
                         if (undoProj != null)
                         {
@@ -149,8 +149,7 @@ namespace com.solvetix.CapView.DB.Objects
             // finish rename
             foreach (string oldName in renameActionList.GetKeyList())
             {
-                // Re-keying means remove and re-add; SortedList.Add throws if another load already
-                // has the new name.
+                // Re-keying means remove and re-add; names already taken were kept out above.
                 DrNodalDisp renamedDisp = (DrNodalDisp)List[oldName];
                 List.Remove(oldName);
                 renamedDisp.Name = (string)renameActionList[oldName];
