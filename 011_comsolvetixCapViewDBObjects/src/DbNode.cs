@@ -239,7 +239,7 @@ namespace com.solvetix.CapView.DB.Objects
             {
                 Get(((HasName)o).Name);
                 DrNode n = (DrNode)o;
-                // GetCatenaryNodes matches by name prefix, so this exact comparison keeps out
+                // GetCatenaryNodes matches the exact name, and this comparison likewise keeps out
                 // catenaries whose names only begin with catName.
                 if (catName.Equals(n.CatenaryName))
                 {
@@ -277,7 +277,7 @@ namespace com.solvetix.CapView.DB.Objects
             ArrayList nodes = new ArrayList();
             foreach (DrNode n in list)
             {
-                if (n.CatenaryNode != com.solvetix.CapView.Objects.Node.NON_CATENARAY && n.CatenaryName != null && n.CatenaryName.StartsWith(catName))
+                if (n.CatenaryNode != com.solvetix.CapView.Objects.Node.NON_CATENARAY && n.CatenaryName != null && n.CatenaryName.Equals(catName))
                 {
                     nodes.Add(n);
                 }
