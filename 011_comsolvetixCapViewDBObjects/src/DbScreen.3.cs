@@ -475,6 +475,7 @@ namespace com.solvetix.CapView.DB.Objects
             DbScreen.DeleteSelectedLumpedNodeElem();
             DbScreen.DeleteSelectedFroudeKrylovWaveElem();
             DbScreen.DeleteSelectedDiffractionBasedWaveElem();
+            DbScreen.DeleteSelectedCableElem();
 
             DbScreen.DeleteSelectedMembers();
             DbScreen.DeleteSelectedNodes();
