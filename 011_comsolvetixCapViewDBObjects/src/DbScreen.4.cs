@@ -187,7 +187,7 @@ namespace com.solvetix.CapView.DB.Objects
         {
             Graphics g = null;
             // Falls back to drawing on the picture-box image when no visible DirectX view exists.
-            // That path still reads dx.VP.SE, so dx must not be null.
+            // That path reads the screen entity from dx, or from DxDraw1 when dx is null.
             bool drawGraphic = dx == null || !dx.Visible;
             if (drawGraphic) g = Graphics.FromImage(MainPic.Image);
             else if (dx.d3dDevice != null) dx.d3dDevice.BeginScene();
@@ -201,9 +201,9 @@ namespace com.solvetix.CapView.DB.Objects
                 if (drawGraphic)
                 {
                     if (final == 1)
-                        ((IDraw)en).DrawHighlighted(dx.VP.SE, MainPic.Image, g, HighlightedColor);
+                        ((IDraw)en).DrawHighlighted(dx != null ? dx.VP.SE : DxDraw1.VP.SE, MainPic.Image, g, HighlightedColor);
                     else
-                        ((IDraw)en).Draw(dx.VP.SE, MainPic.Image, g, HighlightedColor);
+                        ((IDraw)en).Draw(dx != null ? dx.VP.SE : DxDraw1.VP.SE, MainPic.Image, g, HighlightedColor);
                 }
                 else
                     dx.DrawOnly((IDraw)en);
@@ -693,6 +693,7 @@ namespace com.solvetix.CapView.DB.Objects
                             // Float2D through SetMax and not added again, so index 1 stays the
                             // only ratio slot.
                             valueMax.SetMax((Float2D)paraData[1]);
+                            paraData[1] = valueMax;
                         }
                         else
                         {
