@@ -192,7 +192,7 @@ namespace com.solvetix.CapView.DB.Objects
                 return new Point(oldPoint.X, oldPoint.Y);
             }
 
-            int lenSquare = length * length;
+            long lenSquare = (long)length * length;
             int x = (int)Math.Sqrt((double)((xx * lenSquare) / total));
             if (oldPoint.X < 0)
             {
