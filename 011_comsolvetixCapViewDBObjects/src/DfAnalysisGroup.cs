@@ -47,11 +47,11 @@ namespace com.solvetix.CapView.DB.Objects{
 			if(InputFileName!=null && InputFileName.Equals(fileName)){
 				return true;
 			} 
-			// Defaults are reset and the file name is recorded before the file is checked, so a
-			// missing file leaves the defaults with that name kept.
+			// Defaults are reset and the file name is cleared before the file is checked; the name
+			// is recorded only after a successful read.
 			SetDefaults();
 			StreamReader groupReader=null;
-			InputFileName=fileName;
+			InputFileName=null;
 			if(System.IO.File.Exists(fileName)){
 				groupReader=new StreamReader(fileName);
 			}
@@ -79,6 +79,9 @@ namespace com.solvetix.CapView.DB.Objects{
 			} finally {
 				// The reader is always closed, even when a read step throws.
 				groupReader.Close();
+			}
+			if(isRead){
+				InputFileName=fileName;
 			}
 			return isRead;
 		}
