@@ -17,6 +17,7 @@ namespace com.solvetix.CapView.DB.Objects
     public class DfAnalysisGroupFat : AnalysisGroupFat
     {
         public string InputFileName;
+        private bool lastReadSucceeded;
         public DfAnalysisGroupFat() { }
         public DfAnalysisGroupFat(DfAnalysisGroup ag) : base(ag) { }
         public DfAnalysisGroupFat(DfAnalysisGroupFat agf) : base(agf)
@@ -90,18 +91,19 @@ namespace com.solvetix.CapView.DB.Objects
             return resultRemoved;
         }
         /// <summary>
-        /// A repeat call with the same file name returns true without reading again, so the data
-        /// held in memory is kept as it is.
+        /// A repeat call with the same file name after a successful read returns true without
+        /// reading again, so the data held in memory is kept as it is.
         /// </summary>
         public bool Read(string fileName)
         {
-            if (InputFileName != null && InputFileName.Equals(fileName))
+            if (lastReadSucceeded && InputFileName != null && InputFileName.Equals(fileName))
             {
                 return true;
             }
             // Defaults are reset and the name is stored before the existence check, so a missing
             // file still leaves this object empty and tied to that name.
             SetDefaults();
+            lastReadSucceeded = false;
             InputFileName = fileName;
             if (!File.Exists(fileName))
             {
@@ -113,6 +115,7 @@ namespace com.solvetix.CapView.DB.Objects
             // the file is the text format, which is then read again from the start.
             if (CurrentDataFormat > 2 && !ReadText(fileName))
                 return false;
+            lastReadSucceeded = true;
             return true;
         }
         public bool ReadText(string fileName)
@@ -156,7 +159,7 @@ namespace com.solvetix.CapView.DB.Objects
         }
         public bool ReadBinary(string fileName)
         {
-            FileStream fileStream = new FileStream(fileName, FileMode.Open);
+            FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             bool success = true;
             BinaryReader inFile = new BinaryReader(fileStream);
             try
