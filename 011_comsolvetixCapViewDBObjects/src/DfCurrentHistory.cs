@@ -51,9 +51,9 @@ namespace com.solvetix.CapView.DB.Objects
         public bool Write()
         {
             bool success = false;
-            // OpenOrCreate does not truncate, so a shorter write leaves trailing bytes from an
-            // older, longer file.
-            FileStream fs = new FileStream(ProjectUtil.GetFullName(DataFileName), FileMode.OpenOrCreate);
+            // Create truncates an existing file, so no trailing bytes from an older, longer file
+            // remain.
+            FileStream fs = new FileStream(ProjectUtil.GetFullName(DataFileName), FileMode.Create);
             BinaryWriter outFile = new BinaryWriter(fs);// Create the writer for data.
             try
             {
