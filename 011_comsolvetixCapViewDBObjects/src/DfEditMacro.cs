@@ -507,13 +507,12 @@ namespace com.solvetix.CapView.DB.Objects {
 			BinaryWriter outFile = new BinaryWriter(fp);
 			Boolean noError = false;
 			try {
-				WriteOnly(outFile);
+				noError = WriteOnly(outFile);
 			}finally {
 				fp.Close();
 				outFile.Close();
 			}
-			// noError is never changed in this method, so this overload returns false even after a
-			// successful write.
+			// noError carries the result of WriteOnly.
 			return noError;
 		}
 		
@@ -977,9 +976,8 @@ namespace com.solvetix.CapView.DB.Objects {
 						double newLoadFactor = (double) loadFactors2[typeName] * ls1;
 						if (groups.Contains(typeName)) {
 							double p = (double) groups[typeName];
-							// Once a group's running total is exactly zero it stays zero; later
-							// contributions to it are dropped.
-							if (p != 0.0) {
+							// Every nonzero contribution is added to the group's running total.
+							if (newLoadFactor != 0.0) {
 								p += newLoadFactor;
 								groups.Remove(typeName);
 								groups.Add(typeName, p);
