@@ -413,7 +413,7 @@ namespace com.solvetix.CapView.DB.Objects
                     {
                         double angleInfront = ((DrWaveData)lcWaveData[lastLcFolder]).GetAngleInDeg();
                         double angleOrig = (double)angles[index];
-                        if (Math.Abs(angleOrig - angle) < Math.Abs(angleOrig - angleInfront))
+                        if (Math.Abs(Math.IEEERemainder(angleOrig - angle, 360.0)) < Math.Abs(Math.IEEERemainder(angleOrig - angleInfront, 360.0)))
                         {
                             periods.Remove(lcWave.Period);
                             periods.Add(lcWave.Period, lcFolder);
