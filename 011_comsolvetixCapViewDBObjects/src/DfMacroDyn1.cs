@@ -261,6 +261,7 @@ namespace com.solvetix.CapView.DB.Objects
             outFile.Write(To10Chars(dampm));
             // When nicgc is 2 the solver gets the number of initial condition records; otherwise
             // it gets nicgc minus 1, so 0 becomes -1 and 1 becomes 0.
+            nicgcCount = initCond == null ? 0 : initCond.Count;
             outFile.Write("{0, 5:G}", (nicgc == 2 ? this.nicgcCount : nicgc - 1));
             outFile.Write("{0, 5:G}", (int)igm);
             // Force and displacement counts are written only when their flags are set, so the
