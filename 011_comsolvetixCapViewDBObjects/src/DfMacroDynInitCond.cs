@@ -86,7 +86,7 @@ namespace com.solvetix.CapView.DB.Objects
 			kdir=(char)(df.ReadInt(0,5)-1);
 			velocity=df.ReadDouble(5,10);
 			acceleration=df.ReadDouble(15,10);
-			int nodeNumberTmp = df.ReadInt(20,5);
+			int nodeNumberTmp = df.ReadInt(25,5);
             // The text file holds a node number, which is kept as the node name string.
             AppliedNodeName = nodeNumberTmp.ToString();
 		}
