@@ -181,6 +181,7 @@ namespace com.solvetix.CapView.DB.Objects
 
       // The parsed list replaces the old segments only after every segment has been read.
       this.segments = arr;
+      nsas = arr.Count;
     }
 
     /// <summary>
