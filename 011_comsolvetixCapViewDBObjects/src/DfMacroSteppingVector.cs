@@ -209,16 +209,16 @@ namespace com.solvetix.CapView.DB.Objects
         }
 
         /// <summary>
-        /// Column layout mirrors WriteMacro: count in 0..4, factor in 5..14, title from 10 on.
+        /// Column layout mirrors WriteMacro: count in 0..4, factor in 5..14, title from 15 on.
         /// </summary>
         public override void ReadMacro(ReadAsciiFixedFormatFile df)
         {
             df.GetNextLine();
             this.Ndgc = df.ReadInt(0, 5);
             this.Faci = df.ReadDouble(5, 10);
-            if (df.CurrentLine.Length > 10)
+            if (df.CurrentLine.Length > 15)
             {
-                this.MacTitle = df.CurrentLine.Substring(10).Trim();
+                this.MacTitle = df.CurrentLine.Substring(15).Trim();
             }
             this.Components.Clear();
             int end = this.Ndgc;
@@ -250,8 +250,8 @@ namespace com.solvetix.CapView.DB.Objects
                 this.Ndgc = this.Components.Count;
             }
             outFile.WriteLine("//Ndgc Faci");
-            // There is no separator between Faci and the title.
-            outFile.WriteLine(this.Ndgc + " " + this.Faci + this.MacTitle);
+            // A space separates Faci and the title, as CapStar splits the line on spaces.
+            outFile.WriteLine(this.Ndgc + " " + this.Faci + " " + this.MacTitle);
             int end = this.Ndgc;
             if (0 < end)
             {
