@@ -228,8 +228,8 @@ namespace com.solvetix.CapView.DB.Objects {
 			DrNode n1=NODES.GetNode(this.NodeJAnchor);
 			DrNode n2=NODES.GetNode(this.NodeKDirection);
 			RotationMatrix r=new RotationMatrix();
-			// All three nodes are used without a null check, so a missing K node throws here.
-			r.CreateRotationMatrix132Cable(n0.PointT,n1.PointT,n2.PointT);
+			// Without a K node the rotation matrix picks its own default K direction.
+			r.CreateRotationMatrix132Cable(n0.PointT,n1.PointT,n2==null?null:n2.PointT);
 			return r;
 		}
 
