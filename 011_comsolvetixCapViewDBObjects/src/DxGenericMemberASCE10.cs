@@ -848,7 +848,7 @@ namespace com.solvetix.CapView.DB.Objects
                         // The undo record is taken before the partner's name is changed, so undo
                         // restores the unpaired state.
                         DbScreen.UndoProj.Replace(new xGenericMemberASCE10(asce1));
-                        asce1.AssociatedXBraceName = asce0.AssociatedXBraceName;
+                        asce1.AssociatedXBraceName = asce0.Name;
                     }
                 }
             }
