@@ -320,9 +320,9 @@ namespace com.solvetix.CapView.DB.Objects
             {
                 if (!asce0.IsAllDefault() && asce0.Name != null && asce0.Name.Length != 0)
                 {
-                    // The name and values are written without XML escaping, so a name containing
-                    // characters such as & or < would make the file unreadable.
-                    dxFile.WriteLine("  <Beam Name=\"" + asce0.Name + "\">");
+                    // Names are XML-escaped, so a name containing characters such as & or < reads
+                    // back as written.
+                    dxFile.WriteLine("  <Beam Name=\"" + System.Security.SecurityElement.Escape(asce0.Name) + "\">");
                     if (asce0.MemberType != asce1.MemberType)
                     {
                         dxFile.WriteLine("    <Member_Type>" + asce0.MemberType + "</Member_Type>");
@@ -353,7 +353,7 @@ namespace com.solvetix.CapView.DB.Objects
                     // comes back at the constructor's value.
                     if (asce0.AssociatedXBraceName != null && asce0.AssociatedXBraceName.Trim().Length > 0)
                     {
-                        dxFile.WriteLine("    <AssociatedXBrace>" + asce0.AssociatedXBraceName + "</AssociatedXBrace>");
+                        dxFile.WriteLine("    <AssociatedXBrace>" + System.Security.SecurityElement.Escape(asce0.AssociatedXBraceName) + "</AssociatedXBrace>");
                     }
                     if (asce0.ConnectionI.ConnectionSide != asce1.ConnectionI.ConnectionSide)
                     {

@@ -227,7 +227,7 @@ namespace com.solvetix.CapView.DB.Objects
 			//Write information about all beams
 			foreach (xGenericMemberCC xmm in List.GetValueList())
 			{
-				fileWrt.WriteLine("  <Beam Name=\"" + xmm.Name + "\">");				//<Beam Name="HSS8x8x5/8">			
+				fileWrt.WriteLine("  <Beam Name=\"" + System.Security.SecurityElement.Escape(xmm.Name) + "\">");				//<Beam Name="HSS8x8x5/8">			
 				// Values equal to their defaults are left out; on reading, the record keeps
 				// whatever its constructor sets for the missing element.
 				if (xmm.An2Ag != 1.000)

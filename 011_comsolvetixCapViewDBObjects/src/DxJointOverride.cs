@@ -211,7 +211,7 @@ namespace com.solvetix.CapView.DB.Objects
 			foreach (xJointOverride xJO in List.GetValueList())
 			{
 				
-				fileWrt.WriteLine("  <Joint-Brace Name=\"" + xJO.Name + "\">");		//<Joint-Brace Name="N3-D144">
+				fileWrt.WriteLine("  <Joint-Brace Name=\"" + System.Security.SecurityElement.Escape(xJO.Name) + "\">");		//<Joint-Brace Name="N3-D144">
 				// FixityC is written only when it is not 0.7, and ChordLength only when it is not
 				// 0.
 				if (xJO.FixityC != 0.7)

@@ -134,7 +134,7 @@ namespace com.solvetix.CapView.DB.Objects
 
                 if (asce.Name == null || asce.Name.Length == 0) continue;
 
-                wfile.WriteLine("  <Member Name=\"" + asce.Name + "\">");
+                wfile.WriteLine("  <Member Name=\"" + System.Security.SecurityElement.Escape(asce.Name) + "\">");
 
                 // An index is written only when it lies within the current table and, for line
                 // indices, differs from the default. Out-of-range indices are dropped on save.
