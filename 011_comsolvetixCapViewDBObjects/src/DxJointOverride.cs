@@ -171,9 +171,12 @@ namespace com.solvetix.CapView.DB.Objects
 			{
 				WriteData(warning);
 			}
-			// The changed flag is cleared even when nothing was written or the user declined the
-			// overwrite.
-			SetIsDataChanged(false);
+			else
+			{
+				// The changed flag is cleared here when nothing differs; otherwise WriteData
+				// clears it only after the file is written.
+				SetIsDataChanged(false);
+			}
 			return noOfDif;
 		}
 		public override int WriteData()
