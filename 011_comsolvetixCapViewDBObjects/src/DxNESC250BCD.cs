@@ -356,7 +356,7 @@ namespace com.solvetix.CapView.DB.Objects
                 // other sets.
                 if (xNE.Name != null && xNE.Name.Length != 0)
                 {
-                    fileWrt.WriteLine("  <Load Name=\"" + xNE.Name + "\">");
+                    fileWrt.WriteLine("  <Load Name=\"" + System.Security.SecurityElement.Escape(xNE.Name) + "\">");
                     if (xNE.CodeYear != defW.CodeYear)
                     {
                         fileWrt.WriteLine("    <CodeYear>" + xNE.CodeYear + "</CodeYear>");
