@@ -158,7 +158,7 @@ namespace com.solvetix.CapView.DB.Objects
                     wfile.WriteLine("    <EndJDotIndex>" + asce.EndJDotIndex + "</EndJDotIndex>");
 
                 if (asce.Notation != null && asce.Notation.Length > 0)
-                    wfile.WriteLine("    <Notation>" + asce.Notation + "</Notation>");
+                    wfile.WriteLine("    <Notation>" + System.Security.SecurityElement.Escape(asce.Notation) + "</Notation>");
 
                 wfile.WriteLine("  </Member>");
             }
