@@ -229,6 +229,9 @@ namespace com.solvetix.CapView.DB.Objects
 		{
 			DrNode node1=GetNode1();
 			DrNode node2=GetNode2();
+			if ( node1 == null || node2 == null ) {
+				return;
+			}
 			DrawRubberBandLine(node1, node2);
 		}
 
