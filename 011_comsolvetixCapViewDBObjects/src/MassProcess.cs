@@ -371,9 +371,8 @@ namespace com.solvetix.CapView.DB.Objects
                     sum.Add(load);
                     DrNode node = (DrNode)DbScreen.Node.Node;
                     Set(node.Name, load, Data, i, unit);
-                    // Rotational mass terms are added to the moment sum alongside the
-                    // translational moments.
-                    Double3D moment = load.GetFirst3().CrosssProductForMoment(node.PointT) + load.GetLast3();
+                    // Only the translational masses contribute to the moment sum.
+                    Double3D moment = load.GetFirst3().CrosssProductForMoment(node.PointT);
                     sum4Centroid.Add(moment);
                 }
             }
