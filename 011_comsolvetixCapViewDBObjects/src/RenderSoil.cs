@@ -194,8 +194,8 @@ namespace com.solvetix.CapView.DB.Objects{
 		public bool CanMove(){
 			bool canM= false;
 			foreach(DfSoilData dfs in DbScreen.SoilProfiles.SoilProfiles.GetValueList()){
-				// Each profile overwrites canM, so only the last profile's answer is returned.
-				if (dfs != null) canM = dfs.CanMove();
+				// Every profile is asked, and true is returned if any of them can move.
+				if (dfs != null) canM |= dfs.CanMove();
 			}
 			return canM;
 		}
