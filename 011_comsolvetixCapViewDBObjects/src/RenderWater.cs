@@ -273,7 +273,7 @@ namespace com.solvetix.CapView.DB.Objects
                 Rotate(pn[3], XDirection, YDirection);
                 if (mgShift != null)
                 {
-                    for (int j = 0; j < 4; j++)
+                    for (int j = (i == 1 ? 0 : 2); j < 4; j++)
                         pn[j] += mgShift;
                 }
 
@@ -498,7 +498,7 @@ namespace com.solvetix.CapView.DB.Objects
                 Rotate(pn[3], XDirection, YDirection);
                 if (mgShift != null)
                 {
-                    for (int j = 0; j < 4; j++)
+                    for (int j = (i == 1 ? 0 : 2); j < 4; j++)
                         pn[j] += mgShift;
                 }
 
@@ -582,6 +582,8 @@ namespace com.solvetix.CapView.DB.Objects
             // 2π/(T·k) equals L/T, the phase speed. For example, L = 300 and T = 10 give 30 per
             // second. The value is used both to advance the phase and as the speed in the
             // crest-timing blend.
+            if (waveNumber1 <= 0)
+                return false;
             double omegaTime = 2 * Math.PI / (Period * waveNumber1);
             // As time grows, the phase offset falls, so the profile travels in +x before rotation.
             double xx = WaveStart - omegaTime * currentTime;
@@ -669,7 +671,7 @@ namespace com.solvetix.CapView.DB.Objects
                 Rotate(pn[3], XDirection, YDirection);
                 if(mgShift != null)
                 {
-                    for (int j = 0; j < 4; j++)
+                    for (int j = (i == 1 ? 0 : 2); j < 4; j++)
                         pn[j] += mgShift;
                 }
 
