@@ -285,7 +285,7 @@ namespace com.solvetix.CapView.DB.Objects
 		}
 
 		/// <summary>
-		/// Equations 49, 50, 51 and 52.  Different than Report Published.  F1 added to 1 and 4
+		/// Equations 49, 50, 51 and 52.  Different than Report Published.  F1 added to 1 and 3
 		/// </summary>
 		public static ScfAt4Locations TAxialLoadChordEndsFixed(double alpha, double beta, double gamma, double tau, double sinTheta)
 		{
@@ -299,10 +299,10 @@ namespace com.solvetix.CapView.DB.Objects
 			if ((alpha < 12) && (alpha > 0.0))
 			{
 				double f1 = F1ShortChordCorrectionFactor(alpha, beta, gamma);
-				// F1 is applied to the chord saddle and the brace crown only. The chord crown and
-				// the brace saddle stay uncorrected.
+				// F1 is applied to the chord saddle and the brace saddle only. The chord crown and
+				// the brace crown stay uncorrected.
 				scf.ChordSaddle *= f1;
-				scf.BraceCrown *= f1;
+				scf.BraceSaddle *= f1;
 			}
 			return scf;
 		}
@@ -533,7 +533,7 @@ namespace com.solvetix.CapView.DB.Objects
 				}
 			}
 			// In both branches the factor is applied to the chord saddle and the brace saddle.
-			// This differs from TAxialLoadChordEndsFixed, which corrects the brace crown instead.
+			// This matches TAxialLoadChordEndsFixed, which corrects the same two locations.
 			scf.ChordSaddle *= f;
 			scf.BraceSaddle *= f;
 			return scf;
