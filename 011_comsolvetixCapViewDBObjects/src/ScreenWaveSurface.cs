@@ -220,6 +220,10 @@ namespace com.solvetix.CapView.DB.Objects {
                 WaveUtil.NPHASE(noOfWaveCompents, T0, P, AMP, FSN);
 
                 int XSKIPIS = (int)(T_DURATION / timeInterval + 0.0001);
+                if (XSKIPIS + 1 > H.Length) {
+                    H = new double[XSKIPIS + 1];
+                    ETA = new double[XSKIPIS + 1];
+                }
                 WaveUtil.IRRSEA1(noOfWaveCompents, XSKIPIS, timeInterval, ref CDF2001MaxP, P, AMP, FSN, H, ETA);
                 int iLEN = 0;
                 WaveUtil.MAXH(XSKIPIS, iLEN, H, ETA, HTNSQ, HTNSQ_INDEX, ZETACR);
