@@ -193,9 +193,9 @@ namespace com.solvetix.CapView.DB.Objects
                                 vFile.GetNextLine(); //headings
                                 while (vFile.GetNextLine()) {
                                     string[] tuple = vFile.CurrentLine.Split(',');
-                                    // float.Parse uses the current culture, so a decimal comma
-                                    // setting would misread a value such as "2.03".
-                                    float ver = float.Parse(tuple[0]);
+                                    // float.Parse uses the invariant culture, so a value such as
+                                    // "2.03" reads the same under any culture setting.
+                                    float ver = float.Parse(tuple[0], System.Globalization.CultureInfo.InvariantCulture);
                                     if (ver > DataVersion) {
                                         DataVersion = ver;
                                     }
@@ -216,6 +216,9 @@ namespace com.solvetix.CapView.DB.Objects
                             /// accessible with dbOption priority, 
                         if (Db.CapMdbActive) {
                             VersionCsvList = ReadCapMDBVersionData2CvsList(ref DataVersion, capMDBName);
+                            if (VersionCsvList == null) {
+                                VersionCsvList = new ArrayList();
+                            }
                             /// 1.29 should be the version number in cap.mdb, anyway even if it's wrong, just follow CurrentVersionJS. So database is upgraded to CurrentVersionJS. Just some versinos are updated in advance.
                             if (dbOption != 0) {
                                 CurrentVersion = CurrentVersionJS;
