@@ -95,7 +95,7 @@ namespace com.solvetix.CapView.DB.Objects
                     double fxX = forceX * cos;
                     double fxY = forceX * sin;
                     double forceY = localVel.Y * Math.Abs(areas.Y) * (halfDensity * vel);
-                    double fyX = forceY * sin;
+                    double fyX = -forceY * sin;
                     double fyY = forceY * cos;
                     load.Data[0] = (fxX + fyX) / nodeCount;
                     load.Data[1] = (fxY + fyY) / nodeCount;
