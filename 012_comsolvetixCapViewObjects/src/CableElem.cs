@@ -90,8 +90,8 @@ namespace com.solvetix.CapView.Objects
     /// </summary>
     public override bool Equal(HasName n1)
     {
-      if (!Equals((Entity) n1)) { return false; }
       if (!(n1 is CableElem)) { return false; }
+      if (!base.Equal(n1)) { return false; }
       CableElem ce = (CableElem)n1;
       if (Id != ce.Id) { return false; }
       if (!Equal0(ce)) { return false; }
