@@ -306,9 +306,8 @@ namespace com.solvetix.CapView.Objects
         {
             ArrayList currentProfiles=new ArrayList();
             int elevs=0;
-            // The loop stops two rows early, so a profile header in either of the last two rows is
-            // not read.
-            for(int i=0;i<dataList.Count-2;i++)
+            // Every row is visited, so a profile header in the last rows is read as well.
+            for(int i=0;i<dataList.Count;i++)
             {
                 string[] strs=(string[])dataList[i]; 
                 if(strs[0].StartsWith("//"))continue;
@@ -318,7 +317,13 @@ namespace com.solvetix.CapView.Objects
                 if(dirType==1)newP=new CurrentProfile(1);
                 else newP=new CurrentProfile(0);
 				
-                newP.StartingTime=double.Parse(strs[0]);
+                double startingTime;
+                if(!double.TryParse(strs[0],out startingTime))
+                {
+                    MessageBox.Show("Invalid Current Profile Data:"+VectorUtil.ToString(strs));
+                    return null;
+                }
+                newP.StartingTime=startingTime;
                 foreach(object o in currentProfiles)
                 {
                     // Starting times that match once rounded for display count as duplicates and
@@ -331,8 +336,12 @@ namespace com.solvetix.CapView.Objects
                 }
                 // Blank count or type cells keep the value from the previous header, so later
                 // profiles may omit them.
-                if(strs.Length>1 && strs[1].Length>0)elevs=int.Parse(strs[1]);
-                if(strs.Length>2 && strs[2].Length>0)dirType=int.Parse(strs[2]);
+                if((strs.Length>1 && strs[1].Length>0 && !int.TryParse(strs[1],out elevs)) ||
+                   (strs.Length>2 && strs[2].Length>0 && !int.TryParse(strs[2],out dirType)))
+                {
+                    MessageBox.Show("Invalid Current Profile Data:"+VectorUtil.ToString(strs));
+                    return null;
+                }
                 int noOfCol=newP.NoOfColumns;
                 newP.Data=new double[elevs*noOfCol];
                 for(int j=0;j<elevs;j++)
