@@ -397,7 +397,7 @@ namespace com.solvetix.CapView.Objects
         }
 
         /// <summary>
-        /// Linear interpolation by depth between the first row at or above the point and the first
+        /// Linear interpolation by depth between the last row at or above the point and the first
         /// at or below; this assumes rows are sorted by increasing depth. Outside the stored range
         /// it returns zero. Example: speeds 1 and 3 at depths 0 and 10 give 2 at depth 5. The
         /// direction is interpolated but not renormalised before scaling.
@@ -408,9 +408,9 @@ namespace com.solvetix.CapView.Objects
             for(int i=0;i<this.NoOfElevations;i++)
             {
                 double depth=this.Depth(i);
-                if(mIdx<0 && depth<=depthBelowSurface)mIdx=i;
+                if(depth<=depthBelowSurface)mIdx=i;
                 if(lIndex<0 && depth>=depthBelowSurface)lIndex=i;
-                if(mIdx>=0 && lIndex>=0)break;
+                if(lIndex>=0)break;
             }
             if(mIdx<0 || lIndex<0)return new Double3D();
             double depth1=this.Depth(mIdx);
