@@ -546,11 +546,12 @@ namespace com.solvetix.CapView.Objects
         
         /// <summary>
         /// The sub-step list is copied before the other fields. SetMacroList appends to MacroList
-        /// without clearing it, so calling Set on an object that already holds sub-steps adds to
-        /// them.
+        /// without clearing it, so Set clears MacroList first and the copied sub-steps replace
+        /// any existing ones.
         /// </summary>
         public void Set(EditMacro em)
         {
+            MacroList.Clear();
             SetMacroList(em.MacroList);
             SetAllExceptMacroList(em);
         }
