@@ -402,8 +402,8 @@ namespace com.solvetix.CapView.Objects
 
     /// <summary>
     /// Builds two segments: m1 from 1e4 cycles and m = 5 from noOfCycles. Each stress is taken from
-    /// its own log a-bar intercept, so the knee is not forced to be continuous. This method does
-    /// not call SetLog, so SaLog and CaLog stay zero from NewArrays until SetLog is called.
+    /// its own log a-bar intercept, so the knee is not forced to be continuous. This method calls
+    /// SetLog at the end, so SaLog, CaLog and SendLog match the new curve.
     /// </summary>
     public void CreateDNVStandardCurveFromMPa(double m1, double log10A1Bar, double noOfCycles,  double log10A2Bar, int nThickType)
     {
@@ -425,11 +425,12 @@ namespace com.solvetix.CapView.Objects
 
       this.Ca[1]=noOfCycles;
       this.Sa[1]=GetStressFromLogNAxis(log10A2Bar, m2, Ca[1])/p2Mpa;
+      this.SetLog();
     }
 
     /// <summary>
-    /// Builds a single segment with slope -3 and no endurance knee. Like the DNV builder, it leaves
-    /// the log arrays unset.
+    /// Builds a single segment with slope -3 and no endurance knee. Like the DNV builder, it sets
+    /// the log arrays at the end.
     /// </summary>
     public void CreateDNVFreeCorrosionCurveFromMPa(double log10ABarFromMpa, int nThickType)
     {
@@ -445,6 +446,7 @@ namespace com.solvetix.CapView.Objects
       //Display in N
       this.Ca[0]=1.0e+4;
       this.Sa[0]=GetStressFromLogNAxis(log10ABarFromMpa, m1, Ca[0])/p2Mpa;     
+      this.SetLog();
     }
 
     /// <summary>
@@ -471,8 +473,7 @@ namespace com.solvetix.CapView.Objects
     }
 
     /// <summary>
-    /// CaLog and SaLog use natural logs, but SendLog uses log10. Any consumer that mixes them must
-    /// account for this. Send ≤ 0 gives 0.
+    /// CaLog, SaLog and SendLog all use natural logs. Send ≤ 0 gives 0.
     /// </summary>
     public void SetLog()
     {
@@ -489,9 +490,9 @@ namespace com.solvetix.CapView.Objects
       }
       if (Send>0)
       {
-        // A zero or negative Send would make Log10 return -infinity or NaN, so it is guarded by
+        // A zero or negative Send would make Log return -infinity or NaN, so it is guarded by
         // the check above.
-        SendLog=Math.Log10(Send);
+        SendLog=Math.Log(Send);
       }
       else
       {
@@ -646,7 +647,7 @@ namespace com.solvetix.CapView.Objects
       {
         double thicor=thickness/Thicref;
         thicor=GetThicknessCorrectionForSNCurve(thicor, Nthick);
-        // This uses a natural log, while the SendLog returned in the other branch is log10.
+        // This uses a natural log, like the SendLog returned in the other branch.
         sendLog=Math.Log(Send*thicor);
         for(int i=0;i<l;i++)
         {
