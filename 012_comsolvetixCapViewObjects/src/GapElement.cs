@@ -209,10 +209,11 @@ namespace com.solvetix.CapView.Objects {
         }
 
         /// <summary>
-        /// Table comparison uses the exact Equal, which ignores Name.
+        /// Table comparison uses the exact Equal and also compares Name.
         /// </summary>
         public bool EqualForObjectsInTableOnly(HasName hn) {
-            return Equal(hn);
+            if (!Equal(hn)) return false;
+            return CapObject.EqualD(Name, ((GapMaterial)hn).Name);
         }
 
     }
