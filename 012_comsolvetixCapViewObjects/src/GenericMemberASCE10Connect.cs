@@ -753,7 +753,7 @@ namespace com.solvetix.CapView.Objects
                 }
                 else
                 {
-                    avAtPr.X = (eDTE + (nb - 1) * s1L + (nb - 0.5) * dh) * tf;
+                    avAtPr.X = (eDTE + (nb - 1) * s1L - (nb - 0.5) * dh) * tf;
                     avAtPr.Y = 0;
                     avAtPr.Z = GetRuptureForceE3d10d1(avAtPr.X, avAtPr.Y, fu2Fy, fyMem);
                     AddAvAtPrDataToList("Yellow", avAtPr.X, avAtPr.Y, avAtPr.Z, avAtPrNames, avAtPrDataList);
