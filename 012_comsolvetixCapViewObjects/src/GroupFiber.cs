@@ -163,8 +163,8 @@ namespace com.solvetix.CapView.Objects
         }
 
         /// <summary>
-        /// The cast after base.Equal assumes the other object is a GroupFiber18; another GroupFiber
-        /// subclass with matching base fields makes the cast throw.
+        /// After base.Equal the other object must also be a GroupFiber18; another GroupFiber
+        /// subclass with matching base fields is not equal.
         /// </summary>
         public override bool Equal(HasName gf)
         {
@@ -172,7 +172,7 @@ namespace com.solvetix.CapView.Objects
             {
                 return false;
             }
-            if (!EqualInts((GroupFiber18)gf))
+            if (!(gf is GroupFiber18) || !EqualInts((GroupFiber18)gf))
             {
                 return false;
             }
@@ -192,10 +192,10 @@ namespace com.solvetix.CapView.Objects
         //respectively, representing the left and right edges of the cell.
         public override bool EqualD(GroupFiber gf)
         {
-            // Same cast rule as Equal: a non-GroupFiber18 argument that passes the base check
-            // throws.
+            // Same type rule as Equal: a non-GroupFiber18 argument that passes the base check
+            // is not equal.
             if (!base.EqualD(gf)) return false;
-            if (!EqualInts((GroupFiber18)gf)) return false;
+            if (!(gf is GroupFiber18) || !EqualInts((GroupFiber18)gf)) return false;
             
             return true;
         }        
@@ -259,8 +259,8 @@ namespace com.solvetix.CapView.Objects
         }
 
         /// <summary>
-        /// The cast to GroupFiber19 throws if another GroupFiber subclass passes the base
-        /// comparison.
+        /// Another GroupFiber subclass that passes the base comparison is not equal to a
+        /// GroupFiber19.
         /// </summary>
         public override bool Equal(HasName gf)
         {
@@ -268,7 +268,7 @@ namespace com.solvetix.CapView.Objects
             {
                 return false;
             }
-            if (!EqualInts((GroupFiber19)gf))
+            if (!(gf is GroupFiber19) || !EqualInts((GroupFiber19)gf))
             {
                 return false;
             }
@@ -285,7 +285,7 @@ namespace com.solvetix.CapView.Objects
         public override bool EqualD(GroupFiber gf)
         {
             if (!base.EqualD(gf)) return false;
-            if (!EqualInts((GroupFiber19)gf)) return false;
+            if (!(gf is GroupFiber19) || !EqualInts((GroupFiber19)gf)) return false;
             
             return true;
         }        
