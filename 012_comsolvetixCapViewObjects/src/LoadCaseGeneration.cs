@@ -263,7 +263,7 @@ namespace com.solvetix.CapView.Objects
 		/// Builds one name per case from its enabled parts. For example, direction 45, period 12.5
 		/// and height 8 give "D045T12d5H08", with '.' changed to 'd'. A name with no parts becomes
 		/// "C" plus the index. Clashes get "N1", "N2" and so on appended, and this uniqueness check
-		/// runs before the final '.' replacement.
+		/// runs after the '.' replacement.
 		/// </summary>
 		public ArrayList GetNewLoadCaseNamesWithLCD(UnitSystem unit)
 		{
@@ -287,10 +287,10 @@ namespace com.solvetix.CapView.Objects
 				}
 
 				if (lcName.Length == 0) lcName = lcName + "C" + ii.ToString();
+				lcName = lcName.Replace('.','d');
 				String newLCName = lcName;
 				int jj=0;
 				while (names.Contains(newLCName))	{jj++; newLCName = lcName +"N"+jj.ToString();}
-				newLCName = newLCName.Replace('.','d');
 				names.Add(newLCName);
 				
 			}
@@ -310,6 +310,7 @@ namespace com.solvetix.CapView.Objects
 					WaveHeights[ii].ToString(),
 					WaveProbabilities[ii].ToString()
 				};
+				tab.Add(items);
 			}
 
 			return tab;
