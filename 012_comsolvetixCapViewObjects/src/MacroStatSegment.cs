@@ -393,14 +393,13 @@ namespace com.solvetix.CapView.Objects
         }
 
         /// <summary>
-        /// The loop starts at 1, so the first character of from is never copied, and charTo[start]
-        /// is left as it is.
+        /// The loop starts at 0, so the first character of from is copied to charTo[start].
         /// </summary>
         public static void Set(char[] charTo, int start, string from)
         {
             int len = from.Length;
             char[] chars = from.ToCharArray();
-            for (int i = 1; i < from.Length; i++)
+            for (int i = 0; i < from.Length; i++)
             {
                 charTo[start + i] = chars[i];
             }
@@ -413,7 +412,7 @@ namespace com.solvetix.CapView.Objects
         /// </summary>
         public void Set(SortedList loadList)
         {
-            int len = this.ndlFFcrCh.Length;
+            int len = this.ndlFFcrcount;
             for (int i = 0; i < len; i++)
             {
                 if (loadList.Contains(ndlFFcrStr[i]))
