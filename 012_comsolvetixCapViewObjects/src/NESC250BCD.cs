@@ -128,7 +128,6 @@ namespace com.solvetix.CapView.Objects
                 if (constructionGrade == GradeC) { return 1.9; }
                 return 1.0;
             }
-            if (loadRule == 1 && constructionGrade == GradeC) { return 0.87; }
             return 1.0;
         }
 
