@@ -69,13 +69,13 @@ namespace com.solvetix.CapView.Objects
         public void Set45deg(Scf scf)
         {
             saib = scf.saib * 0.5F + scf.saob * 0.5F;
-            saob = scf.saib * 0.5F + scf.saob * 0.5F;
+            saob = saib;
             sbib = scf.sbib * 0.5F + scf.sbob * 0.5F;
-            sbob = scf.sbib * 0.5F + scf.sbob * 0.5F;
+            sbob = sbib;
             saic = scf.saic * 0.5F + scf.saoc * 0.5F;
-            saoc = scf.saic * 0.5F + scf.saoc * 0.5F;
+            saoc = saic;
             sbic = scf.sbic * 0.5F + scf.sboc * 0.5F;
-            sboc = scf.sbic * 0.5F + scf.sboc * 0.5F;
+            sboc = sbic;
         }
 
         //------------------------------------------------------------------
