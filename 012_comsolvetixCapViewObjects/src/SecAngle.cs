@@ -618,8 +618,8 @@ namespace com.solvetix.CapView.Objects
             // The three utilisations match stress points 1 to 3 from
             // GetStressesAtPointsOfInterest, with the same bending sign pattern.
             return new double[] {
-                Math.Abs(Ur1 + Ur2 - Ur3),
-                Math.Abs(Ur1 + Ur3),
+                Math.Abs(Ur1 + Ur2 + Ur3),
+                Math.Abs(Ur1 - Ur2 + Ur3),
                 Math.Abs(Ur1 - Ur2 - Ur3)
             };
         }
@@ -698,7 +698,8 @@ namespace com.solvetix.CapView.Objects
             {
                 if (aRatio < LengthRatios[i])
                 {
-                    j = i + 1;
+                    j = i;
+                    i = j - 1;
                     return (BwRatios[i] + (BwRatios[j] - BwRatios[i]) / (LengthRatios[j] - LengthRatios[i]) * (aRatio
                         - LengthRatios[i])) * aWidth;
                 }
