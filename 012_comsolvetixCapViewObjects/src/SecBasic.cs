@@ -453,7 +453,8 @@ namespace com.solvetix.CapView.Objects
                 plateEdgeOff * bt * bt * bt / 6 + 2 * plateEdgeOff * bt * bmyd_2 * bmyd_2;
             MomentOfInertia33 = I1 * plateWebOffset * plateWebOffset / 12 - 
                 I2 * e * e / 12 + bt * plateEdgeOff * plateEdgeOff * plateEdgeOff / 3 +
-                2 * bt * plateEdgeOff * (plateWebOffset / 2 + plateEdgeOff / 4);
+                2 * bt * plateEdgeOff * (plateWebOffset / 2 + plateEdgeOff / 4) *
+                (plateWebOffset / 2 + plateEdgeOff / 4);
             MomentOfInertia23 = 0;
 
             TorsionOfInertia = 2 * at * bt * (aDepth - bt) * (aDepth - bt) *
@@ -731,6 +732,10 @@ namespace com.solvetix.CapView.Objects
                 // Mohr's circle radius; b ± c gives the maximum and minimum principal inertias.
                 double c = Math.Sqrt(a * a / 4 + I23 * I23);
                 double d = GetPrincipalAxisAngle(I22, I33, I23);
+                if (a < 0)
+                {
+                    d += d > 0 ? -Math.PI / 2 : Math.PI / 2;
+                }
                 return new Double3D(b + c, b - c, d);
             }
         }
