@@ -108,8 +108,9 @@ public class SecBox : SecAiscDoubleSymmetry {
     }
 
     public double GetFlangeInnerWidth() {
-        // Subtracts three web thicknesses, while the data check and the entrapped-water diameter
-        // subtract two, so the inside pressure area is smaller.
+        // The flat width of the AISC width-to-thickness ratios: the outside width less three
+        // thicknesses, as AISC takes it when the corner radius is not known. The clear width, less
+        // two, is what the data check, the entrapped water and the inside pressure use.
         return FlangeWidth - 3 * WebThickness;
     }
     public double GetFlangeInnerWidthToThickness() {
@@ -134,7 +135,7 @@ public class SecBox : SecAiscDoubleSymmetry {
             p += outsidePressure * FlangeWidth * Depth;
         }
         if (insidePressure != 0) {
-            p += insidePressure * GetFlangeInnerWidth() * GetWebInnerDepth();
+            p += insidePressure * (FlangeWidth - 2 * WebThickness) * (Depth - 2 * FlangeThickness);
         }
         return p;
     }
