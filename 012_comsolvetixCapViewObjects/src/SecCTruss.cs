@@ -39,6 +39,7 @@ namespace com.solvetix.CapView.Objects
 
 			WidthIEnd = GetWidth(distanceInFt2Base);
 			HeightIEnd = GetHeight(distanceInFt2Base);
+			CentroidDistanceToLeftWebEdge = 0;
 			SecGeneral s1 = GetSecGen();
 
 			double k1 = WidthIEnd / width0;
