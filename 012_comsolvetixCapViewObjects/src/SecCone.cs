@@ -124,7 +124,7 @@ namespace com.solvetix.CapView.Objects
 			{
 				// When no wall thickness is set, half the diameter is used, which treats the cone
 				// as a solid bar.
-				return Tf > 0 ? Tf : ((D + Bf)/2);
+				return Tf > 0 ? Tf : ((D + Bf)/4);
 			}
 			set { Tf = value; }
 		}
@@ -185,11 +185,11 @@ namespace com.solvetix.CapView.Objects
 			
 			double odi = dia.X, odj = dia.Y;
 			
-			// With a wall thickness the internal diameters come from the stored end diameters, not
-			// from the interpolated ones. With no wall thickness the outside diameters are used.
+			// With a wall thickness the internal diameters come from the interpolated end
+			// diameters. With no wall thickness the outside diameters are used.
 			if (Tf > 0) {
-				odi = OutsideDiameterA - 2*Tf;
-				odj = OutsideDiameterC - 2*Tf;
+				odi = dia.X - 2*Tf;
+				odj = dia.Y - 2*Tf;
 			}
 			
 			return GetEquivalentOutsideDiameterForTheSameVolume (odi, odj);
