@@ -138,7 +138,7 @@ namespace com.solvetix.CapView.Objects
 			double h1 = Depth;
 			double tw = WebThicknessDouble;
 
-			return (h0 * h0 * h0 * tf * tf * tf + h1 * h1 * h1 * tw * tw * tw /12.0 / 12.0);
+			return ((h0 * h0 * h0 * tf * tf * tf + h1 * h1 * h1 * tw * tw * tw) /12.0 / 12.0);
 		}
 
 		public override double GetShearCenterToCentroidInLocalY(){
@@ -153,7 +153,7 @@ namespace com.solvetix.CapView.Objects
 		/// </summary>
 		public double GetCentroidDistanceToTopEdge(){
 			if (CentroidDistanceToTopEdge == 0){
-				double area1 = FlangeThickness * (TopTotalFlangeWidth - WebThicknessDouble);
+				double area1 = FlangeThickness * (TopTotalFlangeWidth - WebTotalWidth);
 				double area2 = WebThicknessDouble * Depth;
 				CentroidDistanceToTopEdge = (area1 * FlangeThickness/2.0 + area2 * Depth/2.0) / (area1 + area2);
 			}
