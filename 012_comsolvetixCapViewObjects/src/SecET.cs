@@ -90,6 +90,7 @@ namespace com.solvetix.CapView.Objects
 
 			WidthIEnd = GetWidth(distanceInFt2Base);
 			HeightIEnd = GetHeight(distanceInFt2Base);
+			CentroidDistanceToLeftWebEdge = 0;
 			SecGeneral s1 = GetSecGen();
 
 			double k1 = WidthIEnd / width0;
@@ -275,7 +276,7 @@ namespace com.solvetix.CapView.Objects
 		}
 
 		public double GetCentroidDistanceToLeftWebEdge(){
-			// This is cached, with zero meaning unset, and it is not reset when the sizes change.
+			// This is cached, with zero meaning unset, and it is not reset by the size setters.
 			if (CentroidDistanceToLeftWebEdge == 0){
 				CentroidDistanceToLeftWebEdge = GetCentroidDistanceToLeftWebEdge(0);
 			}
