@@ -279,9 +279,9 @@ namespace com.solvetix.CapView.Objects {
             double angleInRad = (AngleInDeg * Math.PI / 180.0);
             double cosa = Math.Cos(angleInRad);
             double sina = Math.Sin(angleInRad);
-            // This calls base.Rotate directly rather than the override, so this path rotates only
-            // the base properties and leaves the section moduli untouched.
-            base.Rotate(cosa, sina);
+            // This calls the override, so this path rotates the base properties and the section
+            // moduli together.
+            Rotate(cosa, sina);
         }
 
         public override void Rotate(double cosa, double sina) {
