@@ -136,7 +136,7 @@ namespace com.solvetix.CapView.Objects
                 // With growth, the area is the grown rectangle minus the two open notches beside
                 // the webs; each notch is (Bf - K)/2 - Tw wide.
                 area = (Depth + marineGrowthInDiam) * (FlangeWidth + marineGrowthInDiam) 
-                       - 2 * (Depth - marineGrowthInDiam) * ((FlangeWidth - WebDistance) / 2 - WebThickness);
+                       - 2 * (Depth - 2 * FlangeThickness - marineGrowthInDiam) * ((FlangeWidth - WebDistance) / 2 - WebThickness);
             }
             return Math.Sqrt(area * 4 / Math.PI);
         }
