@@ -187,7 +187,7 @@ namespace com.solvetix.CapView.Objects
             double area3 = BottomFlangeWidth * BottomFlangeThickness;
             // First moment of the three plates about the top face. Equal flanges give Depth/2; for
             // example, 0.5 for a depth of 1.
-            double total = area1 * TopFlangeThickness / 2 + area2 * Depth / 2 + area3 * (Depth - BottomFlangeThickness / 2);
+            double total = area1 * TopFlangeThickness / 2 + area2 * (Depth + TopFlangeThickness - BottomFlangeThickness) / 2 + area3 * (Depth - BottomFlangeThickness / 2);
             CentroidDistranceFromTopForElastic = total / (area1 + area2 + area3);
             return CentroidDistranceFromTopForElastic;
         }
@@ -206,10 +206,10 @@ namespace com.solvetix.CapView.Objects
             double total = area1 + area2 + area3;
             double area = area1 + area1;
             if (total < area) total = area;
-            if (total > (area2 + area)) total = area2 + area;
+            if (total > (area2 + area2 + area)) total = area2 + area2 + area;
 
-            // Depth into the web below the top flange: (total - 2*area1)/Tw.
-            return (total - area1 - area1) / WebThickness;
+            // Depth into the web below the top flange: (total - 2*area1)/(2*Tw).
+            return (total - area1 - area1) / (2 * WebThickness);
         }
 
         public double GetTotalFlangeArea()
@@ -264,8 +264,8 @@ namespace com.solvetix.CapView.Objects
             // Identical flanges put the shear centre at the centroid.
             if (BottomFlangeWidth == TopFlangeWidth &&
                 BottomFlangeThickness == TopFlangeThickness) return 0;  //no need for calculations
-            double Iyc = TopFlangeWidth * TopFlangeWidth * TopFlangeWidth;
-            double Iyt = BottomFlangeWidth * BottomFlangeWidth * BottomFlangeWidth;
+            double Iyc = TopFlangeThickness * TopFlangeWidth * TopFlangeWidth * TopFlangeWidth;
+            double Iyt = BottomFlangeThickness * BottomFlangeWidth * BottomFlangeWidth * BottomFlangeWidth;
             double h0 = Geth0();
             // ybc is the distance of the shear centre from the top face.
             double ybc = h0 * Iyt / (Iyc + Iyt) + TopFlangeThickness / 2;
