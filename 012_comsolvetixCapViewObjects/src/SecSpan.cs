@@ -50,11 +50,11 @@ namespace com.solvetix.CapView.Objects
 			get 
 			{
 				// A stored area wins; otherwise it falls back to the area of a solid circle with
-				// diameter D.
+				// the outside diameter.
 				if (Tw > 0.0){
 					return Tw;
 				}else{
-					return D * D * Math.PI / 4.0;
+					return OutsideDiameter * OutsideDiameter * Math.PI / 4.0;
 				}
 			}
 			set {
