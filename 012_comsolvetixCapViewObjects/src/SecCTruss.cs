@@ -177,8 +177,8 @@ namespace com.solvetix.CapView.Objects
 		{
 			double area = 0;
 			if (outsidePressure != 0){
-				area += (GetChannelEqualWidth() - Thickness - Thickness) * Thickness
-                    + (GetChannelEqualHeight() + GetChannelEqualHeight()) * Thickness;
+				area += ((GetChannelEqualWidth() - Thickness - Thickness) * Thickness
+                    + (GetChannelEqualHeight() + GetChannelEqualHeight()) * Thickness) * outsidePressure;
 			}
 			//buoyancy uses marginal growth diameter
 			return area;

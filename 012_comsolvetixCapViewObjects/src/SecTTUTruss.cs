@@ -347,9 +347,9 @@ namespace com.solvetix.CapView.Objects
 		{//sacs says ThicknessWeb*((Bf-2*Tw)/2+(d-2*Tf)+acos(Tf/2/radius)*radius+Pi()*Tf)=Pr			
 			double sum=0;
 			// With no outside pressure the force is 0 whatever the inside pressure is.
-			if (outsidePressure != 0)
+			if (outsidePressure != 0 && insidePressure == 0)
 			{//first use outside diameter to get the pressure
-				sum+=(this.GetChannelEqualWidth() - this.Thickness - this.Thickness) * this.Thickness + (this.GetChannelEqualHeight() + this.GetChannelEqualHeight()) * this.Thickness;
+				sum+=((this.GetChannelEqualWidth() - this.Thickness - this.Thickness) * this.Thickness + (this.GetChannelEqualHeight() + this.GetChannelEqualHeight()) * this.Thickness) * outsidePressure;
 			}
 			return sum;
 
