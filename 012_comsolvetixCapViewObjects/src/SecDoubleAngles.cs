@@ -13,6 +13,7 @@ namespace com.solvetix.CapView.Objects
 		public const string TypeLabel = "DAngles";
 
 		private double CentroidDistanceToTopEdge = 0;
+		private double CachedD = double.NaN, CachedBf = double.NaN, CachedTw = double.NaN, CachedTf = double.NaN;
 
 		public SecDoubleAngles()
 		{
@@ -148,11 +149,12 @@ namespace com.solvetix.CapView.Objects
 		}
 
 		/// <summary>
-		/// This is cached, with zero meaning not yet computed, and it is not reset when the
-		/// dimensions change.
+		/// This is cached, and recomputed whenever any dimension differs from the ones it was
+		/// computed with.
 		/// </summary>
 		public double GetCentroidDistanceToTopEdge(){
-			if (CentroidDistanceToTopEdge == 0){
+			if (CachedD != D || CachedBf != Bf || CachedTw != Tw || CachedTf != Tf){
+				CachedD = D; CachedBf = Bf; CachedTw = Tw; CachedTf = Tf;
 				double area1 = FlangeThickness * (TopTotalFlangeWidth - WebTotalWidth);
 				double area2 = WebThicknessDouble * Depth;
 				CentroidDistanceToTopEdge = (area1 * FlangeThickness/2.0 + area2 * Depth/2.0) / (area1 + area2);

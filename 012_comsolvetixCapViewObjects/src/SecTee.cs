@@ -196,9 +196,9 @@ namespace com.solvetix.CapView.Objects
             double t = FlangeThickness, tt = t * t, ttt = tt * t;
             double h = Depth, h2 = h * h, h3 = h2 * h;
             double tw = WebThickness, tw2 = tw * tw, tw3 = tw2 * tw;
-            // Uses only the flange b^3 t^3 term and the web h^3 tw^3 / 144 term; the intermediate
+            // Uses only the flange b^3 t^3 / 144 term and the web h^3 tw^3 / 144 term; the intermediate
             // squares that are not used do not change the result.
-            double cw = bbb * ttt + (h3 * tw3) / 144.0;
+            double cw = (bbb * ttt) / 144.0 + (h3 * tw3) / 144.0;
 
             return cw;
         }
@@ -213,10 +213,11 @@ namespace com.solvetix.CapView.Objects
 
         public double GetCentroidDistanceToTopEdge()
         {
-            // Zero is the "not yet computed" marker; the cached value is never cleared, so
-            // changing dimensions afterwards leaves a stale centroid.
-            if (CentroidDistanceToTopEdge == 0)
+            // The cached value is recomputed whenever any dimension differs from the ones it was
+            // computed with.
+            if (CachedD != D || CachedBf != Bf || CachedTw != Tw || CachedTf != Tf)
             {
+                CachedD = D; CachedBf = Bf; CachedTw = Tw; CachedTf = Tf;
                 // The flange part excludes the web width, so the web is taken over the full depth
                 // and no area is counted twice.
                 double a1 = FlangeThickness * (TopFlangeWidth - WebThickness);
@@ -226,6 +227,7 @@ namespace com.solvetix.CapView.Objects
             return CentroidDistanceToTopEdge;
         }
         private double CentroidDistanceToTopEdge = 0;
+        private double CachedD = double.NaN, CachedBf = double.NaN, CachedTw = double.NaN, CachedTf = double.NaN;
 
         public override double GetShearCenterToCentroidInLocalX()
         {
