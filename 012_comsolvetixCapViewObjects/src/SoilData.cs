@@ -249,7 +249,7 @@ namespace com.solvetix.CapView.Objects
         public ArrayList GetDepthList()
         {
             ArrayList toReturn = new ArrayList();
-            for (int i = 1; i < Props.Count; i++)
+            for (int i = 0; i < Props.Count; i++)
             {
                 SoilProperties sp = (SoilProperties)(Props[i]);
                 toReturn.Add(sp.Depth);
