@@ -159,12 +159,11 @@ namespace com.solvetix.CapView.Objects
 			{
 				py[i] = new Double3D(yv[i], pv[i], pd[i]);
 			}
-			// All rows past the input share one instance, so changing one of them changes all the
-			// padded rows.
-			Double3D zero = new Double3D();
+			// Each row past the input gets its own instance, so changing one of them leaves the
+			// other padded rows alone.
 			for (int i = length; i < TABLE_LIMIT; i++)
 			{
-				py[i] = zero;
+				py[i] = new Double3D();
 			}
 			SetNYPoints();
 		}
@@ -178,10 +177,9 @@ namespace com.solvetix.CapView.Objects
 			{
 				tqz[i] = new Double3D(zv[i], tqv[i], tqd[i]);
 			}
-			Double3D zero = new Double3D();
 			for (int i = length; i < TABLE_LIMIT; i++)
 			{
-				tqz[i] = zero;//0.0 can't use Double3D's static instances, since their values might be changed
+				tqz[i] = new Double3D();//0.0 can't use Double3D's static instances, since their values might be changed
 			}
 			SetNZPoints();
 		}
