@@ -9,9 +9,9 @@ namespace com.solvetix.CapView.Objects
 	public class Transformation2DMatrix
 	{
 		public double XX = 1.0;
-		public double XY = 1.0;
+		public double XY = 0.0;
 		public double YY = 1.0;
-		public double YX = 1.0;
+		public double YX = 0.0;
 		public void SetDefaults()
 		{
 			XX = 1.0;
