@@ -218,9 +218,9 @@ namespace com.solvetix.CapView.Objects
                         }
                         else if (DialogResult.Cancel.Equals(dialogResult))
                         {
-                            // Cancel only sets the result, so later blocks are still read and may
-                            // set it back to 0.
+                            // Cancel sets the result and stops reading further blocks.
                             num = -1;
+                            break;
                         }
                     }
                 }
