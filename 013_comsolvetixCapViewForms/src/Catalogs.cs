@@ -834,9 +834,12 @@ namespace com.solvetix.CapView.Forms {
 					FrmAddNodalForceDGV1.SetAfter(tn.Text); 
 				}
 			} else if (actionType == 1) {
-                // Opens the first force with the prefix; this assumes the pattern has at least
-                // one.
+                // Opens the first force with the prefix; a pattern with none shows a notice.
                 HasName hn = DbScreen.NodalForce.GetTheFirstOneWithNameStartWith(GroupBase.GetGroupNameWithDash(tn.Text));
+                if (hn == null) {
+                    MessageBox.Show("No nodal loads are found under Load Pattern " + tn.Text + ".");
+                    return;
+                }
                 cFrmCapView.ShowFrmDbNodalForce(hn.Name, true);
 			} else if (actionType == 2) {
 				DialogResult dr = MessageUtil.Confirmation("Do you really want to delete all the nodal loads under Load Pattern " + tn.Text + "?");
