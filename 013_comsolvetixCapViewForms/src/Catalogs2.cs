@@ -1248,7 +1248,10 @@ namespace com.solvetix.CapView.Forms
                 // Takes the first load whose name starts with the pattern prefix.
                 HasName NodalLoadPattern = DbScreen.NodalForce.GetTheFirstOneWithNameStartWith(GroupBase.GetGroupNameWithDash(tn.Text));
 
-                cFrmCapView.ShowFrmDbNodalForce(NodalLoadPattern.Name, true);
+                if (NodalLoadPattern != null)
+                {
+                    cFrmCapView.ShowFrmDbNodalForce(NodalLoadPattern.Name, true);
+                }
             }
             else if (actionType == 2) //Delete Entire Load Pattern
             {
