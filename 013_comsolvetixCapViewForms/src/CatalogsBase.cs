@@ -202,6 +202,8 @@ namespace com.solvetix.CapView.Forms
             this.tvType.SelectedNode = this.tvType.GetNodeAt(p);
             if (this.tvType.SelectedNode != null)
                 e.Effect = e.AllowedEffect;
+            else
+                e.Effect = DragDropEffects.None;
         }
         /// <summary>
         /// The copy shows a default factor of 1.0 in its label. It keeps the source Name, so name
@@ -727,6 +729,7 @@ namespace com.solvetix.CapView.Forms
                 {
                     tnc.Add(h.Name).Tag = h;
                     tnc[i].ContextMenu = NewContextMenu(tnc[i]);
+                    tvType.ItemDrag -= new ItemDragEventHandler(tvType_ItemDrag);
                     tvType.ItemDrag += new ItemDragEventHandler(tvType_ItemDrag);
                     i++;
                 }
