@@ -1094,10 +1094,10 @@ namespace com.solvetix.CapView.Forms {
 				DrNode tempNode = nodeEN;
 				nodeEN = nodeST;
 				nodeST = tempNode;
-			} // after if nodeST is the top node and nodeEN is the bottom node
-			// Arrays hold both end nodes plus the intermediate ones: index 0 is the top node and
-			// index noOfNodes + 1 the bottom node. For 10 intermediate nodes that is 12 slots,
-			// with the bottom node at index 11.
+			} // after if nodeST is the bottom node and nodeEN is the top node
+			// Arrays hold both end nodes plus the intermediate ones: index 0 is the bottom node and
+			// index noOfNodes + 1 the top node. For 10 intermediate nodes that is 12 slots,
+			// with the top node at index 11.
 			int nodeEN_index = noOfNodes + 1;
 			int noOfNodesAll = noOfNodes + 2;
 			double[] x = new double[noOfNodesAll];
@@ -1143,7 +1143,7 @@ namespace com.solvetix.CapView.Forms {
 				nodeJ.PointT = new Double3D(x[x_index], y[x_index], z[x_index]);
 				nodeJ.Name = txtNode.Text.Trim(); // this is already checked.
 				// A member's initial force is the average of the tensions at its two end slots.
-				// For example, tensions of 12 and 10 give 11. The member ending at the bottom node
+				// For example, tensions of 12 and 10 give 11. The member ending at the top node
 				// reuses the value set by the last loop pass, because gMember is shared.
 				double thisTension = (tensions[i] + tensions[x_index]) / 2d;
 				if (!this.dbNode.Add(nodeJ)) {
@@ -1372,7 +1372,12 @@ namespace com.solvetix.CapView.Forms {
 			}
 			// The text is parsed as-is with no unit conversion, so the result is in the dialog's
 			// local units: local weight per length times a length.
-			double dblWeight =  double.Parse(this.txtWeightPerLength.Text)*length;
+			double weightPerLength;
+			if (!double.TryParse(this.txtWeightPerLength.Text, out weightPerLength)) {
+				MessageBox.Show("Please enter a numeric weight per length.");
+				return;
+			}
+			double dblWeight =  weightPerLength*length;
 			MessageBox.Show("Total Weight of a straight line between the selected two nodes = "
 				+ ObjectUtil.ToDisplayStringShort(dblWeight) + " " + LocalUnit.GetForceUnit());
 		}
