@@ -459,9 +459,9 @@ namespace com.solvetix.CapView.Forms
 
         private bool ResetMemberNameToNew()
         {
-            // The existence check joins the group text and the member name without a dash, while
-            // the generated names use the dashed group prefix.
-            if (DbStatic.Group.Get(txtGroup.Text + txtMemberName.Text.Trim()))
+            // The existence check looks up the FK elements with the same dashed group prefix as
+            // the generated names.
+            if (dbFK.GetList().ContainsKey(GetMemberName(txtGroup.Text.Trim())))
             {
                 string name = dbFK.GetNextMemberName(txtGroup.Text.Trim(), txtMemberName.Text.Trim());
                 if (!DialogResult.Yes.Equals(MessageUtil.Confirmation("Current member name " + txtMemberName.Text + " is used already. Do you want to reset it to next available new member name " + name + "?")))
