@@ -2423,7 +2423,7 @@ namespace com.solvetix.CapView.Forms
                         else if (mem.SecType == 2 && DbScreen.SecGen.Get(mem.SecName))
                         {
                             DrSecGeneral secGenTemp = DbScreen.SecGen.SecGen;
-                            if (secGenTemp.GetApproximateSectionModulus22() == secGenTemp.GetApproximateSectionModulus22())
+                            if (secGenTemp.GetApproximateSectionModulus22() == secGenTemp.GetApproximateSectionModulus33())
                             {
                                 if (cmbOSF.SelectedIndex == 2)
                                 {
@@ -2436,7 +2436,7 @@ namespace com.solvetix.CapView.Forms
                             }
                             else
                             {
-                                maxOffset = GetWeakerOffset(mem, secGenTemp.GetApproximateSectionModulus22() >= secGenTemp.GetApproximateSectionModulus22());
+                                maxOffset = GetWeakerOffset(mem, secGenTemp.GetApproximateSectionModulus22() >= secGenTemp.GetApproximateSectionModulus33());
                             }
                         }
                     }
@@ -3072,6 +3072,11 @@ namespace com.solvetix.CapView.Forms
         private void SetSplitType()
         {
             lblSplitUnit.Text = LocalUnit.GetLengthUnit();
+            lblSplitValue.Visible = true;
+            txtSplitValue.Visible = true;
+            lblSplitUnit.Visible = true;
+            chkOFS.Visible = true;
+            OFSAttributes();
             switch (cmbSplitType.SelectedIndex)
             {
                 case 0:
