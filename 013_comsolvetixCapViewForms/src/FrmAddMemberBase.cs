@@ -392,6 +392,8 @@ namespace com.solvetix.CapView.Forms
                     else
                         line.CanJ.Length = 0;
                 }
+                else
+                    line.CanJ.Length = 0;
                 line.CanJ.Eccentricity = gMember.CanI.Eccentricity.GetMidPointTo(gMember.CanJ.Eccentricity, ratioJFromI);
             }
 
