@@ -458,6 +458,7 @@ namespace com.solvetix.CapView.Forms {
 			catch (Exception e)
 			{
 				MessageBox.Show("Skip bad input data: " + e.ToString(), "Bad Data");
+				throw;
 			}
 		}
 
@@ -509,7 +510,11 @@ namespace com.solvetix.CapView.Forms {
 			com.solvetix.CapView.DB.Objects.DrMemberLoad load = new com.solvetix.CapView.DB.Objects.DrMemberLoad();
 			load.Name = loadName;
 			load.MemberName = selMem.Name;
-			SetFromScreen(load);
+			try {
+				SetFromScreen(load);
+			} catch (Exception) {
+				return;
+			}
 			if (load.ForceValueI == 0.0)
             {
 				if (load.LoadType == 0)
