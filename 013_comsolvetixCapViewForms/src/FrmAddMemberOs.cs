@@ -853,10 +853,10 @@ namespace com.solvetix.CapView.Forms
                 {
                     case (int) CONFIGURATIONS.JOIN:
                         int selections = DbScreen.GenericMember.GetSelectedList().Count;
-                        // Join runs only after confirmation, and only when more than two members
-                        // are selected. With two or fewer, b is set to false and nothing is
+                        // Join runs only after confirmation, and only when two or more members
+                        // are selected. With fewer, b is set to false and nothing is
                         // joined.
-                        if (selections > 2)
+                        if (selections >= 2)
                         {
                             b = System.Windows.Forms.DialogResult.Yes.Equals(MessageUtil.Confirmation("Do you want to join " + selections + " selected members when applicable?"));
                         }
@@ -1428,7 +1428,7 @@ namespace com.solvetix.CapView.Forms
                             if (DbScreen.SecGen.Get(mem.SecName))
                             {
                                 DrSecGeneral secGal = DbScreen.SecGen.SecGen;
-                                if (secGal.GetApproximateSectionModulus22() == secGal.GetApproximateSectionModulus22())
+                                if (secGal.GetApproximateSectionModulus22() == secGal.GetApproximateSectionModulus33())
                                 {
                                     if (cmbOSF.SelectedIndex == 2)
                                     {
@@ -1441,7 +1441,7 @@ namespace com.solvetix.CapView.Forms
                                 }
                                 else
                                 {
-                                    maxOffsetDir = this.GetWeakerOffset(mem, secGal.GetApproximateSectionModulus22() >= secGal.GetApproximateSectionModulus22());
+                                    maxOffsetDir = this.GetWeakerOffset(mem, secGal.GetApproximateSectionModulus22() >= secGal.GetApproximateSectionModulus33());
                                 }
                             }
                         }
@@ -1789,6 +1789,11 @@ namespace com.solvetix.CapView.Forms
         private void SetSplitType()
         {
             this.lblSplitUnit.Text = LocalUnit.GetLengthUnit();
+            this.lblSplitValue.Visible = true;
+            this.txtSplitValue.Visible = true;
+            this.lblSplitUnit.Visible = true;
+            this.chkOFS.Visible = true;
+            this.OFSAttributes();
             switch (this.cmbSplitType.SelectedIndex)
             {
                 case 0: // Ratio
