@@ -317,8 +317,8 @@ namespace com.solvetix.CapView.Forms
 			try
 			{
 				// Values are converted from the user's units to database units here; if any field
-				// fails to parse, the message is shown and the load keeps whatever Force and
-				// Moment it had, and is still added.
+				// fails to parse, the message is shown and the exception is passed on so that no
+				// load is added.
 				load.Force = new Double3D(unit.ToDbForce(txtXF.Text), unit.ToDbForce(txtYF.Text), unit.ToDbForce(txtZF.Text));
 
 				load.Moment = new Double3D(unit.ToDbMoment(txtXM.Text), unit.ToDbMoment(txtYM.Text), unit.ToDbMoment(txtZM.Text));
@@ -327,6 +327,7 @@ namespace com.solvetix.CapView.Forms
 			{
 				var msg = string.Concat("Skip bad input data: ", e.ToString());
 				MessageBox.Show(msg, "Bad Data");
+				throw;
 			}
 		}
 
@@ -335,6 +336,14 @@ namespace com.solvetix.CapView.Forms
 			string forceName = GroupBase.GetGroupName(cmbLoadCase.Text);
 			if (forceName == null || forceName.Trim().Length == 0)
 				return;
+			try
+			{
+				SetFromScreen(new DrNodalForce());
+			}
+			catch (System.Exception)
+			{
+				return;
+			}
 
 			/* Set joint */
 			object str = null;
@@ -389,6 +398,15 @@ namespace com.solvetix.CapView.Forms
 
 			if (forceName == null || forceName.Trim().Length == 0)
 				return;
+
+			try
+			{
+				SetFromScreen(new DrNodalForce());
+			}
+			catch (System.Exception)
+			{
+				return;
+			}
 
 			// The confirmation lists every selected node by name before anything is written.
 			DialogResult diagRslt = MessageUtil.Confirmation("Do you really want to add this nodal force load to each of the following nodes:" + DbScreen.Node.GetSelectedListName());

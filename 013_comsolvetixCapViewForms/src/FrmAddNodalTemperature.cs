@@ -224,13 +224,14 @@ namespace com.solvetix.CapView.Forms
         {
             try
             {
-                // If parsing fails, the message is shown and Temperature keeps its default. Add
-                // still stores the load.
+                // If parsing fails, the message is shown and the exception is passed on, so Add
+                // stores no load.
                 load.Temperature = TemperatureUnit.ToDbTemperatureInF(txtTemperature.Text);
             }
             catch (Exception e)
             {
                 MessageBox.Show("Skip bad input data: " + e.ToString(), "Bad Data");
+                throw;
             }
         }
 
@@ -277,7 +278,14 @@ namespace com.solvetix.CapView.Forms
             newLoad.Name = name;
             newLoad.Node = nodeName;
 
-            SetFromScreen(newLoad);
+            try
+            {
+                SetFromScreen(newLoad);
+            }
+            catch (Exception)
+            {
+                return;
+            }
 
             force.Name = name;
             force.NodalTemp = newLoad;
