@@ -350,7 +350,16 @@ namespace com.solvetix.CapView.Forms
         {
             // The value is parsed in the old unit before Current changes, so the same temperature
             // is redisplayed in the new unit. For example, 212 °F is shown as 100 °C.
-            double T = TemperatureUnit.ToDbTemperatureInF(txtTemperature.Text);
+            double T;
+            try
+            {
+                T = TemperatureUnit.ToDbTemperatureInF(txtTemperature.Text);
+            }
+            catch (Exception)
+            {
+                TemperatureUnit.Current = cmbTempUnit.SelectedIndex;
+                return;
+            }
 
             TemperatureUnit.Current = cmbTempUnit.SelectedIndex;
 
