@@ -367,7 +367,7 @@ namespace com.solvetix.CapView.Forms {
 			// Tries to keep the group that was selected before the list is rebuilt; with no prior
 			// text it falls back to the first group when there is one.
 			if (s.Length > 0) { 
-				cmbSoilGroup.SelectedText = s;
+				cmbSoilGroup.Text = s;
 			} else {
 				if (cmbSoilGroup.Items.Count > 0) {
 					cmbSoilGroup.SelectedIndex = 0;
