@@ -1145,7 +1145,9 @@ private Label label6;
 				ref newGroupName, ref newMemberName, nodeMapping, dbGroup, dbMember, undo);
 			
 			txtGroupName.Text = GroupBase.GetGroupName(newGroupName);
-			txtMemberName.Text = newMemberName;
+			if (newMemberGiven) {
+				txtMemberName.Text = newMemberName;
+			}
 			return retVal;
 		}
 		
