@@ -669,9 +669,8 @@ namespace com.solvetix.CapView.Forms
 				switch(configurationSelectedInex)
 				{
 					case (int) CONFIGURATIONS.SINGLE_MEMBER:
-						// This always validates for eight nodes, even when "4" is chosen in
-						// cmbNofN, so a 4-node element still needs eight nodes picked first.
-						dataIsOK = IsDataOKToAddSingleElement(8);
+						// Validates for the node count chosen in cmbNofN, as AddSingleMember does.
+						dataIsOK = IsDataOKToAddSingleElement(cmbNofN.Text.Trim().Equals("4") ? 4 : 8);
 						break;
 					case (int) CONFIGURATIONS.SPLIT:
 						dataIsOK = IsDataOKToSplit();
