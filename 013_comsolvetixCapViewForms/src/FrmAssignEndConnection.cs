@@ -202,7 +202,7 @@ namespace com.solvetix.CapView.Forms{
 
             var beamFirst = (DrGenericMember)ent;
 
-            SetToScreenIEndReport();
+            SetFromScreenCC();
             var strFirstName = beamFirst.Name;
 
             // Opens one undo entry per assigned member, titled with UndoTitle plus the member
@@ -231,10 +231,9 @@ namespace com.solvetix.CapView.Forms{
             if (radJ.Checked)
             {
                 beamOperated.JMirrorToI = MemAsce10.JMirrorToI;
-                beamOperated.ConnectionJ.SetBasic(MemAsce10.ConnectionI);
+                beamOperated.ConnectionJ.SetBasic(MemAsce10.ConnectionJ);
             }
 
-            beamOperated.SetTemplateProperties(MemAsce10);
             DbScreen.DxMemberASCE10.Replace(beamOperated);
 
             // Closes the undo entry after the Replace, so each assignment is undone as one step.
@@ -389,7 +388,7 @@ namespace com.solvetix.CapView.Forms{
 
         /// <summary>
         /// Takes only the hovered member's name and, if it is not 0, its type, then refreshes both
-        /// end reports. It always returns false.
+        /// end report labels; typed override values stay. It always returns false.
         /// </summary>
         public override bool ProcessHighlighted(HasName mem)
         {
@@ -402,8 +401,8 @@ namespace com.solvetix.CapView.Forms{
 
             MemAsce10.Name = memAsce10.Name;
 
-            SetToScreenIEndReport();
-            SetToScreenJEndReport();
+            lblIProperties.Text = MemAsce10.ConnectionI.ToStringShortReport(MemAsce10.MemberType);
+            lblJProperties.Text = MemAsce10.ConnectionJ.ToStringShortReport(MemAsce10.MemberType);
             return false;
         }
         #endregion
