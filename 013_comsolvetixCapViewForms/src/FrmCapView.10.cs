@@ -312,12 +312,13 @@ namespace com.solvetix.CapView.Forms {
 
         /// <summary>
         /// Runs multiple analyses from the stored project location. The code-check and fatigue
-        /// attributes and the open result windows are then refreshed so they reflect the new
-        /// results.
+        /// attributes and the open result windows are refreshed when the run window closes so
+        /// they reflect the new results.
         /// </summary>
         private void mniMultipleRuns_Click(System.Object sender, System.EventArgs e) {
-            new FrmPerformMultipleRuns(GS.GetString(CapPropList.PROJECT_LOCATION)).ShowAt(MainParent);
-            SetPostSeaStarAnalysisAttributes();
+            FrmPerformMultipleRuns frmRuns = new FrmPerformMultipleRuns(GS.GetString(CapPropList.PROJECT_LOCATION));
+            frmRuns.FormClosed += (s, ev) => SetPostSeaStarAnalysisAttributes();
+            frmRuns.ShowAt(MainParent);
         }
 
         /// <summary>
