@@ -451,10 +451,9 @@ namespace com.solvetix.CapView.Forms
 			{
 				LoadCaseUtil.CopyProjectQATextFiles(projectFolder, DestinationFolder, false);
 				QADestinationFolder = DestinationFolder;
+				// The capSave subfolder is copied only when a destination folder was chosen.
+				FileUtil.CopySubdirectory(projectFolder, DestinationFolder, "/capSave" );
 			}
-			// This copy runs even when the folder dialog was cancelled, in which case
-			// DestinationFolder is null.
-			FileUtil.CopySubdirectory(projectFolder, DestinationFolder, "/capSave" );
 		}
 
 		private void mniQACopyAllLoadCase_Click(object sender, EventArgs e)
@@ -622,8 +621,8 @@ namespace com.solvetix.CapView.Forms
 			string projectFolder = ProjectUtil.GetFolderFullName();
 			FrmSelectCases frmSelectCases = new FrmSelectCases(System.IO.Directory.GetDirectories(projectFolder, "*.lcd"), false);
 			frmSelectCases.ShowDialog(MainParent);
-			// A single selected case goes through Delete, which asks its own question and does not
-			// catch exceptions from Directory.Delete.
+			// A single selected case goes through Delete, which asks its own question and reports
+			// a folder that fails to delete.
 			if(frmSelectCases.SelectedCases.Count == 1)
 			{
 				Delete(projectFolder, frmSelectCases.SelectedCases[0].ToString());
@@ -672,7 +671,14 @@ namespace com.solvetix.CapView.Forms
 		{
 			if(DialogResult.Yes.Equals(MessageUtil.Confirmation("Delete the load case, " + name + "?")))
 			{
-				System.IO.Directory.Delete(projectFolder + "//" + name, true);
+				try
+				{
+					System.IO.Directory.Delete(projectFolder + "//" + name, true);
+				}
+				catch
+				{
+					MessageBox.Show("Fail to delete folder " + projectFolder + "//" + name + ".");
+				}
 			}
 			
 		}
