@@ -584,7 +584,7 @@ namespace com.solvetix.CapView.Forms
 						continue;
 					}
 					double ddZDiff = ((DrNode)DbNode.GetNode(aMember.NodeI)).PointT.Z-mudElev;
-					if(ddZDiff >=0 && ddZDiff < smallestZDiff) {
+					if(ddZDiff >=0 && (smallestZDiff < 0 || ddZDiff < smallestZDiff)) {
 						smallestZDiff = ddZDiff;
 						closestMember = aMember;
 					}
