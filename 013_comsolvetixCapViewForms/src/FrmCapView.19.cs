@@ -204,7 +204,12 @@ namespace com.solvetix.CapView.Forms
                 {
                     continue;
                 }
-                _ = xGenericMemberASCE.MemberType;
+                // Only redundant members whose ends are not yet free to rotate need the update.
+                if (xGenericMemberASCE.MemberType == GenericMemberASCE10.MemberType_Redundant
+                    && (!item.CanI.EndRelease.IsNoRestraintAgainstRotation() || !item.CanJ.EndRelease.IsNoRestraintAgainstRotation()))
+                {
+                    selMembers.Add(item.Name);
+                }
             }
             if (selMembers.Count > 0)
             {
