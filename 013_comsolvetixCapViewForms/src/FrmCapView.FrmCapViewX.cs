@@ -324,10 +324,11 @@ namespace com.solvetix.CapView.Forms
 			// mapping will break them.
 			if (keyData == (Keys.MButton | Keys.Back | Keys.Shift))
 			{
-				if (ptCurrentMousePosit.X > 0 || ptCurrentMousePosit.Y > 0
-					|| ptCurrentMousePosit.X < picMain.Width || ptCurrentMousePosit.Y < picMain.Height)
+				Point ptClient = picMain.PointToClient(ptCurrentMousePosit);
+				if (ptClient.X > 0 && ptClient.Y > 0
+					&& ptClient.X < picMain.Width && ptClient.Y < picMain.Height)
 				{
-					DbScreen.MoveViewTo(ptCurrentMousePosit.X, ptCurrentMousePosit.Y, dxDraw);
+					DbScreen.MoveViewTo(ptClient.X, ptClient.Y, dxDraw);
 				}
 				return true;
 			}
