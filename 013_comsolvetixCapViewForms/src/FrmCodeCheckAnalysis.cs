@@ -1463,6 +1463,10 @@ namespace com.solvetix.CapView.Forms
 
 		private bool Save()
 		{
+			if (!UpdateFactors(cmbCase.Text))
+			{
+				return false;
+			}
 			try
 			{
 				SaveFromScreen();

@@ -1381,6 +1381,7 @@ namespace com.solvetix.CapView.Forms
 			ConfFile1.SetWaveLength(unit.ToDbLength(txtWaveLength.Text));
 			ConfFile1.SetWaterSurfaceElevation(unit.ToDbLength(txtMWSEL.Text));
 			ConfFile1.SetMudlineElevation(unit.ToDbLength(txtMudline.Text));
+			ConfFile1.SetHydrostaticCheck(cmbHyrostatic.SelectedIndex);
 
 			ConfFile1.SetCodeCheckIndex(cmbPerformCC.SelectedIndex);
 
@@ -1400,6 +1401,10 @@ namespace com.solvetix.CapView.Forms
 
 		private bool Save()
 		{
+			if (!UpdateFactors(ConfFile1))
+			{
+				return false;
+			}
 			try
 			{
 				SaveFromScreen();
