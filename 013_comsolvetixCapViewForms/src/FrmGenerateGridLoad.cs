@@ -302,8 +302,14 @@ namespace com.solvetix.CapView.Forms
 		{
 			if(glc == null) return false;
 
-			// Double.Parse uses the current culture and throws on text it cannot parse.
-			glc.SetTimeInterval( Double.Parse(txTimeInt.Text) );
+			// Double.TryParse uses the current culture; text it cannot parse stops the save.
+			double timeInt;
+			if( ! Double.TryParse(txTimeInt.Text, out timeInt) )
+			{
+				System.Windows.Forms.MessageBox.Show("Time Interval must be a number.");
+				return false;
+			}
+			glc.SetTimeInterval( timeInt );
 			glc.SetSpecialOptionCode( cmbSpecial.SelectedIndex );
 			glc.SetNumberOfSteps( (int)nudNOS.Value );
 
@@ -862,6 +868,19 @@ namespace com.solvetix.CapView.Forms
 				}
 			}
 
+			ArrayList hx = glc.GetHorizontalGridCoordinates();
+			if(hx.Count<2)
+			{
+				CloseOutputFile(outFile, "X Grid Coordinates must at least have two points.");
+				return;
+			}
+			ArrayList vx = glc.GetVerticalGridCoordinates();
+			if(vx.Count<2)
+			{
+				CloseOutputFile(outFile, "Z Grid Coordinates must at least have two points.");
+				return;
+			}
+
 			// The file goes into the target load case folder, while wave and current settings come
 			// from the selected source load case.
 			string gridloadFilePath = targedLcFullName + "\\GridLoad.dat";
@@ -871,6 +890,7 @@ namespace com.solvetix.CapView.Forms
 				DialogResult dr = DialogResult.Yes;
 				if( !dr.Equals( MessageUtil.ConfirmationCancel(gridloadFilePath + " Grid Load data file already exists. Do you want to override it?") ) )
 				{
+					outFile.Close();
 					return;
 				}
 			}
@@ -882,17 +902,6 @@ namespace com.solvetix.CapView.Forms
 			}
 
 			// output to GRIDLOAD.dat
-			ArrayList hx = glc.GetHorizontalGridCoordinates();
-			if(hx.Count<2)
-			{
-				MessageBox.Show("X Grid Coordinates must at least have two points.");
-			}
-			ArrayList vx = glc.GetVerticalGridCoordinates();
-			if(vx.Count<2)
-			{
-				MessageBox.Show("Z Grid Coordinates must at least have two points.");
-			}
-
 			outFile.WriteLine("Horizontal Coordinates of Grid Points in " + unit.GetLengthUnit() + ":");
 			foreach(double val in hx)
 			{
