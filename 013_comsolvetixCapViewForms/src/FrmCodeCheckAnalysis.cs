@@ -1507,8 +1507,10 @@ namespace com.solvetix.CapView.Forms
 						return;
 				}
 			}
-			catch(Exception) //To make sure the closing is done
+			catch(Exception ex)
 			{
+				MessageBox.Show("Bad Data :" + ex.Message);
+				return;
 			}
 
 			CloseWindow();
@@ -1765,9 +1767,13 @@ namespace com.solvetix.CapView.Forms
 		{
 			if (!LoadCaseUtil.HasValidLoadCaseData())
 				return;
-			double asif = double.Parse(txtStrASIF.Text);
-			// A scale factor other than 1 needs explicit confirmation. Text that is not a number
-			// throws before this point.
+			double asif;
+			if (!double.TryParse(txtStrASIF.Text, out asif))
+			{
+				MessageBox.Show("Bad Data :" + txtStrASIF.Text);
+				return;
+			}
+			// A scale factor other than 1 needs explicit confirmation.
 			if (asif != 1 && !DialogResult.Yes.Equals(MessageUtil.Confirmation("Recomended Scale Factor is 1 because factors of satefy have been removed in the calculations. Are you sure to continue the update?", "Warning")))
 				return;
 

@@ -1429,7 +1429,7 @@ namespace com.solvetix.CapView.Forms
 			{
 				// The edited screen values are compared with a fresh read of the saved file, so
 				// closing prompts only when something really differs. Any exception while
-				// comparing is ignored and the window closes without saving.
+				// comparing is reported and the dialog stays open.
 				SaveFromScreen();
 				FileCodeCheckIsoConfiguration tempFile = new FileCodeCheckIsoConfiguration(LoadCaseFolder);
 				tempFile.Read();
@@ -1451,8 +1451,10 @@ namespace com.solvetix.CapView.Forms
 					}
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show("Bad Data :" + ex.Message);
+				return;
 			}
 
 			CloseWindow();

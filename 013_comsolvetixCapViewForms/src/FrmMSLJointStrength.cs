@@ -431,7 +431,7 @@ namespace com.solvetix.CapView.Forms
 		/// <summary>
 		/// Done compares the edited values against a fresh read of the saved configuration. Yes
 		/// saves, No closes without saving, and any other answer keeps the dialog open. Any
-		/// exception, including bad unit text, is swallowed so the window still closes.
+		/// exception, including bad unit text, is reported and the dialog stays open.
 		/// </summary>
 		private void btnDone_Click(object sender, System.EventArgs e) {
 			try {
@@ -446,7 +446,9 @@ namespace com.solvetix.CapView.Forms
 						return;
 					}
 				}
-			} catch {
+			} catch(Exception exp) {
+				MessageBox.Show("Bad Data :" + exp.Message);
+				return;
 			}
 			CloseWindow();
 		}
@@ -483,9 +485,13 @@ namespace com.solvetix.CapView.Forms
 		private void btnStrUpdate_Click(object sender, System.EventArgs e) {
 			if(LoadCaseUtil.HasValidLoadCaseData()) 
 			{
-				// double.Parse uses the current culture and throws on bad text. Nothing here
-				// catches that exception.
-				double StrSF = double.Parse(txtStrASIF.Text);
+				// double.TryParse uses the current culture. Bad text is reported and the update
+				// is not run.
+				double StrSF;
+				if(!double.TryParse(txtStrASIF.Text, out StrSF)) {
+					MessageBox.Show("Bad Data :" + txtStrASIF.Text);
+					return;
+				}
 				// An exact comparison is used, so any value other than 1.0, such as 1.00001, asks
 				// for confirmation.
 				if(StrSF!=1.0) {
