@@ -512,9 +512,18 @@ namespace com.solvetix.CapView.Forms
 		/// </summary>
 		private void cmbSpeed_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			double v = SpeedUnit.ToDbSpeed(txtSpeed.Text);
-			SetSpeedLabel(cmbSpeed.SelectedIndex);
-			txtSpeed.Text = ObjectUtil.ToDisplayStringShort(SpeedUnit.FromDbSpeed(v));			
+			try
+			{
+				double v = SpeedUnit.ToDbSpeed(txtSpeed.Text);
+				SetSpeedLabel(cmbSpeed.SelectedIndex);
+				txtSpeed.Text = ObjectUtil.ToDisplayStringShort(SpeedUnit.FromDbSpeed(v));			
+			}
+			catch (Exception exc)
+			{
+				SetSpeedLabel(cmbSpeed.SelectedIndex);
+				MessageBox.Show("Bad Data: " + exc.Message,
+					"Bad Input Data");
+			}
 		}
 
 		private void SetSpeedLabel(int speedType)
