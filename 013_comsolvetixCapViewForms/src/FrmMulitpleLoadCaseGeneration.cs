@@ -162,7 +162,15 @@ namespace com.solvetix.CapView.Forms
                 string newName = getGroupFullName(txtNewLoadCase.Text, ".gen");
                 // File.Copy is called without overwrite, so a new name that already exists makes
                 // it throw.
-                File.Copy(sourceFullFile, newName);
+                try
+                {
+                    File.Copy(sourceFullFile, newName);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "Cannot Copy File");
+                    return;
+                }
 
                 GroupRads = createGroupList();
                 string theLast = UtilG.FileUtil.GetLastPortionName(newName);
