@@ -383,12 +383,14 @@ namespace com.solvetix.CapView.Forms
 		{
 			// Remove existing model buttons, keeping the other controls.
 			ArrayList list = new ArrayList();
+			ArrayList removed = new ArrayList();
 			foreach(Control control in grpOtherModels.Controls)
 			{
 				// Only buttons named "btn…" are removed. bnOtherF and cmbOtherFolder survive
 				// because their names differ.
 				if(control is Button && control.Name.StartsWith("btn"))
 				{
+					removed.Add(control);
 				}
 				else
 				{
@@ -399,6 +401,11 @@ namespace com.solvetix.CapView.Forms
 			foreach(object obj in list)
 			{
 				grpOtherModels.Controls.Add((Control)obj);
+			}
+			foreach(object obj in removed)
+			{
+				((Control)obj).Click -= new EventHandler(btn_Click);
+				((Control)obj).Dispose();
 			}
 
 			int no = otherModels == null ? 0 : otherModels.Length;
