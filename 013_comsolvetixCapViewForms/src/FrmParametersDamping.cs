@@ -551,7 +551,7 @@ namespace com.solvetix.CapView.Forms
 
 			// Only parsing is checked here. The ordering of the two periods is enforced in
 			// btnCompute_Click.
-			if (cmbControlType.SelectedIndex == 0)
+			if (cmbControlType.SelectedIndex == 0 || cmbControlType.SelectedIndex == 3)
 			{
 				try
 				{
@@ -731,6 +731,7 @@ namespace com.solvetix.CapView.Forms
 			// Every mode switch overwrites both period boxes, so values typed in are replaced by
 			// the cached ones.
 			if (cmbControlType.SelectedIndex == 0) {
+				txtPeriod.Text = ObjectUtil.ToDisplayString(LongPeriod);
 				txtPeriodHigh.Text = ObjectUtil.ToDisplayString(ShortPeriod);
 				lblT2.Text = "Period of Highest Mode to Match (sec)";
 			}
