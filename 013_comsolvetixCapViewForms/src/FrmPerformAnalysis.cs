@@ -340,10 +340,9 @@ namespace com.solvetix.CapView.Forms
 							{
 								// A value of 0 marks the member so that the next input
 								// regeneration leaves out its axial force.
-								// GetQualifiedMemberNamesForTensionMembersUnderCompression skips
-								// members already at 0, so each name reaches SortedList.Add only
-								// once; Add would throw on a duplicate key.
-								DbScreen.SpecialSeaStarMemberActionList.Add(memberName, 0);
+								// The indexer sets the value whether or not the member is
+								// already in the list.
+								DbScreen.SpecialSeaStarMemberActionList[memberName] = 0;
 								sw.WriteLine(memberName);
 							}
 						}
