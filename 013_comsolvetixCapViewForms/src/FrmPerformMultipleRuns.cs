@@ -371,8 +371,8 @@ namespace com.solvetix.CapView.Forms
         /// </summary>
         private void createLoadCases()
         {
-            // Called on every resize as well as on load, so the check boxes are rebuilt and their
-            // checked state is reset to the preselection each time.
+            // Called on every resize as well as on load, so the check boxes are rebuilt each time;
+            // on resize the caller restores the checked state afterwards.
             pnlLoadCases.Size = new System.Drawing.Size(Size.Width - 20, Size.Height - 330);
             grpLoadCases.Controls.Clear();
             grpLoadCases.Size = new System.Drawing.Size(pnlLoadCases.Width - 25, pnlLoadCases.Height - 2);
@@ -711,7 +711,13 @@ namespace com.solvetix.CapView.Forms
 
         private void FrmPerformMultipleRuns_Resize(object sender, EventArgs e)
         {
+            Hashtable checkedStates = new Hashtable();
+            foreach (CheckBox box in loadCaseChks)
+                checkedStates[box.Text] = box.Checked;
             createLoadCases();
+            foreach (CheckBox box in loadCaseChks)
+                if (checkedStates.ContainsKey(box.Text))
+                    box.Checked = (bool)checkedStates[box.Text];
         }
     }
 }
