@@ -441,7 +441,7 @@ namespace com.solvetix.CapView.Forms
 				txtValueProject.Text = GS.ProjProp.GetString(selectedCase);
 			}
 
-			grpProject.Enabled = true;
+			grpProject.Enabled = !DbScreen.NoProjectOpened;
 			
 			btnChooseProject.Visible=false;
 	
@@ -511,7 +511,7 @@ namespace com.solvetix.CapView.Forms
 			}
 
 			// A blank project value leaves the stored project value unchanged.
-			if (grpProgram.Enabled && (prstr != null) && (prstr.Trim().Length > 0))
+			if (grpProject.Enabled && (prstr != null) && (prstr.Trim().Length > 0))
 			{
 				GS.ProjProp.Put(selectedCase, prstr);
 
