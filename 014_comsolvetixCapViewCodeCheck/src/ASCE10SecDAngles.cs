@@ -7,11 +7,11 @@ namespace com.solvetix.CapView.CodeCheck {
     public ASCE10SecDAngles(SecAISC sec) : base(sec) { }
 
     public double GetMininumThickness() {
-      return FlangeWidthSingle;
+      return System.Math.Min(FlangeThickness, WebThicknessSingle);
     }
 
     public double GetWotMax() {
-      return GetWotFlange();
+      return System.Math.Max(GetWotFlange(), GetWotWeb());
     }
 
     public double GetWotWeb() {
