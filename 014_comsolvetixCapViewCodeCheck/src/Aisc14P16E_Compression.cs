@@ -53,8 +53,8 @@ namespace com.solvetix.CapView.CodeCheck
         }
 
         /// <summary>
-        /// The slenderness from rx is scaled by 4*(bl/bs squared - 1) with legs ordered so the
-        /// ratio is at least 1. Equal legs give 0, and the 0.82*L/rz floor then governs.
+        /// The slenderness from rx is increased by 4*(bl/bs squared - 1) with legs ordered so the
+        /// ratio is at least 1. Equal legs add nothing, and the 0.82*L/rz floor still applies.
         /// </summary>
         public static double E5KLr(double L, double rx, double rz, double bl, double bs)
         {
@@ -63,7 +63,7 @@ namespace com.solvetix.CapView.CodeCheck
             double blbs = bl / bs;
             if (blbs < 1) blbs = 1 / blbs;
             double q = 4.0 * (blbs * blbs - 1);
-            KLorrx *= q;
+            KLorrx += q;
             double lr = 0.82 * L / rz;
             if (KLorrx < lr) KLorrx = lr;
             return KLorrx;
