@@ -139,9 +139,9 @@ namespace com.solvetix.CapView.CodeCheck
             double eflefl = efl * efl;
             double jshjsh = jsh * jsh;
             double jg = jshjsh * eflefl;
-            double p = 1.95 * rt * efl * System.Math.Sqrt(jsh);
-            // jg of zero (J = 0) divides by zero here.
-            double q = System.Math.Sqrt(1.0 + System.Math.Sqrt(1.0 + 6.76 / jg));
+            double p = 1.95 * rt * efl;
+            // This form stays finite when J = 0.
+            double q = System.Math.Sqrt(jsh + System.Math.Sqrt(jshjsh + 6.76 / eflefl));
             return p * q;
         }
 
@@ -246,7 +246,8 @@ namespace com.solvetix.CapView.CodeCheck
                 double Mnx = Fcr4 * Sx;//  Eq. (F2-3)
                 results.Add("MnxCb=1", new DoubleString(Mnx, "Mnx(F2-3)"));
                 Mnx = Cb * Mnx;
-                // The elastic branch is not capped at Mpx.
+                // The elastic branch is capped at Mpx.
+                if (Mnx > Mpx) Mnx = Mpx;
                 return new DoubleString(Mnx, "Mnx(F2-3)");
             }
             return new DoubleString();
