@@ -94,7 +94,7 @@ namespace com.solvetix.CapView.CodeCheck
         {
             double hoft = h / t;
             double termForSteelYield = Fy * 0.60;
-            double EoFy = System.Math.Abs(E / Fy);
+            double EoFy = System.Math.Sqrt(System.Math.Abs(E / Fy));
             double limitingRatio1 = 2.45 * EoFy;
             if (hoft <= limitingRatio1)
             {
