@@ -144,7 +144,7 @@ namespace com.solvetix.CapView.CodeCheck
 
         public DoubleString GetF3Mn(double youngsModulus, double yieldStress, double Mp, int secClass)
         {
-            double widthThick = FlangeWidth / FlangeThickness / 2;
+            double widthThick = GetTableB4d1a_bot();
 
             double Sxc = GetElasticSM22();
             double kc = GetKc();
