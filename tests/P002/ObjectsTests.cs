@@ -33,13 +33,14 @@ namespace Tests
     }
 
     [Fact]
-    public void RotationMatrix_UpdateWithXParallelToOldYGivesZeroAxes()
+    public void RotationMatrix_UpdateWithXParallelToOldYBuildsYFromOldZ()
     {
-      // Normalizing a zero vector keeps it zero, as RotationMatrix.Update expects.
+      // The new X along the old Y: the old Z is the reference, Y = old Z x X, Z = X x Y.
       var rm = RotationMatrix.IdentifyMatrix();
       rm.Update(new Double3D(0, 2, 0));
       Near(rm.XVector, 0, 1, 0);
-      Near(rm.YVector, 0, 0, 0);
+      Near(rm.YVector, -1, 0, 0);
+      Near(rm.ZVector, 0, 0, 1);
     }
 
     [Fact]
