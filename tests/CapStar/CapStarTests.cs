@@ -53,6 +53,28 @@ namespace Tests
     }
 
     [Fact]
+    public void InclinedCantileverWithoutKNodeBendsSquareToItsAxis()
+    {
+      // the cantilever as an elastic beam-column turned up in the XZ plane (3-4-5, length 150),
+      // no K node, the tip load of 10 square to it: the tip moves PL³/3EI along (-0.8, 0, 0.6)
+      string dir = TestUtil.NewFolder();
+      string input = Path.Combine(dir, "inclined.inp");
+      File.WriteAllText(input, ExampleText().Replace("N2 120 0 0 ", "N2 90 0 120 ").Replace("N2 0 0 -10", "N2 -8 0 6")
+        .Replace("Beam 1 1 0 0", "Beam-Column 1 1 0 0")
+        .Replace("B1 1 N1 N2 0 1 0 0 0 10 0 0 200 100 100 0 29000 0.3 0 0 0 0 -1 0 0",
+          "C1 N1 N2 0 0 0 0 29000 0.3 10 200 100 100 0 0\n1E9 1E9 1E9 1E9 1E9 1E9 1E9 1E9"));
+
+      Assert.Equal(-2, Run(input));
+
+      string[] lines = File.ReadAllLines(Path.Combine(dir, "CapStar.out"));
+      int table = Array.FindLastIndex(lines, l => l.Contains("Nodal Responses"));
+      string[] tip = lines.Skip(table).First(l => l.Trim().StartsWith("N2 ")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+      double d = 10.0 * Math.Pow(150.0, 3) / (3.0 * 29000.0 * 100.0);
+      Assert.Equal(-0.8 * d, double.Parse(tip[1]), 3);
+      Assert.Equal(0.6 * d, double.Parse(tip[3]), 3);
+    }
+
+    [Fact]
     public void WindowViewsTheOutputAndStatusOfItsRun()
     {
       string dir = TestUtil.NewFolder();
