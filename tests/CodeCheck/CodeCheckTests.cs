@@ -191,5 +191,27 @@ namespace Tests
       Assert.Equal(0.8, m1.KFactorY);
       Assert.Equal(1, m1.GetFloodedType());
     }
+
+    class TwoMemberForces : FileMemberForces
+    {
+      public TwoMemberForces() : base(null, "Resp.Force") { }
+      public override System.Collections.SortedList GetAllData()
+      {
+        return new System.Collections.SortedList { { 3, new Double12D() }, { 7, new Double12D() } };
+      }
+    }
+
+    /// <summary>
+    /// The forces of a response file with members numbered 3 and 7 are found for both, though 7 is
+    /// more than the number of members in it.
+    /// </summary>
+    [Fact]
+    public void ResponseForcesAreFoundForSparseMemberNumbers()
+    {
+      TwoMemberForces forces = new TwoMemberForces();
+      Assert.NotNull(forces.GetForces(3));
+      Assert.NotNull(forces.GetForces(7));
+      Assert.Null(forces.GetForces(5));
+    }
   }
 }
