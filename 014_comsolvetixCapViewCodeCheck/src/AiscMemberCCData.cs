@@ -98,7 +98,7 @@ namespace com.solvetix.CapView.CodeCheck
             wd.WriteLine("***Member Properties***");
             wd.WriteLineWithTab("E", (unit.FromDbStress(YoungsModulus)).ToDisplayStringShort(), "Young Modulus");
             wd.WriteLineWithTab("Fy", (unit.FromDbStress(Fy)).ToDisplayStringShort(), "Fu", (unit.FromDbStress(GetFu())).ToDisplayStringShort(), "Yield and Tesnile Stresses");
-            wd.WriteLineWithTab("AISC Section", SecAISC1.Name);
+            wd.WriteLineWithTab("AISC Section", SecAISC1?.Name ?? "");
             wd.WriteLineWithTab("Ag", (unit.FromDbArea(Ag)).ToDisplayStringShort(), "Ae", (unit.FromDbArea(GetAe())).ToDisplayStringShort(), "Gross and Effective Areas");
             wd.WriteLineWithTab("KLr22x", KLr22x.ToDisplayStringShort(), "KLr33y", KLr33y.ToDisplayStringShort());
             wd.WriteLineWithTab("Mx1/Mx2", Mx1oM2.ToDisplayStringShort(), "My1/My2 ", My1oM2.ToDisplayStringShort());
