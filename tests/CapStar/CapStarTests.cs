@@ -1,10 +1,13 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using com.solvetix.CapStar.Input;
 using com.solvetix.CapStar.Main;
+using com.solvetix.CapStar.Objects;
+using com.solvetix.Objects;
 using com.solvetix.UtilG;
 using Xunit;
 
@@ -141,6 +144,27 @@ namespace Tests
       CsMath.optspd(a, b, na, list, 2, 0, 0, 3);
       Assert.Equal(0.5, b[0], 12);
       Assert.Equal(1.0, b[1], 12);
+    }
+
+    [Fact]
+    public void SlavedNodeDofsMapToTheirOwnNode()
+    {
+      // Initialization numbers a slaved node's six DOFs past NEQ: with NEQ 10, 11..16
+      CsNodeSlaved slaved = new CsNodeSlaved("S", new Double3D(1, 0, 0));
+      ArrayList saved = CM0.SlavedListMS;
+      CM0.SlavedListMS = new ArrayList { slaved };
+      try
+      {
+        bool any = false;
+        ArrayList nodes = CM0.GetSlavedNodes(new[] { 1, 11, 12, 13, 14, 15, 16 }, 7, 10, ref any);
+        Assert.True(any);
+        Assert.Null(nodes[0]);
+        Assert.All(nodes.Cast<object>().Skip(1), n => Assert.Same(slaved, n));
+      }
+      finally
+      {
+        CM0.SlavedListMS = saved;
+      }
     }
   }
 }
