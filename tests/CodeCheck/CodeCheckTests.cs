@@ -144,6 +144,32 @@ namespace Tests
     }
 
     /// <summary>
+    /// AISC 360-10 F2, W14X90 (in, ksi: Sx 143, Zx 157, Iy 362, J 4.06, Cw 16000, h0 13.3, Fy 50),
+    /// Lb past Lr with Cb 3: Mn = Cb Fcr Sx (F2-3) is about 14000 kip-in, but not more than Mp =
+    /// Fy Zx = 7850.
+    /// </summary>
+    [Fact]
+    public void Aisc14ElasticLateralTorsionalBucklingIsCappedAtMp()
+    {
+      double lr = Aisc14P16F_Flexure.F2d6Lr(29000, 50, 143, 4.06, Aisc14P16F_Flexure.F2d7Rts(362, 16000, 143), 13.3, 1);
+      DoubleString mn = Aisc14P16F_Flexure.GetF2Mn(13.3, 1.05 * lr, lr / 2, 3, 29000, 50, 50 * 157, 362, 143, 4.06,
+        new System.Collections.SortedList(), false, 16000);
+      Assert.Equal(50 * 157, mn.Data, 6);
+    }
+
+    /// <summary>
+    /// AISC 360-10 E5 single angle, L 100 in, rx 1.25, rz 0.79, short leg 4: KL/r = 72 + 0.75 L/rx
+    /// (E5-1), increased by 4 ((bl/bs)^2 - 1) for unequal legs, not below 0.82 L/rz.
+    /// </summary>
+    [Theory]
+    [InlineData(4.0, 132.0)] // equal legs: nothing added
+    [InlineData(6.0, 137.0)] // bl/bs 1.5: 5 added
+    public void Aisc14SingleAngleSlendernessAddsTheLegTerm(double longLeg, double expected)
+    {
+      Assert.Equal(expected, Aisc14P16E_Compression.E5KLr(100, 1.25, 0.79, longLeg, 4.0), 6);
+    }
+
+    /// <summary>
     /// ASCE 10 leg member, equal angle 4 x 4 in (no fillet), Fy 36 ksi, L 60 in, r 1.25 in, rz
     /// 0.79 in, 20 kips compression: KL/r = L/rz (3.7-4), Fa = [1 - (KL/r / Cc)^2 / 2] Fcr with
     /// Cc = pi sqrt(2E/Fy) (3.6-1), Fcr = Fy for w/t &lt;= 80/sqrt(Fy), else (1.677 - 0.677
