@@ -1,5 +1,6 @@
 using System.Collections;
 using com.solvetix.CapView.DB.Objects;
+using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Util;
 using com.solvetix.Objects;
 using com.solvetix.UtilG;
@@ -79,6 +80,24 @@ namespace Tests
       // By X, then Y, then Z; by Z, then X, then Y.
       Assert.Equal(new[] { "D", "A", "B", "C" }, Order(new DrNodeXYZ()));
       Assert.Equal(new[] { "B", "A", "D", "C" }, Order(new DrNodeZXY()));
+    }
+
+    [Fact]
+    public void SacsFtcaseGivesTheLastBlockItsOwnProbabilities()
+    {
+      // Two FTCASE blocks of 2 heights x 2 periods; the reader keeps the last one.
+      string file = System.IO.Path.Combine(TestUtil.NewFolder(), "sacs.inp");
+      System.IO.File.WriteAllLines(file, new[] {
+        "FTCASE".PadRight(13) + "   0.50".PadRight(38) + "  0.0",
+        "SCWAV       " + "   5.0  10.0",
+        "SCPER    6.0" + "  0.10  0.20", "SCPER    8.0" + "  0.30  0.40",
+        "FTCASE".PadRight(13) + "   0.50".PadRight(38) + " 90.0",
+        "SCWAV       " + "   5.0  10.0",
+        "SCPER    6.0" + "  0.15  0.25", "SCPER    8.0" + "  0.35  0.45" });
+
+      WaveOccurrences w = (WaveOccurrences)Assert.Single(DfWaveOccurrences.ReadWaveProbabilitiesFromSacsFTCASE(file));
+      Assert.Equal(90, w.WaveDirInDeg);
+      Assert.Equal(new double[,] { { 0.15, 0.35 }, { 0.25, 0.45 } }, w.Probabilities);
     }
 
     static string[] Order(IComparer comparer)
