@@ -63,6 +63,17 @@ namespace Tests
     }
 
     /// <summary>
+    /// API joint checks take the chord yield stress only up to 72 ksi.
+    /// </summary>
+    [Fact]
+    public void ApiJointYieldStressIsCappedAt72Ksi()
+    {
+      CodeCheckBrace chord = new CodeCheckBrace();
+      chord.Fy = 80 * 144;
+      Assert.Equal(72.0 * 144, chord.GetYieldStressForAPIJointCheck());
+    }
+
+    /// <summary>
     /// ISO 19902 (2007) tube, N and mm: D 610, Fy 345, E 200000, KL 10000, Mz 300 kNm, Cm 0.85,
     /// flooded (no hydrostatic terms). Hand values by 13.2-8/9 (Fc), 13.2-13/14 (Fb) and the
     /// interactions 13.3-7 (compression) and 13.3-2 (tension).
