@@ -376,6 +376,7 @@ namespace com.solvetix.CapView.DB.Objects
 			outFile.WriteLine(dt.ToString() + " " + alpha.ToString() + " " + beta.ToString() + " " + dampm.ToString());
 			// When nicgc is 2, the header carries the record count; otherwise it carries nicgc-1.
 			// This mirrors ReadMacro, which stores header+1 when the value is not positive.
+			nicgcCount = initCond == null ? 0 : initCond.Count;
 			int WriteNicgcCount = nicgc==2?nicgcCount:nicgc-1;
 			int WriteNdlgcCount = ndlgc!=0?ndlgcCount:0;
 			int WriteNsdgcCount = nsdgc!=0?nsdgcCount:0;
@@ -508,6 +509,7 @@ namespace com.solvetix.CapView.DB.Objects
 			}
 			// Columns must stay at the offsets ReadMacro uses (0,5,10,... in steps of 5), or the
 			// output cannot be read back.
+			nicgcCount = initCond == null ? 0 : initCond.Count;
 			outFile.Write("{0, 4:G}",nicgc==2?nicgcCount:nicgc-1);
 			outFile.Write("{0, 5:G}",(int)igm);
 			outFile.Write("{0, 5:G}",ndlgc!=0?ndlgcCount:0);
