@@ -185,5 +185,32 @@ namespace Tests
       double[,] pp = FrmToolModeShapesXModeShapes.PHITxPHI(phi, phi);
       Assert.Equal(new double[] { 1.5, 1.5, 1.5, 5 }, new[] { pp[0, 0], pp[0, 1], pp[1, 0], pp[1, 1] });
     }
+
+    [Fact]
+    public void NodeMassCentroidIsWeightedByTranslationalMassOnly()
+    {
+      // Unit masses at x = 0 and x = 10; the second node also carries rotational mass.
+      NewProject();
+      Node("1", 0, 0, 0);
+      Node("2", 10, 0, 0);
+      SortedList masses = new SortedList();
+      masses["1"] = new Double6D(new Double3D(1, 1, 1), new Double3D());
+      masses["2"] = new Double6D(new Double3D(1, 1, 1), new Double3D(100, 100, 100));
+      UnitSystem unit = new UnitSystem((string)null);
+      MassProcess mp = new MassProcess();
+      string[,] data = mp.GetDisplayData7Columns(masses, unit);
+      Assert.StartsWith("//Centroid", data[3, 0]);
+      Assert.Equal(mp.ToDisplay(unit.FromDbLength(5.0)), data[3, 1]);
+    }
+
+    [Fact]
+    public void QualifiedWaveRecordLongerThan20000StepsIsGenerated()
+    {
+      // A Pierson-Moskowitz sea (Hs 10 ft, Tz 8 s) qualified for a 1.5 Hs wave, 10500 s at 0.5 s.
+      ArrayList comps = ScreenWaveSurface.GetPiersonMoskowitzSpectrumHeightFromHs("PM", 10, 8, 1, 20,
+        1, 15, 0.9, 0.5, 10500, 5000, 0.01, 0.99);
+      Assert.NotNull(comps);
+      Assert.NotEmpty(comps);
+    }
   }
 }
