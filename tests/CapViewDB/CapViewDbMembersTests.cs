@@ -212,5 +212,20 @@ namespace Tests
       Assert.NotNull(comps);
       Assert.NotEmpty(comps);
     }
+
+    [Fact]
+    public void LocalAxesOfAVerticalCableWithoutKNode()
+    {
+      NewProject();
+      Node("1", 0, 0, 0);
+      Node("2", 0, 0, -10);
+      DrCableElem cable = new DrCableElem();
+      cable.NodeIConnect = "1";
+      cable.NodeJAnchor = "2";
+      RotationMatrix r = cable.GetLocalAxes();
+      Assert.Equal(1, r.XVector.Z, 9);
+      Assert.Equal(1, r.YVector.Magnitude(), 9);
+      Assert.Equal(0, r.XVector.DotProduct(r.YVector), 9);
+    }
   }
 }
