@@ -94,14 +94,14 @@ namespace com.solvetix.CapView.Objects ///solvetix/xsd/FroudeKrylovWave2003/Wave
     }
 
     /// <summary>
-    /// Requires the base Entity comparison, the same type and the same Id before the field
+    /// Requires the same type, the base Entity comparison and the same Id before the field
     /// comparison.
     /// </summary>
     public override bool Equal(HasName n1)
     {
-      if (!Equals((Entity)n1))
-        return false;
       if (!(n1 is FroudeKrylovWave))
+        return false;
+      if (!Equals((Entity)n1))
         return false;
       FroudeKrylovWave fk1=(FroudeKrylovWave)n1;
 
