@@ -85,8 +85,8 @@ namespace com.solvetix.CapView.Objects
 		/// </summary>
 		public override bool Equal(HasName n1)
 		{
-			if (!Equals((Entity)n1)) return false;
 			if (!(n1 is LumpedNode)) return false;
+			if (!Equals((Entity)n1)) return false;
 			LumpedNode ln =(LumpedNode)n1;
 			if (Id != ln.Id) return false;
 			if (!Equal0(ln)) return false;
