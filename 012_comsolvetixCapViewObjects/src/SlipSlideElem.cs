@@ -46,13 +46,13 @@ namespace com.solvetix.CapView.Objects
 		}
 		public override bool Equal(HasName n1)
 		{
-			// The base Entity comparison must pass before the type, Id, Name and SlipNode are
-			// checked.
-			if (!Equals((Entity)n1))
+			// The type and then the base Entity comparison must pass before the Id, Name and
+			// SlipNode are checked.
+			if (!(n1 is SlipSlideElem))
 			{
 				return false;
 			}
-			if (!(n1 is SlipSlideElem))
+			if (!Equals((Entity)n1))
 			{
 				return false;
 			}
