@@ -61,9 +61,9 @@ namespace com.solvetix.CapView.Objects
 
 		public override bool Equal(HasName n1)
 		{
-			if (!Equals((Entity)n1))
-				return false;
 			if (!(n1 is Solid3DElem))
+				return false;
+			if (!Equals((Entity)n1))
 				return false;
 			Solid3DElem q = (Solid3DElem)n1;
 			if (Id != q.Id)
