@@ -101,17 +101,17 @@ namespace com.solvetix.CapView.Objects
         }
 
         /// <summary>
-        /// Requires the base Entity equality, the same type, the same Id and then all wind fields
+        /// Requires the same type, the base Entity equality, the same Id and then all wind fields
         /// to match.
         /// </summary>
         public override bool Equal(HasName n1)
         {
-            if (!Equals((Entity)n1))
+            if (!(n1 is WindLoadElem))
             {
                 return false;
             }
 
-            if (!(n1 is WindLoadElem))
+            if (!Equals((Entity)n1))
             {
                 return false;
             }
