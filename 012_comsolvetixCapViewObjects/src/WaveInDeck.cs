@@ -109,10 +109,10 @@ namespace com.solvetix.CapView.Objects {
 	/// objects with equal fields but different Ids are never equal.
 	/// </summary>
 	public override bool Equal(HasName n1) {
-		if (!this.Equals((Entity)n1)) {
+		if (!(n1 is WaveInDeck)) {
 			return false;
 		}
-		if (!(n1 is WaveInDeck)) {
+		if (!this.Equals((Entity)n1)) {
 			return false;
 		}
 		WaveInDeck wid = (WaveInDeck)n1;
