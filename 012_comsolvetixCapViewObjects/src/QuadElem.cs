@@ -86,10 +86,8 @@ namespace com.solvetix.CapView.Objects
         
 		public override bool Equal(HasName n1)
 		{
-            // Checks the base Entity state before the type test; a non-Entity argument makes this
-            // cast throw.
-            if (!this.Equals((Entity)n1)) return false;
 			if(!(n1 is QuadElem)) return false;
+            if (!this.Equals((Entity)n1)) return false;
 			QuadElem n = (QuadElem)n1;
 			if(this.Id != n.Id) return false;
 
