@@ -77,8 +77,8 @@ namespace com.solvetix.CapView.Objects
         /// </summary>
         public override bool Equal(HasName n1)
         {
-            if(!this.Equals((Entity)n1))return false;
             if(! (n1 is DiffractionBasedWave) ) return false;
+            if(!this.Equals((Entity)n1))return false;
             DiffractionBasedWave dbw=(DiffractionBasedWave)n1;
             if(this.Id!=dbw.Id)return false;
             if(!this.Equal0(dbw))return false;
