@@ -129,11 +129,11 @@ namespace com.solvetix.CapView.Objects
         }
 
         /// <summary>
-        /// Throws InvalidCastException if the argument is a HasName that is not an Entity.
+        /// A HasName that is not an Entity is not equal.
         /// </summary>
         public override bool Equal(HasName e)
         {
-            return Equals((Entity)e);
+            return e is Entity && Equals((Entity)e);
         }
 
         protected bool	Equal(double a, double b) {
