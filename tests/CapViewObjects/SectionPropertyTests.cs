@@ -57,5 +57,19 @@ namespace Tests
       Assert.Equal(30, wf.Ax);
       Assert.Equal(527, wf.I22, 6);
     }
+
+    [Fact]
+    public void AngleWithTheLongerLegAcrossHasTheModuliOfTheMirroredAngle()
+    {
+      // L4x6x1/2 is L6x4x1/2 mirrored: its major principal axis lies 90 degrees from the other's
+      // minor one, so the tip moduli match with the legs swapped.
+      SecAngle tall = new SecAngle(6, 4, 0.5), wide = new SecAngle(4, 6, 0.5);
+      tall.Calculate();
+      wide.Calculate();
+
+      Assert.Equal(tall.SzTip, wide.SzTip, 6);
+      Assert.Equal(tall.SwDepthTip, wide.SwFlangeTip, 6);
+      Assert.Equal(tall.SwFlangeTip, wide.SwDepthTip, 6);
+    }
   }
 }
