@@ -154,5 +154,14 @@ namespace Tests
       Assert.Equal(buoyancy / 2, NodalLoad("Buoyancy-N1").Force.Z, 6);
       Assert.Equal(buoyancy / 2, NodalLoad("Buoyancy-N2").Force.Z, 6);
     }
+
+    [Fact]
+    public void CurrentSpeedIsInterpolatedBetweenTheTwoRowsAroundTheDepth()
+    {
+      // speeds 1, 3 and 4 along X at depths 0, 10 and 20: 3.5 at depth 15
+      CurrentProfile profile = new CurrentProfile(new double[] { 0, 1, 0, 0, 1, 10, 1, 0, 0, 3, 20, 1, 0, 0, 4 }, CurrentProfile.VECTOR);
+
+      Assert.Equal(3.5, profile.GetVelocity(15).X, 9);
+    }
   }
 }
