@@ -250,5 +250,17 @@ namespace Tests
       Assert.NotNull(forces.GetForces(7));
       Assert.Null(forces.GetForces(5));
     }
+
+    [Fact]
+    public void DnvCurveGivesTheLogsOfItsStressesAndEndurance()
+    {
+      // DNV D in air, no thickness correction: the natural logs the damage sums use
+      FatigueSnCurve d = new FatigueSnCurve(FatigueSnCurve.DNVDAir);
+      double[] saLog = new double[2];
+
+      Assert.Equal(Math.Log(d.Send), d.GetLogEnduranceAndSetLogSaForThicknessCorrection(saLog, d.Thicref), 9);
+      Assert.Equal(Math.Log(d.Sa[0]), saLog[0], 9);
+      Assert.Equal(Math.Log(d.Ca[1]), d.CaLog[1], 9);
+    }
   }
 }
