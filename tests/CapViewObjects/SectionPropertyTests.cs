@@ -71,5 +71,39 @@ namespace Tests
       Assert.Equal(tall.SwDepthTip, wide.SwFlangeTip, 6);
       Assert.Equal(tall.SwFlangeTip, wide.SwDepthTip, 6);
     }
+
+    [Fact]
+    public void PlateGirderWithUnequalFlanges()
+    {
+      // Top flange 10 x 1, depth 20, web 0.5, bottom flange 6 x 2: web from 1 to 18, so the
+      // centroid is (10*0.5 + 8.5*9.5 + 12*19)/30.5 from the top; the plastic axis lies
+      // (15.25 - 10)/0.5 = 10.5 into the web, and hp is twice that.
+      SecPGU pgu = new SecPGU(10, 1, 20, 0.5, 6, 2);
+
+      Assert.Equal(313.75 / 30.5, pgu.GetCentroidDistranceFromTopForElastic(), 6);
+      Assert.Equal(21, pgu.Gethp(), 6);
+    }
+
+    [Fact]
+    public void SpanGivenByAreaOnly()
+    {
+      SecSpan span = new SecSpan { Ax = 3 };
+
+      Assert.Equal(3, span.GetSecGen().AreaAxial, 6);
+    }
+
+    [Fact]
+    public void GeneralSectionRotatedByDegreesTurnsItsModuli()
+    {
+      // A 10 x 4 rectangle turned by 90 degrees swaps its 22 and 33 moduli.
+      SecGeneral g = new SecGeneral();
+      g.SetRetangular(10, 4);
+
+      g.Rotate(90.0);
+
+      Assert.Equal(40 * 4 / 6.0, g.ElasticSecModulus22, 6);
+      Assert.Equal(40 * 10 / 6.0, g.ElasticSecModulus33, 6);
+      Assert.Equal(40 * 10 / 4.0, g.PlasticSecModulus33, 6);
+    }
   }
 }
