@@ -300,10 +300,9 @@ namespace com.solvetix.CapView.Forms
 			}
 			catch(System.Exception e)
 			{
-				// An exception skips the assignments after it, so those fields keep their
-				// defaults, and Add still stores the displacement.
+				// The exception is passed on, so Add stores no displacement.
 				MessageBox.Show("Skip bad input data: " + e.ToString(), "Bad Data");
-				// skip bad input data: default value does not change
+				throw;
 			}
 		}
 
@@ -349,7 +348,11 @@ namespace com.solvetix.CapView.Forms
 			displ.Name = loadName;
 			displ.Node = nodeName;
 			
-			SetFromScreen(displ);
+			try {
+				SetFromScreen(displ);
+			} catch (System.Exception) {
+				return;
+			}
 
 			// set load to global db
 			force.Name = loadName;
