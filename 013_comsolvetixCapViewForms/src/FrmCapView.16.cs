@@ -496,8 +496,9 @@ namespace com.solvetix.CapView.Forms
 
         private void mniAnalysisGroupSeaStar_Click(object sender, System.EventArgs e)
         {
-            new FrmPerformGroupRuns(GS.GetString(CapPropList.PROJECT_LOCATION)).ShowAt(MainParent);
-            SetPostSeaStarAnalysisAttributes();
+            FrmPerformGroupRuns frmRuns = new FrmPerformGroupRuns(GS.GetString(CapPropList.PROJECT_LOCATION));
+            frmRuns.FormClosed += (s, ev) => SetPostSeaStarAnalysisAttributes();
+            frmRuns.ShowAt(MainParent);
         }
 
         private void mniAnalysisGroupScf_Click(object sender, System.EventArgs e)
