@@ -175,6 +175,22 @@ namespace Tests
       main.Dispose();
     }
 
+    /// <summary>
+    /// Add Member, split configuration: the selected member split at half its length by a new node 7.
+    /// </summary>
+    static void SplitAtHalfByNode7(FrmCapView main)
+    {
+      MenuTestUtil.Call(main, "mniAddMember_Click", null, EventArgs.Empty);
+      FrmAddMember add = MenuTestUtil.Field<FrmAddMember>(main, "frmAdd");
+      MenuTestUtil.Field<ComboBox>(add, "cmbConfiguration").SelectedIndex = 6;
+      MenuTestUtil.Field<TextBox>(add, "txtSplitValue").Text = "0.5";
+      MenuTestUtil.Field<TextBox>(add, "txtNode").Text = "7";
+      add.Add();
+      // the dialogue keeps its configuration for the next one: back to a single member
+      MenuTestUtil.Field<ComboBox>(add, "cmbConfiguration").SelectedIndex = 0;
+      add.Close();
+    }
+
     [Fact]
     public void SplitInTheAddMemberMenuTakesAnUnusedNodeName()
     {
@@ -195,19 +211,30 @@ namespace Tests
           }
         };
         boxes.Start();
-        MenuTestUtil.Call(main, "mniAddMember_Click", null, EventArgs.Empty);
-        FrmAddMember add = MenuTestUtil.Field<FrmAddMember>(main, "frmAdd");
-        MenuTestUtil.Field<ComboBox>(add, "cmbConfiguration").SelectedIndex = 6;
-        MenuTestUtil.Field<TextBox>(add, "txtSplitValue").Text = "0.5";
-        MenuTestUtil.Field<TextBox>(add, "txtNode").Text = "7";
-        add.Add();
-        // the dialogue keeps its configuration for the next one: back to a single member
-        MenuTestUtil.Field<ComboBox>(add, "cmbConfiguration").SelectedIndex = 0;
-        add.Close();
+        SplitAtHalfByNode7(main);
       }
       Assert.DoesNotContain("Require a valid new node name.", shown);
       Assert.Equal(10, DbNode.GetNode("7").PointT.X, 9);
       Assert.Equal(7, DbGenericMember.List.Count);
+      main.Dispose();
+    }
+
+    [Fact]
+    public void SplitInTheAddMemberMenuKeepsTheJCanOnTheJSidePieceOnly()
+    {
+      // BM-1 (node 4 to 5) with a J can a tenth of its length, split at half by node 7: the
+      // piece 4-7 ends far before the can and has none, the piece 7-5 keeps it whole
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      DrGenericMember bm = (DrGenericMember)DbGenericMember.List["BM-1"];
+      double can = bm.GetMemberTrueLength() / 10;
+      bm.CanJ.Length = can;
+      DbScreen.LatestSelected.Add(bm);
+      DbScreen.LatestSelected.Add(DbNode.GetNode("4"));
+      string shown = ResultMenuTests.ClosingBoxes(() => SplitAtHalfByNode7(main));
+      Assert.Equal("", shown);
+      DrGenericMember[] pieces = DbGenericMember.List.GetValueList().Cast<DrGenericMember>().ToArray();
+      Assert.Equal(0, pieces.Single(m => m.NodeI == "4" && m.NodeJ == "7").CanJ.Length);
+      Assert.Equal(can, pieces.Single(m => m.NodeI == "7" && m.NodeJ == "5").CanJ.Length, 9);
       main.Dispose();
     }
   }
