@@ -44,6 +44,40 @@ namespace Tests
     }
 
     [Fact]
+    public void EndConnectionWindowAssignsTheTypedJEndOnly()
+    {
+      // The catalogue's end-connection window, J End Only: the J end typed as both faces with
+      // An/Ag 0.85, then BR-1 clicked (highlighted, then applied); its I end stays long face
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      xGenericMemberASCE10 br = DbScreen.DxMemberASCE10.GetOrNew("BR-1");
+      br.JMirrorToI = 0;
+      br.ConnectionI.ConnectionSide = 2;
+      try
+      {
+        FrmAssignEndConnection f = new FrmAssignEndConnection(main);
+        main.SelectedItemsInfoToAdd(f);
+        MenuTestUtil.Field<RadioButton>(f, "radJ").Checked = true;
+        MenuTestUtil.Field<CheckBox>(f, "chkMirrorJ").Checked = false;
+        MenuTestUtil.Field<ComboBox>(f, "cmbConnSideI").SelectedIndex = 1;
+        MenuTestUtil.Field<ComboBox>(f, "cmbConnSideJ").SelectedIndex = 3;
+        MenuTestUtil.Field<TextBox>(f, "txtAn2AgJ").Text = "0.85";
+        DrGenericMember member = (DrGenericMember)DbGenericMember.List["BR-1"];
+        f.ProcessHighlighted(member);
+        f.ProcessApply(member);
+        f.Close();
+        xGenericMemberASCE10 done = DbScreen.DxMemberASCE10.GetxGenericMemberASCE10("BR-1");
+        Assert.Equal(2, done.ConnectionI.ConnectionSide);
+        Assert.Equal(3, done.ConnectionJ.ConnectionSide);
+        Assert.Equal(0.85, done.ConnectionJ.An2Ag, 9);
+      }
+      finally
+      {
+        DbScreen.DxMemberASCE10.List.Remove("BR-1");
+      }
+      main.Dispose();
+    }
+
+    [Fact]
     public void JointOverrideMenuAddsANewJointRecordWithItsDefaults()
     {
       FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
