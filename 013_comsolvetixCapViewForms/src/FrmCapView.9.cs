@@ -568,7 +568,7 @@ namespace com.solvetix.CapView.Forms
             // drawing area and is always consumed.
             if (keyData == (Keys.MButton | Keys.Back | Keys.Shift))
             {
-                if (MouseCurrentLocation.X > 0 || MouseCurrentLocation.Y > 0 || MouseCurrentLocation.X < picMain.Width || MouseCurrentLocation.Y < picMain.Height)
+                if (MouseCurrentLocation.X > 0 && MouseCurrentLocation.Y > 0 && MouseCurrentLocation.X < picMain.Width && MouseCurrentLocation.Y < picMain.Height)
                 {
                     DbScreen.MoveViewTo(MouseCurrentLocation.X, MouseCurrentLocation.Y, DbScreen.DxDraw1);
                 }
