@@ -7,6 +7,7 @@ using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Forms;
 using com.solvetix.CapView.Objects;
 using com.solvetix.Objects;
+using com.solvetix.CapView.Util;
 using Xunit;
 
 namespace Tests
@@ -162,6 +163,31 @@ namespace Tests
       Double3D[] py = SoilGenerate(main, new[] { 0, 30.0 });
       Assert.Equal(0.1241477, py[8].X, 6);
       Assert.Equal(352.22, py[8].Y, 2);
+      main.Dispose();
+    }
+
+    [Fact]
+    public void DampingComputesFromBothPeriodsAfterTheFourthControlTypeWasTried()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      // the load case's 5 % at the periods 2 s (fundamental) and 0.2 s (highest mode)
+      DfEditMacro macro = new DfEditMacro();
+      macro.Read(LoadCaseUtil.GetLoadCaseFullName());
+      macro.DampingRatioInPercent = 5;
+      macro.DampingRatioLongPeriod = 2;
+      macro.DampingRatioShortPeriod = 0.2;
+      macro.Write();
+      MenuTestUtil.Call(main, "mniDamping_Click", null, EventArgs.Empty);
+      FrmParametersDamping damping = Application.OpenForms.OfType<FrmParametersDamping>().Single();
+      ComboBox type = MenuTestUtil.Field<ComboBox>(damping, "cmbControlType");
+      type.SelectedIndex = 3;
+      type.SelectedIndex = 0;
+      string shown = ResultMenuTests.ClosingBoxes(() => MenuTestUtil.Field<Button>(damping, "btnCompute").PerformClick());
+      Assert.Equal("", shown);
+      // w1 = pi, w2 = 10 pi: b = 2 0.05 / (11 pi), a = 2 w1 (0.05 - b w1 / 2) = 2 pi 0.05 10 / 11
+      Assert.Equal(0.1 / (11 * Math.PI), double.Parse(MenuTestUtil.Field<TextBox>(damping, "txtStiffnessDamping").Text), 6);
+      Assert.Equal(Math.PI / 11 * 10 * 0.1, double.Parse(MenuTestUtil.Field<TextBox>(damping, "txtMassDamping").Text), 5);
+      damping.Dispose();
       main.Dispose();
     }
   }
