@@ -306,5 +306,19 @@ namespace Tests
       Assert.Equal(-100, endJ("COL-3")[0] + endJ("BM-2")[2], 4);
       main.Dispose();
     }
+
+    [Fact]
+    public void MultipleRunsKeepsTheLoadCaseTheUserUncheckedWhenTheWindowIsResized()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      MenuTestUtil.Call(main, "mniMultipleRuns_Click", null, EventArgs.Empty);
+      FrmPerformMultipleRuns runs = Application.OpenForms.OfType<FrmPerformMultipleRuns>().Single();
+      // the Frame's one load case, Static.lcd, preselected; the user leaves it out
+      MenuTestUtil.Field<CheckBox[]>(runs, "loadCaseChks").Single().Checked = false;
+      runs.Width += 40;
+      Assert.False(MenuTestUtil.Field<CheckBox[]>(runs, "loadCaseChks").Single().Checked);
+      runs.Dispose();
+      main.Dispose();
+    }
   }
 }
