@@ -268,7 +268,7 @@ namespace com.solvetix.SpecialFiles
 				}
 			}
 
-			if (Path != null && path.Equals(Path))
+			if (path == Path)
 			{
 				saveLoadStep = loadStep;
 				saveDataList = result;
@@ -379,7 +379,7 @@ namespace com.solvetix.SpecialFiles
 				}
 			}
 
-			if (Path != null && path.Equals(Path))
+			if (path == Path)
 			{
 				saveWorstLoadStepBegin =  lsBegin;
 				saveWorstLoadStepEnd = lsEnd;

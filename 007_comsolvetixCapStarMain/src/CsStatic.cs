@@ -710,9 +710,9 @@ namespace com.solvetix.CapStar.Main
                                         rv5 = -dstep[5];
 									
 									// This loop runs over the equations 0 to neq-1. It keeps the
-									// equation whose ratio gives the
-									// smallest magnitude, so no entry overshoots the target; the
-									// 1.0e10 start value stands when every ra entry is zero.
+									// equation whose ratio gives the smallest magnitude, so no
+									// entry overshoots the target; the 1.0e10 start value stands
+									// when every ra entry is zero.
 									for (int i = 0; i < neq; i++)  
 									{
 										if (ra[i] != 0)

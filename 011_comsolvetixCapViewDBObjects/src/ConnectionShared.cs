@@ -231,9 +231,6 @@ namespace com.solvetix.CapView.DB.Objects
 					}
 					rows.Add(row);
 				}
-				// The reader is closed here on success; after an exception it is closed in the
-				// finally block so the shared connection is not left with an open reader.
-				reader.Close();
 			}
 			catch(System.Exception ex)
 			{
@@ -241,7 +238,9 @@ namespace com.solvetix.CapView.DB.Objects
 			}
 			finally
 			{
-				if (reader != null && !reader.IsClosed)
+				// Closed on success and after an exception alike, so the shared connection is not
+				// left with an open reader.
+				if (reader != null)
 					reader.Close();
 			}
 

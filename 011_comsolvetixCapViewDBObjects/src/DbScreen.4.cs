@@ -201,9 +201,9 @@ namespace com.solvetix.CapView.DB.Objects
                 if (drawGraphic)
                 {
                     if (final == 1)
-                        ((IDraw)en).DrawHighlighted(dx != null ? dx.VP.SE : DxDraw1.VP.SE, MainPic.Image, g, HighlightedColor);
+                        ((IDraw)en).DrawHighlighted((dx ?? DxDraw1).VP.SE, MainPic.Image, g, HighlightedColor);
                     else
-                        ((IDraw)en).Draw(dx != null ? dx.VP.SE : DxDraw1.VP.SE, MainPic.Image, g, HighlightedColor);
+                        ((IDraw)en).Draw((dx ?? DxDraw1).VP.SE, MainPic.Image, g, HighlightedColor);
                 }
                 else
                     dx.DrawOnly((IDraw)en);

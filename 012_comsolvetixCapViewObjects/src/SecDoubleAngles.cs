@@ -12,8 +12,6 @@ namespace com.solvetix.CapView.Objects
 		public new const int SubType = 17;
 		public const string TypeLabel = "DAngles";
 
-		private double CentroidDistanceToTopEdge = 0;
-		private double CachedD = double.NaN, CachedBf = double.NaN, CachedTw = double.NaN, CachedTf = double.NaN;
 
 		public SecDoubleAngles()
 		{
@@ -149,17 +147,12 @@ namespace com.solvetix.CapView.Objects
 		}
 
 		/// <summary>
-		/// This is cached, and recomputed whenever any dimension differs from the ones it was
-		/// computed with.
+		/// Computed from the current dimensions.
 		/// </summary>
 		public double GetCentroidDistanceToTopEdge(){
-			if (CachedD != D || CachedBf != Bf || CachedTw != Tw || CachedTf != Tf){
-				CachedD = D; CachedBf = Bf; CachedTw = Tw; CachedTf = Tf;
-				double area1 = FlangeThickness * (TopTotalFlangeWidth - WebTotalWidth);
-				double area2 = WebThicknessDouble * Depth;
-				CentroidDistanceToTopEdge = (area1 * FlangeThickness/2.0 + area2 * Depth/2.0) / (area1 + area2);
-			}
-			return CentroidDistanceToTopEdge;
+			double area1 = FlangeThickness * (TopTotalFlangeWidth - WebTotalWidth);
+			double area2 = WebThicknessDouble * Depth;
+			return (area1 * FlangeThickness/2.0 + area2 * Depth/2.0) / (area1 + area2);
 		}
 
 		public override double GetShearCenterToCentroidInLocalX(){

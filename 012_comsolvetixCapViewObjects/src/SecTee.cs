@@ -213,21 +213,12 @@ namespace com.solvetix.CapView.Objects
 
         public double GetCentroidDistanceToTopEdge()
         {
-            // The cached value is recomputed whenever any dimension differs from the ones it was
-            // computed with.
-            if (CachedD != D || CachedBf != Bf || CachedTw != Tw || CachedTf != Tf)
-            {
-                CachedD = D; CachedBf = Bf; CachedTw = Tw; CachedTf = Tf;
-                // The flange part excludes the web width, so the web is taken over the full depth
-                // and no area is counted twice.
-                double a1 = FlangeThickness * (TopFlangeWidth - WebThickness);
-                double a2 = WebThickness * Depth;
-                CentroidDistanceToTopEdge = ((a1 * FlangeThickness / 2 + a2 * Depth / 2) / (a1 + a2));
-            }
-            return CentroidDistanceToTopEdge;
+            // Computed from the current dimensions. The flange part excludes the web width, so
+            // the web is taken over the full depth and no area is counted twice.
+            double a1 = FlangeThickness * (TopFlangeWidth - WebThickness);
+            double a2 = WebThickness * Depth;
+            return ((a1 * FlangeThickness / 2 + a2 * Depth / 2) / (a1 + a2));
         }
-        private double CentroidDistanceToTopEdge = 0;
-        private double CachedD = double.NaN, CachedBf = double.NaN, CachedTw = double.NaN, CachedTf = double.NaN;
 
         public override double GetShearCenterToCentroidInLocalX()
         {

@@ -654,8 +654,7 @@ namespace com.solvetix.CapView.Forms
             ArrayList planViewInformation = (ArrayList)viewArrangementList.GetByIndex(0);
             Double3D orientation = (Double3D)planViewInformation[0];
 
-            double deg = orientation.Z / Math.PI * 180;
-            SetInViewWithZRotation(DbScreen.DxDraw1, (float)(deg * Math.PI / 180));
+            SetInViewWithZRotation(DbScreen.DxDraw1, (float)orientation.Z);
 
             // orientation.X and Y are indexes of the selected members, used here to pick each
             // member's leg-member list.

@@ -138,7 +138,6 @@ namespace com.solvetix.CapView.CodeCheck
             double efl = YoungsModulus / FL;
             double eflefl = efl * efl;
             double jshjsh = jsh * jsh;
-            double jg = jshjsh * eflefl;
             double p = 1.95 * rt * efl;
             // This form stays finite when J = 0.
             double q = System.Math.Sqrt(jsh + System.Math.Sqrt(jshjsh + 6.76 / eflefl));
