@@ -174,7 +174,7 @@ namespace com.solvetix.CapView.CodeCheck
 
         /// <summary>
         /// Both branches classify with case 15; only the reported case number changes to 16 when
-        /// that class exceeds the case-16 limit.
+        /// hc/tw exceeds the case-16 limit.
         /// </summary>
         public Int2D GetClassifcationTable4d1bWebFlexure(
             double eoFy2)
@@ -183,7 +183,7 @@ namespace com.solvetix.CapView.CodeCheck
             double x2 = Aisc14P16B.GetSecClassificationForCase15(eoFy2, x1);
             double x3 = this.GetTableB4d1b_hotw();
             double x4 = this.GetTableB4d1bCase16LamdaP(eoFy2);
-            if (x2 > x4)
+            if (x3 > x4 * eoFy2)
             {
                 return new Int2D(Aisc14P16B.GetSecClassificationForCase15(eoFy2, x1), 16);
             }
