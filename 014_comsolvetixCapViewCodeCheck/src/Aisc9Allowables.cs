@@ -387,9 +387,9 @@ namespace com.solvetix.CapView.CodeCheck
                 }
             }
 
-            // This test compares Lb with Lc1 alone, not with the governing Lc. It lets a member
-            // keep 0.6Fy when only the Lc2 limit is exceeded.
-            if (LbInFt <= Lc1 && d <= 2)
+            // This test compares Lb with the governing Lc, so a member longer than either limit
+            // goes on to the lateral-torsional buckling checks.
+            if (LbInFt <= LcInFt && d <= 2)
             {
                 SetFbxBasic();
                 return true;
@@ -437,11 +437,13 @@ namespace com.solvetix.CapView.CodeCheck
         public void SetFbxNonSlenderLongerUnderCompression(double depth, double Af, bool isChannel)
         {
             double fbxKsi;
-            // For channels, F1-8 is taken alone: it is neither clamped to 0.6Fy nor compared with
+            // For channels, F1-8 is taken alone: it is clamped to 0.6Fy but not compared with
             // F1-6 or F1-7.
             if (isChannel)
             {
                 fbxKsi = 12000 * Cb / LbInFt / depth * Af;
+                if (fbxKsi > 0.6 * FyKsi)
+                    fbxKsi = 0.6 * FyKsi;
                 FbxKsi = fbxKsi;
                 FbxEqn = "F1-8";
                 return;
@@ -689,7 +691,7 @@ namespace com.solvetix.CapView.CodeCheck
             DoubleString result = new DoubleString();
             // The formula reads Cv from the most recent GetFvF4 call, so it must run after that
             // call for the same element.
-            double j = (Cv * (1.0 - Cv) / 1.15 / Math.Sqrt(1.0 + aoh * aoh)) / 2.89;
+            double j = (Cv + (1.0 - Cv) / 1.15 / Math.Sqrt(1.0 + aoh * aoh)) / 2.89;
             double j2 = 0.013;
             if (j <= 0.4)
                 j2 = j * FyKsi;
