@@ -30,8 +30,7 @@ namespace com.solvetix.CapView.CodeCheck
         }
 
         /// <summary>
-        /// IRSpecial, IRSpecialComment and faFt are not reset here, so a flag set by an earlier
-        /// check on the same object carries over into GetMax.
+        /// faFt is not reset here; it is not used by GetMax.
         /// </summary>
         public void Intialize()
         {
@@ -39,6 +38,8 @@ namespace com.solvetix.CapView.CodeCheck
             IR1d2 = 0.0;
             IR1d3 = 0.0;
             IR2d1 = 0.0;
+            IRSpecial = 0.0;
+            IRSpecialComment = "";
             IRfvx = 0.0;
             IRfvy = 0.0;
             fbxFbx = 0.0;
