@@ -123,8 +123,8 @@ namespace com.solvetix.CapView.CodeCheck
 
         public bool SetFvF4G3(Aisc9Allowables allowables)
         {
-            // Each ratio is halved before the shear checks.
-            double b5d1 = GetB5d1htw() / 2;
+            // The flange ratio is halved before the shear checks.
+            double b5d1 = GetB5d1htw();
             allowables.SetFvy(b5d1);
             b5d1 = GetB5d1btf() / 2;
             allowables.SetFvx(b5d1);
