@@ -115,11 +115,13 @@ namespace com.solvetix.CapView.CodeCheck
                 double Fb = 0.6 * fyKsi;
                 double axialSressAbs = system.Math.Abs(axialStress);
                 int flexureWebCompactType = 0;
+                int previousWebCompactType = 0;
                 // The web class depends on Fb, and Fb depends on the class. Starting from 0.6Fy,
-                // this repeats until the class no longer changes.
+                // this repeats until the class no longer changes or returns to the one before.
                 memCC.ScWebFlexure = GetClassifcation4WebFlexure(fyKsi, Fb, axialSressAbs); // can be slender
-                while (flexureWebCompactType != memCC.ScWebFlexure.X)
+                while (flexureWebCompactType != memCC.ScWebFlexure.X && memCC.ScWebFlexure.X != previousWebCompactType)
                 {
+                    previousWebCompactType = flexureWebCompactType;
                     flexureWebCompactType = memCC.ScWebFlexure.X;
                     SetFbxF1(allowables, flexureFlangeCompactType, flexureWebCompactType, (axialStress > 0));
                     SetFbyF2(allowables, flexureFlangeCompactType, flexureWebCompactType);
@@ -210,8 +212,18 @@ namespace com.solvetix.CapView.CodeCheck
                 }
 
             }
-            double kc = GetKc(),btfInIn= GetB5d1btf(),
+            double kc = IsBuiltupSec() ? GetKc() : 1.0,btfInIn= GetB5d1btf(),
                 fyOkcKsi = allowables.FyKsi / kc, sqrt_Fy_F = system.Math.Sqrt(fyOkcKsi);
+            if (!IsBuiltupSec())
+            {
+                if (btfInIn > (176 / sqrt_Fy_F))
+                    allowables.Qs = 20000 / fyOkcKsi / (btfInIn * btfInIn);
+                else if (btfInIn > (95 / sqrt_Fy_F))
+                    allowables.Qs = 1.415 - 0.00437 * btfInIn * sqrt_Fy_F;
+                else
+                    allowables.Qs = 1.0;
+                return true;
+            }
             if (btfInIn > (195 / sqrt_Fy_F))
                 allowables.Qs = 26200 / fyOkcKsi / (btfInIn * btfInIn);
             else if (btfInIn > (95 / sqrt_Fy_F))
