@@ -137,13 +137,16 @@ namespace com.solvetix.CapView.CodeCheck
                 double fb = 0.6 * fy;
                 double fa = Math.Abs(axialStress);
                 int wComType = 0;
+                int seenTypes = 0;
                 memCC.ScWebFlexure = GetClassifcation4WebFlexure(fy, fb, fa);
 
-                // Termination depends on the class settling. If Fb makes the class flip back and
-                // forth between two values, this loop never ends.
-                while (wComType != memCC.ScWebFlexure.X)
+                // Termination depends on the class settling. If Fb makes the class return to a
+                // class already tried, the loop stops.
+                while (wComType != memCC.ScWebFlexure.X
+                    && (seenTypes & (1 << memCC.ScWebFlexure.X)) == 0)
                 {
                     wComType = memCC.ScWebFlexure.X;
+                    seenTypes |= 1 << wComType;
                     SetFbxF1(allowables, fComType, wComType, axialStress > 0);
                     SetFbyF2(allowables, fComType, wComType);
                     // The next classification uses the Fbx produced by this pass.
@@ -226,12 +229,28 @@ namespace com.solvetix.CapView.CodeCheck
                 }
             }
 
-            double kc = GetKc();
+            bool isBuilt = IsBuiltupSec();
+            double kc = isBuilt ? GetKc() : 1.0;
             double b5d1btf = GetB5d1btf();
             double kcFy = allowables.FyKsi / kc;
             double sqrtKcFy = Math.Sqrt(kcFy);
 
-            if (b5d1btf > 195 / sqrtKcFy)
+            if (!isBuilt)
+            {
+                if (b5d1btf > 176 / sqrtKcFy)
+                {
+                    allowables.Qs = 20000 / kcFy / b5d1btf / b5d1btf;
+                }
+                else if (b5d1btf > 95 / sqrtKcFy)
+                {
+                    allowables.Qs = 1.415 - 0.00437 * b5d1btf * sqrtKcFy;
+                }
+                else
+                {
+                    allowables.Qs = 1.0;
+                }
+            }
+            else if (b5d1btf > 195 / sqrtKcFy)
             {
                 allowables.Qs = 26200 / kcFy / b5d1btf / b5d1btf;
             }
