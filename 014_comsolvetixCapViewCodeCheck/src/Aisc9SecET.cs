@@ -135,12 +135,21 @@ namespace com.solvetix.CapView.CodeCheck
                 // units.
                 double fa = Math.Abs(axialStress);
                 int wComType = 0;
+                int prevComType = 0;
                 memCC.ScWebFlexure = GetClassifcation4WebFlexure(fy, fb, fa);
+                Int2D lastWeb = memCC.ScWebFlexure;
 
-                // Iterates to a stable web class. As with the channel, a class that flips back and
-                // forth keeps the loop running.
+                // Iterates to a stable web class. A class that flips back and forth settles on the
+                // less compact of the two.
                 while (wComType != memCC.ScWebFlexure.X)
                 {
+                    if (memCC.ScWebFlexure.X == prevComType && wComType > prevComType)
+                    {
+                        memCC.ScWebFlexure = lastWeb;
+                        break;
+                    }
+                    prevComType = wComType;
+                    lastWeb = memCC.ScWebFlexure;
                     wComType = memCC.ScWebFlexure.X;
                     SetFbxF1(allowables, fComType, wComType, axialStress > 0);
                     SetFbyF2(allowables, fComType, wComType);
