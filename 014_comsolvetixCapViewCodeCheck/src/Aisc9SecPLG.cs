@@ -186,8 +186,8 @@ namespace com.solvetix.CapView.CodeCheck
         {
             double htw = GetB5d1htw();
             allowables.SetFvy(htw);
-            // The cached half-flange ratio is halved again for the shear input.
-            double btf = GetB5d1btf()/2; // for welded, using the brace to brace of web and flange
+            // The cached half-flange ratio is used directly for the shear input.
+            double btf = GetB5d1btf(); // for welded, using the brace to brace of web and flange
             allowables.SetFvx(btf);
             return true;
         }
