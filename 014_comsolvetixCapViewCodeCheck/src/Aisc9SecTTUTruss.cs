@@ -126,11 +126,21 @@ namespace com.solvetix.CapView.CodeCheck
                 double fbyF1 = 0.6 * fy;
                 double faKsi = Math.Abs(axialStress);
                 int memWebFBXType = 0;
+                int prevWebFBXType = -1;
+                Int2D usedWebFlexure = null;
                 memCC.ScWebFlexure = GetClassifcation4WebFlexure(fy, fbyF1, faKsi);
-                // The loop ends only when two passes in a row give the same web class. A start
-                // value of 0 forces the first pass.
+                // The loop ends when two passes in a row give the same web class, or when the class
+                // returns to the one before last, keeping the class the allowables were set with.
+                // A start value of 0 forces the first pass.
                 while (memWebFBXType != memCC.ScWebFlexure.X)
                 {
+                    if (memCC.ScWebFlexure.X == prevWebFBXType)
+                    {
+                        memCC.ScWebFlexure = usedWebFlexure;
+                        break;
+                    }
+                    prevWebFBXType = memWebFBXType;
+                    usedWebFlexure = memCC.ScWebFlexure;
                     memWebFBXType = memCC.ScWebFlexure.X;
                     SetFbxF1(allowables, flangeType, memWebFBXType, axialStress > 0);
                     SetFbyF2(allowables, flangeType, memWebFBXType);
