@@ -80,7 +80,7 @@ namespace com.solvetix.CapView.CodeCheck
 
             if (axialStress < 0)
             {
-                if (memCC.ScFlangeFlexure.X > 2) SetQs(allowables);
+                if (memCC.ScFlangeFlexure.X > 2 || memCC.ScWebFlexure.X > 2) SetQs(allowables);
                 if (memCC.ScWebFlexure.X > 2) SetQa(allowables, axialStress);
 
                 if (allowables.Qs < 1 || allowables.Qa < 1)
