@@ -551,6 +551,7 @@ namespace com.solvetix.CapView.CodeCheck {
 
                 // note that according to i-th signal, then move stress
                 FatigueSnCurve curve = (FatigueSnCurve)snFile.Curves[scfRaw.SnCurve - 1];
+                Array.Clear(fatLife250, 0, fatLife250.Length);
                 GetFatigueLifeSingleSep(fatLife250, fatStresses, scaleHis, scfConvList,
                                         envelopeMemberForcesList, maxCurveLength,
                                         sat, hotsig, secondsInYear, scfRaw, curve,
@@ -701,6 +702,7 @@ namespace com.solvetix.CapView.CodeCheck {
 
                 // note that according to i-th signal, then move stress
                 FatigueSnCurve curve = (FatigueSnCurve)snFile.Curves[scfRaw.SnCurve - 1];
+                Array.Clear(fatLife250, 0, fatLife250.Length);
                 try {
                     GetFatigueLifeSingleSep(fatLife250, fatStresses, forceScaleFactor,
                                             scfList,
