@@ -252,10 +252,11 @@ namespace com.solvetix.CapView.CodeCheck
                     foreach (ScfMem scfMem in scfMemList) 
                     {
                         CodeCheckBrace brace = joint.GetBrace(scfMem.nelemId);
-                        // Braces without a fatigue check write no record, which would shift the
-                        // offsets of all later records at that step.
+                        // Braces without a fatigue check write the input SCF as a placeholder
+                        // record, so the offsets of all later records at that step stay aligned.
                         if (brace.FatigueCheck == 0) 
                         {
+                            scfMem.Scf.Write(tvScfBW);
                             continue;
                         }
                         joint.SetJointClassification(brace, 2, forces, as0, hp, sm, false, true);
