@@ -385,10 +385,10 @@ namespace com.solvetix.CapView.CodeCheck
                     float[] forces = CapFlowC.GetFatigueMemForces(AXIF1, AXIF2, AXIF3, IPB1, IPB2, IPB3, OPB1, OPB2, OPB3, TORS1, TORS2, TORS3, six);
                     for (int kk = 0; kk < 6; kk++)
                     {
-                        // The scale history factor goes into forces here, yet the stress-range
-                        // file header says it is not included. GetFatigueLife also gets Scalehis
+                        // The scale history factor is not applied here, as the stress-range
+                        // file header says. GetFatigueLife gets Scalehis
                         // separately.
-                        FAt[kk, six] = (float) (forces[kk] * cfInp.Scalehis);
+                        FAt[kk, six] = (float) forces[kk];
                     }
                 }
 
