@@ -123,11 +123,12 @@ namespace com.solvetix.CapView.CodeCheck
                 PB = -PB;
             }
             PB -= pressure;
+            CalculateBracePunchingShear();
         }
 
         /// <summary>
-        /// Unlike the overload with pressure, this one keeps the force signs and also refreshes
-        /// punching shear.
+        /// Unlike the overload with pressure, this one keeps the force signs. Like it, this one
+        /// also refreshes punching shear.
         /// </summary>
         public void SetBraceForces(double pb, double mipb, double mopb)
         {
