@@ -135,6 +135,8 @@ namespace com.solvetix.CapView.CodeCheck
 				QuB451= 1.5 * beta1;
 				if (beta1*1.5 > QuIPB) QuIPB= QuB451;
 				if (beta1*1.5 > QuOPB) QuOPB= QuB451;
+				if (beta1*1.5 > QuIPB1) QuIPB1= QuB451;
+				if (beta1*1.5 > QuOPB1) QuOPB1= QuB451;
 			}
 			MaIP= QuIPB*QfM* MaFactor;
 			MaOP= QuOPB*QfM* MaFactor;
