@@ -67,7 +67,11 @@ namespace com.solvetix.CapView.CodeCheck
 			}
 			for(int i=0; i<SafetyFactors.Count; i++)
 			{
-				// Compares by index in sorted key order, and checks only the values, not the keys.
+				// Compares by index in sorted key order, and checks both the keys and the values.
+				if(!object.Equals(SafetyFactors.GetKey(i), sfFile.SafetyFactors.GetKey(i)))
+				{
+					return false;
+				}
 				if(!ObjectUtil.EqualUnderDisplay((float)SafetyFactors.GetByIndex(i), (float)sfFile.SafetyFactors.GetByIndex(i)))
 				{
 					return false;
