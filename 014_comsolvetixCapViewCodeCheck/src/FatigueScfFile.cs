@@ -317,7 +317,7 @@ namespace com.solvetix.CapView.CodeCheck
 			{
 				scfMem.End = 'I';
 			}
-			else if (scfMem.JointName.EndsWith(mem.NodeJ))
+			else if (scfMem.JointName.Equals(mem.NodeJ))
 			{
 				scfMem.End = 'J';
 			}
