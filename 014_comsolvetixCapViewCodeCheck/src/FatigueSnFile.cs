@@ -109,6 +109,7 @@ namespace com.solvetix.CapView.CodeCheck
 					throw new Exception("ERROR: The number of SN curves shall be greater 0.");
 				}
 
+				ArrayList readCurves = new ArrayList();
 				for (int curveI = 0; curveI < curveNumber; curveI++)
 				{
 					FatigueSnCurve snCurve = new FatigueSnCurve();
@@ -170,8 +171,10 @@ namespace com.solvetix.CapView.CodeCheck
 						}
 					}
 							
-					Curves.Add(snCurve);
+					readCurves.Add(snCurve);
 				}
+				Curves.Clear();
+				Curves.AddRange(readCurves);
 				readOK = true;
 			}
 			catch (Exception errorSolveTix)
