@@ -120,7 +120,7 @@ namespace com.solvetix.CapView.CodeCheck
 
 							memberResult.IR				= double.Parse(dataString[1]);
 							memberResult.CaseName		= dataString[4];
-							memberResult.EquationType	= dataString[5];
+							memberResult.EquationType	= dataString.Length > 5 ? dataString[5] : "";
 
 							// A duplicate member name, or any row that fails to parse, is dropped
 							// by the inner catch, so the first valid row for a name is kept.
