@@ -59,9 +59,8 @@ namespace com.solvetix.CapView.CodeCheck
 		private bool isDataGodd() {
 			try {
 				string memberName = GetSectionName();
-				// The name is at least the joined "-", so a length under 3 means the member or the
-				// joint text is still empty.
-				if (memberName == null || memberName.Length < 3) {
+				// Both the member and the joint text must be filled in before the name is usable.
+				if (memberName == null || cmbMember.Text.Trim().Length == 0 || cmbNode.Text.Trim().Length == 0) {
 					throw new Exception("A valid member section name is not provided.");
 				}
 
@@ -76,11 +75,16 @@ namespace com.solvetix.CapView.CodeCheck
 		}
 
 		/// <summary>
-		/// Unlike Add, this skips the duplicate and member checks, so a replaced row can repeat an
-		/// existing key or name an end with no fatigue flag.
+		/// Unlike Add, this skips the member check, so a replaced row can name an end with no
+		/// fatigue flag.
 		/// </summary>
 		protected override void Replace(int index) {
 			if (!isDataGodd()) {
+				return;
+			}
+			string newName = GetSectionName();
+			if (!newName.Equals(lvwData.Items[index].SubItems[0].Text) && Exists(newName)) {
+				MessageUtil.BadData("Cannot add a member section that have already defined.");
 				return;
 			}
 			lvwData.Items.RemoveAt(index);
@@ -221,8 +225,9 @@ namespace com.solvetix.CapView.CodeCheck
 			if (FatSfFile.SafetyFactors.Count != lvwData.Items.Count) {
 				return true;
 			}
-			// Throws if the default box does not hold a number.
-			if (!ObjectUtil.EqualUnderDisplay(FatSfFile.DefaultValue, Single.Parse(txtDefault.Text))) {
+			// A default box that does not hold a number counts as a change.
+			float typedDefault;
+			if (!Single.TryParse(txtDefault.Text, out typedDefault) || !ObjectUtil.EqualUnderDisplay(FatSfFile.DefaultValue, typedDefault)) {
 				return true;
 			}
 
@@ -245,6 +250,9 @@ namespace com.solvetix.CapView.CodeCheck
 				// dialog open.
 				DialogResult res = MessageUtil.ConfirmationCancel("Do you want to save the changes?");
 				if (DialogResult.Yes.Equals(res)) {
+					if (!IsDefaultGood()) {
+						return;
+					}
 					UpdateData();
 				} else if (DialogResult.No.Equals(res)) {
 					// continue
@@ -257,9 +265,21 @@ namespace com.solvetix.CapView.CodeCheck
 
 		protected override void Done() {
 			if (IsDataChanged()) {
+				if (!IsDefaultGood()) {
+					return;
+				}
 				UpdateData();
 			}
 			base.Done();
+		}
+
+		private bool IsDefaultGood() {
+			float value;
+			if (Single.TryParse(txtDefault.Text, out value)) {
+				return true;
+			}
+			MessageUtil.BadData("The default value is not a valid number.");
+			return false;
 		}
 
 		private void pnlAdd_Paint(object sender, PaintEventArgs e) {
@@ -284,7 +304,10 @@ namespace com.solvetix.CapView.CodeCheck
 			string text = cmbMember.Text + "-" + cmbNode.Text;
 			// With no row for this member end, the default value is offered as the starting safety
 			// factor.
-			float sfValue = Single.Parse(txtDefault.Text);
+			float sfValue;
+			if (!Single.TryParse(txtDefault.Text, out sfValue)) {
+				sfValue = FatSfFile.DefaultValue;
+			}
 			foreach (ListViewItem item in lvwData.Items) {
 				if (text.Equals(item.SubItems[0].Text)) {
 					sfValue = Single.Parse(item.SubItems[1].Text);
