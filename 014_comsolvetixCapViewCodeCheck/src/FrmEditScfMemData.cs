@@ -18,7 +18,8 @@ namespace com.solvetix.CapView.CodeCheck
 
 	/// <summary>
 	/// Edits the SCF rows of fatigue-checked member ends in a list view. The list view is the
-	/// working copy, and ScfList is changed only by UpdateData on Done or on a confirmed Cancel.
+	/// working copy, and ScfList is changed by UpdateData on Done, on a confirmed Cancel, or before
+	/// the SCF calculation form opens.
 	/// </summary>
 	public class FrmEditScfMemData : FrmEditList
 	{
@@ -138,8 +139,8 @@ namespace com.solvetix.CapView.CodeCheck
             {
                 String nameM = GetSectionName();
                 // The name needs at least 3 characters, e.g. "a-b". Empty member or node text
-                // gives "-" or "a-", which are rejected.
-                if ((null == nameM) || (nameM.Length < 3))
+                // is rejected.
+                if ((null == nameM) || (nameM.Length < 3) || (this.cmbNode.Text.Trim().Length == 0))
                 {
                     throw new System.Exception("A valid member section name is not provided.");
                 }
@@ -476,6 +477,10 @@ namespace com.solvetix.CapView.CodeCheck
         /// <returns>true if data have been changed.</returns>
 		private bool IsDataChanged()
         {
+            if (this.ScfList == null)
+            {
+                return false;
+            }
             if (this.ScfList.Count != this.lvwData.Items.Count)
             {
                 return true;
@@ -653,11 +658,20 @@ namespace com.solvetix.CapView.CodeCheck
 			}
 			else
 			{
+				if (this.IsDataChanged())
+				{
+					UpdateData();
+				}
 				FrmScfCalculation fsc = new FrmScfCalculation(this, DbScreen.LoadCaseEditMacro, BaseLoadStep, ScfList);
+				// fsc.Show is not modal, so the grid is refreshed when the calculation form closes.
+				fsc.FormClosed += delegate
+				{
+					if (!this.IsDisposed)
+					{
+						RepopulateData();
+					}
+				};
 				fsc.Show();
-				// fsc.Show is not modal, so this refresh runs right away, before the user acts in
-				// the calculation form.
-				RepopulateData();
 			}
 		}
 
