@@ -82,6 +82,7 @@ namespace com.solvetix.CapView.CodeCheck
 
         protected override void Add()
         {
+            this.testData();
             DoubleArray daData = this.GetDataDoubleArray();
             double v1 = Double.Parse(this.txtSa.Text);
 
