@@ -175,7 +175,7 @@ namespace com.solvetix.CapView.CodeCheck
 					// are stored as percentages. For example, a PaK1 of 2000 with PercentKBrace2 =
 					// 40 displays 2000 * 40 / 100 = 800, converted to display force.
 					this.txtPaK1.Text = FrmIndividualCodeCheck.ToDisplayString(Unit.FromDbForce(strengthJoint.PaK1 * brace.JTP1.PercentKBrace2 / 100.0));
-					this.txtPaK2.Text = FrmIndividualCodeCheck.ToDisplayString(Unit.FromDbForce(strengthJoint.PaK1 * brace.JTP1.PercentKBrace3 / 100.0));
+					this.txtPaK2.Text = FrmIndividualCodeCheck.ToDisplayString(Unit.FromDbForce(strengthJoint.PaK2 * brace.JTP1.PercentKBrace3 / 100.0));
 					this.txtPaT.Text = FrmIndividualCodeCheck.ToDisplayString(Unit.FromDbForce(strengthJoint.PaT * brace.JTP1.PercentTBrace / 100.0));
 					this.txtPaX.Text = FrmIndividualCodeCheck.ToDisplayString(Unit.FromDbForce(strengthJoint.PaX * brace.JTP1.PercentXBrace / 100.0));
 					
