@@ -154,7 +154,7 @@ namespace com.solvetix.CapView.CodeCheck
                     txtQuATenT.Text = FrmIndividualCodeCheck.ToDisplayString(api2005.QuAT);
                     txtQuAComX.Text = FrmIndividualCodeCheck.ToDisplayString(api2005.QuAX);
                     txtQfAK1.Text = FrmIndividualCodeCheck.ToDisplayString(api2005.QfAK1);
-                    txtQfAK2.Text = FrmIndividualCodeCheck.ToDisplayString(api2005.QfAK1);
+                    txtQfAK2.Text = FrmIndividualCodeCheck.ToDisplayString(api2005.QfAK2);
                     txtQfAT.Text = FrmIndividualCodeCheck.ToDisplayString(api2005.QfAT);
                     txtQfAX2005.Text = FrmIndividualCodeCheck.ToDisplayString(api2005.QfAX);
                     txtQgK1.Text = FrmIndividualCodeCheck.ToDisplayString(api2005.QgK1);
@@ -167,7 +167,7 @@ namespace com.solvetix.CapView.CodeCheck
                     // Each allowable is scaled by its classification percentage, for example PaT
                     // 1000 with PercentTBrace 40 displays 400.
                     txtPaK1.Text = FrmIndividualCodeCheck.ToDisplayString(Unit.FromDbForce(api2005.PaK1 * ((BraceFromJoint)brace).JTP1.PercentKBrace2/100));
-                    txtPaK2.Text = FrmIndividualCodeCheck.ToDisplayString(Unit.FromDbForce(api2005.PaK1 * ((BraceFromJoint)brace).JTP1.PercentKBrace3 / 100));
+                    txtPaK2.Text = FrmIndividualCodeCheck.ToDisplayString(Unit.FromDbForce(api2005.PaK2 * ((BraceFromJoint)brace).JTP1.PercentKBrace3 / 100));
                     txtPaT.Text = FrmIndividualCodeCheck.ToDisplayString(Unit.FromDbForce(api2005.PaT * ((BraceFromJoint)brace).JTP1.PercentTBrace/100));
                     txtPaX.Text = FrmIndividualCodeCheck.ToDisplayString(Unit.FromDbForce(api2005.PaX * ((BraceFromJoint)brace).JTP1.PercentXBrace/100));
                     txtGammaE.Text = FrmIndividualCodeCheck.ToDisplayString(api2005.GammaE);
@@ -188,7 +188,7 @@ namespace com.solvetix.CapView.CodeCheck
 
                     SetReadOnlyFileds(data);
                     // Runs after all result texts are filled, because the minimum capacity is read
-                    // back from txtPa2005.
+                    // back from the Pa box of the selected code.
                     CalcularMinCapacityUR();
                 }
 
@@ -373,12 +373,12 @@ namespace com.solvetix.CapView.CodeCheck
 			// still present.
 			RestoreOriginalAttributes();
 				
-			// Throws if the brace name is not found in the generic member table, because
-			// selectedBrace is used below without a null check.
+			// Nothing is plotted if the brace name is not found in the generic member table.
 			CodeCheckBrace brace = Joint.GetBrace(cmbBrace.Text);
             if (brace == null) return;
 
 			DrGenericMember selectedBrace = DbGenericMember.GetGenericMember(brace.Name);
+			if (selectedBrace == null) return;
 			
 			ArrayList gen = new ArrayList();
 			// The members are collected in three passes. The first pass takes braces whose
@@ -630,11 +630,11 @@ namespace com.solvetix.CapView.CodeCheck
                 txtForceType.Text = "Tension";
                 this.lblBraceNote.Text = "Note: Pb = Fyb(Brace Code Check Yield Stress) * Area (Brace Steel Area) ";
             }
-			// The minimum capacity is taken as displayed text from the 2005-family Pa box and
-			// converted back. Under a 2002 code it reflects whatever that box last held. A
+			// The minimum capacity is taken as displayed text from the Pa box of the selected
+			// code family and converted back. A
 			// capacity of zero gives an infinite or NaN ratio in floating point, with no
 			// exception.
-			this.txtMinCap.Text = this.txtPa2005.Text;
+			this.txtMinCap.Text = (this.cmbCode.SelectedIndex == 0 || this.cmbCode.SelectedIndex == 2) ? this.txtPa.Text : this.txtPa2005.Text;
 			this.txtBraceStr.Text = Unit.FromDbForceToDisplayString(bracestr);
 			double minCap = Unit.ToDbForce(txtMinCap.Text);
 			double dpoint = ((double.Parse(this.txtPercLim.Text)/100.0) * bracestr)/minCap;
