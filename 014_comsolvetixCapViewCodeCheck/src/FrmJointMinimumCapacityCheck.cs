@@ -309,11 +309,13 @@ namespace com.solvetix.CapView.CodeCheck {
         /// settings this form applied.
         /// </summary>
         protected override void Dispose( bool disposing ) {
-            // Runs on every call, including finaliser calls where disposing is false, so it must
-            // not depend on managed components that may already be gone. It is called before
+            // Runs only on an explicit Dispose, where disposing is true, because it depends on
+            // managed objects that may already be gone on the finaliser path. It is called before
             // base.Dispose so the parent form and model view are still usable while the settings
             // are written back.
-            RestoreOriginalAttributes();
+            if ( disposing ) {
+                RestoreOriginalAttributes();
+            }
             // Designer components are managed objects and are released only on an explicit
             // Dispose. Releasing them from the finaliser path could touch objects that were
             // already collected.
