@@ -563,7 +563,15 @@ namespace com.solvetix.CapView.CodeCheck
 			{
 				return null;
 			}
-			int lsEnd1 = lsEnd0;
+			int lsEnd1 = ToSeaStar.GetMaxLoadStep1(loadCasePath);
+			if(lsEnd0 < 0)
+			{
+				lsEnd0 = lsEnd1;
+			}
+			if(lsEnd0 < lsEnd1)
+			{
+				lsEnd1 = lsEnd0;
+			}
 			double aSIF = cf.GetAllowableStressIncreaseFactor();
 
 			int gravityLs = cf.GetGravityLoadStep();
@@ -602,7 +610,7 @@ namespace com.solvetix.CapView.CodeCheck
 			SortedList steps2Be = null;
 			SortedList memFORerturn = null;
 
-			foreach(int ls in GetLoadStepList(lsStart, lsEnd0, gravityLs, deadLs))
+			foreach(int ls in GetLoadStepList(lsStart, lsEnd1, gravityLs, deadLs))
 			{
 				// The single-member path runs the same step order as the bulk run. It returns the
 				// result of the last step checked, or null when that step had no result.
