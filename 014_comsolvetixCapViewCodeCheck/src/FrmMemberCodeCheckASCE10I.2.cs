@@ -404,6 +404,8 @@ namespace com.solvetix.CapView.CodeCheck
             RotationMatrix memRotMatrix = member.GetLocalAxes();
             double gravitySF = DfEditMacro.GetGravitySF(factorsAtLs);
 			Double12D forces = GetUnModifiedAndModifiedForces(loadStep, lsGravity, lsDeadLoad, factors, ratio2I, gravitySF, memLength, memIRelease, memJRelease, memRotMatrix, MemSeaStarForces, MemberLoadSFs, GravityForces, MemberLoads, MemSeaStarForcesAtGravityLS, MemSeaStarForcesAtDeadLS, GravitySFAtGravityLS, GravitySFAtDeadLS, MemberLoadSFsAtGravityLS, MemberLoadSFsAtDeadLS, angleInDegMSR);
+			if (forces == null)
+				return null;
 			txtAxialM0.Text = ToDisplayString(Unit.FromDbForce(forces.Data[0]));
 			txtAxialL0.Text = ToDisplayString(Unit.FromDbForce(forces.Data[6]));
 			
@@ -555,8 +557,8 @@ namespace com.solvetix.CapView.CodeCheck
 			UpdateMemberSection(member);
 			if (cmbMember.Text == null || cmbMember.Text.Trim().Length == 0)
 				return;
-            Process();
             ProcessMaximum();
+            Process();
 		}
 
 		private void Process()
@@ -577,7 +579,7 @@ namespace com.solvetix.CapView.CodeCheck
 			double fa = 0;
 			double z = 0;
 			int ls = 0;
-			for (int i = 0; i < maxLoadStep; i++)
+			for (int i = 0; i <= maxLoadStep; i++)
 			{
 				SetForces(i);
 				ProcessCodeCheck(i, 0);
