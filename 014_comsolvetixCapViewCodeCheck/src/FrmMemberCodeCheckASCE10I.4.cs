@@ -35,12 +35,12 @@ namespace com.solvetix.CapView.CodeCheck
                     {
                         // Ratio of demand to the shear capacity of the bolts present. For example,
                         // 30 kip on 4 bolts of 5 kip gives avl = 20 and d2 = 1.5. The message then
-                        // reports 1 bolt, because the cast truncates 1.6.
+                        // reports 6 bolts, the force over one bolt's strength rounded up.
                         double d2 = ad/avl;
                         // The key keeps the largest value across calls, so the worst end and load
                         // step win.
                         UpdateMaximumDoubleString(results, "MinNoOfBolts", new DoubleString(d2, "S4.3.2-i"));
-                        AddWarningMessage(results, "S4.3.2-i: Minimun number of bolts " + ((int) (d2 + 0.1)) + " > available number of the bolts " + n + ".");
+                        AddWarningMessage(results, "S4.3.2-i: Minimun number of bolts " + ((int) Math.Ceiling(ad / strength)) + " > available number of the bolts " + n + ".");
                     }
                 }
             }
@@ -55,7 +55,7 @@ namespace com.solvetix.CapView.CodeCheck
                     {
                         double d2 = ad / avl;
                         UpdateMaximumDoubleString(results, "MinNoOfBolts", new DoubleString(d2, "S4.3.2-j"));
-                        AddWarningMessage(results, "S4.3.2-j: Minimun number of bolts " + ((int) (d2 + 0.1)) + " > available number of the bolts " + n + ".");
+                        AddWarningMessage(results, "S4.3.2-j: Minimun number of bolts " + ((int) Math.Ceiling(ad / strength)) + " > available number of the bolts " + n + ".");
                     }
                 }
             }
