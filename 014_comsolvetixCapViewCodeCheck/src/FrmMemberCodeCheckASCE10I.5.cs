@@ -362,10 +362,10 @@ namespace com.solvetix.CapView.CodeCheck
 				SecAISC sec = ASCE10Util.GetExpandedASCE10Secion(drSec);
 				frm.Next();
 				double currentArea = sec.GetAxialArea();
-				// Sections with less than 1.2 times the area of the current best are skipped
-				// without a check, so the search only moves to sections at least 20 percent larger
-				// than the best found so far. While sbestArea is 0 every section is checked.
-				if (currentArea < 1.2 * sbestArea)
+				// Sections with more than 1.2 times the area of the current best are skipped
+				// without a check, so lighter sections are always checked whatever their order in
+				// the list. While sbestArea is 0 every section is checked.
+				if (sbestArea > 0 && currentArea > 1.2 * sbestArea)
 				{
 					continue;
 				}
