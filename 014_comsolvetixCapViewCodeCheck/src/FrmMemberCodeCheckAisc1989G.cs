@@ -810,8 +810,8 @@ namespace com.solvetix.CapView.CodeCheck
 			txtLiveLfASD.Text = ToDisplayString(cf.GetLiveLoadASDFactor());
 			txtGlobalK.Text = ToDisplayString(cf.GetGlobalOverrideK());
 			chkGlobalK.Checked = cf.IsGlobalOverrideK();
-			nudFirstLS.Value = cf.GetFirstLoadStep();
-			nudLastLS.Value = cf.GetLastLoadStep();
+			nudFirstLS.Value = Math.Min(cf.GetFirstLoadStep(), nudFirstLS.Maximum);
+			nudLastLS.Value = Math.Min(cf.GetLastLoadStep(), nudLastLS.Maximum);
 			nudNOPoints.Value = cf.GetNumberOfCheckPoints();
 			cmbCodeCheckType.SelectedIndex = cf.GetCodeCheckType();
 			cmbSelected.SelectedIndex = cf.GetApplicableType();
@@ -1230,7 +1230,7 @@ namespace com.solvetix.CapView.CodeCheck
 								// or null if none have been read yet.
 								if (thfloadStepNo >= deadLs)
 								{
-									if (lastLoadFactorStepNo != lastLoadStepNo)
+									if (lastLoadFactorStepNo != thfloadStepNo)
 									{
 										currentLoadFactors = editMacro.GetLoadTotalFactorsAtLoadStep(thfloadStepNo);
 										lastLoadFactorStepNo = thfloadStepNo;
