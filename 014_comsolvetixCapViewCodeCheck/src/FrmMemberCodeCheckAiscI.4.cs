@@ -272,7 +272,7 @@ namespace com.solvetix.CapView.CodeCheck
             DoubleString ds4 = (DoubleString)results["be/b(E7.2)"];
             if (ds4 != null)
             {
-                txtbeE7D2.Text = FrmIndividualCodeCheck.ToDisplayString(Unit.FromDbLength(ds4.Data));
+                txtbeE7D2.Text = FrmIndividualCodeCheck.ToDisplayString(ds4.Data);
                 lblBeE7D2.Text = "be/b (" + ds4.Comment + ")";
             }
             else
@@ -284,7 +284,7 @@ namespace com.solvetix.CapView.CodeCheck
             DoubleString ds5 = (DoubleString)results["f/Fy(E7.2)"];
             if (ds5 != null)
             {
-                txtfE7D2.Text = FrmIndividualCodeCheck.ToDisplayString(Unit.FromDbLength(ds5.Data));
+                txtfE7D2.Text = FrmIndividualCodeCheck.ToDisplayString(ds5.Data);
                 lblfE7D2.Text = "f/Fy (" + ds5.Comment + ")";
             }
             else
@@ -570,8 +570,8 @@ namespace com.solvetix.CapView.CodeCheck
             if (wd != null)
             {
                 wd.WriteLineWithTab("Pr(-Compression)", "Shear22", "Shear33", "Torsion", "Moment22", "Moment33");
-                wd.WriteLineWithTab(unit.FromDbForce(secForces.Pr).ToString(), unit.FromDbMoment(secForces.Shear2).ToString(),
-                     unit.FromDbMoment(secForces.Shear3).ToString(),
+                wd.WriteLineWithTab(unit.FromDbForce(secForces.Pr).ToString(), unit.FromDbForce(secForces.Shear2).ToString(),
+                     unit.FromDbForce(secForces.Shear3).ToString(),
                      unit.FromDbMoment(secForces.Torsion).ToString(),
                      unit.FromDbMoment(secForces.M22).ToString(),
                      unit.FromDbMoment(secForces.M33).ToString());
