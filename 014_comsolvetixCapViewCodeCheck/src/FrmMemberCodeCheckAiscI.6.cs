@@ -194,7 +194,7 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
         mn = a;
         mnLabel = "Mnx(F12-1)";
       }
-      var mn1 = mn * ( (SecAISC) Channel ).GetMomentOfInertia22();
+      var mn1 = mn * ( (SecAISC) Channel ).GetElasticSM22();
       ds.Set ( mn1, mnLabel );
     }
   }
@@ -230,7 +230,7 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
         mn = a;
         mnLabel = "Mnx(F12-1)";
       }
-      ds.Set ( mn * ( (SecAISC) Channel ).GetMomentOfInertia22(), mnLabel );
+      ds.Set ( mn * ( (SecAISC) Channel ).GetElasticSM22(), mnLabel );
     }
   }
 
