@@ -412,12 +412,11 @@ namespace com.solvetix.CapView.CodeCheck
         }
 
         /// <summary>
-        /// Returns klry only when klrx is positive and klry is larger. So a zero or negative klrx
-        /// returns klrx itself, even when klry is larger.
+        /// Returns klry when klry is larger than klrx, and klrx otherwise.
         /// </summary>
         private static double GetKLrLargestFromScreen(double klrx, double klry)
         {
-            if (klrx > 0 && klry > klrx)
+            if (klry > klrx)
             {
                 return klry;
             }
