@@ -90,7 +90,7 @@ namespace com.solvetix.CapView.CodeCheck
             DoubleString dsbE7 = (DoubleString)results["be/b(E7.2)"];
             if (dsbE7 != null)
             {
-                wd.WriteWithTab("be/b (" + dsbE7.Comment + ")", ToDisplayString(Unit.FromDbLength(dsbE7.Data)));
+                wd.WriteWithTab("be/b (" + dsbE7.Comment + ")", ToDisplayString(dsbE7.Data));
             }
             else
             {
@@ -99,7 +99,7 @@ namespace com.solvetix.CapView.CodeCheck
             DoubleString dsfE7 = (DoubleString)results["f/Fy(E7.2)"];
             if (dsfE7 != null)
             {
-                wd.WriteLineWithTab("f/Fy (" + dsfE7.Comment + ")", ToDisplayString(Unit.FromDbLength(dsfE7.Data)));
+                wd.WriteLineWithTab("f/Fy (" + dsfE7.Comment + ")", ToDisplayString(dsfE7.Data));
             }
             else
             {
