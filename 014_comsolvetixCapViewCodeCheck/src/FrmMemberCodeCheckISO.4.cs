@@ -163,9 +163,8 @@ namespace com.solvetix.CapView.CodeCheck
 		/// <param name="isoCcMem"></param>
 		private void SetCalculatedHydroNI(IsoTubularMemberCodeCheck isoCcMem)
 		{
-			// SigmaH is shown here without the FromDbStress conversion used in SetStress*. This
-			// box therefore shows the database value, not the selected stress unit.
-			txtShNI.Text = ToDisplayString(isoCcMem.SigmaH);
+			// SigmaH is converted with Unit.FromDbStress, like Fth, Fbh and Fch beside it on this tab.
+			txtShNI.Text = ToDisplayString(Unit.FromDbStress(isoCcMem.SigmaH));
 			// B and eta are dimensionless hydrostatic interaction terms. Fth, Fbh and Fch are the
 			// stresses converted for display.
 			txtBNI.Text = ToDisplayString(isoCcMem.B);
@@ -181,7 +180,7 @@ namespace com.solvetix.CapView.CodeCheck
 		/// <param name="isoCcMem"></param>
 		private void SetCalculatedHydroNJ(IsoTubularMemberCodeCheck isoCcMem)
 		{
-			txtShNJ.Text = ToDisplayString(isoCcMem.SigmaH);
+			txtShNJ.Text = ToDisplayString(Unit.FromDbStress(isoCcMem.SigmaH));
 			txtBNJ.Text = ToDisplayString(isoCcMem.B);
 			txtEtaNJ.Text = ToDisplayString(isoCcMem.eta);
 			txtFthNJ.Text = ToDisplayString(Unit.FromDbStress(isoCcMem.Fth));
@@ -195,7 +194,7 @@ namespace com.solvetix.CapView.CodeCheck
 		/// <param name="isoCcMem"></param>
 		private void SetCalculatedHydroI(IsoTubularMemberCodeCheck isoCcMem)
 		{
-			txtShI.Text = ToDisplayString(isoCcMem.SigmaH);
+			txtShI.Text = ToDisplayString(Unit.FromDbStress(isoCcMem.SigmaH));
 			txtBI.Text = ToDisplayString(isoCcMem.B);
 			txtEtaI.Text = ToDisplayString(isoCcMem.eta);
 			txtFthI.Text = ToDisplayString(Unit.FromDbStress(isoCcMem.Fth));
@@ -209,7 +208,7 @@ namespace com.solvetix.CapView.CodeCheck
 		/// <param name="isoCcMem"></param>
 		private void SetCalculatedHydroJ(IsoTubularMemberCodeCheck isoCcMem)
 		{
-			txtShJ.Text = ToDisplayString(isoCcMem.SigmaH);
+			txtShJ.Text = ToDisplayString(Unit.FromDbStress(isoCcMem.SigmaH));
 			txtBJ.Text = ToDisplayString(isoCcMem.B);
 			txtEtaJ.Text = ToDisplayString(isoCcMem.eta);
 			txtFthJ.Text = ToDisplayString(Unit.FromDbStress(isoCcMem.Fth));
