@@ -251,10 +251,10 @@ namespace com.solvetix.CapView.CodeCheck
 
 		private void cmbBraceType_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			SetBraceFields(cmbBrace.SelectedIndex);
+			SetBraceFields(cmbBraceType.SelectedIndex);
          SetJontPercentages();
 
-			if(cmbBrace.SelectedIndex == 3)
+			if(cmbBraceType.SelectedIndex == 3)
 			{
 				lblPercentK.Text = "Percent K (should be 0 for KT)";
 				lblPercentKT.Text = "Percent KT (%)";
