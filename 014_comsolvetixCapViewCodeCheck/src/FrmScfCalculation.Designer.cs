@@ -204,8 +204,8 @@ namespace com.solvetix.CapView.CodeCheck
                             num26 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.K4ChordSaddleUnbalancedOPB(num2, val, gap3, val4.X, num8, num4, val6.X, num10);
                             txt3K4.Text = ToDisplay(num26);
                             txt3K5.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K5BraceSaddleUnbalancedOPB(num2,val,gap3, val4.X,num8, num26));
-                            txt3K1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K1ChordBalancedAxialLoad(num2, val, val4.X, gap,angleInRadianForSin, num24, num25, num22, num23));
-                            txt3K2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K2BraceBalancedAxialLoad1(num2,val, val4.X, gap, angleInRadianForSin, num24, num25, num22, num23));
+                            txt3K1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K1ChordBalancedAxialLoad(num2, val, val4.X, gap3,angleInRadianForSin, num24, num25, num22, num23));
+                            txt3K2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K2BraceBalancedAxialLoad1(num2,val, val4.X, gap3, angleInRadianForSin, num24, num25, num22, num23));
                         }
                     }
                     else if (num5 == 2)
