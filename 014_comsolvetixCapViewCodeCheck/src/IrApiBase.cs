@@ -90,8 +90,8 @@ namespace com.solvetix.CapView.CodeCheck
 			// branch 0.85 is the default Cm before GetCM is applied.
 			if (ef.P > 0 & IEnd || ef.P < 0 && !IEnd)
 			{
-				CMY = GetCM(es, mainFPEY, ef, CMYTYP);
-				CMZ = GetCM(es, mainFPEZ, ef, CMZTYP);
+				CMY = GetCM(es, mainFPEY, ef, CMYTYP, GetM1OM2Y());
+				CMZ = GetCM(es, mainFPEZ, ef, CMZTYP, GetM1OM2Z());
 				/*
 					 * EQS. (H1-1) AND (H1-2):
 					 */
@@ -229,13 +229,13 @@ namespace com.solvetix.CapView.CodeCheck
 		/// CMTYP must be non-empty, because its first character is read. 'B' clamps Cm to the range
 		/// 0.4 to 0.85, 'C' caps it at 0.85, and 'D' gives 1.0. Any other letter leaves 0.85.
 		/// </summary>
-		double GetCM(EndStress es, double mainFPE, EndForce ef, string CMTYP)
+		double GetCM(EndStress es, double mainFPE, EndForce ef, string CMTYP, double m1om2)
 		{
 			double CM = 0.85;
 			if(CMTYP[0] == 'B')
 			{
-				// Both axes use the Z-axis end moment ratio.
-				CM = 0.6 - 0.4 * GetM1OM2Z();
+				// m1om2 is the end moment ratio about the same axis as this Cm.
+				CM = 0.6 - 0.4 * m1om2;
 
 				if (CM < 0.4)
 					CM = 0.4;
