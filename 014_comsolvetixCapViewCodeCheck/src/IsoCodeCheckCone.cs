@@ -27,6 +27,7 @@ namespace com.solvetix.CapView.CodeCheck
 			ConeLength = length;
 			SecConeI = new com.solvetix.Objects.TubeSaved(sCone.OutsideDiameterA, sCone.ThicknessA);
 			SecConeJ = new com.solvetix.Objects.TubeSaved(sCone.OutsideDiameterC, sCone.ThicknessC);
+			tc = sCone.ThicknessA;
 			SecTubeI = new com.solvetix.Objects.TubeSaved(tubei.OutsideDiameter, tubei.WallThickness);
 			// When there is no j-side tube, the i tube is used on both sides.
 			com.solvetix.Objects.Tube tubeJ = tubej != null ? tubej : tubei;
@@ -56,7 +57,7 @@ namespace com.solvetix.CapView.CodeCheck
 		{
 			IsoUmCone um = new IsoUmCone();
 			double De = De13d6dh9(SecConeI.OutsideDiameter);
-			// The cone wall thickness tc is still 0 here, since nothing sets it.
+			// The cone wall thickness tc is set in the constructor.
 			double sigmaaeq0 = sigmaaeq13d6dh1(efi.P, efi.GetCombinedMoment(), SecConeI.OutsideDiameter);
 			double fy = 0;
 			um.UmI6dh10LocalUnckling = Um13d6dh10LocalUnckling(sigmaaeq0, fy);
@@ -85,7 +86,7 @@ namespace com.solvetix.CapView.CodeCheck
 			// The mean circumference uses the diameter reduced by the wall thickness projected
 			// through cos alpha.
 			double cs = Math.PI * (Ds - tc * CosAlpha);
-			com.solvetix.Objects.Double2D ss = new com.solvetix.Objects.Double2D(Ps/cs/tc, Ms/cs/cs/tc);
+			com.solvetix.Objects.Double2D ss = new com.solvetix.Objects.Double2D(Ps/cs/tc, 4*Math.PI*Ms/cs/cs/tc);
 			return ss;
 		}
 
@@ -98,7 +99,7 @@ namespace com.solvetix.CapView.CodeCheck
 
 		com.solvetix.Objects.Double2D sigmah13d6dh6n7(double sigmaat, double sigmabt, double Dj, double t)
 		{ 
-			double fhj = 0.45 * Math.Abs(Dj/t) * (sigmaat + sigmabt) * TanAlpha;
+			double fhj = 0.45 * Math.Sqrt(Math.Abs(Dj/t)) * (sigmaat + sigmabt) * TanAlpha;
 			return new com.solvetix.Objects.Double2D(fhj, fhj *t/tc);
 		}
 
