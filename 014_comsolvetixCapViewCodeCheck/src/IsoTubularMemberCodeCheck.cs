@@ -234,12 +234,13 @@ namespace com.solvetix.CapView.CodeCheck
             // Sigma = +ve in compression, -ve in tension
             if ((ef.P > 0 && IEnd) || (ef.P < 0 && !IEnd))
             {
-                // Both Sigma values stay zero unless the type is HydroTension. The capped-end
-                // stress SigmaQ is then taken off compression or added to tension, so SigmaQ is
+                // The axial stress is always set. Only for HydroTension is the capped-end
+                // stress SigmaQ taken off compression or added to tension, and SigmaQ is
                 // only set when the hydrostatic check ran.
+                Sigmacc = aa;
+                Sigmac = Sigmacc;
                 if (hydrostaticCheckType == MemberCodeCheckProperties.HydroTension)
                 {
-                    Sigmacc = aa;
                     Sigmac = Sigmacc - SigmaQ;
                 }
                 Sigmatc = -Sigmacc;
@@ -247,9 +248,10 @@ namespace com.solvetix.CapView.CodeCheck
             }
             else
             {
+                Sigmatc = aa;
+                Sigmat = Sigmatc;
                 if (hydrostaticCheckType == MemberCodeCheckProperties.HydroTension)
                 {
-                    Sigmatc = aa;
                     Sigmat = Sigmatc + SigmaQ;
                 }
                 Sigmacc = -Sigmatc;
