@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Globalization;
 using System.Windows.Forms;
 using com.solvetix.UtilG;
 using com.solvetix.CapView.CodeCheck;
@@ -137,15 +138,15 @@ namespace com.solvetix.CapView.CodeCheck
                     array = StringUtil.SplitBlank(line);
                     if (array.Length > 0)
                     {
-                        this.WavePeriodInput = double.Parse(array[0]);
+                        this.WavePeriodInput = double.Parse(array[0], CultureInfo.InvariantCulture);
                         if (array.Length > 1)
                         {
-                            this.WaveHeight = double.Parse(array[1]);
+                            this.WaveHeight = double.Parse(array[1], CultureInfo.InvariantCulture);
                         }
                         if (array.Length > 3)
                         {
-                            double wx = double.Parse(array[2]);
-                            double wz = double.Parse(array[3]);
+                            double wx = double.Parse(array[2], CultureInfo.InvariantCulture);
+                            double wz = double.Parse(array[3], CultureInfo.InvariantCulture);
                             // wx and wz are taken as the horizontal wave vector; a zero vector
                             // leaves the direction at zero.
                             double w = Math.Sqrt(wx * wx + wz * wz);
@@ -194,30 +195,30 @@ namespace com.solvetix.CapView.CodeCheck
                             d.NodeI = int.Parse(array[2]);
                             d.NodeJ = int.Parse(array[3]);
                             //Array Index 4-27 are data
-                            d.PIMax = double.Parse(array[4]);
-                            d.PIMaxT = double.Parse(array[5]);
-                            d.PIMin = double.Parse(array[6]);
-                            d.PIMinT = double.Parse(array[7]);
-                            d.M22IMax = double.Parse(array[8]);
-                            d.M22IMaxT = double.Parse(array[9]);
-                            d.M22IMin = double.Parse(array[10]);
-                            d.M22IMinT = double.Parse(array[11]);
-                            d.M33IMax = double.Parse(array[12]);
-                            d.M33IMaxT = double.Parse(array[13]);
-                            d.M33IMin = double.Parse(array[14]);
-                            d.M33IMinT = double.Parse(array[15]);
-                            d.PJMax = double.Parse(array[16]);
-                            d.PJMaxT = double.Parse(array[17]);
-                            d.PJMin = double.Parse(array[18]);
-                            d.PJMinT = double.Parse(array[19]);
-                            d.M22JMax = double.Parse(array[20]);
-                            d.M22JMaxT = double.Parse(array[21]);
-                            d.M22JMin = double.Parse(array[22]);
-                            d.M22JMinT = double.Parse(array[23]);
-                            d.M33JMax = double.Parse(array[24]);
-                            d.M33JMaxT = double.Parse(array[25]);
-                            d.M33JMin = double.Parse(array[26]);
-                            d.M33JMinT = double.Parse(array[27]);
+                            d.PIMax = double.Parse(array[4], CultureInfo.InvariantCulture);
+                            d.PIMaxT = double.Parse(array[5], CultureInfo.InvariantCulture);
+                            d.PIMin = double.Parse(array[6], CultureInfo.InvariantCulture);
+                            d.PIMinT = double.Parse(array[7], CultureInfo.InvariantCulture);
+                            d.M22IMax = double.Parse(array[8], CultureInfo.InvariantCulture);
+                            d.M22IMaxT = double.Parse(array[9], CultureInfo.InvariantCulture);
+                            d.M22IMin = double.Parse(array[10], CultureInfo.InvariantCulture);
+                            d.M22IMinT = double.Parse(array[11], CultureInfo.InvariantCulture);
+                            d.M33IMax = double.Parse(array[12], CultureInfo.InvariantCulture);
+                            d.M33IMaxT = double.Parse(array[13], CultureInfo.InvariantCulture);
+                            d.M33IMin = double.Parse(array[14], CultureInfo.InvariantCulture);
+                            d.M33IMinT = double.Parse(array[15], CultureInfo.InvariantCulture);
+                            d.PJMax = double.Parse(array[16], CultureInfo.InvariantCulture);
+                            d.PJMaxT = double.Parse(array[17], CultureInfo.InvariantCulture);
+                            d.PJMin = double.Parse(array[18], CultureInfo.InvariantCulture);
+                            d.PJMinT = double.Parse(array[19], CultureInfo.InvariantCulture);
+                            d.M22JMax = double.Parse(array[20], CultureInfo.InvariantCulture);
+                            d.M22JMaxT = double.Parse(array[21], CultureInfo.InvariantCulture);
+                            d.M22JMin = double.Parse(array[22], CultureInfo.InvariantCulture);
+                            d.M22JMinT = double.Parse(array[23], CultureInfo.InvariantCulture);
+                            d.M33JMax = double.Parse(array[24], CultureInfo.InvariantCulture);
+                            d.M33JMaxT = double.Parse(array[25], CultureInfo.InvariantCulture);
+                            d.M33JMin = double.Parse(array[26], CultureInfo.InvariantCulture);
+                            d.M33JMinT = double.Parse(array[27], CultureInfo.InvariantCulture);
                             //get response period
                             delta = d.PIMax - d.PIMin;
                             if (delta > deltaMax)
