@@ -440,6 +440,7 @@ namespace com.solvetix.CapView.CodeCheck
                         if (ConfigFile != null && hcType != 2)
                             nfI = new EndForce(nfs.EndI, moments.First, true);
                         else nfI = new EndForce(nfs.EndI, 0, true);
+                        nfI.Multiply(mccp.LoadFactor);
                     }
                     else
                         nfI = fI;
@@ -449,6 +450,7 @@ namespace com.solvetix.CapView.CodeCheck
                         if (ConfigFile != null && hcType != 2)
                             nfJ = new EndForce(nfs.EndJ, -moments.Second, false);
                         else nfJ = new EndForce(nfs.EndJ, 0, false);
+                        nfJ.Multiply(mccp.LoadFactor);
                     }
                     else
                         nfJ = fJ;
@@ -457,8 +459,8 @@ namespace com.solvetix.CapView.CodeCheck
 
             // The load factor is applied to the end forces only after the stub end forces have
             // been derived. When both stubs are null, nfI and nfJ refer to the same objects as fI
-            // and fJ, so they are scaled too. Stub-derived forces built with new EndForce are not
-            // scaled here.
+            // and fJ, so they are scaled too. Stub-derived forces built with new EndForce are
+            // scaled where they are built.
             fI.Multiply(mccp.LoadFactor);
             fJ.Multiply(mccp.LoadFactor);
 
@@ -1250,7 +1252,7 @@ namespace com.solvetix.CapView.CodeCheck
                                 if (codeCheckVersion == 0)
                                     iia = new IrApi(endStress, mccp.EndI.Allowables, endForce, factors, hcType, mccp.MainFPEY, mccp.MainFPEZ, mccp.MainKLORY, mccp.MainKLORZ, mccp.CMYTYP, mccp.CMZTYP, mccp.UnderMudLine, mccp.FloodedType, true, eEndForce);
                                 else if (codeCheckVersion == 1)
-                                    iia = new IrApiRP2A22nd(endStress, mccp.Allowables, endForce, factors, hcType, mccp.MainFPEY, mccp.MainFPEZ, mccp.MainKLORY, mccp.MainKLORZ, mccp.CMYTYP, mccp.CMZTYP, mccp.UnderMudLine, mccp.FloodedType, true, eEndForce);
+                                    iia = new IrApiRP2A22nd(endStress, mccp.EndI.Allowables, endForce, factors, hcType, mccp.MainFPEY, mccp.MainFPEZ, mccp.MainKLORY, mccp.MainKLORZ, mccp.CMYTYP, mccp.CMZTYP, mccp.UnderMudLine, mccp.FloodedType, true, eEndForce);
                             }
                             else
                             {
@@ -1266,7 +1268,7 @@ namespace com.solvetix.CapView.CodeCheck
                                 if (codeCheckVersion == 0)
                                     iia = new IrApi(endStressN, mccp.EndJ.Allowables, eEndForce, factors, hcType, mccp.MainFPEY, mccp.MainFPEZ, mccp.MainKLORY, mccp.MainKLORZ, mccp.CMYTYP, mccp.CMZTYP, mccp.UnderMudLine, mccp.FloodedType, false, endForce);
                                 else if (codeCheckVersion == 1)
-                                    iia = new IrApiRP2A22nd(endStressN, mccp.Allowables, eEndForce, factors, hcType, mccp.MainFPEY, mccp.MainFPEZ, mccp.MainKLORY, mccp.MainKLORZ, mccp.CMYTYP, mccp.CMZTYP, mccp.UnderMudLine, mccp.FloodedType, false, endForce);
+                                    iia = new IrApiRP2A22nd(endStressN, mccp.EndJ.Allowables, eEndForce, factors, hcType, mccp.MainFPEY, mccp.MainFPEZ, mccp.MainKLORY, mccp.MainKLORZ, mccp.CMYTYP, mccp.CMZTYP, mccp.UnderMudLine, mccp.FloodedType, false, endForce);
                             }
                             else
                             {
