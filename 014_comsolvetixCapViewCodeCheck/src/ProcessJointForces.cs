@@ -71,7 +71,7 @@ namespace com.solvetix.CapView.CodeCheck
                     forces = Util.SeaPostFiles.GetBeam12EndForces(loadCasePath, loadStep, imem);
                 return forces;
             }
-            else if (loadStep != sDataLoadStep)
+            else if (loadStep != sDataLoadStep || noGravity)
                 return LoadCaseUtil.GetForces(loadStep, imem, thf, gravity, respForce, this.MaxLoadStep, noGravity);
             else if (sData.Contains(imem))
                 return (Double12D)sData[imem];
@@ -108,9 +108,9 @@ namespace com.solvetix.CapView.CodeCheck
                         sData = thf.GetRecords(loadStep, imems);
                 }
                 this.sDataLoadStep = loadStep;
-                // The caller's list object itself is kept here, so later comparisons see any
-                // changes the caller makes to it.
-                this.sDataImems = imems;
+                // A copy of the caller's list is kept here, so later changes the caller makes to
+                // it are seen as a different member list.
+                this.sDataImems = new System.Collections.ArrayList(imems);
             }
             return sData;
         }
