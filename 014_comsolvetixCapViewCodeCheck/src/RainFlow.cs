@@ -816,6 +816,7 @@ namespace com.solvetix.CapView.CodeCheck
             writeFatigueData.WriteLine(this.Nelplot.ToString() + " = Print flag (1 = print stress histories to file rainflo.his)");
             writeFatigueData.WriteLine(this.Scalehis.ToString() + " = Force history scale factor");
             writeFatigueData.WriteLine(this.BaseLoadStep.ToString() + " = Base Load Step number for reference static load removal");
+            writeFatigueData.WriteLine(this.MemSeaStarID.ToString() + " " + this.NodeSeaStarID.ToString() + " = Member SeaStar ID and Node SeaStar ID");
             writeFatigueData.CloseFileToWrite();
             return true;
         }
