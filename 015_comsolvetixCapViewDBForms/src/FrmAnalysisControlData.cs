@@ -234,6 +234,7 @@ namespace com.solvetix.CapView.DB.Forms {
             if (!DfWindDir.EqualD(dfWindDirection)) {
                 if (!System.Windows.Forms.DialogResult.Yes.Equals(com.solvetix.UtilG.MessageUtil.Confirmation("Data have been modified. Do you really want to exit without saving the modified data?"))) {
                     // Any answer but Yes keeps the dialog open.
+                    this.DialogResult = DialogResult.None;
                     return;
                 }
             }
