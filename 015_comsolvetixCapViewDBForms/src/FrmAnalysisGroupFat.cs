@@ -219,6 +219,10 @@ namespace com.solvetix.CapView.DB.Forms
         private void btnDone_Click(object sender, System.EventArgs e)
         {
             DfAnalysisGroupFat aGroupFat = GetAnalysisGroupFatFromScreen();
+            if (aGroupFat == null)
+            {
+                return;
+            }
             if (SaveAndExit(aGroupFat))
             {
                 Close();
@@ -274,7 +278,13 @@ namespace com.solvetix.CapView.DB.Forms
             aGroupFat.LoadCasesData.Clear();
             for (int i = 0; i < loadCaseChks.Length; i++)
             {
-                Double2D data = new Double2D(double.Parse(loadCaseTxts[i].Text), 0);
+                double value;
+                if (!double.TryParse(loadCaseTxts[i].Text, out value))
+                {
+                    MessageBox.Show("The probability of " + loadCaseChks[i].Text + " is not a number.");
+                    return null;
+                }
+                Double2D data = new Double2D(value, 0);
                 aGroupFat.LoadCasesData.Add(loadCaseChks[i].Text, data);
             }
             return aGroupFat;
@@ -361,7 +371,12 @@ namespace com.solvetix.CapView.DB.Forms
 
         private void btnExport_Click(object sender, EventArgs e)
         {
-            ProjectUtil.WriteDataToFile(GetData());
+            ArrayList data = GetData();
+            if (data == null)
+            {
+                return;
+            }
+            ProjectUtil.WriteDataToFile(data);
         }
 
         /// <summary>
@@ -372,6 +387,10 @@ namespace com.solvetix.CapView.DB.Forms
         {
             ArrayList output = new ArrayList();
             DfAnalysisGroupFat aGroupFat = this.GetAnalysisGroupFatFromScreen();
+            if (aGroupFat == null)
+            {
+                return null;
+            }
             foreach (string s in aGroupFat.LoadCasesData.GetKeyList())
             {
                 string[] ss = new string[2];
@@ -410,6 +429,10 @@ namespace com.solvetix.CapView.DB.Forms
         private void btnCancel_Click(object sender, EventArgs e)
         {
             DfAnalysisGroupFat aGroupFat = GetAnalysisGroupFatFromScreen();
+            if (aGroupFat == null)
+            {
+                return;
+            }
             // Unchanged data closes at once. Changed data goes through the same total check and
             // save prompt as Apply.
             if (!aGroupFat.EqualD(AGroupFat))
@@ -427,6 +450,10 @@ namespace com.solvetix.CapView.DB.Forms
 
         private void btnNormalized_Click(object sender, EventArgs e)
         {
+            if (GetAnalysisGroupFatFromScreen() == null)
+            {
+                return;
+            }
             double sum = TotalProbability();
             if (!DialogResult.Yes.Equals(MessageUtil.Confirmation("Total probability is " + sum.ToString() + ". Do you really want to normalize it to 1.0?")))
             {
@@ -461,6 +488,10 @@ namespace com.solvetix.CapView.DB.Forms
         private void btnToTable_Click(object sender, EventArgs e)
         {
             ArrayList values = GetData();
+            if (values == null)
+            {
+                return;
+            }
             string title = "Annual Probability of Occurrences ";
             string[] titles = { "Load Case Name", "Probability" };
             FrmViewTable ft = new FrmViewTable(values, titles, title);
