@@ -122,8 +122,8 @@ namespace com.solvetix.CapView.DB.Forms
             string rot = LocalUnit.GetRotForceUnit() + ")";
             string mom = LocalUnit.GetMomentUnit() + ")";
             string f = LocalUnit.GetForceUnit() + ")";
-            lblEI.Text = "EI (" + rot;
-            lblEIz.Text = "EI (" + rot;
+            lblEI.Text = "EI22 (" + rot;
+            lblEIz.Text = "EI33 (" + rot;
             lblGJ.Text = "GJ (" + rot;
             lblEA.Text = "EA (" + f;
 
