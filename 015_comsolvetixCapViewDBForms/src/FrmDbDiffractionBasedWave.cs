@@ -1477,9 +1477,9 @@ namespace com.solvetix.CapView.DB.Forms
 		/// <summary>
 		/// Derives the default force multipliers from the water unit weight (w) and the length
 		/// scale (ULEN, L). X is for DOF 1 to 3, Y is for DOF 4 to 6. For force type 0
-		/// (wave-frequency), X = w*L^3 and Y = w*L^4. For the other force type, X = w*L^2 and Y =
-		/// w*L^3. Example: w = 10, L = 2, type 0 gives X = 80 and Y = 160, and the other type gives
-		/// X = 40 and Y = 80.
+		/// (wave-frequency, WAMIT *.3), X = w*L^2 and Y = w*L^3. For the other force type (mean
+		/// drift, WAMIT *.9), X = w*L and Y = w*L^2. Example: w = 10, L = 2, type 0 gives X = 40
+		/// and Y = 80, and the other type gives X = 20 and Y = 40.
 		/// </summary>
 		private Double2D CalculateFactors()
 		{
