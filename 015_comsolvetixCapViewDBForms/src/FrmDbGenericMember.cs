@@ -2943,6 +2943,7 @@ namespace com.solvetix.CapView.DB.Forms
 
 			double oldPipeD = SecUnit.ToDbLength(this.txtInnerPipeDiam.Text);
 			double oldMG = SecUnit.ToDbLength(this.txtMarineGrowth.Text);
+			double oldSecDist = SecUnit.ToDbLength(this.txtSecDist.Text);
 
 			SecUnit.Current = newUnit;	
 
@@ -2957,6 +2958,7 @@ namespace com.solvetix.CapView.DB.Forms
 
 			txtInnerPipeDiam.Text = FrmDb.ToDisplayString(SecUnit.FromDbLength(oldPipeD));
 			txtMarineGrowth.Text = FrmDb.ToDisplayString(SecUnit.FromDbLength(oldMG));
+			txtSecDist.Text = FrmDb.ToDisplayString(SecUnit.FromDbLength(oldSecDist));
 			RenewUnitLabels();
 		}
 
