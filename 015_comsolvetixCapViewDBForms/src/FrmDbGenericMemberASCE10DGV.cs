@@ -254,9 +254,15 @@ namespace com.solvetix.CapView.DB.Forms {
 
             Asce0.ConnectionI.ConnectionSide = GenericMemberASCE10Connect.GetConnectionSide(
                 (string)Dgv1.Rows[5].Cells[1].Value);
-            // Double.Parse uses the current culture. Empty or non-numeric text throws
-            // FormatException.
-            Asce0.ConnectionI.An2Ag = Double.Parse((string)Dgv1.Rows[6].Cells[1].Value);
+            // Double.TryParse uses the current culture. Empty or non-numeric text is reported
+            // and nothing is replaced.
+            double an2Ag;
+            if (!Double.TryParse((string)Dgv1.Rows[6].Cells[1].Value, out an2Ag)) {
+                MessageBox.Show("The I End An/Ag Ratio value is not a valid number. No data replacement occur. ");
+                this.Asce0 = asce0;
+                return;
+            }
+            Asce0.ConnectionI.An2Ag = an2Ag;
 
             // Only "No", in any letter case, gives 0. Every other text gives 1.
             Asce0.JMirrorToI = ((string)Dgv1.Rows[7].Cells[1].Value).ToUpper().Equals("NO")?0:1;
@@ -270,6 +276,9 @@ namespace com.solvetix.CapView.DB.Forms {
                     Undo1.InitializeCurrentList("Replace " + Asce0.Name + " object Properties");
                     DbScreen.DxMemberASCE10.Replace(this.Asce0);
                     Undo1.AddToUndoList();
+                }
+                else {
+                    this.Asce0 = asce0;
                 }
             }
         }
