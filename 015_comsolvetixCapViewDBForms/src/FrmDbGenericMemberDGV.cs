@@ -250,18 +250,31 @@ namespace com.solvetix.CapView.DB.Forms {
                 DrGenericMember gm0 = new DrGenericMember(gm);
                 // Row indices match the order in SetBefore. Reordering the rows there breaks this
                 // mapping.
+                // An empty or non-numeric rotation cell stops the update before any field is changed.
+                double angle;
+                if (!Double.TryParse(Convert.ToString(Dgv1.Rows[5].Cells[1].Value), out angle)) {
+                    MessageBox.Show("Sec Rotation(deg) must be a number. No data replacement occur. ");
+                    return;
+                }
+                // Display text is converted back to database length units using Unit0, for example
+                // a value typed in the display unit is stored in the database unit.
+                double lenY, lenZ;
+                if (!Double.TryParse(Convert.ToString(Dgv1.Rows[6].Cells[1].Value), out lenY) ||
+                    !Double.TryParse(Convert.ToString(Dgv1.Rows[7].Cells[1].Value), out lenZ)) {
+                    MessageBox.Show("Unbraced lengths must be numbers. No data replacement occur. ");
+                    return;
+                }
+                lenY = Unit0.ToDbLength(lenY);
+                lenZ = Unit0.ToDbLength(lenZ);
                 gm.NodeI = (string) Dgv1.Rows[0].Cells[1].Value;
                 gm.NodeJ = (string)Dgv1.Rows[1].Cells[1].Value;
                 gm.NodeK = (string)Dgv1.Rows[2].Cells[1].Value;
                 gm.MaterialName = (string)Dgv1.Rows[3].Cells[1].Value;
                 gm.SecName = (string)Dgv1.Rows[4].Cells[1].Value;
 
-                // A null cell throws on ToString, and non-numeric text throws FormatException.
-                gm.AngleInDegMSR = Double.Parse(Dgv1.Rows[5].Cells[1].Value.ToString());
-                // Display text is converted back to database length units using Unit0, for example
-                // a value typed in the display unit is stored in the database unit.
-                gm.UnbracedLengthY = Unit0.ToDbLength(Dgv1.Rows[6].Cells[1].Value.ToString());
-                gm.UnbracedLengthZ = Unit0.ToDbLength(Dgv1.Rows[7].Cells[1].Value.ToString());
+                gm.AngleInDegMSR = angle;
+                gm.UnbracedLengthY = lenY;
+                gm.UnbracedLengthZ = lenZ;
 
                 if (!gm0.EqualD(gm)) {
                     if(noCheck || Update("this Beam object")) {
