@@ -452,10 +452,12 @@ namespace com.solvetix.CapView.DB.Forms
 
             this.txtSeaStarId.Text   = ToDisplayString(dr.SequenceNumber);
 
-            // The rebuilt list holds 2 or 5 items. A code outside that range leaves the current
-            // selection in place.
+            // The rebuilt list holds 2 or 5 items. A negative code clears the selection; a code
+            // above that range leaves the current selection in place.
             if (dr.SpecialCode >= 0 && cmbSpecial.Items.Count > dr.SpecialCode)
                 cmbSpecial.SelectedIndex = dr.SpecialCode;
+            else if (dr.SpecialCode < 0)
+                cmbSpecial.SelectedIndex = -1;
 
             this.btnColor.BackColor = dr.ColorRep;
         }
