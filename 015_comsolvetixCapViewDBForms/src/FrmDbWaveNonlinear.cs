@@ -1292,6 +1292,8 @@ namespace com.solvetix.CapView.DB.Forms
             {
                 return;
             }
+            try
+            {
             double starttime = double.Parse(txtBegTime.Text);
             double endtime = double.Parse(txtEndTime.Text);
             double dt = 0.2;
@@ -1320,7 +1322,16 @@ namespace com.solvetix.CapView.DB.Forms
                 txtPeakTime.Text = ToDisplayString(t2);
                 DrWaveData waveData = GetRegularWaveFromScreen();
                 
+                if (waveData == null)
+                {
+                    return;
+                }
                 txtDistance.Text = ToDisplayString(DrWaveNonlinear.GetDistanceToCrest(waveData, t2, false));
+            }
+            }
+            catch (Exception x)
+            {
+                System.Windows.Forms.MessageBox.Show("Skip bad input data: " + x.ToString(), "Bad Data");
             }
         }
 
@@ -1348,9 +1359,20 @@ namespace com.solvetix.CapView.DB.Forms
 
         private void tabWaveNon_Click(object sender, System.EventArgs e)
         {
+            try
+            {
             double peakTime = double.Parse(txtPeakTime.Text);
             DrWaveData waveData = GetRegularWaveFromScreen();
+            if (waveData == null)
+            {
+                return;
+            }
             txtDistance.Text = ToDisplayString(DrWaveNonlinear.GetDistanceToCrest(waveData, peakTime, false));
+            }
+            catch (Exception x)
+            {
+                System.Windows.Forms.MessageBox.Show("Skip bad input data: " + x.ToString(), "Bad Data");
+            }
         }
 
         private void btnVel_Click(object sender, System.EventArgs e)
@@ -1482,7 +1504,7 @@ namespace com.solvetix.CapView.DB.Forms
                 {
                     IrregWaveComponent iwc = (IrregWaveComponent)wavecom[i];
                     awandata.Period = iwc.Period;
-                    awandata.Height = iwc.Height;
+                    awandata.Height = iwc.Height * irrSea.WaveHeightScaleFactor;
                     // The phase angle is turned into a start distance by dividing by the value
                     // from ComputeAiryWave for the same component index. This relies on
                     // waveparamsrms holding exactly one entry per component, in wavecom order.
