@@ -2492,8 +2492,11 @@ namespace com.solvetix.CapView.DB.Forms
 			if(!SetFromScreen(waveData)) return;
 
 			if(!CheckParameters(waveData.Height, waveData.Period)) return;
-			// Zero depth means "take it from the water data" elsewhere, but here it is rejected
-			// before any fallback is applied.
+			// A non-positive depth falls back to still water level minus the mud line. The check
+			// below catches a mud line that sits at or above the water surface.
+			if(waveData.Depth<=0) 
+				waveData.Depth = DbScreen.LoadCaseWaterData.GetWaterSurfaceFullElevation() - 
+					DbScreen.LoadCaseWaterData.MudLineZElev;
 			if(waveData.Depth<=0) 
 			{
 				MessageBox.Show("Water depth cannot be negative.", "Data Error");
