@@ -249,7 +249,11 @@ namespace com.solvetix.CapView.DB.Forms
         {
             base.ReShow(memberName);
             // Pending edits are offered for saving before the screen switches to memberName.
-            SaveChanges();
+            if (!SaveChanges())
+            {
+                Focus();
+                return;
+            }
             if (RenewUnit()) RenewUnitLabels();
             Set(memberName);
             Focus();
