@@ -437,7 +437,7 @@ namespace com.solvetix.CapView.DB.Forms
   /// sees the current unit system.
   /// </summary>
   virtual public void ReShow(String memberName){
-   SaveChanges();
+   if(!SaveChanges()) return;
    if(RenewUnit()) RenewUnitLabels();
    Set(memberName);
   }
