@@ -92,7 +92,7 @@ namespace com.solvetix.CapView.DB.Forms {
 			// A stored default index past the end of the list falls back to the first entry. For
 			// example, index 5 with 3 items selects item 0. Rebuilding the combo resets it to SD's
 			// stored index, which changes only in SetDataFromScreen.
-			cmbLineColor.SelectedIndex=(SD.DefaultLineColorIndex<cmbLineColor.Items.Count ? SD.DefaultLineColorIndex:0);
+			cmbLineColor.SelectedIndex=(SD.DefaultLineColorIndex<cmbLineColor.Items.Count ? SD.DefaultLineColorIndex:(cmbLineColor.Items.Count>0 ? 0:-1));
 		}
 
 		private void PopulateLineWeight() {
@@ -119,7 +119,7 @@ namespace com.solvetix.CapView.DB.Forms {
 
 			cmbLineWeight.Items.Clear();
 			cmbLineWeight.Items.AddRange(SD.GetLineWeightNameThicknesses(null).ToArray());
-			cmbLineWeight.SelectedIndex=(SD.DefaultLineWeightIndex<cmbLineWeight.Items.Count ? SD.DefaultLineWeightIndex:0);
+			cmbLineWeight.SelectedIndex=(SD.DefaultLineWeightIndex<cmbLineWeight.Items.Count ? SD.DefaultLineWeightIndex:(cmbLineWeight.Items.Count>0 ? 0:-1));
 		}
 
 		private void PopulateEndColor() {
