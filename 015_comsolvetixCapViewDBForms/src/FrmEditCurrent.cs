@@ -29,8 +29,7 @@ namespace com.solvetix.CapView.DB.Forms
 
 			Objects.DfWaterData wd = new Objects.DfWaterData();
 			wd.Read();
-			// Mass density is weight density divided by gravity; this constructor sets it, while
-			// the profile constructor does not.
+			// Mass density is weight density divided by gravity; both constructors set it.
 			SpeedUnit.SetWaterMassDensity(wd.WeightDensity / wd.GetGravity());
 			DepthUnit.SetCurrent(Unit.GetLengthUnit());
 			SpeedUnit.SetCurrent(Unit.GetLengthUnit());
@@ -43,6 +42,9 @@ namespace com.solvetix.CapView.DB.Forms
 			//
 			InitializeComponent();
 
+			Objects.DfWaterData wd = new Objects.DfWaterData();
+			wd.Read();
+			SpeedUnit.SetWaterMassDensity(wd.WeightDensity / wd.GetGravity());
 			DepthUnit.SetCurrent(Unit.GetLengthUnit());
 			SpeedUnit.SetCurrent(Unit.GetLengthUnit());
 
