@@ -294,14 +294,22 @@ namespace com.solvetix.CapView.DB.Forms
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-			ArrayList aStepSizes = GetStepSizes();
-			ArrayList aLoadTotalFactors = GetLoadTotalFactors();
+			bool bSame;
+			try
+			{
+				bSame = SameAsToEditMacro(GetStepSizes(), GetLoadTotalFactors());
+			}
+			catch(Exception)
+			{
+				bSame = false;
+			}
 
-			if(SameAsToEditMacro(aStepSizes, aLoadTotalFactors) == false)
+			if(bSame == false)
 			{
 				// Closing is skipped unless the user confirms discarding the edits.
 				if(DialogResult.Yes.Equals(MessageUtil.Confirmation("Data have been changed. Do you really want to cancel the changes and exit this windows?")) == false)
 				{
+					this.DialogResult = DialogResult.None;
 					return;
 				}
 			}
@@ -311,6 +319,19 @@ namespace com.solvetix.CapView.DB.Forms
 
 		private void btnApply_Click(object sender, EventArgs e)
 		{
+			ArrayList aStepSizes;
+			ArrayList aLoadTotalFactors;
+			try
+			{
+				aStepSizes = GetStepSizes();
+				aLoadTotalFactors = GetLoadTotalFactors();
+			}
+			catch(Exception)
+			{
+				MessageBox.Show("Every cell must hold a number.");
+				return;
+			}
+
 			bool bChanged = false;
 			// A sub-model change alone is enough to rewrite the macro file.
 			if(ObjectUtil.Equal(EditMacro1.SubModelID, cmbTowerID.Text) == false)
@@ -318,9 +339,6 @@ namespace com.solvetix.CapView.DB.Forms
 				EditMacro1.SubModelID = cmbTowerID.Text;
 				bChanged = true;
 			}
-
-			ArrayList aStepSizes = GetStepSizes();
-			ArrayList aLoadTotalFactors = GetLoadTotalFactors();
 
 			if(SameAsToEditMacro(aStepSizes, aLoadTotalFactors) == false)
 			{
@@ -510,7 +528,7 @@ namespace com.solvetix.CapView.DB.Forms
 			}
 
 			//Check the nodal static load types.
-			for(int j = 0; j < seg.ndlFFcrCh.Length; j ++)
+			for(int j = 0; seg.ndlFFcrCh != null && j < seg.ndlFFcrCh.Length; j ++)
 			{
 				int idx = NodalLoadNames.IndexOf(seg.ndlFFcrStr[j]);
 				if(idx >= 0)
