@@ -231,7 +231,7 @@ namespace com.solvetix.CapView.DB.Forms
             // btnDone
             // 
             this.btnDone.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.btnDone.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnDone.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnDone.Location = new System.Drawing.Point(47, 378);
             this.btnDone.Name = "btnDone";
             this.btnDone.Size = new System.Drawing.Size(136, 23);
@@ -565,7 +565,10 @@ namespace com.solvetix.CapView.DB.Forms
 
                 // The dialog stays open when the results removal was cancelled.
                 if (!bStop)
+                {
+                    this.DialogResult = DialogResult.OK;
                     Close();
+                }
 
             }
         }
