@@ -351,6 +351,7 @@ public class FrmEditMacroReduction : System.Windows.Forms.Form
 		catch(Exception ex)
 		{ 
 			MessageUtil.NotSaveBadData(ex);
+			this.DialogResult = System.Windows.Forms.DialogResult.None;
 		}
 	}
 
