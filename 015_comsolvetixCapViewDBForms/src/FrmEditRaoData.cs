@@ -1004,9 +1004,9 @@ namespace com.solvetix.CapView.DB.Forms
 						break;
 					case 6:
 						// The water depth comes from the Parameter box, read through the same
-						// parse as the scale factor. It is not converted from the display length
-						// unit.
-						double waveLength2 = WaveUtil.GetWaveLength(32.2,1/cpObj.Freq,2*Math.PI,param);
+						// parse as the scale factor. It is converted from the display length
+						// unit to the database length unit.
+						double waveLength2 = WaveUtil.GetWaveLength(32.2,1/cpObj.Freq,2*Math.PI,param/Unit.FromDbLength(1));
 						cpObj.RollRao /= waveLength2;
 						cpObj.PitchRao /= waveLength2;
 						cpObj.YawRao /= waveLength2;
