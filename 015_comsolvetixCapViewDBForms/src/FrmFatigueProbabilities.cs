@@ -90,10 +90,11 @@ namespace com.solvetix.CapView.DB.Forms
     {
       fp.WaveScatterDiagramName = cmbWSD.Text;
       fp.LoadCaseGroupName = cmbLCG.Text;
-      // double.Parse uses the current culture and throws on non-numeric text. The Add, Compare,
-      // Apply and WSD-change handlers all reach this line.
-      fp.GammaDefault = double.Parse(txtReGamma.Text);
-      fp.CutoffProbability = double.Parse(txtCutoffP.Text);
+      // double.TryParse uses the current culture, and non-numeric text keeps the stored value. The
+      // Add, Compare, Apply and WSD-change handlers all reach this line.
+      double d;
+      if (double.TryParse(txtReGamma.Text, out d)) fp.GammaDefault = d;
+      if (double.TryParse(txtCutoffP.Text, out d)) fp.CutoffProbability = d;
       fp.DirectionsLabel = txtDirs.Text;
       fp.RunOnCache = cmbCache.SelectedIndex;
     }
@@ -288,7 +289,7 @@ namespace com.solvetix.CapView.DB.Forms
       // An empty list or one showing "All" starts over with this direction.
       if (txtDirs.Text == null || txtDirs.Text.Length == 0 || txtDirs.Text.Contains("All"))
         txtDirs.Text = " "+currentV;
-      else if (!txtDirs.Text.Contains(currentV))
+      else if (!(" " + txtDirs.Text).Contains(" " + currentV))
         txtDirs.Text += currentV;
       SetFromScreen(FatProbabilities1);
       txtCutoffP.Text = FatProbabilities1.CutoffProbability.ToString();
