@@ -102,9 +102,23 @@ namespace com.solvetix.CapView.DB.Forms
             dflcg.ScatterDataDiagram = cmbScatterD.Text;                        
         }
 
+        private bool TrySetDataFromScreen(LoadCaseGeneration dflcg)
+        {
+            try
+            {
+                SetDataFromScreen(dflcg);
+                return true;
+            }
+            catch (FormatException)
+            {
+                MessageBox.Show("The cutoff probability must be a number.", "Error");
+                return false;
+            }
+        }
+
         private void btnSave_Click(object sender, EventArgs e)
         {
-            SetDataFromScreen(DfLcG);
+            if (!TrySetDataFromScreen(DfLcG)) return;
             DfLcG.Write();
             // Refreshing the snapshot keeps Exit from asking again about data just saved.
             DfLcG0 = new DfLoadCaseGeneration(DfLcG);
@@ -119,6 +133,7 @@ namespace com.solvetix.CapView.DB.Forms
         {
             // EqualD compares the working copy with the last snapshot. With no difference the form
             // closes without a prompt.
+            if (!TrySetDataFromScreen(DfLcG)) return;
             if (!DfLcG0.EqualD(DfLcG))
             {
                 if (MessageUtil.Confirmation(
@@ -155,7 +170,7 @@ namespace com.solvetix.CapView.DB.Forms
         {
             // Screen values are copied in before validation so the checks and the created folders
             // use what is on screen.
-            SetDataFromScreen(DfLcG);
+            if (!TrySetDataFromScreen(DfLcG)) return;
             if (!IsTypicalLoadCaseGood(DfLcG))
             {
                 return;
