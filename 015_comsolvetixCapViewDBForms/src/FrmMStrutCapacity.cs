@@ -216,7 +216,7 @@ namespace com.solvetix.CapView.DB.Forms
     private void btnCurve_Click(object sender, System.EventArgs e)
     {
       // Get material-level properties from the inputs
-      double CYIE = Unit.ToDbForce(txtCyie.Text);
+      double CYIE = LocalUnit.ToDbForce(txtCyie.Text);
       // This check also bounds the loop below. A zero CYIE would leave roomR at zero, which stays
       // above a negative Range1 on every pass.
       if (CYIE <= 0)
@@ -225,16 +225,16 @@ namespace com.solvetix.CapView.DB.Forms
         return;
       }
 
-      double CBUK = Unit.ToDbForce(txtCbuk.Text);
+      double CBUK = LocalUnit.ToDbForce(txtCbuk.Text);
       double SMD1 = double.Parse(txtSMD1.Text);
       double SMD2 = double.Parse(txtSMD2.Text);
 
-      double Pcr = Unit.ToDbForce(txtPcr.Text);
+      double Pcr = LocalUnit.ToDbForce(txtPcr.Text);
 
-      double Fyt = Unit.ToDbForce(txtFyt.Text);
+      double Fyt = LocalUnit.ToDbForce(txtFyt.Text);
       double SHM = double.Parse(txtEhardR.Text);
-      double TYIE = Unit.ToDbForce(txtTyie.Text);
-      double TBUK = Unit.ToDbForce(txtTbuk.Text);
+      double TYIE = LocalUnit.ToDbForce(txtTyie.Text);
+      double TBUK = LocalUnit.ToDbForce(txtTbuk.Text);
 
       MStructDeductionPars ded = DbScreen.LoadCaseEditMacro.GetDeductionPars(DbScreen.LoadCaseWaterData, DbScreen.LoadCaseWaveData);
       MarshallStrutCurve msPropCurve = new com.solvetix.CapView.Objects.MarshallStrutCurve(Fyt, TYIE, SHM, TBUK, CYIE, CBUK, SMD1, SMD2);
