@@ -15,6 +15,7 @@ namespace com.solvetix.CapView.DB.Forms
 	{
 		private DfSoilProperties soilProp = new DfSoilProperties();
 		private DfSoilProperties ScreenSoilProp = new DfSoilProperties();
+		private bool settingScreen = false;
 		public UnitSystem unit = new UnitSystem(GS.GetString(CapPropList.UNIT_SYSTEM));
 
 		public FrmSoilProperties(DfSoilData soilData) : base(soilData.Props)
@@ -534,6 +535,7 @@ namespace com.solvetix.CapView.DB.Forms
 			this.cmbNodeI.Text = prop.RefNode;
 
 			// To screen
+			settingScreen = true;
 			if(prop.Type == 0)
 			{
 				this.radClay.Checked = true;
@@ -565,6 +567,7 @@ namespace com.solvetix.CapView.DB.Forms
 			SetLateralAttribute();
 			SetAxialAttribute();
 			SetTipAttribute();
+			settingScreen = false;
 
 			SetAndShow();
 		}
@@ -678,7 +681,7 @@ namespace com.solvetix.CapView.DB.Forms
 
 			// Runs when the clay/sand selection changes in either direction, since both radio
 			// buttons share one group and unchecking clay also fires this handler.
-			if(this.chkAxial.Checked)
+			if(this.chkAxial.Checked && !settingScreen)
 			{
 				if (this.SoilData.CodeType == 0 ||
 					this.SoilData.CodeType == 1)
@@ -767,7 +770,7 @@ namespace com.solvetix.CapView.DB.Forms
 			this.SetAxialAttribute();
 			// Checking the box resets all axial parameters to the design-code defaults, discarding
 			// earlier edits in ScreenSoilProp; unchecking keeps them.
-			if (this.chkAxial.Checked)
+			if (this.chkAxial.Checked && !settingScreen)
 			{
 				if (this.SoilData.CodeType == 2 ||
 					this.SoilData.CodeType == 3)
