@@ -37,6 +37,9 @@ namespace com.solvetix.CapView.DB.Forms
         private string VRaoName; // so that it can be used at the source for more things
 
         private string OriginalFileName;
+
+        // Set by SetScreenTo: true only when every screen value was copied.
+        private bool ScreenDataValid;
         #endregion
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.TextBox txtTimeRecordName;
@@ -125,6 +128,7 @@ namespace com.solvetix.CapView.DB.Forms
             {
                 DfVesselRAOs vTemp = new DfVesselRAOs();
                 SetScreenTo(vTemp);
+                if (!ScreenDataValid) { return; }
 
                 String fn = DfVesselRAOs.GetFullFileName(fileFirstName);
                 String pdir = FileUtil.GetParentDirectory(fn);
@@ -212,6 +216,7 @@ namespace com.solvetix.CapView.DB.Forms
             // A parse failure is reported and ends the copy. Properties set before it take the
             // screen values, the rest keep vRao's own values, and the RAO table is then not
             // assigned.
+            ScreenDataValid = false;
             try
             {
                 vRao.SourceType = cmbRAOSource.SelectedIndex;
@@ -226,6 +231,7 @@ namespace com.solvetix.CapView.DB.Forms
 
                 // assign it.
                 vRao.SetRAOsFrom(ScreenVRAO.RAOs);
+                ScreenDataValid = true;
             }
             catch (Exception e)
             {
@@ -868,9 +874,9 @@ namespace com.solvetix.CapView.DB.Forms
                 if (i == 0) { names[0] = "X-Disp"; dof="Translation"; xTitle="Generated Vessel Motion for X Translation"; yTitle=Unit.GetLengthUnit(); fac = Unit.FromDbLength(1); }
                 else if (i == 1) { names[0] = "Y-Disp"; dof = "Translation"; xTitle = "Generated Vessel Motions for Y Translation"; yTitle = Unit.GetLengthUnit(); fac = Unit.FromDbLength(1); }
                 else if (i == 2) { names[0] = "Z-Disp"; dof = "Translation"; xTitle = "Generated Vessel Motions for Z Translation"; yTitle = Unit.GetLengthUnit(); fac = Unit.FromDbLength(1); }
-                else if (i == 3) { names[0] = "XX-Rot"; dof="Rotation"; xTitle="Generated Vessel Motion for X Rotation"; yTitle="deg"; }
-                else if (i == 4) { names[0] = "YY-Rot"; dof="Rotation"; xTitle="Generated Vessel Motion for Y Rotation"; yTitle="deg"; }
-                else if (i == 5) { names[0] = "ZZ-Rot"; dof="Rotation"; xTitle="Generated Vessel Motion for Z Rotation"; yTitle="deg"; }
+                else if (i == 3) { names[0] = "XX-Rot"; dof="Rotation"; xTitle="Generated Vessel Motion for X Rotation"; yTitle="rad"; }
+                else if (i == 4) { names[0] = "YY-Rot"; dof="Rotation"; xTitle="Generated Vessel Motion for Y Rotation"; yTitle="rad"; }
+                else if (i == 5) { names[0] = "ZZ-Rot"; dof="Rotation"; xTitle="Generated Vessel Motion for Z Rotation"; yTitle="rad"; }
 
                 int j = i + 1;
                 for (int k = 0; k < n; k++)
@@ -967,7 +973,7 @@ namespace com.solvetix.CapView.DB.Forms
         {
             DfVesselRAOs vRao = new DfVesselRAOs();            
             SetScreenTo(vRao);
-            return vRao;
+            return ScreenDataValid ? vRao : null;
         }
 
         private double[,] VesselMotions()
@@ -975,7 +981,9 @@ namespace com.solvetix.CapView.DB.Forms
             IrregularSea irrSea = GetIrregularSea();
             if (irrSea == null) { return null; }
             
-            return GenerateVesselMotions(GetNewScreenVRao(),irrSea);
+            DfVesselRAOs vRao = GetNewScreenVRao();
+            if (vRao == null) { return null; }
+            return GenerateVesselMotions(vRao,irrSea);
         }
         
         private void btnTable_Click(object sender, EventArgs e)
@@ -1090,6 +1098,7 @@ namespace com.solvetix.CapView.DB.Forms
             
             double[] WF = new double[irrSea.WaveComps.Count];
 
+            if (vRao == null) { return null; }
             return GenerateCombinedRaos(vRao, irrSea, WF);
         }
 
@@ -1102,6 +1111,7 @@ namespace com.solvetix.CapView.DB.Forms
 
             int n = irrSea.WaveComps.Count;
             double[] WF = new double[n];
+            if (vRao == null) { return; }
             Complex1D[,] raos = GenerateCombinedRaos(vRao,irrSea,WF);
 
             if (raos == null) { return; }
@@ -1202,6 +1212,7 @@ namespace com.solvetix.CapView.DB.Forms
 
             int n = irrSea.WaveComps.Count;
             double[] WF = new double[n];
+            if (vRao == null) { return; }
             Complex1D[,] raos = GenerateCombinedRaos(vRao, irrSea, WF);
 
             if (raos == null) { return; }
