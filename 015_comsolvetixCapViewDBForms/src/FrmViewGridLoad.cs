@@ -174,7 +174,9 @@ namespace com.solvetix.CapView.DB.Forms
                 return "Fail to read the Grid Load data file.";
             }
 
+            nudHNP.Maximum = Math.Max(nudHNP.Maximum, (decimal) Fgld.nxs);
             nudHNP.Value = (decimal) Fgld.nxs;
+            nudVNP.Maximum = Math.Max(nudVNP.Maximum, (decimal) Fgld.nzs);
             nudVNP.Value = (decimal) Fgld.nzs;
             nudNOS.Value = (decimal) Fgld.nos;
             txtDT.Text = Fgld.dt.ToString();
@@ -301,7 +303,7 @@ namespace com.solvetix.CapView.DB.Forms
 
             for (int i = 0; i < ix; i++)
             {
-                Coordinates[i] = (double) Fgld.HglCoordinates[i];
+                Coordinates[i] = ((double) Fgld.HglCoordinates[i]) * ToUnit;
                 pp[i, 0] = Elevations[i] * ToUnit;
             }
 
