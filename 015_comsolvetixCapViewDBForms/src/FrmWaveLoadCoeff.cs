@@ -662,6 +662,7 @@ namespace com.solvetix.CapView.DB.Forms
 				if (MessageUtil.SaveChangesBeforeExist().Equals(DialogResult.Yes))
 				{
 					Save();
+					DbStatic.SaveUserProperties();
 				}
 			}
 			Close();
