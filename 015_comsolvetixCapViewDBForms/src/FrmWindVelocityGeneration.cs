@@ -728,6 +728,9 @@ namespace com.solvetix.CapView.DB.Forms
 				// Written so the generator gets the base name. ReadDataToScreen skips this line.
 				outFile.WriteLine( FileFristName );
 
+				int seed = 0;
+				if ( !int.TryParse( txtRandomSeed.Text, out seed ) )
+					throw new Exception("Input Error from " + txtRandomSeed.Text );
 				outFile.WriteLine( txtRandomSeed.Text );
 			
 				CheckAndWriteLine( txtVmean.Text, outFile  );
