@@ -485,9 +485,11 @@ namespace com.solvetix.CapView.Import
 								// gives 0.1667 ft.
 								double depth = double.Parse(Values[0])/12;//inch to feet
 								double width = double.Parse(Values[1]) / 12;
-								// The third value is read as sixteenths of an inch and then
-								// converted to feet, so 8 gives 8/16/12 ≈ 0.0417 ft.
-								double thick = double.Parse(Values[2]) / 16 /12;
+								// The third value is read as sixteenths of an inch, or as an inch
+								// fraction such as 7/16, and then converted to feet, so 8 gives
+								// 8/16/12 ≈ 0.0417 ft.
+								string[] Frac = Values[2].Split('/');
+								double thick = (Frac.Length == 2 ? double.Parse(Frac[0]) / double.Parse(Frac[1]) : double.Parse(Values[2]) / 16) /12;
 								secnew = new DrSecAISC(new SecAngle() {Depth = depth, FlangeWidth = width, FlangeThickness = thick, WebThickness = thick });
 							}	
 						}
