@@ -300,15 +300,15 @@ namespace com.solvetix.CapView.Import
             /// are not verified against those from the QuadElem.
             /// </remarks>
             DbEntity.UpdateQuery(quadE, true);
-            // When the insert succeeds, the reader assumes OFFSETS cards may follow and reads the
-            // next line below. When it fails, the current line is left for the caller's loop.
-            bool hasOffsets = false;
+            // The reader assumes OFFSETS cards may follow and reads the next line below, whether
+            // or not the insert succeeds, so the caller's loop moves on to the next card.
+            bool hasOffsets = true;
             if (dbQuad.AddQuick(quadE))
-                hasOffsets = true;
-
-            LineProcessSucceed();
-            // succ is returned to the plate loop as its end-of-input flag. After a successful
-            // insert it starts as false and is reset by the reads that follow.
+                LineProcessSucceed();
+            else
+                LineProcessFailed("Failed to create a CAP plate element from PLATE card " + elemName + ".");
+            // succ is returned to the plate loop as its end-of-input flag. It starts as false
+            // and is reset by the reads that follow.
             succ = !hasOffsets;
 
             ///Tubular plates are supported for dabgend special file format now. 
