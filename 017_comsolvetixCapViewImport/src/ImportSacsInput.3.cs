@@ -256,6 +256,7 @@ namespace com.solvetix.CapView.Import
             {
                 material = new DrGenericMaterial(material);
                 material.Name = name1;
+                material.WeightDensity = WeightDensityOverride;
                 material = (DrGenericMaterial)this.dbGenMat.GetOrAdd(material);
                 if (material.Name == name1)
                     this.maxMatNumber++;
@@ -511,7 +512,9 @@ namespace com.solvetix.CapView.Import
                         if (!this.dbSecAisc.Get(secName1))
                             this.dbSecAisc.AddQuick(sasc);
                     }
-                    else if (!this.dbSecAisc.Get(secName))
+                    else if (this.dbSecAisc.Get(secName))
+                        sasc = (DrSecAISC)this.dbSecAisc.ODr;
+                    else
                     {
                         if (this.dbUserAisc.Get(secName))
                         {
