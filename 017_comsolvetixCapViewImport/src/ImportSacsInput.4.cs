@@ -36,7 +36,7 @@ namespace com.solvetix.CapView.Import
 		{
 			LineProcessSucceed();
 			status.NextMessage("Reading Hydrodynamic MEMBER overrides...");
-			bool end = !DF.GetNextLine();
+			bool end = false;
 			while (!end && DF.CurrentLine.StartsWith("MEMOV"))
 			{
 				try
@@ -694,6 +694,12 @@ namespace com.solvetix.CapView.Import
 
                             removedGroups++;
                             WriteInfo("Use the average of tapering properties for Grup, " + gName + ".");
+                        }
+                        else
+                        {
+                            gcBegin.name = gcKeyEnd;
+                            GrupCardList.Add(gcKeyEnd, gcBegin);
+                            removedGroups++;
                         }
                     }
 
