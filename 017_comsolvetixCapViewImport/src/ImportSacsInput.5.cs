@@ -565,7 +565,7 @@ namespace com.solvetix.CapView.Import
 			}
 			if(concM!=0) {
 				string thisLoadName2 = dbMemLoad.GetNextAvailableName(NName+"cm");
-				AddMemberLoad(thisLoadName2, mem.Name, includesDeadByDefault, direction+3, thisCaseHasNoWgt, distanceM,         concM, 0, 0);
+				AddMemberLoad(thisLoadName2, mem.Name, includesDeadByDefault, direction+4, thisCaseHasNoWgt, distanceM,         concM, 0, 0);
 			}
 		}
 
