@@ -242,8 +242,8 @@ namespace com.solvetix.CapView.Import
                 density = density / 4.4482 / 0.028316846592; // in pounds per cu. ft.
                 if (!isConc)
                 {
-                    weight = weight / 0.3048;
-                    weightEnd = weightEnd / 0.3048;
+                    weight = weight * 0.3048;
+                    weightEnd = weightEnd * 0.3048;
                 }
             }
             if (density != 0)
@@ -828,7 +828,7 @@ namespace com.solvetix.CapView.Import
             }
             LineProcessSucceed();
             eofFlag = !(DF.GetNextLine());
-            eofFlag = processLOADCNCards(eofFlag, 0);
+            eofFlag = !processLOADCNCards(eofFlag, 0);
             return (!eofFlag);
         }
 
