@@ -609,7 +609,7 @@ namespace com.solvetix.CapView.Import
 			try
 			{
 				status.NextMessage("----- Importing LOAD Card Data ...");
-				ImportLoadCardsOnly0(1);
+				eofFlag = ImportLoadCardsOnly0(1);
 				status.NextMessage("----- Finished LOAD Card Data Processing--------");
 			}
 			catch (Exception se)
@@ -660,6 +660,10 @@ namespace com.solvetix.CapView.Import
 					if (DialogResult.OK == fgs.ShowDialog())
 					{
 						loadGroupName = GroupBase.GetGroupName(fgs.TextBox.Text.Trim());
+					}
+					else
+					{
+						return false;
 					}
 					// Cancelling the dialog or entering an empty name ends the import.
 					if (loadGroupName == null || loadGroupName.Length == 0)
