@@ -261,9 +261,9 @@ namespace com.solvetix.CapView.Import
 
         public bool ProcessLoadsOnly()
         {
-            // The return value of PreProcess is ignored here. If the files fail to open,
-            // processing still continues.
-            PreProcess();
+            // If the files fail to open, processing stops here.
+            if (!PreProcess())
+                return false;
 
             getLoads();
 
@@ -274,7 +274,8 @@ namespace com.solvetix.CapView.Import
 
         public bool ProcessLoadCombinationsOnly()
         {
-            PreProcess();
+            if (!PreProcess())
+                return false;
 
             // Load cards are read with mode 2 and only to collect load conditions, so
             // createLoadCases has input. No member data is imported.
@@ -288,7 +289,8 @@ namespace com.solvetix.CapView.Import
 
         public bool ProcessSectionsOnly()
         {
-            PreProcess();
+            if (!PreProcess())
+                return false;
 
             getSec();
 
@@ -299,7 +301,8 @@ namespace com.solvetix.CapView.Import
 
         public bool ProcessGrupsOnly()
         {
-            PreProcess();
+            if (!PreProcess())
+                return false;
 
             getSec();
             // cleanupGrup must follow getGrup because it condenses the segments that getGrup
@@ -313,7 +316,8 @@ namespace com.solvetix.CapView.Import
 
         public bool ProcessMembersOnly()
         {
-            PreProcess();
+            if (!PreProcess())
+                return false;
 
             // Sections and groups come before members because each member looks up its group, and
             // each group looks up its section.
@@ -425,11 +429,12 @@ namespace com.solvetix.CapView.Import
                             // remaining sections. Yes replaces only this section, and any other
                             // answer skips it.
                             DialogResult dr = new FrmMessageBoxYesToAll("Do you want to replace the existing data of general section '" + data.Name + "'?").ShowDialog();
-                            // When OK is chosen, doSave stays false for this item, so the current
-                            // section is not replaced. Replacing starts with the next item.
+                            // When OK is chosen, the current section and all later ones are
+                            // replaced.
                             if (DialogResult.OK.Equals(dr))
                             {
                                 replace = true;
+                                doSave = true;
                             }
                             else if (DialogResult.Cancel.Equals(dr))
                             {
@@ -464,6 +469,7 @@ namespace com.solvetix.CapView.Import
                             if (DialogResult.OK.Equals(dr))
                             {
                                 replace = true;
+                                doSave = true;
                             }
                             else if (DialogResult.Cancel.Equals(dr))
                             {
