@@ -595,7 +595,7 @@ namespace com.solvetix.CapView.Import
 			elemName = dbPileElem.GetNextName(elemName);
 			DrPileElem ppsas = new DrPileElem(psasBase);
 			// pile end bearing
-			ppsas.TucAxialCompress = Math.PI * ppsas.PileDiamAxial * ppsas.PileDiamAxial/4d;
+			ppsas.TucAxialCompress = Math.PI * odCurrent * odCurrent/4d;
 			if(units != 'E')
 				ppsas.TucAxialCompress *= ft2m * ft2m / (4.448);
 
@@ -1261,7 +1261,7 @@ namespace com.solvetix.CapView.Import
 					if(dFactor == 0)
 						dFactor = 1;
 					double skin = DF.ReadDouble(33, 7);
-					ReadSoilCurves(SoilTZs, noOfStrata, soilTable, 1, skin, dFactor);
+					ReadSoilCurves(SoilTZs, noOfStrata, soilTable, 1, dFactor, skin);
 				}
 				else if(cardName.Equals("BEARING"))
 				{
@@ -1306,7 +1306,7 @@ namespace com.solvetix.CapView.Import
 							SoilPY4Yexp.Add(soilTable);
 						}
 					}
-					ReadSoilCurves(SoilPYs, noOfStrata, soilTable, 4, pFactor, 1);
+					ReadSoilCurves(SoilPYs, noOfStrata, soilTable, 4, 1, pFactor);
 				}
 				else if(cardName.Equals("TZAPI"))
 				{
