@@ -301,7 +301,7 @@ namespace com.solvetix.CapView.Import {
     private void RdWaveCurrent() {
       WriteInfoStatus("Reading Wave and Current Data ...");
       DF.GetNextLine();
-      DB_Objects.DbWaveLoad wlDb = new DB_Objects.DbWaveLoad("GenOverLoad");
+      DB_Objects.DbWaveLoad wlDb = new DB_Objects.DbWaveLoad("Default");
       DB_Objects.DrWaveLoad wl   = (DB_Objects.DrWaveLoad) wlDb.ODr;
       wl.WaveType               =  DF.ReadInt(0, 5);
       editMacro.HydroLoadType   = 0;
@@ -333,7 +333,7 @@ namespace com.solvetix.CapView.Import {
           editMacro.CurrentHistory.Profiles.Add(cp);
         }
         editMacro.CurrentProfileFlag = (char)1;
-      } else {
+      } else if(wl.WaveType != 3) {
         editMacro.HydroLoadType = 1;
       }
       editMacro.WaveLoad = (char)1;
@@ -407,7 +407,7 @@ namespace com.solvetix.CapView.Import {
         com.solvetix.Objects.Int2D dataFormat  =  RecordDataFormat(gmRecordName);
         int noOfData      = dataFormat.X;
         int noOfDataPerLine = dataFormat.Y;
-        if((noOfData == 0) || (noOfDataPerLine == 0)) {return;}
+        if((noOfData == 0) || (noOfDataPerLine == 0)) {break;}
         DF.GetNextLine();
         if(DF.ReadInt(35, 5) == 1) {break;} // skip the record
         int mint          =  DF.ReadInt(0, 5);            // number of integration steps
@@ -566,7 +566,7 @@ namespace com.solvetix.CapView.Import {
         int noOfDataPerLine = dataFormat.Y;
         if((noOfData == 0) || (noOfDataPerLine == 0)) {return;}
         DF.GetNextLine();
-        if(DF.ReadInt(35, 5) == 1) {break;} // skip the record
+        if(DF.ReadInt(35, 5) == 1) {continue;} // skip the record
         int mint          =  DF.ReadInt(0, 5);            // number of integration steps
         double dt         =  DF.ReadDouble(10, 10);       // time interval
         double sf         =  DF.ReadDouble(20, 10);       // scaling factor
@@ -1082,6 +1082,7 @@ namespace com.solvetix.CapView.Import {
 
         if(kths == 0) { // drill pipe
           newSec.Type = 2;
+          newSec.Name = group.Name + (i + 1).ToString();
           newSec.General = new CapViewObjects.SecGeneral(outDiameter, 0, 0, 0, 0, 0, 0, 0);
         } else { // riser
           newSec.Type = 0;
@@ -1462,7 +1463,7 @@ namespace com.solvetix.CapView.Import {
             prop.Angle            = DF.ReadDouble(40, 10);
             // The packing state overwrites Type, so a sand layer ends as 1, 2 or 3. The value
             // stays 1 when the text is not recognised.
-            string stateOfPacking     = DF.ReadString(1, 6);
+            string stateOfPacking     = DF.ReadString(6, 6);
             if(stateOfPacking.Equals("LOOSE ")) {
               prop.Type           = (char)1;
             } else if(stateOfPacking.Equals("MEDIUM")) {
@@ -1667,6 +1668,7 @@ namespace com.solvetix.CapView.Import {
 
         if(kths == 0) { // drill pipe
           newSec.Type = 2;
+          newSec.Name = group.Name + (i + 1).ToString();
           newSec.General = new CapViewObjects.SecGeneral(outDiameter, 0, 0, 0, 0, 0, 0, 0);
         } else { // riser
           newSec.Type = 0;
@@ -2187,6 +2189,7 @@ namespace com.solvetix.CapView.Import {
         DB_Objects.DrGenericMaterial secMat = new DB_Objects.DrGenericMaterial();
         if(kths == 0) { // general section
           newSec.Type    = 2;
+          newSec.Name    = group.Name + (i + 1).ToString();
           newSec.General = new CapViewObjects.SecGeneral(ddo, 0, 0, 0, 0, 0, 0, 0);
         } else { // riser ddw = thickness
           newSec.Type    = 0;
@@ -2226,6 +2229,7 @@ namespace com.solvetix.CapView.Import {
           double ee1      = DF.ReadDouble(50, 10);
           double AlphH    = DF.ReadDouble(60, 10);
           newSec.General = new CapViewObjects.SecGeneral(ddo, 0,0, AlphH, ee2, ee1, 0,0);
+          newSec.Name    = group.Name + (i + 1).ToString();
         } else { // riser
           newSec.Type = 0;
           newSec.Tube = new CapViewObjects.SecTube(ddo, ddw);
