@@ -334,7 +334,10 @@ W36X160  WF  36.01 0.65 12.0 1.02 0.75
 				// One thickness is used for both the walls and the flanges. K is the distance from
 				// the side to the end of the curve.
 				aisc.Tf = aisc.Tw;
-				aisc.K = Unit.ToDbLength(rowDataStr[5]);
+				if (rowDataStr.Length > 5)
+					aisc.K = Unit.ToDbLength(rowDataStr[5]);
+				if (aisc.K == 0.0)
+					aisc.K = aisc.Tw;
 			}
 			else if (type.StartsWith("TEE"))
 			{
