@@ -64,8 +64,8 @@ W36X160  WF  47.0  12.4  9750.0  295.0  12.0  1.02  36.01  0.65  0.75";
 		
 		protected override bool IsDataGood(System.String[] rowDataStr)
 		{
-            // Needs all ten fields up to tw, and the type must be exactly "WF", case-sensitive.
-            return rowDataStr != null && rowDataStr.Length >= 10 && rowDataStr[1].Equals("WF");
+            // Needs all ten fields up to tw, and the type must be exactly "WF" or "PLG", case-sensitive.
+            return rowDataStr != null && rowDataStr.Length >= 10 && (rowDataStr[1].Equals("WF") || rowDataStr[1].Equals("PLG"));
 		}
 
         protected override bool Import(string[] rowDataStr)
