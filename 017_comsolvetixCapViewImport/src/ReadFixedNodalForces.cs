@@ -38,8 +38,9 @@ namespace com.solvetix.CapView.Import
 		/// </summary>
 		protected bool Import(string[] rowDataStr, string name)
 		{
-			// The result is not used, so a short row still goes on to the lookups below.
-			IsDataGood(rowDataStr);
+			// A row that fails validation is skipped before the lookups below.
+			if (!IsDataGood(rowDataStr))
+				return false;
 			if (dbNF.Get(name))
 			{
 				DrNodalForce newOne = new DrNodalForce((DrNodalForce)dbNF.ODr);
