@@ -163,9 +163,9 @@ namespace com.solvetix.CapView.Import
 			gss.CFric = Double.Parse(rowDataStr[7]);
 			gss.TolA = Unit.ToDbForce(rowDataStr[8]);
 			gss.SlideNodes.Clear();
-			// Index 28 is excluded, so at most 19 nodes are read (indices 9 to 27), one fewer than
+			// Index 29 is excluded, so at most 20 nodes are read (indices 9 to 28), matching
 			// the twenty listed in INSTRUCTION.
-			for (int i = 9; i < 28; i++) 
+			for (int i = 9; i < 29; i++) 
 			{
 				if (iLen <= i || rowDataStr[i] == null || rowDataStr[i].Length == 0)
 					break;
