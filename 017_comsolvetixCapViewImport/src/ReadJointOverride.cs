@@ -74,13 +74,12 @@ namespace com.solvetix.CapView.Import
 			if(!this.IsDataGood(rowDataStr))
 				return false;
 
-			// Answering Yes only skips the message. The row is still imported, because there is no
-			// return on that path.
+			// Answering Yes skips the row; any other answer cancels the import.
 			if(!dbNode.Get(nName))
 			{ 
 				DialogResult dialogResult = MessageUtil.Confirmation("Node " + nName + " does not exist. Skip the data. Do you want to continue the import?");
 				if(DialogResult.Yes.Equals(dialogResult))
-				{}
+				{return false;}
 				else 
 				{
 					IsImportCanceled = true;
@@ -91,7 +90,7 @@ namespace com.solvetix.CapView.Import
 			{
 				DialogResult dialogResult = MessageUtil.Confirmation("Member " + mName + " does not exist. Skip the data. Do you want to continue the import?");
 				if(DialogResult.Yes.Equals(dialogResult))
-				{}
+				{return false;}
 				else 
 				{
                     IsImportCanceled = true;
