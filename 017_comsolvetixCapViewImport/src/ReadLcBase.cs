@@ -31,6 +31,7 @@ namespace com.solvetix.CapView.Import
 			if (success)
 			{		
 				String txt =  inFile.ReadToEnd();
+				base.CloseFile();
 				return this.Process(txt);
 			}
 
