@@ -49,6 +49,10 @@ namespace com.solvetix.CapView.Import {
                     return -1;
                 }
                 UpdateString(ref m.MacTitle, title, ref ret);
+                if (title.Equals("Remove", System.StringComparison.OrdinalIgnoreCase)) {
+                    em.MacroList.RemoveAt(nm);
+                    ret = (int)ReturnFlag.DATA_UPDATED;
+                }
             } else if (nm == em.MacroList.Count) {
                 // A new macro may only follow directly after the last one, so sequence numbers
                 // leave no gaps.
