@@ -139,7 +139,7 @@ namespace com.solvetix.CapView.Import
             m.WeigthDensity = Unit.ToDbWeightDensity(rowDataStr[5]);
 
             if(length <= 6) return;
-            m.YieldStress = Unit.ToDbWeightDensity(rowDataStr[6]);
+            m.YieldStress = Unit.ToDbStress(rowDataStr[6]);
         }
 
         public string GetInstruction()
