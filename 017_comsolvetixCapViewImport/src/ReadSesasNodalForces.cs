@@ -100,7 +100,7 @@ namespace com.solvetix.CapView.Import
 
 			if(CurrentLine.StartsWith("Scale Factor to Kip-Ft ="))
 			{
-				string newScale = CurrentLine.Substring(25).Trim();
+				string newScale = CurrentLine.Substring(24).Trim();
 				if(newScale.Length>0)
 				{
 					this.Sf2KipFt = double.Parse(newScale);
