@@ -25,9 +25,9 @@ namespace com.solvetix.CapView.Import
 			{
 				return false;
 			}
-			// Node number 0 marks a non-data line. The nodes can't be given a prefix, because the
-			// comparison is against the bare "0".
-			if("0".Equals(rowDataStr[0]))
+			// Node number 0 marks a non-data line. The comparison includes the current name
+			// prefix, because the node name is built with it.
+			if((NamePrefix+"0").Equals(rowDataStr[0]))
 			{
 				return false;
 			}
