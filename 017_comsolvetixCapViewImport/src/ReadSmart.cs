@@ -171,7 +171,7 @@ namespace com.solvetix.CapView.Import
                         }
                         else
                         {
-                            doProcess = false;
+                            break;
                         }
 
                     }
