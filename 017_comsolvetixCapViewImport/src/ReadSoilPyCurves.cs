@@ -86,6 +86,7 @@ namespace com.solvetix.CapView.Import
 				s.py[i].Set( z );
 			
 			// Each guard stops at the first incomplete triplet, so leftover tokens are ignored.
+			try {
 			if ( noElements < 7 )
 				return;
 			s.py[1] = new Double3D( rowDataStr[4],
@@ -133,9 +134,13 @@ namespace com.solvetix.CapView.Import
 			s.py[8] = new Double3D( rowDataStr[25],
 				rowDataStr[26],
 				rowDataStr[27] );
-			// Reached only when all nine triplets are present; every earlier return skips this
-			// call.
-			s.SetNZPoints();
+			}
+			finally
+			{
+				// Runs whichever return was taken, so the p-y point count matches the filled triplets.
+				s.SetNYPoints();
+				s.SetNZPoints();
+			}
 		}
 
 		public override string GetFirstBadDataLine()
