@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Globalization;
 using com.solvetix.CapView.Util;
 using com.solvetix.UtilG;
 using com.solvetix.Objects;
@@ -145,7 +146,7 @@ namespace com.solvetix.CapView.Import
 			if (n <= 6) return;
 			this.CreateGroutingWeight = ToBool(part[6]);
 			if (n <= 7) return;
-			this.GroutingWeightDensity = double.Parse(part[7]);
+			this.GroutingWeightDensity = double.Parse(part[7], CultureInfo.InvariantCulture);
 			if (n <= 8) return;
 			// A load case name that contains a comma would shift every later field on the next
 			// read.
@@ -177,7 +178,7 @@ ToString(this.CleanupTapers)+ ","+
 ToString(this.NoNewNodeGenerationMessage)+ ","+
 ToString(this.NoEquivalentTubeGenerationMessage)+ ","+
 ToString(this.CreateGroutingWeight)+ ","+
-this.GroutingWeightDensity.ToString()+ ","+
+this.GroutingWeightDensity.ToString(CultureInfo.InvariantCulture)+ ","+
 this.GroutingLoadCaseName+ ","+
 this.WGTMEM2MemberLoads.ToString()+ ","+
 this.EndCondition.ToString();
