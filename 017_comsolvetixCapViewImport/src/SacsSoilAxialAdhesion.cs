@@ -95,9 +95,9 @@ namespace com.solvetix.CapView.Import
 				factor += depthBtm - depthRef;
 			factor *=  GetAdhesionCapacity(depthRef) * odRef;
 
-			GetAccumulatedFactor(depthTop, depthRef, odTop, idTop); 
-			GetAccumulatedFactor(depthRef, depthBtm, odBtm, idBtm);
-			return factor == 0 ? 0 : factor/factor;
+			double sum = GetAccumulatedFactor(depthTop, depthRef, odTop, idTop); 
+			sum += GetAccumulatedFactor(depthRef, depthBtm, odBtm, idBtm);
+			return factor == 0 ? 0 : sum/factor;
 		}
 
 		/// <summary>
@@ -149,6 +149,10 @@ namespace com.solvetix.CapView.Import
 				{//inside
 					double valueEnd = MathUtil.GetTrapezoidalValue(depthEnd, dStart.X, dStart.Y, dEnd.X, dEnd.Y); 
 					factor =  (dStart.Y + valueEnd)/2 * (depthEnd - dStart.X);
+				}
+				else
+				{
+					factor = (dStart.Y + dEnd.Y)/2 * (dEnd.X - dStart.X);
 				}
 			}
 			else
