@@ -300,8 +300,8 @@ namespace com.solvetix.CapView.Import
 		}
 
 		/// <summary>
-		/// Removes points one at a time until nine remain. Each pass removes the point before the
-		/// largest slope change per unit X, so sharp bends are kept. The first segment's slope is
+		/// Removes points one at a time until nine remain. Each pass removes the point with the
+		/// smallest slope change per unit X, so sharp bends are kept. The first segment's slope is
 		/// measured from the origin, so the first X must not be zero.
 		/// </summary>
 		private static void ReduceTo9( ArrayList pyList )
@@ -312,7 +312,7 @@ namespace com.solvetix.CapView.Import
 				Double3D prev = (Double3D)pyList[0];
 				double prevX = 0;
 				double prevSlope = prev.Y / prev.X;
-				double maxChange = 0;
+				double maxChange = double.MaxValue;
 				double change = 0;
 				Double3D p = null;
 				for ( int i = 1; i < count; i ++ )
@@ -320,7 +320,7 @@ namespace com.solvetix.CapView.Import
 					p = (Double3D)pyList[i];
 					double slope = (p.Y - prev.Y) / (p.X - prev.X);
 					change = Math.Abs( (slope - prevSlope) / (p.X - prevX) );
-					if ( i > 1 && change > maxChange )
+					if ( i > 1 && change < maxChange )
 					{
 						maxChange = change;
 						maxIndex = i;
