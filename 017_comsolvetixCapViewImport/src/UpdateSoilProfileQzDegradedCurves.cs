@@ -91,6 +91,13 @@ namespace com.solvetix.CapView.Import
 							+ CurrentLine);
 					return false;
 				}
+				if (L1dData.Count < Math.Min(L2Data.Count, L1Data.Count - 1))
+				{
+					MessageUtil.BadData(
+						"The number of degraded q data is not consistent to that of the z data provided here:\r\n"
+							+ CurrentLine);
+					return false;
+				}
 				// check if data are in an increasing order.
 				for (int j = 0; j < L2Data.Count - 1; j++)
 				{
