@@ -114,6 +114,12 @@ namespace com.solvetix.CapView.Import
 						CurrentLine);
 					return false;
 				}
+				if (L2Data.Count > L1Data.Count - 1)
+				{
+					MessageUtil.BadData("The number of z data cannot be longer than that of the t data provided here:\r\n" +
+						CurrentLine);
+					return false;
+				}
 				// check if data are in an increasing order.
 				for(int j = 0; j < L2Data.Count - 1; j++)
 				{
