@@ -86,6 +86,12 @@ namespace com.solvetix.CapView.Import
 						CurrentLine);
 					return false;
 				}
+				if (L1dData.Count < L2Data.Count)
+				{
+					MessageUtil.BadData("The number of degraded t data cannot be smaller than that of the z data provided here:\r\n" +
+						CurrentLine);
+					return false;
+				}
 				// check if data are in an increasing order.
 				for(int j = 0; j < L2Data.Count - 1; j++)
 				{
