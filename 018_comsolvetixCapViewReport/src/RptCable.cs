@@ -18,7 +18,7 @@ namespace com.solvetix.CapView.Report
         {
             // A named cable passed in is reported alone; any other object falls back to the
             // current selection.
-            if (HasName(objOfInterest) && (objOfInterest is DrCableElem))
+            if ((objOfInterest is DrCableElem) && HasName(objOfInterest))
             {
             	Cables = new object[] {objOfInterest};
             }
