@@ -65,8 +65,8 @@ namespace com.solvetix.CapView.Report
                     temp.Add(((double)sistaticsMacro.kpsav).ToString());
                     temp.Add(sistaticsMacro.kesave.ToString());
                     temp.Add(sistaticsMacro.kpsavn.ToString());
-                    // The result factor is cast to int, so any fraction is dropped before display.
-                    temp.Add(((int)sistaticsMacro.paccf).ToString());
+                    // The result factor is shown with any fractional part kept.
+                    temp.Add(sistaticsMacro.paccf.ToString());
                     dataList.Add(temp);
                 }
             }
