@@ -112,9 +112,9 @@ namespace com.solvetix.CapView.Report
 			{
 				MatBeamColRatio mat = m.Bc;
 
-				// The filter goes through EqualDStrength, the same comparison the strength report
-				// uses, so it decides which rows appear here too.
-				if (!mat.EqualDStrength(def)) 
+				// The filter goes through EqualDStiffness, so only the stiffness ratios decide which
+				// rows appear here.
+				if (!mat.EqualDStiffness(def)) 
 				{
 					list.Add(m);
 				}
