@@ -136,6 +136,7 @@ namespace com.solvetix.CapView.Report
         {
             // Clusters are rebuilt on every call so equation-slave or member edits are picked up.
             SetClusterdNodes();
+            nodeConnectedMembers.Clear();
 
             SortedList uLens = new SortedList();
             // Restraint state is reset once per report, not per member, so what one member's walk
