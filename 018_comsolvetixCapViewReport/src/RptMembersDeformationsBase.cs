@@ -52,9 +52,9 @@ namespace com.solvetix.CapView.Report
             {
                 for (int i = 0; i < len; i++)
                 {
-                    // The check starts at column 3, so I_Rotation_2 in column 2 never decides
-                    // whether a row is kept.
-                    for (int j = 3; j < 14; j++)
+                    // The check starts at column 2, so every value column, I_Rotation_2 included,
+                    // decides whether a row is kept.
+                    for (int j = 2; j < 14; j++)
                     {
                         // double.Parse will throw on any cell that is not a number in the current
                         // culture, including a null cell.
