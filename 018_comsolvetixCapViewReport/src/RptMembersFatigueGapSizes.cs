@@ -150,10 +150,10 @@ namespace com.solvetix.CapView.Report
 				MembersGapSize		gapNew = dfMGSNew.Get(brace.Name, mem2.Name);
 				if (gapNew == null) 
 				{
-					// A stored table entry for the pair is copied in first, so the output can hold
-					// both the stored and the computed gap for one pair.
+					// A stored table entry for the pair is used as it is; otherwise the gap is
+					// computed.
 					MembersGapSize	gap = dfMGS.Get(brace.Name, mem2.Name);
-					if (gap != null) dfMGSNew.List.Add(gap);
+					if (gap != null) { dfMGSNew.List.Add(gap); continue; }
 		
 					gapNew = new MembersGapSize(brace.Name, mem2.Name);
 					gapNew.GapSize = brace.GetGapWidthToBrace(mem2.Name);
