@@ -309,7 +309,7 @@ namespace com.solvetix.CapView.Report
 				// The first element whose soil group uses model type 0 stops the whole loop
 				// through break, so later elements of this node are dropped. The warning is shown
 				// once per group because the list is shared across calls.
-				if (dfl.ModelType == 0)
+				if (dfl != null && dfl.ModelType == 0)
 				{
 					if (!warningGroups.Contains(soilGroup))
 					{
@@ -825,16 +825,16 @@ namespace com.solvetix.CapView.Report
 			{
 				string soilGroup = GroupBase.GetGroupName(pe.Name);
 				DfSoilData dfl = (DfSoilData) soilDataProfiles.SoilProfiles[soilGroup];
-				// Break stops processing every remaining selected element, so elements after this
-				// one do not get table entries.
-				if (dfl.ModelType == 0)
+				// Continue skips only this element, so it gets no table entry while later
+				// elements are still processed.
+				if (dfl != null && dfl.ModelType == 0)
 				{
 					if (!warnings.Contains(soilGroup))
 					{
 						MessageBox.Show("Pile Capacity calculations are implemented only for the PSAS force-displacement curve option. Skip all the PSAS members that are associated with soil auto-generation group " + soilGroup);
 						warnings.Add(soilGroup);
 					}
-					break;
+					continue;
 				}
 					
 				if (pe.MatName == null || !DbScreen.SoilPyMat1.Get(pe.MatName))
