@@ -137,7 +137,7 @@ namespace com.solvetix.CapView.Report
                                     
                                     // Example: mudline at Z=5, p0.Z=2, p1.Z=6 gives len = 4 * 3 /
                                     // 4 = 3.
-                                    if (layer.MudLine < nodeHigher.PointT.Z)
+                                    if (layer.MudLine < p1.Z)
                                     {
                                         // Reduce tributary length by % of pile node segment length above
                                         len = len * (layer.MudLine - p0.Z) / (p1.Z - p0.Z);
@@ -232,16 +232,15 @@ namespace com.solvetix.CapView.Report
                     {
                         string msg = "More than one pile members are connected to the tip node.";
                         Data[i31, 3] = msg;
-                        // Leaves the whole method, so later pile heads and the legend rows stay
-                        // empty and the summary table is not shown.
-                        return;
+                        // Skips the rest of this pile head and moves on to the next one.
+                        continue;
                     }
 
                     if (!DbScreen.SoilPyMat1.Get(tip.MatName))
                     {
                         string msg = "No soil material " + tip.MatName + " is found.";
                         Data[i31, 3] = msg;
-                        // Also ends the whole report early, as above.
+                        // Ends the whole report early.
                         return;
                     }
 
