@@ -36,18 +36,26 @@ namespace com.solvetix.CapView.Select
         /// </summary>
         private void btnDone_Click(object sender, System.EventArgs e)
         {
-            // This must run first. Every ratio becomes -1.0, the "not set" marker that Set reads
-            // back as unchecked. Only checked boxes then overwrite it. Moving this later would
-            // wipe the checked values.
+            // With any checked field not a number, Mat is left untouched and the form stays open.
+            if (!IsNumber(chkEAx2, txtEAx21) || !IsNumber(chkEAx3, txtEAx31) || !IsNumber(chkEAx4, txtEAx41)
+                || !IsNumber(chkEIy2, txtEIy21) || !IsNumber(chkEIy3, txtEIy31) || !IsNumber(chkEIy4, txtEIy41)
+                || !IsNumber(chkEIz2, txtEIz21) || !IsNumber(chkEIz3, txtEIz31) || !IsNumber(chkEIz4, txtEIz41)
+                || !IsNumber(chkGIx2, txtGIx21) || !IsNumber(chkGIx3, txtGIx31) || !IsNumber(chkGIx4, txtGIx41))
+            {
+                return;
+            }
+
+            // This must run before the fields are read. Every ratio becomes -1.0, the "not set"
+            // marker that Set reads back as unchecked. Only checked boxes then overwrite it. Moving
+            // this later would wipe the checked values.
             Mat.Bc.SetAllRigidityTo(-1.0);
 
             // Suffixes 2, 3 and 4 map to First, Second and Third, the ratios to point 1 shown on
             // the labels (EAx2/EAx1 and so on).
             if (chkEAx2.Checked)
             {
-                // double.Parse uses the current culture and throws on empty or non-numeric text.
-                // Reset has already happened by then, so the earlier fields stay written, the
-                // later ones stay -1.0, and Close is never reached.
+                // double.Parse uses the current culture; every checked text was tested above with
+                // the same culture, so it does not throw here.
                 Mat.Bc.ARigidity.First = double.Parse(txtEAx21.Text);
             }
 
@@ -107,6 +115,12 @@ namespace com.solvetix.CapView.Select
             }
 
             Close();
+        }
+
+        private static bool IsNumber(CheckBox chk, Control txt)
+        {
+            double value;
+            return !chk.Checked || double.TryParse(txt.Text, out value);
         }
 
         private void btnCheckAll_Click(object sender, System.EventArgs e)
