@@ -70,16 +70,27 @@ namespace com.solvetix.CapView.Select
 			// Reset every ratio to -1 first so that each unchecked box leaves its ratio negative,
 			// which Set reads back as off. Only checked boxes are parsed, and their text must be a
 			// number in the current culture.
+			if (Mat == null) { Close(); return; }
+			double f2 = 0, f3 = 0, f4 = 0, t2 = 0, t3 = 0, my2 = 0, my3 = 0, mz2 = 0, mz3 = 0;
+			if ((chkF2.Checked && !Double.TryParse(txtF21.Text, out f2))
+				|| (chkF3.Checked && !Double.TryParse(txtF31.Text, out f3))
+				|| (chkF4.Checked && !Double.TryParse(txtF4F1.Text, out f4))
+				|| (chkT2.Checked && !Double.TryParse(txtT2T1.Text, out t2))
+				|| (chkT3.Checked && !Double.TryParse(txtT3T1.Text, out t3))
+				|| (chkMy2.Checked && !Double.TryParse(txtMy21.Text, out my2))
+				|| (chkMy3.Checked && !Double.TryParse(txtMy31.Text, out my3))
+				|| (chkMz2.Checked && !Double.TryParse(txtMz21.Text, out mz2))
+				|| (chkMz3.Checked && !Double.TryParse(txtMz31.Text, out mz3))) return;
 			Mat.Bc.SetAllStrengthRatiosTo(-1);
-			if (chkF2.Checked)  Mat.Bc.ARatio.First = Double.Parse(txtF21.Text);
-			if (chkF3.Checked)  Mat.Bc.ARatio.Second = Double.Parse(txtF31.Text);
-			if (chkF4.Checked)  Mat.Bc.ARatio.Third = Double.Parse(txtF4F1.Text);
-			if (chkT2.Checked)  Mat.Bc.TRatio.First = Double.Parse(txtT2T1.Text);
-			if (chkT3.Checked)  Mat.Bc.TRatio.Second = Double.Parse(txtT3T1.Text);
-			if (chkMy2.Checked)  Mat.Bc.MyRatio.First = Double.Parse(txtMy21.Text);
-			if (chkMy3.Checked)  Mat.Bc.MyRatio.Second = Double.Parse(txtMy31.Text);
-			if (chkMz2.Checked)  Mat.Bc.MzRatio.First = Double.Parse(txtMz21.Text);
-			if (chkMz3.Checked)  Mat.Bc.MzRatio.Second = Double.Parse(txtMz31.Text);
+			if (chkF2.Checked)  Mat.Bc.ARatio.First = f2;
+			if (chkF3.Checked)  Mat.Bc.ARatio.Second = f3;
+			if (chkF4.Checked)  Mat.Bc.ARatio.Third = f4;
+			if (chkT2.Checked)  Mat.Bc.TRatio.First = t2;
+			if (chkT3.Checked)  Mat.Bc.TRatio.Second = t3;
+			if (chkMy2.Checked)  Mat.Bc.MyRatio.First = my2;
+			if (chkMy3.Checked)  Mat.Bc.MyRatio.Second = my3;
+			if (chkMz2.Checked)  Mat.Bc.MzRatio.First = mz2;
+			if (chkMz3.Checked)  Mat.Bc.MzRatio.Second = mz3;
         
 			Close();
 		}
