@@ -287,7 +287,8 @@ namespace com.solvetix.CapView.Select
 			foreach(string grpName in oldGroupList)
 			{
 				DrGroup grp = DbGroup.GetGroup(grpName);
-				if(elemTypeToChange != 2 && grp.ElementType == 2)
+				if(elemTypeToChange != 2 && grp.ElementType == 2 &&
+					(elemTypeToChange == -1 || IsSimilarToLinearBeam(elemTypeToChange)))
 				{
 					elemTypeToChange = grp.ElementType;
 					firstGrp = grp;
@@ -306,6 +307,9 @@ namespace com.solvetix.CapView.Select
 					}
                 }
 			}
+
+			if(firstGrp == null)
+				return false;
 
             // Add the new group
             DrGroup newGrp = DbGroup.GetGroup(GroupBase.GetGroupNameWithDash(groupName));
