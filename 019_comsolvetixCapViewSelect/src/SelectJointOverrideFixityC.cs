@@ -116,12 +116,18 @@ namespace com.solvetix.CapView.Select
 		}
 
 		/// <summary>
-		/// The text is parsed with the current culture, and text that is not a number throws
-		/// FormatException. The value is written into the target before it is validated.
+		/// The text is parsed with the current culture, and text that is not a number shows a
+		/// message and returns false. The value is written into the target before it is validated.
 		/// </summary>
 		public override bool SetParametersIn (xJointOverride target)
 		{
-			((JointOverride) target).FixityC = double.Parse (txtFixityC.Text);
+			double fixityC;
+			if (!double.TryParse (txtFixityC.Text, out fixityC))
+			{
+				MessageUtil.BadData ("The value of Fixity C must be a number.");
+				return false;
+			}
+			((JointOverride) target).FixityC = fixityC;
 			if (!IsQualified(target))
 				return false;
 			return true;
