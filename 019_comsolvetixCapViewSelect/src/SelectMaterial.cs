@@ -87,9 +87,9 @@ namespace com.solvetix.CapView.Select
 		{
 			int count = 0;
 			string matName = mat.Name;
-			foreach (DrGenericMember member in DbScreen.GenericMember.GetList ())
+			foreach (DrGenericMember member in DbScreen.GenericMember.GetList ().GetValueList ())
 			{
-				bool b = matName.Equals (member.Name) & matched;
+				bool b = matName.Equals (member.MaterialName) & matched;
 
 				if (selectEntity (member, type, b))
 					count++;
