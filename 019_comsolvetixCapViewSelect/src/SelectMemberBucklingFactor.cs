@@ -121,8 +121,10 @@ namespace com.solvetix.CapView.Select {
 		////////////////////////////////////////////////////////////////////////
 		public override bool SetParametersIn(DrGenericMember target) {
 			// When Local is off the boxes are not parsed, so their text cannot throw.
-			target.KY = chkBucklingFactorLocal.Checked ? double.Parse(txtKy.Text) : 0;
-			target.KZ = chkBucklingFactorLocal.Checked ? double.Parse(txtKz.Text) : 0;
+			double ky = 0, kz = 0;
+			if(chkBucklingFactorLocal.Checked && (!double.TryParse(txtKy.Text, out ky) || !double.TryParse(txtKz.Text, out kz))) return false;
+			target.KY = ky;
+			target.KZ = kz;
 			return true;
 		}
 		////////////////////////////////////////////////////////////////////////
