@@ -186,7 +186,7 @@ namespace com.solvetix.CapView.Select
 
             lblCcYieldStressUnit.Text = unit.GetStressUnit();
 
-            txtCcYieldStress.Text = ToDisplay(unit.FromDbLength(ys));
+            txtCcYieldStress.Text = ToDisplay(unit.FromDbStress(ys));
         }
 
         public override bool SetParametersIn(DrGenericMember target)
