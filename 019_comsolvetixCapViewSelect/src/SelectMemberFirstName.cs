@@ -202,7 +202,8 @@ namespace com.solvetix.CapView.Select
 
 		/// <summary>
 		/// Orders the entities by one point each: a member's midpoint, a pile's NodeJPile, a gap's
-		/// Node1N. SortedList.Add throws when two points compare equal under the comparer.
+		/// Node1N. CompareDouble3D never returns 0, so SortedList.Add does not throw on equal
+		/// points and keeps each of those entities.
 		/// </summary>
 		public System.Collections.IList GetResortedList()
 		{
