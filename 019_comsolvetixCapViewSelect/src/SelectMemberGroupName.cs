@@ -286,8 +286,9 @@ namespace com.solvetix.CapView.Select
 					mem.Name = newname;
 					DbGenericMember memdb = DbScreen.GenericMember;
 					memdb.ODr = mem;
-					// Loads move to the new name before the delete check and the add, and are not
+					// Loads move to the new name before the delete check and the add, and are
 					// moved back if either fails.
+					ArrayList movedLoads = DbMemberLoad.GetMemberLoads(oldName);
 					DbMemberLoad.UpdateMemberLoads(oldName, newname);
 					if(DbScreen.GenericMember.IsOKToDelete(false, oldName))
 					{
@@ -299,15 +300,22 @@ namespace com.solvetix.CapView.Select
 								memdb.Delete();
 							}
 						}
-						else if(MessageBox.Show("Cannot add " + newname + ", that may have existed already. Do you want to stop the process of remaining member replacements?",
-							"Error!", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
+						else
 						{
-							break;
+							MoveLoadsBack(movedLoads, oldName);
+							if(MessageBox.Show("Cannot add " + newname + ", that may have existed already. Do you want to stop the process of remaining member replacements?",
+								"Error!", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
+							{
+								break;
+							}
 						}
 					}
 					else
+					{
+						MoveLoadsBack(movedLoads, oldName);
 						MessageBox.Show("Cannot rename member " + oldName + " to " + mem.Name + 
 							" probably because a member load is associated with this member.");
+					}
 				}
 			}
 			if(status != null) status.Exit();
@@ -316,6 +324,19 @@ namespace com.solvetix.CapView.Select
 			return state;
 		}
 		
+		/// <summary>
+		/// Gives back the old name to just the loads moved from it; loads the new name had before
+		/// stay on it.
+		/// </summary>
+		private static void MoveLoadsBack(ArrayList loads, string oldName)
+		{
+			foreach(DrMemberLoad ml in loads)
+			{
+				ml.MemberName = oldName;
+				DbScreen.MemLoad.Replace(ml);
+			}
+		}
+
 		private void btnGroupQuery_Click(object sender, System.EventArgs e)
 		{
 			DbStatic.Group.ShowAllRecords();
