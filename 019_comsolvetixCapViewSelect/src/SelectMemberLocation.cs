@@ -380,10 +380,14 @@ namespace com.solvetix.CapView.Select
 		
 		public override bool SetParametersIn(DrGenericMember target)
 		{
-			locationX = unit.ToDbLength(double.Parse(txtLocationX.Text));
-			locationY = unit.ToDbLength(double.Parse(txtLocationY.Text));
-			locationZ = unit.ToDbLength(double.Parse(txtLocationZ.Text));
-			accuracy = unit.ToDbLength(double.Parse(txtLocationAccuracy.Text));
+			double x, y, z, a;
+			if (!double.TryParse(txtLocationX.Text, out x) || !double.TryParse(txtLocationY.Text, out y)
+				|| !double.TryParse(txtLocationZ.Text, out z) || !double.TryParse(txtLocationAccuracy.Text, out a))
+				return false;
+			locationX = unit.ToDbLength(x);
+			locationY = unit.ToDbLength(y);
+			locationZ = unit.ToDbLength(z);
+			accuracy = unit.ToDbLength(a);
 			return true;
 		}
 		/// <summary>
