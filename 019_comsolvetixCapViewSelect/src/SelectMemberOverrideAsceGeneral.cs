@@ -122,7 +122,7 @@ namespace com.solvetix.CapView.Select
 			// chkFu2Fy
 			// 
 			this.chkFu2Fy.AutoSize = true;
-			this.chkFu2Fy.Location = new System.Drawing.Point(13, 142);
+			this.chkFu2Fy.Location = new System.Drawing.Point(13, 175);
 			this.chkFu2Fy.Name = "chkFu2Fy";
 			this.chkFu2Fy.Size = new System.Drawing.Size(127, 17);
 			this.chkFu2Fy.TabIndex = 41;
@@ -231,7 +231,7 @@ namespace com.solvetix.CapView.Select
 			// chkSpecialCheck
 			// 
 			this.chkSpecialCheck.AutoSize = true;
-			this.chkSpecialCheck.Location = new System.Drawing.Point(13, 175);
+			this.chkSpecialCheck.Location = new System.Drawing.Point(13, 142);
 			this.chkSpecialCheck.Name = "chkSpecialCheck";
 			this.chkSpecialCheck.Size = new System.Drawing.Size(95, 17);
 			this.chkSpecialCheck.TabIndex = 48;
