@@ -33,7 +33,7 @@ namespace com.solvetix.CapView.Select
 		/// accuracy and secTube hold values in database length units; the text boxes show them in
 		/// the current display unit.
 		/// </summary>
-		double accuracy;
+		double accuracy = 0.001;
 		Objects.SecTube secTube = new Objects.SecTube();
 
 
