@@ -369,8 +369,14 @@ namespace com.solvetix.CapView.Select
 		{
 			unit.Current = prevUnit;
 			// The target is not used here. A non-numeric entry makes double.Parse throw.
-			SetParametersIn(null);
-			unit.Current = currentUnit;
+			try
+			{
+				SetParametersIn(null);
+			}
+			finally
+			{
+				unit.Current = currentUnit;
+			}
 			RefreshUnit0();
 		}
 
