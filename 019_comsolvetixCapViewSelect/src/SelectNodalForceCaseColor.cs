@@ -115,7 +115,7 @@ namespace com.solvetix.CapView.Select
 
 		public override void Init()
 		{
-			// The button's BackColor is the only place the chosen color is held. Init resets it
+			// The chosen color is kept in SelectedColor as well as the button. Init restores it
 			// before the base initialisation.
 			btnColor.BackColor = SelectedColor;
 			base.Init();
@@ -142,6 +142,7 @@ namespace com.solvetix.CapView.Select
 		private void btnColor_Click(object sender, System.EventArgs e)
 		{
 			SetColor(btnColor);
+			SelectedColor = btnColor.BackColor;
 		}
 
 		private void SelectNodalForceColor_Load(object sender, System.EventArgs e)
