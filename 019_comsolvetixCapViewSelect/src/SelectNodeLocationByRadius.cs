@@ -300,8 +300,8 @@ namespace com.solvetix.CapView.Select
         }
 
         /// <summary>
-        /// Replaces the node's point with the direction from center to the node, scaled to radius
-        /// length. Returns true only if that differs from the current point.
+        /// Replaces the node's point with center plus the direction from center to the node, scaled to
+        /// radius length. Returns true only if that differs from the current point.
         /// </summary>
         public override bool SetParameters(DB.Objects.DrNode from, DB.Objects.DrNode to, bool radAbsolute)
         {
@@ -309,6 +309,9 @@ namespace com.solvetix.CapView.Select
             Double3D vec = ((Objects.Node)to).PointT-center;
             vec.NormalizeItSelf();
             vec.MultipliedBy(radius);
+            vec.X += center.X;
+            vec.Y += center.Y;
+            vec.Z += center.Z;
 
             if( ! vec.EqualD( ((Objects.Node)to).PointT) )
             {
