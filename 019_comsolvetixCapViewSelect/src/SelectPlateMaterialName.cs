@@ -187,6 +187,7 @@ namespace com.solvetix.CapView.Select
 
 					ele.MatName = strMat;
 					DbScreen.QuadElem.Replace(ele);
+					rep = true;
 				}
 			}
 			if(report != null)
