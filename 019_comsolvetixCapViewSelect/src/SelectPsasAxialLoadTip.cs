@@ -232,7 +232,7 @@ namespace com.solvetix.CapView.Select
             bool ret = false;
             if (chkTension.Checked)
                 ret = this.EqualD(((PileElem)target).TutAxial, ((PileElem)elem).TutAxial);
-            if (ret && chkCompression.Checked)
+            if ((ret || !chkTension.Checked) && chkCompression.Checked)
                 ret = this.EqualD(((PileElem)target).TucAxialCompress, ((PileElem)elem).TucAxialCompress);
             return ret;
         }
