@@ -355,6 +355,7 @@ namespace com.solvetix.CapView.Select
 			this.txtLocationX.Text = ToDisplay(unit.FromDbLength(location.X));
 			this.txtLocationY.Text = ToDisplay(unit.FromDbLength(location.Y));
 			this.txtLocationZ.Text = ToDisplay(unit.FromDbLength(location.Z));
+			this.txtLocationAccuracy.Text = ToDisplay(unit.FromDbLength(accuracy));
 		}
 		
 		/// <summary>
