@@ -264,8 +264,9 @@ namespace com.solvetix.CapView.Select
             return res;
         }
         /// <summary>
-        /// A name enters both lists only at its first selected element, so neither list gets
-        /// duplicates. An unselected element removes its material from the second list.
+        /// A name enters the first list at its first element, and the second list only when that
+        /// element is selected, so neither list gets duplicates. An unselected element removes its
+        /// material from the second list.
         /// </summary>
         private void RemoveMaterialWithUnselectedEntity(Entity e, ArrayList MaterialsWithSomeMembersSelected,
             ArrayList MaterialsWithAllMembersSelected)
@@ -282,6 +283,7 @@ namespace com.solvetix.CapView.Select
             }
             else
             {
+                if (!MaterialsWithSomeMembersSelected.Contains(sMatName)) MaterialsWithSomeMembersSelected.Add(sMatName);
                 if (MaterialsWithAllMembersSelected.Contains(sMatName)) MaterialsWithAllMembersSelected.Remove(sMatName);
             }
         }
