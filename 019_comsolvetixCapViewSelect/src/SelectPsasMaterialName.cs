@@ -200,6 +200,7 @@ namespace com.solvetix.CapView.Select {
 				// becomes the name.
 				pile.MatName 	= newVal;
 				DbScreen.PileElem.Replace(pile);
+				changed = true;
 				
 			}
 			// Reached after a break as well, so the report is always closed.
