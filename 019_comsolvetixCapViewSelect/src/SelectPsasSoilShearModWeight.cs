@@ -132,8 +132,8 @@ namespace com.solvetix.CapView.Select
 		private void RefreshUnit0() {
 			chkShearModulus.Text = "Shear Modulus for Radiation Damping(" + unit.GetStressUnit() + ")";
 			chkWeight.Text = "Submerged Unit Weight(" + unit.GetWeightDensityUnit() + ")";
-			txtWeight.Text = ToDisplay(unit.ToDbWeightDensity(weight));
-			txtShearM.Text = ToDisplay(unit.ToDbStress(shearM));
+			txtWeight.Text = ToDisplay(unit.FromDbWeightDensity(weight));
+			txtShearM.Text = ToDisplay(unit.FromDbStress(shearM));
 		}
 
 		public override void RefreshUnit(int currentUnit, int prevUnit) {
