@@ -361,8 +361,8 @@ namespace com.solvetix.CapView.CapStar
 			DbStatic.NFC.RemoveEmptyGroups();
 			DbStatic.NDC.RemoveEmptyGroups();
 
-			int noOfForces = DbNodalForceCase.List.Count;
-			int noOfImpDisps = DbNodalDispCase.List.Count;
+			int noOfForces = XSubModel.GetParticipatedNodalForceCaseList().GetValueList().Count;
+			int noOfImpDisps = XSubModel.GetParticipatedNodalDispCaseList().GetValueList().Count;
 			// Current data is read again here so that the current count and the profile written
 			// below reflect the latest editMacro settings.
 			ReadCurrentData();
