@@ -142,7 +142,7 @@ namespace com.solvetix.CapView.SeaStar
 
 		/// <summary>
 		/// Numbers each cable in order starting at seastarNumber and moves the caller's counter on.
-		/// A missing table is shown to the user but not counted, and the cable is still added with
+		/// A missing table is shown to the user and counted as an error, and the cable is still added with
 		/// FDTableNo left unset.
 		/// </summary>
 		public int Convert(ArrayList eList, ref  int seastarNumber, DrGroup group)
@@ -163,6 +163,7 @@ namespace com.solvetix.CapView.SeaStar
 				if (fdp == null)
 				{
 					System.Windows.Forms.MessageBox.Show("Could not find Force Deformation Properties named "+e.FDTableName+" of Cable element "+e.Name, "Model Error");
+					errorCount++;
 				}
 				else
 				{
