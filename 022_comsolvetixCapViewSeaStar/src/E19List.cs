@@ -195,6 +195,7 @@ namespace com.solvetix.CapView.SeaStar
 							continue;
 						}
 						hingeTypeFy.RotateBy(genMbr.AngleInDegMSR);
+						hingeTypeFu.RotateBy(genMbr.AngleInDegMSR);
 						break;
 					case 2:
 						MessageBox.Show("Non-tubular element " + genMbr.Name
