@@ -258,6 +258,9 @@ namespace com.solvetix.CapView.SeaStar
                             (moments.Data[3] == force.Data[3]) &&
                             (f == force.Data[4]) &&
                             (moments.Data[5] == force.Data[5]);
+                    else if (a)
+                        a = (force.Data[0] == 0.0) && (force.Data[1] == 0.0) && (force.Data[2] == 0.0) &&
+                            (force.Data[3] == 0.0) && (force.Data[5] == 0.0);
                     if (a)
                         return i + 1;
                 }
