@@ -284,8 +284,8 @@ namespace com.solvetix.CapView.Util {
                 return -1;
             }
 
-            double tempShortestDistance = MathUtil.MaxValue(xData);
-            // Stays 0 when no point is closer than the largest x value.
+            double tempShortestDistance = double.MaxValue;
+            // Starts above any distance, so the nearest point is always chosen.
             int ret = 0;
 
             for (int i = 0; i < xData.Length;i++ )
@@ -442,6 +442,8 @@ namespace com.solvetix.CapView.Util {
                 System.Drawing.Point p1 = new System.Drawing.Point(x, pnts[1]);
                 System.Drawing.Point p2 = new System.Drawing.Point(x, pnts[3]);
 
+                // Taken before GetCurrentImage, which puts the stored image back into the box.
+                Image previous = picContainer.Image;
                 Image imSource = GetCurrentImage();
                 if (imSource != null)
                 {
@@ -451,7 +453,7 @@ namespace com.solvetix.CapView.Util {
                     graphics.DrawLine(pen, p1, p2);
                     // Maps the pixel offset inside the plot area onto the tick span. With ticks
                     // from 0 to 10, edges at 50 and 250 and x at 150, this gives 10*100/200 = 5.
-                    float count = (float)(plot.xTicMax - plot.xTicMin) * (x - pnts[0]) / (pnts[2] - pnts[0]);
+                    float count = (float)(plot.xTicMin + (plot.xTicMax - plot.xTicMin) * (x - pnts[0]) / (pnts[2] - pnts[0]));
                     int index = GetArrayIndexFromXData(count);
 
                     //------------
@@ -469,6 +471,10 @@ namespace com.solvetix.CapView.Util {
                     graphics.DrawString(output, FontString, BrushString, x, y);
                     //---------------
                     picContainer.Image = im;
+                    if (previous != null && previous != imSource && Array.IndexOf(Images, previous) < 0)
+                    {
+                        previous.Dispose();
+                    }
                     graphics.Dispose();
                     picContainer.Refresh();
                 }
@@ -505,7 +511,7 @@ namespace com.solvetix.CapView.Util {
 
             if (Within2DPlot(x, y, pnts))
             {
-                float count = (float)(plot.xTicMax - plot.xTicMin) * (x - pnts[0]) / (pnts[2] - pnts[0]);
+                float count = (float)(plot.xTicMin + (plot.xTicMax - plot.xTicMin) * (x - pnts[0]) / (pnts[2] - pnts[0]));
                 int index = GetArrayIndexFromXData(count);
 
                 int step = -1;
