@@ -600,24 +600,26 @@ namespace com.solvetix.CapView.Util
 			}
 
 			// Fixed-point iteration: the stress is scaled by 1/IR until IR is within 0.999–1.001.
-			// The loop has no iteration cap.
+			// The loop stops after 1001 scalings, returning the last estimate.
 			bool bContinue = true;
+			int nLoop = 0;
 			while(bContinue)
 			{
 				if(Cmy0 == -2.0)
 				{
-					// The Cm here uses fc, not the current fUpperLimit, so it does not change
-					// between iterations.
-					Cmy = GetCmTypeC(fc, fey);
+					// The Cm here uses the current fUpperLimit, so it is updated between
+					// iterations.
+					Cmy = GetCmTypeC(fUpperLimit, fey);
 				}
 				if(Cmz0 == -2.0)
 				{
-					Cmz = GetCmTypeC(fc, fez);
+					Cmz = GetCmTypeC(fUpperLimit, fez);
 				}
-				// If IR comes back 0 (past the Euler limit), the division gives infinity.
+				// If IR comes back 0 (past the Euler limit), the loop stops with the last estimate.
 				double dIr = GetIrISO19902Eq13d3d3(fUpperLimit, sby, sbz, fc, fb, gRc, gRb, Cmy, Cmz, fey, fez);
-				if(dIr > 0.999 && dIr < 1.001)
+				if((dIr > 0.999 && dIr < 1.001) || dIr <= 0.0 || nLoop > 1000)
 					break;
+				nLoop++;
 				fUpperLimit /= dIr;
 			}
 			return fUpperLimit;
