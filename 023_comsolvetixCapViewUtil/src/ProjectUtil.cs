@@ -79,9 +79,9 @@ namespace com.solvetix.CapView.Util
                     string message = FileUtil.GetFullName(str2, lastPortionName);
                     if (DialogResult.Yes.Equals(MessageUtil.Confirmation("Is it OK to copy file from " + fileName + " to " + message + "?")))
                     {
-                        // File.Copy does not overwrite, so it throws if a file with the same name
-                        // already exists in the save folder.
-                        File.Copy(fileName, FileUtil.GetFullName(str2, lastPortionName));
+                        // File.Copy overwrites a file with the same name that already exists in
+                        // the save folder, since the user has confirmed the copy.
+                        File.Copy(fileName, FileUtil.GetFullName(str2, lastPortionName), true);
                     }
                     else
                     {
@@ -929,7 +929,7 @@ namespace com.solvetix.CapView.Util
                     string s = HELPFILE.Replace("caprefer/intro.htm", fileName);
                     indexFile = str3 + @"/CapHelp.htm";
                     FileUtil.OverWriteToFile(indexFile, s);
-                    Process.Start(str, indexFile);
+                    Process.Start(str, "\"" + indexFile + "\"");
                 }
                 else if (File.Exists(indexFile))
                 {
