@@ -73,11 +73,11 @@ namespace com.solvetix.CapView.Util
 			}
 			else if (mu <= 0.825*dt)
 			{
-				return 0.737*(mu-0.579);
+				return 0.737/(mu-0.579);
 			}
 			else if (mu <= 1.6*dt)
 			{
-				return 0.44/dt+0.21*Math.Pow(dt,3)*Math.Pow(mu,4);
+				return 0.44/dt+0.21*Math.Pow(dt,3)/Math.Pow(mu,4);
 			}
 			else
 			{
@@ -108,7 +108,7 @@ namespace com.solvetix.CapView.Util
 			// Beta zero skips the reduction and returns the unmodified bending stress.
 			if(beta==0) { return fb;}
 			else
-				return fb*Math.Sqrt(1.0+0.09*beta*beta-Math.Pow(beta,2.0*eta))-0.3*beta;
+				return fb*(Math.Sqrt(1.0+0.09*beta*beta-Math.Pow(beta,2.0*eta))-0.3*beta);
 		}
 
 		public static double GetFh(double fy, double fhe)
