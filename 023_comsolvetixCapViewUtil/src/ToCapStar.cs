@@ -390,7 +390,7 @@ namespace com.solvetix.CapView.Util
         public static void GetNodesDisp(Single[] x, Single[,] ys, string[] nodeNames, Int32 dir, Int32 startSn, Int32 endSn)
         {
             double[] time = ToCapStar.GetTimeVector(startSn,endSn);
-            for(Int32 i=0; i<time.Length; ++i)
+            for(Int32 i=0; time!=null && i<time.Length; ++i)
             {
                 x[i] = (float)(time[i]);
             }
