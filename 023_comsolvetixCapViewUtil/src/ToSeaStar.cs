@@ -688,6 +688,11 @@ public class ToSeaStar
                         fmj1[i] = mems[1];
                         fmj2[i] = mems[3];
                     }
+                    else
+                    {
+                        sl.Add(memCapNames[i], -1);
+                        continue;
+                    }
                     break;
             }
         }
@@ -2176,9 +2181,9 @@ public class ToSeaStar
         // number of the steps.
         int n = endSn - startSn + 1;
         double[] vec = new double[n];
-        // TimeVector is used here without a null check; SetTimeVector can leave it null when
-        // neither file yields times.
-        int max = TimeVector.Length;
+        // SetTimeVector can leave TimeVector null when neither file yields times; every step then
+        // reports time zero.
+        int max = TimeVector == null ? 0 : TimeVector.Length;
         for (int i = 0; i < n; i++)
         {
             int sn = startSn + i;
