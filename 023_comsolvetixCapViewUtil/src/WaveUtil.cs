@@ -556,7 +556,10 @@ namespace com.solvetix.CapView.Util
 			for (int I = 2; I <= NFREQ; ++I)
 			{
 				if (DUMMY1[I - 1] > AREATOR)
+				{
 					IU = I;
+					break;
+				}
 			}
 			double XNCOMP = NCOMP;
 			// Equal area per component, so every component gets the same height 2*sqrt(2*DAREA)
@@ -583,7 +586,7 @@ namespace com.solvetix.CapView.Util
 					{
 						AREACF = AREAU - DUMMY1[K];
 						WFREQ[I - 1] = FREQ[K] + AREACF / DENSL;
-						continue;
+						break;
 					}
 
 					// Density varies linearly in the segment, so area is quadratic in the offset
@@ -598,6 +601,7 @@ namespace com.solvetix.CapView.Util
 						WFREQ[I - 1] = FREQP;
 					if (FREQM >= FREQ[K] && FREQM <= FREQ[J])
 						WFREQ[I - 1] = FREQM;
+					break;
 				}
 				// A component's frequency is the midpoint of its equal-area band; PER holds its
 				// inverse.
@@ -1339,7 +1343,7 @@ namespace com.solvetix.CapView.Util
 				{
 					s1 = x[1];
 					s2 = x[2];
-					s3 = x[3];
+					s3 = num2 > 3 ? x[3] : s2;
 					num3 = 3;
 					num4 = 4;
 				}
