@@ -47,6 +47,12 @@ namespace com.solvetix.CapView.Rendering3D
 						}
 					}
 				
+				else
+				{
+					VP.SetEntireView((ViewParameters)VPList[VPListCurrentIndex]);
+					if (confirm)
+						MessageBox.Show("Delete current view.");
+				}
 			}
 			else // set the current index to the last member
 			{
