@@ -235,8 +235,8 @@ namespace com.solvetix.CapView.Rendering3D
         }
 
         /// <summary>
-        /// Copies only the camera frame and pivot from vp. Colours and display codes stay as they
-        /// are.
+        /// Copies only the camera frame, pivot and eye-to-pivot distance from vp. Colours and
+        /// display codes stay as they are.
         /// </summary>
         public void SetOrientation(ViewParameters vp)
         {
@@ -245,6 +245,7 @@ namespace com.solvetix.CapView.Rendering3D
             SetUpVector(vp.GetUpVector());
             SetRightVector(vp.GetRightVector());
             SetPivotCenter(vp.GetPivotCenter());
+            SE.Distance = vp.SE.Distance;
         }
 
         /// <summary>
