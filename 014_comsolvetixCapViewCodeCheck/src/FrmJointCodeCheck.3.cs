@@ -162,7 +162,7 @@ namespace com.solvetix.CapView.CodeCheck
 					this.txtQuATenT.Text = FrmIndividualCodeCheck.ToDisplayString(strengthJoint.QuAT);
 					this.txtQuAComX.Text = FrmIndividualCodeCheck.ToDisplayString(strengthJoint.QuAX);
 					this.txtQfAK1.Text = FrmIndividualCodeCheck.ToDisplayString(strengthJoint.QfAK1);
-					this.txtQfAK2.Text = FrmIndividualCodeCheck.ToDisplayString(strengthJoint.QfAK1);
+					this.txtQfAK2.Text = FrmIndividualCodeCheck.ToDisplayString(strengthJoint.QfAK2);
 					this.txtQfAT.Text = FrmIndividualCodeCheck.ToDisplayString(strengthJoint.QfAT);
 					this.txtQfAX2005.Text = FrmIndividualCodeCheck.ToDisplayString(strengthJoint.QfAX);
 					this.txtQgK1.Text = FrmIndividualCodeCheck.ToDisplayString(strengthJoint.QgK1);
@@ -400,6 +400,10 @@ namespace com.solvetix.CapView.CodeCheck
 				return;
 			}
 			DrGenericMember member = DbGenericMember.GetGenericMember(brace.Name);
+			if (member == null)
+			{
+				return;
+			}
 
 			// Collects the members to keep visible. These are braces in a different in-plane group
 			// with an absolute group above 2, braces in plane with the selected one with an
