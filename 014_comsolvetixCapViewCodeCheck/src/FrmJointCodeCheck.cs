@@ -300,15 +300,18 @@ namespace com.solvetix.CapView.CodeCheck
 
     /// <summary>
     /// Disposal first puts the view's display settings back to what they were before the dialog
-    /// changed them, and then releases the components. The restore runs even when disposing is
-    /// false, that is, when Dispose is reached through finalization.
+    /// changed them, and then releases the components. The restore runs only when disposing is
+    /// true, not when Dispose is reached through finalization.
     /// </summary>
     protected override void Dispose(bool disposing)
     {
       // The restore has to come before base.Dispose. Otherwise the form and the objects it refers
-      // to may already be torn down when the saved settings are written back. It also runs on
-      // every Dispose call, so the restore routine must be able to run more than once.
-      RestoreOriginalAttributes();
+      // to may already be torn down when the saved settings are written back. It runs on every
+      // explicit Dispose call, so the restore routine must be able to run more than once.
+      if (disposing)
+      {
+        RestoreOriginalAttributes();
+      }
       // Managed resources are released only on an explicit Dispose, never from a finalizer,
       // following the standard dispose pattern.
       if (disposing)
