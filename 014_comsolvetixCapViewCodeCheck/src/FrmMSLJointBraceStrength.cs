@@ -140,7 +140,9 @@ namespace com.solvetix.CapView.CodeCheck {
             ConfigFile = cf;
         }
         protected override void Dispose(bool disposing) {
-            RestoreOriginalAttributes();
+            if (disposing) {
+                RestoreOriginalAttributes();
+            }
             if (disposing) {
                 if (components != null) {
                     components.Dispose();
@@ -1950,6 +1952,7 @@ namespace com.solvetix.CapView.CodeCheck {
             CodeCheckBrace brace = Joint.GetBrace(cmbBrace.Text);
             if (brace == null) return;
             DrGenericMember memBrace = DbGenericMember.GetGenericMember(brace.Name);
+            if (memBrace == null) return;
             ArrayList members = new ArrayList();
             // First pass: braces in a different in-plane group from the selected brace, limited to
             // groups whose absolute value is above 2.
