@@ -47,6 +47,25 @@ namespace Tests
     [InlineData(-100.0, 0.73986)] // compression: Qu = 2.8 + (20 + 0.8 gamma) beta^1.6
     public void ApiTJointUnityRatio(double braceAxial, double expected)
     {
+      ChordAndBraceAPI2005 joint = CalculateTJoint(braceAxial, 0);
+      Assert.Equal(3102.642 / 12, joint.MaIP, 2);
+      Assert.Equal(expected, joint.IRs[0], 4);
+    }
+
+    /// <summary>
+    /// The same T joint with a fully grouted chord: the grouted in-plane bending Qu 1.5 beta gamma
+    /// = 13.5 exceeds the plain 7.66, so Maip = 13.5 Fy T^2 d / 1.6 = 455.625 kip-ft.
+    /// </summary>
+    [Fact]
+    public void ApiTJointFullyGroutedKeepsGroutedBendingCapacity()
+    {
+      ChordAndBraceAPI2005 joint = CalculateTJoint(100, CapViewConstants.GROUTED_FULLY);
+      Assert.Equal(13.5, joint.QuIPB, 6);
+      Assert.Equal(455.625, joint.MaIP, 3);
+    }
+
+    static ChordAndBraceAPI2005 CalculateTJoint(double braceAxial, int grout)
+    {
       CodeCheckBrace chord = new CodeCheckBrace();
       chord.Tube = new SecTube(3.0, 1.0 / 12);
       chord.Fy = Fy;
@@ -56,10 +75,9 @@ namespace Tests
       brace.Angle = 90;
       brace.JTP1.PercentTBrace = 100;
 
-      ChordAndBraceAPI2005 joint = new ChordAndBraceAPI2005(chord, brace, 1, false, braceAxial, 1000.0 / 12, 500.0 / 12, 0, 0, 0, 0, 0);
+      ChordAndBraceAPI2005 joint = new ChordAndBraceAPI2005(chord, brace, 1, false, braceAxial, 1000.0 / 12, 500.0 / 12, 0, 0, 0, 0, grout);
       joint.CalculateAll();
-      Assert.Equal(3102.642 / 12, joint.MaIP, 2);
-      Assert.Equal(expected, joint.IRs[0], 4);
+      return joint;
     }
 
     /// <summary>
