@@ -280,5 +280,25 @@ namespace Tests
       Assert.Equal(Math.Log(d.Sa[0]), saLog[0], 9);
       Assert.Equal(Math.Log(d.Ca[1]), d.CaLog[1], 9);
     }
+
+    /// <summary>
+    /// Reading Fatigue.sn into a file object that already holds its curves replaces them: one
+    /// curve written gives one curve after a second read.
+    /// </summary>
+    [Fact]
+    public void SnFileReadAgainKeepsOneCopyOfEachCurve()
+    {
+      string folder = TestUtil.NewFolder();
+      FatigueSnFile written = new FatigueSnFile(folder);
+      FatigueSnCurve curve = new FatigueSnCurve(FatigueSnCurve.DNVDAir);
+      curve.Description = "DNV D air";
+      written.Curves.Add(curve);
+      written.WriteInput();
+
+      FatigueSnFile read = new FatigueSnFile(folder);
+      Assert.True(read.ReadAndClose(false));
+      Assert.True(read.ReadAndClose(false));
+      Assert.Single(read.Curves);
+    }
   }
 }
