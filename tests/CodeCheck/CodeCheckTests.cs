@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.IO;
 using com.solvetix.CapView.CodeCheck;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
@@ -299,6 +301,23 @@ namespace Tests
       Assert.True(read.ReadAndClose(false));
       Assert.True(read.ReadAndClose(false));
       Assert.Single(read.Curves);
+    }
+
+    /// <summary>
+    /// A member UR summary row written with no controlling equation has five fields; the member is
+    /// still loaded, with an empty equation type.
+    /// </summary>
+    [Fact]
+    public void MemberIrSummaryLoadsARowWithoutEquationType()
+    {
+      string file = Path.Combine(TestUtil.NewFolder(), FileMemberIrSummary.IrFileName);
+      File.WriteAllText(file, "//Member\tUR\tStep_N\tEnd\tEqn_Type\tCase\tFlag\n"
+        + "M1\t0.500\t3\tI\tCase1\t\n"
+        + "M2\t1.200\t3\tJ\tCase1\tH1-1\tFail\n");
+      SortedList data = FileMemberIrSummary.GetAllData(file);
+      Assert.Equal(2, data.Count);
+      Assert.Equal(0.5, ((MaxIR)data["M1"]).IR, 6);
+      Assert.Equal("", ((MaxIR)data["M1"]).EquationType);
     }
   }
 }
