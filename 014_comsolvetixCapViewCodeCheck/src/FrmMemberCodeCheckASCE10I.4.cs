@@ -410,7 +410,7 @@ namespace com.solvetix.CapView.CodeCheck
             txtDeadLfASD.Text = ToDisplayString(cf.GetDeadLoadFactor());
             txtLiveLfASD.Text = ToDisplayString(cf.GetLiveLoadFactor());
             txtASIF.Text = ToDisplayString(cf.GetAllowableStressIncreaseFactor());
-            nudLoadStep.Value = cf.GetFirstLoadStep();
+            nudLoadStep.Value = Math.Min(cf.GetFirstLoadStep(), nudLoadStep.Maximum);
         }
 
         private void btnResetFactors_Click(object sender, EventArgs e)
