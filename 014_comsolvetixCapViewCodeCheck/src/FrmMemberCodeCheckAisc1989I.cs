@@ -3533,7 +3533,7 @@ namespace com.solvetix.CapView.CodeCheck
 			chkGlobalK.Checked = cf.IsGlobalOverrideK();
 			// The main step is set last, after the factor boxes are filled. If its value changes,
 			// its handler computes forces and the check with the loaded factors.
-			nudLoadStep.Value = cf.GetFirstLoadStep();
+			nudLoadStep.Value = Math.Min(cf.GetFirstLoadStep(), nudLoadStep.Maximum);
 		}
 		private void btnResetFactors_Click(object sender, System.EventArgs e)
 		{
