@@ -444,7 +444,7 @@ namespace com.solvetix.CapView.CodeCheck {
 			chkGlobalK.Checked = cf.IsGlobalOverrideK();
 			cmbCodeCheckType.SelectedIndex = cf.GetCodeCheckType();
 			txtASIF.Text = FrmIndividualCodeCheck.ToDisplayString(cf.GetAllowableStressIncreaseFactor());
-			nudLoadStep.Value = cf.GetFirstLoadStep();
+			nudLoadStep.Value = Math.Min(cf.GetFirstLoadStep(), nudLoadStep.Maximum);
 		}
 
 		/// <summary>
