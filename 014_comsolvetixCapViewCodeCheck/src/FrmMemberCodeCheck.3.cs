@@ -131,7 +131,7 @@ namespace com.solvetix.CapView.CodeCheck {
                 this.cmbCode.SelectedIndex = 0;
             }
             //set load step to the check configuration set in first toolbar.
-            this.nudLoadStep.Value = this.ConfigFile.GetFirstLoadStep();
+            this.nudLoadStep.Value = Math.Min(this.ConfigFile.GetFirstLoadStep(), this.nudLoadStep.Maximum);
         }
 
         private void btnApply_Click1(object sender, System.EventArgs e) {
