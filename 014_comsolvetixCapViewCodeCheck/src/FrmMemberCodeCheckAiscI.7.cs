@@ -32,8 +32,8 @@ namespace com.solvetix.CapView.CodeCheck {
 			if (thetaW != 0d && wd != null) {
 				wd.WriteLineWithTab("Pr(-Compression)", "Shearw", "Shearz", "Torsion", "Momentw", "Momentz");
 				wd.WriteLineWithTab(unit.FromDbForce(secForces.Pr).ToString(),
-					unit.FromDbMoment(secForces.Shear2).ToString(),
-					unit.FromDbMoment(secForces.Shear3).ToString(),
+					unit.FromDbForce(secForces.Shear2).ToString(),
+					unit.FromDbForce(secForces.Shear3).ToString(),
 					unit.FromDbMoment(secForces.Torsion).ToString(),
 					unit.FromDbMoment(secForces.M22).ToString(),
 					unit.FromDbMoment(secForces.M33).ToString());
