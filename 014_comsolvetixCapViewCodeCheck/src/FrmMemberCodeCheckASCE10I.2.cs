@@ -484,6 +484,8 @@ namespace com.solvetix.CapView.CodeCheck
 		{
 			SortedList factorsAtLs = editMacro.GetLoadTotalFactorsAtLoadStep(loadStep);
 			Double12D MemSeaStarForces = PJF.GetForces(loadStep, member.ObjectNumber, true); 
+			if (loadStep > maxLoadStep) //for RSA
+				MemSeaStarForces.Add(MemSeaStarForcesAtDeadLS);
 
             SortedList MemberLoadSFs = DfEditMacro.GetMemberLoadSFs(MemberLoads, factorsAtLs);
             double memLength = GetMemberTotalLengthFromScreen();
