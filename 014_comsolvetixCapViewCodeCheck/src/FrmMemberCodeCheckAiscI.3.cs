@@ -535,9 +535,12 @@ namespace com.solvetix.CapView.CodeCheck
         {
 
             System.Collections.SortedList loadFactors = editMacro.GetLoadTotalFactorsAtLoadStep(loadStep);
-            // Unlike the single-point path, RSA steps here do not get the dead-load-step forces
-            // added.
+            // As in the single-point path, RSA steps get the dead-load-step forces added.
             Double12D memSeaStarForces = PJF.GetForces(loadStep, member.ObjectNumber, true);
+            if (loadStep > maxLoadStep)
+            {
+                memSeaStarForces.Add(MemSeaStarForcesAtDeadLS);
+            }
             System.Collections.SortedList memberLoadSFs = DfEditMacro.GetMemberLoadSFs(MemberLoads, loadFactors);
             double memLength = GetMemberTotalLengthFromScreen();
             RotationMatrix rotMatrix = member.GetLocalAxes();
