@@ -40,6 +40,26 @@ namespace Tests
     }
 
     /// <summary>
+    /// The same tube bent about Y only (My 100 and -100 kip-ft) with Cm type B: Cm comes from the
+    /// Y end moments, 0.6 - 0.4 (-1) = 1.0, capped at 0.85, giving the Cm 0.85 hand value above.
+    /// </summary>
+    [Fact]
+    public void ApiTubeMemberCmTypeBUsesTheEndMomentsOfItsOwnAxis()
+    {
+      TubeProp tube = new TubeProp(2.0, 1.0 / 12);
+      double fe = 12 * Math.PI * Math.PI * E / (23 * KLr * KLr);
+      CodeCheckAllowables allowables = new CodeCheckAllowables();
+      allowables.FY = Fy;
+      allowables.CalculateAllowable(tube, E, KLr, KLr, fe, fe, 0);
+
+      EndForce fi = new EndForce(new Double6D(400.0, 0, 0, 0, 100, 0), 0, true);
+      EndForce fj = new EndForce(new Double6D(-400.0, 0, 0, 0, -100, 0), 0, false);
+      IrApi ir = new IrApi(new EndStress(fi, tube, 0, 0), allowables, fi, new CodeCheckFactors("A", 1, 2, 1.67, 1.67),
+        0, fe, fe, KLr, KLr, "B", "A", false, 1, true, fj);
+      Assert.Equal(0.42689, ir.IRS.IR1, 4);
+    }
+
+    /// <summary>
     /// API RP 2A 21st (2007) T joint: chord 36 in x 1 in, brace 18 in x 0.5 in at 90 degrees, Fy 36
     /// ksi, no chord load (Qf 1), Mipb 1000 and Mopb 500 kip-in. Hand values: Qu ip (5+0.7g)b^1.2,
     /// Qu op 2.5+(4.5+0.2g)b^2.6, Pa Qu Fy T^2/1.6; UR = P/Pa + (Mip/Maip)^2 + Mop/Maop.
