@@ -139,6 +139,27 @@ namespace Tests
     }
 
     /// <summary>
+    /// The compact tube above checked with hydrostatic type 0 (no internal pressure): the axial
+    /// stress still counts, so 13.3-7 gives the same hand value as with type 1.
+    /// </summary>
+    [Fact]
+    public void IsoTubeMemberAxialCountsWithNoInternalPressureType()
+    {
+      MemberCodeCheckProperties props = new MemberCodeCheckProperties();
+      props.MainTube = new TubeProp(610, 25.0);
+      props.Allowables.FY = 345;
+      props.MainE = 200000;
+      props.KFactorY = props.KFactorZ = 1;
+      props.UnbracedLengthY = props.UnbracedLengthZ = 10000;
+
+      IsoTubularMemberCodeCheck check = new IsoTubularMemberCodeCheck(new IsoPartialResistanceFactors(), true, props, false, false, 0);
+      EndForce fi = new EndForce(new Double6D(2e6, 0, 0, 0, 0, 3e8), 0, true);
+      EndForce fj = new EndForce(new Double6D(-2e6, 0, 0, 0, 0, -3e8), 0, false);
+      IsoUm um = check.GetIsoUm(fi, fi, fj, 0);
+      Assert.Equal(0.26350, um.Um3dh7ComprAndBending, 4);
+    }
+
+    /// <summary>
     /// AISC ASD 9th ed. W14 shape (d 14, bf 14.5, tf 0.71, tw 0.44 in) with KL/r 40, Lb 5 ft,
     /// 50 kips and Mx 150 kip-ft: fa/Fa &lt;= 0.15, so H1-3 (fa/Fa + fbx/Fbx) or H2-1 (fa/Ft +
     /// fbx/Fbx). Hand values: Fa by E2-1, Fbx 0.66 Fy (F1-1) or Fy(0.79 - 0.002 bf/2tf sqrt Fy)
