@@ -360,5 +360,29 @@ namespace Tests
       Assert.Equal(0.5, ((MaxIR)data["M1"]).IR, 6);
       Assert.Equal("", ((MaxIR)data["M1"]).EquationType);
     }
+
+    /// <summary>
+    /// SSModel.fat from SeaStar writes dot decimals; a comma-decimal locale must still read the
+    /// wave period and height as written.
+    /// </summary>
+    [Fact]
+    public void EnvelopeForcesWaveDataReadsDotDecimalsInAnyLocale()
+    {
+      string dir = TestUtil.NewFolder();
+      System.IO.File.WriteAllText(System.IO.Path.Combine(dir, MemberEndEnvelopeForces.FileName), "1\n//\n1\n8.5 12.25 1.0 0.0\n");
+      System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+      try
+      {
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        MemberEndEnvelopeForces envelope = new MemberEndEnvelopeForces(dir);
+        Assert.True(envelope.ReadAndClose(false, true));
+        Assert.Equal(8.5, envelope.WavePeriodInput);
+        Assert.Equal(12.25, envelope.WaveHeight);
+      }
+      finally
+      {
+        System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+      }
+    }
   }
 }
