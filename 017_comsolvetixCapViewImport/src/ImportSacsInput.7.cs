@@ -642,7 +642,7 @@ namespace com.solvetix.CapView.Import
 
 			if (DF.CurrentLine.StartsWith("LOADCN"))
 			{
-				eofFlag = processLOADCNCards(eofFlag, query);
+				eofFlag = !processLOADCNCards(eofFlag, query);
 			}
 			else
 			{
@@ -652,7 +652,7 @@ namespace com.solvetix.CapView.Import
 				if (loadGroupName.Length == 0)
 				{
 					eofFlag = !DF.GetNextLine();
-					eofFlag = processLOADCNCards(eofFlag, query);
+					eofFlag = !processLOADCNCards(eofFlag, query);
 				}
 				else
 				{
