@@ -409,7 +409,7 @@ namespace com.solvetix.CapView.Import {
         int noOfDataPerLine = dataFormat.Y;
         if((noOfData == 0) || (noOfDataPerLine == 0)) {break;}
         DF.GetNextLine();
-        if(DF.ReadInt(35, 5) == 1) {break;} // skip the record
+        if(DF.ReadInt(35, 5) == 1) {continue;} // skip the record
         int mint          =  DF.ReadInt(0, 5);            // number of integration steps
         double dt         =  DF.ReadDouble(10, 10);       // time interval
         double sf         =  DF.ReadDouble(20, 10);       // scaling factor
@@ -666,7 +666,7 @@ namespace com.solvetix.CapView.Import {
         
         if((noOfData == 0) || (noOfDataPerLine == 0)) {return;}
         DF.GetNextLine();
-        if(DF.ReadInt(35, 5) == 1) {break;} // skip the record
+        if(DF.ReadInt(35, 5) == 1) {continue;} // skip the record
         int mint          =  DF.ReadInt(0, 5);            // number of integration steps
         double dt         =  DF.ReadDouble(10, 10);       // time interval
         double sf         =  DF.ReadDouble(20, 10);       // scaling factor
