@@ -1266,7 +1266,7 @@ namespace com.solvetix.CapView.Import
 				else if(cardName.Equals("BEARING"))
 				{
 					double endBearing = DF.ReadDouble(33, 7);
-					ReadSoilCurves(SoilBearings, noOfStrata, soilTable, 2, endBearing, 1);
+					ReadSoilCurves(SoilBearings, noOfStrata, soilTable, 2, 1, endBearing);
 				}
 				else if(cardName.Equals("AXIAL"))
 				{
