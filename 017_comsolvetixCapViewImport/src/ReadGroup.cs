@@ -163,9 +163,9 @@ namespace com.solvetix.CapView.Import
 
         protected override bool IsDataGood(string[] rowDataStr)
         {
-            // Needs at least ten fields, although SetData reads optional fields from three fields
-            // upward.
-            return rowDataStr != null && rowDataStr.Length >= 10;
+            // Needs the name and the element type; SetData reads the optional fields from three
+            // fields upward.
+            return rowDataStr != null && rowDataStr.Length >= 2;
         }
 
         protected override bool Import(string[] rowDataStr)
