@@ -156,7 +156,7 @@ namespace com.solvetix.CapView.Import
 
         protected override bool IsDataGood(string[] rowDataStr)
         {
-            return rowDataStr != null && rowDataStr.Length >= 10;
+            return rowDataStr != null && rowDataStr.Length >= 2;
         }
 
         protected override bool Import(string[] rowDataStr)
