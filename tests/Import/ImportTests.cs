@@ -59,6 +59,20 @@ namespace Tests
       Assert.Contains("not an end", e.Message);
     }
 
+    [Fact]
+    public void SlipSlideRowKeepsAllTwentyNodes()
+    {
+      GS.ProjProp.Put(CapPropList.PROJECT_LOCATION, TestUtil.NewFolder());
+      Db.DbOption = 1;
+      Db.CapMdbActive = false;
+      string nodes = string.Join(" ", new[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20 });
+      Import(new ReadGroupSlipSlides(null), 1, "gss20 1 0.5 0.25 1.1 0.5 1000 0.01 0.05 " + nodes + "\r\n");
+      Assert.True(DbStatic.GroupSS.Get("gss20"));
+      GroupSlipSlide g = (GroupSlipSlide)DbStatic.GroupSS.ODr;
+      Assert.Equal(20, g.SlideNodes.Count);
+      Assert.Equal("20", g.SlideNodes[19]);
+    }
+
     class LoadCondition : ReadLcStaticLoadCondition
     {
       public LoadCondition() : base(null) { }
