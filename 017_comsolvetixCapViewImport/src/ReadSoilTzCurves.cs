@@ -85,6 +85,7 @@ namespace com.solvetix.CapView.Import
 			for ( int i = 1; i < s.py.Length; i ++ )
 				s.tqz[i].Set( z );
 			
+			try {
 			if ( noElements < 7 )
 				return;
 			s.tqz[1] = new Double3D( rowDataStr[4],
@@ -132,9 +133,12 @@ namespace com.solvetix.CapView.Import
 			s.tqz[8] = new Double3D( rowDataStr[25],
 				rowDataStr[26],
 				rowDataStr[27] );
-
-			// Reached only when all nine triplets are present; earlier returns skip it.
-			s.SetNZPoints();
+			}
+			finally
+			{
+				// Runs whichever return was taken, so the point count matches the filled triplets.
+				s.SetNZPoints();
+			}
 		}
 
 		public override string GetFirstBadDataLine()
