@@ -102,6 +102,12 @@ Examples:
 						+CurrentLine);
 					return false;
 				}
+				if(L2Data.Count > L1Data.Count -1)
+				{
+					MessageUtil.BadData("The number of z data cannot be longer than that of the q data provided here:\r\n"
+						+CurrentLine);
+					return false;
+				}
 				for(int i=0; i<L2Data.Count - 1 ;i++)
 				{
 					if((double)L2Data[i] > (double)L2Data[i+1])
