@@ -91,6 +91,13 @@ namespace com.solvetix.CapView.Import
 							+ CurrentLine);
 					return false;
 				}
+				if (L2Data.Count > L1Data.Count - 1)
+				{
+					MessageUtil.BadData(
+						"The number of z data cannot be longer than that of the q data provided here:\r\n"
+							+ CurrentLine);
+					return false;
+				}
 				if (L1dData.Count < Math.Min(L2Data.Count, L1Data.Count - 1))
 				{
 					MessageUtil.BadData(
