@@ -86,6 +86,12 @@ namespace com.solvetix.CapView.Import
 						CurrentLine);
 					return false;
 				}
+				if (L2Data.Count > L1Data.Count - 1)
+				{
+					MessageUtil.BadData("The number of z data cannot be longer than that of the t data provided here:\r\n" +
+						CurrentLine);
+					return false;
+				}
 				if (L1dData.Count < L2Data.Count)
 				{
 					MessageUtil.BadData("The number of degraded t data cannot be smaller than that of the z data provided here:\r\n" +
