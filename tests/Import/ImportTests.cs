@@ -73,6 +73,19 @@ namespace Tests
       Assert.Equal("20", g.SlideNodes[19]);
     }
 
+    /// <summary>
+    public void PlateMaterialYieldStressIsReadAsAStress()
+    {
+      Db.DbOption = 1;
+      Db.CapMdbActive = false;
+      DbQuadMat.List.Clear();
+      // Unit 2 is kip and inch: 36 ksi is 36*144 ksf, while 0.000284 kip/in^3 is 0.000284*1728 kip/ft^3.
+      Import(new ReadPlateMaterial(null), 2, "mat1 29000 0.3 0.0 0.0 0.000284 36\r\n");
+      DrQuadMat m = (DrQuadMat)DbQuadMat.List["mat1"];
+      Assert.Equal(0.000284 * 1728, m.WeigthDensity, 9);
+      Assert.Equal(36 * 144, m.YieldStress, 6);
+    }
+
     class LoadCondition : ReadLcStaticLoadCondition
     {
       public LoadCondition() : base(null) { }
