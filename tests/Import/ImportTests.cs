@@ -86,6 +86,20 @@ namespace Tests
       Assert.Equal(36 * 144, m.YieldStress, 6);
     }
 
+    [Fact]
+    public void SoilCurveRowsWithFewTripletsAreStoredWithAllTheirPoints()
+    {
+      Db.DbOption = 1;
+      Db.CapMdbActive = false;
+      DbSoilPyMat.List.Clear();
+      Import(new ReadSoilPyCurves(null), 1, "Soil  0.1  1.5  0.0  10.0  1.5  0.0\r\n");
+      Import(new ReadSoilTzCurves(null), 1, "Soil  0.2  2.5  0.0  20.0  2.5  0.0  30.0  2.5  0.0\r\n");
+      // the record as it is written to and read back from the project database
+      DrSoilPyMat s = new DrSoilPyMat(((DrSoilPyMat)DbSoilPyMat.List["Soil"]).ConvertToStrings());
+      Assert.Equal(new[] { 10.0, 1.5, 0 }, s.py[1].ToArray());
+      Assert.Equal(new[] { 30.0, 2.5, 0 }, s.tqz[2].ToArray());
+    }
+
     class LoadCondition : ReadLcStaticLoadCondition
     {
       public LoadCondition() : base(null) { }
