@@ -5,6 +5,7 @@ using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Import;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Util;
+using com.solvetix.Objects;
 using com.solvetix.UtilG;
 using Xunit;
 
@@ -98,6 +99,20 @@ namespace Tests
       DrSoilPyMat s = new DrSoilPyMat(((DrSoilPyMat)DbSoilPyMat.List["Soil"]).ConvertToStrings());
       Assert.Equal(new[] { 10.0, 1.5, 0 }, s.py[1].ToArray());
       Assert.Equal(new[] { 30.0, 2.5, 0 }, s.tqz[2].ToArray());
+    }
+
+    [Fact]
+    public void SacsAxialAdhesionRatioFollowsTheCapacityProfile()
+    {
+      // Capacity 2 per ft of depth, with profile points at 3 and 4 ft inside the range above the
+      // reference depth 5; both sides use OD 3 and no ID.
+      SacsSoilAxialAdhesion a = new SacsSoilAxialAdhesion();
+      a.AdhesionProfile.Add(new Double2D(0, 0));
+      a.AdhesionProfile.Add(new Double2D(3, 6));
+      a.AdhesionProfile.Add(new Double2D(4, 8));
+      a.AdhesionProfile.Add(new Double2D(10, 20));
+      // 2..5 ft holds (4+10)/2*3 = 21 and 5..6 ft holds 11, against 10 over 4 ft: (21+11)*3/(4*10*3)
+      Assert.Equal(0.8, a.GetAccumulatedFactor(5, 3, 2, 3, 0, 6, 3, 0), 9);
     }
 
     class LoadCondition : ReadLcStaticLoadCondition
