@@ -96,25 +96,31 @@ namespace com.solvetix.CapView.SeaStar
 
                 gapMaterials.Get(item.Mat);
                 DrGapMaterial drMat = gapMaterials.GapMat;
-                // A missing material only triggers a warning. The element is still added with
-                // MatNo 0, and errCount is not increased.
+                // A missing material is warned and counted as an error. The element is still
+                // added with MatNo 0.
                 if (drMat == null)
+                {
                     MessageBox.Show(
                      "Could not find material " + item.Mat
                      + " of Gap Element" + item.Name
                      , "Model Error");
+                    errCount++;
+                }
                 else
                     e.MatNo = IndexOfMatList(drMat) + 1;
 
                 DrGapContactPlane p
                     = (DrGapContactPlane)gapPlns.GetFromList(item.ContactPlane);
-                // A missing contact plane also only warns. SecNo stays 0, and the plane's
-                // one-based index in SecList serves as the section number.
+                // A missing contact plane is also warned and counted. SecNo stays 0, and the
+                // plane's one-based index in SecList serves as the section number.
                 if (p == null)
+                {
                     MessageBox.Show(
                         "Could not find contact plane " + item.ContactPlane
                         + " of Gap Element" + item.Name
                         , "Model Error");
+                    errCount++;
+                }
                 else
                     e.SecNo = IndexOfSecList(p) + 1;
 
