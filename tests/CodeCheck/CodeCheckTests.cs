@@ -4,6 +4,7 @@ using System.IO;
 using com.solvetix.CapView.CodeCheck;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
+using com.solvetix.CapView.Util;
 using com.solvetix.Objects;
 using com.solvetix.SpecialFiles;
 using Xunit;
@@ -157,6 +158,19 @@ namespace Tests
       EndForce fj = new EndForce(new Double6D(-2e6, 0, 0, 0, 0, -3e8), 0, false);
       IsoUm um = check.GetIsoUm(fi, fi, fj, 0);
       Assert.Equal(0.26350, um.Um3dh7ComprAndBending, 4);
+    }
+
+    /// <summary>
+    /// ISO 19902 (13.3-3) axial capacity with Cm computed (-2): at the returned stress the
+    /// interaction is 1 with Cm = min(0.85, 1 - 0.4 sc/fe) taken at that stress, not at fc.
+    /// sby 100, fc 250, fb 300, fe 300, gRc 1.18, gRb 1.05 (N/mm2).
+    /// </summary>
+    [Fact]
+    public void IsoAxialCapacityWithComputedCmMeetsTheInteraction()
+    {
+      double sc = MemberCapacityUtil.GetAxialCompressionCapacityISO19902Eq13d3d3(100, 0, 250, 300, 1.18, 1.05, -2.0, -2.0, 300, 300);
+      double cm = MemberCapacityUtil.GetCmTypeC(sc, 300);
+      Assert.Equal(1.0, MemberCapacityUtil.GetIrISO19902Eq13d3d3(sc, 100, 0, 250, 300, 1.18, 1.05, cm, cm, 300, 300), 2);
     }
 
     /// <summary>
