@@ -174,6 +174,19 @@ namespace Tests
     }
 
     /// <summary>
+    /// ISO 19902 hydrostatic terms: Ch = 0.737/(mu - 0.579) for 1.5 &lt;= mu &lt;= 0.825 D/t,
+    /// 0.44 t/D + 0.21 (D/t)^3/mu^4 up to 1.6 D/t, and the bending strength under hoop stress
+    /// fb [sqrt(1 + 0.09 B^2 - B^2eta) - 0.3 B].
+    /// </summary>
+    [Fact]
+    public void IsoHydrostaticHoopCoefficientAndReducedBendingStrength()
+    {
+      Assert.Equal(0.737 / 9.421, StrutCapacityHydroISO.GetCh(50, 10), 6);
+      Assert.Equal(0.44 / 50 + 0.21 * 125000 / 12960000.0, StrutCapacityHydroISO.GetCh(50, 60), 6);
+      Assert.Equal(300 * (Math.Sqrt(0.7725) - 0.15), StrutCapacityHydroISO.GetFbh(300, 0.5, 1), 6);
+    }
+
+    /// <summary>
     /// AISC ASD 9th ed. W14 shape (d 14, bf 14.5, tf 0.71, tw 0.44 in) with KL/r 40, Lb 5 ft,
     /// 50 kips and Mx 150 kip-ft: fa/Fa &lt;= 0.15, so H1-3 (fa/Fa + fbx/Fbx) or H2-1 (fa/Ft +
     /// fbx/Fbx). Hand values: Fa by E2-1, Fbx 0.66 Fy (F1-1) or Fy(0.79 - 0.002 bf/2tf sqrt Fy)
