@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using com.solvetix.CapView.Util;
 using com.solvetix.SpecialFiles;
 using Xunit;
 
@@ -103,6 +104,40 @@ namespace Tests
             Assert.Equal(0.1, merged.eventTime);
             var later = (MemberEventData)((SortedList)steps[3])[5];
             Assert.Equal(3, later.elemCode);
+        }
+
+        /// <summary>
+        /// SeaPostFiles on records that start with integers (one here, as SSModel.p00 says):
+        /// member 2 at load step 1 reads its integer, then its 12 floats from the first one on.
+        /// </summary>
+        [Fact]
+        public void SeaPostFilesSkipTheIntegersBeforeTheValues()
+        {
+            string lc = TestUtil.NewFolder();
+            File.WriteAllText(Path.Combine(lc, "SSModel.phd"), "1 2\n3 1 1\n3 1 2\n");
+            File.WriteAllText(Path.Combine(lc, "SSModel.p00"), "3 1 4 12 4\n");
+            using (var w = new BinaryWriter(File.Create(Path.Combine(lc, "SSModel.p3"))))
+                for (int step = 0; step <= 1; step++)
+                    for (int m = 1; m <= 2; m++)
+                    {
+                        w.Write(m);
+                        for (int i = 1; i <= 12; i++)
+                            w.Write(100f * step + 10f * m + i);
+                    }
+            try
+            {
+                var elem = SeaPostFiles.SeaPostPrepare(lc, 1, 2, null);
+                Assert.True(SeaPostFiles.SeaPostFilesOpen(lc, elem[0]));
+                Assert.Equal(new float[] { 121, 122, 123 }, SeaPostFiles.ReadRptComponent(elem[0], elem[1], 1, 1, 3));
+                var unit = (SeaPostDataUnit)SeaPostFiles.GetAllComponents(elem[0], elem[1], 1, 1)[0];
+                Assert.Equal(2, unit.IWORK[0]);
+                Assert.Equal(121.0, unit.DWORK[0]);
+                Assert.Equal(132.0, unit.DWORK[11]);
+            }
+            finally
+            {
+                SeaPostFiles.SeaPostReset();
+            }
         }
     }
 }
