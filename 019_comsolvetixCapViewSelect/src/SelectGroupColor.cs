@@ -124,6 +124,7 @@ namespace com.solvetix.CapView.Select
 		private void btnColor_Click(object sender, System.EventArgs e)
 		{
 			SetColor(btnColor);
+			SelectedColor = btnColor.BackColor;
 		}
 	}
 }
