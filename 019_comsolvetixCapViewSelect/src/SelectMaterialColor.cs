@@ -141,6 +141,7 @@ namespace com.solvetix.CapView.Select
 		private void btnColor_Click(object sender, System.EventArgs e)
 		{
 			SetColor(this.btnColor);
+			SelectedColor = this.btnColor.BackColor;
 		}
 
 		private void SelectMaterialColor_Load(object sender, System.EventArgs e)
