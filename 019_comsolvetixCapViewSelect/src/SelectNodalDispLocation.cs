@@ -44,7 +44,7 @@ namespace com.solvetix.CapView.Select
 		double locationX;
 		double locationY;
 		double locationZ;
-		double accuracy;
+		double accuracy = 0.001;
 
 		public SelectNodalDispLocation()
 		{
