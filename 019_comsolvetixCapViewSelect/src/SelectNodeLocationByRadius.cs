@@ -8,7 +8,7 @@ namespace com.solvetix.CapView.Select
 {
     public class SelectNodeLocationByRadius : SelectNode
     {
-        private double accuracy = 0,
+        private double accuracy = 1.0,
                        radius = 0;
         /// <summary>
         /// Static, so the center is shared by every instance of this panel and kept between uses.
