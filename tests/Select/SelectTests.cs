@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Select;
 using com.solvetix.CapView.Util;
+using com.solvetix.Objects;
 using com.solvetix.UtilG;
 using Xunit;
 
@@ -36,6 +37,28 @@ namespace Tests
       Assert.Equal(1, panel.SelectAction(1));
       Assert.True(near.QuerySelected);
       Assert.False(far.QuerySelected);
+    }
+
+    static void Text(Control c, string name, string text)
+    {
+      c.Controls.Find(name, true)[0].Text = text;
+    }
+
+    [Fact]
+    public void RadiusPanelMovesTheNodeOntoTheCircleAroundTheCenter()
+    {
+      SelectNodeLocationByRadius panel = new SelectNodeLocationByRadius();
+      Text(panel.grp, "txtLocationX", "10");
+      Text(panel.grp, "txtLocationY", "0");
+      Text(panel.grp, "txtLocationZ", "0");
+      Text(panel.grp, "txtRadius", "5");
+      panel.SetParametersIn((DrNode)null);
+      DrNode node = new DrNode();
+      node.PointT = new Double3D(panel.unit.ToDbLength(20), 0, 0);
+
+      Assert.True(panel.SetParameters((DrNode)null, node, true));
+      Assert.Equal(panel.unit.ToDbLength(15), node.PointT.X, 9);
+      Assert.Equal(0, node.PointT.Y, 9);
     }
   }
 }
