@@ -60,5 +60,21 @@ namespace Tests
       Assert.Equal(panel.unit.ToDbLength(15), node.PointT.X, 9);
       Assert.Equal(0, node.PointT.Y, 9);
     }
+
+    [Fact]
+    public void AxialLoadPanelMatchesOnCompressionAlone()
+    {
+      SelectPsasAxialLoad panel = new SelectPsasAxialLoad();
+      ((CheckBox)panel.grp.Controls["chkTension"]).Checked = false;
+      ((CheckBox)panel.grp.Controls["chkCompression"]).Checked = true;
+      DrPileElem target = new DrPileElem();
+      DrPileElem elem = new DrPileElem();
+      target.TutAxial = 1;
+      target.TucAxialCompress = elem.TucAxialCompress = 2;
+
+      Assert.True(panel.CompareParametersIn(target, elem));
+      elem.TucAxialCompress = 3;
+      Assert.False(panel.CompareParametersIn(target, elem));
+    }
   }
 }
