@@ -76,5 +76,36 @@ namespace Tests
       elem.TucAxialCompress = 3;
       Assert.False(panel.CompareParametersIn(target, elem));
     }
+
+    [Fact]
+    public void SoilMaterialPanelLeavesOutAMaterialWithAnUnselectedElement()
+    {
+      GS.ProjProp.Put(CapPropList.PROJECT_LOCATION, TestUtil.NewFolder());
+      Db.DbOption = 1;
+      Db.CapMdbActive = false;
+      DbPileElem.List.Clear();
+      DbSoilPyMat.List.Clear();
+      foreach (string mat in new[] { "sm1", "sm2" })
+      {
+        DrSoilPyMat m = new DrSoilPyMat();
+        m.Name = mat;
+        DbSoilPyMat.List.Add(m.Name, m);
+      }
+      // Soil-901 is the only unselected element and comes first.
+      foreach (string[] e in new[] { new[] { "Soil-901", "sm1", "" }, new[] { "Soil-902", "sm1", "x" }, new[] { "Soil-903", "sm2", "x" } })
+      {
+        DrPileElem p = new DrPileElem();
+        p.Name = e[0];
+        p.MatName = e[1];
+        p.QuerySelected = e[2] != "";
+        DbPileElem.List.Add(p.Name, p);
+      }
+
+      SelectPsasMat panel = new SelectPsasMat();
+      panel.ResetListToChange(false);
+
+      Assert.Single(panel.ListToChange);
+      Assert.Equal("sm2", ((DrSoilPyMat)panel.ListToChange[0]).Name);
+    }
   }
 }
