@@ -31,11 +31,16 @@ namespace com.solvetix.CapView.Select
 
         /// <summary>
         /// Writes the dialog back into Mat and closes. The designer makes this the CancelButton, so
-        /// Esc also runs it and saves. Mat must be set; the parameterless constructor leaves it
-        /// null.
+        /// Esc also runs it and saves. With no Mat (the parameterless constructor) it only closes.
         /// </summary>
         private void btnDone_Click(object sender, System.EventArgs e)
         {
+            if (Mat == null)
+            {
+                Close();
+                return;
+            }
+
             // With any checked field not a number, Mat is left untouched and the form stays open.
             if (!IsNumber(chkEAx2, txtEAx21) || !IsNumber(chkEAx3, txtEAx31) || !IsNumber(chkEAx4, txtEAx41)
                 || !IsNumber(chkEIy2, txtEIy21) || !IsNumber(chkEIy3, txtEIy31) || !IsNumber(chkEIy4, txtEIy41)
