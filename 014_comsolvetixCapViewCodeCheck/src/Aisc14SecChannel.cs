@@ -103,9 +103,8 @@ namespace com.solvetix.CapView.CodeCheck
             double efy2 = System.Math.Sqrt(youngsModulus / yieldStress);
             double Sy = GetElasticSM33();
             double Mpy = Aisc14P16F_Flexure.F6d1Mn(yieldStress, GetPlasticSM33(), Sy);
-            // This ratio is halved, unlike GetTableB4d1a_bot, so minor-axis flange slenderness
-            // uses half the flange width.
-            double widthThick = FlangeWidth / FlangeThickness / 2;
+            // Same full-width ratio as GetTableB4d1a_bot.
+            double widthThick = FlangeWidth / FlangeThickness;
             double lamb_p = GetLambda_pfF3d2(efy2);
             double lamb_r = efy2;
             return Aisc14P16F_Flexure.GetF6Mn(youngsModulus, yieldStress, Sy, Mpy, widthThick, lamb_p, lamb_r);
