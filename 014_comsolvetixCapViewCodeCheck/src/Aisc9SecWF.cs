@@ -240,22 +240,32 @@ namespace com.solvetix.CapView.CodeCheck
         {
             double hotw = GetB5d1htw();
             allowables.SetFvy(hotw);
-            // Half of the flange b/t ratio gives the slenderness used for the x-direction shear
+            // The half-flange b/t ratio gives the slenderness used for the x-direction shear
             // allowable.
-            double lamx = GetB5d1btf() / 2;
+            double lamx = GetB5d1btf();
             allowables.SetFvx(lamx);
             return true;
         }
 
         public bool SetQs(Aisc9Allowables allowables)
         {
-            double kc = GetKc();
+            bool isBuilt = IsBuiltupSec();
+            double kc = isBuilt ? GetKc() : 1.0;
             double hotf = GetB5d1btf();
             // Fy/kc is in ksi here; the three branches are the slender range, the transition range
             // and the fully effective range, where Qs is 1.
             double kcFy = allowables.FyKsi / kc;
             double kcFyRt = Math.Sqrt(kcFy);
-            if (hotf > 195.0 / kcFyRt)
+            if (!isBuilt)
+            {
+                if (hotf > 176.0 / kcFyRt)
+                    allowables.Qs = 20000.0 / kcFy / hotf / hotf;
+                else if (hotf > 95.0 / kcFyRt)
+                    allowables.Qs = 1.415 - 0.00437 * hotf * kcFyRt;
+                else
+                    allowables.Qs = 1;
+            }
+            else if (hotf > 195.0 / kcFyRt)
             {
                 allowables.Qs = 26200.0 / kcFy / hotf / hotf;
             }
