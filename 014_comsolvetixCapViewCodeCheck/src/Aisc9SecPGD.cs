@@ -200,8 +200,7 @@ namespace com.solvetix.CapView.CodeCheck
         }
         public bool SetFvF4G3(Aisc9Allowables allowables)
         {
-            // The web ratio is halved before it goes to SetFvy.
-            double htw = GetB5d1htw() / 2;
+            double htw = GetB5d1htw();
             allowables.SetFvy(htw);
             double btf = (WebDistance / FlangeThickness / 2); // for welded, using the brace to brace of web and flange
             allowables.SetFvx(btf);
