@@ -219,6 +219,22 @@ namespace Tests
     }
 
     /// <summary>
+    /// AISC ASD 9th ed. F1.3: Lc is the smaller of Lc1 and Lc2 (here 10 and 5 ft); a channel with
+    /// Lb past Lc takes F1-8, 12000 Cb / (Lb d / Af) with d 1, which is not more than 0.6 Fy.
+    /// </summary>
+    [Theory]
+    [InlineData(8.0, 1.0, 0.0005, 0.75)] // Lc2 &lt; Lb &lt;= Lc1: F1-8 governs, not 0.6 Fy
+    [InlineData(12.0, 1.75, 0.02, 21.6)] // F1-8 = 35 ksi is capped at 0.6 Fy
+    public void Aisc9ChannelPastLcTakesF1d8CappedAt0d6Fy(double lb, double cb, double af, double expected)
+    {
+      Aisc9Allowables allowables = new Aisc9Allowables(Fy);
+      allowables.LbInFt = lb;
+      allowables.Cb = cb;
+      allowables.SetFbxF1(1, 1, false, 30, 10, 5, false, 1, 5, af, 1.0, true);
+      Assert.Equal(expected, allowables.FbxKsi, 6);
+    }
+
+    /// <summary>
     /// AISC 360-10 (14th ed.) ASD round HSS, D 24 in, Fy 50 ksi, KL/r 60, 300 kips compression and
     /// 300 kip-ft: Pc = 0.658^(Fy/Fe) Fy Ag / 1.67 (E3), Mc = Mn / 1.67 with Mn = Fy Z when
     /// D/t &lt;= 0.07 E/Fy, else (0.021 E/(D/t) + Fy) S (F8); H1-1b below Pr/Pc 0.2, H1-1a above.
