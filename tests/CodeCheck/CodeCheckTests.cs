@@ -235,6 +235,18 @@ namespace Tests
     }
 
     /// <summary>
+    /// AISC ASD 9th ed. G3-1 tension field, Fy 36 ksi, h/tw 200, a/h 1: kv 9.34, Cv = 45000 kv /
+    /// (Fy (h/tw)^2) = 0.2919 (F4-2), Fv = Fy/2.89 [Cv + (1 - Cv) / (1.15 sqrt(1 + (a/h)^2))].
+    /// </summary>
+    [Fact]
+    public void Aisc9TensionFieldShearAddsCv()
+    {
+      Aisc9Allowables allowables = new Aisc9Allowables(Fy);
+      allowables.GetFvF4(200, 1);
+      Assert.Equal(9.05959, allowables.GetFvG(200, 1).Data, 4);
+    }
+
+    /// <summary>
     /// AISC 360-10 (14th ed.) ASD round HSS, D 24 in, Fy 50 ksi, KL/r 60, 300 kips compression and
     /// 300 kip-ft: Pc = 0.658^(Fy/Fe) Fy Ag / 1.67 (E3), Mc = Mn / 1.67 with Mn = Fy Z when
     /// D/t &lt;= 0.07 E/Fy, else (0.021 E/(D/t) + Fy) S (F8); H1-1b below Pr/Pc 0.2, H1-1a above.
