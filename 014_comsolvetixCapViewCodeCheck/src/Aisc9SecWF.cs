@@ -184,13 +184,14 @@ namespace com.solvetix.CapView.CodeCheck
             double fbKsf = 0.6 * fyKsf;
             double fa = Math.Abs(axialStress);
             int webTypeNew = 0;
+            int webTypePrev = 0;
 
             memCC.ScWebFlexure = GetClassifcation4WebFlexure(fyKsf, fbKsf, fa);
             // Fixed-point iteration: the web class sets Fbx, and Fbx sets the web class. It stops
-            // once the class no longer changes between passes. No iteration cap appears here, so
-            // if the class alternates between two values the loop does not end.
-            while (webTypeNew != memCC.ScWebFlexure.X)
+            // once the class no longer changes between passes, or returns to the one before.
+            while (webTypeNew != memCC.ScWebFlexure.X && memCC.ScWebFlexure.X != webTypePrev)
             {
+                webTypePrev = webTypeNew;
                 webTypeNew = memCC.ScWebFlexure.X;
                 SetFbxF1(allowables, flangeType, webTypeNew, axialStress > 0);
                 SetFbyF2(allowables, flangeType, webTypeNew);
