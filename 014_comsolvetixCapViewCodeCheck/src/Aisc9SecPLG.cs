@@ -144,11 +144,13 @@ namespace com.solvetix.CapView.CodeCheck
                 double fbyF1 = 0.6 * fy;
                 double faKsi = Math.Abs(axialStress);
                 int memWebFBXType = 0;
+                int prevWebFBXType = 0;
                 memCC.ScWebFlexure = GetClassifcation4WebFlexure(fy, fbyF1, faKsi);
                 // Iterates until the web class returned for the current Fbx matches the class used
-                // to compute it. The start value 0 forces at least one pass.
-                while(memWebFBXType!= memCC.ScWebFlexure.X)
+                // to compute it, or returns to the one before. The start value 0 forces a pass.
+                while(memWebFBXType!= memCC.ScWebFlexure.X && memCC.ScWebFlexure.X != prevWebFBXType)
                 {
+                    prevWebFBXType = memWebFBXType;
                     memWebFBXType = memCC.ScWebFlexure.X;
                     SetFbxF1(allowables, flangeType, memWebFBXType, axialStress > 0);
                     SetFbyF2(allowables, flangeType, memWebFBXType);
