@@ -146,12 +146,13 @@ namespace com.solvetix.CapView.CodeCheck
                 double fbyF1 = 0.6 * fy;
                 double faKsi = Math.Abs(axialStress);
                 int memWebFBXType = 0;
+                int prevWebFBXType = 0;
                 memCC.ScWebFlexure = GetClassifcation4WebFlexure(fy, fbyF1, faKsi);
                 // memWebFBXType starts at 0, which no classifier returns, so the body runs at
-                // least once. If the class keeps changing back and forth between values, this loop
-                // does not end.
-                while (memWebFBXType != memCC.ScWebFlexure.X)
+                // least once. It stops when the class returns to the one before.
+                while (memWebFBXType != memCC.ScWebFlexure.X && memCC.ScWebFlexure.X != prevWebFBXType)
                 {
+                    prevWebFBXType = memWebFBXType;
                     memWebFBXType = memCC.ScWebFlexure.X;
                     SetFbxF1(allowables, flangeType, memWebFBXType, axialStress > 0);
                     SetFbyF2(allowables, flangeType, memWebFBXType);
