@@ -247,6 +247,29 @@ namespace Tests
     }
 
     /// <summary>
+    /// AISC ASD 9th ed. channel, d 30 in, bf 4 in, tw 0.15 in, tf 0.5 in, Fy 36 ksi, in compression:
+    /// h/tw about 190 is over 760/sqrt(Fb) at Fb 0.6 Fy (163.5), so the web is slender (B5.1 case
+    /// 10); the web class must settle although the F1 "NA" Fbx makes it look non-slender.
+    /// </summary>
+    [Fact]
+    public void Aisc9SlenderChannelWebClassSettles()
+    {
+      Aisc9SecChannel sec = new Aisc9SecChannel(new SecChannel(30.0 / 12, 4.0 / 12, 0.15 / 12, 0.5 / 12, 0));
+      AiscMemberCCData memCC = new AiscMemberCCData(new xGenericMemberCC("C30"), 1);
+      memCC.SecAISC1 = sec;
+      memCC.Fy = Fy;
+      memCC.YoungsModulus = E;
+      memCC.Ag = sec.GetAxialArea();
+      memCC.KFactor22x = memCC.KFactor33y = 1;
+      memCC.KLr22x = memCC.KLr33y = 40;
+      Aisc9Allowables allowables = new Aisc9Allowables(memCC.Fy);
+      allowables.LbInFt = 0.5;
+      allowables.Set(memCC);
+      Assert.True(System.Threading.Tasks.Task.Run(() => sec.SetFb(-100, allowables, memCC, 1)).Wait(20000));
+      Assert.Equal(3, memCC.ScWebFlexure.X);
+    }
+
+    /// <summary>
     /// AISC 360-10 (14th ed.) ASD round HSS, D 24 in, Fy 50 ksi, KL/r 60, 300 kips compression and
     /// 300 kip-ft: Pc = 0.658^(Fy/Fe) Fy Ag / 1.67 (E3), Mc = Mn / 1.67 with Mn = Fy Z when
     /// D/t &lt;= 0.07 E/Fy, else (0.021 E/(D/t) + Fy) S (F8); H1-1b below Pr/Pc 0.2, H1-1a above.
