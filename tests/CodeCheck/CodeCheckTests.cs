@@ -308,6 +308,18 @@ namespace Tests
     }
 
     /// <summary>
+    /// AISC 360-10 F6.2, truss channel (U) with 4 in legs 0.25 in thick, Fy 36 ksi: for a channel
+    /// flange b is the full leg, b/t = 3.75/0.25 = 15, between lambda p 0.38 sqrt(E/Fy) = 10.8 and
+    /// lambda r sqrt(E/Fy) = 28.4, so flange local buckling governs (F6-2), not Mp (F6-1).
+    /// </summary>
+    [Fact]
+    public void Aisc14TrussChannelMinorFlexureUsesTheFullLeg()
+    {
+      Aisc14SecTTUTruss sec = new Aisc14SecTTUTruss(new SecTTUTruss(6.0 / 12, 4.0 / 12, 0.25 / 12, 0.25 / 12, 0, 0, 0));
+      Assert.Equal("Mny F6-2", sec.GetF6Mn(E, Fy).Comment);
+    }
+
+    /// <summary>
     /// AISC 360-10 E5 single angle, L 100 in, rx 1.25, rz 0.79, short leg 4: KL/r = 72 + 0.75 L/rx
     /// (E5-1), increased by 4 ((bl/bs)^2 - 1) for unequal legs, not below 0.82 L/rz.
     /// </summary>
