@@ -1047,7 +1047,11 @@ namespace com.solvetix.CapView.DB.Forms
 
         public virtual void ReShow(string memberName)
         {
-            this.SaveChanges();
+            if (!this.SaveChanges())
+            {
+                this.Focus();
+                return;
+            }
 
             // The unit is renewed before Set and SetAndShow so the values shown use the current
             // unit.
