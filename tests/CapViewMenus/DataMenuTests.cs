@@ -8,6 +8,7 @@ using com.solvetix.CapView.Forms;
 using com.solvetix.CapView.Objects;
 using com.solvetix.Objects;
 using com.solvetix.CapView.Util;
+using com.solvetix.UtilG;
 using Xunit;
 
 namespace Tests
@@ -188,6 +189,24 @@ namespace Tests
       Assert.Equal(0.1 / (11 * Math.PI), double.Parse(MenuTestUtil.Field<TextBox>(damping, "txtStiffnessDamping").Text), 6);
       Assert.Equal(Math.PI / 11 * 10 * 0.1, double.Parse(MenuTestUtil.Field<TextBox>(damping, "txtMassDamping").Text), 5);
       damping.Dispose();
+      main.Dispose();
+    }
+
+    [Fact]
+    public void CurrentSpeedTypedAsPressureIsStoredWithTheProjectsWaterDensity()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      // fresh water, not the sea water the unit assumes until told
+      GS.ProjProp.Put(CapPropList.WATER_WEIGHT_DENSITY, 0.0624);
+      GS.ProjProp.Put(CapPropList.GRAVITY, 32.2);
+      FrmEditCurrentVector form = new FrmEditCurrentVector(new CurrentProfile(), new[] { "Depth", "X", "Y", "Z", "Speed" });
+      MenuTestUtil.Field<UnitSystemCurrentSpeed>(form, "SpeedUnit").Current = 6;
+      // a row of depth 0, direction x and 500 psf
+      DoubleArray row = new DoubleArray(new double[] { 0, 1, 0, 0, 500 }, 5);
+      typeof(FrmEditCurrent).GetMethod("ToDBUnit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { row });
+      // 0.5 ksf = rho v^2 / 2 with rho = 0.0624 / 32.2
+      Assert.Equal(Math.Sqrt(2 * 0.5 / (0.0624 / 32.2)), row.Get(0, 4), 9);
+      form.Dispose();
       main.Dispose();
     }
   }
