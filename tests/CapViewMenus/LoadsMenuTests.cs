@@ -9,6 +9,8 @@ using com.solvetix.CapView.DB.Processing;
 using com.solvetix.CapView.Forms;
 using com.solvetix.CapView.Objects;
 using com.solvetix.Objects;
+using com.solvetix.SpecialFiles;
+using com.solvetix.CapView.Util;
 using Xunit;
 
 namespace Tests
@@ -235,6 +237,24 @@ namespace Tests
       DrGenericMember[] pieces = DbGenericMember.List.GetValueList().Cast<DrGenericMember>().ToArray();
       Assert.Equal(0, pieces.Single(m => m.NodeI == "4" && m.NodeJ == "7").CanJ.Length);
       Assert.Equal(can, pieces.Single(m => m.NodeI == "7" && m.NodeJ == "5").CanJ.Length, 9);
+      main.Dispose();
+    }
+
+    [Fact]
+    public void GridLoadViewReadsAGridOfMoreThanAHundredPoints()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      // 150 horizontal points at 2 elevations, one step of zeros
+      FileGridLoadData grid = new FileGridLoadData(null) { vn = 1, nxs = 150, nzs = 2, nos = 1, dt = 0.5 };
+      grid.HglCoordinates.AddRange(Enumerable.Range(0, 150).Select(i => (object)(double)i).ToArray());
+      grid.VglCoordinates.AddRange(new object[] { -10.0, 0.0 });
+      grid.SurfaceElevs.Add(new double[150]);
+      grid.Hydrodynamics.Add(new System.Collections.ArrayList(Enumerable.Range(0, 300).Select(g => new double[FileGridLoadData.NoOfValues]).ToArray()));
+      grid.WriteDataToBinaryFile(LoadCaseUtil.GetFullName("GridLoad.dat"));
+      FrmViewGridLoad form = new FrmViewGridLoad();
+      typeof(FrmViewGridLoad).GetMethod("ReadDataFromFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+      Assert.Equal(150m, MenuTestUtil.Field<NumericUpDown>(form, "nudHNP").Value);
+      form.Dispose();
       main.Dispose();
     }
   }
