@@ -741,6 +741,21 @@ namespace com.solvetix.CapView.CodeCheck
             }
         }
 
+        /// <summary>
+        /// Qs of an unstiffened element of a rolled shape from its b/t ratio (A-B5-3 and A-B5-4,
+        /// kc 1); built-up shapes keep their own kc equations.
+        /// </summary>
+        public void SetQsRolled(double bt)
+        {
+            double sqrtFy = Math.Sqrt(FyKsi);
+            if (bt > 176 / sqrtFy)
+                Qs = 20000 / FyKsi / bt / bt;
+            else if (bt > 95 / sqrtFy)
+                Qs = 1.415 - 0.00437 * bt * sqrtFy;
+            else
+                Qs = 1.0;
+        }
+
         public void SetQa(double fKsi, double tIn, double bIn, double totalAreaIn, double eqC)
         {
             Qa = GetQa(fKsi, tIn, bIn, totalAreaIn, eqC);

@@ -212,18 +212,13 @@ namespace com.solvetix.CapView.CodeCheck
                 }
 
             }
-            double kc = IsBuiltupSec() ? GetKc() : 1.0,btfInIn= GetB5d1btf(),
-                fyOkcKsi = allowables.FyKsi / kc, sqrt_Fy_F = system.Math.Sqrt(fyOkcKsi);
             if (!IsBuiltupSec())
             {
-                if (btfInIn > (176 / sqrt_Fy_F))
-                    allowables.Qs = 20000 / fyOkcKsi / (btfInIn * btfInIn);
-                else if (btfInIn > (95 / sqrt_Fy_F))
-                    allowables.Qs = 1.415 - 0.00437 * btfInIn * sqrt_Fy_F;
-                else
-                    allowables.Qs = 1.0;
+                allowables.SetQsRolled(GetB5d1btf());
                 return true;
             }
+            double kc = GetKc(),btfInIn= GetB5d1btf(),
+                fyOkcKsi = allowables.FyKsi / kc, sqrt_Fy_F = system.Math.Sqrt(fyOkcKsi);
             if (btfInIn > (195 / sqrt_Fy_F))
                 allowables.Qs = 26200 / fyOkcKsi / (btfInIn * btfInIn);
             else if (btfInIn > (95 / sqrt_Fy_F))

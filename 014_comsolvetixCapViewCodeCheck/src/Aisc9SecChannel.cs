@@ -229,28 +229,17 @@ namespace com.solvetix.CapView.CodeCheck
                 }
             }
 
-            bool isBuilt = IsBuiltupSec();
-            double kc = isBuilt ? GetKc() : 1.0;
+            if (!IsBuiltupSec())
+            {
+                allowables.SetQsRolled(GetB5d1btf());
+                return true;
+            }
+            double kc = GetKc();
             double b5d1btf = GetB5d1btf();
             double kcFy = allowables.FyKsi / kc;
             double sqrtKcFy = Math.Sqrt(kcFy);
 
-            if (!isBuilt)
-            {
-                if (b5d1btf > 176 / sqrtKcFy)
-                {
-                    allowables.Qs = 20000 / kcFy / b5d1btf / b5d1btf;
-                }
-                else if (b5d1btf > 95 / sqrtKcFy)
-                {
-                    allowables.Qs = 1.415 - 0.00437 * b5d1btf * sqrtKcFy;
-                }
-                else
-                {
-                    allowables.Qs = 1.0;
-                }
-            }
-            else if (b5d1btf > 195 / sqrtKcFy)
+            if (b5d1btf > 195 / sqrtKcFy)
             {
                 allowables.Qs = 26200 / kcFy / b5d1btf / b5d1btf;
             }

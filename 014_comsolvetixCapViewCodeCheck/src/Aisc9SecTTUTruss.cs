@@ -222,20 +222,15 @@ namespace com.solvetix.CapView.CodeCheck
             }
 
             //regular cases: Q at flange and web
-            double kc = IsBuiltupSec() ? GetKc() : 1.0;
+            if (!IsBuiltupSec())
+            {
+                allowables.SetQsRolled(GetB5d1btf());
+                return true;
+            }
+            double kc = GetKc();
             double btf08 = GetB5d1btf();//btf is the flange btf
             double fy_kc = allowables.FyKsi / kc;
             double rootKc = Math.Sqrt(fy_kc);
-            if (!IsBuiltupSec())
-            {
-                if (btf08 > 176 / rootKc)
-                    allowables.Qs = 20000 / fy_kc / (btf08 * btf08);
-                else if (btf08 > 95 / rootKc)
-                    allowables.Qs = 1.415 - 0.00437 * btf08 * rootKc;
-                else
-                    allowables.Qs = 1.0;
-                return true;
-            }
             // Example: Fy 36 ksi with kc 1 and ratio 40 gives 40 > 32.5, so Qs = 26200/36/1600 =
             // 0.455.
             if (btf08 > 195 / rootKc)  //Q<1

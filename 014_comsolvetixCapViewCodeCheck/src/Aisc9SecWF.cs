@@ -250,23 +250,18 @@ namespace com.solvetix.CapView.CodeCheck
 
         public bool SetQs(Aisc9Allowables allowables)
         {
-            bool isBuilt = IsBuiltupSec();
-            double kc = isBuilt ? GetKc() : 1.0;
+            if (!IsBuiltupSec())
+            {
+                allowables.SetQsRolled(GetB5d1btf());
+                return true;
+            }
+            double kc = GetKc();
             double hotf = GetB5d1btf();
             // Fy/kc is in ksi here; the three branches are the slender range, the transition range
             // and the fully effective range, where Qs is 1.
             double kcFy = allowables.FyKsi / kc;
             double kcFyRt = Math.Sqrt(kcFy);
-            if (!isBuilt)
-            {
-                if (hotf > 176.0 / kcFyRt)
-                    allowables.Qs = 20000.0 / kcFy / hotf / hotf;
-                else if (hotf > 95.0 / kcFyRt)
-                    allowables.Qs = 1.415 - 0.00437 * hotf * kcFyRt;
-                else
-                    allowables.Qs = 1;
-            }
-            else if (hotf > 195.0 / kcFyRt)
+            if (hotf > 195.0 / kcFyRt)
             {
                 allowables.Qs = 26200.0 / kcFy / hotf / hotf;
             }

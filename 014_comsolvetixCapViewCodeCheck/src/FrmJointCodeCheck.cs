@@ -308,14 +308,11 @@ namespace com.solvetix.CapView.CodeCheck
       // The restore has to come before base.Dispose. Otherwise the form and the objects it refers
       // to may already be torn down when the saved settings are written back. It runs on every
       // explicit Dispose call, so the restore routine must be able to run more than once.
-      if (disposing)
-      {
-        RestoreOriginalAttributes();
-      }
       // Managed resources are released only on an explicit Dispose, never from a finalizer,
       // following the standard dispose pattern.
       if (disposing)
       {
+        RestoreOriginalAttributes();
         // components stays null when the designer created no component that needs a container, so
         // the null check is required.
         if (components != null)

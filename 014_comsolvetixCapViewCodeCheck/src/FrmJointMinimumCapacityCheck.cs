@@ -312,14 +312,11 @@ namespace com.solvetix.CapView.CodeCheck {
             // Runs only on an explicit Dispose, where disposing is true, because it depends on
             // managed objects that may already be gone on the finaliser path. It is called before
             // base.Dispose so the parent form and model view are still usable while the settings
-            // are written back.
+            // are written back. Designer components are managed objects and are released only
+            // on an explicit Dispose. Releasing them from the finaliser path could touch objects
+            // that were already collected.
             if ( disposing ) {
                 RestoreOriginalAttributes();
-            }
-            // Designer components are managed objects and are released only on an explicit
-            // Dispose. Releasing them from the finaliser path could touch objects that were
-            // already collected.
-            if ( disposing ) {
                 // components stays null when the designer adds no non-control components, so the
                 // check avoids a null dereference in that case.
                 if (components != null) {

@@ -142,8 +142,6 @@ namespace com.solvetix.CapView.CodeCheck {
         protected override void Dispose(bool disposing) {
             if (disposing) {
                 RestoreOriginalAttributes();
-            }
-            if (disposing) {
                 if (components != null) {
                     components.Dispose();
                 }

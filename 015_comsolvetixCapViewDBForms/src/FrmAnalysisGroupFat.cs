@@ -450,11 +450,12 @@ namespace com.solvetix.CapView.DB.Forms
 
         private void btnNormalized_Click(object sender, EventArgs e)
         {
-            if (GetAnalysisGroupFatFromScreen() == null)
+            DfAnalysisGroupFat aGroupFat = GetAnalysisGroupFatFromScreen();
+            if (aGroupFat == null)
             {
                 return;
             }
-            double sum = TotalProbability();
+            double sum = TotalProbability(aGroupFat);
             if (!DialogResult.Yes.Equals(MessageUtil.Confirmation("Total probability is " + sum.ToString() + ". Do you really want to normalize it to 1.0?")))
             {
                 return;

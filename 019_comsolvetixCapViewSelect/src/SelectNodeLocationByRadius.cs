@@ -309,9 +309,7 @@ namespace com.solvetix.CapView.Select
             Double3D vec = ((Objects.Node)to).PointT-center;
             vec.NormalizeItSelf();
             vec.MultipliedBy(radius);
-            vec.X += center.X;
-            vec.Y += center.Y;
-            vec.Z += center.Z;
+            vec.Add(center);
 
             if( ! vec.EqualD( ((Objects.Node)to).PointT) )
             {
