@@ -119,12 +119,14 @@ namespace com.solvetix.CapView.Rendering3D
 			// Direction is set even when the light is off, so turning it back on needs no other
 			// update.
 			dev.Lights[0].Enabled = (VP.LightType != LIGHT.NONE) ;
+			dev.Lights[0].Update();
 		}
 
 
 		public static void SetupLights(Device dev)
 		{
 			dev.Lights[0].Type = LightType.Directional;
+			dev.Lights[0].Update();
 			// 0x202020 gives equal red, green and blue, so ambient light is a dim gray.
 			dev.RenderState.Ambient = Color.FromArgb(0x202020);			
 		}

@@ -171,6 +171,11 @@ namespace Microsoft.DirectX.Direct3D
         public Color Diffuse;
         public Vector3 Direction;
         public bool Enabled;
+
+        /// <summary>Commits the properties to the device; the stand-in draws nothing, so they are already kept here.</summary>
+        public void Update()
+        {
+        }
     }
 
     public struct Viewport
