@@ -33,6 +33,7 @@ namespace com.solvetix.CapView.Results.Forms
 		private System.Windows.Forms.RadioButton radMyj;
 		private Form frmCapView;
 		private bool bcExist;
+		private bool bcRead;
 		private System.Windows.Forms.RadioButton radMi;
 		private System.Windows.Forms.RadioButton radMj;
 		private System.Windows.Forms.RadioButton radAllj;
@@ -720,6 +721,7 @@ namespace com.solvetix.CapView.Results.Forms
 					bcExist = bcForces.Read(sn, objnum);
 				}
 			}
+			bcRead = bcExist;
 			return true;
 		}
 
@@ -979,6 +981,7 @@ namespace com.solvetix.CapView.Results.Forms
 			ArrayList yDataArray = new ArrayList();
 
 			ComputeEnvelopes(select, names0, xDataArray, yDataArray, false);
+			if (xDataArray.Count == 0) return;
 
 			string text1 = SelectedMember.Name + 
 				" Axial Compression Force Limits (" + LocalUnit.GetForceUnit() + ") vs Moments (" 
@@ -1113,8 +1116,8 @@ namespace com.solvetix.CapView.Results.Forms
 					names, "Approximate " + mTitle, xLabel, yLabel, xUnit, yUnit, 
 					LoadCaseUtil.GetProjectTitle(), bMoment, axialF);
 
-				// xArray is reused here for component 1 after po1 has been built from it. po1 is
-				// never drawn, so its image depends on PlotOut reading the array lazily.
+				// xArray is reused here for component 1 after po1 has been built from it. PlotOut
+				// copies the values when it is built and po1 draws itself when its Image is read.
 				float[,] xArray1 = new float[size, 1];
 				for (int i = 0; i < size; i++) {
 					xArray[i, 0] = c1AxialF[i] * ouForce0;
@@ -1187,8 +1190,11 @@ namespace com.solvetix.CapView.Results.Forms
 			double fae = CivilEngUtil.GetEulerBucklingStress(kLr, youngM);
 			double feb = CivilEngUtil.GetEulerBucklingStress(kLr, youngM);
 
-			double phic = double.Parse(txtPhic.Text);
-			double phib = double.Parse(txtPhib.Text);
+			double phic, phib;
+			if (!double.TryParse(txtPhic.Text, out phic) || !double.TryParse(txtPhib.Text, out phib)) {
+				MessageUtil.BadData("The input value of Phic or Phib is invalid.");
+				return;
+			}
 			double cm = DbGenericMember.GetCmFromDisplay(txtCm.Text);
 			// -1 is the value that triggers an automatic Cm. Cm is derived from the ratio of the
 			// end moments at the last load step as 0.6 - 0.4*beta, clamped to 0.4..0.85. For
@@ -1239,8 +1245,11 @@ namespace com.solvetix.CapView.Results.Forms
 			if (isoOption && fbnISO <= 0) {
 				MessageBox.Show("Warning! Member D/t exceeds 120, beyond the limit of ISO 19902 Eq. 13.2-13.");
 			}
-			double gmR_c = double.Parse(txtGRc.Text);
-			double gmR_b = double.Parse(txtGRb.Text);
+			double gmR_c, gmR_b;
+			if (!double.TryParse(txtGRc.Text, out gmR_c) || !double.TryParse(txtGRb.Text, out gmR_b)) {
+				MessageUtil.BadData("The input value of GammaR,c or GammaR,b is invalid.");
+				return;
+			}
 			
 			MatMarshallStrut marshallStrut = DbGenericMember.GetMarshallStrutDefaultProperties(SelectedMember, material, pars);
 			double wpy = DbGenericMember.GetLocalForceFixedMoment(SelectedMember, material, pars);
@@ -1427,9 +1436,10 @@ namespace com.solvetix.CapView.Results.Forms
 				off0 = 0;
 			}
 			// Component forces are used only when the stored list holds an entry at index endsn.
-			// Otherwise every total comes from the load-case results, and the component arrays
-			// keep whatever they held before.
-			if (bcExist &&  bcForces.AxialForces.Count > endsn) {
+			// Otherwise every total comes from the load-case results, and component data is
+			// left out of this run's tables and plots.
+			bcExist = bcRead && bcForces.AxialForces.Count > endsn;
+			if (bcExist) {
 				c1AxialF = new float[size];
 				c1Torsion = new float[size];
 				c1Moment = new float[size];
@@ -1486,10 +1496,10 @@ namespace com.solvetix.CapView.Results.Forms
 						}
 					}
 
-					// With direct forces chosen, component axial forces are divided by their own
-					// component strength. That makes them ratios in this mode, which is the
-					// opposite of the totals.
-					if (!irOption) {
+					// With interaction ratios chosen, component axial forces are divided by their
+					// own component strength. That makes them ratios in this mode, matching the
+					// totals.
+					if (irOption) {
 						if (isIEnd) {
 							c1AxialF[i] = (float)(c1AxialF[i] / bcIS.C1I.AxialForce);
 							c2AxialF[i] = (float)(c2AxialF[i] / bcIS.C2I.AxialForce);
@@ -1499,7 +1509,7 @@ namespace com.solvetix.CapView.Results.Forms
 						}
 					}
 					double muForceM = 1, muForceZ = 1, c1MuForceM = 1, c1MuForceZ = 1, muForceT = 1, c1MuForceT = 1;
-					if (!irOption) {
+					if (irOption) {
 						if (isIEnd) {
 							muForceM = bcIS.C1I.MomentY;
 							muForceZ = bcIS.C1I.MomentZ;
@@ -1763,7 +1773,7 @@ namespace com.solvetix.CapView.Results.Forms
  			if (reProcess) {
 				NeedToReprocess();
 				bcForces = null;
-				bcExist = false;
+				bcExist = bcRead = false;
 				
 				if (!isOneBeamColumnSelected()) {
 					Close();
