@@ -595,9 +595,9 @@ namespace com.solvetix.CapView.Results.Forms
 		private void SetYData() {
 			float[,] result = GetForces();
 
-			// When no forces come back, yData keeps whatever the previous run left in it, so
-			// toTable can show the older table.
-			if (result == null) return;
+			// When no forces come back, the caught exception stops toTable before it builds a
+			// table.
+			if (result == null) throw new Exception("No force data are found for the selected nodes and load steps.");
 
 			// This is the same count as noOfSteps in processData, recomputed from startsn and
 			// endsn set there. SetYData must therefore run after processData assigns them.
