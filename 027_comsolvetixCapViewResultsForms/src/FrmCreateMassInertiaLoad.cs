@@ -355,6 +355,7 @@ namespace com.solvetix.CapView.Results.Forms
                 editMacro = new DfEditMacro();
                 editMacro.Read(LoadCaseUtil.GetLoadCaseFullName());
                 gmSF = editMacro.GetGroundMotionSF();
+                gm = null;
                 // The absolute (ground-motion) option is only offered when the analysis macro
                 // defines ground motion scale factors.
                 if (gmSF != null)
@@ -383,8 +384,8 @@ namespace com.solvetix.CapView.Results.Forms
                 return;
             }
 
-            // Ground motion data is read only on the first absolute-mode generation and then kept
-            // in gm for later clicks.
+            // Ground motion data is read only on the first absolute-mode generation after a refresh
+            // and then kept in gm for later clicks.
             if (this.radAbsolute.Checked && gmSF != null && gm == null)
             {
                 string fullPath = FileUtil.GetFullName(GS.GetString(CapPropList.PROJECT_LOCATION), "capGMR");
@@ -397,9 +398,17 @@ namespace com.solvetix.CapView.Results.Forms
             // Gravity falls back to 32.2 when the property is unset. For example, a factor of 0.5
             // gives 16.1.
             double gsConst = GS.GetDouble(CapPropList.GRAVITY, 32.2);
-            double xaccel = Double.Parse(this.txtSfX.Text) * gsConst;
-            double yaccel = Double.Parse(this.txtSfY.Text) * gsConst;
-            double zaccel = Double.Parse(this.txtSFZ.Text) * gsConst;
+            double sfX, sfY, sfZ;
+            if (!Double.TryParse(this.txtSfX.Text, out sfX)
+                || !Double.TryParse(this.txtSfY.Text, out sfY)
+                || !Double.TryParse(this.txtSFZ.Text, out sfZ))
+            {
+                MessageBox.Show("Scale factors must be numeric values.", "Data Error");
+                return;
+            }
+            double xaccel = sfX * gsConst;
+            double yaccel = sfY * gsConst;
+            double zaccel = sfZ * gsConst;
 
             // A negative time means the step has no valid time, so nothing is generated.
             if (time < 0)
