@@ -78,6 +78,7 @@ namespace com.solvetix.CapView.Results.Forms
                 editMacro = new DfEditMacro();
                 editMacro.Read(LoadCaseUtil.GetLoadCaseFullName());
                 gmSF = editMacro.GetGroundMotionSF();
+                gm = null;
 
                 SetMassInertiaAtrributes();
 
@@ -157,8 +158,8 @@ namespace com.solvetix.CapView.Results.Forms
 
 
 
-            // The ground motion is read only the first time it is needed and is kept in gm for
-            // later runs.
+            // The ground motion is read the first time it is needed after a refresh and is kept
+            // in gm for later runs.
             if (cmbMassInType.SelectedIndex == 1 && gmSF != null && gm == null)
             {
                 string gmFolder = FileUtil.GetFullName(GS.GetString(CapPropList.PROJECT_LOCATION), "capGMR");
@@ -212,6 +213,8 @@ namespace com.solvetix.CapView.Results.Forms
             saveFileDlg.InitialDirectory = ProjectUtil.GetDefaultFolderNameForOutput();
             if (saveFileDlg.ShowDialog(this) != System.Windows.Forms.DialogResult.OK)
             {
+                ToFortranFile.CloseFile(ref accFile);
+                ToFortranFile.CloseFile(ref wavFile);
                 return;
             }
 
@@ -521,6 +524,11 @@ namespace com.solvetix.CapView.Results.Forms
             for (int nd = 0; nd < arrayDim; nd++)
             {
                 frmStatus.Next();
+
+                if (arrayNodeName[nd] == null)
+                {
+                    continue;
+                }
 
                 if (listNames != null)
                 {
