@@ -70,6 +70,7 @@ namespace com.solvetix.CapView.Results.Forms
                 this.editMacro = new DfEditMacro();
                 this.editMacro.Read(LoadCaseUtil.GetLoadCaseFullName());
                 this.gmSF = editMacro.GetGroundMotionSF();
+                this.gm = null;
                 SetMassInertiaAtrributes();
 			}
 		}
@@ -140,7 +141,7 @@ namespace com.solvetix.CapView.Results.Forms
                 return;
             }
 
-            // The ground motion record is read only once and reused on later runs.
+            // The ground motion record is read once after each refresh and reused on later runs.
             if (this.cmbMassInType.SelectedIndex == 1 &&
                 this.gmSF != null && this.gm == null)
             {
@@ -183,7 +184,11 @@ namespace com.solvetix.CapView.Results.Forms
             SaveFileDialog sd = new SaveFileDialog();
             sd.InitialDirectory = ProjectUtil.GetDefaultFolderNameForOutput();
             if (sd.ShowDialog(this) != DialogResult.OK)
+            {
+                ToFortranFile.CloseFile(ref kunitfi);
+                ToFortranFile.CloseFile(ref kunitfo);
                 return;
+            }
             ProjectUtil.SaveDefaultFolderNameForOutput(FileUtil.GetValidFolder(sd.FileName));
 
             // Passed by ref to the file calls, so a separate copy keeps numnd unchanged.
@@ -243,8 +248,8 @@ namespace com.solvetix.CapView.Results.Forms
                 tload = ToFeProgram.GetTime(lstep);
 
                 // Records are never reread, so load steps should be listed in increasing time
-                // order; a step whose time is not past the last record read is skipped.
-                if (tload <= tloadcase)
+                // order; a step other than 0 whose time is not past the last record read is skipped.
+                if (lstep > 0 && tload <= tloadcase)
                     continue;
                 
                 ldname = "LS" + lstep;
