@@ -100,6 +100,11 @@ namespace com.solvetix.CapView.Results.Forms
             }
 
             SortedList massVec = new SeaStarNodalMasses(LoadCaseUtil.GetLoadCaseFullName()).Get();
+            if (massVec == null)
+            {
+                MessageBox.Show("No analysis data is available for data processing.");
+                return;
+            }
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
             saveFileDialog1.InitialDirectory = ProjectUtil.GetDefaultFolderNameForOutput();
 
