@@ -264,29 +264,29 @@ namespace com.solvetix.CapView.Results.Forms
 							sl.Add(loadName, nodalForce);
 						}
 
-						// The pressure column is the value stored. Only DOFs 1-3 count toward the
+						// The load column is the value stored. Only DOFs 1-3 count toward the
 						// totals. Other DOF numbers still create the node record.
 						switch (seaDOF) {
 							case 1:
-								nodalForce.Force.X = pressure;
-								fx += pressure;
+								nodalForce.Force.X = load;
+								fx += load;
 								break;
 							case 2:
-								nodalForce.Force.Y = pressure;
-								fy += pressure;
+								nodalForce.Force.Y = load;
+								fy += load;
 								break;
 							case 3:
-								nodalForce.Force.Z = pressure;
-								fz += pressure;
+								nodalForce.Force.Z = load;
+								fz += load;
 								break;
 							case 4:
-								nodalForce.Moment.X = pressure;
+								nodalForce.Moment.X = load;
 								break;
 							case 5:
-								nodalForce.Moment.Y = pressure;
+								nodalForce.Moment.Y = load;
 								break;
 							case 6:
-								nodalForce.Moment.Z = pressure;
+								nodalForce.Moment.Z = load;
 								break;
 						}// End of switch
 					} // End of for
