@@ -308,8 +308,8 @@ namespace com.solvetix.CapView.Results.Forms
                 int n;
                 for (int j = 0; j < 6; j++)
                 {
-                    // ND holds 1-based entry numbers per node and degree of freedom; a zero entry
-                    // gives -1 and would fail on VAR.
+                    // ND holds 1-based entry numbers per node and degree of freedom; a restrained
+                    // direction holds NS + 1, the time slot, whose VAR stays 0.
                     n = ND[i,j] - 1;
                     // An entry shared by several degrees of freedom is applied only once, to the
                     // first node and direction that claims it.
