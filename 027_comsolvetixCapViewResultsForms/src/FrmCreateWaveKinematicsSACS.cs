@@ -154,12 +154,14 @@ namespace com.solvetix.CapView.Results.Forms {
             int ntime = basic[2];
             int totalLoadSteps = basic[3];
             if (totalNodes <= 0 || ntime <= 0 || totalLoadSteps <= 0) {
+                ToFortranFile.CloseFile(ref unitNo);
                 return;
             }
 
             var dlg = new SaveFileDialog();
             dlg.InitialDirectory = ProjectUtil.GetDefaultFolderNameForOutput();
             if (dlg.ShowDialog(this) != DialogResult.OK) {
+                ToFortranFile.CloseFile(ref unitNo);
                 return;
             }
             ProjectUtil.SaveDefaultFolderNameForOutput(FileUtil.GetValidFolder(dlg.FileName));
