@@ -1265,6 +1265,11 @@ namespace com.solvetix.CapView.Results.Forms
                 {
                     if (tokens.Length >= 5)
                     {
+                        double step;
+                        if (double.TryParse(tokens[1], out step) && (step < startsn || step > endsn))
+                        {
+                            continue;
+                        }
                         string name = tokens[0];
                         if (memberDictionary.Contains(name))
                         {
@@ -1313,6 +1318,11 @@ namespace com.solvetix.CapView.Results.Forms
                     tokens = readAiscIR.GetNextLineDataInArray())
                 {
                     if (tokens.Length < 5)
+                    {
+                        continue;
+                    }
+                    double step;
+                    if (double.TryParse(tokens[1], out step) && (step < startsn || step > endsn))
                     {
                         continue;
                     }
