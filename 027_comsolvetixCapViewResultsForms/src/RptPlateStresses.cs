@@ -155,8 +155,8 @@ namespace com.solvetix.CapView.Results.Forms {
                     Data[i,5] = RptBase.ToDisplayString(Sig11B);
                     Data[i,6] = RptBase.ToDisplayString(Sig22B);
                     Data[i,7] = RptBase.ToDisplayString(Sig12B);
-                    Data[i,8] = RptBase.ToDisplayString(Sig13B);
-                    Data[i,9] = RptBase.ToDisplayString(Sig23B);
+                    Data[i,8] = RptBase.ToDisplayString(Sig23B);
+                    Data[i,9] = RptBase.ToDisplayString(Sig13B);
                     Data[i,10] = RptBase.ToDisplayString(VMCS);
                     Data[i,11] = RptBase.ToDisplayString(VMST);
                     Data[i,12] = RptBase.ToDisplayString(VMSB);
@@ -189,8 +189,8 @@ namespace com.solvetix.CapView.Results.Forms {
                 Data[rw,5] = RptBase.ToDisplayString(Sigma11B.Second);
                 Data[rw,6] = RptBase.ToDisplayString(Sigma22B.Second);
                 Data[rw,7] = RptBase.ToDisplayString(Sigma12B.Second);
-                Data[rw,8] = RptBase.ToDisplayString(Sigma13B.Second);
-                Data[rw,9] = RptBase.ToDisplayString(Sigma23B.Second); 
+                Data[rw,8] = RptBase.ToDisplayString(Sigma23B.Second);
+                Data[rw,9] = RptBase.ToDisplayString(Sigma13B.Second); 
                 Data[rw,10] = RptBase.ToDisplayString(VMCSr.Second);
                 Data[rw,11] = RptBase.ToDisplayString(VMSTr.Second);
                 Data[rw,12] = RptBase.ToDisplayString(VMSBr.Second);
@@ -203,8 +203,8 @@ namespace com.solvetix.CapView.Results.Forms {
                 Data[rw,5] = RptBase.ToDisplayString(Sigma11B.First);
                 Data[rw,6] = RptBase.ToDisplayString(Sigma22B.First);
                 Data[rw,7] = RptBase.ToDisplayString(Sigma12B.First);
-                Data[rw,8] = RptBase.ToDisplayString(Sigma13B.First);
-                Data[rw,9] = RptBase.ToDisplayString(Sigma23B.First);
+                Data[rw,8] = RptBase.ToDisplayString(Sigma23B.First);
+                Data[rw,9] = RptBase.ToDisplayString(Sigma13B.First);
                 Data[rw,10] = RptBase.ToDisplayString(VMCSr.First);
                 Data[rw,11] = RptBase.ToDisplayString(VMSTr.First);
                 Data[rw,12] = RptBase.ToDisplayString(VMSBr.First);
