@@ -146,12 +146,11 @@ namespace com.solvetix.Rendering
 
 			pnsList.Add(vertices, Microsoft.DirectX.Direct3D.PrimitiveType.TriangleStrip);
 
-			// Cap at s, facing the same way as e - s; its length is used as the normal, so it is
-			// not unit length.
+			// Cap at s, facing the same way as s - e; the normal is scaled to unit length.
 			if(renderOption == 1 || renderOption == 2)
 			{
 				ArrayList arr = new ArrayList();
-				Microsoft.DirectX.Vector3 t = e - s;
+				Microsoft.DirectX.Vector3 t = Microsoft.DirectX.Vector3.Normalize(s - e);
 
 				arr.Add(new CustomVertex.PositionNormalColored(end1, t, color));
 				// w is the inner corner where the two legs meet, shared by both cap strips.
@@ -174,7 +173,7 @@ namespace com.solvetix.Rendering
 			if(renderOption == 1 || renderOption == 3)
 			{
 				ArrayList arr = new ArrayList();
-				Microsoft.DirectX.Vector3 t = s - e;
+				Microsoft.DirectX.Vector3 t = Microsoft.DirectX.Vector3.Normalize(e - s);
 				
 				arr.Add(new CustomVertex.PositionNormalColored(start0, t, color));
 				arr.Add(new CustomVertex.PositionNormalColored(start1, t, color));

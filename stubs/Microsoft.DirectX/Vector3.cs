@@ -33,6 +33,13 @@ namespace Microsoft.DirectX
             }
         }
 
+        /// <summary>The vector scaled to unit length; a zero vector stays zero.</summary>
+        public static Vector3 Normalize(Vector3 source)
+        {
+            source.Normalize();
+            return source;
+        }
+
         public void Multiply(float s)
         {
             X *= s;
