@@ -23,9 +23,10 @@ namespace com.solvetix.Rendering {
                 return;
             }
 
-            // m is the midpoint of s and e. Each half takes the section sizes of both ends, so
-            // both halves get the full start-to-end size change over their own half-length.
+            // m is the midpoint of s and e. The section sizes and offset at m are the averages of
+            // the end values, so the two halves meet without a step.
             Microsoft.DirectX.Vector3 m = new Microsoft.DirectX.Vector3((s.X + e.X) / 2, (s.Y + e.Y) / 2, (s.Z + e.Z) / 2);
+            float dm = (di + dj) / 2, bfm = (bfi + bfj) / 2, offset2m = (offset2i + offset2j) / 2;
 
             // A split member gets caps only at its real ends. The first half can only get the
             // start cap (2) and the second half only the end cap (3), so the midpoint joint is
@@ -37,8 +38,8 @@ namespace com.solvetix.Rendering {
             if((renderOption == 1) || (renderOption == 3))
                 oj = 3;
 
-            AddPositionNormalETPanels(s, m, dir2, dir3, di, bfi, dj, bfj, tw, colori, false, offset2i, offset2j, oi, pnsList);
-            AddPositionNormalETPanels(m, e, dir2, dir3, di, bfi, dj, bfj, tw, colorj, false, offset2i, offset2j, oj, pnsList);
+            AddPositionNormalETPanels(s, m, dir2, dir3, di, bfi, dm, bfm, tw, colori, false, offset2i, offset2m, oi, pnsList);
+            AddPositionNormalETPanels(m, e, dir2, dir3, dm, bfm, dj, bfj, tw, colorj, false, offset2m, offset2j, oj, pnsList);
         }
         /// <summary>
         /// Builds one tube of side faces from start s to end e. Each section's outline has 14
