@@ -48,10 +48,10 @@ public class PanelET {
 			if(renderOption==1 || renderOption==3 ){
 				op2=3;
 			}
-			AddPositionNormalETPanels(s,m,dir2,dir3,di,bfi,dj,bfj,tw,colori,false,
-				offset2i,offset2j,op1,pnsList);
-			AddPositionNormalETPanels(m,e,dir2,dir3,di,bfi,dj,bfj,tw,colorj,false,
-				offset2i,offset2j,op2,pnsList);
+			AddPositionNormalETPanels(s,m,dir2,dir3,di,bfi,(di+dj)/2,(bfi+bfj)/2,tw,colori,false,
+				offset2i,(offset2i+offset2j)/2,op1,pnsList);
+			AddPositionNormalETPanels(m,e,dir2,dir3,(di+dj)/2,(bfi+bfj)/2,dj,bfj,tw,colorj,false,
+				(offset2i+offset2j)/2,offset2j,op2,pnsList);
 		}
 
         /// <summary>
@@ -465,11 +465,11 @@ if(renderOption==1 || renderOption==3	){
 			pl1.Add(new CustomVertex.PositionNormalColored(ePs[7],(-1.0f)*vn2,color));
 			pl1.Add(new CustomVertex.PositionNormalColored(sPs[7],(-1.0f)*vn2,color));
 			
-			pl1.Add(new CustomVertex.PositionNormalColored(ePs[7],(-1.0f)*vn1,color));
-			pl1.Add(new CustomVertex.PositionNormalColored(sPs[7],(-1.0f)*vn1,color));
+			pl1.Add(new CustomVertex.PositionNormalColored(ePs[7],vn1,color));
+			pl1.Add(new CustomVertex.PositionNormalColored(sPs[7],vn1,color));
 			
-			pl1.Add(new CustomVertex.PositionNormalColored(ePs[0],(-1.0f)*vn1,color));
-			pl1.Add(new CustomVertex.PositionNormalColored(sPs[0],(-1.0f)*vn1,color));
+			pl1.Add(new CustomVertex.PositionNormalColored(ePs[0],vn1,color));
+			pl1.Add(new CustomVertex.PositionNormalColored(sPs[0],vn1,color));
 
 			pnsList.Add(pl1,PrimitiveType.TriangleStrip);
 //根据渲染选择生成面板 ,renderOption=0 表示不进行选择
