@@ -93,7 +93,7 @@ namespace com.solvetix.Rendering
 				// Each edge normal is the plate normal crossed with that edge's direction, which
 				// gives a vector lying in the plate and perpendicular to the edge. Signs are then
 				// adjusted per strip so each one points outward.
-				Double3D v2a=v1XV2.CrosssProductUnit(v1);
+				Double3D v2a=v1XV2.CrosssProductUnit(node1-node0);
 				Vector3 v2r=new Vector3((float)v2a.X, (float)v2a.Y, (float)v2a.Z);
 
 				Double3D v2b=v1XV2.CrosssProductUnit(node1-node2);
