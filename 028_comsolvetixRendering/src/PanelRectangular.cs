@@ -14,6 +14,7 @@ namespace com.solvetix.Rendering
         /// </summary>
         public static void GetPositionNormals4Rectangular(Vector3 s, Vector3 e, Vector3 dir2, Vector3 dir3, float width2, float tw, float height3, float th, int colori, int colorj, PanelsList pnsList)
         {
+            if (width2 == 0) width2 = height3;
             GetPositionNormals4Rectangular(s, e, dir2, dir3, width2, height3, colori, colorj, pnsList);
             GetPositionNormals4Rectangular(s, e, dir2, dir3, width2 - 2.0F * tw, height3 - 2.0F * th, colori, colorj, pnsList);
         }
@@ -200,9 +201,9 @@ namespace com.solvetix.Rendering
             double xyProdCos = d * cos;
             double w = xyProdCos + xyProdSin;
             double h = xyProdCos - xyProdSin;
-            xyz0[0].Set(cLocation.X + w, cLocation.Y + h, cLocation.Z);
+            xyz0[0].Set(cLocation.X + h, cLocation.Y + w, cLocation.Z);
             xyz0[1].Set(cLocation.X - w, cLocation.Y + h, cLocation.Z);
-            xyz0[2].Set(cLocation.X - w, cLocation.Y - h, cLocation.Z);
+            xyz0[2].Set(cLocation.X - h, cLocation.Y - w, cLocation.Z);
             xyz0[3].Set(cLocation.X + w, cLocation.Y - h, cLocation.Z);
         }
         #endregion
