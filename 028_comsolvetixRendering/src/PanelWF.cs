@@ -141,8 +141,8 @@ namespace com.solvetix.Rendering
             Microsoft.DirectX.Vector3 f1 = -a + b;
             if (reverse)
             {
-                dir_a = dir_a * 1;
-                dir_b = dir_b * 1;
+                dir_a = dir_a * -1;
+                dir_b = dir_b * -1;
             }
 
             // top flange
@@ -249,8 +249,8 @@ namespace com.solvetix.Rendering
             // to the web face.
             Microsoft.DirectX.Vector3 c4 = c3 - tfTop * dir_a;
             Microsoft.DirectX.Vector3 d4 = c4 - j_top_v;
-            Microsoft.DirectX.Vector3 d3_tf = d3 - tfBtm * dir_a;
-            Microsoft.DirectX.Vector3 e4 = d3_tf + j_btm_v;
+            Microsoft.DirectX.Vector3 d3_tf = d3 - tfTop * dir_a;
+            Microsoft.DirectX.Vector3 e4 = d3_tf + j_top_v;
             Microsoft.DirectX.Vector3 e3_tf = e3 + tfBtm * dir_a;
             Microsoft.DirectX.Vector3 f4 = e3_tf + j_btm_v;
             Microsoft.DirectX.Vector3 f3_tf = f3 + tfBtm * dir_a;
