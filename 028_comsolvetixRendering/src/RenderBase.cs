@@ -125,8 +125,8 @@ namespace com.solvetix.Rendering
         }
         /// <summary>
         /// Loads the texture once per device; a negative transparency reuses the last stored value.
-        /// On success TexturedType is restored, so if no file is found or loading fails it stays 0
-        /// and the panels are drawn as plain colour.
+        /// TexturedType is always restored, so if no file is found or loading fails the panels are
+        /// drawn in their textured layout without a texture.
         /// </summary>
         private void LoadTexture(Device d3dDevice, double transparency)
         {
@@ -143,9 +143,9 @@ namespace com.solvetix.Rendering
                 return;
             }
 
+            int oldType = this.TexturedType;
             try
             {
-                int oldType = this.TexturedType;
                 String fileName = GetTextFileName();
                 this.TexturedType = 0;
                 // A png is taken as already carrying the wanted alpha and is loaded directly, so a
@@ -232,6 +232,10 @@ namespace com.solvetix.Rendering
                 // the texture.
                 MessageBox.Show("Message: " + e.Message + ". Stack Trace:" + e.StackTrace);
             }
+            finally
+            {
+                this.TexturedType = oldType;
+            }
             // Sampler filters are set even when loading failed; they do no harm without a texture.
             d3dDevice.SamplerState[0].MinFilter = TextureFilter.Linear;
             d3dDevice.SamplerState[0].MagFilter = TextureFilter.Linear;
@@ -262,6 +266,8 @@ namespace com.solvetix.Rendering
         {
             if(vertexBuffer == null)
             {
+                vbTotalCount = PNsList.TotalCount;
+                vbType = type;
                 return true;
             }
 
