@@ -31,7 +31,7 @@ namespace com.solvetix.CapView.Results {
 			float[] EMF1=new float[noOfSteps];
 			float[] EMF2=new float[noOfSteps];
 
-			string lcPath=LoadCaseUtil.GetLoadCaseFullName();
+			string lcPath=lcFolder;
 			if(!GetMemForceHistoryWithRotAgnle(member, lcPath, SBF1, SSF1, SSF2, STF, SMF1, SMF2, 
 											EBF1, ESF1, ESF2, ETF, EMF1, EMF2, startsn, noOfSteps))
 				return null;
@@ -66,7 +66,7 @@ namespace com.solvetix.CapView.Results {
 			int groupNumber=group.SequenceNumber;
 			string groupName=member.Name;
 
-			int result=ToSeaStar.GetMemForceHistory(LoadCaseUtil.GetLoadCaseFullName(), fa1,
+			int result=ToSeaStar.GetMemForceHistory(lcFolder, fa1,
 				fsi1, fsi2, fti, fmi1, fmi2,
 				faj,
 				fsj1, fsj2, ftj, fmj1, fmj2, 
