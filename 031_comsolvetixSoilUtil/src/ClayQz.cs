@@ -54,9 +54,9 @@ namespace com.solvetix.SoilUtil
             // Only when one end has softening (RRT not 1) are peak and residual ratios blended; an
             // end without softening gets points just beyond AONE, so the blend keeps rising
             // displacements.
-            if (RRT != 1.0 || scA.RRT != 1.0)
+            if (scB.RRT != 1.0 || scA.RRT != 1.0)
             {
-                if (RRT == 1.0)
+                if (scB.RRT == 1.0)
                 {
                     ATWO = AONE + TOLK;
                     ATHREE = ATWO + TOLK;
