@@ -83,9 +83,8 @@ namespace com.solvetix.SoilUtil
                 else
                 {
                     ATWO = scB.AONE + TOLK;
-                    // Here ATHREE is built from scB.ATWO, not from the new ATWO as in the clay tip
-                    // curve.
-                    ATHREE = scB.ATWO + TOLK;
+                    // Here ATHREE is built from the new ATWO, as in the clay tip curve.
+                    ATHREE = ATWO + TOLK;
                 }
 
                 ATWO = F * ATWO + FAC * A1;
