@@ -109,13 +109,13 @@ namespace com.solvetix.SoilUtil
             TD = new double[KNEW];
 
             double ABODY = PILED * Math.PI;
-            // DELTA is overwritten in radians, so a second call converts it again and gives a
-            // different angle.
-            DELTA = DELTA * Math.PI / 180.0;
+            // DELTA stays in degrees; the angle in radians is kept in a local value, so
+            // repeated calls give the same angle.
+            double DELTAR = DELTA * Math.PI / 180.0;
 
             // Example: K 0.8, SIGBAR 100, DELTA 25 degrees gives 0.8 * 100 * 0.466 = 37.3, then
             // capped at SFVLIM.
-            double CF = EK0 * SIGBAR * Math.Tan(DELTA);
+            double CF = EK0 * SIGBAR * Math.Tan(DELTAR);
 
             if (CF > SFVLIM) CF = SFVLIM;
 
@@ -147,9 +147,9 @@ namespace com.solvetix.SoilUtil
             TD = new double[KNEW];
 
             double ABODY = PILED * Math.PI;
-            DELTA = DELTA * Math.PI / 180.0;
+            double DELTAR = DELTA * Math.PI / 180.0;
 
-            double CF = EK0 * SIGBAR * Math.Tan(DELTA);
+            double CF = EK0 * SIGBAR * Math.Tan(DELTAR);
 
             if (CF > SFVLIM) CF = SFVLIM;
             CF = CF * ABODY * TRIB * RA;
