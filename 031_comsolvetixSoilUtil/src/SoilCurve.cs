@@ -217,7 +217,7 @@ namespace com.solvetix.SoilUtil
             VD[0] = -VBSHFT;
             SD[0] = 0.0;
 
-            for (; I <= NPTSC; I++)
+            for (I = Math.Max(I, 2); I <= NPTSC; I++)
             {
                 LINEA = I;
                 for (int J = 2; J <= NPTSC; J++)
