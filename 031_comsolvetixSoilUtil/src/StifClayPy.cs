@@ -89,7 +89,7 @@ public class StifClayPy : ClayPy
         {
             sCK = TOLK;
         }
-        sCK *= ZM;
+        sCK *= (ZM != 0.0) ? ZM : TOLK;
         EKC = sCK * 0.4;
         // Ultimate resistance is the lesser of the shallow wedge and the deep flow value 11*s*D,
         // scaled by TRIB and RL.
@@ -120,8 +120,9 @@ public class StifClayPy : ClayPy
         double num7 = PYMAXS(num, YC, num4);
         YS[2] = num7;
         YS[3] = 6.0 * num * YC;
-        // Falls back to 3.5*A*YC when the slope-zero point lies outside [A*YC, 6*A*YC].
-        if (YS[2] < YS[1] || YS[2] > YS[3])
+        // Falls back to 3.5*A*YC when the slope-zero point lies outside [A*YC, 6*A*YC] or is NaN,
+        // as with zero resistance at the ground surface.
+        if (!(YS[2] >= YS[1] && YS[2] <= YS[3]))
         {
             YS[2] = 3.5 * num * YC;
         }
