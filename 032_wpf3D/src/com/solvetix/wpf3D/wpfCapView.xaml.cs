@@ -86,7 +86,7 @@ namespace com.solvetix.wpf3D
                 {
                     case "HelixToolkit.Wpf.LinesVisual3D":
                     case "HelixToolkit.Wpf.PipeVisual3D":
-                            s = v3d == null ? null : AttachedProperties.GetName(v3d).ToString();
+                            s = v3d == null ? null : AttachedProperties.GetName(v3d)?.ToString();
                         break;
                     default:
                         break;
