@@ -515,14 +515,14 @@ namespace com.solvetix.Rendering {
             paList.Add(new Microsoft.DirectX.Direct3D.CustomVertex.PositionNormalColored(pntsi[7], -eccDir3, color));
 
             paList.Add(new Microsoft.DirectX.Direct3D.CustomVertex.PositionNormalColored(
-                pntsj[7], -eccDir2, color));
+                pntsj[7], eccDir2, color));
             paList.Add(new Microsoft.DirectX.Direct3D.CustomVertex.PositionNormalColored(
-                pntsi[7], -eccDir2, color));
+                pntsi[7], eccDir2, color));
 
             paList.Add(new Microsoft.DirectX.Direct3D.CustomVertex.PositionNormalColored(
-                pntsj[0], -eccDir2, color));
+                pntsj[0], eccDir2, color));
             paList.Add(new Microsoft.DirectX.Direct3D.CustomVertex.PositionNormalColored(
-                pntsi[0], -eccDir2, color));
+                pntsi[0], eccDir2, color));
 
             pnsList.Add(paList, Microsoft.DirectX.Direct3D.PrimitiveType.TriangleStrip);
 
