@@ -388,8 +388,8 @@ namespace com.solvetix.Rendering
             if (renderOption == 1 || renderOption == 2)
             {
                 ArrayList pnsList_b = new ArrayList();
-                // The cap normal is e - s, not unit length, and points along the member.
-                Microsoft.DirectX.Vector3 vDir2 = e - s;
+                // The cap normal is s - e scaled to unit length, facing out of the member.
+                Microsoft.DirectX.Vector3 vDir2 = Microsoft.DirectX.Vector3.Normalize(s - e);
                 pnsList_b.Add(new Microsoft.DirectX.Direct3D.CustomVertex.PositionNormalColored(q2, vDir2, color));
                 pnsList_b.Add(new Microsoft.DirectX.Direct3D.CustomVertex.PositionNormalColored(p2, vDir2, color));
                 // For type 2 the web points w are not on the outline, so v2 stands in as the lower
@@ -431,11 +431,11 @@ namespace com.solvetix.Rendering
                 }
             }
 
-            // End cap at e, built from the same pieces as the start cap but with the normal s - e.
+            // End cap at e, built from the same pieces as the start cap with the unit normal e - s.
             if (renderOption == 1 || renderOption == 3)
             {
                 ArrayList pnsList_e = new ArrayList();
-                Microsoft.DirectX.Vector3 vDir2 = s - e;
+                Microsoft.DirectX.Vector3 vDir2 = Microsoft.DirectX.Vector3.Normalize(e - s);
                 pnsList_e.Add(new Microsoft.DirectX.Direct3D.CustomVertex.PositionNormalColored(p1, vDir2, color));
                 pnsList_e.Add(new Microsoft.DirectX.Direct3D.CustomVertex.PositionNormalColored(q1, vDir2, color));
                 pnsList_e.Add(new Microsoft.DirectX.Direct3D.CustomVertex.PositionNormalColored(y1, vDir2, color));
