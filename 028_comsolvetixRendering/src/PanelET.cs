@@ -259,8 +259,8 @@ public class PanelET {
 //根据渲染选择生成面板 ,renderOption=0 表示不进行选择
 if(renderOption==1 || renderOption==2	){
 			// The s-end cap is six quads, each joining an outer edge (i, i+1) to its inner
-			// counterpart. The normal is the raw, unnormalised vector e-s.
-			Vector3 tv1=e-s;//向量
+			// counterpart. The normal is the unit vector along s-e, facing out of the member.
+			Vector3 tv1=Vector3.Normalize(s-e);//向量
 			
 			ArrayList pl2=new ArrayList();
 			pl2.Add(new CustomVertex.PositionNormalColored(sPs[0],tv1,color));
@@ -305,9 +305,9 @@ if(renderOption==1 || renderOption==2	){
 			pnsList.Add(pl2,PrimitiveType.TriangleStrip);
 }//====================
 
-// The e-end cap uses the same quads on ePs, with the normal s-e.
+// The e-end cap uses the same quads on ePs, with the unit normal along e-s.
 if(renderOption==1 || renderOption==3	){
-			Vector3 tv2=s-e;
+			Vector3 tv2=Vector3.Normalize(e-s);
 			ArrayList pl3=new ArrayList();
 			pl3.Add(new CustomVertex.PositionNormalColored(ePs[0],tv2,color));
 			pl3.Add(new CustomVertex.PositionNormalColored(ePs[1],tv2,color));
@@ -474,7 +474,7 @@ if(renderOption==1 || renderOption==3	){
 			pnsList.Add(pl1,PrimitiveType.TriangleStrip);
 //根据渲染选择生成面板 ,renderOption=0 表示不进行选择
 if(renderOption==1 || renderOption==2	){
-			Vector3 tv1=e-s;//向量
+			Vector3 tv1=Vector3.Normalize(s-e);//向量
 			
 			// The s-end cap is three quads joining outer edges 0-1, 1-2 and 2-3 to the inner edges
 			// 7-6, 6-5 and 5-4.
@@ -500,8 +500,8 @@ if(renderOption==1 || renderOption==2	){
 			pnsList.Add(pl2,PrimitiveType.TriangleStrip);
 }//====================
 if(renderOption==1 || renderOption==3	){
-			Vector3 tv2=s-e;
-			// The e-end cap uses the same three quads on ePs, with the normal s-e.
+			Vector3 tv2=Vector3.Normalize(e-s);
+			// The e-end cap uses the same three quads on ePs, with the unit normal along e-s.
 			ArrayList pl3=new ArrayList();
 			pl3.Add(new CustomVertex.PositionNormalColored(ePs[0],tv2,color));
 			pl3.Add(new CustomVertex.PositionNormalColored(ePs[1],tv2,color));
