@@ -252,9 +252,8 @@ namespace com.solvetix.Rendering {
             // inner partners 13-k, 12-k. Together they fill the wall area of the section without
             // covering the open side.
             if((renderOption == 1) || (renderOption == 2)) {
-                // The cap normal is e - s and is not normalised, so its length equals the member
-                // length.
-                Microsoft.DirectX.Vector3 tv1 = e - s;
+                // The cap normal is s - e normalised, facing out of the member.
+                Microsoft.DirectX.Vector3 tv1 = Microsoft.DirectX.Vector3.Normalize(s - e);
                 paList = new ArrayList();
                 paList.Add(new Microsoft.DirectX.Direct3D.CustomVertex.PositionNormalColored(pntsi[0], tv1, color));
                 paList.Add(new Microsoft.DirectX.Direct3D.CustomVertex.PositionNormalColored(pntsi[1], tv1, color));
@@ -304,10 +303,10 @@ namespace com.solvetix.Rendering {
                 pnsList.Add(paList, Microsoft.DirectX.Direct3D.PrimitiveType.TriangleStrip);
             }
 
-            // The end cap uses the same quads on the end points, with the normal s - e pointing
-            // away from the member.
+            // The end cap uses the same quads on the end points, with the unit normal e - s
+            // pointing away from the member.
             if((renderOption == 1) || (renderOption == 3)) {
-                Microsoft.DirectX.Vector3 tv2 = s - e;
+                Microsoft.DirectX.Vector3 tv2 = Microsoft.DirectX.Vector3.Normalize(e - s);
                 paList = new ArrayList();
                 paList.Add(new Microsoft.DirectX.Direct3D.CustomVertex.PositionNormalColored(
                     pntsj[0], tv2, color));
@@ -529,8 +528,8 @@ namespace com.solvetix.Rendering {
             // There are three cap quads, one each for the top flange, web and bottom flange. Each
             // pairs outer k with inner 7 - k.
             if((renderOption == 1) || (renderOption == 2)) {
-                // As with the C section, this cap normal is not normalised.
-                Microsoft.DirectX.Vector3 tv1 = e - s;
+                // As with the C section, this cap normal is normalised and faces out of the member.
+                Microsoft.DirectX.Vector3 tv1 = Microsoft.DirectX.Vector3.Normalize(s - e);
                 paList = new ArrayList();
                 paList.Add(new Microsoft.DirectX.Direct3D.CustomVertex.PositionNormalColored(
                     pntsi[0], tv1, color));
@@ -569,7 +568,7 @@ namespace com.solvetix.Rendering {
             }
 
             if((renderOption == 1) || (renderOption == 3)) {
-                Microsoft.DirectX.Vector3 tv2 = s - e;
+                Microsoft.DirectX.Vector3 tv2 = Microsoft.DirectX.Vector3.Normalize(e - s);
                 paList = new ArrayList();
                 paList.Add(new Microsoft.DirectX.Direct3D.CustomVertex.PositionNormalColored(
                     pntsj[0], tv2, color));
