@@ -1,5 +1,7 @@
+using System.Collections;
 using com.solvetix.Objects;
 using com.solvetix.Rendering;
+using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using Xunit;
 
@@ -7,6 +9,14 @@ namespace Tests
 {
   public class PanelPlateTests
   {
+    static readonly Vector3 O = new Vector3(0, 0, 0), E = new Vector3(10, 0, 0), Y = new Vector3(0, 1, 0), Z = new Vector3(0, 0, 1);
+
+    static float[] At(PanelsList pns, int strip, int i)
+    {
+      Vector3 p = ((CustomVertex.PositionNormalColored)((ArrayList)pns.PNList[strip])[i]).Position;
+      return new[] { p.X, p.Y, p.Z };
+    }
+
     [Fact]
     public void FlippedPlateGetsOffsetFrontAndReversedBack()
     {
@@ -24,6 +34,16 @@ namespace Tests
       // The back strip starts at node3.
       Assert.Equal(new[] { 0f, 1f, 0.2f, 0f, 0f, 1f },
         new[] { back.Position.X, back.Position.Y, back.Position.Z, back.Normal.X, back.Normal.Y, back.Normal.Z });
+    }
+
+    [Fact]
+    public void TwoColourTaperedETHalvesMeetAtTheMeanDepth()
+    {
+      // Depth 4 at s and 8 at e: at the midpoint (5, 0, 0) both halves have depth 6, top point z 3.
+      var pns = new PanelsList();
+      PanelET.AddPositionNormalPanels(O, E, Y, Z, 4, 2, 8, 2, 0.5f, 1, 2, 0, 0, 0, pns);
+      Assert.Equal(new[] { 5f, 0f, 3f }, At(pns, 0, 0)); // end of the first half
+      Assert.Equal(new[] { 5f, 0f, 3f }, At(pns, 1, 1)); // start of the second half
     }
   }
 }
