@@ -45,5 +45,14 @@ namespace Tests
       Assert.Equal(new[] { 5f, 0f, 3f }, At(pns, 0, 0)); // end of the first half
       Assert.Equal(new[] { 5f, 0f, 3f }, At(pns, 1, 1)); // start of the second half
     }
+
+    [Fact]
+    public void TwoColourTaperedCTrussHalvesMeetAtTheMeanDepth()
+    {
+      var pns = new PanelsList();
+      PanelCTruss.AddPositionNormalPanels(O, E, Y, Z, 4, 2, 8, 2, 0.5f, 1, 2, 0, 0, 0, pns);
+      Assert.Equal(new[] { 5f, 0f, 3f }, At(pns, 0, 0));
+      Assert.Equal(new[] { 5f, 0f, 3f }, At(pns, 1, 1));
+    }
   }
 }
