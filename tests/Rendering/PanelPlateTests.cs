@@ -54,5 +54,16 @@ namespace Tests
       Assert.Equal(new[] { 5f, 0f, 3f }, At(pns, 0, 0));
       Assert.Equal(new[] { 5f, 0f, 3f }, At(pns, 1, 1));
     }
+
+    [Fact]
+    public void WFTopFlangeUsesItsOwnThicknessAndWidth()
+    {
+      // Depth 10, top flange 6 x 1, bottom flange 8 x 2, web 1: below the top flange's tip (y -3, z 5)
+      // its underside is at z 4, and it meets the web face at y -0.5.
+      var pns = new PanelsList();
+      PanelWF.AddPositionNormalPanels(O, E, Y, Z, 10, 6, 1, 8, 2, 1, 0, false, 0, 0, 0, 0, pns);
+      Assert.Equal(new[] { 10f, -3f, 4f }, At(pns, 0, 6));
+      Assert.Equal(new[] { 10f, -0.5f, 4f }, At(pns, 0, 10));
+    }
   }
 }
