@@ -65,5 +65,14 @@ namespace Tests
       Assert.Equal(new[] { 10f, -3f, 4f }, At(pns, 0, 6));
       Assert.Equal(new[] { 10f, -0.5f, 4f }, At(pns, 0, 10));
     }
+
+    [Fact]
+    public void DiagonalTubeKeepsItsRadius()
+    {
+      // Axis along (1, 1, 0), diameter 2: the first ring point lies 1 off the axis, at (0, 0, -1).
+      var pns = new PanelsList();
+      pns.Add(PanelTube.GetPositionNormals4Tube(new Double3D(0, 0, 0), new Double3D(1, 1, 0), 2, 0, 0, 12), PrimitiveType.TriangleStrip);
+      Assert.Equal(new[] { 0f, 0f, -1f }, At(pns, 0, 0));
+    }
   }
 }
