@@ -74,5 +74,25 @@ namespace Tests
       pns.Add(PanelTube.GetPositionNormals4Tube(new Double3D(0, 0, 0), new Double3D(1, 1, 0), 2, 0, 0, 12), PrimitiveType.TriangleStrip);
       Assert.Equal(new[] { 0f, 0f, -1f }, At(pns, 0, 0));
     }
+
+    [Fact]
+    public void RebuildAfterResetSizesTheBufferToThePanels()
+    {
+      // 8 vertices, reset, 4, then 8 again: the buffer must grow back to 8 before it is filled.
+      var device = new Device(0, DeviceType.Hardware, null, CreateFlags.SoftwareVertexProcessing);
+      var part = new RenderStructure(null);
+      System.Action<int> build = n =>
+      {
+        part.PNsList.Clear();
+        part.PNsList.Add(new ArrayList(new CustomVertex.PositionNormalColored[n]), PrimitiveType.TriangleStrip);
+        part.CreateBuffer(device, 0);
+      };
+      build(8);
+      build(8);
+      part.Initialize();
+      build(4);
+      build(8);
+      Assert.Equal(8, part.vertexBuffer.Lock(0, LockFlags.None).Length);
+    }
   }
 }
