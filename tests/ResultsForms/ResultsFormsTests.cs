@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using com.solvetix.CapView.DB.Objects;
+using com.solvetix.CapView.Report;
 using com.solvetix.CapView.Results.Forms;
 using com.solvetix.CapView.Util;
 using com.solvetix.Objects;
@@ -108,6 +109,44 @@ namespace Tests
       Assert.Equal(2, damages.Count);
       Assert.Equal(0.005, (double)damages["7-1"], 9);
       Assert.Equal(0.0005, (double)damages["9-2"], 9);
+    }
+
+    [Fact]
+    public void PlateStressReportShowsEachTransverseShearUnderItsOwnHeading()
+    {
+      // Plate P-1 (group P-, element type 14) whose post file holds 1..12 at step 1: the 13
+      // shear is the 7th value, the 23 shear the 8th.
+      GS.ProjProp.Put(CapPropList.PROJECT_LOCATION, TestUtil.NewFolder());
+      GS.ProjProp.Put(CapPropList.LOAD_CASE_NAME, "lc");
+      Directory.CreateDirectory(LoadCaseUtil.GetLoadCaseFullName());
+      File.WriteAllText(LoadCaseUtil.GetFullName("SSModel.phd"), "1 1\n14 1 1\n");
+      File.WriteAllText(LoadCaseUtil.GetFullName("SSModel.p00"), "14 0 4 12 4\n");
+      using (BinaryWriter w = new BinaryWriter(File.Create(LoadCaseUtil.GetFullName("SSModel.p14"))))
+        for (int i = 0; i < 24; i++) w.Write(i < 12 ? 0f : i - 11f);
+      DbGroup.List.Clear();
+      DrGroup g = new DrGroup();
+      g.Name = "P-";
+      g.ElementType = 14;
+      g.SequenceNumber = 1;
+      DbGroup.List.Add(g.Name, g);
+      DrQuadElem plate = new DrQuadElem();
+      plate.Name = "P-1";
+      plate.ObjectNumber = 1;
+
+      RptPlateStresses report = new RptPlateStresses(1);
+      report.quads = new object[] { plate };
+      report.SetHeaders();
+      report.SetData();
+      ResetReaders();
+
+      double f = report.Unit.GetStressMultiplier();
+      int c23 = Array.IndexOf(report.Headers, "Sig23B"), c31 = Array.IndexOf(report.Headers, "Sig31B");
+      // the plate's row, then the Max row
+      for (int r = 0; r < 2; r++)
+      {
+        Assert.Equal(RptBase.ToDisplayString(8 * f), report.Data[r, c23]);
+        Assert.Equal(RptBase.ToDisplayString(7 * f), report.Data[r, c31]);
+      }
     }
   }
 }
