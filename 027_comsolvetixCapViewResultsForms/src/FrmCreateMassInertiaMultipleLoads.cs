@@ -308,9 +308,9 @@ namespace com.solvetix.CapView.Results.Forms
 
 
                 // The wave and acceleration files are read in step, one record each, until the
-                // record time reaches this step's time. If the step time does not exceed the time
-                // already reached, the step is skipped and its column stays zero.
-                if (time > t)
+                // record time reaches this step's time. A step other than 0 whose time does not
+                // exceed the time already reached is skipped and its column stays zero.
+                if (time > t || t1 == 0)
                     while (t < time)
                     {
                         status = ToFortranFile.ReadDoubleVec(ref wavFile, time2, ref m);
