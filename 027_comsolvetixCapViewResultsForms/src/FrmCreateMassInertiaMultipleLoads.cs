@@ -189,6 +189,7 @@ namespace com.solvetix.CapView.Results.Forms
 
             if (ssMaxNode <= 0 || feMaxNode <= 0 || maxDim <= 0)
             {
+                ToFortranFile.CloseFile(ref wavFile);
                 return;
             }
 
