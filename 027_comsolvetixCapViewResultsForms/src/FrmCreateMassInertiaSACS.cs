@@ -171,7 +171,10 @@ namespace com.solvetix.CapView.Results.Forms
             int numnr = dimVals[3];
 
             if (numnd <= 0 || numnk <= 0 || numnr <= 0)
+            {
+                ToFortranFile.CloseFile(ref kunitfo);
                 return;
+            }
 
             int kunitfi = 2;
 
