@@ -429,11 +429,17 @@ namespace com.solvetix.CapView.Results.Forms
             int ndof1 = fDescrList[3];
             // A header with no nodes, equations or DOFs per node has nothing to convert.
             if(nn <= 0 || num1 <= 0 || ndof1 <= 0)
+            {
+                ToFortranFile.CloseFile(ref fUnit);
                 return;
+            }
 
             // The load case must exist before any nodal forces are added under its name.
             if (!DbStatic.CreateNewNodalForceCase(newCaseName))
+            {
+                ToFortranFile.CloseFile(ref fUnit);
                 return;
+            }
 
             int fUnit1 = 2;
 
