@@ -247,10 +247,16 @@ namespace com.solvetix.CapView.Results.Forms
             int NodalForceColumn = WaveBasicVars[3];
 
             if (NW <= 0 || NS <= 0 || NodalForceColumn <= 0)
+            {
+                ToFortranFile.CloseFile(ref unitNo);
                 return;
+            }
 
             if (!DbStatic.CreateNewNodalForceCase(newName))
+            {
+                ToFortranFile.CloseFile(ref unitNo);
                 return;
+            }
 
             int Nodeneq = NW;
 
