@@ -163,6 +163,7 @@ namespace com.solvetix.CapView.Results.Forms
             int NumWAV = DOFCountNumberAndTotalMass[3];
             if ((NumNOD <= 0) || (NumDOF <= 0) || (NumWAV <= 0))
             {
+                ToFortranFile.CloseFile(ref fUnit);
                 return;
             }
             //Remarks:: Notice that NOD_Counts from ssmodel.wav file are 
@@ -173,6 +174,7 @@ namespace com.solvetix.CapView.Results.Forms
             file.InitialDirectory = ProjectUtil.GetDefaultFolderNameForOutput();
             if (file.ShowDialog(this) != DialogResult.OK)
             {
+                ToFortranFile.CloseFile(ref fUnit);
                 return;
             }
             // The chosen path is remembered for the View button and as the next default folder.
