@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Report;
 using com.solvetix.CapView.Results.Forms;
@@ -88,6 +90,28 @@ namespace Tests
       Assert.Equal(2.0, undamped * w * w, 2);
       double damped = FrmNodalAccRSP.GetMaximumDisplacement(time, acc, 1.0, 0.05) * w * w;
       Assert.InRange(damped, 1.85, 1.86);
+    }
+
+    // The pushover dialog with its reading of a wave load file open to the test.
+    class PushoverReader : FrmCreatePushoverLoad
+    {
+      public void Read(string file, string pattern) { ProcessFile(file, pattern); }
+    }
+
+    [Fact]
+    public void PushoverLoadTakesTheLoadColumnNotThePressure()
+    {
+      // Node 1, DOF 1 (X) with load 2.5 and pressure 9.0; the summary box is closed.
+      TestProject.Open();
+      string file = Path.Combine(TestUtil.NewFolder(), "SSModel.load");
+      File.WriteAllText(file, "    1    1       2.5       9.0    1\n");
+      using (Timer closer = new Timer { Interval = 200 })
+      {
+        closer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Namespace == "System.Windows.Forms").ToArray()) f.Close(); };
+        closer.Start();
+        new PushoverReader().Read(file, "PUSH");
+      }
+      Assert.Equal(2.5, ((DrNodalForce)DbNodalForce.List["PUSH-1"]).Force.X, 9);
     }
 
     [Fact]
