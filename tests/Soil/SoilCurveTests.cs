@@ -79,6 +79,21 @@ namespace Tests
       Assert.Equal(new[] { 0.421905, 0.703175, 1.054763, 1.265716, 1.406351 }, tz.TV, new Tol(1e-6));
     }
 
+    [Fact]
+    public void ClayQz_BlendKeepsSofteningOfLowerLayer()
+    {
+      // Only the lower layer softens (RRT 0.8, ATWO 0.2, ATHREE 0.3); zm halfway, the upper one
+      // gives AONE 0.1 for both: ATWO 0.15, ATHREE 0.2, RRT 0.9.
+      var a = Layer(new ClayQz(1.0, 0.0, 2), 0.1, 0.05);
+      var b = Layer(new ClayQz(1.0, 20.0, 2) { RRT = 0.8, ATWO = 0.2, ATHREE = 0.3 }, 0.1, 0.05);
+      var qz = Layer(new ClayQz(1.0, 0.0, 2), 0.1, 0.05);
+      Blend(qz, a, b, 10.0);
+
+      Assert.Equal(7, qz.ZV.Length);
+      Assert.Equal(0.2, qz.ZV[6], 9);
+      Assert.Equal(0.9 * qz.QV[4], qz.QV[6], 9);
+    }
+
     class Tol : System.Collections.Generic.IEqualityComparer<double>
     {
       readonly double tol;
