@@ -94,6 +94,20 @@ namespace Tests
       Assert.Equal(0.9 * qz.QV[4], qz.QV[6], 9);
     }
 
+    [Fact]
+    public void SandQz_BlendKeepsResidualPointWhenOnlyUpperLayerSoftens()
+    {
+      // Upper layer RRT 0.8, ATWO 0.2, ATHREE 0.3; the lower one has none (ATWO unset), so its
+      // points are AONE 0.1 and just past; zm halfway: ATWO 0.15, ATHREE 0.2.
+      var a = Layer(new SandQz(1.0, 0.0, 2) { RRT = 0.8, ATWO = 0.2, ATHREE = 0.3 }, 30.0, 0.06);
+      var b = Layer(new SandQz(1.0, 20.0, 2), 30.0, 0.06);
+      var qz = Layer(new SandQz(1.0, 0.0, 2), 30.0, 0.06);
+      Blend(qz, a, b, 10.0);
+
+      Assert.Equal(7, qz.ZV.Length);
+      Assert.Equal(0.2, qz.ZV[6], 9);
+    }
+
     class Tol : System.Collections.Generic.IEqualityComparer<double>
     {
       readonly double tol;
