@@ -108,6 +108,19 @@ namespace Tests
       Assert.Equal(0.2, qz.ZV[6], 9);
     }
 
+    [Fact]
+    public void SandTz_SecondComputeGivesSameFriction()
+    {
+      // As SandTz_ApiGeo2011FiveStepRise, computed twice: the peak stays 1.406351.
+      var a = Layer(new SandTz(2.0, 0.0, 3), 30.0, 0.06);
+      var b = Layer(new SandTz(2.0, 20.0, 3), 30.0, 0.06);
+      var tz = Layer(new SandTz(2.0, 0.0, 3), 30.0, 0.06);
+      Blend(tz, a, b, 10.0);
+      tz.ComputeForceDispCurve();
+
+      Assert.Equal(1.406351, tz.TV[4], 6);
+    }
+
     class Tol : System.Collections.Generic.IEqualityComparer<double>
     {
       readonly double tol;
