@@ -121,6 +121,20 @@ namespace Tests
       Assert.Equal(1.406351, tz.TV[4], 6);
     }
 
+    [Fact]
+    public void StifClayPy_CurveAtGroundSurfaceHasNoNaN()
+    {
+      var a = Layer(new StifClayPy(2.0, 0.0, 2), 0.6, 0.05);
+      var b = Layer(new StifClayPy(2.0, 20.0, 2), 0.6, 0.05);
+      var py = Layer(new StifClayPy(2.0, 0.0, 2), 0.6, 0.05);
+      // At zm 0 the resistance is 0 (CA 0), so the modulus must not be 0 too (0/0).
+      Blend(py, a, b, 0.0);
+
+      Assert.DoesNotContain(py.YV, double.IsNaN);
+      Assert.DoesNotContain(py.PV, double.IsNaN);
+      Assert.DoesNotContain(py.PD, double.IsNaN);
+    }
+
     class Tol : System.Collections.Generic.IEqualityComparer<double>
     {
       readonly double tol;
