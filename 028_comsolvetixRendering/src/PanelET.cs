@@ -37,6 +37,8 @@ public class PanelET {
 			// With two colours the member is split at its midpoint m, and each half gets its own
 			// colour.
 			Vector3 m=new Vector3((s.X+e.X)/2,(s.Y+e.Y)/2,(s.Z+e.Z)/2);
+			// The section sizes and offset at m are the averages of the end values, so the halves meet.
+			float dm=(di+dj)/2,bfm=(bfi+bfj)/2,offset2m=(offset2i+offset2j)/2;
 			int op1=0,op2=0;
 			// Options 1 and 2 ask for the s-end cap, so only the first half receives option 2;
 			// this way no cap is drawn at m, where the halves meet.
@@ -48,10 +50,10 @@ public class PanelET {
 			if(renderOption==1 || renderOption==3 ){
 				op2=3;
 			}
-			AddPositionNormalETPanels(s,m,dir2,dir3,di,bfi,(di+dj)/2,(bfi+bfj)/2,tw,colori,false,
-				offset2i,(offset2i+offset2j)/2,op1,pnsList);
-			AddPositionNormalETPanels(m,e,dir2,dir3,(di+dj)/2,(bfi+bfj)/2,dj,bfj,tw,colorj,false,
-				(offset2i+offset2j)/2,offset2j,op2,pnsList);
+			AddPositionNormalETPanels(s,m,dir2,dir3,di,bfi,dm,bfm,tw,colori,false,
+				offset2i,offset2m,op1,pnsList);
+			AddPositionNormalETPanels(m,e,dir2,dir3,dm,bfm,dj,bfj,tw,colorj,false,
+				offset2m,offset2j,op2,pnsList);
 		}
 
         /// <summary>
