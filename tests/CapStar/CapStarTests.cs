@@ -19,9 +19,9 @@ namespace Tests
     {
       // the example input kept beside the program, found from the test output folder upward
       DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-      while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "004_CapStar")))
+      while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "CapStar")))
         dir = dir.Parent;
-      return File.ReadAllText(Path.Combine(dir.FullName, "004_CapStar", "examples", "cantilever.inp"));
+      return File.ReadAllText(Path.Combine(dir.FullName, "CapStar", "examples", "cantilever.inp"));
     }
 
     /// <summary>
