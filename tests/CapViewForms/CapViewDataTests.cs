@@ -15,9 +15,9 @@ namespace Tests
     {
       // the files CapView ships beside the program, found from the test output folder upward
       DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-      while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "013_comsolvetixCapViewForms")))
+      while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "com.solvetix.CapView.Forms")))
         dir = dir.Parent;
-      return Path.Combine(dir.FullName, "013_comsolvetixCapViewForms");
+      return Path.Combine(dir.FullName, "com.solvetix.CapView.Forms");
     }
 
     [Fact]

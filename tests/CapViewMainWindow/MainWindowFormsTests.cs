@@ -72,9 +72,9 @@ namespace Tests
     static void OpenFrameExample()
     {
       DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-      while (!Directory.Exists(Path.Combine(dir.FullName, "013_comsolvetixCapViewForms"))) dir = dir.Parent;
+      while (!Directory.Exists(Path.Combine(dir.FullName, "com.solvetix.CapView.Forms"))) dir = dir.Parent;
       string folder = TestUtil.NewFolder();
-      ZipFile.ExtractToDirectory(Path.Combine(dir.FullName, "013_comsolvetixCapViewForms", "Examples", "Frame.zip"), folder);
+      ZipFile.ExtractToDirectory(Path.Combine(dir.FullName, "com.solvetix.CapView.Forms", "Examples", "Frame.zip"), folder);
       GS.ProjProp.Put(CapPropList.PROJECT_LOCATION, Path.Combine(folder, "Frame"));
       Db.DbOption = 2;
       DbNode.List.Clear();

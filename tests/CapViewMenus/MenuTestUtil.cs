@@ -22,9 +22,9 @@ namespace Tests
     public static FrmCapView NewMainWindowWithFrame()
     {
       DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-      while (!Directory.Exists(Path.Combine(dir.FullName, "013_comsolvetixCapViewForms"))) dir = dir.Parent;
+      while (!Directory.Exists(Path.Combine(dir.FullName, "com.solvetix.CapView.Forms"))) dir = dir.Parent;
       string folder = TestUtil.NewFolder();
-      ZipFile.ExtractToDirectory(Path.Combine(dir.FullName, "013_comsolvetixCapViewForms", "Examples", "Frame.zip"), folder);
+      ZipFile.ExtractToDirectory(Path.Combine(dir.FullName, "com.solvetix.CapView.Forms", "Examples", "Frame.zip"), folder);
       string project = Path.Combine(folder, "Frame");
       // windows an earlier (failed) test left open
       foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
