@@ -19,7 +19,7 @@ namespace Tests
     {
       // the example input kept beside the program, found from the test output folder upward
       DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-      while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "CapStar")))
+      while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "CapStar", "examples")))
         dir = dir.Parent;
       return File.ReadAllText(Path.Combine(dir.FullName, "CapStar", "examples", "cantilever.inp"));
     }
