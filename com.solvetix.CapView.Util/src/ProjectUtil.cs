@@ -60,12 +60,12 @@ namespace com.solvetix.CapView.Util
         {
             string lastPortionName = null;
             OpenFileDialog dialog = new OpenFileDialog();
-            string str2 = GetSaveFolderLocation();
-            if (!Directory.Exists(str2))
+            string saveFolder = GetSaveFolderLocation();
+            if (!Directory.Exists(saveFolder))
             {
-                Directory.CreateDirectory(str2);
+                Directory.CreateDirectory(saveFolder);
             }
-            dialog.InitialDirectory = str2;
+            dialog.InitialDirectory = saveFolder;
             string fileName = null;
             if (dialog.ShowDialog() == DialogResult.OK)
             {
@@ -74,14 +74,14 @@ namespace com.solvetix.CapView.Util
             if (fileName != null)
             {
                 lastPortionName = FileUtil.GetLastPortionName(fileName);
-                if (!fileName.Contains(str2))
+                if (!fileName.Contains(saveFolder))
                 {
-                    string message = FileUtil.GetFullName(str2, lastPortionName);
-                    if (DialogResult.Yes.Equals(MessageUtil.Confirmation("Is it OK to copy file from " + fileName + " to " + message + "?")))
+                    string destinationName = FileUtil.GetFullName(saveFolder, lastPortionName);
+                    if (DialogResult.Yes.Equals(MessageUtil.Confirmation("Is it OK to copy file from " + fileName + " to " + destinationName + "?")))
                     {
                         // File.Copy overwrites a file with the same name that already exists in
                         // the save folder, since the user has confirmed the copy.
-                        File.Copy(fileName, FileUtil.GetFullName(str2, lastPortionName), true);
+                        File.Copy(fileName, FileUtil.GetFullName(saveFolder, lastPortionName), true);
                     }
                     else
                     {
@@ -266,16 +266,16 @@ namespace com.solvetix.CapView.Util
 
         public static string[] GetLoadCaseGroupNamesOnly()
         {
-            string[] loadCaseGroupNamesWithFullPath = null;
+            string[] names = null;
             string[] namesWithFullPath = GetLoadCaseGroupNamesWithFullPath();
             if (namesWithFullPath != null)
             {
-                loadCaseGroupNamesWithFullPath = new string[namesWithFullPath.Length];
+                names = new string[namesWithFullPath.Length];
                 for (int i = 0; i < namesWithFullPath.Length; i++)
                 {
-                    loadCaseGroupNamesWithFullPath[i] = FileUtil.GetLastPortionName(namesWithFullPath[i]);
+                    names[i] = FileUtil.GetLastPortionName(namesWithFullPath[i]);
                 }
-                return loadCaseGroupNamesWithFullPath;
+                return names;
             }
             return new string[0];
         }
@@ -407,10 +407,10 @@ namespace com.solvetix.CapView.Util
             return GS.UserProp.GetRecents(CapPropList.RECENT_PROJECTS);
         }
 
-        public static string GetSaveFileName(string initialPath, string defaultFileNmae)
+        public static string GetSaveFileName(string initialPath, string defaultFileName)
         {
             SaveFileDialog1.InitialDirectory = initialPath;
-            SaveFileDialog1.FileName = defaultFileNmae;
+            SaveFileDialog1.FileName = defaultFileName;
             if (SaveFileDialog1.ShowDialog() != DialogResult.OK)
             {
                 return null;
@@ -484,17 +484,17 @@ namespace com.solvetix.CapView.Util
         public static ArrayList GetRecentUsedSeaStars()
         {
             ArrayList recents = GS.GetRecents(CapPropList.SEASTAR);
-            ArrayList list2 = new ArrayList();
+            ArrayList missing = new ArrayList();
             foreach (string str in recents)
             {
                 if (!File.Exists(str))
                 {
-                    list2.Add(str);
+                    missing.Add(str);
                 }
             }
-            foreach (string str2 in list2)
+            foreach (string name in missing)
             {
-                recents.Remove(str2);
+                recents.Remove(name);
             }
             // The install folders are searched only when no remembered executable still exists.
             // Entries for files that no longer exist are removed first, and that removal happens
@@ -508,10 +508,10 @@ namespace com.solvetix.CapView.Util
                 }
                 if (Directory.Exists(path))
                 {
-                    string[] strArray3 = Directory.GetFiles(path, "SeaStar*.exe");
-                    if ((strArray3 != null) && (strArray3.Length > 0))
+                    string[] executables = Directory.GetFiles(path, "SeaStar*.exe");
+                    if ((executables != null) && (executables.Length > 0))
                     {
-                        recents.AddRange(strArray3);
+                        recents.AddRange(executables);
                     }
                 }
             }
@@ -524,11 +524,11 @@ namespace com.solvetix.CapView.Util
             string seastarFile = null;
             // The first remembered executable that exists wins. If there is none, the default full
             // name is used without checking that it exists.
-            foreach (string str2 in recentUsedSeaStars)
+            foreach (string candidate in recentUsedSeaStars)
             {
-                if (File.Exists(str2))
+                if (File.Exists(candidate))
                 {
-                    seastarFile = str2;
+                    seastarFile = candidate;
                     break;
                 }
             }
@@ -544,13 +544,13 @@ namespace com.solvetix.CapView.Util
         {
             // Both paths are quoted so the string can be split on quotes later and so paths with
             // spaces survive. The optional size setting is appended unquoted.
-            string dataString = "\"" + seastarFile + "\" \"" + folder + "\"";
-            string str2 = GS.GetString(CapPropList.SEASTAR_SIZE);
-            if ((str2 != null) && (str2.Length > 0))
+            string arguments = "\"" + seastarFile + "\" \"" + folder + "\"";
+            string size = GS.GetString(CapPropList.SEASTAR_SIZE);
+            if ((size != null) && (size.Length > 0))
             {
-                dataString = dataString + " " + str2;
+                arguments = arguments + " " + size;
             }
-            return dataString;
+            return arguments;
         }
 
         public static void RunSeaStar(string program, string seastar, string loadCaseFullName, bool waitForExit)
@@ -816,20 +816,20 @@ namespace com.solvetix.CapView.Util
 
         public static DialogResult RunSeaStarWarningDialogResult(string seastarName)
         {
-            int num2;
-            int num = seastarName.ToUpper().IndexOf("SEASTARV");
-            if (num < 0)
+            int version;
+            int index = seastarName.ToUpper().IndexOf("SEASTARV");
+            if (index < 0)
             {
                 return DialogResult.Yes;
             }
             // The four characters right after "SEASTARV" are read as a version number. When they
-            // do not parse, num2 stays 0 and no warning is shown. If fewer than four characters
+            // do not parse, version stays 0 and no warning is shown. If fewer than four characters
             // follow, Substring throws.
-            string s = seastarName.Substring(num + 8, 4);
-            int.TryParse(s, out num2);
+            string s = seastarName.Substring(index + 8, 4);
+            int.TryParse(s, out version);
             // 0x10a0 is 4256. A name with digits 4272 passes without the prompt, while 4100
             // triggers it.
-            if ((num2 != 0) && (num2 < 0x10a0))
+            if ((version != 0) && (version < 0x10a0))
             {
                 return MessageUtil.Confirmation("Warning! For running a SeaStar version earlier than V4.272, the self weight of plate elements will not be considered unless it is applied through an external load pattern.\r\nDo you want to continue to run SeaStar Analysis?");
             }
@@ -857,23 +857,23 @@ namespace com.solvetix.CapView.Util
             {
                 return new Int2D(0, 0);
             }
-            ArrayList list = new ArrayList();
-            ArrayList list2 = new ArrayList();
+            ArrayList frequencies = new ArrayList();
+            ArrayList headings = new ArrayList();
             foreach (string[] strArray in data)
             {
                 if (strArray.Length >= 2)
                 {
-                    if (!list.Contains(strArray[0]))
+                    if (!frequencies.Contains(strArray[0]))
                     {
-                        list.Add(strArray[0]);
+                        frequencies.Add(strArray[0]);
                     }
-                    if (!list2.Contains(strArray[1]))
+                    if (!headings.Contains(strArray[1]))
                     {
-                        list2.Add(strArray[1]);
+                        headings.Add(strArray[1]);
                     }
                 }
             }
-            return new Int2D(list.Count, list2.Count);
+            return new Int2D(frequencies.Count, headings.Count);
         }
 
         public static ArrayList GetAllProjectFolderNamesFrom(string projectParentFolder)
@@ -896,13 +896,13 @@ namespace com.solvetix.CapView.Util
 
         public static void CapHelp(string fileName)
         {
-            string str = GS.GetString(CapPropList.INTERNET_EXPLORER);
+            string browser = GS.GetString(CapPropList.INTERNET_EXPLORER);
             // A configured browser given as a bare name is kept, but a path that does not exist is
             // replaced by iexplore.exe and saved back to the project properties.
-            if ((str == null) || (str.Contains(@"\") && !File.Exists(str)))
+            if ((browser == null) || (browser.Contains(@"\") && !File.Exists(browser)))
             {
-                str = "iexplore.exe";
-                GS.ProjProp.Put(CapPropList.INTERNET_EXPLORER, str);
+                browser = "iexplore.exe";
+                GS.ProjProp.Put(CapPropList.INTERNET_EXPLORER, browser);
             }
             string indexFile = GS.GetString(CapPropList.HELP_INDEX_FILE);
             if ((indexFile == null) || !File.Exists(indexFile))
@@ -922,19 +922,19 @@ namespace com.solvetix.CapView.Util
                 string str4;
                 if ((fileName != null) && (indexFile != null))
                 {
-                    string str3 = FileUtil.GetParentDirectory(indexFile);
+                    string helpFolder = FileUtil.GetParentDirectory(indexFile);
                     // A topic is opened by writing a frameset page beside the index, with the
                     // topic file taking the place of the default right-hand page. This needs write
                     // access to the help folder.
                     string s = HELPFILE.Replace("caprefer/intro.htm", fileName);
-                    indexFile = str3 + @"/CapHelp.htm";
+                    indexFile = helpFolder + @"/CapHelp.htm";
                     FileUtil.OverWriteToFile(indexFile, s);
-                    Process.Start(str, "\"" + indexFile + "\"");
+                    Process.Start(browser, "\"" + indexFile + "\"");
                 }
                 else if (File.Exists(indexFile))
                 {
                     str4 = "\"" + indexFile + "\"";
-                    Process.Start(str, str4);
+                    Process.Start(browser, str4);
                 }
                 else
                 {
@@ -943,7 +943,7 @@ namespace com.solvetix.CapView.Util
             }
             catch
             {
-                MessageBox.Show("Cannot run>" + str + " " + indexFile, "Error!");
+                MessageBox.Show("Cannot run>" + browser + " " + indexFile, "Error!");
             }
         }
     }
