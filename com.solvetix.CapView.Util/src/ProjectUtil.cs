@@ -919,7 +919,6 @@ namespace com.solvetix.CapView.Util
             }
             try
             {
-                string str4;
                 if ((fileName != null) && (indexFile != null))
                 {
                     string helpFolder = FileUtil.GetParentDirectory(indexFile);
@@ -933,8 +932,7 @@ namespace com.solvetix.CapView.Util
                 }
                 else if (File.Exists(indexFile))
                 {
-                    str4 = "\"" + indexFile + "\"";
-                    Process.Start(browser, str4);
+                    Process.Start(browser, "\"" + indexFile + "\"");
                 }
                 else
                 {
