@@ -28,7 +28,7 @@ namespace com.solvetix.CapView.Util
 
         public static string GetGroundMotionLibraryLocation()
         {
-            return FileUtil.GetFullName(GS.GetString(CapPropList.PROJECT_LOCATION), "capGMR");
+            return FileUtil.GetFullName(GS.GetString(CapPropList.PROJECT_LOCATION), GroundMotionLibraryName);
         }
 
         public static string GetTimeRecordLibraryLocationIfNotCreated()
@@ -43,7 +43,7 @@ namespace com.solvetix.CapView.Util
 
         public static string GetSaveFolderLocation()
         {
-            string fullName = FileUtil.GetFullName(GS.GetString(CapPropList.PROJECT_LOCATION), "capSave");
+            string fullName = FileUtil.GetFullName(GS.GetString(CapPropList.PROJECT_LOCATION), ProjectSaveFolderName);
             if (!Directory.Exists(fullName))
             {
                 Directory.CreateDirectory(fullName);
@@ -107,7 +107,7 @@ namespace com.solvetix.CapView.Util
         {
             // Unlike GetSaveFolderLocation, this does not create the folder, and the result is
             // never null.
-            return (FileUtil.GetFullName(GS.GetString(CapPropList.PROJECT_LOCATION), "capSave") + @"\" + fileName);
+            return (FileUtil.GetFullName(GS.GetString(CapPropList.PROJECT_LOCATION), ProjectSaveFolderName) + @"\" + fileName);
         }
 
         public static string GetFullFileNameUsingOpenFileDialog(string srcFolderName, bool createSrcFolder)
@@ -131,7 +131,7 @@ namespace com.solvetix.CapView.Util
 
         public static string GetAnalysisGroupFolderName()
         {
-            return FileUtil.GetFullName(GS.GetString(CapPropList.PROJECT_LOCATION), "capGroup");
+            return FileUtil.GetFullName(GS.GetString(CapPropList.PROJECT_LOCATION), AnalysisGroupFolderName);
         }
 
         public static string GetAnalysisGroupFullName(string groupShortName)
