@@ -400,7 +400,7 @@ namespace com.solvetix.CapView.Forms
 			return RunSeaStarForOCPCases(loadCases);
 		}
 		public bool RunSeaStarForOCPCases(ArrayList loadCases) {
-			string exeFullname = ProjectUtil.GetSeaStarExecutalbeFileName();
+			string exeFullname = ProjectUtil.GetSeaStarExecutableFileName();
 			FrmPerformGroupRuns.RunSeaStarInLoadCases(
 				loadCases, 1, 
 				DispType.Member, 0, 0, null, exeFullname, 0, false);

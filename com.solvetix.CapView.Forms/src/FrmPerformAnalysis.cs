@@ -285,7 +285,7 @@ namespace com.solvetix.CapView.Forms
 
 			int rv = 0;
 
-            string program = ProjectUtil.GetSeaStarExecutalbeFileName();
+            string program = ProjectUtil.GetSeaStarExecutableFileName();
 
 			string dirP = em.LoadCaseFoldername;
 			string loadCaseName = FileUtil.GetLastPortionName(dirP);

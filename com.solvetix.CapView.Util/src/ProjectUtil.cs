@@ -518,7 +518,7 @@ namespace com.solvetix.CapView.Util
             return recents;
         }
 
-        public static string GetSeaStarExecutalbeFileName()
+        public static string GetSeaStarExecutableFileName()
         {
             ArrayList recentUsedSeaStars = GetRecentUsedSeaStars();
             string seastarFile = null;
