@@ -419,14 +419,14 @@ namespace com.solvetix.CapView.Forms
 
         private void mniMSxF_Click(object sender, EventArgs e)
         {
-            if (frmToolModeShapesXFroces == null || frmToolModeShapesXFroces.IsDisposed)
+            if (frmToolModeShapesXForces == null || frmToolModeShapesXForces.IsDisposed)
             {
-                frmToolModeShapesXFroces = new FrmToolModeShapesXFroces();
-                frmToolModeShapesXFroces.ShowAt(MainParent);
+                frmToolModeShapesXForces = new FrmToolModeShapesXForces();
+                frmToolModeShapesXForces.ShowAt(MainParent);
             }
             else
             {
-                frmToolModeShapesXFroces.Reshow();
+                frmToolModeShapesXForces.Reshow();
             }
         }
 

@@ -1170,7 +1170,7 @@ namespace com.solvetix.CapView.Forms
         private FrmSelectPsasFD frmSelectPsasFD;
         private FrmSelectPsasMat frmSelectPsasMat;
         private FrmCreateWaveKinematicMultipleLoads frmCreateWaveKinematicMultipleLoads;
-        private FrmToolModeShapesXFroces frmToolModeShapesXFroces;
+        private FrmToolModeShapesXForces frmToolModeShapesXForces;
         private FrmToolModeShapesXMass frmToolModeShapesXMass;
         private FrmListSelectBase frmListSelectElements;
         private FrmListSelectNodes frmListSelectNodes;

@@ -12,7 +12,7 @@ namespace com.solvetix.CapView.Util
     /// load step and mode it sums shape times force over all node-dof keys, or over the keys of one
     /// degree of freedom when one is chosen.
     /// </summary>
-    public class FrmToolModeShapesXFroces: FrmCapBase
+    public class FrmToolModeShapesXForces: FrmCapBase
     {
         /// <summary>
         /// These paths are static, so every instance shares them. They start at the project folder,
@@ -37,7 +37,7 @@ namespace com.solvetix.CapView.Util
         private ComboBox cmbDof;
         private Label label1;
 
-        public FrmToolModeShapesXFroces()
+        public FrmToolModeShapesXForces()
         {
             this.InitializeComponent();
         }
@@ -182,9 +182,9 @@ namespace com.solvetix.CapView.Util
             base.Controls.Add(this.groupBox1);
             base.Controls.Add(this.btnCancel);
             base.Controls.Add(this.btnApply);
-            base.Name = "FrmToolModeShapesXFroces";
+            base.Name = "FrmToolModeShapesXForces";
             this.Text = "Modal Force Histories: Mode Shapes(T) x Forces";
-            this.Load += new EventHandler(this.FrmToolModeShapesXFroces_Load);
+            this.Load += new EventHandler(this.FrmToolModeShapesXForces_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.groupBox2.ResumeLayout(false);
@@ -394,7 +394,7 @@ namespace com.solvetix.CapView.Util
             return numArray3;
         }
 
-        private void FrmToolModeShapesXFroces_Load(object sender, EventArgs e)
+        private void FrmToolModeShapesXForces_Load(object sender, EventArgs e)
         {
             // Defaults to all six DOFs, then restores both paths from the shared static folder.
             this.cmbDof.SelectedIndex = 0;
