@@ -186,11 +186,11 @@ namespace com.solvetix.CapView.Util
         /// Returns false for null, empty or whitespace-only text and for paths that do not exist,
         /// after telling the user which path failed.
         /// </summary>
-        private bool doesFileExist(string f1)
+        private bool doesFileExist(string fileName)
         {
-            if ((f1 == null) || ((f1.Trim().Length == 0) || !File.Exists(f1)))
+            if ((fileName == null) || ((fileName.Trim().Length == 0) || !File.Exists(fileName)))
             {
-                MessageBox.Show("File " + f1 + " does not exist.", "Input Error");
+                MessageBox.Show("File " + fileName + " does not exist.", "Input Error");
                 return false;
             }
             return true;
@@ -203,8 +203,8 @@ namespace com.solvetix.CapView.Util
             {
                 return;
             }
-            string f2 = this.txtF2.Text;
-            if (!this.doesFileExist(f2))
+            string massFileName = this.txtF2.Text;
+            if (!this.doesFileExist(massFileName))
             {
                 return;
             }
@@ -216,43 +216,43 @@ namespace com.solvetix.CapView.Util
                 box1.Exit();
                 return;
             }
-            box1.NextMessage("Reading mass file " + f2);
-            SortedList massVector = FileUtil.GetDataFromNodeDofFile(f2, 4);
+            box1.NextMessage("Reading mass file " + massFileName);
+            SortedList massVector = FileUtil.GetDataFromNodeDofFile(massFileName, 4);
             if ((massVector == null) || (massVector.Count == 0))
             {
                 box1.Exit();
                 return;
             }
             box1.NextMessage("Matrix multiplicating ... ");
-            SortedList list = this.MASSxPHI(modeShapes, massVector);
+            SortedList scaledShapes = this.MASSxPHI(modeShapes, massVector);
             box1.Exit();
-            int count = list.Count;
+            int count = scaledShapes.Count;
             if (count == 0)
             {
                 return;
             }
             // The column count comes from the first row in key order, and every row is written
             // with that many mode columns.
-            double[] numArray = (double[]) list.GetByIndex(0);
-            int length = (numArray == null) ? 0 : numArray.Length;
+            double[] row = (double[]) scaledShapes.GetByIndex(0);
+            int length = (row == null) ? 0 : row.Length;
             string[,] data = new string[count, 2 + length];
-            int num3 = 0;
-            foreach (string str3 in list.GetKeyList())
+            int rowIndex = 0;
+            foreach (string key in scaledShapes.GetKeyList())
             {
-                numArray = (double[]) list[str3];
+                row = (double[]) scaledShapes[key];
                 // Keys have the form node-dof and are split at the first dash, so "12-3" gives
                 // node "12" and dof "3".
-                int index = str3.IndexOf("-");
-                data[num3, 0] = str3.Substring(0, index);
-                data[num3, 1] = str3.Substring(index + 1);
+                int index = key.IndexOf("-");
+                data[rowIndex, 0] = key.Substring(0, index);
+                data[rowIndex, 1] = key.Substring(index + 1);
                 for (int i = 0; i < length; i++)
                 {
-                    data[num3, i + 2] = numArray[i].ToString();
+                    data[rowIndex, i + 2] = row[i].ToString();
                 }
-                num3++;
+                rowIndex++;
             }
             string[] headers = new string[2 + length];
-            string str4 = "//Modal Mass x Mode Shapes";
+            string title = "//Modal Mass x Mode Shapes";
             headers[0] = "Node";
             headers[1] = "Dof";
             for (int j = 0; j < length; j++)
@@ -260,8 +260,8 @@ namespace com.solvetix.CapView.Util
                 // Mode columns are numbered from zero as MS_0, MS_1 and so on.
                 headers[j + 2] = "MS_" + j.ToString();
             }
-            FrmViewTable table1 = new FrmViewTable(data, headers, str4, "") {
-                Title2 = "//Mode Shapes File:" + fileName + " //Mass File:" + f2
+            FrmViewTable table1 = new FrmViewTable(data, headers, title, "") {
+                Title2 = "//Mode Shapes File:" + fileName + " //Mass File:" + massFileName
             };
             table1.ShowTable(this);
         }
@@ -273,37 +273,37 @@ namespace com.solvetix.CapView.Util
         /// </summary>
         private SortedList MASSxPHI(SortedList modeShapes, SortedList massVector)
         {
-            double[] numArray;
-            SortedList list1 = new SortedList();
+            double[] scaled;
+            SortedList result = new SortedList();
             if ((modeShapes.Count == 0) || (massVector.Count == 0))
             {
-                return list1;
+                return result;
             }
-            double[] numArray3 = (double[]) modeShapes.GetByIndex(0);
-            double[] numArray4 = (double[]) massVector.GetByIndex(0);
-            int length = (numArray3 == null) ? 0 : numArray3.Length;
-            int num2 = (numArray4 == null) ? 0 : numArray4.Length;
-            if ((length == 0) || (num2 == 0))
+            double[] shape = (double[]) modeShapes.GetByIndex(0);
+            double[] mass = (double[]) massVector.GetByIndex(0);
+            int length = (shape == null) ? 0 : shape.Length;
+            int massLength = (mass == null) ? 0 : mass.Length;
+            if ((length == 0) || (massLength == 0))
             {
-                return list1;
+                return result;
             }
             // Because this walks the mass keys, a node-dof that has a mode shape but no mass gets
             // no output row.
-            foreach (string str in massVector.GetKeyList())
+            foreach (string key in massVector.GetKeyList())
             {
-                numArray4 = (double[]) massVector[str];
-                numArray3 = (double[]) modeShapes[str];
-                if ((numArray4 != null) && (numArray3 != null))
+                mass = (double[]) massVector[key];
+                shape = (double[]) modeShapes[key];
+                if ((mass != null) && (shape != null))
                 {
-                    numArray = new double[length];
-                    for (int i = 0; i < numArray3.Length; i++)
+                    scaled = new double[length];
+                    for (int i = 0; i < shape.Length; i++)
                     {
-                        numArray[i] = numArray3[i] * numArray4[0];
+                        scaled[i] = shape[i] * mass[0];
                     }
-                    list1.Add(str, numArray);
+                    result.Add(key, scaled);
                 }
             }
-            return list1;
+            return result;
         }
 
         private void FrmToolMassXModeShapes_Load(object sender, EventArgs e)

@@ -207,11 +207,11 @@ namespace com.solvetix.CapView.Util
         /// Returns false for null, empty or whitespace-only text and for paths that do not exist,
         /// after telling the user which path failed.
         /// </summary>
-        private bool doesFileExist(string f1)
+        private bool doesFileExist(string fileName)
         {
-            if ((f1 == null) || ((f1.Trim().Length == 0) || !File.Exists(f1)))
+            if ((fileName == null) || ((fileName.Trim().Length == 0) || !File.Exists(fileName)))
             {
-                MessageBox.Show("File " + f1 + " does not exist.", "Input Error");
+                MessageBox.Show("File " + fileName + " does not exist.", "Input Error");
                 return false;
             }
             return true;
@@ -224,8 +224,8 @@ namespace com.solvetix.CapView.Util
             {
                 return;
             }
-            string f2 = this.txtF2.Text;
-            if (!this.doesFileExist(f2))
+            string forceFileName = this.txtF2.Text;
+            if (!this.doesFileExist(forceFileName))
             {
                 return;
             }
@@ -237,8 +237,8 @@ namespace com.solvetix.CapView.Util
                 box1.Exit();
                 return;
             }
-            box1.NextMessage("Reading force file " + f2);
-            SortedList forceHistory = FileUtil.GetDataFromNodeDofFile(f2, 4);
+            box1.NextMessage("Reading force file " + forceFileName);
+            SortedList forceHistory = FileUtil.GetDataFromNodeDofFile(forceFileName, 4);
             if ((forceHistory == null) || (forceHistory.Count == 0))
             {
                 box1.Exit();
@@ -246,63 +246,63 @@ namespace com.solvetix.CapView.Util
             }
             // The mode count and step count come from the first row of each file, and the result
             // table is sized from them.
-            int num = ((double[]) modeShapes.GetByIndex(0)).Length;
-            int num2 = ((double[]) forceHistory.GetByIndex(0)).Length;
+            int modeCount = ((double[]) modeShapes.GetByIndex(0)).Length;
+            int stepCount = ((double[]) forceHistory.GetByIndex(0)).Length;
             box1.NextMessage("Matrix multiplicating ... ");
             // Index 0 means all six DOFs, and 1 to 6 select keys ending in "-1" to "-6", in the
             // same order as the combo items.
             int selectedIndex = this.cmbDof.SelectedIndex;
-            double[,] numArray = this.PHITxFORCES(modeShapes, forceHistory, selectedIndex);
+            double[,] modalForces = this.PHITxFORCES(modeShapes, forceHistory, selectedIndex);
             box1.Exit();
             // The table has one row per load step and one column per mode, plus column 0 holding
             // the step number counted from 1.
-            string[,] data = new string[num2, num + 1];
-            string[] headers = new string[num + 1];
+            string[,] data = new string[stepCount, modeCount + 1];
+            string[] headers = new string[modeCount + 1];
             headers[0] = "//Step_No";
-            for (int i = 0; i < num2; i++)
+            for (int i = 0; i < stepCount; i++)
             {
                 data[i, 0] = (i + 1).ToString();
             }
-            for (int j = 1; j <= num; j++)
+            for (int j = 1; j <= modeCount; j++)
             {
                 int index = j - 1;
                 headers[j] = "Mode" + j.ToString();
-                for (int n = 0; n < num2; n++)
+                for (int n = 0; n < stepCount; n++)
                 {
-                    data[n, j] = numArray[n, index].ToString();
+                    data[n, j] = modalForces[n, index].ToString();
                 }
             }
-            string str2 = "//Modal Force History in column for each mode";
+            string title = "//Modal Force History in column for each mode";
             if (selectedIndex == 1)
             {
-                str2 = str2 + "(only X DOF)";
+                title = title + "(only X DOF)";
             }
             else if (selectedIndex == 2)
             {
-                str2 = str2 + "(only Y DOF)";
+                title = title + "(only Y DOF)";
             }
             else if (selectedIndex == 3)
             {
-                str2 = str2 + "(only Z DOF)";
+                title = title + "(only Z DOF)";
             }
             else if (selectedIndex == 4)
             {
-                str2 = str2 + "(only Rx DOF)";
+                title = title + "(only Rx DOF)";
             }
             else if (selectedIndex == 5)
             {
-                str2 = str2 + "(only Ry DOF)";
+                title = title + "(only Ry DOF)";
             }
             else if (selectedIndex == 6)
             {
-                str2 = str2 + "(only Rz DOF)";
+                title = title + "(only Rz DOF)";
             }
             else
             {
-                str2 = str2 + "(all six DOFs)";
+                title = title + "(all six DOFs)";
             }
-            FrmViewTable table1 = new FrmViewTable(data, headers, str2, "") {
-                Title2 = "//Mode Shapes File:" + fileName + " //Force File:" + f2
+            FrmViewTable table1 = new FrmViewTable(data, headers, title, "") {
+                Title2 = "//Mode Shapes File:" + fileName + " //Force File:" + forceFileName
             };
             table1.ShowTable(this);
         }
@@ -319,19 +319,19 @@ namespace com.solvetix.CapView.Util
             {
                 return null;
             }
-            double[] numArray2 = (double[]) forceHistory.GetByIndex(0);
-            double[] numArray = (double[]) modeShapes.GetByIndex(0);
+            double[] forces = (double[]) forceHistory.GetByIndex(0);
+            double[] shape = (double[]) modeShapes.GetByIndex(0);
             // The result is sized as steps by modes, taken from the first force row and the first
             // mode row.
-            double[,] numArray3 = new double[numArray2.Length, numArray.Length];
-            for (int j = 0; j < numArray2.Length; j++)
+            double[,] result = new double[forces.Length, shape.Length];
+            for (int j = 0; j < forces.Length; j++)
             {
-                for (int m = 0; m < numArray.Length; m++)
+                for (int m = 0; m < shape.Length; m++)
                 {
-                    numArray3[j, m] = 0.0;
+                    result[j, m] = 0.0;
                 }
             }
-            foreach (string str in forceHistory.GetKeyList())
+            foreach (string key in forceHistory.GetKeyList())
             {
                 // A dof of 0 keeps every key, and 1 to 6 keep only keys whose dof suffix matches,
                 // so "12-1" counts for X but "12-11" does not. Any other value applies no filter.
@@ -339,59 +339,59 @@ namespace com.solvetix.CapView.Util
                 {
                     if (dof == 1)
                     {
-                        if (!str.EndsWith("-1"))
+                        if (!key.EndsWith("-1"))
                         {
                             continue;
                         }
                     }
                     else if (dof == 2)
                     {
-                        if (!str.EndsWith("-2"))
+                        if (!key.EndsWith("-2"))
                         {
                             continue;
                         }
                     }
                     else if (dof == 3)
                     {
-                        if (!str.EndsWith("-3"))
+                        if (!key.EndsWith("-3"))
                         {
                             continue;
                         }
                     }
                     else if (dof == 4)
                     {
-                        if (!str.EndsWith("-4"))
+                        if (!key.EndsWith("-4"))
                         {
                             continue;
                         }
                     }
                     else if (dof == 5)
                     {
-                        if (!str.EndsWith("-5"))
+                        if (!key.EndsWith("-5"))
                         {
                             continue;
                         }
                     }
-                    else if ((dof == 6) && !str.EndsWith("-6"))
+                    else if ((dof == 6) && !key.EndsWith("-6"))
                     {
                         continue;
                     }
                 }
                 // Force keys with no matching mode-shape row add nothing to the sums.
-                numArray2 = (double[]) forceHistory[str];
-                numArray = (double[]) modeShapes[str];
-                if ((numArray2 != null) && (numArray != null))
+                forces = (double[]) forceHistory[key];
+                shape = (double[]) modeShapes[key];
+                if ((forces != null) && (shape != null))
                 {
-                    for (int i = 0; i < numArray2.Length; i++)
+                    for (int i = 0; i < forces.Length; i++)
                     {
-                        for (int k = 0; k < numArray.Length; k++)
+                        for (int k = 0; k < shape.Length; k++)
                         {
-                            numArray3[i, k] += numArray[k] * numArray2[i];
+                            result[i, k] += shape[k] * forces[i];
                         }
                     }
                 }
             }
-            return numArray3;
+            return result;
         }
 
         private void FrmToolModeShapesXForces_Load(object sender, EventArgs e)
