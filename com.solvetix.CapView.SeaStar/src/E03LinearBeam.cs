@@ -48,36 +48,36 @@ public class E03LinearBeam : SsLinearBeam, IWrite
     /// </summary>
     public int Write(StreamWriter outFile, int grpElemType)
     {
-        int num = 0;
-        int num2 = NodeNumber(NodeI);
-        if (num2 < 0)
+        int errorCount = 0;
+        int nodeINumber = NodeNumber(NodeI);
+        if (nodeINumber < 0)
         {
-            num++;
+            errorCount++;
         }
-        int num3 = NodeNumber(NodeJ);
-        if (num3 < 0)
+        int nodeJNumber = NodeNumber(NodeJ);
+        if (nodeJNumber < 0)
         {
-            num++;
+            errorCount++;
         }
         int nodeKNumberWithError = DbScreen.Node.GetNodeKNumberWithError(NodeK);
         if (nodeKNumberWithError < 0)
         {
-            num++;
+            errorCount++;
         }
         outFile.Write("{0, 5:G}", ObjectNumber);
-        outFile.Write("{0, 5:G}", num2);
-        outFile.Write("{0, 5:G}", num3);
+        outFile.Write("{0, 5:G}", nodeINumber);
+        outFile.Write("{0, 5:G}", nodeJNumber);
         outFile.Write("{0, 5:G}", 1);
         outFile.Write("{0, 5:G}", nodeKNumberWithError);
         outFile.Write("{0, 5:G}", MatNo);
         outFile.Write("{0, 5:G}", SecNo);
         // Analysis mode 2 always forces the fatigue print code to 1.
-        int num4 = 1;
+        int fatigueCode = 1;
         if (editMacro.AnalysisMode != 2)
         {
-            num4 = PrintResultsForFatigue();
+            fatigueCode = PrintResultsForFatigue();
         }
-        outFile.Write("{0, 5:G}", num4);
+        outFile.Write("{0, 5:G}", fatigueCode);
         // An override of 1 or 2 forces the geometric stiffness flag to 0 or 1; any other value
         // uses the member's own setting.
         if (editMacro.GeometricStiffnessOverride == 1)
@@ -130,17 +130,17 @@ public class E03LinearBeam : SsLinearBeam, IWrite
         }
         // Release code: 0 none, 1 end release or nonzero moments, 2 nonzero deformations;
         // deformations take priority over moments.
-        int num7 = base.EndRelease ? 1 : 0;
+        int releaseCode = base.EndRelease ? 1 : 0;
         int num8 = 0;
         outFile.Write("{0, 5:G}", num8);
         outFile.Write("{0, 5:G}", NoCatenary);
         // A zero initial force falls back to moment slot 7 when moments are supplied.
-        double num9 = InitForce;
-        if (num9 == 0.0 && Moments != null)
+        double initialForce = InitForce;
+        if (initialForce == 0.0 && Moments != null)
         {
-            num9 = Moments.Data[7];
+            initialForce = Moments.Data[7];
         }
-        outFile.Write(To10Chars(num9));
+        outFile.Write(To10Chars(initialForce));
         outFile.Write("{0, 2:G}", Buoy);
         // Version 0 writes the eccentricity number 2 wide, later versions 3 wide, so column
         // positions after it shift by one.
@@ -154,19 +154,19 @@ public class E03LinearBeam : SsLinearBeam, IWrite
         }
         if (Moments != null && !Moments.EqualZero())
         {
-            num7 = 1;
+            releaseCode = 1;
         }
         if (Deformations != null && !Deformations.EqualZero())
         {
-            num7 = 2;
+            releaseCode = 2;
         }
-        outFile.Write("{0, 2:G}", num7);
+        outFile.Write("{0, 2:G}", releaseCode);
         outFile.Write("        ");
         outFile.Write(To10Chars(num5));
         outFile.Write(To10Chars(num6));
         outFile.WriteLine("");
         // The deformation line is written only for code 2, after the hinge and moment line.
-        if (num7 > 0)
+        if (releaseCode > 0)
         {
             outFile.Write("    {0, 6:G}    {1, 6:G}", Hingei.ToString(), Hingej.ToString());
             if (Moments != null && !Moments.EqualZero())
@@ -177,7 +177,7 @@ public class E03LinearBeam : SsLinearBeam, IWrite
                 }
             }
             outFile.WriteLine("");
-            if (num7 == 2)
+            if (releaseCode == 2)
             {
                 if (Deformations != null && !Deformations.EqualZero())
                 {
@@ -190,11 +190,11 @@ public class E03LinearBeam : SsLinearBeam, IWrite
                 outFile.WriteLine("");
             }
         }
-        if (num > 0)
+        if (errorCount > 0)
         {
             MessageBox.Show("An error is found in a linear beam element with SeaStar ID " + ObjectNumber);
         }
-        return num;
+        return errorCount;
     }
 
     protected int NodeNumber(string nodeName)
