@@ -131,8 +131,7 @@ public class E03LinearBeam : SsLinearBeam, IWrite
         // Release code: 0 none, 1 end release or nonzero moments, 2 nonzero deformations;
         // deformations take priority over moments.
         int releaseCode = base.EndRelease ? 1 : 0;
-        int num8 = 0;
-        outFile.Write("{0, 5:G}", num8);
+        outFile.Write("{0, 5:G}", 0);
         outFile.Write("{0, 5:G}", NoCatenary);
         // A zero initial force falls back to moment slot 7 when moments are supplied.
         double initialForce = InitForce;
