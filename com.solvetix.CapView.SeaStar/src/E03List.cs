@@ -31,7 +31,7 @@ public class E03List : ElementList
     /// </summary>
     public int Convert(ArrayList eList, ref int seastarNumber, DrGroup group, DfEditMacro editMacro, SortedList mList, SortedList defList)
     {
-        int num = 0;
+        int missingMaterials = 0;
         Clear();
         bool ignore = true;
         foreach (DrGenericMember e in eList)
@@ -39,17 +39,17 @@ public class E03List : ElementList
             e.ObjectNumber = seastarNumber++;
             Double12D moments = (Double12D)mList[e.Name];
             Double12D deformations = (Double12D)defList[e.Name];
-            E03LinearBeam obj = new E03LinearBeam(e, editMacro, SeaStarVersion, moments, deformations);
+            E03LinearBeam beam = new E03LinearBeam(e, editMacro, SeaStarVersion, moments, deformations);
             E03Section section = new E03Section(e, editMacro, SeaStarVersion);
             section.Hydro.ConductorShieldingFactor = editMacro.GetConductorShieldFactor(group.Name);
             // Indices are 1-based in the output, hence the +1.
-            obj.SecNo = IndexOfSecList(section) + 1;
+            beam.SecNo = IndexOfSecList(section) + 1;
             DrGenericMaterial material = GetMaterial(e);
             if (material == null)
             {
-                num++;
+                missingMaterials++;
                 MessageBox.Show("The given material in element " + e.Name + " is not defined.");
-                obj.MatNo = -1;
+                beam.MatNo = -1;
             }
             else
             {
@@ -82,22 +82,22 @@ public class E03List : ElementList
                 {
                     e03Material.RemoveWeight();
                 }
-                obj.MatNo = IndexOfMatList(e03Material) + 1;
+                beam.MatNo = IndexOfMatList(e03Material) + 1;
             }
             EndEccentricity ecc = new EndEccentricity(e.CanI.Eccentricity, e.CanJ.Eccentricity);
             if (!ecc.EqualZero())
             {
-                obj.EccNo = IndexOfEccList(ecc) + 1;
+                beam.EccNo = IndexOfEccList(ecc) + 1;
                 // The eccentricity number must stay within the two- or three-column field, so more
                 // than 99 eccentricities in a group aborts the conversion.
-                if (obj.EccNo > 99)
+                if (beam.EccNo > 99)
                 {
                     throw new Exception("The number of different end-eccentricities in one Linear Beam group can not exceed 99.\r\nPlease break the member group, " + group.NameWithoutDash + ", into several smaller groups so that the number of elements that have end-eccentricities in each group is under the limit of 99.");
                 }
             }
-            ElemList.Add(obj);
+            ElemList.Add(beam);
         }
-        return num;
+        return missingMaterials;
     }
 
     protected override string ElementTypeName()

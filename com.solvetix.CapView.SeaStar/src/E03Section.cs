@@ -141,18 +141,18 @@ public class E03Section : DcSsLbSection, IEqual, IWrite
     /// </summary>
     private double GetShearAreaRatio(double shearArea, double axialArea)
     {
-        double num = shearArea;
-        if (num != 0.0)
+        double ratio = shearArea;
+        if (ratio != 0.0)
         {
             if (axialArea == 0.0)
             {
                 throw new Exception("Section Data Error: CAP cannot accept the case where a shear area is non-zero while axial area is zero.");
             }
-            num /= axialArea;
+            ratio /= axialArea;
         }
-        if (num < 1E+98)
+        if (ratio < 1E+98)
         {
-            return num;
+            return ratio;
         }
         return 1E+98;
     }

@@ -30,22 +30,22 @@ public class E04List : ElementList
 
     public int Convert(ArrayList eList, ref int seastarNumber, DrGroup group, DfEditMacro editMacro, SortedList mList)
     {
-        int num = 0;
+        int missingMaterials = 0;
         Clear();
         bool ignore = true;
         // Group special code 1 selects the general option for every material in the group.
-        bool flag = group.SpecialCode == 1;
+        bool generalOption = group.SpecialCode == 1;
         foreach (DrGenericMember e in eList)
         {
             e.ObjectNumber = seastarNumber++;
             Double12D moments = (Double12D)mList[e.Name];
-            E04InelasticBeamColumn obj = new E04InelasticBeamColumn(e, editMacro, moments);
+            E04InelasticBeamColumn beam = new E04InelasticBeamColumn(e, editMacro, moments);
             DrGenericMaterial material = GetMaterial(e);
             if (material == null)
             {
-                num++;
+                missingMaterials++;
                 MessageBox.Show("The given material in element " + e.Name + " is not defined.");
-                obj.MatNo = -1;
+                beam.MatNo = -1;
             }
             else
             {
@@ -58,28 +58,28 @@ public class E04List : ElementList
                 // removal must happen first.
                 E04Section section = new E04Section(drGenericMaterial, e, editMacro, SeaStarVersion, ref ignore);
                 section.Hydro.ConductorShieldingFactor = editMacro.GetConductorShieldFactor(group.Name);
-                obj.SecNo = IndexOfSecList(section) + 1;
+                beam.SecNo = IndexOfSecList(section) + 1;
                 bool activateProhibitionOfBucklingTrimmingUsingNotionalLengths = false;
-                E04Material e04Material = new E04Material(drGenericMaterial, e, flag, SeaStarVersion, activateProhibitionOfBucklingTrimmingUsingNotionalLengths);
+                E04Material e04Material = new E04Material(drGenericMaterial, e, generalOption, SeaStarVersion, activateProhibitionOfBucklingTrimmingUsingNotionalLengths);
                 e04Material.StiffnessMultipliedBy(editMacro.StiffnessMultiplier);
                 if (editMacro.SeaStarGravityWaterLoadGenerationCode == 0)
                 {
                     e04Material.RemoveWeight();
                 }
-                obj.MatNo = IndexOfMatList(e04Material) + 1;
+                beam.MatNo = IndexOfMatList(e04Material) + 1;
                 // The element's roll angle uses the principal angle computed by the material.
-                obj.PrincipalAngleinRad = e04Material.PrincipalAngleinRad;
+                beam.PrincipalAngleinRad = e04Material.PrincipalAngleinRad;
             }
             EndEccentricity ecc = new EndEccentricity(e.CanI.Eccentricity, e.CanJ.Eccentricity);
             // Unlike linear beams, there is no limit of 99 on the eccentricity count here.
             if (!ecc.EqualZero())
             {
-                obj.EccNo = IndexOfEccList(ecc) + 1;
+                beam.EccNo = IndexOfEccList(ecc) + 1;
             }
-            obj.InitialForceNo = GetInitialForceNo(obj.InitForce, obj.Moments);
-            ElemList.Add(obj);
+            beam.InitialForceNo = GetInitialForceNo(beam.InitForce, beam.Moments);
+            ElemList.Add(beam);
         }
-        return num;
+        return missingMaterials;
     }
 
     protected override string ElementTypeName()
