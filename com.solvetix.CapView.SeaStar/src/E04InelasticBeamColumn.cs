@@ -27,9 +27,8 @@ public class E04InelasticBeamColumn : BeamColumnElement, IWrite
     public int Write(StreamWriter outFile, int grpElemType)
     {
         int result = WriteFirstCard(outFile, editMacro);
-        int num = 0;
         outFile.Write(To10Chars(0.1));
-        outFile.Write("{0, 5:G}", num);
+        outFile.Write("{0, 5:G}", 0);
         double val = genMembder.AngleInRadMSR() + PrincipalAngleinRad;
         outFile.WriteLine(To10Chars(val));
         return result;

@@ -111,8 +111,7 @@ namespace com.solvetix.CapView.SeaStar
 		/// </summary>
 		private void WriteSeaStarNodeNumber(StreamWriter outFile, string capNodeName)
 		{
-			int num = NodeNumber(capNodeName);
-			outFile.Write("{0, 5:G}", num);	
+			outFile.Write("{0, 5:G}", NodeNumber(capNodeName));	
 		}
 
 		protected int GetElementType()
