@@ -212,25 +212,25 @@ public class ToSeaStar
     /// </summary>
     public static int GetMaxLoadStep1(string loadCaseFolder)
     {
-        int num = -1;
+        int maxStep = -1;
         if (ToSeaStar.MaxNumberOfSteps.Contains(loadCaseFolder))
         {
-            num = (int)ToSeaStar.MaxNumberOfSteps[loadCaseFolder];
+            maxStep = (int)ToSeaStar.MaxNumberOfSteps[loadCaseFolder];
 
-            if (num == -1)
+            if (maxStep == -1)
                 ToSeaStar.MaxNumberOfSteps.Remove(loadCaseFolder);
         }
 
-        if (num > -1)
-            return num;
+        if (maxStep > -1)
+            return maxStep;
 
         // The maximum step is read from the first line of SSModel.sno in the folder.
-        num = ToSeaStar.GetMaxLoadStep0(loadCaseFolder + "\\" + "SSModel.sno");
+        maxStep = ToSeaStar.GetMaxLoadStep0(loadCaseFolder + "\\" + "SSModel.sno");
 
         if (!ToSeaStar.MaxNumberOfSteps.Contains(loadCaseFolder))
-            ToSeaStar.MaxNumberOfSteps.Add(loadCaseFolder, num);
+            ToSeaStar.MaxNumberOfSteps.Add(loadCaseFolder, maxStep);
 
-        return num;
+        return maxStep;
     }
 
     /// <summary>
@@ -239,14 +239,14 @@ public class ToSeaStar
     /// </summary>
     public static int GetMaxLoadStep0(string fileName)
     {
-        int num = -1;
+        int maxStep = -1;
         if (File.Exists(fileName))
         {
             StreamReader readFile = new StreamReader(fileName);
             try
             {
-                string str = readFile.ReadLine();
-                num = int.Parse(str);
+                string firstLine = readFile.ReadLine();
+                maxStep = int.Parse(firstLine);
             }
             catch (Exception e)
             {
@@ -258,7 +258,7 @@ public class ToSeaStar
             }
         }
 
-        return num;
+        return maxStep;
     }
 
 
@@ -1470,7 +1470,7 @@ public class ToSeaStar
         string fileName = com.solvetix.UtilG.FileUtil.GetFullName(analysisCaseFullName, "SSModel.nct");
 
         int[] equations = null;
-        int num1 = 0;
+        int nodeCount = 0;
         int nofeqs = 0;
 
         if (File.Exists(fileName))
@@ -1479,12 +1479,12 @@ public class ToSeaStar
             try
             {
                 BinaryReader reader = new BinaryReader(stream1);
-                num1 = reader.ReadInt32();
+                nodeCount = reader.ReadInt32();
                 nofeqs = reader.ReadInt32();
 
                 // The table has nodes*6 entries. Rotation entries start at offset nodes*3, as
                 // GetEquation and SetNodalDisplacement assume.
-                equations = new int[num1 * 6];
+                equations = new int[nodeCount * 6];
                 for (int i = 0; i < equations.Length; i++)
                     equations[i] = reader.ReadInt32();
 
@@ -1492,7 +1492,7 @@ public class ToSeaStar
             }
             catch
             {
-                num1 = 0;
+                nodeCount = 0;
                 nofeqs = 0;
             }
             finally
@@ -1501,7 +1501,7 @@ public class ToSeaStar
             }
         }
 
-        ssnd.NuOfNodes = num1;
+        ssnd.NuOfNodes = nodeCount;
         ssnd.NuOfEquations = nofeqs;
         ssnd.Equations = equations;
         return ssnd;
@@ -1518,14 +1518,14 @@ public class ToSeaStar
         int index = (nodeNum - 1) * 3;
         if (ToSeaStar.NuOfEquations > 0 && index >= 0)
         {
-            int num = ToSeaStar.NuOfNodes * 3;
+            int rotationOffset = ToSeaStar.NuOfNodes * 3;
             for (int i = 0; i < 3; i++) // loop three times
             {
                 int j = index + i;
                 // Equation numbers are 1-based, so 1 is subtracted to index the vector. Rotations
                 // come from the second block at offset NuOfNodes*3.
                 disp.Data[i] = vectors[ToSeaStar.Equations[j] - 1];
-                disp.Data[i + 3] = vectors[ToSeaStar.Equations[j + num] - 1];
+                disp.Data[i + 3] = vectors[ToSeaStar.Equations[j + rotationOffset] - 1];
             }
         }
         else
@@ -2450,9 +2450,9 @@ public class ToSeaStar
     /// </summary>
     public static void SetLoadCaseTo(string loadcase)
     {
-        int num1 = loadcase.Length;
+        int length = loadcase.Length;
 
-        SetLoadcase(loadcase, ref num1);
+        SetLoadcase(loadcase, ref length);
 
         SeaPostFiles.SetPostElementsFor(loadcase);
     }
