@@ -1154,9 +1154,9 @@ namespace com.solvetix.CapView.Util
 			{
 				return;
 			}
-			// num limits the v85 path to two passes of peak extraction; the non-v85 path runs one
+			// pass limits the v85 path to two passes of peak extraction; the non-v85 path runs one
 			// pass after removing repeated values.
-			int num = 1;
+			int pass = 1;
 			int i = 0;
 			int j = 0;
 			if (!v85) 
@@ -1223,11 +1223,11 @@ namespace com.solvetix.CapView.Util
 					j++;
 				}
 				nxf = i;
-				if (!v85 || num != 1) 
+				if (!v85 || pass != 1) 
 				{
 					break;
 				}
-				num++;
+				pass++;
 				nx = nxf;
 			}
 			j = 0;
@@ -1322,7 +1322,7 @@ namespace com.solvetix.CapView.Util
 			}
 			// -----
 
-			int num2 = nx + 1;
+			int liveCount = nx + 1;
 			for (int I = 0; I <= nx; ++I)
 			{
 				x[I] = xr[I,index];
@@ -1335,33 +1335,33 @@ namespace com.solvetix.CapView.Util
 				float s1 = x[0];
 				float s2 = x[1];
 				float s3 = x[2];
-				int num3 = 2;
-				int num4 = 3;
+				int lastTwoCount = 2;
+				int lastThreeCount = 3;
 				// Version 85 starts one point later, so the first point of the closed sequence is
 				// never paired and no small closing range is added.
 				if (v85)
 				{
 					s1 = x[1];
 					s2 = x[2];
-					s3 = num2 > 3 ? x[3] : s2;
-					num3 = 3;
-					num4 = 4;
+					s3 = liveCount > 3 ? x[3] : s2;
+					lastTwoCount = 3;
+					lastThreeCount = 4;
 				}
-				// num3 and num4 are the live lengths at which the last two or three points are
-				// emitted directly and counting ends.
-				if (num2 == num3)
+				// lastTwoCount and lastThreeCount are the live lengths at which the last two or three
+				// points are emitted directly and counting ends.
+				if (liveCount == lastTwoCount)
 				{
 					xr[nxr,index] = Math.Abs(s2 - s1);
 					nxr += 1;
 					return;
 				}
-				if (num2 == num4)
+				if (liveCount == lastThreeCount)
 				{
 					xr[nxr,index] = Math.Max(Math.Abs(s2 - s1), Math.Abs(s3 - s2));
 					nxr += 1;
 					return;
 				}
-				for (int I = num4; I <= num2; ++I)
+				for (int I = lastThreeCount; I <= liveCount; ++I)
 				{
 					s3 = x[I - 1];
 					float AbsValue = Math.Abs(s2 - s1);
@@ -1369,11 +1369,11 @@ namespace com.solvetix.CapView.Util
 					{
 						nxr += 1;
 						xr[nxr - 1,index] = AbsValue;
-						for (int J = I - 2; J <= num2 - 2; ++J)
+						for (int J = I - 2; J <= liveCount - 2; ++J)
 						{
 							x[J - 1] = x[J + 1];
 						}
-						num2 -= 2;
+						liveCount -= 2;
 						reduced = true;
 						break;
 					}
@@ -1415,10 +1415,10 @@ namespace com.solvetix.CapView.Util
 			// replicate counts ranges found so far; dispA is reused as the output buffer once the
 			// rotated copy has been moved into disp.
 			int replicate = 0;
-			int num = xCount + 1;
-			double[] dispA = new double[num]; // array containing the original displacement pairs
-			double[] disp = new double[num]; // array containing displacement pairs being processed
-			for (int i = 0; i < num-1; i++)
+			int bufferLength = xCount + 1;
+			double[] dispA = new double[bufferLength]; // array containing the original displacement pairs
+			double[] disp = new double[bufferLength]; // array containing displacement pairs being processed
+			for (int i = 0; i < bufferLength-1; i++)
 			{
 				disp[i] = x0[i]; // Copy input peaks to Dispo array
 			}
@@ -1485,7 +1485,7 @@ namespace com.solvetix.CapView.Util
 			}
 			// -----
 
-			int num2 = xCount + 1;
+			int liveCount = xCount + 1;
 			for (int I = 0; I <= xCount; ++I)
 			{
 				disp[I] = dispA[I];
@@ -1500,23 +1500,23 @@ namespace com.solvetix.CapView.Util
 				double s1 = disp[0];
 				double s2 = disp[1];
 				double s3 = disp[2];
-				int num3 = 2;
-				int num4 = 3;
+				int lastTwoCount = 2;
+				int lastThreeCount = 3;
 				// With two points left, the last range is their difference; with three, the larger
 				// of the two adjacent differences.
-				if (num2 == num3)
+				if (liveCount == lastTwoCount)
 				{
 					dispA[replicate] = Math.Abs(s2 - s1);
 					replicate += 1;
 					break;
 				}
-				if (num2 == num4)
+				if (liveCount == lastThreeCount)
 				{
 					dispA[replicate] = Math.Max(Math.Abs(s2-s1), Math.Abs(s3-s2));
 					replicate += 1;
 					break;
 				}
-				for (int I = num4; I <= num2; ++I)
+				for (int I = lastThreeCount; I <= liveCount; ++I)
 				{
 					s3 = disp[I - 1];
 					double AbsValue = Math.Abs(s2 - s1);
@@ -1529,11 +1529,11 @@ namespace com.solvetix.CapView.Util
 						dispA[replicate - 1] = AbsValue;
 						// Shifts the rest of the array two places left over the points at I-2 and
 						// I-1 (1-based), closing the gap left by the removed cycle.
-						for (int J = I - 2; J <= num2 - 2; ++J)
+						for (int J = I - 2; J <= liveCount - 2; ++J)
 						{
 							disp[J - 1] = disp[J + 1];
 						}
-						num2 -= 2;
+						liveCount -= 2;
 						reduced = true;
 						break;
 					}
@@ -1547,7 +1547,7 @@ namespace com.solvetix.CapView.Util
 				ds[I] = dispA[I];
 			}
 //	 ---- Write back the processed displacement pairs
-			for (int I = 0; I < num-1; ++I)
+			for (int I = 0; I < bufferLength-1; ++I)
 			{
 				x0[I] = disp[I];
 			}
