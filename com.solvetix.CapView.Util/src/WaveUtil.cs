@@ -82,12 +82,12 @@ namespace com.solvetix.CapView.Util
 			SortedList bhList = new SortedList();
 			// Non-positive wind, frequencies or step give an empty list; gravity is not checked.
 			if (dfreqInCps <= 0.0 || meanWindVelocity <= 0.0 || freqMin <= 0.0 || freqMax<= 0.0) return bhList;
-			double pi = Math.PI * 2; // 2π
-			double pi4 = pi * pi * pi * pi;	// 2π*2π*2π*2π
-			double w2 = gravity / pi / meanWindVelocity; // gravity/(2π*meanWindVelocity)
+			double twoPi = Math.PI * 2; // 2π
+			double twoPi4 = twoPi * twoPi * twoPi * twoPi;	// 2π*2π*2π*2π
+			double w2 = gravity / twoPi / meanWindVelocity; // gravity/(2π*meanWindVelocity)
 			double w22 = w2 * w2;		// w2の2乗
 			double w24 = w22 * w22;		// w2の4乗
-			double p = 0.0081 * gravity * gravity / pi4;
+			double p = 0.0081 * gravity * gravity / twoPi4;
 			double q = 0.74 * w24;
 
 			// Step count is truncated, so freqMax is only reached when the range is an exact
@@ -124,9 +124,9 @@ namespace com.solvetix.CapView.Util
 		{
 			SortedList bhList = new SortedList();
 			if (dfreqInCps <= 0.0 || meanWindVelocity <= 0.0 || freqMin <= 0.0 || freqMax<= 0.0) return bhList;
-			double pi = Math.PI * 2; // 2π
-			double pi4 = pi * pi * pi * pi;	// 2π*2π*2π*2π
-			double p = gravity * gravity / pi4;
+			double twoPi = Math.PI * 2; // 2π
+			double twoPi4 = twoPi * twoPi * twoPi * twoPi;	// 2π*2π*2π*2π
+			double p = gravity * gravity / twoPi4;
 
 			int num = (int)(Math.Abs(freqMax - freqMin) / dfreqInCps) + 1;
 			double freq = freqMin;
