@@ -720,15 +720,15 @@ namespace com.solvetix.CapView.Results.Forms
 		{
 			if (members != null)
 			{
-				int num = members.Length;
-				int num2 = endsn - startsn + 1;
+				int memberCount = members.Length;
+				int stepCount = endsn - startsn + 1;
 				// One row per load step and one column per member; 11 rows for steps 10 through
 				// 20.
-				yData = new float[num2, num];
+				yData = new float[stepCount, memberCount];
 
-				float[] array = new float[num2];
-				float[] array2 = new float[num2];
-				float[] array3 = new float[num2];
+				float[] xValues = new float[stepCount];
+				float[] forces = new float[stepCount];
+				float[] verticalForces = new float[stepCount];
 				var dofcode = dirCode;
 				// Total tension (code 3) has no read code of its own here: the first read uses
 				// code 1, and the vertical part (code 2) is read afterwards and combined with it.
@@ -737,23 +737,23 @@ namespace com.solvetix.CapView.Results.Forms
 					dofcode = 1;
 				}
 
-				FrmStatusReport rep = new FrmStatusReport("Reading member forces ... ", num);
-				for (int i = 0; i < num; i++)
+				FrmStatusReport rep = new FrmStatusReport("Reading member forces ... ", memberCount);
+				for (int i = 0; i < memberCount; i++)
 				{
 					string id = members[i];
-					int numForces = SeaPostUtil.GetForces(array, array2, id, dofcode, startsn, endsn);
+					int numForces = SeaPostUtil.GetForces(xValues, forces, id, dofcode, startsn, endsn);
 					if (SeaPostFiles.VersionNumber > 0 && dirCode == 3)
 					{
-						// This second read fills array3 with the code-2 values. Its count replaces
-						// the first count, so the no-results check below reflects this read.
-						numForces = SeaPostUtil.GetForces(array, array3, id, 2, startsn, endsn);
-						for (int k = 0; k < num2; k++)
+						// This second read fills verticalForces with the code-2 values. Its count
+						// replaces the first count, so the no-results check below reflects this read.
+						numForces = SeaPostUtil.GetForces(xValues, verticalForces, id, 2, startsn, endsn);
+						for (int k = 0; k < stepCount; k++)
 						{
 							// Resultant of the two component series returned by the two reads; for
 							// example 3 and 4 give 5. Only done when the post file version is
 							// above zero, so version-0 files keep the single read made with code
 							// 1.
-							array2[k] = (float)System.Math.Sqrt(array2[k] * array2[k] + array3[k] * array3[k]);
+							forces[k] = (float)System.Math.Sqrt(forces[k] * forces[k] + verticalForces[k] * verticalForces[k]);
 						}
 					}
 
@@ -764,11 +764,11 @@ namespace com.solvetix.CapView.Results.Forms
 					else
 					{
 						float m = (float)GetForceMultiplier(1);
-						for (int j = 0; j < num2; j++)
+						for (int j = 0; j < stepCount; j++)
 						{
-							// Only array2 is plotted; array and array3 are scratch buffers for the
-							// reads. A member with no results keeps a column of zeros.
-							yData[j, i] = array2[j] * m;
+							// Only forces is plotted; xValues and verticalForces are scratch buffers for
+							// the reads. A member with no results keeps a column of zeros.
+							yData[j, i] = forces[j] * m;
 						}
 					}
 					rep.Next();
