@@ -983,7 +983,7 @@ namespace com.solvetix.CapView.Results.Forms
 			ComputeEnvelopes(select, names0, xDataArray, yDataArray, false);
 			if (xDataArray.Count == 0) return;
 
-			string text1 = SelectedMember.Name + 
+			string title = SelectedMember.Name + 
 				" Axial Compression Force Limits (" + LocalUnit.GetForceUnit() + ") vs Moments (" 
 				+ LocalUnit.GetMomentUnit() + ")"
 				+ ProjectAndLoadCaseNames();
@@ -1006,7 +1006,7 @@ namespace com.solvetix.CapView.Results.Forms
 					moment1[j, i] = Math.Abs(moment0[j]);
 				}
 			}
-			new FrmViewTable(axialf, moment1, tag0, tags0, text1).ShowTable(this);
+			new FrmViewTable(axialf, moment1, tag0, tags0, title).ShowTable(this);
 
 		}
 

@@ -425,10 +425,10 @@ namespace com.solvetix.CapView.Results.Forms
             int fUnit = 1;
             int[] fDescrList = ToSeaStar.ReadSSModelWaveBasic(ref fUnit);
             int nn = fDescrList[1];
-            int num1 = fDescrList[2];
+            int equationCount = fDescrList[2];
             int ndof1 = fDescrList[3];
             // A header with no nodes, equations or DOFs per node has nothing to convert.
-            if(nn <= 0 || num1 <= 0 || ndof1 <= 0)
+            if(nn <= 0 || equationCount <= 0 || ndof1 <= 0)
             {
                 ToFortranFile.CloseFile(ref fUnit);
                 return;
@@ -459,7 +459,7 @@ namespace com.solvetix.CapView.Results.Forms
             iErr = ToFortranFile.ReadDoubleVec(ref fUnit, work1, ref nn1);
             iErr = ToFortranFile.ReadDoubleVec(ref fUnit, work1, ref nn1);
 
-            int nn1P1 = num1 + 1;
+            int nn1P1 = equationCount + 1;
             double[] force1 = new double[nn1P1];
             double sumT = 0d;
             int[] nodeUsed = new int[nn1P1];
@@ -474,14 +474,14 @@ namespace com.solvetix.CapView.Results.Forms
             double[] accelPart1 = new double[nn1P1];
 
             // Advance both files in lockstep until the time stored in the last slot of the wave
-            // record (index num1) reaches the requested time. accelPart1 then holds the
+            // record (index equationCount) reaches the requested time. accelPart1 then holds the
             // acceleration record for that step. At step 0 the loop never runs, so accelPart1
             // stays all zeros.
             while (sumT < time
                 && (iErr = ToFortranFile.ReadDoubleVec(ref fUnit, force1, ref nn1P1)) == 1)
             {
                 ToFortranFile.ReadDoubleVec(ref fUnit1, accelPart1, ref nn1P1);
-                sumT = force1[num1];
+                sumT = force1[equationCount];
             }
 
             ToFortranFile.CloseFile(ref fUnit1);
@@ -499,7 +499,7 @@ namespace com.solvetix.CapView.Results.Forms
 
             // Mark every equation index as unused-yet. A DOF index shared by several node entries
             // then contributes its inertia only once, to the first node that references it.
-            for (int jj = 0; jj < num1; jj++)
+            for (int jj = 0; jj < equationCount; jj++)
             {
                 nodeUsed[jj] = 1;
             }
