@@ -728,7 +728,7 @@ namespace com.solvetix.CapView.Util
 			}
 
 			// Inverts the expression above for IR = 1: fc = (2/π)·acos(bending term)·φc·Fxc.
-			return System.Math.Acos(d2) * 2.0 /3.1415926535897932384626433832795*phic*Fxc;
+			return System.Math.Acos(d2) * 2.0 /System.Math.PI*phic*Fxc;
 		}
 
 		private static double YL(double X, double FEB1, double XXM1)
