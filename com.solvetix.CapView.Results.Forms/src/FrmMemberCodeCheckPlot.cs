@@ -1435,8 +1435,7 @@ namespace com.solvetix.CapView.Results.Forms
                 }
                 MessageBox.Show(msg, "Warning");
             }
-            var irList = PerformCC.ProcessSelectedJoints(joints, startsn, endsn, MaxLoadStep);
-            return irList;
+            return PerformCC.ProcessSelectedJoints(joints, startsn, endsn, MaxLoadStep);
   
         }
 

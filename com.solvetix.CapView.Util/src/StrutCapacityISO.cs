@@ -106,8 +106,7 @@ namespace com.solvetix.CapView.Util
 		{
 			if (fb == 0) { return Fycd; }
 			// Linear yield interaction; bending equal to Fbd leaves zero axial capacity.
-			double y1 = (1.0 - Math.Abs(fb / Fbd)) * Fycd;
-			return y1;
+			return (1.0 - Math.Abs(fb / Fbd)) * Fycd;
 		}
 
 		public static double GetFyc(double fy, double fxe)

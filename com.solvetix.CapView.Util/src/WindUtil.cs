@@ -42,8 +42,7 @@ namespace com.solvetix.CapView.Util
 
             // Durations shorter than the reference make the log negative, which raises the speed.
             // Example: 3 s against 3600 s gives ln ≈ -7.09. Equal durations return u1.
-            double result = u1 * (1 - 0.41 * z * Math.Log(targetDurationInSec / referenceDurationInSec));
-            return result;
+            return u1 * (1 - 0.41 * z * Math.Log(targetDurationInSec / referenceDurationInSec));
         }
 
         /// <summary>
