@@ -49,13 +49,13 @@ namespace com.solvetix.CapView.Objects
 
 		/// <summary>
 		/// Returns -1 when SaveResults is 2 or either end has a fatigue check. Otherwise returns
-		/// SaveResults. Needs genMembder to be set.
+		/// SaveResults. Needs genMember to be set.
 		/// </summary>
 		public virtual int PrintResultsForFatigue()
 		{ 		
 			if(SaveResults == 2)
 				return -1;
-			if(genMembder.CanI.FatigueCheck!=0 || genMembder.CanJ.FatigueCheck!=0)
+			if(genMember.CanI.FatigueCheck!=0 || genMember.CanJ.FatigueCheck!=0)
 				return -1;
 			return SaveResults;
 		}

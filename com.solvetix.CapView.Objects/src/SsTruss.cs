@@ -19,7 +19,7 @@ namespace com.solvetix.CapView.Objects
 		public int Buoy;
 		public double InitForce;
 		public int SaveResults;
-		public GenericMember genMembder;
+		public GenericMember genMember;
 
 		public Double12D Moments;
 		public Double12D Deformations;
@@ -34,12 +34,12 @@ namespace com.solvetix.CapView.Objects
 
 		public SsTruss(){}
 		/// <summary>
-		/// genMembder is stored before ConvertFrom so that derived conversions can use it. The
+		/// genMember is stored before ConvertFrom so that derived conversions can use it. The
 		/// default constructor leaves it null.
 		/// </summary>
 		public SsTruss(GenericMember generic)
 		{
-			genMembder = generic;
+			genMember = generic;
 			ConvertFrom(generic);
 		}
 		public virtual void ConvertFrom(GenericMember generic)

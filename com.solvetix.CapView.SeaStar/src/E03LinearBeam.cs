@@ -94,7 +94,7 @@ public class E03LinearBeam : SsLinearBeam, IWrite
         }
         double num5 = 0.0;
         double num6 = 0.0;
-        xGenericMemberASCE10 xGenericMemberASCE = (xGenericMemberASCE10)DbScreen.DxMemberASCE10.Get(genMembder.Name);
+        xGenericMemberASCE10 xGenericMemberASCE = (xGenericMemberASCE10)DbScreen.DxMemberASCE10.Get(genMember.Name);
         // Truss-like members get hinges on data slots 4 and 5 at both ends.
         if (xGenericMemberASCE != null && xGenericMemberASCE.IsBehaveLikeTruss())
         {
@@ -105,7 +105,7 @@ public class E03LinearBeam : SsLinearBeam, IWrite
         }
         if (editMacro.ASC10ESpecialSeaStarCode != 0)
         {
-            if (DB2SeaStar.ASCE10TensionOnlyMembers.Contains(genMembder.Name))
+            if (DB2SeaStar.ASCE10TensionOnlyMembers.Contains(genMember.Name))
             {
                 Hingei.X = true;
             }
@@ -124,7 +124,7 @@ public class E03LinearBeam : SsLinearBeam, IWrite
             }
         }
         // Set before the hinge strings are written, so it affects the hinge line.
-        if (DbScreen.GetSpecialSeaStarMemberActionCode(genMembder.Name) == 0)
+        if (DbScreen.GetSpecialSeaStarMemberActionCode(genMember.Name) == 0)
         {
             Hingei.Data[0] = true;
         }

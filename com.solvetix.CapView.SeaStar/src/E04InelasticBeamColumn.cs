@@ -29,7 +29,7 @@ public class E04InelasticBeamColumn : BeamColumnElement, IWrite
         int result = WriteFirstCard(outFile, editMacro);
         outFile.Write(To10Chars(0.1));
         outFile.Write("{0, 5:G}", 0);
-        double val = genMembder.AngleInRadMSR() + PrincipalAngleinRad;
+        double val = genMember.AngleInRadMSR() + PrincipalAngleinRad;
         outFile.WriteLine(To10Chars(val));
         return result;
     }

@@ -39,7 +39,7 @@ namespace com.solvetix.CapView.SeaStar
 			outFile.Write(To10Chars(0d));					// DELTA_I
 			outFile.Write(To10Chars(0d));					// DELTA_J
 
-			double angle = genMembder.AngleInRadMSR()+PrincipalAngleinRad;
+			double angle = genMember.AngleInRadMSR()+PrincipalAngleinRad;
 			outFile.WriteLine(To10Chars(angle));							// Angle
 
 			return errorCount;
