@@ -40,7 +40,7 @@ namespace com.solvetix.CapView.SeaStar
 			foreach (DrGenericMember e in eList)
 			{
 				e.ObjectNumber = seastarNumber ++;
-				E14LPBeamColum ss = new E14LPBeamColum(e, editMacro, (Double12D)mList[e.Name]);				// 06/20/2008
+				E14LPBeamColumn ss = new E14LPBeamColumn(e, editMacro, (Double12D)mList[e.Name]);				// 06/20/2008
 
 				DrGenericMaterial material = GetMaterial(e);
 				if (material == null)

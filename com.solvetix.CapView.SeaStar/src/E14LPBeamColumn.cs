@@ -6,17 +6,17 @@ using com.solvetix.CapView.Objects;
 namespace com.solvetix.CapView.SeaStar
 {
 	/// <summary>
-	/// Summary description for E14LPBeamColum.
+	/// Summary description for E14LPBeamColumn.
 	/// </summary>
-	public class E14LPBeamColum: BeamColumnElement, IWrite
+	public class E14LPBeamColumn: BeamColumnElement, IWrite
 	{
 		private DfEditMacro editMacro;
 
-		public E14LPBeamColum()
+		public E14LPBeamColumn()
 		{
 		}
 
-		public E14LPBeamColum(GenericMember generic, DfEditMacro em, Double12D moments):
+		public E14LPBeamColumn(GenericMember generic, DfEditMacro em, Double12D moments):
 			base(generic)
 		{
 			this.Moments = moments;
