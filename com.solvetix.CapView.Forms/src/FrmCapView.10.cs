@@ -373,8 +373,8 @@ namespace com.solvetix.CapView.Forms {
             if (frmGapForces != null && !frmGapForces.IsDisposed) {
                 frmGapForces.RefreshData(true);
             }
-            if (frmLumpedNodeFroces != null && !frmLumpedNodeFroces.IsDisposed) {
-                frmLumpedNodeFroces.RefreshData(true);
+            if (frmLumpedNodeForces != null && !frmLumpedNodeForces.IsDisposed) {
+                frmLumpedNodeForces.RefreshData(true);
             }
             if (frmMemberDisplacement != null && !frmMemberDisplacement.IsDisposed) {
                 frmMemberDisplacement.RefreshData(true);

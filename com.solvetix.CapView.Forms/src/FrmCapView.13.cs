@@ -642,14 +642,14 @@ namespace com.solvetix.CapView.Forms
         {
             if (!HasValidLoadCaseData()) return;
 
-            if (frmLumpedNodeFroces == null || frmLumpedNodeFroces.IsDisposed)
+            if (frmLumpedNodeForces == null || frmLumpedNodeForces.IsDisposed)
             {//ensure only one instance at a time
-                frmLumpedNodeFroces = new FrmLumpedNodeFroces(MainParent);
-                frmLumpedNodeFroces.ShowAt(MainParent);
+                frmLumpedNodeForces = new FrmLumpedNodeForces(MainParent);
+                frmLumpedNodeForces.ShowAt(MainParent);
             }
             else
             {
-                frmLumpedNodeFroces.Reshow();
+                frmLumpedNodeForces.Reshow();
             }
         }
 

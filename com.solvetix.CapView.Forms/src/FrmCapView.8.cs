@@ -256,7 +256,7 @@ namespace com.solvetix.CapView.Forms
             CloseForm(frmGapForces);
             CloseForm(frmInelasticPlot);
             CloseForm(frmLoadCaseSelection);
-            CloseForm(frmLumpedNodeFroces);
+            CloseForm(frmLumpedNodeForces);
             CloseForm(frmMaxIRPlot);
             CloseForm(frmMemberDisplacement);
             CloseForm(frmMemberFailureIndex1);

@@ -1160,7 +1160,7 @@ namespace com.solvetix.CapView.Forms
         private FrmMemberFailureIndex frmMemberFailureIndex1;
         private FrmMemberFailureIndex frmMemberFailureIndex;
         private FrmTwoNodesDistance frmTwoNodesDistance;
-        private FrmLumpedNodeFroces frmLumpedNodeFroces;
+        private FrmLumpedNodeForces frmLumpedNodeForces;
         private FrmRptLnForces frmRptLnForces;
         private FrmSelectedResultingForces frmSelectedResultingForces1;
         private FrmResultingNodalForces frmResultingNodalForce;

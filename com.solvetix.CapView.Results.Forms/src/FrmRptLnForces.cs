@@ -28,7 +28,7 @@ namespace com.solvetix.CapView.Results.Forms
 				return;
 			}
 			int ls = (int)nudLoadStep.Value;
-			string[] components = FrmLumpedNodeFroces.Components;
+			string[] components = FrmLumpedNodeForces.Components;
 			string[,] data = new string[lumpedNodes.Count, components.Length + 1];
 			string[] headers = new string[components.Length + 1];
 			headers[0] = "//Lumped_Node";

@@ -8,11 +8,11 @@ namespace com.solvetix.CapView.Results.Forms
 	/// Plots or tabulates the forces of the lumped node elements of a list over a range of load
 	/// steps, read from the SeaStar post files.
 	/// </summary>
-	public class FrmLumpedNodeFroces : FrmLsHistoryBase
+	public class FrmLumpedNodeForces : FrmLsHistoryBase
 	{
 		internal static readonly string[] Components = { "Fx", "Fy", "Fz", "Mx", "My", "Mz" };
 
-		public FrmLumpedNodeFroces(Form parent)
+		public FrmLumpedNodeForces(Form parent)
 			: base(parent, "Lumped Node Force", "Lumped Node List:", Components, DbScreen.LumpedNodeE)
 		{
 		}
