@@ -219,7 +219,7 @@ namespace com.solvetix.CapView.Forms
 				}
 
 				string length = "(" + DbScreen.Unit.GetLengthUnit() + ")";
-				SortedList dispList = op2.ConvertToDisplacments(bData, nodeSize);
+				SortedList dispList = op2.ConvertToDisplacements(bData, nodeSize);
 				string[] cols = new string[]{
 											"//Node_Name",
 											"X_Disp" + length,

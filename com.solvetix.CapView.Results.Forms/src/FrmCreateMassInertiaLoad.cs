@@ -350,7 +350,7 @@ namespace com.solvetix.CapView.Results.Forms
 				NeedToReprocess();
 				txtMaximum.Text = MaxLoadStep.ToString();
                 nudLoadStep.Maximum = MaxLoadStep;
-                this.setAcclerationGroupAttributes();
+                this.setAccelerationGroupAttributes();
 
                 editMacro = new DfEditMacro();
                 editMacro.Read(LoadCaseUtil.GetLoadCaseFullName());
@@ -567,7 +567,7 @@ namespace com.solvetix.CapView.Results.Forms
             frmStatusBox.Exit();
         }
 
-        private void setAcclerationGroupAttributes()
+        private void setAccelerationGroupAttributes()
         {
             // The constant-acceleration inputs apply only at step 0, so they are enabled only
             // there.
@@ -583,7 +583,7 @@ namespace com.solvetix.CapView.Results.Forms
 
         private void nudLoadStep_ValueChanged(object sender, EventArgs e)
         {
-            this.setAcclerationGroupAttributes();
+            this.setAccelerationGroupAttributes();
         }
 
         private void btnRefresh_Click(object sender, EventArgs e)

@@ -28,17 +28,17 @@ namespace com.solvetix.CapView.Util
 
             return result;
         }
-        public static double GetWindVelocity(double evelationInFeet, double oneHourMeanWindVelocity, double targetDurationInSec)
+        public static double GetWindVelocity(double elevationInFeet, double oneHourMeanWindVelocity, double targetDurationInSec)
         {
-            return GetWindVelocity(evelationInFeet, oneHourMeanWindVelocity, referenceDurationInSec: 3600, targetDurationInSec);
+            return GetWindVelocity(elevationInFeet, oneHourMeanWindVelocity, referenceDurationInSec: 3600, targetDurationInSec);
         }
 
-        private static double GetWindVelocity(double evelationInFeet, double oneHourMeanWindVelocity, double referenceDurationInSec, double targetDurationInSec)
+        private static double GetWindVelocity(double elevationInFeet, double oneHourMeanWindVelocity, double referenceDurationInSec, double targetDurationInSec)
         {
-            double u1 = GetDesign1HourWindVelocity(evelationInFeet, oneHourMeanWindVelocity);
+            double u1 = GetDesign1HourWindVelocity(elevationInFeet, oneHourMeanWindVelocity);
 
             // Turbulence intensity, which decreases with height via the -0.22 power.
-            double z = 0.06 * (1 + 0.0131 * oneHourMeanWindVelocity) * Math.Pow(evelationInFeet / 32.8, -0.22);
+            double z = 0.06 * (1 + 0.0131 * oneHourMeanWindVelocity) * Math.Pow(elevationInFeet / 32.8, -0.22);
 
             // Durations shorter than the reference make the log negative, which raises the speed.
             // Example: 3 s against 3600 s gives ln ≈ -7.09. Equal durations return u1.

@@ -218,7 +218,7 @@ namespace Tests
       // as the main window's Convert DOF Displacements does
       Assert.True(Op2Reader.IsFileAvailable());
       Op2Reader op2 = new Op2Reader();
-      SortedList disps = op2.ConvertToDisplacments(op2.OpenAndReadDisplacementRecord(true, 2), 2);
+      SortedList disps = op2.ConvertToDisplacements(op2.OpenAndReadDisplacementRecord(true, 2), 2);
       SortedList nodes = DbScreen.Node.GetObjectNumberAndEntitySortedList();
       Assert.Equal("N2", ((DrNode)nodes[disps.GetKey(1)]).Name);
       Assert.Equal(-0.1986f, ((float[])disps.GetByIndex(1))[2]);

@@ -98,7 +98,7 @@ namespace com.solvetix.CapView.MyStran {
 			return bData;
 		}
 
-		public SortedList ConvertToDisplacments(byte[] bdata, int noOfGrids) {
+		public SortedList ConvertToDisplacements(byte[] bdata, int noOfGrids) {
 			if (bdata == null) {
                 return null;
             }
