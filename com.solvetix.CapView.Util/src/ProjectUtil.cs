@@ -285,12 +285,12 @@ namespace com.solvetix.CapView.Util
             // Unlike the .grp listing, this does not create the group folder, so it throws if
             // capGroup is missing.
             string[] files = Directory.GetFiles(GetAnalysisGroupFolderName(), "*.fat");
-            ArrayList list = new ArrayList();
-            foreach (string str in files)
+            ArrayList names = new ArrayList();
+            foreach (string file in files)
             {
-                list.Add(FileUtil.GetLastPortionNameWithoutExtension(str, ".fat"));
+                names.Add(FileUtil.GetLastPortionNameWithoutExtension(file, ".fat"));
             }
-            return list;
+            return names;
         }
 
         public static string GetBlankModelLocation()
@@ -388,13 +388,13 @@ namespace com.solvetix.CapView.Util
 
         public static string GetDefaultFolderNameForOutput()
         {
-            string str = GS.GetString(CapPropList.IMAGE_SAVE_DIRECTORY);
+            string folder = GS.GetString(CapPropList.IMAGE_SAVE_DIRECTORY);
             // Falls back to the project folder when the saved folder is unset, empty or missing.
-            if ((str == null) || (str.Length == 0) || !Directory.Exists(str))
+            if ((folder == null) || (folder.Length == 0) || !Directory.Exists(folder))
             {
-                str = GS.GetString(CapPropList.PROJECT_LOCATION);
+                folder = GS.GetString(CapPropList.PROJECT_LOCATION);
             }
-            return str;
+            return folder;
         }
 
         public static void SaveDefaultFolderNameForOutput(string folderName)
@@ -451,22 +451,22 @@ namespace com.solvetix.CapView.Util
             {
                 return false;
             }
-            string str = GS.GetString(PropList.TABLE_VIEWER);
+            string viewer = GS.GetString(PropList.TABLE_VIEWER);
             // When no table viewer is set, this falls back to Excel's executable name.
-            if ((str == null) || (str.Length == 0))
+            if ((viewer == null) || (viewer.Length == 0))
             {
-                str = "EXCEL.EXE";
+                viewer = "EXCEL.EXE";
             }
             try
             {
                 // The file name is quoted so a path with spaces reaches the viewer as a single
                 // argument.
-                Process.Start(str, "\"" + fileName + "\"");
+                Process.Start(viewer, "\"" + fileName + "\"");
                 return true;
             }
             catch
             {
-                MessageBox.Show("Cannot run>" + str + " " + fileName + ". Check if your Table Viewer is set properly through the User Preferences Menu.", "Error!");
+                MessageBox.Show("Cannot run>" + viewer + " " + fileName + ". Check if your Table Viewer is set properly through the User Preferences Menu.", "Error!");
                 return false;
             }
         }
@@ -485,11 +485,11 @@ namespace com.solvetix.CapView.Util
         {
             ArrayList recents = GS.GetRecents(CapPropList.SEASTAR);
             ArrayList missing = new ArrayList();
-            foreach (string str in recents)
+            foreach (string name in recents)
             {
-                if (!File.Exists(str))
+                if (!File.Exists(name))
                 {
-                    missing.Add(str);
+                    missing.Add(name);
                 }
             }
             foreach (string name in missing)
