@@ -208,24 +208,24 @@ namespace com.solvetix.CapView.Util
             {
                 return;
             }
-            FrmStatusBox box1 = new FrmStatusBox("Mode Shapes(T) x Mass x Mode Shapes");
-            box1.NextMessage("Reading mode shape file " + fileName);
+            FrmStatusBox statusBox = new FrmStatusBox("Mode Shapes(T) x Mass x Mode Shapes");
+            statusBox.NextMessage("Reading mode shape file " + fileName);
             SortedList modeShapes = FileUtil.GetDataFromNodeDofFile(fileName, 4);
             if ((modeShapes == null) || (modeShapes.Count == 0))
             {
-                box1.Exit();
+                statusBox.Exit();
                 return;
             }
-            box1.NextMessage("Reading mass file " + massFileName);
+            statusBox.NextMessage("Reading mass file " + massFileName);
             SortedList massVector = FileUtil.GetDataFromNodeDofFile(massFileName, 4);
             if ((massVector == null) || (massVector.Count == 0))
             {
-                box1.Exit();
+                statusBox.Exit();
                 return;
             }
-            box1.NextMessage("Matrix multiplicating ... ");
+            statusBox.NextMessage("Matrix multiplicating ... ");
             SortedList scaledShapes = this.MASSxPHI(modeShapes, massVector);
-            box1.Exit();
+            statusBox.Exit();
             int count = scaledShapes.Count;
             if (count == 0)
             {
@@ -260,10 +260,10 @@ namespace com.solvetix.CapView.Util
                 // Mode columns are numbered from zero as MS_0, MS_1 and so on.
                 headers[j + 2] = "MS_" + j.ToString();
             }
-            FrmViewTable table1 = new FrmViewTable(data, headers, title, "") {
+            FrmViewTable table = new FrmViewTable(data, headers, title, "") {
                 Title2 = "//Mode Shapes File:" + fileName + " //Mass File:" + massFileName
             };
-            table1.ShowTable(this);
+            table.ShowTable(this);
         }
 
         /// <summary>

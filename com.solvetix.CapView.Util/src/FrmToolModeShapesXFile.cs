@@ -49,7 +49,7 @@ namespace com.solvetix.CapView.Util
         /// <summary>
         /// The product of the mode shapes and the second file: a row for each mode.
         /// </summary>
-        protected abstract double[,] Multiply(SortedList modeShapes, SortedList list2);
+        protected abstract double[,] Multiply(SortedList modeShapes, SortedList secondData);
 
         /// <summary>
         /// The header of product column j.
@@ -192,24 +192,24 @@ namespace com.solvetix.CapView.Util
             {
                 return;
             }
-            FrmStatusBox box1 = new FrmStatusBox(this.Text);
-            box1.NextMessage("Reading mode shape file " + fileName1);
+            FrmStatusBox statusBox = new FrmStatusBox(this.Text);
+            statusBox.NextMessage("Reading mode shape file " + fileName1);
             SortedList modeShapes = FileUtil.GetDataFromNodeDofFile(fileName1, 4);
             if ((modeShapes == null) || (modeShapes.Count == 0))
             {
-                box1.Exit();
+                statusBox.Exit();
                 return;
             }
-            box1.NextMessage("Reading " + this.read2 + " file " + fileName2);
-            SortedList list2 = FileUtil.GetDataFromNodeDofFile(fileName2, 4);
-            if ((list2 == null) || (list2.Count == 0))
+            statusBox.NextMessage("Reading " + this.read2 + " file " + fileName2);
+            SortedList secondData = FileUtil.GetDataFromNodeDofFile(fileName2, 4);
+            if ((secondData == null) || (secondData.Count == 0))
             {
-                box1.Exit();
+                statusBox.Exit();
                 return;
             }
-            box1.NextMessage("Matrix multiplicating ... ");
-            double[,] product = this.Multiply(modeShapes, list2);
-            box1.Exit();
+            statusBox.NextMessage("Matrix multiplicating ... ");
+            double[,] product = this.Multiply(modeShapes, secondData);
+            statusBox.Exit();
             int rows = product.GetLength(0), cols = product.GetLength(1);
             string[,] data = new string[rows, cols + 1];
             string[] headers = new string[cols + 1];
@@ -226,11 +226,11 @@ namespace com.solvetix.CapView.Util
                     data[i, j + 1] = product[i, j].ToString();
                 }
             }
-            FrmViewTable table1 = new FrmViewTable(data, headers, this.tableTitle, "")
+            FrmViewTable table = new FrmViewTable(data, headers, this.tableTitle, "")
             {
                 Title2 = "//" + this.label1 + ":" + fileName1 + " //" + this.label2 + ":" + fileName2
             };
-            table1.ShowTable(this);
+            table.ShowTable(this);
         }
     }
 }

@@ -229,31 +229,31 @@ namespace com.solvetix.CapView.Util
             {
                 return;
             }
-            FrmStatusBox box1 = new FrmStatusBox("Mode Shapes x Forces");
-            box1.NextMessage("Reading mode shape file " + fileName);
+            FrmStatusBox statusBox = new FrmStatusBox("Mode Shapes x Forces");
+            statusBox.NextMessage("Reading mode shape file " + fileName);
             SortedList modeShapes = FileUtil.GetDataFromNodeDofFile(fileName, 4);
             if ((modeShapes == null) || (modeShapes.Count == 0))
             {
-                box1.Exit();
+                statusBox.Exit();
                 return;
             }
-            box1.NextMessage("Reading force file " + forceFileName);
+            statusBox.NextMessage("Reading force file " + forceFileName);
             SortedList forceHistory = FileUtil.GetDataFromNodeDofFile(forceFileName, 4);
             if ((forceHistory == null) || (forceHistory.Count == 0))
             {
-                box1.Exit();
+                statusBox.Exit();
                 return;
             }
             // The mode count and step count come from the first row of each file, and the result
             // table is sized from them.
             int modeCount = ((double[]) modeShapes.GetByIndex(0)).Length;
             int stepCount = ((double[]) forceHistory.GetByIndex(0)).Length;
-            box1.NextMessage("Matrix multiplicating ... ");
+            statusBox.NextMessage("Matrix multiplicating ... ");
             // Index 0 means all six DOFs, and 1 to 6 select keys ending in "-1" to "-6", in the
             // same order as the combo items.
             int selectedIndex = this.cmbDof.SelectedIndex;
             double[,] modalForces = this.PHITxFORCES(modeShapes, forceHistory, selectedIndex);
-            box1.Exit();
+            statusBox.Exit();
             // The table has one row per load step and one column per mode, plus column 0 holding
             // the step number counted from 1.
             string[,] data = new string[stepCount, modeCount + 1];
@@ -301,10 +301,10 @@ namespace com.solvetix.CapView.Util
             {
                 title = title + "(all six DOFs)";
             }
-            FrmViewTable table1 = new FrmViewTable(data, headers, title, "") {
+            FrmViewTable table = new FrmViewTable(data, headers, title, "") {
                 Title2 = "//Mode Shapes File:" + fileName + " //Force File:" + forceFileName
             };
-            table1.ShowTable(this);
+            table.ShowTable(this);
         }
 
         /// <summary>

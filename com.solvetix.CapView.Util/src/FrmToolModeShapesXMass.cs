@@ -18,9 +18,9 @@ namespace com.solvetix.CapView.Util
         {
         }
 
-        protected override double[,] Multiply(SortedList modeShapes, SortedList list2)
+        protected override double[,] Multiply(SortedList modeShapes, SortedList secondData)
         {
-            return PHITxMASS(modeShapes, list2);
+            return PHITxMASS(modeShapes, secondData);
         }
 
         protected override string ColumnName(int j)

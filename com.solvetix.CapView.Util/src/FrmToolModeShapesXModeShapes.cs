@@ -16,9 +16,9 @@ namespace com.solvetix.CapView.Util
         {
         }
 
-        protected override double[,] Multiply(SortedList modeShapes, SortedList list2)
+        protected override double[,] Multiply(SortedList modeShapes, SortedList secondData)
         {
-            return PHITxPHI(modeShapes, list2);
+            return PHITxPHI(modeShapes, secondData);
         }
 
         protected override string ColumnName(int j)
