@@ -255,7 +255,7 @@ namespace com.solvetix.CapView.Results.Forms
 
 
             double[] a2 = new double[m];
-            double t = (double)0;
+            double t = 0;
 
 
 
