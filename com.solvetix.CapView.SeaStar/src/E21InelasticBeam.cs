@@ -50,7 +50,7 @@ namespace com.solvetix.CapView.SeaStar
         {
             int value = base.PrintResultsForFatigue();
             // When the fatigue print flag is 1 and AnalysisMode is 1, the flag is cleared to 0.
-            if (value == 1 && ((EditMacro)editMacro).AnalysisMode == 1)
+            if (value == 1 && editMacro.AnalysisMode == 1)
                 value = 0;
             return value;
         }
@@ -78,12 +78,12 @@ namespace com.solvetix.CapView.SeaStar
 
             // Override 1 forces both geometric stiffness flags off and override 2 forces both on;
             // any other value takes them from the member.
-            if (((EditMacro)editMacro).GeometricStiffnessOverride == 1)
+            if (editMacro.GeometricStiffnessOverride == 1)
             {
                 outFile.Write("{0, 5:G}", 0);
                 outFile.Write("{0, 5:G}", 0);
             }
-            else if (((EditMacro)editMacro).GeometricStiffnessOverride == 2)
+            else if (editMacro.GeometricStiffnessOverride == 2)
             {
                 outFile.Write("{0, 5:G}", 1);
                 outFile.Write("{0, 5:G}", 1);
