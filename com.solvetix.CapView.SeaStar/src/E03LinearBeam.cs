@@ -80,11 +80,11 @@ public class E03LinearBeam : SsLinearBeam, IWrite
         outFile.Write("{0, 5:G}", fatigueCode);
         // An override of 1 or 2 forces the geometric stiffness flag to 0 or 1; any other value
         // uses the member's own setting.
-        if (editMacro.GeometricStiffnessOverride == 1)
+        if (editMacro.GeometricStiffnessOverride == CapUtil.OVERRIDE_GEOMETRICSTIFF_AXIAL_ONLY)
         {
             outFile.Write("{0, 5:G}", 0);
         }
-        else if (editMacro.GeometricStiffnessOverride == 2)
+        else if (editMacro.GeometricStiffnessOverride == CapUtil.OVERRIDE_GEOMETRICSTIFF_AXIAL_ANDBENDING)
         {
             outFile.Write("{0, 5:G}", 1);
         }

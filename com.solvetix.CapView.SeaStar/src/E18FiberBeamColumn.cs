@@ -63,11 +63,11 @@ namespace com.solvetix.CapView.SeaStar
 
 			// geometric stiffness flag
 
-			if (editMacro.GeometricStiffnessOverride == 1)
+			if (editMacro.GeometricStiffnessOverride == CapUtil.OVERRIDE_GEOMETRICSTIFF_AXIAL_ONLY)
 			{
 				outFile.Write("{0, 5:G}", 0);
 			}
-			else if (editMacro.GeometricStiffnessOverride == 2)
+			else if (editMacro.GeometricStiffnessOverride == CapUtil.OVERRIDE_GEOMETRICSTIFF_AXIAL_ANDBENDING)
 			{
 				outFile.Write("{0, 5:G}", 1);
 			}

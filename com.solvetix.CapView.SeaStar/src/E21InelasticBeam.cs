@@ -78,12 +78,12 @@ namespace com.solvetix.CapView.SeaStar
 
             // Override 1 forces both geometric stiffness flags off and override 2 forces both on;
             // any other value takes them from the member.
-            if (editMacro.GeometricStiffnessOverride == 1)
+            if (editMacro.GeometricStiffnessOverride == CapUtil.OVERRIDE_GEOMETRICSTIFF_AXIAL_ONLY)
             {
                 outFile.Write("{0, 5:G}", 0);
                 outFile.Write("{0, 5:G}", 0);
             }
-            else if (editMacro.GeometricStiffnessOverride == 2)
+            else if (editMacro.GeometricStiffnessOverride == CapUtil.OVERRIDE_GEOMETRICSTIFF_AXIAL_ANDBENDING)
             {
                 outFile.Write("{0, 5:G}", 1);
                 outFile.Write("{0, 5:G}", 1);
