@@ -132,7 +132,7 @@ namespace com.solvetix.CapView.Forms {
 			tn1.ContextMenu = NewContextMenu(tn1, new string[] { "Displayed in Color" });
 			// Tags above 1000 mark group headers for the action code; leaf nodes use their index
 			// as Tag.
-			tn1.Tag = 1025;
+			tn1.Tag = CatalogIds.SITE_MODIFY_ASCE10_TYPE_OF_MEMBER;
 			tn1.Nodes.Add(GenericMemberASCE10.MemberTypeNames[0]).Tag = 0;
 			tn1.Nodes[0].ContextMenu = NewContextMenu(tn1.Nodes[0]);
 			tn1.Nodes.Add(GenericMemberASCE10.MemberTypeNames[1]).Tag = 1;
@@ -180,7 +180,7 @@ namespace com.solvetix.CapView.Forms {
 
 			TreeNode tn4 = new TreeNode("Special Check");
 			tn4.ContextMenu = NewContextMenu(tn4, new string[] { "Displayed in Color" });
-			tn4.Tag = 1026;
+			tn4.Tag = CatalogIds.SITE_MODIFY_ASCE10_SPECIAL_CODE;
 			for(int c = 0; c < 3; c++) {
 				tn4.Nodes.Add(GenericMemberASCE10.SpecialCheckNames[c]).Tag = c;
 				tn4.Nodes[c].ContextMenu = NewContextMenu(tn4.Nodes[c]);
@@ -1133,7 +1133,7 @@ namespace com.solvetix.CapView.Forms {
                     form.Show();
                 }
             }
-			else if (tnTagIdx == 1082 || tnTagIdx == 1083) {
+			else if (tnTagIdx == TV_Tags.ANALYSIS_STATUS_FOLDER || tnTagIdx == TV_Tags.ANALYZE_BUT_NOT_REVIEWED_YET) {
 				this.Process_Analysis_LoadCase(tnTagIdx, tn, actionType);
 			}
 
@@ -1144,7 +1144,7 @@ namespace com.solvetix.CapView.Forms {
 			if (actionType == -1) {
 				return true;
 			} else if (actionType == 0) {
-				if (tnTagIdx == 1082) {
+				if (tnTagIdx == TV_Tags.ANALYSIS_STATUS_FOLDER) {
 					// A 1082 node is a load case folder and its siblings are the other load cases;
 					// a 1083 node sits one level deeper, so the load case list is found at its
 					// grandparent.
@@ -1162,13 +1162,13 @@ namespace com.solvetix.CapView.Forms {
 					Populate_Analysis_Labels();
 				}
 			} else if (actionType == 3) { //Re-Run
-				if (tnTagIdx == 1082) {
+				if (tnTagIdx == TV_Tags.ANALYSIS_STATUS_FOLDER) {
 					return this.PerformSeaStarAnalysisAndAsce10Check(tnLC);
 				} else {
 					return cFrmCapView.RunSeaStarForLatticeTower(tnLC.Parent.Text, tnLC.Text);
 				}
 			} else if (actionType == 4) { //Display Sap Input
-				if(tnTagIdx == 1082) {
+				if(tnTagIdx == TV_Tags.ANALYSIS_STATUS_FOLDER) {
 					// For a load case folder the "Display Sap Input" position runs the
 					// delete-analysis action instead; the tree is rebuilt when that action returns
 					// a non-zero count of either sign.
@@ -1179,7 +1179,7 @@ namespace com.solvetix.CapView.Forms {
 					this.ViewLoadCaseFile(tnLC, "SSModel.sts");
 				}
 			} else if (actionType == 5) { // Display Sap Output
-				if(tnTagIdx == 1083) {
+				if(tnTagIdx == TV_Tags.ANALYZE_BUT_NOT_REVIEWED_YET) {
 					this.ViewLoadCaseFile(tnLC, "SSModel.out");
 				}
 			} else {
@@ -1203,7 +1203,7 @@ namespace com.solvetix.CapView.Forms {
 
             // Node fixity and end release leaves carry their code value as Tag, so these branches
             // are chosen by the parent's Tag and the leaf's Tag is the value to apply or select.
-            if (tnTagIdxParent == 1047) { //Node Fixity
+            if (tnTagIdxParent == TV_Tags.INPUT_NODE_FIXITY) { //Node Fixity
                 if (actionType == 0) {
                     DbScreen.Node.Update(DbScreen.Node.GetSelectedList(), "Node Fixity", tnTagIdx);
                     DbScreen.NewDraw_Default();
@@ -1224,7 +1224,7 @@ namespace com.solvetix.CapView.Forms {
                     DbScreen.Node.Hide("Node Fixity", tnTagIdx, true);
                 }
 
-            } else if (tnTagIdxParent == 1051) {  //Member End Release
+            } else if (tnTagIdxParent == TV_Tags.INPUT_END_RELEASES) {  //Member End Release
                 if (actionType == 0) {
                     DbScreen.GenericMember.Update(DbScreen.GenericMember.GetSelectedList(), "End Release", tnTagIdx);
                     DbScreen.NewDraw_Default();
@@ -1245,7 +1245,7 @@ namespace com.solvetix.CapView.Forms {
                     DbScreen.GenericMember.Hide("End Release", tnTagIdx, true);
                 }
 
-            } else if (tnTagIdx == 1037) {
+            } else if (tnTagIdx == TV_Tags.CREATE_NODE) {
                 if (actionType == 0) {  // AISC Database
                     FrmImportComponent frm = new FrmImportComponent();
                     frm.Show(1, 0);                   
@@ -1254,7 +1254,7 @@ namespace com.solvetix.CapView.Forms {
                     FrmAddNode1 = new FrmAddNode(cFrmCapView);
                     cFrmCapView.SelectedItemsInfoToAdd(FrmAddNode1);
                 }
-            } else if (tnTagIdx == 1038) {
+            } else if (tnTagIdx == TV_Tags.APPLY_SECTION_LOSS) {
                 if (actionType == 0) {
                     cFrmCapView.ProcessEdgeAndThicknessLoss();
                 } else if (actionType == 1) {
@@ -1262,14 +1262,14 @@ namespace com.solvetix.CapView.Forms {
                     DbScreen.GenericMember.SelectReducedAiscSections(false);
                 }
 
-            } else if (tnTagIdx == 1039) {
+            } else if (tnTagIdx == TV_Tags.APPLY_MECHANICAL_DAMAGE) {
                 if (actionType == 0) {
                     FrmAddMemberOs1 = new FrmAddMemberOs(cFrmCapView, 0, 0);
                 }
                 // Runs for every action, so any action other than 0 shows the form created
                 // earlier; if none exists yet, a null form is passed on.
                 cFrmCapView.SelectedItemsInfoToAdd(FrmAddMemberOs1);
-            } else if (tnTagIdx == 1040) {
+            } else if (tnTagIdx == TV_Tags.COPY_SELECTED) {
                 if (actionType == 0) {
                     FrmMoveObjectsDGV f1 = new FrmMoveObjectsDGV(2);
                     cFrmCapView.SelectedItemsInfoToAdd(f1);
@@ -1280,7 +1280,7 @@ namespace com.solvetix.CapView.Forms {
                     FrmAddSelected f1 = new FrmAddSelected(cFrmCapView);
                     f1.ShowAt(cFrmCapView);
                 }
-            } else if (tnTagIdx == 1041) {
+            } else if (tnTagIdx == TV_Tags.MOVE_SELECTED) {
                 if (actionType == 0) {
                     FrmMoveObjectsDGV f1 = new FrmMoveObjectsDGV(0);
                     cFrmCapView.SelectedItemsInfoToAdd(f1);
@@ -1288,7 +1288,7 @@ namespace com.solvetix.CapView.Forms {
                     FrmMoveObjectsDGV f1 = new FrmMoveObjectsDGV(1);
                     cFrmCapView.SelectedItemsInfoToAdd(f1);
                 }
-            } else if (tnTagIdx == 1045) {
+            } else if (tnTagIdx == TV_Tags.SPLIT_MEMBER) {
                 if (actionType == 0) {
                     FrmAddMemberOs1 = new FrmAddMemberOs(cFrmCapView, 2, 3);
                     cFrmCapView.SelectedItemsInfoToAdd(FrmAddMemberOs1);
@@ -1297,7 +1297,7 @@ namespace com.solvetix.CapView.Forms {
                     cFrmCapView.SelectedItemsInfoToAdd(FrmAddMemberOs1);
                 }
 
-            } else if (tnTagIdx == 1046) {
+            } else if (tnTagIdx == TV_Tags.DRAW_MEMBER_START) {
                 if (actionType == 1) {
                     cFrmCapView.CloseMainFrameForm(FrmAddMemberDGV1);
                 } else if (actionType == 0) {
@@ -1309,7 +1309,7 @@ namespace com.solvetix.CapView.Forms {
                         FrmAddMemberDGV1.SetAfter();
 					}
 				}
-			} else if (tnTagIdx == 1063) {  // New Tower Id
+			} else if (tnTagIdx == TV_Tags.SUB_MODEL_LIST) {  // New Tower Id
 				// A plain left click (-1) does nothing on this node; only menu actions act.
 				if (actionType > -1) {
 					if (actionType == 0) { // add Tower Id Name
@@ -1322,9 +1322,9 @@ namespace com.solvetix.CapView.Forms {
 						MessageBox.Show("To be implmented.");
 					}
 				}
-			} else if (tnTagIdx == 1064) {  // Tower Id
+			} else if (tnTagIdx == TV_Tags.SELECT_SUB_MODEL_ID) {  // Tower Id
 				this.ProcessSubModelActions(actionType, tn);
-            } else if (tnTagIdx == 1066) {
+            } else if (tnTagIdx == TV_Tags.SHOW_END_CONNECTION_VNODE) {
                 if (actionType == 1) {
                     cFrmCapView.CloseMainFrameForm(FrmAssignEndConnection1);
                 } else if (actionType == 0) {
@@ -1336,7 +1336,7 @@ namespace com.solvetix.CapView.Forms {
                         FrmAssignEndConnection1.SetAfter();
                     }
                 }
-            } else if(tnTagIdx == 1084) {
+            } else if(tnTagIdx == TV_Tags.REMOVE_CHECK_NODES) {
                 if(actionType == 0) { // nodes
                     FrmRemoveAllDuplicateNodes frm = new FrmRemoveAllDuplicateNodes();
                     frm.ShowDialog();
@@ -1344,7 +1344,7 @@ namespace com.solvetix.CapView.Forms {
                     FrmRemoveAllDuplicateMembers frm = new FrmRemoveAllDuplicateMembers();
                     frm.ShowDialog();
                 } 
-            } else if(tnTagIdx == 1085) {
+            } else if(tnTagIdx == TV_Tags.CHECK_DATA) {
                 if(actionType == 0) { // normal member check
                     DataCheck dataCheck = new DataCheck();
                     dataCheck.CheckAll();

@@ -757,7 +757,7 @@ namespace com.solvetix.CapView.Forms
                 }
 
             }
-            else if (tagIdx == 1082 || tagIdx == 1083)                   // Analysis
+            else if (tagIdx == TV_Tags.ANALYSIS_STATUS_FOLDER || tagIdx == TV_Tags.ANALYZE_BUT_NOT_REVIEWED_YET)                   // Analysis
             {
                 Process_Analysis_LoadCase(tagIdx, tn, actionType);
             }
@@ -818,7 +818,7 @@ namespace com.solvetix.CapView.Forms
                 return true;
             }
 
-            if (tnTagIdx == 1082)
+            if (tnTagIdx == TV_Tags.ANALYSIS_STATUS_FOLDER)
             {
                 if (actionType == 0)
                 {
@@ -852,7 +852,7 @@ namespace com.solvetix.CapView.Forms
 
                 return true;
             }
-            else if (tnTagIdx == 1083)
+            else if (tnTagIdx == TV_Tags.ANALYZE_BUT_NOT_REVIEWED_YET)
             {
                 if (actionType == 0)
                 {
@@ -919,7 +919,7 @@ namespace com.solvetix.CapView.Forms
                 parIdx = (int)tn.Parent.Tag;
             }
 
-            if (parIdx == 1047)
+            if (parIdx == TV_Tags.INPUT_NODE_FIXITY)
             {
                 if (actionType == 0)
                 {
@@ -960,7 +960,7 @@ namespace com.solvetix.CapView.Forms
                     return true;
                 }
             }
-            else if (parIdx == 1051)
+            else if (parIdx == TV_Tags.INPUT_END_RELEASES)
             {
                 if (actionType == 0)
                 {
@@ -1001,7 +1001,7 @@ namespace com.solvetix.CapView.Forms
                     return true;
                 }
             }
-            else if (tagIdx == 1037)      // Nodes
+            else if (tagIdx == TV_Tags.CREATE_NODE)      // Nodes
             {
                 if (actionType == 0)
                 {
@@ -1017,7 +1017,7 @@ namespace com.solvetix.CapView.Forms
                 }
 
             }
-            else if (tagIdx == 1038)   // Members
+            else if (tagIdx == TV_Tags.APPLY_SECTION_LOSS)   // Members
             {
                 if (actionType == 0)
                 {
@@ -1031,7 +1031,7 @@ namespace com.solvetix.CapView.Forms
 
 
             }
-            else if (tagIdx == 1039)       // Node-based Member
+            else if (tagIdx == TV_Tags.APPLY_MECHANICAL_DAMAGE)       // Node-based Member
             {
                 if (actionType == 0)
                 {
@@ -1042,7 +1042,7 @@ namespace com.solvetix.CapView.Forms
 
                 cFrmCapView.SelectedItemsInfoToAdd(FrmAddMemberOs1);
             }
-            else if (tagIdx == 1040)       // Node-based Member
+            else if (tagIdx == TV_Tags.COPY_SELECTED)       // Node-based Member
             {
                 if (actionType == 0)
                 {
@@ -1063,7 +1063,7 @@ namespace com.solvetix.CapView.Forms
                     frmOtherToAdd.ShowAt(cFrmCapView);
                 }
             }
-            else if (tagIdx == 1041)       // CS
+            else if (tagIdx == TV_Tags.MOVE_SELECTED)       // CS
             {
                 if (actionType == 0)
                 {
@@ -1078,7 +1078,7 @@ namespace com.solvetix.CapView.Forms
                     cFrmCapView.SelectedItemsInfoToAdd(fElement);
                 }
             }
-            else if (tagIdx == 1045)       // Axial Member
+            else if (tagIdx == TV_Tags.SPLIT_MEMBER)       // Axial Member
             {
                 if (actionType == 0)
                 {
@@ -1093,7 +1093,7 @@ namespace com.solvetix.CapView.Forms
                     cFrmCapView.SelectedItemsInfoToAdd(FrmAddMemberOs1);
                 }
             }
-            else if (tagIdx == 1046)
+            else if (tagIdx == TV_Tags.DRAW_MEMBER_START)
             {
                 if (actionType == 1)    // Close the dialog
                 {
@@ -1117,7 +1117,7 @@ namespace com.solvetix.CapView.Forms
                 }
 
             }
-            else if (tagIdx == 1063)
+            else if (tagIdx == TV_Tags.SUB_MODEL_LIST)
             {
                 // Clicks (-1) on this node are ignored; only menu actions proceed.
                 if (actionType > -1)
@@ -1138,12 +1138,12 @@ namespace com.solvetix.CapView.Forms
 
                 }
             }
-            else if (tagIdx == 1064)
+            else if (tagIdx == TV_Tags.SELECT_SUB_MODEL_ID)
             {
                 ProcessSubModelActions(actionType, tn);
 
             }
-            else if (tagIdx == 1066)
+            else if (tagIdx == TV_Tags.SHOW_END_CONNECTION_VNODE)
             {
                 if (actionType == 1)    // Close the dialog
                 {
@@ -1165,7 +1165,7 @@ namespace com.solvetix.CapView.Forms
                 }
 
             }
-            else if (tagIdx == 1084)     // Remove duplicate objects
+            else if (tagIdx == TV_Tags.REMOVE_CHECK_NODES)     // Remove duplicate objects
             {
                 if (actionType == 0)
                 {
@@ -1180,7 +1180,7 @@ namespace com.solvetix.CapView.Forms
 
 
             }
-            else if (tagIdx == 1085)     // Data Check for Error for a CapTower model
+            else if (tagIdx == TV_Tags.CHECK_DATA)     // Data Check for Error for a CapTower model
             {
                 if (actionType == 0)
                 {
