@@ -220,7 +220,7 @@ namespace com.solvetix.CapView.Forms
                 TreeNode tn = new TreeNode(source.Text + " (1.0)");
                 tn.Name = source.Name;
                 tn.ContextMenu = NewContextMenu(tn, new string[] { "Edit Load Factor", "Remove" });
-                tn.Tag = (int)TV_Tags.LOAD_FACT_FORM_RECORD;
+                tn.Tag = TV_Tags.LOAD_FACT_FORM_RECORD;
                 dest.Nodes.Add(tn);
                 dest.Expand();
             }
@@ -749,7 +749,7 @@ namespace com.solvetix.CapView.Forms
             tvType.Nodes.Clear();
             if (!forOffshore)
             {
-                tvType.Nodes.Add("Reduced Section").Tag = (int)TV_Tags.REDUCED_SEC_IN_AISC_PROJECT;
+                tvType.Nodes.Add("Reduced Section").Tag = TV_Tags.REDUCED_SEC_IN_AISC_PROJECT;
                 tvType.Nodes[0].ContextMenu = NewContextMenu(tvType.Nodes[0], new string[] { "Change to", "New Selections", "Add to Selections", "Add Unmatched to Selections", "Select from Selections", "De-select from Selections" });
             }
             AddNodes(DbScreen.AiscProject.GetList().GetValueList());
@@ -760,7 +760,7 @@ namespace com.solvetix.CapView.Forms
             tvType.Nodes.Clear();
             if (!forOffshore)
             {
-                tvType.Nodes.Add("Reduced Section").Tag = (int)TV_Tags.REDUCED_SEC_IN_AISC_LIB;
+                tvType.Nodes.Add("Reduced Section").Tag = TV_Tags.REDUCED_SEC_IN_AISC_LIB;
                 tvType.Nodes[0].ContextMenu = NewContextMenu(tvType.Nodes[0], new string[] { "Change to", "New Selections", "Add to Selections", "Add Unmatched to Selections", "Select from Selections", "De-select from Selections" });
             }
             // Project, user and program lists are added in that order.
@@ -775,7 +775,7 @@ namespace com.solvetix.CapView.Forms
         protected void Populate_Beam_Material_Names()
         {
             tvType.Nodes.Clear();
-            tvType.Nodes.Add("Dummy Material").Tag = (int)TV_Tags.BEAM_MATERIAL_DUMMY_MATERIAL;
+            tvType.Nodes.Add("Dummy Material").Tag = TV_Tags.BEAM_MATERIAL_DUMMY_MATERIAL;
             tvType.Nodes[0].ContextMenu = NewContextMenu(tvType.Nodes[0], new string[] { "Change to", "New Selections", "Add to Selections", "Add Unmatched to Selections", "Select from Selections", "De-select from Selections", "Restore from" });
 
             AddNodes(DbScreen.GenMat.GetList().GetValueList());
@@ -809,16 +809,16 @@ namespace com.solvetix.CapView.Forms
         {
             TreeNode tnFixity = new TreeNode("Node Fixity");
 
-            tnFixity.Nodes.Add("All 6 DOFs Free").Tag = (int)TV_Tags.NODE_FIXITY_FREE_FREE_FREE_FMOD;
+            tnFixity.Nodes.Add("All 6 DOFs Free").Tag = TV_Tags.NODE_FIXITY_FREE_FREE_FREE_FMOD;
             tnFixity.Nodes[0].ContextMenu = NewContextMenu(tnFixity.Nodes[0]);
 
-            tnFixity.Nodes.Add("All 6 DOFs Fixed").Tag = (int)TV_Tags.NODE_FIXITY_FIXED_FIXED_FIXED_FMOD;
+            tnFixity.Nodes.Add("All 6 DOFs Fixed").Tag = TV_Tags.NODE_FIXITY_FIXED_FIXED_FIXED_FMOD;
             tnFixity.Nodes[1].ContextMenu = NewContextMenu(tnFixity.Nodes[1]);
 
-            tnFixity.Nodes.Add("T-DOFs Fixed & R-DOFs Free").Tag = (int)TV_Tags.NODE_FIXITY_FIXED_FIXED_FIRST_FMOD;
+            tnFixity.Nodes.Add("T-DOFs Fixed & R-DOFs Free").Tag = TV_Tags.NODE_FIXITY_FIXED_FIXED_FIRST_FMOD;
             tnFixity.Nodes[2].ContextMenu = NewContextMenu(tnFixity.Nodes[2]);
 
-            tnFixity.Tag = (int)TV_Tags.INPUT_NODE_FIXITY;
+            tnFixity.Tag = TV_Tags.INPUT_NODE_FIXITY;
 
             tnFixity.Expand();
 
@@ -898,7 +898,7 @@ namespace com.solvetix.CapView.Forms
             tnEndRelease.Nodes.Add("No Axial Force").Tag = (int)EndIndex.EN_NO_AXIAL_FORCE;
             tnEndRelease.Nodes[(int)EndIndex.EN_NO_AXIAL_FORCE].ContextMenu = NewContextMenu(tnEndRelease.Nodes[(int)EndIndex.EN_NO_AXIAL_FORCE]);
 
-            tnEndRelease.Tag = (int)TV_Tags.INPUT_END_RELEASES;
+            tnEndRelease.Tag = TV_Tags.INPUT_END_RELEASES;
 
             tnEndRelease.Expand();
 
@@ -912,19 +912,19 @@ namespace com.solvetix.CapView.Forms
         {
             if ((!forOffshore) || CapPropList.OsmoseVersion == (int)OsmoseVersion.OSMOSE_STRUCTURE_UPDATES)
             {
-                AddTreeNode(tvType.Nodes, "Measuring Distance Tool", (int)TV_Tags.DRAW_DIST_MEASURE_POINT1, new string[] { "Open", "Close" });
+                AddTreeNode(tvType.Nodes, "Measuring Distance Tool", TV_Tags.DRAW_DIST_MEASURE_POINT1, new string[] { "Open", "Close" });
             }
 
             int i = GetViewDisplayTypeIndex();
             TreeNode tn1 = new TreeNode(GetLabel("Display", ViewDisplayTypes[i]));
             tvType.Nodes.Add(tn1);
-            tn1.Tag = (int)TV_Tags.SET_VIEW_DISPLAY;
+            tn1.Tag = TV_Tags.SET_VIEW_DISPLAY;
             // Built from ViewDisplayTypes, so Wireframe maps to Select0_Click and Rendering to
             // Select1_Click. The checked item uses the same test as GetViewDisplayTypeIndex.
             tn1.ContextMenu = NewContextMenu(tn1, ViewDisplayTypes);
             CheckContextMenu(tn1.ContextMenu, DbScreen.DxDraw1.Visible ? 1 : 0);
 
-            TreeNode tnBeamEndRelease = GetNewTreeNode("Beam End Release", (int)TV_Tags.SET_BEAM_END_RELEASE);
+            TreeNode tnBeamEndRelease = GetNewTreeNode("Beam End Release", TV_Tags.SET_BEAM_END_RELEASE);
             tnBeamEndRelease.ContextMenu = NewContextMenu(tnBeamEndRelease, new string[] { "None", "Small Size", "Medium Size", "Large Size", "Current Size" });
             tn1.Nodes.Add(tnBeamEndRelease);
 
@@ -932,51 +932,51 @@ namespace com.solvetix.CapView.Forms
 
             if (!forOffshore )
             {
-                TreeNode tnASCEProp = GetNewTreeNode("ASCE Properties (Default)", (int)TV_Tags.SET_ASCE_PROPERTIES);
+                TreeNode tnASCEProp = GetNewTreeNode("ASCE Properties (Default)", TV_Tags.SET_ASCE_PROPERTIES);
                 tvType.Nodes.Add(tnASCEProp);
-                TreeNode tnColorMemberType = GetNewTreeNodeDisplayClose("Member Type (Color Coded)", (int)TV_Tags.SET_COLOR_MEMBER_TYPE);
+                TreeNode tnColorMemberType = GetNewTreeNodeDisplayClose("Member Type (Color Coded)", TV_Tags.SET_COLOR_MEMBER_TYPE);
                 tnASCEProp.Nodes.Add(tnColorMemberType);
-                TreeNode tnSpecialCheckl = GetNewTreeNodeDisplayClose("Special Check (Color Coded)", (int)TV_Tags.SET_COLOR_SPECIAL);
+                TreeNode tnSpecialCheckl = GetNewTreeNodeDisplayClose("Special Check (Color Coded)", TV_Tags.SET_COLOR_SPECIAL);
                 tnASCEProp.Nodes.Add(tnSpecialCheckl);
-                TreeNode tnEndCon = GetNewTreeNode("End Connection", (int)TV_Tags.ASSIGN_END_CONNECTION);
+                TreeNode tnEndCon = GetNewTreeNode("End Connection", TV_Tags.ASSIGN_END_CONNECTION);
                 tnEndCon.ContextMenu = NewContextMenu(tnEndCon, new string[] { "None", "Diplay" });
                 tnASCEProp.Nodes.Add(tnEndCon);
 
-                TreeNode tnBoltNumber = GetNewTreeNode("Number of Bolts at Each End", (int)TV_Tags.SET_BOLT_NUMBER);
+                TreeNode tnBoltNumber = GetNewTreeNode("Number of Bolts at Each End", TV_Tags.SET_BOLT_NUMBER);
                 tnBoltNumber.ContextMenu = NewContextMenu(tnBoltNumber, new string[] { "None", "Diplay" });
                 tnASCEProp.Nodes.Add(tnBoltNumber);
                 tnASCEProp.ExpandAll();
 
-                AddTreeNodeDisplayClose(tvType.Nodes, "Member Type (Color Coded)", (int)TV_Tags.SET_COLOR_MEMBER_TYPE_FOR_ALL);
-                AddTreeNodeDisplayClose(tvType.Nodes, "Member Sizes (Color Coded)", (int)TV_Tags.SET_COLOR_SECTION_SIZE);
-                AddTreeNodeDisplayClose(tvType.Nodes, "Resulting Tension/Compression (Color Coded)", (int)TV_Tags.SET_COLOR_TENSION_COMPRESSION);
+                AddTreeNodeDisplayClose(tvType.Nodes, "Member Type (Color Coded)", TV_Tags.SET_COLOR_MEMBER_TYPE_FOR_ALL);
+                AddTreeNodeDisplayClose(tvType.Nodes, "Member Sizes (Color Coded)", TV_Tags.SET_COLOR_SECTION_SIZE);
+                AddTreeNodeDisplayClose(tvType.Nodes, "Resulting Tension/Compression (Color Coded)", TV_Tags.SET_COLOR_TENSION_COMPRESSION);
 
-                AddTreeNode(tvType.Nodes, "Nodal Loads (Color Coded)", (int)TV_Tags.SET_COLOR_LOADS, new string[] { "Display", "Default(All Black)", "Hide All", "Reset Color" });
+                AddTreeNode(tvType.Nodes, "Nodal Loads (Color Coded)", TV_Tags.SET_COLOR_LOADS, new string[] { "Display", "Default(All Black)", "Hide All", "Reset Color" });
 
-                TreeNode tnScoreCard = GetNewTreeNode("Scorecards", (int)TV_Tags.SET_SCORECARDS);
+                TreeNode tnScoreCard = GetNewTreeNode("Scorecards", TV_Tags.SET_SCORECARDS);
                 tnScoreCard.ContextMenu = NewContextMenu(tnScoreCard, new string[] { "Edit Control Parameters" });
-                AddTreeNodeDisplay(tnScoreCard.Nodes, "Current View", (int)TV_Tags.DRAW_SCORECARD_CURRENT_VIEW);
-                AddTreeNodeDisplay(tnScoreCard.Nodes, "H. Plan Views at Selected Nodes", (int)TV_Tags.DRAW_SCORECARD_H_PLAN_AT_NODES);
+                AddTreeNodeDisplay(tnScoreCard.Nodes, "Current View", TV_Tags.DRAW_SCORECARD_CURRENT_VIEW);
+                AddTreeNodeDisplay(tnScoreCard.Nodes, "H. Plan Views at Selected Nodes", TV_Tags.DRAW_SCORECARD_H_PLAN_AT_NODES);
 
-                TreeNode tn4 = GetNewTreeNode("V. Plan Views from Selected Corner Leg Members", (int)TV_Tags.DRAW_SCORECARD_V_PLAN_FROM_CORNER);
-                AddTreeNodeDisplay(tn4.Nodes, "In All Directions", (int)TV_Tags.DRAW_SCORECARD_V_PLAN_FROM_CORNER_ALL_NODE_DIRS);
-                AddTreeNodeDisplay(tn4.Nodes, "in X Axis", (int)TV_Tags.DRAW_SCORECARD_V_PLAN_FROM_CORNER_XDIR);
-                AddTreeNodeDisplay(tn4.Nodes, "in Y Axis", (int)TV_Tags.DRAW_SCORECARD_V_PLAN_FROM_CORNER_YDIR);
+                TreeNode tn4 = GetNewTreeNode("V. Plan Views from Selected Corner Leg Members", TV_Tags.DRAW_SCORECARD_V_PLAN_FROM_CORNER);
+                AddTreeNodeDisplay(tn4.Nodes, "In All Directions", TV_Tags.DRAW_SCORECARD_V_PLAN_FROM_CORNER_ALL_NODE_DIRS);
+                AddTreeNodeDisplay(tn4.Nodes, "in X Axis", TV_Tags.DRAW_SCORECARD_V_PLAN_FROM_CORNER_XDIR);
+                AddTreeNodeDisplay(tn4.Nodes, "in Y Axis", TV_Tags.DRAW_SCORECARD_V_PLAN_FROM_CORNER_YDIR);
 
                 tnScoreCard.Nodes.Add(tn4);
                 tvType.Nodes.Add(tnScoreCard);
             }
 
-            TreeNode tnView = GetNewTreeNode("Views", (int)TV_Tags.SET_VIEWS);
+            TreeNode tnView = GetNewTreeNode("Views", TV_Tags.SET_VIEWS);
             tnView.ContextMenu = NewContextMenu(tnView, new string[] { "Print Current View" });
 
             // "&&" shows one literal ampersand, because a single '&' in menu text marks a
             // mnemonic.
-            TreeNode tnHidden = GetNewTreeNode("Unhide All Objects", (int)TV_Tags.UNDO_HIDEALL, new string[] { "Unhide All && Display" });
+            TreeNode tnHidden = GetNewTreeNode("Unhide All Objects", TV_Tags.UNDO_HIDEALL, new string[] { "Unhide All && Display" });
 
             tnView.Nodes.Add(tnHidden);
-            AddTreeNodeDisplay(tnView.Nodes, "H. Plan View at Pre-Selected Node", (int)TV_Tags.DRAW_SCORECARD_H_PLAN_AT_PRENODE);
-            AddTreeNodeDisplay(tnView.Nodes, "V. Plan View from Two Pre-Selected Members", (int)TV_Tags.DRAW_SCORECARD_V_PLAN_FROM_PREMEMBERS);
+            AddTreeNodeDisplay(tnView.Nodes, "H. Plan View at Pre-Selected Node", TV_Tags.DRAW_SCORECARD_H_PLAN_AT_PRENODE);
+            AddTreeNodeDisplay(tnView.Nodes, "V. Plan View from Two Pre-Selected Members", TV_Tags.DRAW_SCORECARD_V_PLAN_FROM_PREMEMBERS);
 
             tvType.Nodes.Add(tnView);
         }
@@ -997,11 +997,11 @@ namespace com.solvetix.CapView.Forms
                 {
                     expanded = TrTowerIDs.IsExpanded;
                 }
-                TrTowerIDs = GetNewTreeNode("Sub-Model List", (int)TV_Tags.SUB_MODEL_LIST, new string[] { "Add New Sub-Model ID" });
+                TrTowerIDs = GetNewTreeNode("Sub-Model List", TV_Tags.SUB_MODEL_LIST, new string[] { "Add New Sub-Model ID" });
 
                 foreach (string key in DbScreen.DxSubModel0.GetList().GetKeyList())
                 {
-                    TreeNode tn = GetNewTreeNode(key, (int)TV_Tags.SELECT_SUB_MODEL_ID, new string[] { "Show Applicable Objects", "Delete this Sub-Model", "Add Selected Objects", "Remove Selected Objects", "Empty All", "Modify Fixity of Sub-Model Nodes" });
+                    TreeNode tn = GetNewTreeNode(key, TV_Tags.SELECT_SUB_MODEL_ID, new string[] { "Show Applicable Objects", "Delete this Sub-Model", "Add Selected Objects", "Remove Selected Objects", "Empty All", "Modify Fixity of Sub-Model Nodes" });
                     TrTowerIDs.Nodes.Add(tn);
                 }
                 if (expanded ) 
@@ -1013,14 +1013,14 @@ namespace com.solvetix.CapView.Forms
 
             TreeNode tn1 = new TreeNode("Create Nodes");
             tn1.ContextMenu = NewContextMenu(tn1, new string[] { "Input Name and its Coordinates", "Coordinates Only" });
-            tn1.Tag = (int)TV_Tags.CREATE_NODE;
+            tn1.Tag = TV_Tags.CREATE_NODE;
             tvType.Nodes.Add(tn1);
 
             if (!forOffshore || CapPropList.OsmoseVersion == (int)OsmoseVersion.OSMOSE_STRUCTURE_UPDATES)
             {
 
                 TreeNode tnXcheck = new TreeNode("Remove Duplicate Objects");
-                tnXcheck.Tag = (int)TV_Tags.REMOVE_CHECK_NODES;
+                tnXcheck.Tag = TV_Tags.REMOVE_CHECK_NODES;
                 tnXcheck.ContextMenu = NewContextMenu(tnXcheck, new string[] { "Remove Duplicate Nodes after Merge", "Remove Duplicate Members without Merge" });
                 tvType.Nodes.Add(tnXcheck);
             }
@@ -1030,39 +1030,39 @@ namespace com.solvetix.CapView.Forms
             {
                 TreeNode tn = new TreeNode("Section Loss");
                 tn.ContextMenu = NewContextMenu(tn, new string[] { "Apply to Selected", "Select Members with Loss" });
-                tn.Tag = (int)TV_Tags.APPLY_SECTION_LOSS;
+                tn.Tag = TV_Tags.APPLY_SECTION_LOSS;
                 tvType.Nodes.Add(tn);
 
                 TreeNode tn3 = new TreeNode("Mechanical Damage");
                 tn3.ContextMenu = NewContextMenu(tn3, new string[] { "Split the Last Selected Member" });
-                tn3.Tag = (int)TV_Tags.APPLY_MECHANICAL_DAMAGE;
+                tn3.Tag = TV_Tags.APPLY_MECHANICAL_DAMAGE;
                 tvType.Nodes.Add(tn3);
             }
 
             TreeNode tn2 = new TreeNode("Copy Selected");
             tn2.ContextMenu = NewContextMenu(tn2, new string[] { "Nodes only", "Members", "All" } );
-            tn2.Tag = (int)TV_Tags.COPY_SELECTED;
+            tn2.Tag = TV_Tags.COPY_SELECTED;
             tvType.Nodes.Add(tn2);
 
             TreeNode tnMoveSelected = new TreeNode("Move Selected");
             tnMoveSelected.ContextMenu = NewContextMenu(tnMoveSelected, new string[] { "Nodes", "Members" });
-            tnMoveSelected.Tag = (int)TV_Tags.MOVE_SELECTED;
+            tnMoveSelected.Tag = TV_Tags.MOVE_SELECTED;
             tvType.Nodes.Add(tnMoveSelected);
 
             TreeNode tnSplit = new TreeNode("Split Selected Members");
             tnSplit.ContextMenu = NewContextMenu(tnSplit, new string[] { "Element Ratio", "Number of Segements" });
-            tnSplit.Tag = (int)TV_Tags.SPLIT_MEMBER;
+            tnSplit.Tag = TV_Tags.SPLIT_MEMBER;
             tvType.Nodes.Add(tnSplit);
 
             if (!forOffshore || CapPropList.OsmoseVersion == (int)OsmoseVersion.OSMOSE_STRUCTURE_UPDATES)
             {
                 TreeNode tnDraw = new TreeNode("Draw to Add Member" );
-                tnDraw.Tag = (int)TV_Tags.DRAW_MEMBER_START;
+                tnDraw.Tag = TV_Tags.DRAW_MEMBER_START;
                 tnDraw.ContextMenu = NewContextMenuOpenAndClsoe(tnDraw);
                 tvType.Nodes.Add(tnDraw);
 
                 TreeNode tnEndCon = new TreeNode("Assign End Connection Type");
-                tnEndCon.Tag = (int)TV_Tags.SHOW_END_CONNECTION_VNODE;
+                tnEndCon.Tag = TV_Tags.SHOW_END_CONNECTION_VNODE;
                 tnEndCon.ContextMenu = NewContextMenuOpenAndClsoe(tnEndCon);
                 tvType.Nodes.Add(tnEndCon);
             }
@@ -1074,7 +1074,7 @@ namespace com.solvetix.CapView.Forms
             tvType.Nodes.Add(tnEndRelease);
 
             TreeNode tnCheckData = new TreeNode("Perform Data Check");
-            tnCheckData.Tag = (int)TV_Tags.CHECK_DATA;
+            tnCheckData.Tag = TV_Tags.CHECK_DATA;
             tnCheckData.ContextMenu = NewContextMenu(tnCheckData, new string[] { "General Model", "Orphan Nodes" });
             tvType.Nodes.Add(tnCheckData);
         }
@@ -1086,23 +1086,23 @@ namespace com.solvetix.CapView.Forms
         {
             string s = null;
 
-            if (loadType == (int)TV_Tags.FOR_LOAD_TYPE_250B)
+            if (loadType == TV_Tags.FOR_LOAD_TYPE_250B)
             {
                 s = LoadDefName.LOAD_TYPE_250B;
             }
-            else if (loadType == (int)TV_Tags.FOR_LOAD_TYPE_250C)
+            else if (loadType == TV_Tags.FOR_LOAD_TYPE_250C)
             {
                 s = LoadDefName.LOAD_TYPE_250C;
             }
-            else if (loadType == (int)TV_Tags.FOR_LOAD_TYPE_250D)
+            else if (loadType == TV_Tags.FOR_LOAD_TYPE_250D)
             {
                 s = LoadDefName.LOAD_TYPE_250D;
             }
-            else if (loadType == (int)TV_Tags.FOR_LOAD_TYPE_UNIT_TEST)
+            else if (loadType == TV_Tags.FOR_LOAD_TYPE_UNIT_TEST)
             {
                 s = LoadDefName.LOAD_TYPE_TEST;
             }
-            else if (loadType == (int)TV_Tags.FOR_LOAD_TYPE_COMBO_CASE)
+            else if (loadType == TV_Tags.FOR_LOAD_TYPE_COMBO_CASE)
             {
                 s = LoadDefName.LOAD_TYPE_COMBO;
             }
@@ -1347,8 +1347,8 @@ namespace com.solvetix.CapView.Forms
 
             string[] lcFolders = LoadCaseUtil.GetLoadCaseFullNames(ProjectLocation);
 
-            string loadCaseSelected = slcNames[(int)TV_Tags.SET_LOADCASE_ACTIVE];
-            if (slcNames[(int)TV_Tags.SET_LOADCASE_REVIEW] != null)
+            string loadCaseSelected = slcNames[TV_Tags.SET_LOADCASE_ACTIVE];
+            if (slcNames[TV_Tags.SET_LOADCASE_REVIEW] != null)
             {
                 loadCaseSelected = null;
             }
@@ -1374,20 +1374,20 @@ namespace com.solvetix.CapView.Forms
                         tnLC = CreateLoadCaseTreeNode(loadCaseName, loadCaseSelected, new string[] { "Set this as Active Case", "Remove Result Files", "Delete this Load Case Entirely", "Analyze and ASCE 10 Check for All Cases", "Delete All Analysis Cases" });
                     }
 
-                    tnLC.Tag = (int)TV_Tags.ANALYSIS_STATUS_FOLDER;
+                    tnLC.Tag = TV_Tags.ANALYSIS_STATUS_FOLDER;
 
                     string actName = null;
                     // actName stays null for every load case but the active one, so analysis
                     // children elsewhere are never highlighted.
-                    if (tnLC.Text.Equals(slcNames[(int)TV_Tags.SET_LOADCASE_ACTIVE]))
+                    if (tnLC.Text.Equals(slcNames[TV_Tags.SET_LOADCASE_ACTIVE]))
                     {
-                        actName = slcNames[(int)TV_Tags.SET_LOADCASE_REVIEW];
+                        actName = slcNames[TV_Tags.SET_LOADCASE_REVIEW];
                     }
                     
                     foreach (string acName in acNames)
                     {
                         TreeNode tnAnaC = CreateAnalysisFolderTreeNode(acName, actName);
-                        tnAnaC.Tag = (int)TV_Tags.ANALYZE_BUT_NOT_REVIEWED_YET;
+                        tnAnaC.Tag = TV_Tags.ANALYZE_BUT_NOT_REVIEWED_YET;
                         tnLC.Nodes.Add(tnAnaC);
                         idx++;
                     }

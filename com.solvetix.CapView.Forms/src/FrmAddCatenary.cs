@@ -788,13 +788,13 @@ namespace com.solvetix.CapView.Forms
 			SetSectionPanelsInvisible();
 			switch (GetSecType())
 			{
-				case (int) SecBasic.TUBE_SEC_TYPE_ID:
+				case SecBasic.TUBE_SEC_TYPE_ID:
 					pnlTubular.Visible = true;
 					break;
-				case (int) SecBasic.AISC_SEC_TYPE_ID:
+				case SecBasic.AISC_SEC_TYPE_ID:
 					pnlAISC.Visible = true;
 					break;
-				case (int) SecBasic.GENERAL_SEC_TYPE_ID:
+				case SecBasic.GENERAL_SEC_TYPE_ID:
 					pnlGeneral.Visible = true;
 					break;
 			}
@@ -957,12 +957,12 @@ namespace com.solvetix.CapView.Forms
             gMember.MaterialName = Trim(cmbMaterial.Text);
 
             gMember.SecType = GetSecType();
-            if (gMember.SecType == (int)SecBasic.TUBE_SEC_TYPE_ID)
+            if (gMember.SecType == SecBasic.TUBE_SEC_TYPE_ID)
             {
                 gMember.Tube.OutsideDiameter = Unit.ToDbLength(txtOutsideDiameter.Text);
                 gMember.Tube.WallThickness = Unit.ToDbLength(txtThickness.Text);
             }
-            else if (gMember.SecType == (int)SecBasic.AISC_SEC_TYPE_ID)
+            else if (gMember.SecType == SecBasic.AISC_SEC_TYPE_ID)
             {
                 gMember.SecName = cmbASIC.Text;
                 if(gMember.SecName == null || gMember.SecName.Trim().Length == 0)
@@ -971,7 +971,7 @@ namespace com.solvetix.CapView.Forms
                     return;
                 }
             }
-            else if (gMember.SecType == (int)SecBasic.GENERAL_SEC_TYPE_ID)
+            else if (gMember.SecType == SecBasic.GENERAL_SEC_TYPE_ID)
             {
                 gMember.SecName = cmbSecGen.Text;
                 if (gMember.SecName == null || gMember.SecName.Trim().Length == 0)

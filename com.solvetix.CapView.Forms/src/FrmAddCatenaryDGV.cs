@@ -296,7 +296,7 @@ namespace com.solvetix.CapView.Forms
                 System.Drawing.Point pt1 = DbScreen.Get2DPoint(node1.PointT);
                 System.Drawing.Point pt2 = DbScreen.Get2DPoint(node2.PointT);
                 DbScreen.ReDraw();
-                DbScreen.DrawRubberBandLine(pt1, pt2, (string)null);
+                DbScreen.DrawRubberBandLine(pt1, pt2, null);
             }            
         }
 

@@ -610,7 +610,7 @@ namespace com.solvetix.CapView.Forms {
 		    // A fourth node is used only when the spinner is at 4 and the fourth-newest selection
 		    // is a node. The four picks then shift one place, so obj1 becomes the earliest pick
 		    // and node order follows selection order.
-		    if ((para4 is DrNode) && ((decimal)this.nudNodes.Value == 4)) {
+		    if ((para4 is DrNode) && (this.nudNodes.Value == 4)) {
 			    obj4 = obj1;
 			    obj1 = obj2;
 			    obj2 = obj3;
@@ -619,7 +619,7 @@ namespace com.solvetix.CapView.Forms {
             else { obj4 = null;}
 
 		    if (!((obj1 is DrNode) && (obj2 is DrNode))
-			    && !(obj3 is DrNode) || ((obj4 == null) && ((decimal)this.nudNodes.Value == 4))) {
+			    && !(obj3 is DrNode) || ((obj4 == null) && (this.nudNodes.Value == 4))) {
 			    MessageBox.Show("To add a Generic Plate element, at least last" +
                                 " three selected object must be node objects!", 
                                 "Object Selection Error");
@@ -990,7 +990,7 @@ namespace com.solvetix.CapView.Forms {
 
 		    // These lines must shift the nodes in the same way as IsDataOKForSingleElement, or the
 		    // validated nodes and the created nodes would differ.
-		    if ((para4 is DrNode) && ((decimal)this.nudNodes.Value == 4)) {
+		    if ((para4 is DrNode) && (this.nudNodes.Value == 4)) {
 			    n4 = n3;
                 n3 = n2;
                 n2 = n1;

@@ -586,7 +586,7 @@ namespace com.solvetix.CapView.Forms
 
         private Image GetImageForDrawScoredcardMembers(ArrayList members, DXDraw dx0, Size imageSize, bool drawAxis)
         {
-            Image image = new Bitmap((int)imageSize.Width, (int)imageSize.Height);
+            Image image = new Bitmap(imageSize.Width, imageSize.Height);
             Graphics imageGh = Graphics.FromImage(image);
             imageGh.Clear(DbScreen.BackgroundColor);
             DbScreen.DrawMemberScorecard(image, imageGh, dx0.VP.SE, members);

@@ -1671,7 +1671,7 @@ namespace com.solvetix.CapView.Forms
 			if (FrmMemberCodeCheck1 != null && FrmMemberCodeCheck1.Visible)
 				FrmMemberCodeCheck1.Close();
 
-			FrmMemberCodeCheck1 = new FrmMemberCodeCheck(this, ConfFile1, editMacro, (string)null);
+			FrmMemberCodeCheck1 = new FrmMemberCodeCheck(this, ConfFile1, editMacro, null);
 			FrmMemberCodeCheck1.Show();
 		}
 
