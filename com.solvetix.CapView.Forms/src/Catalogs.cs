@@ -722,7 +722,7 @@ namespace com.solvetix.CapView.Forms {
 					if(this.cFrmCapView.RunSeaStarForLatticeTower(editMacro, xn, windAnalysis)) {
 						// The ASCE 10 check runs only when the analysis reports success, since it
 						// reads that analysis's results.
-						this.cFrmCapView.PerfromASCE10Check(false, editMacroFileName);
+						this.cFrmCapView.PerformASCE10Check(false, editMacroFileName);
 					}
 				} else if (actionType == 4) {
 					DxNESC250BCD dx = new DxNESC250BCD(tn.Parent.Text);

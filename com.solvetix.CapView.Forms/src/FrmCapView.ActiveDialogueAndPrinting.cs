@@ -521,7 +521,7 @@ namespace com.solvetix.CapView.Forms
                 ArrayList allConnectedTheSame =
                     DbGenericMember.GetAllMembersConnectedHorizontallyTo(drNode);
                 Image image1 =
-                    GetImageForDrawScoredcardMembers(allConnectedTheSame, dxTemp, letterPageSizeDx0, true);
+                    GetImageForDrawScorecardMembers(allConnectedTheSame, dxTemp, letterPageSizeDx0, true);
                 
                 // The "####0" format rounds the elevation to whole feet.
                 string s = "Elev. = " + drNode.PointT.Z.ToString("####0") + " ft";
@@ -584,7 +584,7 @@ namespace com.solvetix.CapView.Forms
             SetInViewWithZRotation(dx0, imageSize, 0);
         }
 
-        private Image GetImageForDrawScoredcardMembers(ArrayList members, DXDraw dx0, Size imageSize, bool drawAxis)
+        private Image GetImageForDrawScorecardMembers(ArrayList members, DXDraw dx0, Size imageSize, bool drawAxis)
         {
             Image image = new Bitmap(imageSize.Width, imageSize.Height);
             Graphics imageGh = Graphics.FromImage(image);
@@ -623,7 +623,7 @@ namespace com.solvetix.CapView.Forms
             ArrayList members = DbScreen.ScreenList();
             Size imageSize = picMain.Size;
             DXDraw dx0 = DbScreen.DxDraw1;
-            Image image = GetImageForDrawScoredcardMembers(members, dx0, imageSize, true);
+            Image image = GetImageForDrawScorecardMembers(members, dx0, imageSize, true);
             DrawUtil.ImagesCapLogAtBottomRightCorner(image, Color.DarkGray);
             DbScreen.DxScorecardM.DrawLineColorLegend(image);
             new FrmShowCapViewPlots(new[] { image }) { Location = Location }.ShowFirst(MainParent);
@@ -805,7 +805,7 @@ namespace com.solvetix.CapView.Forms
                                     (SortedList)lastSelected2LegsMembers[(int)orientation.Y]);
 
                     Image image5 =
-                                   GetImageForDrawScoredcardMembers(
+                                   GetImageForDrawScorecardMembers(
                                            list, dxTemp, img1imageSize, i == 0);
                     imageGh.DrawImageUnscaled(image5, destX, destY);
                 }
@@ -841,7 +841,7 @@ namespace com.solvetix.CapView.Forms
                 for (int j = i + 1; j < len; j++)
                 {
                     angleOrientationList.Add(
-                        GetPlanViewArrangment(i, j, selectedMembers));
+                        GetPlanViewArrangement(i, j, selectedMembers));
                 }
             }
 
@@ -894,7 +894,7 @@ namespace com.solvetix.CapView.Forms
                 for (int j = i + 1; j < len; j++)
                 {
                     angleOrientationList.Add(
-                        GetPlanViewArrangment(i, j, selectedMembers));
+                        GetPlanViewArrangement(i, j, selectedMembers));
                 }
             }
 

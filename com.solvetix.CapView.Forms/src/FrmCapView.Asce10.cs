@@ -26,7 +26,7 @@ namespace com.solvetix.CapView.Forms
         {
             UnitSystem unitSystem = new UnitSystem(GS.GetString(CapPropList.UNIT_SYSTEM));
 
-            ArrayList memList = GetGrounddLineBeamList();
+            ArrayList memList = GetGroundLineBeamList();
             // With no ground-line members there is nothing to tabulate, so no table window is
             // opened.
             if (memList.Count == 0) return;
@@ -189,7 +189,7 @@ namespace com.solvetix.CapView.Forms
                 frmSelectMemberOverrideAsce.Reshow();
             }
         }
-        private void ChangeMembersNoRestraintsEndReleaseCondtions()
+        private void ChangeMembersNoRestraintsEndReleaseConditions()
         {
             if (!HasSelectedMembers())
             {
@@ -286,7 +286,7 @@ namespace com.solvetix.CapView.Forms
             // The code check runs only if the analysis for the active case succeeds.
             if (RunSeaStarForOCPCases(analysisFolderName))
             {
-                PerfromASCE10Check(useAdvanceOptions: true, analysisFolderFullName);
+                PerformASCE10Check(useAdvanceOptions: true, analysisFolderFullName);
             }
         }
 
@@ -294,7 +294,7 @@ namespace com.solvetix.CapView.Forms
         /// This runs the code check on the analysis results of one load case and then refreshes the
         /// result attributes and the ratio plot.
         /// </summary>
-        public void PerfromASCE10Check(bool useAdvanceOptions, string lcFullName)
+        public void PerformASCE10Check(bool useAdvanceOptions, string lcFullName)
         {
             int num = ToSeaStar.GetMaxLoadStep1(lcFullName);
             // Without analysis results there is nothing to check.
@@ -360,7 +360,7 @@ namespace com.solvetix.CapView.Forms
         /// This variant uses a member list and hydrodynamic parameters supplied by the caller. It
         /// always checks every load step, refreshes nothing, and returns the check's own result.
         /// </summary>
-        public bool PerfromASCE10Check(DfEditMacro em, FileASCE10ConfigurationFile cf, string analysisFolderFullName, IList nList, HydroParameters hydroParam)
+        public bool PerformASCE10Check(DfEditMacro em, FileASCE10ConfigurationFile cf, string analysisFolderFullName, IList nList, HydroParameters hydroParam)
         {
             int num = ToSeaStar.GetMaxLoadStep1(analysisFolderFullName);
             if (num < 1)

@@ -306,9 +306,9 @@ namespace com.solvetix.CapView.Forms
                 else if (hn != null && !ActiveDialogueProcessSelected(hn))
                 {
                     if (hn is Entity && ((Entity)hn).QuerySelected)
-                        UnselectHightLighted();
+                        UnselectHighlighted();
                     else
-                        SelectHightLighted();
+                        SelectHighlighted();
                 }
             }
             else if (e.Button.Equals(MouseButtons.Right) && !dragged)

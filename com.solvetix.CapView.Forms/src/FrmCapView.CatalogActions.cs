@@ -691,7 +691,7 @@ namespace com.solvetix.CapView.Forms
                 // assumes they may also implement HasName.
                 if (tn.Tag is DrNodalForceCase)
                 {
-                    ReplaceNoodalForceCaseName(tn.Tag as DrNodalForceCase);
+                    ReplaceNodalForceCaseName(tn.Tag as DrNodalForceCase);
                 }
                 else if (tn.Tag is DrGroup)
                 {
@@ -795,7 +795,7 @@ namespace com.solvetix.CapView.Forms
             if (HasValidLoadCaseData())
             {
                 string lcPath = LoadCaseUtil.GetLoadCaseFullName();
-                PerfromASCE10Check(false, lcPath);
+                PerformASCE10Check(false, lcPath);
             }
         }
 

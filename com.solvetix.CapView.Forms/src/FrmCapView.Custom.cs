@@ -33,7 +33,7 @@ namespace com.solvetix.CapView.Forms
 		/// Double3D as (i, j, angle). The angle is measured from the Y axis toward X, so Atan2(x,
 		/// y) gives 0 for +Y and PI/2 for +X.
 		/// </summary>
-		private Double3D GetPlanViewArrangment(int i, int j, ArrayList selectedMembers)
+		private Double3D GetPlanViewArrangement(int i, int j, ArrayList selectedMembers)
 		{
 			DrGenericMember g1 = (DrGenericMember)selectedMembers[i];
 			DrGenericMember g2 = (DrGenericMember)selectedMembers[j];

@@ -132,8 +132,8 @@ namespace com.solvetix.CapView.Forms
 
         private bool SelectedItemsInfoCanFocus() => false;
 
-        private void ShowFrmDbGenericMember(string name, bool IsDialgoue) {
-            if (IsDialgoue || mainFrame == null|| !SelectedItemsInfoCanFocus()) {
+        private void ShowFrmDbGenericMember(string name, bool isDialogue) {
+            if (isDialogue || mainFrame == null|| !SelectedItemsInfoCanFocus()) {
                 if (GetSelectedMemberInfoType() == 1) {    // DataInfo: ANSI ASCE 10
                     ShowFrmDxGenericMemberASCE10(name);
                     return;
@@ -173,8 +173,8 @@ namespace com.solvetix.CapView.Forms
 
         private void mniNode_Click(object sender, EventArgs e) => ShowFrmDbNode(null, true);
 
-        private void ShowFrmDbNode(string name, bool IsDialgoue) {
-            if (IsDialgoue || mainFrame == null || !SelectedItemsInfoCanFocus()) {
+        private void ShowFrmDbNode(string name, bool isDialogue) {
+            if (isDialogue || mainFrame == null || !SelectedItemsInfoCanFocus()) {
                 if (FrmDbNode1 == null || FrmDbNode1.IsDisposed) {
                     FrmDbNode1 = new FrmDbNode(name);
                     (FrmDbNode1).Show(MainParent);
@@ -232,8 +232,8 @@ namespace com.solvetix.CapView.Forms
             ShowFrmDbNodalForce(null, true);
         }
 
-        public void ShowFrmDbNodalForce(string name, bool IsDialgoue) {
-            if (IsDialgoue || mainFrame == null || !SelectedItemsInfoCanFocus()) {
+        public void ShowFrmDbNodalForce(string name, bool isDialogue) {
+            if (isDialogue || mainFrame == null || !SelectedItemsInfoCanFocus()) {
                 if (FrmDbNodalForce1 == null || FrmDbNodalForce1.IsDisposed) {
                     FrmDbNodalForce1 = new FrmDbNodalForce(name);
                     FrmDbNodalForce1.Show(MainParent);

@@ -572,7 +572,7 @@ namespace com.solvetix.CapView.Forms {
             return false;
         }
 
-        public bool HasSelectedLumpedNodess() {
+        public bool HasSelectedLumpedNodes() {
             if (DbScreen.LumpedNodeE.CountSelectedList() > 0) {
                 return true;
             }

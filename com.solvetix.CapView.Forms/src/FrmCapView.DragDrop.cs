@@ -72,7 +72,7 @@ namespace com.solvetix.CapView.Forms
 			return dr.Equals(DialogResult.Yes);
 		}
 
-		private void ReplaceNoodalForceCaseName(DrNodalForceCase nfc)
+		private void ReplaceNodalForceCaseName(DrNodalForceCase nfc)
 		{
 			// Any existing results must be discarded before group names change; a negative reply
 			// aborts without changing data.

@@ -621,7 +621,7 @@ namespace com.solvetix.CapView.Forms
 
         private void mniDeleteLN_Click(object sender, EventArgs e)
         {
-            if (HasSelectedLumpedNodess())
+            if (HasSelectedLumpedNodes())
             {
                 // The undo snapshot opens before the deletion and is committed after it, so the
                 // whole deletion undoes as one step.

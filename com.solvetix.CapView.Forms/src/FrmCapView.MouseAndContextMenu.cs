@@ -309,12 +309,12 @@ namespace com.solvetix.CapView.Forms
             else FrmDbFroudeKrylovWave1.ReShow(name);
         }
 
-        private void SelectHightLighted()
+        private void SelectHighlighted()
         {
             DbScreen.AddHighlightedToSelected();
         }
 
-        private void UnselectHightLighted()
+        private void UnselectHighlighted()
         {
             DbScreen.RemoveHighlightedFromSelected();
         }

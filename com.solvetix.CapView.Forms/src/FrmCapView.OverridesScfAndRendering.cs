@@ -679,7 +679,7 @@ namespace com.solvetix.CapView.Forms
             Db.DbOption = oldOption;
             Db.CapMdbActive = oldMdbActive;
         }
-        private void DxDrawRednerToggleOnOff()
+        private void DxDrawRenderToggleOnOff()
         {
             // A missing or device-less 3D view is made again before toggling, so the Visible flip
             // below always has an object.
@@ -747,13 +747,13 @@ namespace com.solvetix.CapView.Forms
                 setModeAutomatically();
             } else
             {
-                DxDrawRednerToggleOnOff();
+                DxDrawRenderToggleOnOff();
             }
         }
 
         private void mni3DOnOff_Click(object sender, System.EventArgs e)
         {
-            DxDrawRednerToggleOnOff();
+            DxDrawRenderToggleOnOff();
         }
         private void mni3DControl_Click(object sender, System.EventArgs e)
         {

@@ -360,7 +360,7 @@ namespace com.solvetix.CapView.Forms
             CloseMainFrameFormsExcept(null);
         }
 
-        private void CloseMainFrameFormsChidlren()
+        private void CloseMainFrameFormsChildren()
         {
             CloseMainFrameFormChildren(FrmDbGenericMember2);
             CloseMainFrameFormChildren(FrmDxASCE10);

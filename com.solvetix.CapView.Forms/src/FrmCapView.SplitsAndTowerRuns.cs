@@ -320,12 +320,12 @@ namespace com.solvetix.CapView.Forms
 		}
 
 		private void mniCloseAllkDiaglogues_Click(object sender, System.EventArgs e) {
-			CloseMainFrameFormsChidlren();
+			CloseMainFrameFormsChildren();
 			CloseAllDialogues();
 		}
 
 		private void mniCloseChildren_Click(object sender, System.EventArgs e) {
-			CloseMainFrameFormsChidlren();
+			CloseMainFrameFormsChildren();
 		}
 
 		private void mniCompareQAModels_Click(object sender, System.EventArgs e) {
@@ -436,7 +436,7 @@ namespace com.solvetix.CapView.Forms
 				analysisRunCode = FrmPerformAnalysis.RunSeaStarForLatticeTower(em, null, null, dfWindDir);
 				codeCheckCode = -1;
 				if(analysisRunCode > 0) {
-					if(PerfromASCE10Check(em, codeasceCf, codeCheckFolderName, memberList, hp)) {
+					if(PerformASCE10Check(em, codeasceCf, codeCheckFolderName, memberList, hp)) {
 						codeCheckCode = 1;
 					}
 				}
@@ -448,7 +448,7 @@ namespace com.solvetix.CapView.Forms
 				codeCheckFolderName = loadCaseFullName+"\\"+acName;
 				codeCheckCode = -1;
 				if(analysisRunCode > 0) {
-					if(PerfromASCE10Check(em, codeasceCf, codeCheckFolderName, memberList, hp)) {
+					if(PerformASCE10Check(em, codeasceCf, codeCheckFolderName, memberList, hp)) {
 						codeCheckCode = 1;
 					}
 				}
@@ -492,7 +492,7 @@ namespace com.solvetix.CapView.Forms
 				analysisRunCode = FrmPerformAnalysis.RunSeaStarForLatticeTower(em, null, null, dfWindDir);
 				codeCheckCode = -1;
 				if(analysisRunCode > 0) {
-					if(PerfromASCE10Check(em, codeasceCf, codeCheckFolderName, memberList, hp)) {
+					if(PerformASCE10Check(em, codeasceCf, codeCheckFolderName, memberList, hp)) {
 						codeCheckCode = 1;
 					}
 				}
@@ -520,7 +520,7 @@ namespace com.solvetix.CapView.Forms
 						if(acName != null && acName.Length > 0) codeCheckFolderName += "\\"+ acName;
 						codeCheckCode = -1;
 						if(analysisRunCode > 0) {
-							if(PerfromASCE10Check(em, codeasceCf, codeCheckFolderName, memberList, hp)) {
+							if(PerformASCE10Check(em, codeasceCf, codeCheckFolderName, memberList, hp)) {
 								codeCheckCode = 1;
 							}
 						}
@@ -551,7 +551,7 @@ namespace com.solvetix.CapView.Forms
 			FrmPerformAnalysis.RunSeaStarForLatticeTower(em, nesc250, null, dfWindDir);
 			return true;
 		}
-		private ArrayList GetGrounddLineBeamList() {
+		private ArrayList GetGroundLineBeamList() {
 			IDictionary soilMemberGroups = new SortedList();
 			foreach(DrGenericMember aMember in DbGenericMember.List.GetValueList()) {
 				// Members are grouped by the group name built from their "WP" names; the matching
