@@ -975,9 +975,9 @@ namespace com.solvetix.CapView.Forms {
         /// The member name advances even when the add fails, so a failed name is not tried again.
         /// </summary>
         private bool AddPlateForSplit(DrQuadElem pe, String node1Name, String node2Name, String node3Name, String node4Name) {
-            bool flag = AddPlate(pe, this.newMemberName, node1Name, node2Name, node3Name, node4Name);
+            bool added = AddPlate(pe, this.newMemberName, node1Name, node2Name, node3Name, node4Name);
             newMemberName = dbQuadElem.GetNextName(newMemberName);
-            return flag;
+            return added;
         }
 
 	    private  bool AddSingleMember() {
@@ -1017,16 +1017,16 @@ namespace com.solvetix.CapView.Forms {
 		    drQuadElem.Thickness = Unit.ToDbLength(this.txtThickness.Text);
 		    drQuadElem.OutputCode = cmbOutput.SelectedIndex;
             drQuadElem.MatName = FrmAddQuad.matName;
-            bool flag = AddPlate(drQuadElem, name, node1Name, node2Name, node3Name, node4Name);
+            bool added = AddPlate(drQuadElem, name, node1Name, node2Name, node3Name, node4Name);
 
-		    if (flag) { 
+		    if (added) { 
                 incrementMember(); 
-                return flag;
+                return added;
             }
 		    MessageBox.Show("Fail to create a new plate element named " + name + 
 			    ". Please check through the menu, 'Data>Structural Objects>Plate Element', if this element with the given element has existed already.", 
                 "Input Data Error!");
-		    return flag;
+		    return added;
     	}
 	
 	    private  bool AddPlate(DrQuadElem pe, String memberName, String node1Name, 

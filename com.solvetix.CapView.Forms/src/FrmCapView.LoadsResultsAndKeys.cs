@@ -469,14 +469,14 @@ namespace com.solvetix.CapView.Forms
             if (HasValidResponseAnalysisData(true))
             {
                 string loadCaseFullName = LoadCaseUtil.GetLoadCaseFullName();
-                bool flag = true;
+                bool cutFilesReady = true;
                 // The modal cut is re-run only when its output files need regenerating; a failed
                 // run skips the display.
                 if (LoadCaseUtil.NeedToRegerateCapCutOutputFiles(loadCaseFullName) && !new PerformRespModalCut(loadCaseFullName, DbScreen.Node.GetNodeXYZList(), LoadCaseUtil.GetModeShapePeriods()).Run())
                 {
-                    flag = false;
+                    cutFilesReady = false;
                 }
-                if (flag)
+                if (cutFilesReady)
                 {
                     // The load case name is read again here instead of reusing the earlier value.
                     new DisplayModalForces(LoadCaseUtil.GetLoadCaseFullName()).Show();
@@ -590,12 +590,12 @@ namespace com.solvetix.CapView.Forms
                     // it.
                     if (keyData == Keys.Escape)
                     {
-                        bool flag = false;
+                        bool handled = false;
                         if (ActiveDialogueID != DialogUnits.dialogueID.NONE)
                         {
-                            flag = ActiveDialogueProcessEscape();
+                            handled = ActiveDialogueProcessEscape();
                         }
-                        if (!flag)
+                        if (!handled)
                         {
                             DbScreen.ClearSelectedList();
                             ReleaseParametersforAllDownKeys();

@@ -195,9 +195,9 @@ namespace com.solvetix.CapView.Forms
         }
         private void mniSelectDummySameNode_Click(object sender, System.EventArgs e)
         {
-            ArrayList list1 = DbGenericMember.SelectDummyMembersSameNode();
+            ArrayList dummyMembers = DbGenericMember.SelectDummyMembersSameNode();
             ArrayList names = new ArrayList();
-            DbEntity.UpdateQueryInList(list1, true, names);
+            DbEntity.UpdateQueryInList(dummyMembers, true, names);
             DbScreen.AddToPreviousEntityListForUndo(names);
             DbScreen.NewDraw();
         }
