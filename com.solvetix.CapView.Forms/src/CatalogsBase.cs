@@ -97,8 +97,7 @@ namespace com.solvetix.CapView.Forms
         /// </summary>
         protected virtual string[] GetCatalogNames()
         {
-            string[] strs = new string[1];
-            return strs;
+            return new string[1];
         }
 
         /// <summary>
