@@ -202,12 +202,12 @@ namespace com.solvetix.CapView.Forms
             this.AddButtonComboBoxRow("Material Name", sTemp, matNames, Dgv1);
 
             object[] secNames = GetSecNames(true);
-            string sTemp2 = "";
+            string firstSecName = "";
             if (secNames.Length > 0)
             {
-                sTemp2 = secNames[0].ToString();
+                firstSecName = secNames[0].ToString();
             }
-            this.AddButtonComboBoxRow("Section Name", sTemp2, secNames, Dgv1);
+            this.AddButtonComboBoxRow("Section Name", firstSecName, secNames, Dgv1);
 
             object[] nodeNamesForList = GetNodeNames(true);
             this.AddButtonComboBoxRow("Node 1", "", nodeNamesForList, Dgv1);            
@@ -222,7 +222,7 @@ namespace com.solvetix.CapView.Forms
 
             // The default tension comes from the first listed section, at 15% of its rated
             // strength.
-            string normalForce = GetSpanNormalForceStr(sTemp2, unit0);
+            string normalForce = GetSpanNormalForceStr(firstSecName, unit0);
             this.AddNewStringRow(direction, normalForce, Dgv1);
 
             this.AddNewStringRow("No. of Nodes", "50", Dgv1);

@@ -183,15 +183,15 @@ namespace com.solvetix.CapView.Forms
             NodeNames = GetNodeNames(true);
             AddButtonComboBoxRow("Applied Node", "", NodeNames, Dgv1);
             
-            string d1 = "(" + LocalUnit.GetForceUnit() + ")";
-            AddNewStringRow("X Force" + d1, ObjectUtil.Format(0.0), Dgv1);
-            AddNewStringRow("Y Force" + d1, ObjectUtil.Format(0.0), Dgv1);
-            AddNewStringRow("Z Force" + d1, ObjectUtil.Format(0.0), Dgv1);
+            string forceUnit = "(" + LocalUnit.GetForceUnit() + ")";
+            AddNewStringRow("X Force" + forceUnit, ObjectUtil.Format(0.0), Dgv1);
+            AddNewStringRow("Y Force" + forceUnit, ObjectUtil.Format(0.0), Dgv1);
+            AddNewStringRow("Z Force" + forceUnit, ObjectUtil.Format(0.0), Dgv1);
 
-            string d2 = "(" + LocalUnit.GetMomentUnit() + ")";
-            AddNewStringRow("X Moment" + d2, ObjectUtil.Format(0.0), Dgv1);
-            AddNewStringRow("Y Moment" + d2, ObjectUtil.Format(0.0), Dgv1);
-            AddNewStringRow("Z Moment" + d2, ObjectUtil.Format(0.0), Dgv1);
+            string momentUnit = "(" + LocalUnit.GetMomentUnit() + ")";
+            AddNewStringRow("X Moment" + momentUnit, ObjectUtil.Format(0.0), Dgv1);
+            AddNewStringRow("Y Moment" + momentUnit, ObjectUtil.Format(0.0), Dgv1);
+            AddNewStringRow("Z Moment" + momentUnit, ObjectUtil.Format(0.0), Dgv1);
 
             this.AutoSize = false;
 
@@ -239,17 +239,17 @@ namespace com.solvetix.CapView.Forms
             DrNodalForce newForce = new DrNodalForce();
             try
             {
-                string a1 = (string)Dgv1.Rows[2].Cells[1].Value;  //X Direction
-                string a2 = (string)Dgv1.Rows[3].Cells[1].Value;  //Y Direction
-                string a3 = (string)Dgv1.Rows[4].Cells[1].Value;  //Z Direction
+                string fx = (string)Dgv1.Rows[2].Cells[1].Value;  //X Direction
+                string fy = (string)Dgv1.Rows[3].Cells[1].Value;  //Y Direction
+                string fz = (string)Dgv1.Rows[4].Cells[1].Value;  //Z Direction
                 // Converts from the displayed units to database units, so a stored load does not
                 // depend on the unit setting.
-                newForce.Force = new Double3D(LocalUnit.ToDbForce(a1), LocalUnit.ToDbForce(a2), LocalUnit.ToDbForce(a3));
+                newForce.Force = new Double3D(LocalUnit.ToDbForce(fx), LocalUnit.ToDbForce(fy), LocalUnit.ToDbForce(fz));
 
-                string x1 = (string)Dgv1.Rows[5].Cells[1].Value;  //X Moment
-                string x2 = (string)Dgv1.Rows[6].Cells[1].Value;  //Y Moment
-                string x3 = (string)Dgv1.Rows[7].Cells[1].Value;  //Z Moment
-                newForce.Moment = new Double3D(LocalUnit.ToDbMoment(x1), LocalUnit.ToDbMoment(x2), LocalUnit.ToDbMoment(x3));
+                string mx = (string)Dgv1.Rows[5].Cells[1].Value;  //X Moment
+                string my = (string)Dgv1.Rows[6].Cells[1].Value;  //Y Moment
+                string mz = (string)Dgv1.Rows[7].Cells[1].Value;  //Z Moment
+                newForce.Moment = new Double3D(LocalUnit.ToDbMoment(mx), LocalUnit.ToDbMoment(my), LocalUnit.ToDbMoment(mz));
             }
             catch (Exception e)
             {

@@ -129,14 +129,14 @@ namespace com.solvetix.CapView.Forms
                     // 0.5 radian.
                     if (NewGraphicOption())
                     {
-                        double d1 =  newMouseMove.Y / 200.0;
-                        double d2 = newMouseMove.X / 200.0;
-                        dxDraw.VP.SE.TotalRotate.X += d1;
-                        dxDraw.VP.SE.TotalRotate.Z += d2;
+                        double angleX =  newMouseMove.Y / 200.0;
+                        double angleZ = newMouseMove.X / 200.0;
+                        dxDraw.VP.SE.TotalRotate.X += angleX;
+                        dxDraw.VP.SE.TotalRotate.Z += angleZ;
                         dxDraw.VP.SE.PerformTotalRotate();
                         if (IsPerspectiveView())
                         {
-                            dxDraw.VP.MovePViewInIncrement(d1, 0, d2);
+                            dxDraw.VP.MovePViewInIncrement(angleX, 0, angleZ);
                             // After rotating about the origin, the view is translated back so the
                             // model keeps the same centre on screen.
                             dxDraw.TranslatePVBackToTheSameCenter();
