@@ -673,7 +673,7 @@ namespace com.solvetix.CapView.Forms
                     retVal = RunDisplayDefaults(tn, cmbAction, cmbType);
                 }
             }
-            //Cap Defect 465: Add code types to member codecheck forms
+            // ASCE 10 code types of the member code check forms
             else if (value == CatalogIds.SITE_MODIFY_ASCE10_TYPE_OF_MEMBER)
             {
                 DbScreen.NewDraw_ASCE10MemberType(cmbAction);
@@ -885,7 +885,7 @@ namespace com.solvetix.CapView.Forms
             DbScreen.SelectMemberFromAxialForceType(DbScreen.CurrentLoadStep, 1);
         }
 
-        //Cap Defect 1445: To ensure that no more than one FrmCapBase form is opened at a time.
+        // Ensures that no more than one FrmCapBase form is opened at a time.
         public void ActiveDialogueEnter(int dialogueID)
         {
             // The most recent dialog to enter becomes the active one.
