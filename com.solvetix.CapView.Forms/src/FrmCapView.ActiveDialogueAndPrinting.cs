@@ -32,7 +32,7 @@ namespace com.solvetix.CapView.Forms
         /// </summary>
         private bool ActiveDialogueProcessEscape()
         {
-            if (ActiveDialogueID == 0)
+            if (ActiveDialogueID == DialogUnits.dialogueID.NONE)
             {
                 return false;
             }
@@ -143,13 +143,13 @@ namespace com.solvetix.CapView.Forms
             }
             else
             {
-                ActiveDialogueID = 0;
+                ActiveDialogueID = DialogUnits.dialogueID.NONE;
             }
         }
 
         private bool ActiveDialogueProcessSelected(HasName hn)
         {
-            if (ActiveDialogueID == 0)
+            if (ActiveDialogueID == DialogUnits.dialogueID.NONE)
             {
                 return false;
             }
@@ -202,7 +202,7 @@ namespace com.solvetix.CapView.Forms
 
         private bool ActiveDialogueProcessApply(HasName hn)
         {
-            if (ActiveDialogueID == 0)
+            if (ActiveDialogueID == DialogUnits.dialogueID.NONE)
             {
                 return false;
             }
@@ -255,7 +255,7 @@ namespace com.solvetix.CapView.Forms
 
         private bool ActiveDialogueProcessMouseMovement()
         {
-            if (ActiveDialogueID == 0)
+            if (ActiveDialogueID == DialogUnits.dialogueID.NONE)
             {
                 return false;
             }
