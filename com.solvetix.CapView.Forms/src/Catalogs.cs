@@ -864,7 +864,7 @@ namespace com.solvetix.CapView.Forms {
 			// The load case is made current and the main form refreshed before any action, so
 			// every branch below works on the case the user clicked.
 			DbScreen.ChangeLoadCaseWhenDifferent(tn.Text);
-            cFrmCapView.RefreshAction(0); //Refresh All
+            cFrmCapView.RefreshAction(UpdateFlag.FLAG_UPDATE_NAMEDCASES); //Refresh All
             if (actionType == 0) { //Load Case Static Loads...
 				string lcFullName = ProjectUtil.GetFullName(tn.Text);
 				if(LoadCaseUtil.doesLoadCaseFolderExist(lcFullName)) {

@@ -1296,7 +1296,7 @@ namespace com.solvetix.CapView.Forms
             // The clicked case becomes the active one before any action runs, and a plain click
             // (-1) does only this.
             DbScreen.ChangeLoadCaseWhenDifferent(tn.Text);
-            cFrmCapView.RefreshAction(0);
+            cFrmCapView.RefreshAction(UpdateFlag.FLAG_UPDATE_NAMEDCASES);
 
             if (actionType == 0)  // Edit Static Loads
             {

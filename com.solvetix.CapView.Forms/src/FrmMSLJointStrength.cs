@@ -68,7 +68,7 @@ namespace com.solvetix.CapView.Forms
 
 			if(this.ParentRefresh != null) {
 				// The parent refresh runs on every dispose, whether or not anything was saved.
-				this.ParentRefresh.RefreshAction(3);
+				this.ParentRefresh.RefreshAction(RefreshItem.CodeCheckProcessed);
 			}
 
             if( disposing ) {
