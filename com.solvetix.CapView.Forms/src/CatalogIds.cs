@@ -231,12 +231,6 @@ namespace com.solvetix.CapView.Forms
 		public const int SoilPyMat = 2;
 	}
 	/// <summary>Types passed to IRefresh.RefreshAction: 3 refreshes the code check menus.</summary>
-	public static class Refresh_V2002
-	{
-		public const int code_check = 3;
-	}
-
-	/// <summary>Types passed to IRefresh.RefreshAction: 3 refreshes the code check menus.</summary>
 	public static class RefreshItem
 	{
 		public const int CodeCheckProcessed = 3;

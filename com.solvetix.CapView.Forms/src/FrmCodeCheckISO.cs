@@ -147,7 +147,7 @@ namespace com.solvetix.CapView.Forms
 
 			if(ParentRefresh != null)
 			{
-				this.ParentRefresh.RefreshAction(Refresh_V2002.code_check);
+				this.ParentRefresh.RefreshAction(RefreshItem.CodeCheckProcessed);
 			}
 		
 			if( disposing )
