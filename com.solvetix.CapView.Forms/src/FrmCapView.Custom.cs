@@ -170,7 +170,7 @@ namespace com.solvetix.CapView.Forms
 
 		private void mniCatalog0_Click(object sender, EventArgs e)
 		{
-			if (CapPropList.OsmoseVersion == 1)
+			if (CapPropList.OsmoseVersion == (int)OsmoseVersion.OSMOSE_STRUCTURE_UPDATES)
 			{
 				Catalogs catalog = new Catalogs(this);
 				catalog.ShowAt(this);

@@ -93,7 +93,7 @@ namespace com.solvetix.CapView.Forms
         {
             if (HasSelectedNodalForces())
             {
-                RptNodalForcesCentroid rpt = new RptNodalForcesCentroid(2, true);
+                RptNodalForcesCentroid rpt = new RptNodalForcesCentroid(Xyz.KZ, true);
                 rpt.ShowAt(MainParent);
             }
 
