@@ -16,11 +16,11 @@ namespace com.solvetix.CapView.DB.Forms
     /// </summary>
     public class FrmNodesDistanceDGV : FrmDrawNodeToNodeDGV, IDrawNodeToNode
     {
-        public static int DialgoueID = 5;
+        public static int DialogueID = 5;
 
-        public override int GetDialgoueID()
+        public override int GetDialogueID()
         {
-            return DialgoueID;
+            return DialogueID;
         }
 
         public FrmNodesDistanceDGV(Form refresh) : base(refresh)

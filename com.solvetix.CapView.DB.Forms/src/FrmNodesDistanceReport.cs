@@ -15,16 +15,16 @@ namespace com.solvetix.CapView.DB.Forms
     /// </summary>
     public class FrmNodesDistanceReport : FrmDrawNodeToNode, IDrawNodeToNode
     {
-        public static int DialgoueID = 3;
+        public static int DialogueID = 3;
 
         private UnitSystem Unit = new UnitSystem(GS.GetString(CapPropList.UNIT_SYSTEM));
         private TextBox txtReport;
         private Button btnClear;
         private Button btnClose;
 
-        public override int GetDialgoueID()
+        public override int GetDialogueID()
         {
-            return DialgoueID;
+            return DialogueID;
         }
 
         public FrmNodesDistanceReport(Form refresh) : base(refresh)

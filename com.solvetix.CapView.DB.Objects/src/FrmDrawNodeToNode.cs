@@ -62,14 +62,14 @@ namespace com.solvetix.CapView.DB.Objects
 		public void ActiveDialogeActivated()
 		{
 			if ( iRefesh != null ) {
-				iRefesh.ActiveDialogueEnter(GetDialgoueID());
+				iRefesh.ActiveDialogueEnter(GetDialogueID());
 			}
 		}
 
 		public void ActiveDialogeInactivated()
 		{
 			if ( iRefesh != null ) {
-				iRefesh.ActiveDialogueExit(GetDialgoueID());
+				iRefesh.ActiveDialogueExit(GetDialogueID());
 			}
 		}
 
@@ -77,7 +77,7 @@ namespace com.solvetix.CapView.DB.Objects
 		/// Key that the owner uses for enter and exit; subclasses override it to tell dialogues
 		/// apart.
 		/// </summary>
-		public virtual int GetDialgoueID()
+		public virtual int GetDialogueID()
 		{
 			return 0;
 		}

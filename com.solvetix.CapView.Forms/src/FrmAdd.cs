@@ -10,7 +10,7 @@ namespace com.solvetix.CapView.Forms
 	/// </summary>
 	public class FrmAdd : FrmAddUndo
 	{
-		public static int DialgoueID = 1;
+		public static int DialogueID = 1;
 
 		private static FrmAdd current;
 		private IAddAction addAction;

@@ -11,7 +11,7 @@ namespace com.solvetix.CapView.Forms
 {
     public class FrmAddCatenaryDGV : FrmDrawNodeToNodeDGV, IDrawNodeToNode
     {
-        public static int DialgoueID = 6;
+        public static int DialogueID = 6;
 
         private object[] GrpNames;
         private object[] NodeNames;
@@ -22,9 +22,9 @@ namespace com.solvetix.CapView.Forms
         private System.Windows.Forms.Button btnUndo;
         private System.Windows.Forms.Button btnInstruction;
         private string UndoTitle = "Add a new Span ";
-        public override int GetDialgoueID()
+        public override int GetDialogueID()
         {
-            return FrmAddCatenaryDGV.DialgoueID;
+            return FrmAddCatenaryDGV.DialogueID;
         }
         void IDrawNodeToNode.ActiveDialogeActivated()
         {

@@ -18,10 +18,10 @@ namespace com.solvetix.CapView.Forms {
 #pragma warning disable 108
 #pragma warning disable 114	// hides "ToString()"
 	public class FrmAddCatenaryExplicit : FrmAddMemberBase, IDrawNodeToNode {
-		public override int GetDialgoueID() {
-			return FrmAddCatenaryExplicit.DialgoueID;
+		public override int GetDialogueID() {
+			return FrmAddCatenaryExplicit.DialogueID;
 		}
-		public static new int DialgoueID = 2;
+		public static new int DialogueID = 2;
 		private System.Windows.Forms.Button btnAdd;
 		private System.Windows.Forms.Button btnUndo;
 		private System.Windows.Forms.Button btnDone;

@@ -25,10 +25,10 @@ namespace com.solvetix.CapView.Forms
         private System.Windows.Forms.Button btnUndo;
         private System.Windows.Forms.Button btnInstruction;
 
-        public static int DialgoueID = 4;
-        public override int GetDialgoueID()
+        public static int DialogueID = 4;
+        public override int GetDialogueID()
         {
-            return DialgoueID;
+            return DialogueID;
         }
         private string UndoTitle = "Add a new Beam Member ";
 

@@ -18,10 +18,10 @@ namespace com.solvetix.CapView.Forms
     /// </summary>
     public class FrmAddNodalForceDGV : FrmDrawNodeToNodeDGV, IDrawNodeToNode
     {
-        public static int DialgoueID = 7;
-        public override int GetDialgoueID()
+        public static int DialogueID = 7;
+        public override int GetDialogueID()
         {
-            return FrmAddNodalForceDGV.DialgoueID;
+            return FrmAddNodalForceDGV.DialogueID;
         }
         string[] NfcNames;
         object[] NodeNames;

@@ -42,15 +42,15 @@ namespace com.solvetix.CapView.Forms{
         }
 
         /// <summary>
-        /// DialgoueID
+        /// DialogueID
         /// </summary> 
-        public static new int DialgoueID = 8;
+        public static new int DialogueID = 8;
 
         /// <summary>
         /// Static fields cannot be overridden, so this virtual getter is what returns this dialog's
         /// value instead of the base one.
         /// </summary>
-        public override int GetDialgoueID() { return DialgoueID; }
+        public override int GetDialogueID() { return DialogueID; }
 
 
         public FrmAssignEndConnection()

@@ -38,31 +38,31 @@ namespace com.solvetix.CapView.Forms
             }
             else
             {
-                if (ActiveDialogueID == FrmNodesDistanceReport.DialgoueID)
+                if (ActiveDialogueID == FrmNodesDistanceReport.DialogueID)
                 {
                     return ActiveDialogueProcessEscapeClearData(frmNodesDistanceReport1);
                 }
-                else if (ActiveDialogueID == FrmAddCatenaryExplicit.DialgoueID)
+                else if (ActiveDialogueID == FrmAddCatenaryExplicit.DialogueID)
                 {
                     return ActiveDialogueProcessEscapeClearData(frmAdd);
                 }
-                else if (ActiveDialogueID == FrmNodesDistanceDGV.DialgoueID)
+                else if (ActiveDialogueID == FrmNodesDistanceDGV.DialogueID)
                 {
                     return ActiveDialogueProcessEscapeClearData(FrmNodesDistanceDGV1);
                 }
-                else if (ActiveDialogueID == FrmAddMemberDGV.DialgoueID)
+                else if (ActiveDialogueID == FrmAddMemberDGV.DialogueID)
                 {
                     return ActiveDialogueProcessEscapeClearData(FrmCatalogs2.FrmAddMemberDGV1);
                 }
-                else if (ActiveDialogueID == FrmAddCatenaryDGV.DialgoueID)
+                else if (ActiveDialogueID == FrmAddCatenaryDGV.DialogueID)
                 {
                     return ActiveDialogueProcessEscapeClearData(FrmCatalogs2.FrmAddCatenaryDGV1);
                 }
-                else if (ActiveDialogueID == FrmAddNodalForceDGV.DialgoueID)
+                else if (ActiveDialogueID == FrmAddNodalForceDGV.DialogueID)
                 {
                     return ActiveDialogueProcessEscapeClearData(FrmCatalogs2.FrmAddNodalForceDGV1);
                 }
-                else if (ActiveDialogueID == FrmAssignEndConnection.DialgoueID)
+                else if (ActiveDialogueID == FrmAssignEndConnection.DialogueID)
                 {
                     return ActiveDialogueProcessEscapeClearData(FrmCatalogs2.FrmAssignEndConnection1);
                 }
@@ -113,33 +113,33 @@ namespace com.solvetix.CapView.Forms
         /// </summary>
         public void AssignActiveDialogueIDDifferentFrom(int currentIDToClose)
         {
-            if (IsFrmDisposed(FrmCatalogs2.FrmAssignEndConnection1) && currentIDToClose != FrmAssignEndConnection.DialgoueID)
+            if (IsFrmDisposed(FrmCatalogs2.FrmAssignEndConnection1) && currentIDToClose != FrmAssignEndConnection.DialogueID)
             {
-                ActiveDialogueID = FrmAssignEndConnection.DialgoueID;
+                ActiveDialogueID = FrmAssignEndConnection.DialogueID;
             }
-            else if (IsFrmDisposed(FrmCatalogs2.FrmAddNodalForceDGV1) && currentIDToClose != FrmAddNodalForceDGV.DialgoueID)
+            else if (IsFrmDisposed(FrmCatalogs2.FrmAddNodalForceDGV1) && currentIDToClose != FrmAddNodalForceDGV.DialogueID)
             {
-                ActiveDialogueID = FrmAddNodalForceDGV.DialgoueID;
+                ActiveDialogueID = FrmAddNodalForceDGV.DialogueID;
             }
-            else if (IsFrmDisposed(FrmCatalogs2.FrmAddMemberDGV1) && currentIDToClose != FrmAddMemberDGV.DialgoueID)
+            else if (IsFrmDisposed(FrmCatalogs2.FrmAddMemberDGV1) && currentIDToClose != FrmAddMemberDGV.DialogueID)
             {
-                ActiveDialogueID = FrmAddMemberDGV.DialgoueID;
+                ActiveDialogueID = FrmAddMemberDGV.DialogueID;
             }
-            else if (IsFrmDisposed(FrmCatalogs2.FrmAddCatenaryDGV1) && currentIDToClose != FrmAddCatenaryDGV.DialgoueID)
+            else if (IsFrmDisposed(FrmCatalogs2.FrmAddCatenaryDGV1) && currentIDToClose != FrmAddCatenaryDGV.DialogueID)
             {
-                ActiveDialogueID = FrmAddCatenaryDGV.DialgoueID;
+                ActiveDialogueID = FrmAddCatenaryDGV.DialogueID;
             }
-            else if (IsFrmDisposed(FrmNodesDistanceDGV1) && currentIDToClose != FrmNodesDistanceDGV.DialgoueID)
+            else if (IsFrmDisposed(FrmNodesDistanceDGV1) && currentIDToClose != FrmNodesDistanceDGV.DialogueID)
             {
-                ActiveDialogueID = FrmNodesDistanceDGV.DialgoueID;
+                ActiveDialogueID = FrmNodesDistanceDGV.DialogueID;
             }
-            else if (IsFrmDisposed(frmAdd) && currentIDToClose != FrmAddCatenaryExplicit.DialgoueID)
+            else if (IsFrmDisposed(frmAdd) && currentIDToClose != FrmAddCatenaryExplicit.DialogueID)
             {
-                ActiveDialogueID = FrmAddCatenaryExplicit.DialgoueID;
+                ActiveDialogueID = FrmAddCatenaryExplicit.DialogueID;
             }
-            else if (IsFrmDisposed(frmNodesDistanceReport1) && currentIDToClose != FrmNodesDistanceReport.DialgoueID)
+            else if (IsFrmDisposed(frmNodesDistanceReport1) && currentIDToClose != FrmNodesDistanceReport.DialogueID)
             {
-                ActiveDialogueID = FrmNodesDistanceReport.DialgoueID;
+                ActiveDialogueID = FrmNodesDistanceReport.DialogueID;
             }
             else
             {
@@ -155,31 +155,31 @@ namespace com.solvetix.CapView.Forms
             }
             else
             {
-                if (ActiveDialogueID == FrmNodesDistanceReport.DialgoueID)
+                if (ActiveDialogueID == FrmNodesDistanceReport.DialogueID)
                 {
                     return ActiveDialogueProcessSelected(hn, frmNodesDistanceReport1);
                 }
-                else if (ActiveDialogueID == FrmAddCatenaryExplicit.DialgoueID)
+                else if (ActiveDialogueID == FrmAddCatenaryExplicit.DialogueID)
                 {
                     return ActiveDialogueProcessSelected(hn, frmAdd);
                 }
-                else if (ActiveDialogueID == FrmNodesDistanceDGV.DialgoueID)
+                else if (ActiveDialogueID == FrmNodesDistanceDGV.DialogueID)
                 {
                     return ActiveDialogueProcessSelected(hn, FrmNodesDistanceDGV1);
                 }
-                else if (ActiveDialogueID == FrmAddMemberDGV.DialgoueID)
+                else if (ActiveDialogueID == FrmAddMemberDGV.DialogueID)
                 {
                     return ActiveDialogueProcessSelected(hn, FrmCatalogs2.FrmAddMemberDGV1);
                 }
-                else if (ActiveDialogueID == FrmAddCatenaryDGV.DialgoueID)
+                else if (ActiveDialogueID == FrmAddCatenaryDGV.DialogueID)
                 {
                     return ActiveDialogueProcessSelected(hn, FrmCatalogs2.FrmAddCatenaryDGV1);
                 }
-                else if (ActiveDialogueID == FrmAddNodalForceDGV.DialgoueID)
+                else if (ActiveDialogueID == FrmAddNodalForceDGV.DialogueID)
                 {
                     return ActiveDialogueProcessSelected(hn, FrmCatalogs2.FrmAddNodalForceDGV1);
                 }
-                else if (ActiveDialogueID == FrmAssignEndConnection.DialgoueID)
+                else if (ActiveDialogueID == FrmAssignEndConnection.DialogueID)
                 {
                     return ActiveDialogueProcessSelected(hn, FrmCatalogs2.FrmAssignEndConnection1);
                 }
@@ -208,31 +208,31 @@ namespace com.solvetix.CapView.Forms
             }
             else
             {
-                if (ActiveDialogueID == FrmNodesDistanceReport.DialgoueID)
+                if (ActiveDialogueID == FrmNodesDistanceReport.DialogueID)
                 {
                     return ActiveDialogueProcessApply(hn, frmNodesDistanceReport1);
                 }
-                else if (ActiveDialogueID == FrmAddCatenaryExplicit.DialgoueID)
+                else if (ActiveDialogueID == FrmAddCatenaryExplicit.DialogueID)
                 {
                     return ActiveDialogueProcessApply(hn, frmAdd);
                 }
-                else if (ActiveDialogueID == FrmNodesDistanceDGV.DialgoueID)
+                else if (ActiveDialogueID == FrmNodesDistanceDGV.DialogueID)
                 {
                     return ActiveDialogueProcessApply(hn, FrmNodesDistanceDGV1);
                 }
-                else if (ActiveDialogueID == FrmAddMemberDGV.DialgoueID)
+                else if (ActiveDialogueID == FrmAddMemberDGV.DialogueID)
                 {
                     return ActiveDialogueProcessApply(hn, FrmCatalogs2.FrmAddMemberDGV1);
                 }
-                else if (ActiveDialogueID == FrmAddCatenaryDGV.DialgoueID)
+                else if (ActiveDialogueID == FrmAddCatenaryDGV.DialogueID)
                 {
                     return ActiveDialogueProcessApply(hn, FrmCatalogs2.FrmAddCatenaryDGV1);
                 }
-                else if (ActiveDialogueID == FrmAddNodalForceDGV.DialgoueID)
+                else if (ActiveDialogueID == FrmAddNodalForceDGV.DialogueID)
                 {
                     return ActiveDialogueProcessApply(hn, FrmCatalogs2.FrmAddNodalForceDGV1);
                 }
-                else if (ActiveDialogueID == FrmAssignEndConnection.DialgoueID)
+                else if (ActiveDialogueID == FrmAssignEndConnection.DialogueID)
                 {
                     return ActiveDialogueProcessApply(hn, FrmCatalogs2.FrmAssignEndConnection1);
                 }
@@ -261,31 +261,31 @@ namespace com.solvetix.CapView.Forms
             }
             else
             {
-                if (ActiveDialogueID == FrmNodesDistanceReport.DialgoueID)
+                if (ActiveDialogueID == FrmNodesDistanceReport.DialogueID)
                 {
                     return ActiveDialogueProcessMouseMovement(frmNodesDistanceReport1);
                 }
-                else if (ActiveDialogueID == FrmAddCatenaryExplicit.DialgoueID)
+                else if (ActiveDialogueID == FrmAddCatenaryExplicit.DialogueID)
                 {
                     return ActiveDialogueProcessMouseMovement(frmAdd);
                 }
-                else if (ActiveDialogueID == FrmNodesDistanceDGV.DialgoueID)
+                else if (ActiveDialogueID == FrmNodesDistanceDGV.DialogueID)
                 {
                     return ActiveDialogueProcessMouseMovement(FrmNodesDistanceDGV1);
                 }
-                else if (ActiveDialogueID == FrmAddMemberDGV.DialgoueID)
+                else if (ActiveDialogueID == FrmAddMemberDGV.DialogueID)
                 {
                     return ActiveDialogueProcessMouseMovement(FrmCatalogs2.FrmAddMemberDGV1);
                 }
-                else if (ActiveDialogueID == FrmAddCatenaryDGV.DialgoueID)
+                else if (ActiveDialogueID == FrmAddCatenaryDGV.DialogueID)
                 {
                     return ActiveDialogueProcessMouseMovement(FrmCatalogs2.FrmAddCatenaryDGV1);
                 }
-                else if (ActiveDialogueID == FrmAddNodalForceDGV.DialgoueID)
+                else if (ActiveDialogueID == FrmAddNodalForceDGV.DialogueID)
                 {
                     return ActiveDialogueProcessMouseMovement(FrmCatalogs2.FrmAddNodalForceDGV1);
                 }
-                else if (ActiveDialogueID == FrmAssignEndConnection.DialgoueID)
+                else if (ActiveDialogueID == FrmAssignEndConnection.DialogueID)
                 {
                     return ActiveDialogueProcessMouseMovement1(FrmCatalogs2.FrmAssignEndConnection1);
                 }

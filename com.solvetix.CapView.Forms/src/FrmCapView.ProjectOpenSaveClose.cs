@@ -329,27 +329,27 @@ namespace com.solvetix.CapView.Forms
             // Only one of the four add-dialogue checks below runs per call. As soon as the active
             // dialogue is not the one tested, that form is closed and the method returns, so the
             // later forms are closed only when every earlier test matches the active dialogue.
-            if (ActiveDialogueID != DB.Forms.FrmNodesDistanceDGV.DialgoueID)
+            if (ActiveDialogueID != DB.Forms.FrmNodesDistanceDGV.DialogueID)
             {
                 CloseMainFrameForm(FrmNodesDistanceDGV1, thisForm);
                 return;
             }
-            if (ActiveDialogueID != FrmAddMemberDGV.DialgoueID)
+            if (ActiveDialogueID != FrmAddMemberDGV.DialogueID)
             {
                 CloseMainFrameForm(FrmCatalogs2.FrmAddMemberDGV1, thisForm);
                 return;
             }
-            if (ActiveDialogueID != FrmAddCatenaryDGV.DialgoueID)
+            if (ActiveDialogueID != FrmAddCatenaryDGV.DialogueID)
             {
                 CloseMainFrameForm(FrmCatalogs2.FrmAddCatenaryDGV1, thisForm);
                 return;
             }
-            if (ActiveDialogueID != FrmAddNodalForceDGV.DialgoueID)
+            if (ActiveDialogueID != FrmAddNodalForceDGV.DialogueID)
             {
                 CloseMainFrameForm(FrmCatalogs2.FrmAddNodalForceDGV1, thisForm);
                 return;
             }
-            if (ActiveDialogueID != FrmAssignEndConnection.DialgoueID)
+            if (ActiveDialogueID != FrmAssignEndConnection.DialogueID)
             {
                 CloseMainFrameForm(FrmCatalogs2.FrmAssignEndConnection1, thisForm);
             }
