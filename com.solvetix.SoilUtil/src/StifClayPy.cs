@@ -285,7 +285,7 @@ public class StifClayPy : ClayPy
         double y = 1.1 * ay;
         double step = ay;
         double yNext = y;
-        while (step >= 1E-05)
+        while (step >= TOL)
         {
             double x = 0.25 * PC / YC / System.Math.Sqrt(y / YC);
             double slope = x - 0.0688 * PC / ay * System.Math.Pow((y - ay) / ay, 0.25);
@@ -307,7 +307,7 @@ public class StifClayPy : ClayPy
         double y = yPeak;
         double step = yPeak;
         double yNext = y;
-        while (step >= 1E-05)
+        while (step >= TOL)
         {
             double ratio = System.Math.Abs((y - yPeak) / yPeak);
             double f = EK * y - B * PC * (1.0 - System.Math.Pow(ratio, 2.5));
