@@ -57,8 +57,6 @@ public class StifClayPy : ClayPy
     public override double SetParameters(SoilCurve scA, SoilCurve scB)
     {
         double result = base.SetParameters(scA, scB);
-        _ = scA.GAMMA;
-        _ = scA.ZM;
         double strength = scA.STR;
         double averageStrength = strength;
         if (scB.ZM != 0.0)
