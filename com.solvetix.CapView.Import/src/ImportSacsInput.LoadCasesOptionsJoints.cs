@@ -34,12 +34,12 @@ namespace com.solvetix.CapView.Import
 			}
 			if (eigen)
 			{
-				((com.solvetix.CapView.Objects.EditMacro)editMacro).AnalysisMode = '\u0002';
+				editMacro.AnalysisMode = '\u0002';
 				arrayList.Add(new com.solvetix.CapView.DB.Objects.DfMacroEign());
 			}
-			if (((com.solvetix.CapView.Objects.EditMacro)editMacro).WaveLoad == 1)
+			if (editMacro.WaveLoad == 1)
 			{
-				((com.solvetix.CapView.Objects.EditMacro)editMacro).AnalysisMode = '\u0003';
+				editMacro.AnalysisMode = '\u0003';
 				com.solvetix.CapView.DB.Objects.DfMacroDyn2 macroDyn = new com.solvetix.CapView.DB.Objects.DfMacroDyn2();
 				double num = 0.1;
 				int num2 = 101;
@@ -47,23 +47,23 @@ namespace com.solvetix.CapView.Import
 				// Only a regular wave (hydro type below 2, selection 0) sets the period from the
 				// wave. Its 100 intervals give dt = T/100, for example 12 s gives 0.12 s. Every
 				// other case keeps dt = 0.1 s and uses 2 s as the damping target period.
-				if (((com.solvetix.CapView.Objects.EditMacro)editMacro).HydroLoadType < 2 && ((com.solvetix.CapView.Objects.EditMacro)editMacro).WaveSelection == 0)
+				if (editMacro.HydroLoadType < 2 && editMacro.WaveSelection == 0)
 				{
 					num3 = editMacro.GetRegularWavePeriod();
 					num = num3 / (double)(num2 - 1);
-					((com.solvetix.CapView.Objects.Macro)macroDyn).MacTitle = "Dynamic Wave Load Analysis";
+					macroDyn.MacTitle = "Dynamic Wave Load Analysis";
 				}
 				else
 				{
-					((com.solvetix.CapView.Objects.Macro)macroDyn).MacTitle = "Current Load Analysis";
+					macroDyn.MacTitle = "Current Load Analysis";
 				}
 				// Guards against a zero or negative wave period giving a dt that is not positive.
 				if (num <= 0.0)
 				{
 					num = 0.1;
 				}
-				((com.solvetix.CapView.Objects.MacroDyn)macroDyn).dt = num;
-				((com.solvetix.CapView.Objects.MacroDyn2)macroDyn).nstep = num2;
+				macroDyn.dt = num;
+				macroDyn.nstep = num2;
 				arrayList.Add(macroDyn);
 				double firstGroupDamping = com.solvetix.CapView.DB.Objects.DbGroup.GetFirstGroupDamping();
 				WriteInfo("Update mass damping factor for Load Case " + loadCaseName + " with a 2% Rayleigh damping ratio for a target period at " + num3.ToString("##.#") + " seconds and for a stiffness damping factor of " + com.solvetix.Objects.ObjectUtil.ToDisplayString(firstGroupDamping) + ".");
@@ -71,15 +71,15 @@ namespace com.solvetix.CapView.Import
 				// damping give 2% at the target period.
 				if (num3 > 0.0)
 				{
-					((com.solvetix.CapView.Objects.MacroDyn)macroDyn).dampm = com.solvetix.UtilG.RayleighDampingConstants.GetMassDampingFactor(2.0, firstGroupDamping, num3);
+					macroDyn.dampm = com.solvetix.UtilG.RayleighDampingConstants.GetMassDampingFactor(2.0, firstGroupDamping, num3);
 				}
 			}
 			arrayList.Add(new com.solvetix.CapView.DB.Objects.DfMacroNone());
-			((com.solvetix.CapView.Objects.EditMacro)editMacro).MacroList = arrayList;
+			editMacro.MacroList = arrayList;
 			if (HydroPerAPI)
 			{
-				((com.solvetix.CapView.Objects.EditMacro)editMacro).WaveCoefficientType = 1;
-				((com.solvetix.CapView.Objects.EditMacro)editMacro).WlcApi.SetDefaults();
+				editMacro.WaveCoefficientType = 1;
+				editMacro.WlcApi.SetDefaults();
 			}
 			editMacro.ResetMassFromSTAT(false);
 			string editMacroFullName = com.solvetix.CapView.Util.LoadCaseUtil.GetLoadCaseFullName();
@@ -140,45 +140,45 @@ namespace com.solvetix.CapView.Import
 			}
 			// macroStatDead and macroStat are dereferenced here, so both must be non-null and have
 			// at least one segment.
-			com.solvetix.CapView.DB.Objects.DfMacroStatSegment dfMacroStatSegment = (com.solvetix.CapView.DB.Objects.DfMacroStatSegment)((com.solvetix.CapView.Objects.MacroStat)macroStatDead).segments[0];
+			com.solvetix.CapView.DB.Objects.DfMacroStatSegment dfMacroStatSegment = (com.solvetix.CapView.DB.Objects.DfMacroStatSegment)macroStatDead.segments[0];
 			if ((string)LoadConditionDeadList[lcNo] != null)
 			{
-				((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).weight = '\u0001';
-				((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).facsw = lcFactor;
+				dfMacroStatSegment.weight = '\u0001';
+				dfMacroStatSegment.facsw = lcFactor;
 				// Load condition "R" gets self-weight without buoyancy. Every other dead-load
 				// condition includes buoyancy at factor 1.
 				if (lcNo.Equals("R"))
 				{
-					((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).buoyancy = '\0';
-					((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).facby = 0.0;
+					dfMacroStatSegment.buoyancy = '\0';
+					dfMacroStatSegment.facby = 0.0;
 				}
 				else
 				{
-					((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).buoyancy = '\u0001';
-					((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).facby = 1.0;
+					dfMacroStatSegment.buoyancy = '\u0001';
+					dfMacroStatSegment.facby = 1.0;
 				}
 			}
-			com.solvetix.CapView.DB.Objects.DfMacroStatSegment dfMacroStatSegment2 = (com.solvetix.CapView.DB.Objects.DfMacroStatSegment)((com.solvetix.CapView.Objects.MacroStat)macroStat).segments[0];
-			int num = ((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment2).ndlFFcrcount;
+			com.solvetix.CapView.DB.Objects.DfMacroStatSegment dfMacroStatSegment2 = (com.solvetix.CapView.DB.Objects.DfMacroStatSegment)macroStat.segments[0];
+			int num = dfMacroStatSegment2.ndlFFcrcount;
 			string loadGroupName = GetLoadGroupName(lcNo);
 			string text = loadGroupName + "m";
 			// Matches the load group name and the same name with a trailing "m". Both get this
 			// load case's factor.
 			for (int i = 0; i < num; i++)
 			{
-				if (loadGroupName.Equals(((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment2).ndlFFcrStr[i]) || text.Equals(((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment2).ndlFFcrStr[i]))
+				if (loadGroupName.Equals(dfMacroStatSegment2.ndlFFcrStr[i]) || text.Equals(dfMacroStatSegment2.ndlFFcrStr[i]))
 				{
-					((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment2).ndlFFcrCh[i] = '\u0001';
-					((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment2).ndlFFcr[i] = lcFactor;
+					dfMacroStatSegment2.ndlFFcrCh[i] = '\u0001';
+					dfMacroStatSegment2.ndlFFcr[i] = lcFactor;
 				}
 			}
 			// Returns null when lcNo has no entry in LoadConditionList. Wind is applied only when
 			// that entry defines it.
 			com.solvetix.CapView.DB.Objects.DfEditMacro dfEditMacro = (com.solvetix.CapView.DB.Objects.DfEditMacro)LoadConditionList[lcNo];
-			if (dfEditMacro != null && ((com.solvetix.CapView.Objects.EditMacro)dfEditMacro).IsWindLoadDefined())
+			if (dfEditMacro != null && dfEditMacro.IsWindLoadDefined())
 			{
-				((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment2).IsWindApplied = 1;
-				((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment2).WindSF = lcFactor;
+				dfMacroStatSegment2.IsWindApplied = 1;
+				dfMacroStatSegment2.WindSF = lcFactor;
 			}
 			return dfEditMacro;
 		}
@@ -186,7 +186,7 @@ namespace com.solvetix.CapView.Import
 		private com.solvetix.CapView.DB.Objects.DfMacroStat MacroStatGeneral()
 		{
 			com.solvetix.CapView.DB.Objects.DfMacroStat dfMacroStat = new com.solvetix.CapView.DB.Objects.DfMacroStat((com.solvetix.CapView.DB.Objects.DfEditMacro)null);
-			com.solvetix.CapView.DB.Objects.DfMacroStatSegment dfMacroStatSegment = (com.solvetix.CapView.DB.Objects.DfMacroStatSegment)((com.solvetix.CapView.Objects.MacroStat)dfMacroStat).segments[0];
+			com.solvetix.CapView.DB.Objects.DfMacroStatSegment dfMacroStatSegment = (com.solvetix.CapView.DB.Objects.DfMacroStatSegment)dfMacroStat.segments[0];
 			System.Collections.IList nameList = dbNFC.GetNameList();
 			int count = nameList.Count;
 			if (count > 0)
@@ -202,10 +202,10 @@ namespace com.solvetix.CapView.Import
 					array2[i] = 0.0;
 					array3[i] = (string)nameList[i];
 				}
-				((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).ndlFFcrcount = count;
-				((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).ndlFFcrCh = array;
-				((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).ndlFFcr = array2;
-				((com.solvetix.CapView.Objects.MacroStatSegment)dfMacroStatSegment).ndlFFcrStr = array3;
+				dfMacroStatSegment.ndlFFcrcount = count;
+				dfMacroStatSegment.ndlFFcrCh = array;
+				dfMacroStatSegment.ndlFFcr = array2;
+				dfMacroStatSegment.ndlFFcrStr = array3;
 			}
 			return dfMacroStat;
 		}
