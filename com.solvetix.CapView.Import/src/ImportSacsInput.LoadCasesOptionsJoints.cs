@@ -21,36 +21,36 @@ namespace com.solvetix.CapView.Import
 			{
 				editMacro = new com.solvetix.CapView.DB.Objects.DfEditMacro();
 			}
-			System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
+			System.Collections.ArrayList macroList = new System.Collections.ArrayList();
 			// Macro order is dead load, static load, eigen, dynamic, and a closing DfMacroNone
 			// that always ends the list.
 			if (macroStatDead != null && macroStatDead.GravityLoad())
 			{
-				arrayList.Add(macroStatDead);
+				macroList.Add(macroStatDead);
 			}
 			if (macroStat != null)
 			{
-				arrayList.Add(macroStat);
+				macroList.Add(macroStat);
 			}
 			if (eigen)
 			{
 				editMacro.AnalysisMode = '\u0002';
-				arrayList.Add(new com.solvetix.CapView.DB.Objects.DfMacroEign());
+				macroList.Add(new com.solvetix.CapView.DB.Objects.DfMacroEign());
 			}
 			if (editMacro.WaveLoad == 1)
 			{
 				editMacro.AnalysisMode = '\u0003';
 				com.solvetix.CapView.DB.Objects.DfMacroDyn2 macroDyn = new com.solvetix.CapView.DB.Objects.DfMacroDyn2();
-				double num = 0.1;
-				int num2 = 101;
-				double num3 = 2.0;
+				double dt = 0.1;
+				int stepCount = 101;
+				double targetPeriod = 2.0;
 				// Only a regular wave (hydro type below 2, selection 0) sets the period from the
 				// wave. Its 100 intervals give dt = T/100, for example 12 s gives 0.12 s. Every
 				// other case keeps dt = 0.1 s and uses 2 s as the damping target period.
 				if (editMacro.HydroLoadType < 2 && editMacro.WaveSelection == 0)
 				{
-					num3 = editMacro.GetRegularWavePeriod();
-					num = num3 / (double)(num2 - 1);
+					targetPeriod = editMacro.GetRegularWavePeriod();
+					dt = targetPeriod / (double)(stepCount - 1);
 					macroDyn.MacTitle = "Dynamic Wave Load Analysis";
 				}
 				else
@@ -58,24 +58,24 @@ namespace com.solvetix.CapView.Import
 					macroDyn.MacTitle = "Current Load Analysis";
 				}
 				// Guards against a zero or negative wave period giving a dt that is not positive.
-				if (num <= 0.0)
+				if (dt <= 0.0)
 				{
-					num = 0.1;
+					dt = 0.1;
 				}
-				macroDyn.dt = num;
-				macroDyn.nstep = num2;
-				arrayList.Add(macroDyn);
+				macroDyn.dt = dt;
+				macroDyn.nstep = stepCount;
+				macroList.Add(macroDyn);
 				double firstGroupDamping = com.solvetix.CapView.DB.Objects.DbGroup.GetFirstGroupDamping();
-				WriteInfo("Update mass damping factor for Load Case " + loadCaseName + " with a 2% Rayleigh damping ratio for a target period at " + num3.ToString("##.#") + " seconds and for a stiffness damping factor of " + com.solvetix.Objects.ObjectUtil.ToDisplayString(firstGroupDamping) + ".");
+				WriteInfo("Update mass damping factor for Load Case " + loadCaseName + " with a 2% Rayleigh damping ratio for a target period at " + targetPeriod.ToString("##.#") + " seconds and for a stiffness damping factor of " + com.solvetix.Objects.ObjectUtil.ToDisplayString(firstGroupDamping) + ".");
 				// The mass-damping factor is chosen so the group's stiffness damping plus mass
 				// damping give 2% at the target period.
-				if (num3 > 0.0)
+				if (targetPeriod > 0.0)
 				{
-					macroDyn.dampm = com.solvetix.UtilG.RayleighDampingConstants.GetMassDampingFactor(2.0, firstGroupDamping, num3);
+					macroDyn.dampm = com.solvetix.UtilG.RayleighDampingConstants.GetMassDampingFactor(2.0, firstGroupDamping, targetPeriod);
 				}
 			}
-			arrayList.Add(new com.solvetix.CapView.DB.Objects.DfMacroNone());
-			editMacro.MacroList = arrayList;
+			macroList.Add(new com.solvetix.CapView.DB.Objects.DfMacroNone());
+			editMacro.MacroList = macroList;
 			if (HydroPerAPI)
 			{
 				editMacro.WaveCoefficientType = 1;
@@ -140,36 +140,36 @@ namespace com.solvetix.CapView.Import
 			}
 			// macroStatDead and macroStat are dereferenced here, so both must be non-null and have
 			// at least one segment.
-			com.solvetix.CapView.DB.Objects.DfMacroStatSegment dfMacroStatSegment = (com.solvetix.CapView.DB.Objects.DfMacroStatSegment)macroStatDead.segments[0];
+			com.solvetix.CapView.DB.Objects.DfMacroStatSegment deadSegment = (com.solvetix.CapView.DB.Objects.DfMacroStatSegment)macroStatDead.segments[0];
 			if ((string)LoadConditionDeadList[lcNo] != null)
 			{
-				dfMacroStatSegment.weight = '\u0001';
-				dfMacroStatSegment.facsw = lcFactor;
+				deadSegment.weight = '\u0001';
+				deadSegment.facsw = lcFactor;
 				// Load condition "R" gets self-weight without buoyancy. Every other dead-load
 				// condition includes buoyancy at factor 1.
 				if (lcNo.Equals("R"))
 				{
-					dfMacroStatSegment.buoyancy = '\0';
-					dfMacroStatSegment.facby = 0.0;
+					deadSegment.buoyancy = '\0';
+					deadSegment.facby = 0.0;
 				}
 				else
 				{
-					dfMacroStatSegment.buoyancy = '\u0001';
-					dfMacroStatSegment.facby = 1.0;
+					deadSegment.buoyancy = '\u0001';
+					deadSegment.facby = 1.0;
 				}
 			}
-			com.solvetix.CapView.DB.Objects.DfMacroStatSegment dfMacroStatSegment2 = (com.solvetix.CapView.DB.Objects.DfMacroStatSegment)macroStat.segments[0];
-			int num = dfMacroStatSegment2.ndlFFcrcount;
+			com.solvetix.CapView.DB.Objects.DfMacroStatSegment staticSegment = (com.solvetix.CapView.DB.Objects.DfMacroStatSegment)macroStat.segments[0];
+			int loadGroupCount = staticSegment.ndlFFcrcount;
 			string loadGroupName = GetLoadGroupName(lcNo);
-			string text = loadGroupName + "m";
+			string loadGroupNameM = loadGroupName + "m";
 			// Matches the load group name and the same name with a trailing "m". Both get this
 			// load case's factor.
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < loadGroupCount; i++)
 			{
-				if (loadGroupName.Equals(dfMacroStatSegment2.ndlFFcrStr[i]) || text.Equals(dfMacroStatSegment2.ndlFFcrStr[i]))
+				if (loadGroupName.Equals(staticSegment.ndlFFcrStr[i]) || loadGroupNameM.Equals(staticSegment.ndlFFcrStr[i]))
 				{
-					dfMacroStatSegment2.ndlFFcrCh[i] = '\u0001';
-					dfMacroStatSegment2.ndlFFcr[i] = lcFactor;
+					staticSegment.ndlFFcrCh[i] = '\u0001';
+					staticSegment.ndlFFcr[i] = lcFactor;
 				}
 			}
 			// Returns null when lcNo has no entry in LoadConditionList. Wind is applied only when
@@ -177,8 +177,8 @@ namespace com.solvetix.CapView.Import
 			com.solvetix.CapView.DB.Objects.DfEditMacro dfEditMacro = (com.solvetix.CapView.DB.Objects.DfEditMacro)LoadConditionList[lcNo];
 			if (dfEditMacro != null && dfEditMacro.IsWindLoadDefined())
 			{
-				dfMacroStatSegment2.IsWindApplied = 1;
-				dfMacroStatSegment2.WindSF = lcFactor;
+				staticSegment.IsWindApplied = 1;
+				staticSegment.WindSF = lcFactor;
 			}
 			return dfEditMacro;
 		}
@@ -186,26 +186,26 @@ namespace com.solvetix.CapView.Import
 		private com.solvetix.CapView.DB.Objects.DfMacroStat MacroStatGeneral()
 		{
 			com.solvetix.CapView.DB.Objects.DfMacroStat dfMacroStat = new com.solvetix.CapView.DB.Objects.DfMacroStat((com.solvetix.CapView.DB.Objects.DfEditMacro)null);
-			com.solvetix.CapView.DB.Objects.DfMacroStatSegment dfMacroStatSegment = (com.solvetix.CapView.DB.Objects.DfMacroStatSegment)dfMacroStat.segments[0];
+			com.solvetix.CapView.DB.Objects.DfMacroStatSegment segment = (com.solvetix.CapView.DB.Objects.DfMacroStatSegment)dfMacroStat.segments[0];
 			System.Collections.IList nameList = dbNFC.GetNameList();
 			int count = nameList.Count;
 			if (count > 0)
 			{
 				// One slot per load group name, all switched off with factor 0. SetLoadCase later
 				// switches on the matching ones.
-				char[] array = new char[count];
-				double[] array2 = new double[count];
-				string[] array3 = new string[count];
+				char[] switches = new char[count];
+				double[] factors = new double[count];
+				string[] names = new string[count];
 				for (int i = 0; i < count; i++)
 				{
-					array[i] = '\0';
-					array2[i] = 0.0;
-					array3[i] = (string)nameList[i];
+					switches[i] = '\0';
+					factors[i] = 0.0;
+					names[i] = (string)nameList[i];
 				}
-				dfMacroStatSegment.ndlFFcrcount = count;
-				dfMacroStatSegment.ndlFFcrCh = array;
-				dfMacroStatSegment.ndlFFcr = array2;
-				dfMacroStatSegment.ndlFFcrStr = array3;
+				segment.ndlFFcrcount = count;
+				segment.ndlFFcrCh = switches;
+				segment.ndlFFcr = factors;
+				segment.ndlFFcrStr = names;
 			}
 			return dfMacroStat;
 		}
@@ -222,28 +222,28 @@ namespace com.solvetix.CapView.Import
 				// Unit codes sit in columns 13-14, with columns 15-16 as a fallback. EN gives E,
 				// MN gives N, and ME gives K, which is rejected below. The blank unit is written
 				// as the English system.
-				string text = DF.CurrentLine.Substring(13, 2);
-				string text2 = DF.CurrentLine.Substring(15, 2);
+				string unitCode = DF.CurrentLine.Substring(13, 2);
+				string unitCodeFallback = DF.CurrentLine.Substring(15, 2);
 				units = ' ';
-				if (text.Equals("EN"))
+				if (unitCode.Equals("EN"))
 				{
 					units = 'E';
 				}
-				else if (text.Equals("MN"))
+				else if (unitCode.Equals("MN"))
 				{
 					units = 'N';
 				}
-				else if (text.Equals("ME"))
+				else if (unitCode.Equals("ME"))
 				{
 					units = 'K';
 				}
-				else if (text2.Equals("MN"))
+				else if (unitCodeFallback.Equals("MN"))
 				{
 					units = 'N';
 				}
 				else
 				{
-					if (!text2.Equals("ME"))
+					if (!unitCodeFallback.Equals("ME"))
 					{
 						LineProcessed(false);
 						throw new System.Exception("Can't figure out units");
@@ -301,20 +301,20 @@ namespace com.solvetix.CapView.Import
 		{
 			if (!DF.StartsWith("LDOPT"))
 			{
-				string text = "Can't find LDOPT card in file " + DF.DataFileName;
-				status.NextMessage(text);
-				WriteWarning(text);
+				string message = "Can't find LDOPT card in file " + DF.DataFileName;
+				status.NextMessage(message);
+				WriteWarning(message);
 				WriteWarning("No water density, gravity, and mudline information will be defined.");
 				return false;
 			}
 			// The mudline is read from columns 32-39 and the density from columns 16-23. Metric
 			// values are converted to ft, and density to the same scale as English density divided
 			// by 1000.
-			double num = ReadDouble(32, 8);
+			double mudline = ReadDouble(32, 8);
 			double waterDensity = ReadDouble(16, 8);
 			CheckAndSetDefaultUnits(waterDensity);
-			string text2 = DF.ReadString(14, 2);
-			if (!text2.Equals("+Z") || text2.Equals(" Z"))
+			string gravityDirection = DF.ReadString(14, 2);
+			if (!gravityDirection.Equals("+Z") || gravityDirection.Equals(" Z"))
 			{
 				WriteWarning("Gravity needs to in a direction of -Z in order to have all the data imported into CAP properly.");
 			}
@@ -324,11 +324,11 @@ namespace com.solvetix.CapView.Import
 			}
 			else
 			{
-				num /= 0.3048;
+				mudline /= 0.3048;
 				waterDensity *= 0.06242796;
 			}
 			waterData.WeightDensity = waterDensity;
-			waterData.MudLineZElev = num;
+			waterData.MudLineZElev = mudline;
 			LineProcessSucceed();
 			return true;
 		}
@@ -340,38 +340,38 @@ namespace com.solvetix.CapView.Import
 				WriteWarning("No HYDRO Cards are found. Mean water elevation is assumed to be zero.");
 				return false;
 			}
-			string text = DF.ReadString(6, 2);
-			if (!text.Equals("+Z") || text.Equals(" Z"))
+			string gravityDirection = DF.ReadString(6, 2);
+			if (!gravityDirection.Equals("+Z") || gravityDirection.Equals(" Z"))
 			{
 				WriteWarning("Gravity needs to in a direction of -Z in order to have all the data imported into CAP properly.");
 			}
-			double num = ReadDouble(30, 10);
-			double num2 = ReadDouble(20, 10);
-			double num3 = ReadDouble(50, 10);
-			CheckAndSetDefaultUnits(num3);
+			double mudline = ReadDouble(30, 10);
+			double waterDepth = ReadDouble(20, 10);
+			double waterDensity = ReadDouble(50, 10);
+			CheckAndSetDefaultUnits(waterDensity);
 			// The blank unit system is treated as English here, unlike in getLDOPT.
 			if (units == 'E' || units == ' ')
 			{
-				num3 /= 1000.0;
+				waterDensity /= 1000.0;
 			}
 			else
 			{
-				num /= 0.3048;
-				num2 /= 0.3048;
-				num3 *= 0.06242796;
+				mudline /= 0.3048;
+				waterDepth /= 0.3048;
+				waterDensity *= 0.06242796;
 			}
 			// A blank mudline field keeps the mudline from LDOPT. The mean water surface is stored
 			// as depth plus mudline, for example -150 plus 100 gives -50.
 			if (DF.ReadString(30, 10).Trim().Length > 0)
 			{
-				waterData.MudLineZElev = num;
+				waterData.MudLineZElev = mudline;
 			}
 			else
 			{
-				num = waterData.MudLineZElev;
+				mudline = waterData.MudLineZElev;
 			}
-			waterData.WaterSurfaceZElevMean = num2 + num;
-			waterData.WeightDensity = num3;
+			waterData.WaterSurfaceZElevMean = waterDepth + mudline;
+			waterData.WeightDensity = waterDensity;
 			LineProcessSucceed();
 			return true;
 		}
@@ -384,10 +384,10 @@ namespace com.solvetix.CapView.Import
 				return false;
 			}
 			LineProcessSucceed();
-			bool flag = !DF.GetNextLine();
-			int num = 0;
-			SortedList sortedList = new SortedList();
-			while (!flag && DF.CurrentLine.StartsWith("MGROV"))
+			bool endOfFile = !DF.GetNextLine();
+			int cardIndex = 0;
+			SortedList profiles = new SortedList();
+			while (!endOfFile && DF.CurrentLine.StartsWith("MGROV"))
 			{
 				com.solvetix.CapView.Objects.MarineGrowthProfile marineGrowthProfile = new com.solvetix.CapView.Objects.MarineGrowthProfile();
 				marineGrowthProfile.bottom = ReadDouble(8, 8);
@@ -396,16 +396,16 @@ namespace com.solvetix.CapView.Import
 				marineGrowthProfile.drydensity = ReadDouble(48, 8);
 				// Only the first MGROV card may override the datum with a nonzero value in columns
 				// 32-39. Later cards use the mudline, not that override.
-				double num2 = waterData.MudLineZElev;
-				if (num == 0)
+				double datum = waterData.MudLineZElev;
+				if (cardIndex == 0)
 				{
-					double num3 = ReadDouble(32, 8);
-					if (Math.Abs(num3) > DELTA)
+					double datumOverride = ReadDouble(32, 8);
+					if (Math.Abs(datumOverride) > DELTA)
 					{
-						num2 = num3;
+						datum = datumOverride;
 						if (units != 'E' && units != ' ')
 						{
-							num2 /= 0.3048;
+							datum /= 0.3048;
 						}
 					}
 				}
@@ -427,10 +427,10 @@ namespace com.solvetix.CapView.Import
 				// Band elevations on the card are measured from the mudline (or from the first
 				// card's own datum), so they are shifted to absolute Z here. A top of zero marks a
 				// single-elevation entry, whose top is set equal to its bottom.
-				marineGrowthProfile.bottom += num2;
+				marineGrowthProfile.bottom += datum;
 				if (marineGrowthProfile.top != 0.0)
 				{
-					marineGrowthProfile.top += num2;
+					marineGrowthProfile.top += datum;
 				}
 				else
 				{
@@ -441,19 +441,19 @@ namespace com.solvetix.CapView.Import
 				marineGrowthProfile.mgValue *= 2.0;
 				// Keyed by top elevation, so two cards with the same top make SortedList.Add throw
 				// ArgumentException.
-				sortedList.Add(marineGrowthProfile.top, marineGrowthProfile);
+				profiles.Add(marineGrowthProfile.top, marineGrowthProfile);
 				if (marineGrowthProfile.drydensity > 0.0)
 				{
 					// The last card with a positive dry density wins.
 					MGDryDensity = marineGrowthProfile.drydensity;
 				}
-				num++;
+				cardIndex++;
 				LineProcessSucceed();
-				flag = !DF.GetNextLine();
+				endOfFile = !DF.GetNextLine();
 			}
-			int count = sortedList.Count;
-			SortedList sortedList2 = new SortedList();
-			com.solvetix.CapView.Objects.MarineGrowthProfile marineGrowthProfile2 = null;
+			int count = profiles.Count;
+			SortedList breakpoints = new SortedList();
+			com.solvetix.CapView.Objects.MarineGrowthProfile previous = null;
 			double mGDelta = MGDelta;
 			// This turns bands into elevation/value breakpoints. A band that starts where the
 			// previous one ends has its ends pulled in by MGDelta, so two different values never
@@ -461,62 +461,62 @@ namespace com.solvetix.CapView.Import
 			// zero inside the gap.
 			for (int i = 0; i < count; i++)
 			{
-				double key = (double)sortedList.GetKey(i);
-				com.solvetix.CapView.Objects.MarineGrowthProfile marineGrowthProfile3 = (com.solvetix.CapView.Objects.MarineGrowthProfile)sortedList[key];
-				bool flag2 = false;
+				double key = (double)profiles.GetKey(i);
+				com.solvetix.CapView.Objects.MarineGrowthProfile profile = (com.solvetix.CapView.Objects.MarineGrowthProfile)profiles[key];
+				bool singleElevation = false;
 				// A zero-height band becomes a single breakpoint. It takes no part in the joining
 				// logic below, but it still becomes the previous band for the next card.
-				if (marineGrowthProfile3.top == marineGrowthProfile3.bottom)
+				if (profile.top == profile.bottom)
 				{
-					sortedList2.Add(marineGrowthProfile3.bottom, marineGrowthProfile3.mgValue);
-					flag2 = true;
+					breakpoints.Add(profile.bottom, profile.mgValue);
+					singleElevation = true;
 				}
 				if (i == 0)
 				{
-					if (!flag2)
+					if (!singleElevation)
 					{
-						sortedList2.Add(marineGrowthProfile3.bottom, marineGrowthProfile3.mgValue);
+						breakpoints.Add(profile.bottom, profile.mgValue);
 					}
-					marineGrowthProfile2 = marineGrowthProfile3;
+					previous = profile;
 				}
-				else if (!flag2)
+				else if (!singleElevation)
 				{
-					if (marineGrowthProfile2.top == marineGrowthProfile3.bottom)
+					if (previous.top == profile.bottom)
 					{
-						sortedList2.Add(marineGrowthProfile3.bottom + mGDelta, marineGrowthProfile3.mgValue);
+						breakpoints.Add(profile.bottom + mGDelta, profile.mgValue);
 					}
 					else
 					{
-						if (marineGrowthProfile2.top < marineGrowthProfile3.bottom)
+						if (previous.top < profile.bottom)
 						{
-							sortedList2.Add(marineGrowthProfile2.top + mGDelta, 0.0);
-							sortedList2.Add(marineGrowthProfile3.bottom - mGDelta, 0.0);
+							breakpoints.Add(previous.top + mGDelta, 0.0);
+							breakpoints.Add(profile.bottom - mGDelta, 0.0);
 						}
-						sortedList2.Add(marineGrowthProfile3.bottom, marineGrowthProfile3.mgValue);
+						breakpoints.Add(profile.bottom, profile.mgValue);
 					}
 				}
-				if (!flag2)
+				if (!singleElevation)
 				{
 					if (i == count - 1)
 					{
-						sortedList2.Add(marineGrowthProfile3.top, marineGrowthProfile3.mgValue);
+						breakpoints.Add(profile.top, profile.mgValue);
 					}
-					else if (marineGrowthProfile2.top == marineGrowthProfile3.bottom)
+					else if (previous.top == profile.bottom)
 					{
-						sortedList2.Add(marineGrowthProfile3.top - mGDelta, marineGrowthProfile3.mgValue);
+						breakpoints.Add(profile.top - mGDelta, profile.mgValue);
 					}
 					else
 					{
-						sortedList2.Add(marineGrowthProfile3.top, marineGrowthProfile3.mgValue);
+						breakpoints.Add(profile.top, profile.mgValue);
 					}
 				}
-				marineGrowthProfile2 = marineGrowthProfile3;
+				previous = profile;
 			}
-			com.solvetix.CapView.DB.Objects.DbScreen.MarineGrowth = new com.solvetix.CapView.DB.Objects.DpMarineGrowth(sortedList2);
+			com.solvetix.CapView.DB.Objects.DbScreen.MarineGrowth = new com.solvetix.CapView.DB.Objects.DpMarineGrowth(breakpoints);
 			string sValue = com.solvetix.CapView.DB.Objects.DbScreen.MarineGrowth.ToString(",");
 			com.solvetix.UtilG.GS.ProjProp.Put(com.solvetix.CapView.Util.CapPropList.MARINE_GROWTH_PROFILE, sValue);
 			com.solvetix.UtilG.GS.ProjProp.Put(com.solvetix.CapView.Util.CapPropList.MARINE_GROWTH_DENSITY, MGDryDensity);
-			return !flag;
+			return !endOfFile;
 		}
 
 		private bool getNodes()
@@ -527,10 +527,10 @@ namespace com.solvetix.CapView.Import
 				return false;
 			}
 			LineProcessSucceed();
-			bool flag = !DF.GetNextLine();
+			bool endOfFile = !DF.GetNextLine();
 			// A joint card that fails is logged and skipped, and reading continues with the next
 			// card.
-			while (!flag && DF.CurrentLine.StartsWith("JOINT"))
+			while (!endOfFile && DF.CurrentLine.StartsWith("JOINT"))
 			{
 				try
 				{
@@ -541,9 +541,9 @@ namespace com.solvetix.CapView.Import
 				{
 					LineProcessFailed(ex.Message);
 				}
-				flag = !DF.GetNextLine();
+				endOfFile = !DF.GetNextLine();
 			}
-			return !flag;
+			return !endOfFile;
 		}
 
 		private bool IsNumber(string str)
@@ -562,93 +562,93 @@ namespace com.solvetix.CapView.Import
 		{
 			// Only all-digit names update maxNodeNumber. The range covers Unicode digits, as
 			// char.IsNumber accepts them.
-			string text = DF.ReadStringTrim(6, 4);
-			if (IsNumber(text))
+			string jointName = DF.ReadStringTrim(6, 4);
+			if (IsNumber(jointName))
 			{
-				int num = int.Parse(text);
-				if (num > maxNodeNumber)
+				int jointNumber = int.Parse(jointName);
+				if (jointNumber > maxNodeNumber)
 				{
-					maxNodeNumber = num;
+					maxNodeNumber = jointNumber;
 				}
 			}
-			status.NextMessageAutoSkip("Reading Joint " + text);
-			Double3D double3D = new Double3D(ReadDouble(11, 7), ReadDouble(18, 7), ReadDouble(25, 7));
-			Double3D double3D2 = new Double3D(ReadDouble(32, 7), ReadDouble(39, 7), ReadDouble(46, 7));
-			string text2 = DF.ReadString(54, 6);
-			int num2 = 0;
-			if (text2 != null)
+			status.NextMessageAutoSkip("Reading Joint " + jointName);
+			Double3D coordinates = new Double3D(ReadDouble(11, 7), ReadDouble(18, 7), ReadDouble(25, 7));
+			Double3D offset = new Double3D(ReadDouble(32, 7), ReadDouble(39, 7), ReadDouble(46, 7));
+			string fixityCode = DF.ReadString(54, 6);
+			int fixity = 0;
+			if (fixityCode != null)
 			{
-				if (text2.Equals("PILEHD"))
+				if (fixityCode.Equals("PILEHD"))
 				{
 					// The fixity value is a six-bit mask, one bit per DOF. 63 fixes all six, and 7
 					// fixes only the first three (translations).
-					num2 = 63;
+					fixity = 63;
 				}
-				else if (text2.Equals("PINNED"))
+				else if (fixityCode.Equals("PINNED"))
 				{
-					num2 = 7;
+					fixity = 7;
 				}
-				else if (text2.StartsWith("FIXED"))
+				else if (fixityCode.StartsWith("FIXED"))
 				{
-					num2 = 63;
+					fixity = 63;
 				}
 				else
 				{
-					if (text2.Equals("ELASTI"))
+					if (fixityCode.Equals("ELASTI"))
 					{
 						// ELASTI joints are only recorded here, with their coordinates, offsets
 						// and optional node pair from columns 72-79. No node is created for them
 						// on this pass.
-						ElastiList.Add(text, new Double6D(double3D, double3D2));
-						string text3 = DF.ReadStringTrim(72, 4);
-						string text4 = DF.ReadStringTrim(76, 4);
-						if (text3 != null && text3.Length > 0)
+						ElastiList.Add(jointName, new Double6D(coordinates, offset));
+						string elastiNodeA = DF.ReadStringTrim(72, 4);
+						string elastiNodeB = DF.ReadStringTrim(76, 4);
+						if (elastiNodeA != null && elastiNodeA.Length > 0)
 						{
-							ElastiNodesList.Add(text, new string[]
+							ElastiNodesList.Add(jointName, new string[]
 							{
-								text3,
-								text4
+								elastiNodeA,
+								elastiNodeB
 							});
 						}
 						return;
 					}
-					int num3 = text2.Length;
-					if (num3 > 6)
+					int codeLength = fixityCode.Length;
+					if (codeLength > 6)
 					{
-						num3 = 6;
+						codeLength = 6;
 					}
 					// Any other code reads column i as DOF bit i when it is '1'. For example,
 					// "111000" gives 7.
-					for (int i = 0; i < num3; i++)
+					for (int i = 0; i < codeLength; i++)
 					{
-						if (text2[i] == '1')
+						if (fixityCode[i] == '1')
 						{
-							num2 += 1 << i;
+							fixity += 1 << i;
 						}
 					}
 				}
 			}
-			Double3D double3D3 = null;
+			Double3D location = null;
 			// The offset in columns 32-52 is in inches (English) or cm (metric) and is added to
 			// the coordinate. For metric, the sum in m is then converted to ft: 2 m plus 50 cm
 			// gives 2.5 m, which is 8.2 ft.
 			if (units == 'E' || units == ' ')
 			{
-				double3D3 = double3D2 / 12.0;
-				double3D3.Add(double3D);
+				location = offset / 12.0;
+				location.Add(coordinates);
 			}
 			else
 			{
-				double3D3 = double3D2 / 100.0;
-				double3D3.Add(double3D);
-				double3D3.DividedBy(0.3048);
+				location = offset / 100.0;
+				location.Add(coordinates);
+				location.DividedBy(0.3048);
 			}
 			com.solvetix.CapView.Objects.Node node = new com.solvetix.CapView.DB.Objects.DrNode();
-			node.Name = text;
-			node.PointT = double3D3;
-			Bool6D bool6D = new Bool6D(num2);
-			node.DofT = bool6D.GetFirstBool3D();
-			node.DofR = bool6D.GetLastBool3D();
+			node.Name = jointName;
+			node.PointT = location;
+			Bool6D dofs = new Bool6D(fixity);
+			node.DofT = dofs.GetFirstBool3D();
+			node.DofR = dofs.GetLastBool3D();
 			// A repeated joint name replaces the earlier node instead of adding a second one.
 			if (dbNode.HasThisNameinList(node.Name))
 			{
