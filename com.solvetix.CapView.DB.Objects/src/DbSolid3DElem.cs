@@ -245,7 +245,7 @@ namespace com.solvetix.CapView.DB.Objects
         if (entity.QuerySelected)
         {
           string groupName = GroupBase.GetGroupName(entity.Name);
-          if (!arrayList1.Contains((object) groupName))
+          if (!arrayList1.Contains(groupName))
           {
             DrGroup group = DbGroup.GetGroup(groupName);
             if (group != null && group.ElementType == elemType)
@@ -254,7 +254,7 @@ namespace com.solvetix.CapView.DB.Objects
             }
             else
             {
-              arrayList1.Add((object) groupName);
+              arrayList1.Add(groupName);
             }
           }
         }
@@ -280,7 +280,7 @@ namespace com.solvetix.CapView.DB.Objects
       {
         if (drSolid3DElem.QuerySelected && drSolid3DElem.NoOfValidNodes() == 8)
         {
-          arrayList1.Add((object) drSolid3DElem);
+          arrayList1.Add(drSolid3DElem);
         }
       }
 
@@ -292,7 +292,7 @@ namespace com.solvetix.CapView.DB.Objects
 
       if (type == 1)
       {
-        if ((DialogResult.Yes).Equals((object) MessageUtil.Confirmation("Do you really want to convent " + (object) count + " Selected Hexahedra elements to " + (object) (count * 12) + " Tetrahedra elements?")) == false)
+        if ((DialogResult.Yes).Equals(MessageUtil.Confirmation("Do you really want to convent " + count + " Selected Hexahedra elements to " + (count * 12) + " Tetrahedra elements?")) == false)
         {
           return false;
         }
@@ -301,7 +301,7 @@ namespace com.solvetix.CapView.DB.Objects
       }
       else
       {
-        if ((DialogResult.Yes).Equals((object) MessageUtil.Confirmation("Do you really want to convent " + (object) count + " Selected Hexahedra elements to " + (object) (count * 6) + " Tetrahedra elements?")) == false)
+        if ((DialogResult.Yes).Equals(MessageUtil.Confirmation("Do you really want to convent " + count + " Selected Hexahedra elements to " + (count * 6) + " Tetrahedra elements?")) == false)
         {
           return false;
         }
@@ -390,10 +390,10 @@ namespace com.solvetix.CapView.DB.Objects
       string nName4)
     {
       DrSolid3DElem drSolid3DElem = new DrSolid3DElem(s3d0);
-      drSolid3DElem.SetNodes((string) null);
+      drSolid3DElem.SetNodes(null);
       // GetNextName skips names already taken, so the stored name can differ from group plus
       // elemId.
-      drSolid3DElem.Name = DbScreen.Solid3DElem.GetNextName(newGroupName + (object) elemId);
+      drSolid3DElem.Name = DbScreen.Solid3DElem.GetNextName(newGroupName + elemId);
       drSolid3DElem.Nodes[0] = nName1;
       drSolid3DElem.Nodes[1] = nName2;
       drSolid3DElem.Nodes[2] = nName3;
