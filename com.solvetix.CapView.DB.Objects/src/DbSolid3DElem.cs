@@ -238,29 +238,29 @@ namespace com.solvetix.CapView.DB.Objects
     /// </summary>
     public ArrayList GetSelectedList(int elemType)
     {
-      ArrayList arrayList1 = new ArrayList();
-      ArrayList arrayList2 = new ArrayList();
+      ArrayList skippedGroupNames = new ArrayList();
+      ArrayList selected = new ArrayList();
       foreach (Entity entity in GetList().GetValueList())
       {
         if (entity.QuerySelected)
         {
           string groupName = GroupBase.GetGroupName(entity.Name);
-          if (!arrayList1.Contains(groupName))
+          if (!skippedGroupNames.Contains(groupName))
           {
             DrGroup group = DbGroup.GetGroup(groupName);
             if (group != null && group.ElementType == elemType)
             {
-              arrayList2.Add(entity);
+              selected.Add(entity);
             }
             else
             {
-              arrayList1.Add(groupName);
+              skippedGroupNames.Add(groupName);
             }
           }
         }
       }
 
-      return arrayList2;
+      return selected;
     }
 
     public static bool ConvertHexaTo6Tetra()
@@ -275,16 +275,16 @@ namespace com.solvetix.CapView.DB.Objects
     /// </summary>
     public static bool ConvertHexaToTetra(int type)
     {
-      ArrayList arrayList1 = new ArrayList();
+      ArrayList hexahedra = new ArrayList();
       foreach (DrSolid3DElem drSolid3DElem in DbScreen.Solid3DElem.GetList().GetValueList())
       {
         if (drSolid3DElem.QuerySelected && drSolid3DElem.NoOfValidNodes() == 8)
         {
-          arrayList1.Add(drSolid3DElem);
+          hexahedra.Add(drSolid3DElem);
         }
       }
 
-      int count = arrayList1.Count;
+      int count = hexahedra.Count;
       if (count == 0)
       {
         return false;
@@ -310,47 +310,47 @@ namespace com.solvetix.CapView.DB.Objects
       }
 
 
-      SortedList sortedList1 = new SortedList();
+      SortedList newGroups = new SortedList();
       // Numbering starts from the next free "Tet-" suffix and rises by one for each tetrahedron
       // across all converted solids.
       int elemId = StringUtil.GetEndingNumber(DbScreen.Solid3DElem.GetNextName("Tet-1001"));
       // New centroid nodes are named after the last node in the list; with no nodes at all this
       // throws.
       string newNodeName1 = ((DrNode) DbNode.List.GetByIndex(DbNode.List.Count - 1)).Name;
-      foreach (DrSolid3DElem s3d in arrayList1)
+      foreach (DrSolid3DElem s3d in hexahedra)
       {
         string groupNameWithDash = GroupBase.GetGroupNameWithDash(s3d.Name);
-        DrGroup group1 = DbGroup.GetGroup(groupNameWithDash);
-        DrGroup drGroup1;
-        DrGroup drGroup2;
+        DrGroup sourceGroup = DbGroup.GetGroup(groupNameWithDash);
+        DrGroup newGroup;
+        DrGroup targetGroup;
         // Each source group gets a single copy with a new name and type 25, made the first time a
         // solid from that group is met. The undo step deletes that copy when it is undone.
-        if (sortedList1[groupNameWithDash] == null)
+        if (newGroups[groupNameWithDash] == null)
         {
           string newName = DbStatic.Group.GetNewName(groupNameWithDash);
-          drGroup1 = new DrGroup(group1);
-          drGroup1.Name = newName;
-          drGroup1.ElementType = 25;
-          if (DbStatic.Group.Add(drGroup1))
+          newGroup = new DrGroup(sourceGroup);
+          newGroup.Name = newName;
+          newGroup.ElementType = 25;
+          if (DbStatic.Group.Add(newGroup))
           {
-            DbScreen.UndoProj.Delete(drGroup1);
+            DbScreen.UndoProj.Delete(newGroup);
           }
 
-          sortedList1.Add(groupNameWithDash, drGroup1);
-          drGroup2 = drGroup1;
+          newGroups.Add(groupNameWithDash, newGroup);
+          targetGroup = newGroup;
         }
         else
         {
-          drGroup2 = (DrGroup) sortedList1[groupNameWithDash];
+          targetGroup = (DrGroup) newGroups[groupNameWithDash];
         }
 
         if (type == 1)
         {
-          ConvertHexaTo12Tetra(s3d, drGroup2.Name, ref elemId, ref newNodeName1);
+          ConvertHexaTo12Tetra(s3d, targetGroup.Name, ref elemId, ref newNodeName1);
         }
         else
         {
-          ConvertHexaTo6Tetra(s3d, drGroup2.Name, ref elemId);
+          ConvertHexaTo6Tetra(s3d, targetGroup.Name, ref elemId);
         }
       }
 
