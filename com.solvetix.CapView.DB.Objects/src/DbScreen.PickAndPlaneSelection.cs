@@ -338,7 +338,7 @@ namespace com.solvetix.CapView.DB.Objects
             double t1 = -t2;
 
             ArrayList copyOfChangedList = new ArrayList();
-            // One locs buffer is reused for every entity. Within reads only the first num slots,
+            // One locs buffer is reused for every entity. Within reads only the first locCount slots,
             // so values left from an earlier entity are ignored.
             ArrayList entries = ScreenList();
             foreach (Entity e in entries)
@@ -380,40 +380,40 @@ namespace com.solvetix.CapView.DB.Objects
         /// </summary>
         private static bool Within(Entity e, Double3D orig, Double3D dir3, Double3D[] locs, double min, double max)
         {
-            int num = 0;
+            int locCount = 0;
             bool within = false;
             if (e.Visible)
             {
                 if (e is DrNode)
                 {
-                    num = 1;
+                    locCount = 1;
                     locs[0] = ((DrNode)e).PointT;
                 }
                 else if (e is DrGenericMember)
                 {
                     DrGenericMember m = (DrGenericMember)e;
-                    num = 2;
+                    locCount = 2;
                     locs[0] = m.EndILocation();
                     locs[1] = m.EndJLocation();
                 }
                 else if (e is DrPileElem)
                 {
                     DrPileElem p = (DrPileElem)e;
-                    num = 1;
+                    locCount = 1;
                     locs[0] = GetNodeLocation(p.NodeJPile);
                 }
                 else if (e is DrGapElement)
                 {
                     DrGapElement p = (DrGapElement)e;
-                    num = 1;
+                    locCount = 1;
                     locs[0] = GetNodeLocation(p.Node1N);
                 }
                 else if (e is DrQuadElem)
                 {
                     DrQuadElem q = (DrQuadElem)e;
-                    num = 3;
+                    locCount = 3;
                     // Only the first three nodes are tested. Three points fix the element's plane.
-                    for (int i = 0; i < num; i++)
+                    for (int i = 0; i < locCount; i++)
                     {
                         locs[i] = GetNodeLocation(q.Nodes[i]);
                     }
@@ -421,8 +421,8 @@ namespace com.solvetix.CapView.DB.Objects
                 else if (e is DrSolid3DElem)
                 {
                     DrSolid3DElem q = (DrSolid3DElem)e;
-                    num = 3;
-                    for (int i = 0; i < num; i++)
+                    locCount = 3;
+                    for (int i = 0; i < locCount; i++)
                     {
                         locs[i] = GetNodeLocation(q.Nodes[i]);
                     }
@@ -430,8 +430,8 @@ namespace com.solvetix.CapView.DB.Objects
                 else if (e is DrWaveInDeck)
                 {
                     DrWaveInDeck w = (DrWaveInDeck)e;
-                    num = 4;
-                    for (int i = 0; i < num; i++)
+                    locCount = 4;
+                    for (int i = 0; i < locCount; i++)
                     {
                         locs[i] = GetNodeLocation(w.Nodes[i]);
                     }
@@ -439,8 +439,8 @@ namespace com.solvetix.CapView.DB.Objects
                 else if (e is DrWindLoadElem)
                 {
                     DrWindLoadElem w = (DrWindLoadElem)e;
-                    num = 4;
-                    for (int i = 0; i < num; i++)
+                    locCount = 4;
+                    for (int i = 0; i < locCount; i++)
                     {
                         locs[i] = GetNodeLocation(w.StructuralNodes[i]);
                     }
@@ -448,43 +448,43 @@ namespace com.solvetix.CapView.DB.Objects
                 else if (e is DrLumpedNode)
                 {
                     DrLumpedNode w = (DrLumpedNode)e;
-                    num = 1;
+                    locCount = 1;
                     locs[0] = GetNodeLocation(w.NodeN);
                 }
                 else if (e is DrFroudeKrylovWave)
                 {
                     DrFroudeKrylovWave w = (DrFroudeKrylovWave)e;
-                    num = 1;
+                    locCount = 1;
                     locs[0] = GetNodeLocation(w.NodeN);
                 }
                 else if (e is DrDiffractionBasedWave)
                 {
                     DrDiffractionBasedWave w = (DrDiffractionBasedWave)e;
-                    num = 1;
+                    locCount = 1;
                     locs[0] = GetNodeLocation(w.NodeN);
                 }
                 else if (e is DrCableElem)
                 {
                     DrCableElem w = (DrCableElem)e;
-                    num = 1;
+                    locCount = 1;
                     locs[0] = GetNodeLocation(w.NodeIConnect);
                 }
                 else if (e is DrNodalForce)
                 {
                     DrNodalForce w = (DrNodalForce)e;
-                    num = 1;
+                    locCount = 1;
                     locs[0] = GetNodeLocation(w.Node);
                 }
                 else if (e is DrMemberLoad)
                 {
                     DrMemberLoad w = (DrMemberLoad)e;
                     // A member load is placed by its member's two ends. If the member name is not
-                    // found, num stays 0 and the load is never within.
+                    // found, locCount stays 0 and the load is never within.
                     DrGenericMember m = (DrGenericMember)DbGenericMember.List[w.MemberName];
-                    num = 0;
+                    locCount = 0;
                     if (m != null)
                     {
-                        num = 2;
+                        locCount = 2;
                         locs[0] = m.EndILocation();
                         locs[1] = m.EndJLocation();
                     }
@@ -492,20 +492,20 @@ namespace com.solvetix.CapView.DB.Objects
                 else if (e is DrNodalDisp)
                 {
                     DrNodalDisp w = (DrNodalDisp)e;
-                    num = 1;
+                    locCount = 1;
                     locs[0] = GetNodeLocation(w.Node);
                 }
                 else if (e is DrSlipSlideElem)
                 {
                     DrSlipSlideElem w = (DrSlipSlideElem)e;
-                    num = 1;
+                    locCount = 1;
                     locs[0] = GetNodeLocation(w.SlipNode);
                 }
 
-                if (num > 0)
+                if (locCount > 0)
                 {
                     within = true;
-                    for (int i = 0; i < num; i++)
+                    for (int i = 0; i < locCount; i++)
                     {
                         // Null locations are skipped. An entity whose locations are all null still
                         // counts as within.
@@ -702,39 +702,39 @@ namespace com.solvetix.CapView.DB.Objects
         /// </summary>
         private static bool Within(Entity e, DrNode[] node, int type, double max, double min)
         {
-            int num = 0;
+            int locCount = 0;
             bool within = false;
             if (e.Visible)
             {
                 if (e is DrNode)
                 {
-                    num = 1;
+                    locCount = 1;
                     node[0] = (DrNode)e;
                 }
                 else if (e is DrGenericMember)
                 {
                     DrGenericMember m = (DrGenericMember)e;
-                    num = 2;
+                    locCount = 2;
                     node[0] = Node.GetNodeWithError(m.NodeI);
                     node[1] = Node.GetNodeWithError(m.NodeJ);
                 }
                 else if (e is DrPileElem)
                 {
                     DrPileElem p = (DrPileElem)e;
-                    num = 1;
+                    locCount = 1;
                     node[0] = Node.GetNodeWithError(p.NodeJPile);
                 }
                 else if (e is DrGapElement)
                 {
                     DrGapElement p = (DrGapElement)e;
-                    num = 1;
+                    locCount = 1;
                     node[0] = Node.GetNodeWithError(p.Node1N);
                 }
                 else if (e is DrQuadElem)
                 {
                     DrQuadElem q = (DrQuadElem)e;
-                    num = 3;
-                    for (int i = 0; i < num; i++)
+                    locCount = 3;
+                    for (int i = 0; i < locCount; i++)
                     {
                         node[i] = Node.GetNodeWithError(q.Nodes[i]);
                     }
@@ -742,8 +742,8 @@ namespace com.solvetix.CapView.DB.Objects
                 else if (e is DrSolid3DElem)
                 {
                     DrSolid3DElem q = (DrSolid3DElem)e;
-                    num = 3;
-                    for (int i = 0; i < num; i++)
+                    locCount = 3;
+                    for (int i = 0; i < locCount; i++)
                     {
                         node[i] = Node.GetNodeWithError(q.Nodes[i]);
                     }
@@ -751,8 +751,8 @@ namespace com.solvetix.CapView.DB.Objects
                 else if (e is DrWaveInDeck)
                 {
                     DrWaveInDeck w = (DrWaveInDeck)e;
-                    num = 4;
-                    for (int i = 0; i < num; i++)
+                    locCount = 4;
+                    for (int i = 0; i < locCount; i++)
                     {
                         node[i] = Node.GetNodeWithError(w.Nodes[i]);
                     }
@@ -760,8 +760,8 @@ namespace com.solvetix.CapView.DB.Objects
                 else if (e is DrWindLoadElem)
                 {
                     DrWindLoadElem w = (DrWindLoadElem)e;
-                    num = w.NoOfValidNodes();
-                    for (int i = 0; i < num; i++)
+                    locCount = w.NoOfValidNodes();
+                    for (int i = 0; i < locCount; i++)
                     {
                         node[i] = Node.GetNodeWithError(w.StructuralNodes[i]);
                     }
@@ -769,41 +769,41 @@ namespace com.solvetix.CapView.DB.Objects
                 else if (e is DrLumpedNode)
                 {
                     DrLumpedNode w = (DrLumpedNode)e;
-                    num = 1;
+                    locCount = 1;
                     node[0] = Node.GetNodeWithError(w.NodeN);
                 }
                 else if (e is DrFroudeKrylovWave)
                 {
                     DrFroudeKrylovWave w = (DrFroudeKrylovWave)e;
-                    num = 1;
+                    locCount = 1;
                     node[0] = Node.GetNodeWithError(w.NodeN);
                 }
                 else if (e is DrDiffractionBasedWave)
                 {
                     DrDiffractionBasedWave w = (DrDiffractionBasedWave)e;
-                    num = 1;
+                    locCount = 1;
                     node[0] = Node.GetNodeWithError(w.NodeN);
                 }
                 else if (e is DrCableElem)
                 {
                     DrCableElem w = (DrCableElem)e;
-                    num = 1;
+                    locCount = 1;
                     node[0] = Node.GetNodeWithError(w.NodeIConnect);
                 }
                 else if (e is DrNodalForce)
                 {
                     DrNodalForce w = (DrNodalForce)e;
-                    num = 1;
+                    locCount = 1;
                     node[0] = Node.GetNodeWithError(w.Node);
                 }
                 else if (e is DrMemberLoad)
                 {
                     DrMemberLoad w = (DrMemberLoad)e;
                     DrGenericMember m = (DrGenericMember)DbGenericMember.List[w.MemberName];
-                    num = 0;
+                    locCount = 0;
                     if (m != null)
                     {
-                        num = 2;
+                        locCount = 2;
                         node[0] = Node.GetNodeWithError(m.NodeI);
                         node[1] = Node.GetNodeWithError(m.NodeJ);
                     }
@@ -811,20 +811,20 @@ namespace com.solvetix.CapView.DB.Objects
                 else if (e is DrNodalDisp)
                 {
                     DrNodalDisp w = (DrNodalDisp)e;
-                    num = 1;
+                    locCount = 1;
                     node[0] = Node.GetNodeWithError(w.Node);
                 }
                 else if (e is DrSlipSlideElem)
                 {
                     DrSlipSlideElem w = (DrSlipSlideElem)e;
-                    num = 1;
+                    locCount = 1;
                     node[0] = Node.GetNodeWithError(w.SlipNode);
                 }
 
-                if (num > 0)
+                if (locCount > 0)
                 {
                     within = true;
-                    for (int i = 0; i < num; i++)
+                    for (int i = 0; i < locCount; i++)
                     {
                         if (node[i] != null)
                         {
