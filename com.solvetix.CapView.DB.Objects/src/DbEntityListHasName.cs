@@ -259,8 +259,7 @@ namespace com.solvetix.CapView.DB.Objects
 			DbEntity1.Entity = new DrEntity(this.GetEntity());
 			DbEntity1.AddQuick();
 			DbEntity.NextEntityId++;
-			bool t = base.AddQuick();
-			return t;
+			return base.AddQuick();
 		}
 
 		public virtual string GetName(int objectNumber)
