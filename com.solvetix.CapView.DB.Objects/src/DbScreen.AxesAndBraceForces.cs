@@ -666,7 +666,7 @@ namespace com.solvetix.CapView.DB.Objects
 				}
 				reader.CloseFile() ;
 			}
-			PlotMode = 0 ;
+			PlotMode = PLOT_MODE_DEFAULT ;
 			NewDraw() ;
 		}
 

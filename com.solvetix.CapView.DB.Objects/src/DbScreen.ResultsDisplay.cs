@@ -70,7 +70,7 @@ namespace com.solvetix.CapView.DB.Objects
 
         public static void DrawMaxIR()
         {
-            PlotMode = 2;
+            PlotMode = PLOT_MODE_IR;
             NewDraw();
         }
 
@@ -243,7 +243,7 @@ namespace com.solvetix.CapView.DB.Objects
             // The list is cleared first, so any plot mode other than 1 leaves it null and
             // GetMemberInelasticEvent returns null.
             CurrentInelasticEvents = null;
-            if (PlotMode != 1) // Yielding Elements
+            if (PlotMode != PLOT_MODE_INELASTIC) // Yielding Elements
             {
                 return;
             }
@@ -255,7 +255,7 @@ namespace com.solvetix.CapView.DB.Objects
         {
             // Filled only in plot mode 4; in other modes GotMemberAxialLoadColor returns black.
             MemberAxialLoads = null;
-            if (PlotMode != 4)
+            if (PlotMode != PLOT_MODE_COM_TEN)
             {
                 return;
             }
@@ -282,7 +282,7 @@ namespace com.solvetix.CapView.DB.Objects
         {
             // Filled only in plot mode 5; in other modes the lookup returns null.
             MemberASCE10CheckErrorNumbers = null;
-            if (PlotMode != 5)
+            if (PlotMode != PLOT_MODE_ASCE_10_EW)
             {
                 return;
             }
@@ -834,7 +834,7 @@ namespace com.solvetix.CapView.DB.Objects
 
         public static void AssignCurrentMaxIRs()
         {
-            if (PlotMode != 2)
+            if (PlotMode != PLOT_MODE_IR)
             {
                 return;
             }

@@ -140,13 +140,13 @@ namespace com.solvetix.CapView.DB.Objects
                 }
 
                 //Added 10/30/2021 to display tension/compression color legend
-                else if (PlotMode == 4)
+                else if (PlotMode == PLOT_MODE_COM_TEN)
                 {
                     DbGenericMember.DrawTensionCompressionColorLegend(g, px, ref mPY, font, brush, fontHeight);
                 }
 
                 //Added 10/30/2021 to display ASCE 41-17 LCLS error legend
-                else if (PlotMode == 5)
+                else if (PlotMode == PLOT_MODE_ASCE_10_EW)
                 {
                     DbGenericMember.DrawAsce10EroorNumberColorLegend(g, px, ref mPY, font, brush, fontHeight);
                 }

@@ -279,11 +279,11 @@ namespace com.solvetix.CapView.DB.Objects
 
         public static void SetDefaultShowMemberEccentricities()
         {
-            if (DbScreen.ShowMember == 1)
+            if (DbScreen.ShowMember == DisplayMembers.Default)
             {
                 DbScreen.ShowMemberEccentricities = 0;
             }
-            else if (DbScreen.ShowMember == 4)
+            else if (DbScreen.ShowMember == DisplayMembers.CompleteModel)
             {
                 DbScreen.ShowMemberEccentricities = 1;
             }
