@@ -1688,7 +1688,7 @@ namespace com.solvetix.CapView.Import {
     /// them by 1-based index. A contact-plane index of 0 means no contact plane.
     /// </summary>
     private void RdGap(int igr, int nels, int mfst, DB_Objects.DrGroup group) {
-      group.ElementType = 4;  // gap
+      group.ElementType = ElementType.Gap;  // gap
       DF.GetNextLine();
       int nmat      = DF.ReadInt(0, 5);
       if(nmat == 0) {nmat = 1; }
