@@ -4,11 +4,11 @@ using com.solvetix.UtilG;
 
 namespace com.solvetix.CapView.Import
 {
-	public class CovertDataFile : ImportTextInput
+	public class ConvertDataFile : ImportTextInput
 	{
 		protected ReadSeaStarInputFile DF;
 
-		public CovertDataFile(string inputFile) : base(inputFile)
+		public ConvertDataFile(string inputFile) : base(inputFile)
 		{
 			DF = new ReadSeaStarInputFile(inputFile);
 		}
