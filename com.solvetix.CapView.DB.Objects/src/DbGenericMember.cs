@@ -3333,7 +3333,7 @@ namespace com.solvetix.CapView.DB.Objects
 		/// Draw the ASCE 10 check error and warning colors legends on the screen
 		/// </summary>
         /// <param name="startY">in out pParam</param>
-		public static void DrawAsce10EroorNumberColorLegend(System.Drawing.Graphics g, int startX, ref int startY, 
+		public static void DrawAsce10ErrorNumberColorLegend(System.Drawing.Graphics g, int startX, ref int startY, 
 			System.Drawing.Font font, System.Drawing.SolidBrush defaultBrush, int fontHeight)
 		{
 			startY += fontHeight;

@@ -253,7 +253,7 @@ namespace com.solvetix.CapView.DB.Objects
 
         public static void AssignCurrentMemberAxialLoads()
         {
-            // Filled only in plot mode 4; in other modes GotMemberAxialLoadColor returns black.
+            // Filled only in plot mode 4; in other modes GetMemberAxialLoadColor returns black.
             MemberAxialLoads = null;
             if (PlotMode != PLOT_MODE_COM_TEN)
             {
@@ -262,7 +262,7 @@ namespace com.solvetix.CapView.DB.Objects
             MemberAxialLoads = DbGenericMember.GetMemberAxialLoads(CurrentLoadStep);
         }
 
-        public static Color GotMemberAxialLoadColor(string name)
+        public static Color GetMemberAxialLoadColor(string name)
         {
             if (MemberAxialLoads == null)
             {

@@ -534,7 +534,7 @@ namespace com.solvetix.CapView.DB.Objects
             FileSSModelGravity.CloseData();
             GmDisplacements = null;
             BrCurrentNode2ForceList = null;
-            ClearnGhostData(LoadCaseUtil.GetLoadCaseFullName());
+            ClearGhostData(LoadCaseUtil.GetLoadCaseFullName());
             AnalysisResultCodes = null;
         }
 
@@ -610,12 +610,12 @@ namespace com.solvetix.CapView.DB.Objects
 
             // Old entries for the case are removed first because SortedList.Add throws if the key
             // already exists.
-            ClearnGhostData(lcName);
+            ClearGhostData(lcName);
             LcGhostMemberNames.Add(lcName, lcGhostMemberNames);
             LcGhostMemberNumbers.Add(lcName, lcGhostMemberNumbers);
         }
 
-        private static void ClearnGhostData(string lcName)
+        private static void ClearGhostData(string lcName)
         {
             if (LcGhostMemberNames.Contains(lcName)) LcGhostMemberNames.Remove(lcName);
 

@@ -558,11 +558,11 @@ namespace com.solvetix.CapView.DB.Objects
 		/// <summary>
 		/// Fill the table with the visible drawable entities near the mouse location and
 		/// their distances. </summary>
-		public static void SetProximityEntries( Hashtable proximityEnteries, System.Drawing.Point mouseLocation )
+		public static void SetProximityEntries( Hashtable proximityEntries, System.Drawing.Point mouseLocation )
 		{
 			// The table is cleared and refilled on every call, so entries from an earlier mouse
 			// position never remain.
-			proximityEnteries.Clear();
+			proximityEntries.Clear();
 			ArrayList list = ScreenList();
 			int width = MainPic.Image.Width;
 			int height = MainPic.Image.Height;
@@ -576,7 +576,7 @@ namespace com.solvetix.CapView.DB.Objects
 					// which is stored as the table value.
 					if ( e.Visible && ((IDraw)e).IsInsideProximity( DxDraw1.VP.SE, mouseLocation, 0, width, 0, height ) )
 					{
-						proximityEnteries.Add( o, e.distance );
+						proximityEntries.Add( o, e.distance );
 					}
 				}
 			}
@@ -642,7 +642,7 @@ namespace com.solvetix.CapView.DB.Objects
 				if ( next != Highlighted )
 				{
 					Highlighted = next;
-					DrawWithHightedOne( dx );
+					DrawWithHighlightedOne( dx );
 				}
 			}
 		}
@@ -670,7 +670,7 @@ namespace com.solvetix.CapView.DB.Objects
 		/// <summary>
 		/// Update panel 
 		/// </summary>
-		public static void DrawWithHightedOne( DXDraw dx )
+		public static void DrawWithHighlightedOne( DXDraw dx )
 		{
 			DbScreen.Draw( dx, false );
 			DbScreen.DrawDynamicOnly( dx );

@@ -148,7 +148,7 @@ namespace com.solvetix.CapView.DB.Objects
                 //Added 10/30/2021 to display ASCE 41-17 LCLS error legend
                 else if (PlotMode == PLOT_MODE_ASCE_10_EW)
                 {
-                    DbGenericMember.DrawAsce10EroorNumberColorLegend(g, px, ref mPY, font, brush, fontHeight);
+                    DbGenericMember.DrawAsce10ErrorNumberColorLegend(g, px, ref mPY, font, brush, fontHeight);
                 }
             }
         }
