@@ -116,7 +116,7 @@ namespace com.solvetix.CapView.DB.Objects
 		/// Returns at once when UndoProj.ClearAll(2) returns false, so nothing is deleted in that
 		/// case. Empty groups are deleted first, before the used-name lists are built.
 		/// </summary>
-		public static void DeleleAllUnusedOnes(bool query)
+		public static void DeleteAllUnusedOnes(bool query)
 		{
 
 			if (!UndoProj.ClearAll(2)) return ;

@@ -1164,7 +1164,7 @@ namespace com.solvetix.CapView.DB.Objects
                 // both centring moves read the device transform. Each of them calls Draw, so this
                 // branch needs no separate draw.
                 dx.d3dDevice.Transform.View = dx.VP.GetDirectXMatrix();
-                Move2GeomtericCenter(dx, 0);
+                Move2GeometricCenter(dx, 0);
                 Move2DrawCenter(dx, 0);
             }
 
@@ -1324,7 +1324,7 @@ namespace com.solvetix.CapView.DB.Objects
             else
             {
                 // Orthographic mode moves the screen box of the model to the viewport centre.
-                // Move2GeomtericCenter instead centres the geometry through TranslateToCenter.
+                // Move2GeometricCenter instead centres the geometry through TranslateToCenter.
                 Matrix m = TranslateToDrawingCenter(dx);
                 dx.VP.SE.TranslateDirectXMatrix(m);
             }
@@ -1332,7 +1332,7 @@ namespace com.solvetix.CapView.DB.Objects
             Draw(dx);
         }
 
-        public static void Move2GeomtericCenter(DXDraw dx, int centerCode)
+        public static void Move2GeometricCenter(DXDraw dx, int centerCode)
         {
             Device d3dDevice = dx.d3dDevice;
             if (d3dDevice == null)

@@ -384,7 +384,7 @@ namespace com.solvetix.CapView.Forms
 
         private void mniDelAllUnused_Click(object sender, EventArgs e)
         {
-            DbScreen.DeleleAllUnusedOnes(true);
+            DbScreen.DeleteAllUnusedOnes(true);
         }
         private void mniPrefProj_Click(object sender, System.EventArgs e)
         {

@@ -771,7 +771,7 @@ namespace com.solvetix.CapView.Forms
             int specialKey = GetSpecialKeyCode();
             // Moving to the geometric center comes first, then the drawing center, and both steps
             // use the same modifier code.
-            DbScreen.Move2GeomtericCenter(DbScreen.DxDraw1, specialKey);
+            DbScreen.Move2GeometricCenter(DbScreen.DxDraw1, specialKey);
             DbScreen.Move2DrawCenter(DbScreen.DxDraw1, specialKey);
         }
         public void mniDeflectedPlot_Click(object sender, EventArgs e)

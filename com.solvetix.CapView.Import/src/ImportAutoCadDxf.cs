@@ -221,7 +221,7 @@ namespace com.solvetix.CapView.Import
 
 			DbGenericMember.SetBestRedneringOption(DbGenericMember.List.GetValueList());
 
-			DbScreen.DeleleAllUnusedOnes(false);
+			DbScreen.DeleteAllUnusedOnes(false);
 
 			return retVal;// if no error, true
 		}
