@@ -163,15 +163,15 @@ namespace com.solvetix.CapView.DB.Objects
             {
                 if (cable.NodeIConnect != null && nodeName.Equals(cable.NodeIConnect))
                 {
-                    return ((HasName)cable).Name;
+                    return cable.Name;
                 }
                 else if (cable.NodeJAnchor != null && nodeName.Equals(cable.NodeJAnchor))
                 {
-                    return ((HasName)cable).Name;
+                    return cable.Name;
                 }
                 else if (cable.NodeKDirection != null && nodeName.Equals(cable.NodeKDirection))
                 {
-                    return ((HasName)cable).Name;
+                    return cable.Name;
                 }
             }
             return null;

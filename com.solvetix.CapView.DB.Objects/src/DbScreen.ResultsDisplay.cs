@@ -647,7 +647,7 @@ namespace com.solvetix.CapView.DB.Objects
                         continue;
                     }
 
-                    string paraName = ((GroupBase)grp).NameDashAdded + str[1];
+                    string paraName = grp.NameDashAdded + str[1];
 
                     // Several lines for the same group and name within the step range merge into
                     // one entry that keeps the largest value; the element type at index 0 is

@@ -454,9 +454,9 @@ namespace com.solvetix.CapView.DB.Objects
             AiscProject.CreateList();
             fMs2.NextMessage("Generic Member Data");
             GenericMember.CreateList();
-            ((ProcessAsciiFile)MemberMoments).Process();
-            ((ProcessAsciiFile)MemberDeformations).Process();
-            ((ProcessAsciiFile)MembersGapSizes).Process();
+            MemberMoments.Process();
+            MemberDeformations.Process();
+            MembersGapSizes.Process();
 
             fMs2.NextMessage("Gap Element Data");
             // this must be after MemberList and (Node) JointList are created
@@ -512,7 +512,7 @@ namespace com.solvetix.CapView.DB.Objects
             {
                 WaveData.Name = SCREEN_DEFAULT_NAME;
                 DrWaveData tmp = new DrWaveData(WaveData.WaveData);
-                ((HasName)tmp).Name = SCREEN_DEFAULT_NAME;
+                tmp.Name = SCREEN_DEFAULT_NAME;
                 WaveData.Add(tmp);
             }
 
@@ -587,12 +587,12 @@ namespace com.solvetix.CapView.DB.Objects
             DbEntity.ListForCheckTheirUsage.Clear();
 
             RemoveResultsInquiry1.Reset();
-            ((RemoveResultsInquiry)RemoveResultsInquiryLc1).Reset();
+            RemoveResultsInquiryLc1.Reset();
             // A stored code of 0 turns off both remove-results inquiries after they are reset.
             if (GS.GetInt(CapPropList.REMOVE_RESULTS_INQUIRY_CODE, 0) == 0)	//already done.
             {
                 RemoveResultsInquiry1.Inquiry = false;
-                ((RemoveResultsInquiry)RemoveResultsInquiryLc1).Inquiry = false;
+                RemoveResultsInquiryLc1.Inquiry = false;
             }
         }
 

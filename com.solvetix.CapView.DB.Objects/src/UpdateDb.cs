@@ -1971,7 +1971,7 @@ namespace com.solvetix.CapView.DB.Objects
                             }
 							if(drSec == null) {
 								drSec = new DrSecGeneral(drMem.GeneralSecT);
-								((HasName)drSec).Name = name + iSec.ToString();
+								drSec.Name = name + iSec.ToString();
 								// If Add fails, the section is not cached, but the member still
 								// takes its name and the counter still moves on. A later identical
 								// member then makes another section under the next number.
@@ -1980,7 +1980,7 @@ namespace com.solvetix.CapView.DB.Objects
 								}
 								iSec++;
 							}
-							drMem.SecName = ((HasName)drSec).Name;
+							drMem.SecName = drSec.Name;
 							changed = true;
 						}
 					}

@@ -320,7 +320,7 @@ namespace com.solvetix.CapView.DB.Objects{
 			ArrayList giv = new ArrayList();
 			foreach(Entity en in eList){
 				en.ObjectNumber = 0;
-				if(ParticipatedMemberList.Contains(((HasName)en).Name)){
+				if(ParticipatedMemberList.Contains(en.Name)){
 					giv.Add(en);
 				}
 			}

@@ -108,12 +108,12 @@ W36X160  WF  47.0  12.4  9750.0  295.0  12.0  1.02  36.01  0.65  0.75";
 			{
                 // SecType here is whatever the record already holds, because this method never
                 // sets it. For types 18 and 19, Ri is stored unconverted.
-                if (((SecAISC)aisc).SecType == 18 || ((SecAISC)aisc).SecType == 19)
+                if (aisc.SecType == 18 || aisc.SecType == 19)
                     aisc.Ri = (System.Double.Parse(rowDataStr[10]));
                 else
 					aisc.Ri = (System.Double.Parse(rowDataStr[10]) / 12);
 			}
-            ((SecAISC)aisc).Recalculate(false);
+            aisc.Recalculate(false);
         }
 		
 		/// <summary>

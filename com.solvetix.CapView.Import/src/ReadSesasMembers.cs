@@ -61,14 +61,14 @@ namespace com.solvetix.CapView.Import
 			{
 				//Cable
 				case '3':
-					((MemberGroup)group).ElementType = (int)EnMemberElementType.CABLE;
+					group.ElementType = (int)EnMemberElementType.CABLE;
 					break;
 					//Stiffness
 				case '4':
-					((MemberGroup)group).ElementType = (int)EnMemberElementType.SPRING;
+					group.ElementType = (int)EnMemberElementType.SPRING;
 					break;
 				default:
-					((MemberGroup)group).ElementType = (int)EnMemberElementType.BEAM;
+					group.ElementType = (int)EnMemberElementType.BEAM;
 					break;
 			}
 		}
