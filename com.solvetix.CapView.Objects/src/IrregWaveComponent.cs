@@ -61,7 +61,7 @@ namespace com.solvetix.CapView.Objects
 		public double GetPhaseAngleInRad()
 		{
 			// Converts degrees to radians, e.g. 90 gives about 1.5708.
-			return PhaseAngleInDeg * 3.1415926535897931/180.0;
+			return PhaseAngleInDeg * Math.PI/180.0;
 		}
 
 		/// <summary>

@@ -509,14 +509,14 @@ namespace com.solvetix.CapView.Objects
                 aera = this.GetAxialArea();
                 // Diameter of a circle with the same area as the section: d = sqrt(4A/pi). For A =
                 // 7.75, d is about 3.14.
-                return Math.Sqrt(aera * 4 / 3.141592653589793);
+                return Math.Sqrt(aera * 4 / Math.PI);
             }
             double depth1 = this.Depth + marineGrowthInDiam;
             double width1 = this.FlangeWidth + marineGrowthInDiam;
             double thick1 = this.WebThickness + marineGrowthInDiam;
             double thick2 = this.FlangeThickness + marineGrowthInDiam;
             aera = thick2 * width1 + (depth1 - thick2) * thick1;
-            return Math.Sqrt(aera * 4 / 3.141592653589793);
+            return Math.Sqrt(aera * 4 / Math.PI);
         }
         /// <summary>
         /// Used for buoyance calculation.
