@@ -503,20 +503,20 @@ namespace com.solvetix.CapView.Objects
             // A zero or negative growth uses the bare steel area; otherwise each dimension,
             // including both thicknesses, grows by the full growth value before the area is
             // rebuilt.
-            double aera = 0;
+            double area = 0;
             if (marineGrowthInDiam <= 0)
             {
-                aera = this.GetAxialArea();
+                area = this.GetAxialArea();
                 // Diameter of a circle with the same area as the section: d = sqrt(4A/pi). For A =
                 // 7.75, d is about 3.14.
-                return Math.Sqrt(aera * 4 / Math.PI);
+                return Math.Sqrt(area * 4 / Math.PI);
             }
             double depth1 = this.Depth + marineGrowthInDiam;
             double width1 = this.FlangeWidth + marineGrowthInDiam;
             double thick1 = this.WebThickness + marineGrowthInDiam;
             double thick2 = this.FlangeThickness + marineGrowthInDiam;
-            aera = thick2 * width1 + (depth1 - thick2) * thick1;
-            return Math.Sqrt(aera * 4 / Math.PI);
+            area = thick2 * width1 + (depth1 - thick2) * thick1;
+            return Math.Sqrt(area * 4 / Math.PI);
         }
         /// <summary>
         /// Used for buoyance calculation.
