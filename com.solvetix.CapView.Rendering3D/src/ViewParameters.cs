@@ -627,23 +627,23 @@ namespace com.solvetix.CapView.Rendering3D
 
             if (radX != 0)
             {
-                var m33x = MathUtil.GetMarix33Rx(radX);
-                vLook = MathUtil.Marix33ByVector3(m33x, vLook);
-                vUp = MathUtil.Marix33ByVector3(m33x, vUp);
+                var m33x = MathUtil.GetMatrix33Rx(radX);
+                vLook = MathUtil.Matrix33ByVector3(m33x, vLook);
+                vUp = MathUtil.Matrix33ByVector3(m33x, vUp);
             }
 
             if (radY != 0)
             {
-                var m33x = MathUtil.GetMarix33Ry(radY);
-                vRight = MathUtil.Marix33ByVector3(m33x, vRight);
-                vUp = MathUtil.Marix33ByVector3(m33x, vUp);
+                var m33x = MathUtil.GetMatrix33Ry(radY);
+                vRight = MathUtil.Matrix33ByVector3(m33x, vRight);
+                vUp = MathUtil.Matrix33ByVector3(m33x, vUp);
             }
 
             if (radZ != 0)
             {
-                var m33x = MathUtil.GetMarix33Rz(radZ);
-                vLook = MathUtil.Marix33ByVector3(m33x, vLook);
-                vRight = MathUtil.Marix33ByVector3(m33x, vRight);
+                var m33x = MathUtil.GetMatrix33Rz(radZ);
+                vLook = MathUtil.Matrix33ByVector3(m33x, vLook);
+                vRight = MathUtil.Matrix33ByVector3(m33x, vRight);
             }
 
             SetLookVector(vLook);

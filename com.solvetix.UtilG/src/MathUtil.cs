@@ -246,25 +246,25 @@ namespace com.solvetix.UtilG
             return Math.Sqrt(2.0 * Math.PI) * Math.Pow(t, x + 0.5) * Math.Exp(-t) * a;
         }
 
-        public static double[,] GetMarix33Rx(double radian)
+        public static double[,] GetMatrix33Rx(double radian)
         {
             double c = Math.Cos(radian), s = Math.Sin(radian);
             return new double[,] { { 1, 0, 0 }, { 0, c, -s }, { 0, s, c } };
         }
 
-        public static double[,] GetMarix33Ry(double radian)
+        public static double[,] GetMatrix33Ry(double radian)
         {
             double c = Math.Cos(radian), s = Math.Sin(radian);
             return new double[,] { { c, 0, s }, { 0, 1, 0 }, { -s, 0, c } };
         }
 
-        public static double[,] GetMarix33Rz(double radian)
+        public static double[,] GetMatrix33Rz(double radian)
         {
             double c = Math.Cos(radian), s = Math.Sin(radian);
             return new double[,] { { c, -s, 0 }, { s, c, 0 }, { 0, 0, 1 } };
         }
 
-        public static Double3D Marix33ByVector3(double[,] m, Double3D v)
+        public static Double3D Matrix33ByVector3(double[,] m, Double3D v)
         {
             return new Double3D(m[0, 0] * v.X + m[0, 1] * v.Y + m[0, 2] * v.Z,
                 m[1, 0] * v.X + m[1, 1] * v.Y + m[1, 2] * v.Z,
