@@ -816,14 +816,14 @@ namespace com.solvetix.CapView.Util
 
 		public static bool CopyLoadCaseOtherInputFiles(String source, String newLoadCase, ref int overwrite) 
 		{
-			return FileUtil.CopyFilesWithWarnging(source, newLoadCase,  OtherInputTextFiles, ref overwrite);
+			return FileUtil.CopyFilesWithWarning(source, newLoadCase,  OtherInputTextFiles, ref overwrite);
 		}
 
 		public static bool CopyQABasicTextFiles(String source, String newLoadCase, ref int overwrite)
 		{
 			// Each step stops the whole copy as soon as one returns false.
-			if(!FileUtil.CopyFileWithWarnging(source, newLoadCase, InputFileName, ref overwrite)) return false;
-			if(!FileUtil.CopyFileWithWarnging(source, newLoadCase, GhostFileName, ref overwrite)) return false;
+			if(!FileUtil.CopyFileWithWarning(source, newLoadCase, InputFileName, ref overwrite)) return false;
+			if(!FileUtil.CopyFileWithWarning(source, newLoadCase, GhostFileName, ref overwrite)) return false;
 			if(!CopyLoadCaseOtherInputFiles(source, newLoadCase, ref overwrite)) return false;
 			if(!CopyLoadCaseEssentialResultTextFiles(source, newLoadCase, ref overwrite)) return false;
 			return true;
@@ -849,7 +849,7 @@ namespace com.solvetix.CapView.Util
 		{
 			int overwrite = 0;
 			String[] basicfilenames = {"Fatigue.sn", "Fatigue.scf", "Fatigue.sf"};
-			if(!FileUtil.CopyFilesWithWarnging(SourceDirectory, modelFolderName,  basicfilenames, ref overwrite))
+			if(!FileUtil.CopyFilesWithWarning(SourceDirectory, modelFolderName,  basicfilenames, ref overwrite))
 				return false;
 
 			String[] fnames = Directory.GetFiles(SourceDirectory, "RainflowFatigueOutput_*.txt");
@@ -912,12 +912,12 @@ namespace com.solvetix.CapView.Util
 
 		public static bool CopyLoadCaseEssentialResultTextFiles(String source, String newLoadCase, ref int overwrite)
 		{
-			return FileUtil.CopyFilesWithWarnging(source, newLoadCase,  EssentialResultTextFiles, ref overwrite);
+			return FileUtil.CopyFilesWithWarning(source, newLoadCase,  EssentialResultTextFiles, ref overwrite);
 		}
 
 		public static bool CopyLoadCaseOtherResultTextFiles(String source, String newLoadCase, ref int overwrite)
 		{
-			return FileUtil.CopyFilesWithWarnging(source, newLoadCase, OtherResultTextFiles, ref overwrite);
+			return FileUtil.CopyFilesWithWarning(source, newLoadCase, OtherResultTextFiles, ref overwrite);
 		}	
 		public static ArrayList ListOfLoadCaseGeneratedFilesToBeDeleted()
 		{

@@ -399,7 +399,7 @@ namespace com.solvetix.UtilG
         /// asked, unless overwrite already holds an answer for all: 1 = yes to all, -1 = no to
         /// all. Returns false when the user cancels.
         /// </summary>
-        public static bool CopyFileWithWarnging(string fromFolder, string toFolder, string name, ref int overwrite)
+        public static bool CopyFileWithWarning(string fromFolder, string toFolder, string name, ref int overwrite)
         {
             string from = GetFullName(fromFolder, name);
             string to = GetFullName(toFolder, name);
@@ -428,11 +428,11 @@ namespace com.solvetix.UtilG
             return true;
         }
 
-        public static bool CopyFilesWithWarnging(string fromFolder, string toFolder, string[] names, ref int overwrite)
+        public static bool CopyFilesWithWarning(string fromFolder, string toFolder, string[] names, ref int overwrite)
         {
             foreach (string name in names)
             {
-                if (!CopyFileWithWarnging(fromFolder, toFolder, name, ref overwrite))
+                if (!CopyFileWithWarning(fromFolder, toFolder, name, ref overwrite))
                 {
                     return false;
                 }
