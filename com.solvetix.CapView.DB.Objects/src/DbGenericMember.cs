@@ -3144,7 +3144,7 @@ namespace com.solvetix.CapView.DB.Objects
                         angl.Description += valueRedu + " (ft)";
                     }
                     // the properties the table gives scaled as those of the reduced sizes
-                    angl.ResetCalculatedParamters(1, s0, angl.GetExpandedSection().GetSecGen());
+                    angl.ResetCalculatedParameters(1, s0, angl.GetExpandedSection().GetSecGen());
                     if (DbScreen.AiscProject.Add(angl))
                     {
                         updatedSecName = angl.Name;

@@ -339,7 +339,7 @@ namespace com.solvetix.CapView.Objects
         /// Scales the properties of a section cut from this one: each by its ratio between the
         /// new (s1) and the original (s0) computed values, the diameters by k.
         /// </summary>
-        public void ResetCalculatedParamters(double k, SecGeneral s0, SecGeneral s1)
+        public void ResetCalculatedParameters(double k, SecGeneral s0, SecGeneral s1)
         {
             Ax = Rescale(Ax, s0.AreaAxial, s1.AreaAxial);
             Ay = Rescale(Ay, s0.AreaShear2, s1.AreaShear2);

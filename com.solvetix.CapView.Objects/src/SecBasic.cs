@@ -336,7 +336,7 @@ namespace com.solvetix.CapView.Objects
         #endregion
 
         #region property setting
-        public virtual void SetRetangular(double hight3, double width2)
+        public virtual void SetRectangular(double hight3, double width2)
         {
             double h = hight3;
             double w = width2;

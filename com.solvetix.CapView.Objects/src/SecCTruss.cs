@@ -45,7 +45,7 @@ namespace com.solvetix.CapView.Objects
 			double k1 = WidthIEnd / width0;
 			double k2 = HeightIEnd / height0;
 			double kAvg = (k1 + k2) / 2.0;
-			ResetCalculatedParamters(kAvg, s0, s1);
+			ResetCalculatedParameters(kAvg, s0, s1);
 		}
 
 		public SecCTruss(double aDepth, double bWidth, double cWebt, double dFt, double e2s) {

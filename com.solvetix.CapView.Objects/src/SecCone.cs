@@ -58,7 +58,7 @@ namespace com.solvetix.CapView.Objects
 				
 				SecGeneral sec1 = this.GetSecGen();
 				
-				ResetCalculatedParamters(fr, sec0, sec1);
+				ResetCalculatedParameters(fr, sec0, sec1);
 			}
 		}
 		

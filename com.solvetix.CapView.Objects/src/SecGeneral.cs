@@ -304,8 +304,8 @@ namespace com.solvetix.CapView.Objects {
             SecBasic.RotateMomentOfInterias(ref PlasticSecModulus22, ref PlasticSecModulus33, ref PI, cacos, sinacosa);
         }
 
-        public override void SetRetangular(double hight3, double width2) {
-            base.SetRetangular(hight3, width2);
+        public override void SetRectangular(double hight3, double width2) {
+            base.SetRectangular(hight3, width2);
             double h = hight3;
             double b = width2;
             double A = AreaAxial;

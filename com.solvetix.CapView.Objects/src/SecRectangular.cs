@@ -56,7 +56,7 @@ namespace com.solvetix.CapView.Objects
         public override SecGeneral GetSecGen()
         {
             SecGeneral s = new SecGeneral();
-            s.SetRetangular(Depth,Width);
+            s.SetRectangular(Depth,Width);
             return s;
         }
 

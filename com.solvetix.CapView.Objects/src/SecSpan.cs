@@ -137,13 +137,13 @@ namespace com.solvetix.CapView.Objects
 		{
 			double buoyancyPressureForce = 0;
 			if (outsidePressure != 0) 
-				buoyancyPressureForce += outsidePressure * GetOutsideBuoyanceArea(0.0);
+				buoyancyPressureForce += outsidePressure * GetOutsideBuoyancyArea(0.0);
 			if (insidePressure != 0) 
 				buoyancyPressureForce += insidePressure * GetInsiderVoidArea();
 			return buoyancyPressureForce;
 		}
 
-		public double GetOutsideBuoyanceArea(double marineGrowthInRadius)
+		public double GetOutsideBuoyancyArea(double marineGrowthInRadius)
 		{
 			double surfaceDiameter = OutsideDiameter + marineGrowthInRadius;
 			return surfaceDiameter*surfaceDiameter*Math.PI/4.0;

@@ -97,7 +97,7 @@ namespace Tests
     {
       // A 10 x 4 rectangle turned by 90 degrees swaps its 22 and 33 moduli.
       SecGeneral g = new SecGeneral();
-      g.SetRetangular(10, 4);
+      g.SetRectangular(10, 4);
 
       g.Rotate(90.0);
 
