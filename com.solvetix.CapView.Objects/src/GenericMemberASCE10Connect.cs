@@ -170,16 +170,16 @@ namespace com.solvetix.CapView.Objects
             return;
         }
 
-        public double GetBothNominalDiamterInFt()
+        public double GetBoltNominalDiameterInFt()
         {
-            return GetBothNominalDiamterInFt(BoltDiamType);
+            return GetBoltNominalDiameterInFt(BoltDiamType);
         }
 
         /// <summary>
         /// Index 0 to 4 maps to 1/2, 5/8, 3/4, 7/8 and 1 inch, converted to feet. Any other index
         /// gives 0, which the callers treat as unknown.
         /// </summary>
-        public static double GetBothNominalDiamterInFt(int boltDiamType)
+        public static double GetBoltNominalDiameterInFt(int boltDiamType)
         {
             if (boltDiamType == 0)
                 return 0.5d / 12d;
@@ -207,7 +207,7 @@ namespace com.solvetix.CapView.Objects
             if (Dh > 0)
                 return Dh + 0.0625d / 12d;
 
-            double nd = GetBothNominalDiamterInFt(BoltDiamType);
+            double nd = GetBoltNominalDiameterInFt(BoltDiamType);
             if (nd > 0)
                 return nd + 2 * 0.0625d / 12d;
             
@@ -225,7 +225,7 @@ namespace com.solvetix.CapView.Objects
             if (Dh > 0)
                 return Dh;
 
-            double nd = GetBothNominalDiamterInFt(BoltDiamType);
+            double nd = GetBoltNominalDiameterInFt(BoltDiamType);
             if(nd > 0)
                 return nd + 0.0625d / 12d;
             
@@ -1110,7 +1110,7 @@ namespace com.solvetix.CapView.Objects
                 return null;
             double limitState374 = 1.5 * fu;
             // NoOfBolts must be non-zero, and so must the nominal diameter and the thickness.
-            return new Double2D(forcePerBolt / GetBothNominalDiamterInFt() / tf / NoOfBolts, limitState374);
+            return new Double2D(forcePerBolt / GetBoltNominalDiameterInFt() / tf / NoOfBolts, limitState374);
         }
 
         public int GetNoOfBoltsPerRow()
@@ -1132,7 +1132,7 @@ namespace com.solvetix.CapView.Objects
             double forcePerBolt = System.Math.Abs(axialForce) / NoOfBolts;
             double lcal = 1.2 * forcePerBolt / fu * t;
             
-            double nomDia = GetBothNominalDiamterInFt();
+            double nomDia = GetBoltNominalDiameterInFt();
             double limit1 = 1.3 * nomDia;
             // The required edge distance is the largest of the force-based value, 1.3d, and t +
             // d/2. Example: d = 0.75, t = 0.25 gives 0.975 over 0.625.
@@ -1155,7 +1155,7 @@ namespace com.solvetix.CapView.Objects
         public Double2D GetS4d5d1ForRedundantMember(double t)
         {
 
-            double nomDia = GetBothNominalDiamterInFt();
+            double nomDia = GetBoltNominalDiameterInFt();
             // The redundant-member edge distance is the larger of 1.2d and t + d/2, with the same
             // 85% plus 1/16 in companion value.
             double limit1 = 1.2 * nomDia;
@@ -1177,7 +1177,7 @@ namespace com.solvetix.CapView.Objects
                 return 0;
             
             double forcePerBolt = System.Math.Abs(axialForce) / NoOfBolts;
-            double nomDia = GetBothNominalDiamterInFt();
+            double nomDia = GetBoltNominalDiameterInFt();
             return 1.2 * forcePerBolt / fu * t + 0.6 * nomDia;
         }
 
