@@ -115,7 +115,7 @@ namespace com.solvetix.Rendering
         /// Returns 12 vertices as three groups of four, each an end-then-start pair: top flange
         /// face, web, bottom flange face.
         /// </summary>
-        public static ArrayList GetPositionNormals4AiscWSimplied(Microsoft.DirectX.Vector3 s, Microsoft.DirectX.Vector3 e, Microsoft.DirectX.Vector3 dir2, Microsoft.DirectX.Vector3 dir3,
+        public static ArrayList GetPositionNormals4AiscWSimplified(Microsoft.DirectX.Vector3 s, Microsoft.DirectX.Vector3 e, Microsoft.DirectX.Vector3 dir2, Microsoft.DirectX.Vector3 dir3,
             float d, float bf, float tf, float tw,
             int color, bool reverse)
         {

@@ -147,7 +147,7 @@ namespace com.solvetix.Rendering
             }
         }
 
-        private static void DrawVecticalPanels(Double3D[] xyz)
+        private static void DrawVerticalPanels(Double3D[] xyz)
         {
         }
     }

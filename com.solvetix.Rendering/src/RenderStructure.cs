@@ -80,7 +80,7 @@ namespace com.solvetix.Rendering
                 return;
             }
             CustomVertex.PositionNormalColored[] verts = (CustomVertex.PositionNormalColored[])vertexBuffer.Lock(0, 0);
-            this.PopulateVertiexBuffer(verts, defColor);
+            this.PopulateVertexBuffer(verts, defColor);
             vertexBuffer.Unlock();
         }
 
@@ -88,7 +88,7 @@ namespace com.solvetix.Rendering
         /// Pure black vertex colour means "unset" and is replaced by defColor, so a panel that is
         /// really black can't be drawn black.
         /// </summary>
-        public void PopulateVertiexBuffer(CustomVertex.PositionNormalColored[] verts, int defColor)
+        public void PopulateVertexBuffer(CustomVertex.PositionNormalColored[] verts, int defColor)
         {
             int black = Color.Black.ToArgb();
             int counter = 0;
