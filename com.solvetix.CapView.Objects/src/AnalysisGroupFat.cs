@@ -212,7 +212,7 @@ namespace com.solvetix.CapView.Objects
     /// Builds a string in the form "name=X:Y, name=X:Y" in key order. The numbers use the current
     /// culture's ToString, so the decimal separator depends on the locale.
     /// </summary>
-    public string ToOuptutString()
+    public string ToOutputString()
     {
       string storageString = "";
       int n = LoadCasesData.Count;

@@ -549,7 +549,7 @@ namespace com.solvetix.CapView.Objects
     /// The input list must hold boxed doubles. Any other element type throws InvalidCastException
     /// in the foreach.
     /// </summary>
-    public ArrayList GetStressPointsFromCylces(ArrayList cList)
+    public ArrayList GetStressPointsFromCycles(ArrayList cList)
     {
       ArrayList sList=new ArrayList();
       foreach(double inn in cList)

@@ -12,7 +12,7 @@ namespace com.solvetix.CapView.Objects
 		public bool IsGroup = false;
 		public string LoadCaseName = "";
 		public string DisplayGroup = "";
-		public bool PlotWrostIR = false;
+		public bool PlotWorstIR = false;
 		public int    CurrentLoadStep = -1;
 
 		public void SetDefault () 
@@ -20,7 +20,7 @@ namespace com.solvetix.CapView.Objects
 			IsGroup = false;
 			LoadCaseName = "";
 			DisplayGroup = "";
-			PlotWrostIR = false;
+			PlotWorstIR = false;
 			CurrentLoadStep = -1; 
 		}
 		/// <summary>
@@ -28,30 +28,30 @@ namespace com.solvetix.CapView.Objects
 		/// returns false, so the next identical call returns true.
 		/// </summary>
 		public bool CheckIfTheSameAndSave(bool isGroup, String loadCaseName,
-			String displayGroup, bool plotWrostIR, int currentLoadStep)			
+			String displayGroup, bool plotWorstIR, int currentLoadStep)			
 		{
 			if (IsGroup == isGroup
 				&& ObjectUtil.Equal(LoadCaseName, loadCaseName)
 				&& ObjectUtil.Equal(DisplayGroup, displayGroup)
-				&& PlotWrostIR == plotWrostIR
+				&& PlotWorstIR == plotWorstIR
 				&& CurrentLoadStep == currentLoadStep)
 			{
 				return true;
 			}
 			else 
 			{
-				Set(isGroup, loadCaseName, displayGroup, plotWrostIR, currentLoadStep);
+				Set(isGroup, loadCaseName, displayGroup, plotWorstIR, currentLoadStep);
 				return false; 
 			}
 		}
 
 		public void Set (bool isGroup, String loadCaseName,
-			String displayGroup, bool plotWrostIR, int currentLoadStep) 
+			String displayGroup, bool plotWorstIR, int currentLoadStep) 
 		{
 			IsGroup = isGroup;
 			LoadCaseName = loadCaseName;
 			DisplayGroup = displayGroup;
-			PlotWrostIR = plotWrostIR;
+			PlotWorstIR = plotWorstIR;
 			CurrentLoadStep = currentLoadStep;
 		}
 	}

@@ -130,7 +130,7 @@ namespace com.solvetix.CapView.Objects
 		/// <summary>
 		/// The length never goes below zero, and a can with length zero or less is left unchanged.
 		/// </summary>
-		public void SubractCanLengthBy(double reducedLength)
+		public void SubtractCanLengthBy(double reducedLength)
 		{
 			if (Length <= 0) return;
 

@@ -218,7 +218,7 @@ namespace com.solvetix.CapView.Objects
         /// </summary>
         public int NoOfValidNodes()
         {
-            CosolidateStructuralNodes();
+            ConsolidateStructuralNodes();
             var i = 0;
             for (i = 0; i < StructuralNodes.Length; i++)
             {
@@ -233,7 +233,7 @@ namespace com.solvetix.CapView.Objects
             return i;
         }
 
-        public int CosolidateStructuralNodes()
+        public int ConsolidateStructuralNodes()
         {
             return StringUtil.RemoveNullOrBlank(StructuralNodes);
         }
