@@ -52,31 +52,31 @@ namespace com.solvetix.CapView.Objects
         /// </summary>
         public int RemoveEmptyData()
         {
-            var arrayList = new ArrayList();
+            var emptyDirs = new ArrayList();
             foreach (double key in WaveOccurrenceList.GetKeyList())
             {
                 var waveOccurrences = (WaveOccurrences)WaveOccurrenceList[key];
                 if (waveOccurrences.WaveHeights.Count == 0 || waveOccurrences.WavePeriods.Count == 0)
-                    arrayList.Add(key);
+                    emptyDirs.Add(key);
             }
 
-            foreach (double key2 in arrayList)
+            foreach (double key in emptyDirs)
             {
-                WaveOccurrenceList.Remove(key2);
+                WaveOccurrenceList.Remove(key);
             }
 
-            return arrayList.Count;
+            return emptyDirs.Count;
         }
 
         public ArrayList GetDirsList()
         {
-            var arrayList = new ArrayList();
+            var dirs = new ArrayList();
             foreach (double key in WaveOccurrenceList.GetKeyList())
             {
-                arrayList.Add(key);
+                dirs.Add(key);
             }
 
-            return arrayList;
+            return dirs;
         }
 
         public object[] GetDirs()
@@ -86,15 +86,15 @@ namespace com.solvetix.CapView.Objects
 
         public ArrayList GetDirsListInString()
         {
-            var arrayList = new ArrayList();
+            var dirs = new ArrayList();
             foreach (double key in WaveOccurrenceList.GetKeyList())
             {
                 // Format "##0.#" keeps at most one decimal, so 22.5 becomes "22.5" and 90.0
                 // becomes "90".
-                arrayList.Add(key.ToString("##0.#"));
+                dirs.Add(key.ToString("##0.#"));
             }
 
-            return arrayList;
+            return dirs;
         }
 
         /// <summary>
@@ -143,18 +143,18 @@ namespace com.solvetix.CapView.Objects
                 return 1;
             }
 
-            int num = FileUtil.ReadNextLeadingInteger(inpFile, 0);
-            if (num <= 0)
+            int dirCount = FileUtil.ReadNextLeadingInteger(inpFile, 0);
+            if (dirCount <= 0)
             {
                 return 0;
             }
 
-            var num2 = 0;
-            for (var i = 0; i < num; i++)
+            var readResult = 0;
+            for (var i = 0; i < dirCount; i++)
             {
                 var waveOccurrences = new WaveOccurrences();
-                num2 = waveOccurrences.Read(inpFile, null);
-                if (num2 < 0)
+                readResult = waveOccurrences.Read(inpFile, null);
+                if (readResult < 0)
                 {
                     break;
                 }
@@ -163,7 +163,7 @@ namespace com.solvetix.CapView.Objects
                 WaveOccurrenceList.Add(waveOccurrences.WaveDirInDeg, waveOccurrences);
             }
 
-            return num2;
+            return readResult;
         }
 
         /// <summary>
@@ -184,15 +184,15 @@ namespace com.solvetix.CapView.Objects
             }
 
             var streamReader = new StreamReader(openfd.FileName);
-            var num = 1;
+            var result = 1;
             try
             {
-                var num2 = 0;
-                while (num2 == 0)
+                var readResult = 0;
+                while (readResult == 0)
                 {
                     var waveOccurrences = new WaveOccurrences();
-                    num2 = waveOccurrences.Read(streamReader, unit);
-                    if (num2 != 0)
+                    readResult = waveOccurrences.Read(streamReader, unit);
+                    if (readResult != 0)
                     {
                         break;
                     }
@@ -200,26 +200,26 @@ namespace com.solvetix.CapView.Objects
                     // An existing direction equal to the imported one is skipped quietly; a
                     // differing one needs user confirmation. Answering No keeps the old data and
                     // goes on with the import.
-                    var waveOccurrences2 = (WaveOccurrences)WaveOccurrenceList[waveOccurrences.WaveDirInDeg];
-                    if (waveOccurrences2 == null)
+                    var existing = (WaveOccurrences)WaveOccurrenceList[waveOccurrences.WaveDirInDeg];
+                    if (existing == null)
                     {
                         WaveOccurrenceList.Add(waveOccurrences.WaveDirInDeg, waveOccurrences);
-                        num = 0;
+                        result = 0;
                     }
-                    else if (!waveOccurrences2.EqualD(waveOccurrences))
+                    else if (!existing.EqualD(waveOccurrences))
                     {
                         var dialogResult = MessageUtil.ConfirmationCancel("The data for Wave Direction " +
                             waveOccurrences.WaveDirInDeg +
                             " deg already exist. Do you want to replace them? Click 'Cancel' to abort the import process.");
                         if (DialogResult.Yes.Equals(dialogResult))
                         {
-                            waveOccurrences2.Set(waveOccurrences);
-                            num = 0;
+                            existing.Set(waveOccurrences);
+                            result = 0;
                         }
                         else if (DialogResult.Cancel.Equals(dialogResult))
                         {
                             // Cancel sets the result and stops reading further blocks.
-                            num = -1;
+                            result = -1;
                             break;
                         }
                     }
@@ -228,7 +228,7 @@ namespace com.solvetix.CapView.Objects
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                num = -2;
+                result = -2;
             }
             finally
             {
@@ -236,7 +236,7 @@ namespace com.solvetix.CapView.Objects
                 streamReader.Close();
             }
 
-            return num;
+            return result;
         }
 
         /// <summary>
@@ -274,14 +274,14 @@ namespace com.solvetix.CapView.Objects
 
             foreach (double key in WaveOccurrenceList.GetKeyList())
             {
-                var waveOccurrences = (WaveOccurrences)wcd.WaveOccurrenceList[key];
-                if (waveOccurrences == null)
+                var otherOccurrences = (WaveOccurrences)wcd.WaveOccurrenceList[key];
+                if (otherOccurrences == null)
                 {
                     return false;
                 }
 
-                var waveOccurrences2 = (WaveOccurrences)WaveOccurrenceList[key];
-                if (!waveOccurrences.EqualD(waveOccurrences2))
+                var ownOccurrences = (WaveOccurrences)WaveOccurrenceList[key];
+                if (!otherOccurrences.EqualD(ownOccurrences))
                 {
                     return false;
                 }
@@ -297,44 +297,44 @@ namespace com.solvetix.CapView.Objects
         /// </summary>
         public SortedList GetTpsInAngles(double cutOfProbability)
         {
-            var sortedList = new SortedList();
+            var tpsInAngles = new SortedList();
             foreach (double key in WaveOccurrenceList.GetKeyList())
             {
                 var waveOccurrences = (WaveOccurrences)WaveOccurrenceList[key];
                 var directionProbability = waveOccurrences.GetDirectionProbability();
-                var count = waveOccurrences.WavePeriods.Count;
-                var count2 = waveOccurrences.WaveHeights.Count;
-                var sortedList2 = new SortedList();
-                for (var i = 0; i < count; i++)
+                var periodCount = waveOccurrences.WavePeriods.Count;
+                var heightCount = waveOccurrences.WaveHeights.Count;
+                var tps = new SortedList();
+                for (var i = 0; i < periodCount; i++)
                 {
-                    for (var j = 0; j < count2; j++)
+                    for (var j = 0; j < heightCount; j++)
                     {
                         if (!(directionProbability * waveOccurrences.Probabilities[j, i] >= cutOfProbability))
                         {
                             continue;
                         }
 
-                        double num = waveOccurrences.GetTpInSec(i);
-                        if (sortedList2.Contains(num))
+                        double tp = waveOccurrences.GetTpInSec(i);
+                        if (tps.Contains(tp))
                         {
                             // The inner loop ends at the first qualifying height, since one hit is
                             // enough to include the period.
                             break;
                         }
 
-                        sortedList2.Add(num, null);
+                        tps.Add(tp, null);
                         break;
                     }
                 }
 
                 // Directions with no qualifying period are left out of the result.
-                if (sortedList2.Count > 0)
+                if (tps.Count > 0)
                 {
-                    sortedList.Add(key, sortedList2);
+                    tpsInAngles.Add(key, tps);
                 }
             }
 
-            return sortedList;
+            return tpsInAngles;
         }
 
         /// <summary>
@@ -342,14 +342,14 @@ namespace com.solvetix.CapView.Objects
         /// </summary>
         public double GetTotalProbability()
         {
-            var num = 0.0;
+            var total = 0.0;
             foreach (double key in WaveOccurrenceList.GetKeyList())
             {
                 var waveOccurrences = (WaveOccurrences)WaveOccurrenceList[key];
-                num += waveOccurrences.GetTotalProbability() * waveOccurrences.GetDirectionProbability();
+                total += waveOccurrences.GetTotalProbability() * waveOccurrences.GetDirectionProbability();
             }
 
-            return num;
+            return total;
         }
     }
 }
