@@ -111,9 +111,9 @@ namespace com.solvetix.CapView.Rendering3D
 				 // Otherwise the light points along the negated third column of the view matrix.
 				 Transforms tfm = dev.Transform ;
 			     dev.Lights[0].Direction = new Microsoft.DirectX.Vector3(
-					 - (float)(tfm.View.M13), 
-					 - (float)(tfm.View.M23), 
-					 - (float)(tfm.View.M33)) ;
+					 - tfm.View.M13, 
+					 - tfm.View.M23, 
+					 - tfm.View.M33) ;
 			 }
 
 			// Direction is set even when the light is off, so turning it back on needs no other

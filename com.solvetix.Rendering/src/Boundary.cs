@@ -193,14 +193,14 @@ namespace com.solvetix.Rendering
         /// </summary>
         public float GetMaxHoriDistToDensityCenter()
         {
-            float dis = MaxPositive.X - (float)DensityCenter.X;
-            float dis2 = (float)DensityCenter.X - MaxNegative.X;
+            float dis = MaxPositive.X - DensityCenter.X;
+            float dis2 = DensityCenter.X - MaxNegative.X;
             if ( dis2 > dis)
                 dis = dis2;
-            dis2 = MaxPositive.Y - (float)DensityCenter.Y;
+            dis2 = MaxPositive.Y - DensityCenter.Y;
             if (dis2 > dis)
                 dis = dis2;
-            dis2 = (float)DensityCenter.Y - MaxNegative.Y;
+            dis2 = DensityCenter.Y - MaxNegative.Y;
             if (dis2 > dis)
                 dis = dis2;
             // for 2 DOF case, the x, y might not have dimension due to the mono
@@ -220,8 +220,8 @@ namespace com.solvetix.Rendering
         {
             float dis = GetMaxHoriDistToDensityCenter();
             Microsoft.DirectX.Vector3 max = MaxPositive;
-            max.X = dis + (float)DensityCenter.X;
-            max.Y = dis + (float)DensityCenter.Y;
+            max.X = dis + DensityCenter.X;
+            max.Y = dis + DensityCenter.Y;
             return max;
         }
 
@@ -233,8 +233,8 @@ namespace com.solvetix.Rendering
         {
             float dis = GetMaxHoriDistToDensityCenter();
             Microsoft.DirectX.Vector3 min = MaxNegative;
-            min.X = (float)DensityCenter.X - dis;
-            min.Y = (float)DensityCenter.Y - dis;
+            min.X = DensityCenter.X - dis;
+            min.Y = DensityCenter.Y - dis;
             return min;
         }
     }

@@ -167,7 +167,7 @@ namespace com.solvetix.UtilG
       // GetStatistics gives one column per series. With 2 series and 24 values this yields 12
       // rows. The titles below assume at least 12 rows in this order, and at least one series so
       // the division is defined.
-      int row = (int)(value.Length)/column;
+      int row = value.Length/column;
       string[] titles = new string[row];
       string[,] sval = new string[row, column];
       for (int j = 0; j < column; j++) {
