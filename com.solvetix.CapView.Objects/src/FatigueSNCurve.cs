@@ -455,8 +455,7 @@ namespace com.solvetix.CapView.Objects
     /// </summary>
     public double GetStressFromLogNAxis(double log10ABar, double m1, double noOfCycles)
     {
-      double stressNormal=Math.Pow(10, (log10ABar-Math.Log10(noOfCycles))/m1);
-      return stressNormal;
+      return Math.Pow(10, (log10ABar-Math.Log10(noOfCycles))/m1);
     }
 
     /// <summary>

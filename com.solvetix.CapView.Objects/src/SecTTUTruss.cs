@@ -464,8 +464,7 @@ namespace com.solvetix.CapView.Objects
 			double tc = Thickness;
 			double h1=h - tc / 2;
 			// The second height term is taken as zero here, which leaves only the h0²·h1³·t term.
-			double cwh=h0 * h0 * h1 * h1 * h1 * t/*h2=0*/* (1.0 / 6 - 1 / (8 + 4 * h0 * tc / h1 / t));
-			return cwh;
+			return h0 * h0 * h1 * h1 * h1 * t/*h2=0*/* (1.0 / 6 - 1 / (8 + 4 * h0 * tc / h1 / t));
 		}
 		/// <summary>
 		/// AISC/ Table_3_15

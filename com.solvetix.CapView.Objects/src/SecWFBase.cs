@@ -262,8 +262,7 @@ namespace com.solvetix.CapView.Objects
 		{
 			double h0 = Geth0();
 			//better to change to the Ixx. but AISC said to use this. 
-			double cwh=GetMomentOfInertia33() * h0 * h0 / 4;
-			return cwh;
+			return GetMomentOfInertia33() * h0 * h0 / 4;
 		}
 		public double Geth0()
 		{
