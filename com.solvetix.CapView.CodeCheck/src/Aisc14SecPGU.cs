@@ -317,7 +317,7 @@ namespace com.solvetix.CapView.CodeCheck
         private Double2D GetSxcSxt(double[] stresses)
         {
             double iy = this.GetMomentOfInertia22();
-            double ycx = this.GetCentroidDistranceFromTopForElastic();
+            double ycx = this.GetCentroidDistanceFromTopForElastic();
             double x1 = iy / ycx;
             double yzx = this.Depth - ycx;
             double x2 = iy / yzx;

@@ -350,7 +350,7 @@ namespace com.solvetix.CapView.Objects
             // Shear areas and inertias are rotated in place within gen, so this overload must run
             // after SetAngleAllProperties has filled gen.
             SecBasic.RotateApprox(ref gen.AreaShear2, ref gen.AreaShear3, cosT2, sinT2);
-            SecBasic.RotateMomentOfInterias(ref gen.MomentOfInertia22, ref gen.MomentOfInertia33, ref gen.MomentOfInertia23, cos2T, sin2T);
+            SecBasic.RotateMomentsOfInertia(ref gen.MomentOfInertia22, ref gen.MomentOfInertia33, ref gen.MomentOfInertia23, cos2T, sin2T);
 
             //now find smaller moment of inertias.
             double aDist = aDepth - dBttm;

@@ -283,7 +283,7 @@ namespace com.solvetix.CapView.Objects
             RotateApprox(ref AreaShear2, ref AreaShear3, cosa2, sina2);
             double sin2a = 2 * sina * cosa;
             double cos2a = cosa2 - sina2;
-            RotateMomentOfInterias(ref MomentOfInertia22, ref MomentOfInertia33,
+            RotateMomentsOfInertia(ref MomentOfInertia22, ref MomentOfInertia33,
                 ref MomentOfInertia23, cos2a, sin2a);
         }
         #region static utility
@@ -317,7 +317,7 @@ namespace com.solvetix.CapView.Objects
         /// <param name="I23"></param>
         /// <param name="cos2a"></param>
         /// <param name="sin2a"></param>
-        public static void RotateMomentOfInterias(ref double I22, ref double I33, ref double I23,
+        public static void RotateMomentsOfInertia(ref double I22, ref double I33, ref double I23,
             double cos2a, double sin2a)
         {
             // Mohr's circle: q is the centre and qn the half-difference. I22 + I33 is preserved

@@ -300,8 +300,8 @@ namespace com.solvetix.CapView.Objects {
             // The ref arguments are overwritten in place, so EI and PI are only scratch values
             // here. cacos = cos(2a) and sinacosa = sin(2a), which is the double-angle form the
             // inertia rotation expects.
-            SecBasic.RotateMomentOfInterias(ref ElasticSecModulus22, ref ElasticSecModulus33, ref EI, cacos, sinacosa);
-            SecBasic.RotateMomentOfInterias(ref PlasticSecModulus22, ref PlasticSecModulus33, ref PI, cacos, sinacosa);
+            SecBasic.RotateMomentsOfInertia(ref ElasticSecModulus22, ref ElasticSecModulus33, ref EI, cacos, sinacosa);
+            SecBasic.RotateMomentsOfInertia(ref PlasticSecModulus22, ref PlasticSecModulus33, ref PI, cacos, sinacosa);
         }
 
         public override void SetRectangular(double hight3, double width2) {

@@ -172,10 +172,10 @@ namespace com.solvetix.CapView.Objects
 
         public double Gethc()
         {
-            return GetCentroidDistranceFromTopForElastic() * 2;
+            return GetCentroidDistanceFromTopForElastic() * 2;
         }
         private double CentroidDistranceFromTopForElastic;
-        public double GetCentroidDistranceFromTopForElastic()
+        public double GetCentroidDistanceFromTopForElastic()
         {
             // The value is cached on the first call and never reset, so dimensions changed
             // afterwards are not reflected. Zero means not yet computed.
@@ -193,9 +193,9 @@ namespace com.solvetix.CapView.Objects
         }
         public double Gethp()
         {
-            return GetCentroidDistranceFromTopForPlastic() * 2;
+            return GetCentroidDistanceFromTopForPlastic() * 2;
         }
-        public double GetCentroidDistranceFromTopForPlastic()
+        public double GetCentroidDistanceFromTopForPlastic()
         {
             // The plastic axis splits the area in half. The total is clamped so the axis stays
             // within the web.
@@ -229,7 +229,7 @@ namespace com.solvetix.CapView.Objects
             // Slots: 0 is axial stress; 1 and 2 are the top and bottom fibres under M22; 3 to 6
             // add M33 at +/- TopFlangeWidth/2 on the top and bottom fibres.
             s1[0] = secForces.Pr / Ag;
-            double h1 = GetCentroidDistranceFromTopForElastic();
+            double h1 = GetCentroidDistanceFromTopForElastic();
             double I22 = GetMomentOfInertia22();
             double M = secForces.M22 / I22;
             s1[1] = s1[0] + M * h1; //w11
@@ -269,7 +269,7 @@ namespace com.solvetix.CapView.Objects
             double h0 = Geth0();
             // ybc is the distance of the shear centre from the top face.
             double ybc = h0 * Iyt / (Iyc + Iyt) + TopFlangeThickness / 2;
-            return GetCentroidDistranceFromTopForElastic() - ybc;
+            return GetCentroidDistanceFromTopForElastic() - ybc;
         }
 
     } //End of class SecPGU

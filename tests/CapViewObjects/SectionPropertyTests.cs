@@ -80,7 +80,7 @@ namespace Tests
       // (15.25 - 10)/0.5 = 10.5 into the web, and hp is twice that.
       SecPGU pgu = new SecPGU(10, 1, 20, 0.5, 6, 2);
 
-      Assert.Equal(313.75 / 30.5, pgu.GetCentroidDistranceFromTopForElastic(), 6);
+      Assert.Equal(313.75 / 30.5, pgu.GetCentroidDistanceFromTopForElastic(), 6);
       Assert.Equal(21, pgu.Gethp(), 6);
     }
 
