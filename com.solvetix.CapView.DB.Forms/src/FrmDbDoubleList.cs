@@ -1245,10 +1245,10 @@ public class FrmDbDoubleList : FrmDb
                 if (!SetFromScreen0(dl))  // get data from screen
                     return;
                 // The 37th value (index 36) is the scale factor. It is saved here and written back
-                // after the multiply, so it keeps its original value whatever MultipledBy does to
+                // after the multiply, so it keeps its original value whatever MultipliedBy does to
                 // it.
                 double size = (double)(dl.Doubles[dl.Doubles.Count - 1]); // Saving scale factor
-                dl.MultipledBy (fgd.Data); // except the last one (scale factor), others are multipled by factor
+                dl.MultipliedBy (fgd.Data); // except the last one (scale factor), others are multipled by factor
                 dl.Doubles[dl.Doubles.Count - 1] = size; // put scale factor back
                 // This writes the values back through the virtual SetDbToScreenFromDB, so a
                 // subclass that overrides it also handles this redraw.

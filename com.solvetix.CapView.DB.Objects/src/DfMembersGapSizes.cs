@@ -153,7 +153,7 @@ namespace com.solvetix.CapView.DB.Objects
         {
             ArrayList idxList = new ArrayList();
             for (int i = 0; i < List.Count; ++i) {
-                if (((MembersGapSize) List[i]).IsAssocaitedWith(braceName)) {
+                if (((MembersGapSize) List[i]).IsAssociatedWith(braceName)) {
                     idxList.Add(i);
                 }
             }

@@ -228,7 +228,7 @@ namespace com.solvetix.CapView.Objects
         /// Builds a new list first, then refills the same instance, so other holders of Doubles see
         /// the scaled values.
         /// </summary>
-        public void MultipledBy(double sf)
+        public void MultipliedBy(double sf)
         {
             ArrayList newList=new ArrayList();
             foreach(double d in this.Doubles)newList.Add(d*sf);

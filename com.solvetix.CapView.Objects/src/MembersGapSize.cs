@@ -79,7 +79,7 @@ namespace com.solvetix.CapView.Objects
             return false;
         }
 
-        public bool IsAssocaitedWith(string braceName)
+        public bool IsAssociatedWith(string braceName)
         {
             if (ObjectUtil.Equal(BraceAName, braceName))
             {

@@ -119,7 +119,7 @@ namespace com.solvetix.Rendering
         /// Maps transparency in percent to an alpha byte: 0 gives 255, 50 gives 127, 100 gives 0.
         /// Values outside 0..100 fall outside 0..255 and wrap when cast to byte.
         /// </summary>
-        public static int GetAlpah(double transparency)
+        public static int GetAlpha(double transparency)
         {
             return (int)(2.55 * (100d - transparency));
         }
@@ -192,7 +192,7 @@ namespace com.solvetix.Rendering
                     {
                         Transparency = transparency;
                     }
-                    int myAlpha = GetAlpah(transparency);
+                    int myAlpha = GetAlpha(transparency);
                     if (opacityColor.A != myAlpha)
                     {
                         int w = oulBmp.Width; int h = oulBmp.Height;

@@ -128,7 +128,7 @@ namespace com.solvetix.UtilG
 
         }
 
-        protected void NoAnalysisErrorDialgoe()
+        protected void NoAnalysisErrorDialog()
         {
             MessageBox.Show("No analysis result data are available to process. Please perform analysis first.");
             // Closes this form after the message, so call it only when the form has nothing left
