@@ -10,8 +10,8 @@ namespace com.solvetix.CapView.Objects
         public const int CONTINUING = 4;
 
         public static string[] BoltTypeNames = new string[] { "ASTM A394 Type 0", "ASTM A394 Type 1" };
-        public static string[] TwoLegConfigrationNames = new string[] { "ONE ROW BOTH FACES", "ONE ROW BOTH FACES DIAGONAL", "TWO ROWS BOTH FACES", "TWO ROWS BOTH FACES ZIG ZAG", "THREE ROWS BOTH FACES","THREE ROWS BOTH FACES ZIG ZAG","FOUR ROWS BOTH FACES ZIG ZAG","FIVE ROWS BOTH FACES ZIG ZAG" };
-        public static string[] OneLegConfigrationNames = new string[] { "ONE ROW", "ONE ROW DIAGONAL", "TWO ROWS", "TWO ROWS ZIG ZAG", "THREE ROWS", "THREE ROWS ZIG ZAG","FOUR ROWS ZIG ZAG","FIVE ROWS ZIG ZAG" };
+        public static string[] TwoLegConfigurationNames = new string[] { "ONE ROW BOTH FACES", "ONE ROW BOTH FACES DIAGONAL", "TWO ROWS BOTH FACES", "TWO ROWS BOTH FACES ZIG ZAG", "THREE ROWS BOTH FACES","THREE ROWS BOTH FACES ZIG ZAG","FOUR ROWS BOTH FACES ZIG ZAG","FIVE ROWS BOTH FACES ZIG ZAG" };
+        public static string[] OneLegConfigurationNames = new string[] { "ONE ROW", "ONE ROW DIAGONAL", "TWO ROWS", "TWO ROWS ZIG ZAG", "THREE ROWS", "THREE ROWS ZIG ZAG","FOUR ROWS ZIG ZAG","FIVE ROWS ZIG ZAG" };
         public static string[] ConnectionSideNames = new string[] { "Default", "Short Face", "Long Face", "Both Faces", "Continuing" };
 
         public int ConnectionSide = 0; //: For AngleOneLeg (Equal or Unequal) ==> 1 =  Short Legs; 2 = Long Legs  or for similarly connected 
@@ -1252,11 +1252,11 @@ namespace com.solvetix.CapView.Objects
             int connectSide = GetConnectionSide(memberType);
             // ConfiguerationType indexes the name arrays directly, so it must be between 0 and 7.
             if (connectSide == GenericMemberASCE10Connect.BOTH_LEGS)
-                return GenericMemberASCE10Connect.TwoLegConfigrationNames[ConfiguerationType];
+                return GenericMemberASCE10Connect.TwoLegConfigurationNames[ConfiguerationType];
             if (connectSide == GenericMemberASCE10Connect.CONTINUING)
                 return "Continuing";
             
-            return OneLegConfigrationNames[ConfiguerationType];
+            return OneLegConfigurationNames[ConfiguerationType];
         }
 
         public double GetAn2Ag()

@@ -425,10 +425,10 @@ namespace com.solvetix.CapView.Objects
         {
             return GetKz_Structure(effectiveHeightInFt, true);
         }
-        private double GetKz_Structure(double hInFt, bool useComponentApporach)
+        private double GetKz_Structure(double hInFt, bool useComponentApproach)
         {
             if (Kz_Structure > 0) { return Kz_Structure; }
-            return GetKz_StructureDefault(hInFt, useComponentApporach);
+            return GetKz_StructureDefault(hInFt, useComponentApproach);
         }
         public double GetKz_Structure()
         {
@@ -438,19 +438,19 @@ namespace com.solvetix.CapView.Objects
             if (LoadRule == 0) { return 1.0; }
             return 0.0;
         }
-        public double GetKz_StructureDefault(double hInFt, bool useComponentApporach)
+        public double GetKz_StructureDefault(double hInFt, bool useComponentApproach)
         {
             if (LoadRule == 0) { return 1.0; }
-            return GetKz_StructureTable250d2(hInFt, useComponentApporach);
+            return GetKz_StructureTable250d2(hInFt, useComponentApproach);
         }
 
         /// <summary>
         /// Table 250-2 for structures; 67% of the height is used as effective height above the table range.
         /// </summary>
         /// <param name="hInFt"></param>
-        /// <param name="useComponentApporach"></param>
+        /// <param name="useComponentApproach"></param>
         /// <returns></returns>
-        private double GetKz_StructureTable250d2(double hInFt, bool useComponentApporach)
+        private double GetKz_StructureTable250d2(double hInFt, bool useComponentApproach)
         {
             // Above 900 ft both approaches return the fixed 1.85, before the component flag is
             // consulted.
@@ -458,7 +458,7 @@ namespace com.solvetix.CapView.Objects
 
             // With the component approach, the height is already an effective height, so it goes
             // straight to the formula with no 0.67 reduction.
-            if (useComponentApporach) { return GetKz_Table250d2Formula(hInFt); }
+            if (useComponentApproach) { return GetKz_Table250d2Formula(hInFt); }
             if (hInFt <= 33) { return 0.90; }
             if (hInFt <= 50) { return 1.00; }
             if (hInFt <= 80) { return 1.10; }
@@ -566,7 +566,7 @@ namespace com.solvetix.CapView.Objects
                 return GetGRF_StructureTable250d3aY2023(hInFt, useComponentApproach, useFormulaOnly);
             }
         }
-        private double GetGRF_StructureTable250d3aY2023(double hInFt, bool useComponentApporach, bool useFormulaOnly)
+        private double GetGRF_StructureTable250d3aY2023(double hInFt, bool useComponentApproach, bool useFormulaOnly)
         {
             // Under the 2023 code, structures below 200 ft use the fixed table value 0.85 unless
             // formula-only is requested.
@@ -580,7 +580,7 @@ namespace com.solvetix.CapView.Objects
             double zEff = hInFt;
             // Tower height is reduced to an effective height of 67% unless the caller passed an
             // effective height already.
-            if (!useComponentApporach) { zEff = 0.67 * hInFt; }
+            if (!useComponentApproach) { zEff = 0.67 * hInFt; }
             double baseQ = 1.0 / (1.0 + 0.56 * zEff / Lh);
             double GRF = Math.Sqrt(baseQ);
 
@@ -594,7 +594,7 @@ namespace com.solvetix.CapView.Objects
             // 0.865.
             return (1.0 + 4.6 * G * GRF) / (1.0 + 6.1 * G);
         }
-        private double GetGRF_StructureTable250d3Y2017(double hInFt, bool useComponentApporach, bool useFormulaOnly)
+        private double GetGRF_StructureTable250d3Y2017(double hInFt, bool useComponentApproach, bool useFormulaOnly)
         {
             // The 2017 tables and formula are in meters, so the height is converted here with 1 ft
             // = 0.3048 m.
@@ -611,7 +611,7 @@ namespace com.solvetix.CapView.Objects
 
             // The 0.67 reduction is applied only when the table did not answer. Heights within 75
             // m take table values based on the full height.
-            if (!useComponentApporach) { hInMeter *= 0.67; }
+            if (!useComponentApproach) { hInMeter *= 0.67; }
 
             return GetGRF_StructureNESC2017Table250d3Formula(hInMeter);
         }

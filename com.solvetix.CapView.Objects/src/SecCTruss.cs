@@ -140,11 +140,11 @@ namespace com.solvetix.CapView.Objects
 		public override SecGeneral GetSecGen()
 		{
 			SecGeneral secGen = new SecGeneral();
-			double cyInChannellWeb = GetCentroidDistanceToLeftWebEdge();
+			double cyInChannelWeb = GetCentroidDistanceToLeftWebEdge();
 			secGen.SetCHL(
 				GetChannelEqualWidth(), 
 				GetChannelEqualHeight(),
-				Thickness, Thickness, cyInChannellWeb);
+				Thickness, Thickness, cyInChannelWeb);
 			return secGen;
 		}
 		public override string GetTypeLabel() {

@@ -188,11 +188,11 @@ namespace com.solvetix.CapView.Objects
 		public override SecGeneral GetSecGen()
 		{
 			SecGeneral secGen = new SecGeneral();
-			double cyInChannellWeb = GetCentroidDistanceToLeftWebEdge();
+			double cyInChannelWeb = GetCentroidDistanceToLeftWebEdge();
 			secGen.SetCHL(
 				GetChannelEqualWidth(), 
 				GetChannelEqualHeight(),
-				Thickness, Thickness, cyInChannellWeb);
+				Thickness, Thickness, cyInChannelWeb);
 			// The axial area from SetCHL is overwritten with AreaConstant times the developed
 			// length times the thickness.
 			double area1 = AreaConstant * (WidthIEnd + HeightIEnd * 2 - Thickness * 2.11);

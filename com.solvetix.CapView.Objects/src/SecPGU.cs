@@ -174,13 +174,13 @@ namespace com.solvetix.CapView.Objects
         {
             return GetCentroidDistanceFromTopForElastic() * 2;
         }
-        private double CentroidDistranceFromTopForElastic;
+        private double CentroidDistanceFromTopForElastic;
         public double GetCentroidDistanceFromTopForElastic()
         {
             // The value is cached on the first call and never reset, so dimensions changed
             // afterwards are not reflected. Zero means not yet computed.
-            if (CentroidDistranceFromTopForElastic != 0)
-                return CentroidDistranceFromTopForElastic;
+            if (CentroidDistanceFromTopForElastic != 0)
+                return CentroidDistanceFromTopForElastic;
 
             double area1 = TopFlangeThickness * TopFlangeWidth;
             double area2 = WebThickness * (Depth - TopFlangeThickness -BottomFlangeThickness);
@@ -188,8 +188,8 @@ namespace com.solvetix.CapView.Objects
             // First moment of the three plates about the top face. Equal flanges give Depth/2; for
             // example, 0.5 for a depth of 1.
             double total = area1 * TopFlangeThickness / 2 + area2 * (Depth + TopFlangeThickness - BottomFlangeThickness) / 2 + area3 * (Depth - BottomFlangeThickness / 2);
-            CentroidDistranceFromTopForElastic = total / (area1 + area2 + area3);
-            return CentroidDistranceFromTopForElastic;
+            CentroidDistanceFromTopForElastic = total / (area1 + area2 + area3);
+            return CentroidDistanceFromTopForElastic;
         }
         public double Gethp()
         {
