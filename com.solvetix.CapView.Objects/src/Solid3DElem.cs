@@ -112,15 +112,15 @@ namespace com.solvetix.CapView.Objects
 		/// </summary>
 		public int NoOfValidNodes()
 		{
-			int num = 0;
-			for (num = 0; num < Nodes.Length; num++)
+			int i = 0;
+			for (i = 0; i < Nodes.Length; i++)
 			{
-				if (Nodes[num]==null || 
-					"null".Equals(Nodes[num].ToLower()) ||
-					Nodes[num].Equals(""))
+				if (Nodes[i]==null || 
+					"null".Equals(Nodes[i].ToLower()) ||
+					Nodes[i].Equals(""))
 					break;
 			}
-			return num;
+			return i;
 		}
 
 		public bool ContainThisNode(String nodeName)
