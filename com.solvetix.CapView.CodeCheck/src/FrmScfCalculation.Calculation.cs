@@ -4,7 +4,7 @@ namespace com.solvetix.CapView.CodeCheck
 {
     partial class FrmScfCalculation
     {
-        private void Calculation0()
+        private void CalculateScf()
         {
             double chordOD = double.Parse(txtChordOD.Text);
             if (chordOD <= 0)
@@ -16,359 +16,359 @@ namespace com.solvetix.CapView.CodeCheck
             {
                 chordThick = 1.0E+9;
             }
-            com.solvetix.Objects.Double2D val = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetGamma2(chordOD, chordThick);
-            SetTextBoxValueAndColor(txtGamma, val.X, (val.Y) > 0, lblGamma);
-            double num = double.Parse(txtL.Text);
-            com.solvetix.Objects.Double2D val2 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetAlpha2(num, chordOD);
-            SetTextBoxValueAndColor(txtAlpha, val2.X, (val2.Y) > 0, lblAlpha);
-            double braceAAOD = double.Parse(txtBraceAOD.Text);
+            com.solvetix.Objects.Double2D gamma2 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetGamma2(chordOD, chordThick);
+            SetTextBoxValueAndColor(txtGamma, gamma2.X, (gamma2.Y) > 0, lblGamma);
+            double chordLength = double.Parse(txtL.Text);
+            com.solvetix.Objects.Double2D alpha2 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetAlpha2(chordLength, chordOD);
+            SetTextBoxValueAndColor(txtAlpha, alpha2.X, (alpha2.Y) > 0, lblAlpha);
+            double braceAOD = double.Parse(txtBraceAOD.Text);
             double braceAThick = double.Parse(txtBraceAThick.Text);
-            com.solvetix.Objects.Double2D val3 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetBeta2(braceAAOD / chordOD);
-            SetTextBoxValueAndColor(txtBetaA, val3.X, (val3.Y) > 0);
-            com.solvetix.Objects.Double2D val4 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetTau2(braceAThick / chordThick);
-            SetTextBoxValueAndColor(txtTauA, val4.X, (val4.Y) > 0);
-            double braceCAOD = double.Parse(txtBraceCOD.Text);
+            com.solvetix.Objects.Double2D betaA2 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetBeta2(braceAOD / chordOD);
+            SetTextBoxValueAndColor(txtBetaA, betaA2.X, (betaA2.Y) > 0);
+            com.solvetix.Objects.Double2D tauA2 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetTau2(braceAThick / chordThick);
+            SetTextBoxValueAndColor(txtTauA, tauA2.X, (tauA2.Y) > 0);
+            double braceCOD = double.Parse(txtBraceCOD.Text);
             double braceCThick = double.Parse(txtBraceCThick.Text);
-            double braceBAOD = double.Parse(txtBraceBOD.Text);
+            double braceBOD = double.Parse(txtBraceBOD.Text);
             double braceBThick = double.Parse(txtBraceBThick.Text);
-            com.solvetix.Objects.Double2D val5 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetBeta2(braceCAOD / chordOD);
-            SetTextBoxValueAndColor(txtBetaC, val5.X, (val5.Y) > 0);
-            com.solvetix.Objects.Double2D val6 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetTau2(braceCThick / chordThick);
-            SetTextBoxValueAndColor(txtTauC, val6.X, (val6.Y) > 0);
-            com.solvetix.Objects.Double2D val7 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetBeta2(braceBAOD / chordOD);
-            SetTextBoxValueAndColor(txtBetaB, val7.X, (val7.Y) > 0);
-            com.solvetix.Objects.Double2D val8 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetTau2(braceBThick / chordThick);
-            SetTextBoxValueAndColor(txtTauB, val8.X, (val8.Y) > 0);
-            SetColor(lblBeta, (val3.Y) > 0 || (val7.Y) > 0 || (val5.Y) > 0);
-            SetColor(lblTau, (val4.Y) > 0 || (val8.Y) > 0 || (val6.Y) > 0);
-            double num2 = val3.X;
-            double num3 = val7.X;
-            double num4 = val5.X;
-            double angleInRadianForSin = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetAngleInRadianForSin(txtBraceAAngle.Text);
-            double angleInRadianForSin2 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetAngleInRadianForSin(txtBraceCAngle.Text);
-            double angleInRadianForSin3 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetAngleInRadianForSin(txtBraceBAngle.Text);
-            double gap = double.Parse(txtGapAB.Text) / chordOD;
-            double gap2 = double.Parse(txtGapBC.Text) / chordOD;
-            double gap3 = double.Parse(txtGapAC.Text) / chordOD;
-            com.solvetix.Objects.Double2D val9 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetZeta2(gap, num2, angleInRadianForSin);
-            com.solvetix.Objects.Double2D val10 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetZeta2(gap2, num2, angleInRadianForSin);
-            com.solvetix.Objects.Double2D val11 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetZeta2(gap3, num2, angleInRadianForSin);
-            SetTextBoxValueAndColor(txtStigmaAB, val9.X, val9.Y != 0.0);
-            SetTextBoxValueAndColor(txtStigmaBC, val10.X, val10.Y != 0.0);
-            SetTextBoxValueAndColor(txtStigmaAC, val11.X, val11.Y != 0.0);
-            SetColor(lblZeta, val9.Y != 0.0 || val10.Y != 0.0 || val11.Y != 0.0);
-            txtGapCAB.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.GetGapConstantC(gap, System.Math.Min(num2, num3)));
-            txtGapCBC.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.GetGapConstantC(gap2, System.Math.Min(num3, num4)));
-            txtGapCAC.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.GetGapConstantC(gap3, System.Math.Min(num2, num4)));
-            double braceDOD = val4.X;
-            double braceDThick = val8.X;
-            double braceDAOD = val6.X;
-            double braceOriD = num2;
-            double betaD = braceDOD;
-            double thetaD = angleInRadianForSin;
+            com.solvetix.Objects.Double2D betaC2 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetBeta2(braceCOD / chordOD);
+            SetTextBoxValueAndColor(txtBetaC, betaC2.X, (betaC2.Y) > 0);
+            com.solvetix.Objects.Double2D tauC2 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetTau2(braceCThick / chordThick);
+            SetTextBoxValueAndColor(txtTauC, tauC2.X, (tauC2.Y) > 0);
+            com.solvetix.Objects.Double2D betaB2 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetBeta2(braceBOD / chordOD);
+            SetTextBoxValueAndColor(txtBetaB, betaB2.X, (betaB2.Y) > 0);
+            com.solvetix.Objects.Double2D tauB2 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetTau2(braceBThick / chordThick);
+            SetTextBoxValueAndColor(txtTauB, tauB2.X, (tauB2.Y) > 0);
+            SetColor(lblBeta, (betaA2.Y) > 0 || (betaB2.Y) > 0 || (betaC2.Y) > 0);
+            SetColor(lblTau, (tauA2.Y) > 0 || (tauB2.Y) > 0 || (tauC2.Y) > 0);
+            double betaA = betaA2.X;
+            double betaB = betaB2.X;
+            double betaC = betaC2.X;
+            double thetaA = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetAngleInRadianForSin(txtBraceAAngle.Text);
+            double thetaC = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetAngleInRadianForSin(txtBraceCAngle.Text);
+            double thetaB = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetAngleInRadianForSin(txtBraceBAngle.Text);
+            double gapAB = double.Parse(txtGapAB.Text) / chordOD;
+            double gapBC = double.Parse(txtGapBC.Text) / chordOD;
+            double gapAC = double.Parse(txtGapAC.Text) / chordOD;
+            com.solvetix.Objects.Double2D zetaAB2 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetZeta2(gapAB, betaA, thetaA);
+            com.solvetix.Objects.Double2D zetaBC2 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetZeta2(gapBC, betaA, thetaA);
+            com.solvetix.Objects.Double2D zetaAC2 = com.solvetix.CapView.DB.Objects.CodeCheckJoint.GetZeta2(gapAC, betaA, thetaA);
+            SetTextBoxValueAndColor(txtStigmaAB, zetaAB2.X, zetaAB2.Y != 0.0);
+            SetTextBoxValueAndColor(txtStigmaBC, zetaBC2.X, zetaBC2.Y != 0.0);
+            SetTextBoxValueAndColor(txtStigmaAC, zetaAC2.X, zetaAC2.Y != 0.0);
+            SetColor(lblZeta, zetaAB2.Y != 0.0 || zetaBC2.Y != 0.0 || zetaAC2.Y != 0.0);
+            txtGapCAB.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.GetGapConstantC(gapAB, System.Math.Min(betaA, betaB)));
+            txtGapCBC.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.GetGapConstantC(gapBC, System.Math.Min(betaB, betaC)));
+            txtGapCAC.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.GetGapConstantC(gapAC, System.Math.Min(betaA, betaC)));
+            double tauA = tauA2.X;
+            double tauB = tauB2.X;
+            double tauC = tauC2.X;
+            double betaD = betaA;
+            double tauD = tauA;
+            double thetaD = thetaA;
             string braceIJ = cmbBraceB.Text;
             string braceKL = cmbBraceC.Text;
-            int num5 = 1;
+            int checkedBrace = 1;
             if (!cmbBrace.Text.Equals(cmbBraceA.Text))
             {
                 if (cmbBrace.Text.Equals(cmbBraceB.Text))
                 {
-                    braceOriD = num3;
-                    betaD = braceDThick;
-                    thetaD = angleInRadianForSin3;
+                    betaD = betaB;
+                    tauD = tauB;
+                    thetaD = thetaB;
                     braceIJ = cmbBraceA.Text;
-                    num5 = 2;
+                    checkedBrace = 2;
                 }
                 else if (cmbBrace.Text.Equals(cmbBraceC.Text))
                 {
-                    num5 = 3;
-                    braceOriD = num4;
-                    betaD = braceDAOD;
-                    thetaD = angleInRadianForSin2;
+                    checkedBrace = 3;
+                    betaD = betaC;
+                    tauD = tauC;
+                    thetaD = thetaC;
                     braceKL = cmbBraceA.Text;
                 }
             }
-            double num6 = System.Math.Abs(System.Math.Sin(thetaD));
-            double num7 = double.Parse(txtChordEndC.Text);
+            double sinThetaD = System.Math.Abs(System.Math.Sin(thetaD));
+            double fixityConstant = double.Parse(txtChordEndC.Text);
             if ((cmbValidity.SelectedIndex) == 1)
             {
-                if ((val.Y) > 0)
+                if ((gamma2.Y) > 0)
                 {
-                    val.Y = 0.0;
+                    gamma2.Y = 0.0;
                 }
-                if ((val2.Y) > 0)
+                if ((alpha2.Y) > 0)
                 {
-                    val2.Y = 0.0;
+                    alpha2.Y = 0.0;
                 }
             }
             else if ((cmbValidity.SelectedIndex) == 2)
             {
-                if ((val.Y) > 0)
+                if ((gamma2.Y) > 0)
                 {
-                    val.X = val.Y;
-                    val.Y = 0.0;
+                    gamma2.X = gamma2.Y;
+                    gamma2.Y = 0.0;
                 }
-                if ((val2.Y) > 0)
+                if ((alpha2.Y) > 0)
                 {
-                    val2.X = val2.Y;
-                    val2.Y = 0.0;
+                    alpha2.X = alpha2.Y;
+                    alpha2.Y = 0.0;
                 }
             }
-            txtF1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.F1ShortChordCorrectionFactor(val2, braceOriD, val));
-            txtF2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.F2ShortChordCorrectionFactor(val2, braceOriD, val));
-            txtF3.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.F3ShortChordCorrectionFactor(val2, braceOriD, val));
-            txtF4.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.F4ShortChordCorrectionFactor(val2, braceOriD, val));
-            txtT1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T1ChordSaddleAxialLoadChordEndsFixed(braceOriD, val, betaD, num6));
-            txtT2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T2ChordCrownAxialLoadChordEndsFixed(val2, braceOriD, val, betaD, num6));
-            txtT3.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T3BraceSaddleAxialLoadChordEndsFixed(val2, braceOriD, val, betaD, num6));
-            txtT4.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T4BraceCrownAxialLoadChordEndsFixed(val2, braceOriD, val, betaD, num6));
-            txtT5.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T5ChordSaddleAxialLoadGeneralFixity(val2, braceOriD, val, betaD, num7, thetaD));
-            txtT6.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T6ChordCrownAxialLoadGeneralFixity(val2, braceOriD, val, betaD, num6, num7));
-            txtT7.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T7BraceCrownAxialLoadGeneralFixity(val2, braceOriD, val, betaD, num6, num7));
-            txtT8.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T8ChordCrownInPlaneBending(braceOriD, val, betaD, num6));
-            txtT9.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T9BraceCrownInPlaneBending(braceOriD, val, betaD, num6));
-            txtT10.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T10ChordSaddleOutOfPlaneBending(braceOriD, val, betaD, num6));
-            txtT11.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T11BraceSaddleOutOfPlaneBending(braceOriD, val, betaD, num6));
-            txtX1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.X1AChordSaddleAxialLoad(braceOriD, val, betaD, num6));
-            txtX2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.X2AChordCrownAxialLoad(braceOriD, val, betaD, num6));
-            txtX3.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.X3BraceSaddleAxialLoad(braceOriD, val, betaD, num6));
-            txtX4.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.X4BraceCrownAxialLoad(braceOriD, val, betaD, num6));
-            txtX5.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.X5ChordSaddleOutOfPlanceBending(braceOriD, val, betaD, num6));
-            txtX6.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.X6BraceSaddleOutOfPlanceBending(braceOriD, val, betaD, num6));
+            txtF1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.F1ShortChordCorrectionFactor(alpha2, betaD, gamma2));
+            txtF2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.F2ShortChordCorrectionFactor(alpha2, betaD, gamma2));
+            txtF3.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.F3ShortChordCorrectionFactor(alpha2, betaD, gamma2));
+            txtF4.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.F4ShortChordCorrectionFactor(alpha2, betaD, gamma2));
+            txtT1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T1ChordSaddleAxialLoadChordEndsFixed(betaD, gamma2, tauD, sinThetaD));
+            txtT2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T2ChordCrownAxialLoadChordEndsFixed(alpha2, betaD, gamma2, tauD, sinThetaD));
+            txtT3.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T3BraceSaddleAxialLoadChordEndsFixed(alpha2, betaD, gamma2, tauD, sinThetaD));
+            txtT4.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T4BraceCrownAxialLoadChordEndsFixed(alpha2, betaD, gamma2, tauD, sinThetaD));
+            txtT5.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T5ChordSaddleAxialLoadGeneralFixity(alpha2, betaD, gamma2, tauD, fixityConstant, thetaD));
+            txtT6.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T6ChordCrownAxialLoadGeneralFixity(alpha2, betaD, gamma2, tauD, sinThetaD, fixityConstant));
+            txtT7.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T7BraceCrownAxialLoadGeneralFixity(alpha2, betaD, gamma2, tauD, sinThetaD, fixityConstant));
+            txtT8.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T8ChordCrownInPlaneBending(betaD, gamma2, tauD, sinThetaD));
+            txtT9.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T9BraceCrownInPlaneBending(betaD, gamma2, tauD, sinThetaD));
+            txtT10.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T10ChordSaddleOutOfPlaneBending(betaD, gamma2, tauD, sinThetaD));
+            txtT11.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.T11BraceSaddleOutOfPlaneBending(betaD, gamma2, tauD, sinThetaD));
+            txtX1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.X1AChordSaddleAxialLoad(betaD, gamma2, tauD, sinThetaD));
+            txtX2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.X2AChordCrownAxialLoad(betaD, gamma2, tauD, sinThetaD));
+            txtX3.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.X3BraceSaddleAxialLoad(betaD, gamma2, tauD, sinThetaD));
+            txtX4.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.X4BraceCrownAxialLoad(betaD, gamma2, tauD, sinThetaD));
+            txtX5.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.X5ChordSaddleOutOfPlanceBending(betaD, gamma2, tauD, sinThetaD));
+            txtX6.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.X6BraceSaddleOutOfPlanceBending(betaD, gamma2, tauD, sinThetaD));
             txtK1.Text = (txtK2.Text = (txtK3c.Text = (txtK3b.Text = (txtK4.Text = (txtK5.Text = (txtKT1.Text = (txtKT2.Text = (txtKTB.Text = "0.0"))))))));
             txt3K1.Text = (txt3K2.Text = (txt3K3c.Text = (txt3K3b.Text = (txt3K4.Text = (txt3K5.Text = (txt3KT1.Text = (txt3KT2.Text = (txt3KTB.Text = "0.0"))))))));
-            double num8 = System.Math.Abs(System.Math.Sin(angleInRadianForSin));
-            double num9 = System.Math.Abs(System.Math.Sin(angleInRadianForSin3));
-            double num10 = System.Math.Abs(System.Math.Sin(angleInRadianForSin2));
-            double num11 = double.Parse(txtPercentT.Text) / 100.0;
-            double num12 = double.Parse(txtPercentX.Text) / 100.0;
-            double num13 = double.Parse(txtPercentK2.Text) / 100.0;
-            double num14 = double.Parse(txtPercentK3.Text) / 100.0;
-            if ((num3 > 0) && (braceDThick > 0))
+            double sinThetaA = System.Math.Abs(System.Math.Sin(thetaA));
+            double sinThetaB = System.Math.Abs(System.Math.Sin(thetaB));
+            double sinThetaC = System.Math.Abs(System.Math.Sin(thetaC));
+            double fractionT = double.Parse(txtPercentT.Text) / 100.0;
+            double fractionX = double.Parse(txtPercentX.Text) / 100.0;
+            double fractionK2 = double.Parse(txtPercentK2.Text) / 100.0;
+            double fractionK3 = double.Parse(txtPercentK3.Text) / 100.0;
+            if ((betaB > 0) && (tauB > 0))
             {
-                if ((num4 > 0) && (braceDAOD > 0) && (num13 <= 0))
+                if ((betaC > 0) && (tauC > 0) && (fractionK2 <= 0))
                 {
-                    double num15 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.KTBLeadingConstant(braceOriD, betaD, val.X);
-                    double num16 = System.Math.Max(num2, num4);
-                    double num17 = System.Math.Min(num2, num4);
-                    double num18 = System.Math.Max(angleInRadianForSin, angleInRadianForSin2);
-                    double num19 = System.Math.Min(angleInRadianForSin, angleInRadianForSin2);
-                    if (num5  == 2)
+                    double ktbLeadingConstant = com.solvetix.CapView.DB.Objects.ScfEfthymiou.KTBLeadingConstant(betaD, tauD, gamma2.X);
+                    double betaMax = System.Math.Max(betaA, betaC);
+                    double betaMin = System.Math.Min(betaA, betaC);
+                    double thetaMax = System.Math.Max(thetaA, thetaC);
+                    double thetaMin = System.Math.Min(thetaA, thetaC);
+                    if (checkedBrace  == 2)
                     {
-                        double gap4 = System.Math.Max(gap, gap2);
-                        num16 = System.Math.Max(num16, num3);
-                        num17 = System.Math.Min(num17, num3);
-                        num18 = System.Math.Max(num18, angleInRadianForSin3);
-                        num19 = System.Math.Min(num19, angleInRadianForSin3);
-                        txt3K1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K1ChordBalancedAxialLoad(braceOriD, val, betaD, gap4, thetaD, num16, num17, num18, num19));
-                        txt3K2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K2BraceBalancedAxialLoad1(braceOriD, val, betaD, gap4, thetaD, num16, num17, num18, num19));
-                       double num20 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.KT2ChordSaddleUnbalancedOPBCenter(num2,val, gap,val4.X, num8,num4, val6.X,num10, num3, val8.X, gap2,  num9);
-                        txt3KT2.Text = ToDisplay(num20);
-                        txt3KTB.Text = ToDisplay(num15 * num20);
+                        double gap4 = System.Math.Max(gapAB, gapBC);
+                        betaMax = System.Math.Max(betaMax, betaB);
+                        betaMin = System.Math.Min(betaMin, betaB);
+                        thetaMax = System.Math.Max(thetaMax, thetaB);
+                        thetaMin = System.Math.Min(thetaMin, thetaB);
+                        txt3K1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K1ChordBalancedAxialLoad(betaD, gamma2, tauD, gap4, thetaD, betaMax, betaMin, thetaMax, thetaMin));
+                        txt3K2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K2BraceBalancedAxialLoad1(betaD, gamma2, tauD, gap4, thetaD, betaMax, betaMin, thetaMax, thetaMin));
+                       double kt2 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.KT2ChordSaddleUnbalancedOPBCenter(betaA,gamma2, gapAB,tauA2.X, sinThetaA,betaC, tauC2.X,sinThetaC, betaB, tauB2.X, gapBC,  sinThetaB);
+                        txt3KT2.Text = ToDisplay(kt2);
+                        txt3KTB.Text = ToDisplay(ktbLeadingConstant * kt2);
                     }
                     else
                     {
-                        double gap5 = gap + gap2 + num3;
-                        txt3K1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K1ChordBalancedAxialLoad(braceOriD, val, betaD, gap5, thetaD, num16, num17, num18, num19));
-                        txt3K2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K2BraceBalancedAxialLoad1(braceOriD, val, betaD, gap5, thetaD, num16, num17, num18, num19));
-                       double num21 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.KT1ChordSaddleUnbalancedOPBDiagonal(braceOriD, val, gap,val4.X, num8, num4, val6.X, num10, num3, val8.X, gap2, num9);
-                        txt3KT1.Text = ToDisplay(num21);
-                        txt3KTB.Text = ToDisplay(num15 * num21);
+                        double gap5 = gapAB + gapBC + betaB;
+                        txt3K1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K1ChordBalancedAxialLoad(betaD, gamma2, tauD, gap5, thetaD, betaMax, betaMin, thetaMax, thetaMin));
+                        txt3K2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K2BraceBalancedAxialLoad1(betaD, gamma2, tauD, gap5, thetaD, betaMax, betaMin, thetaMax, thetaMin));
+                       double kt1 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.KT1ChordSaddleUnbalancedOPBDiagonal(betaD, gamma2, gapAB,tauA2.X, sinThetaA, betaC, tauC2.X, sinThetaC, betaB, tauB2.X, gapBC, sinThetaB);
+                        txt3KT1.Text = ToDisplay(kt1);
+                        txt3KTB.Text = ToDisplay(ktbLeadingConstant * kt1);
                     }
                 }
                 else
                 {
-                    if (num5  == 1)
+                    if (checkedBrace  == 1)
                     {
-                        double num22 = System.Math.Max(angleInRadianForSin, angleInRadianForSin3);
-                        double num23 = System.Math.Min(angleInRadianForSin, angleInRadianForSin3);
-                        double num24 = System.Math.Max(num2, num3);
-                        double num25 = System.Math.Min(num2, num3);
-                        bool izero = gap < 0.0;
-                        txtK3c.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3UnbalanceIPBChordCrownSCF(num2, val, val4.X, gap, num8));
-                        txtK3b.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3BraceCrownInPlaneBending(izero, num2, val, val4.X, num8));
-                        double num26 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.K4ChordSaddleUnbalancedOPB(num2,val, gap, val4.X, num8, num3, val8.X, num9);
-                        txtK4.Text = ToDisplay(num26);
-                        txtK5.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K5BraceSaddleUnbalancedOPB(num2,val,gap, val4.X,num8, num26));
-                        txtK1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K1ChordBalancedAxialLoad(num2,val, val4.X, gap, angleInRadianForSin, num24, num25, num22, num23));
-                        txtK2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K2BraceBalancedAxialLoad1(num2, val, val4.X, gap, angleInRadianForSin, num24, num25, num22, num23));
-                        if ((num4 > 0) && (braceDAOD > 0))
+                        double thetaMax = System.Math.Max(thetaA, thetaB);
+                        double thetaMin = System.Math.Min(thetaA, thetaB);
+                        double betaMax = System.Math.Max(betaA, betaB);
+                        double betaMin = System.Math.Min(betaA, betaB);
+                        bool izero = gapAB < 0.0;
+                        txtK3c.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3UnbalanceIPBChordCrownSCF(betaA, gamma2, tauA2.X, gapAB, sinThetaA));
+                        txtK3b.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3BraceCrownInPlaneBending(izero, betaA, gamma2, tauA2.X, sinThetaA));
+                        double k4 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.K4ChordSaddleUnbalancedOPB(betaA,gamma2, gapAB, tauA2.X, sinThetaA, betaB, tauB2.X, sinThetaB);
+                        txtK4.Text = ToDisplay(k4);
+                        txtK5.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K5BraceSaddleUnbalancedOPB(betaA,gamma2,gapAB, tauA2.X,sinThetaA, k4));
+                        txtK1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K1ChordBalancedAxialLoad(betaA,gamma2, tauA2.X, gapAB, thetaA, betaMax, betaMin, thetaMax, thetaMin));
+                        txtK2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K2BraceBalancedAxialLoad1(betaA, gamma2, tauA2.X, gapAB, thetaA, betaMax, betaMin, thetaMax, thetaMin));
+                        if ((betaC > 0) && (tauC > 0))
                         {
-                            num22 = System.Math.Max(angleInRadianForSin, angleInRadianForSin2);
-                            num23 = System.Math.Min(angleInRadianForSin, angleInRadianForSin2);
-                            num24 = System.Math.Max(num2, num4);
-                            num25 = System.Math.Min(num2, num4);
-                            izero = gap3 < 0.0;
-                            txt3K3c.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3UnbalanceIPBChordCrownSCF(num2,val, val4.X, gap3, num8));
-                            txt3K3b.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3BraceCrownInPlaneBending(izero, num2, val, val4.X, num8));
-                            num26 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.K4ChordSaddleUnbalancedOPB(num2, val, gap3, val4.X, num8, num4, val6.X, num10);
-                            txt3K4.Text = ToDisplay(num26);
-                            txt3K5.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K5BraceSaddleUnbalancedOPB(num2,val,gap3, val4.X,num8, num26));
-                            txt3K1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K1ChordBalancedAxialLoad(num2, val, val4.X, gap3,angleInRadianForSin, num24, num25, num22, num23));
-                            txt3K2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K2BraceBalancedAxialLoad1(num2,val, val4.X, gap3, angleInRadianForSin, num24, num25, num22, num23));
+                            thetaMax = System.Math.Max(thetaA, thetaC);
+                            thetaMin = System.Math.Min(thetaA, thetaC);
+                            betaMax = System.Math.Max(betaA, betaC);
+                            betaMin = System.Math.Min(betaA, betaC);
+                            izero = gapAC < 0.0;
+                            txt3K3c.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3UnbalanceIPBChordCrownSCF(betaA,gamma2, tauA2.X, gapAC, sinThetaA));
+                            txt3K3b.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3BraceCrownInPlaneBending(izero, betaA, gamma2, tauA2.X, sinThetaA));
+                            k4 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.K4ChordSaddleUnbalancedOPB(betaA, gamma2, gapAC, tauA2.X, sinThetaA, betaC, tauC2.X, sinThetaC);
+                            txt3K4.Text = ToDisplay(k4);
+                            txt3K5.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K5BraceSaddleUnbalancedOPB(betaA,gamma2,gapAC, tauA2.X,sinThetaA, k4));
+                            txt3K1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K1ChordBalancedAxialLoad(betaA, gamma2, tauA2.X, gapAC,thetaA, betaMax, betaMin, thetaMax, thetaMin));
+                            txt3K2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K2BraceBalancedAxialLoad1(betaA,gamma2, tauA2.X, gapAC, thetaA, betaMax, betaMin, thetaMax, thetaMin));
                         }
                     }
-                    else if (num5 == 2)
+                    else if (checkedBrace == 2)
                     {
-                        double num27 = System.Math.Max(angleInRadianForSin, angleInRadianForSin3);
-                        double num28 = System.Math.Min(angleInRadianForSin, angleInRadianForSin3);
-                        double num29 = System.Math.Max(num2, num3);
-                        double num30 = System.Math.Min(num2, num3);
-                        bool izero = gap < 0.0;
-                        txtK3c.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3UnbalanceIPBChordCrownSCF(num3, val, val8.X, gap, num9));
-                        txtK3b.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3BraceCrownInPlaneBending(izero, num3, val, val8.X, num9));
-                        double num31 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.K4ChordSaddleUnbalancedOPB(num3, val, gap, val8.X, num9, num2, val4.X, num8);
-                        txtK4.Text = ToDisplay(num31);
-                        txtK5.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K5BraceSaddleUnbalancedOPB(num3, val, gap, val8.X, num9, num31));
-                        txtK1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K1ChordBalancedAxialLoad(num3, val,val8.X, gap, angleInRadianForSin3, num29, num30, num27, num28));
-                        txtK2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K2BraceBalancedAxialLoad1(num3, val, val8.X, gap, angleInRadianForSin3, num29, num30, num27, num28));
-                        if ((num4 > 0) && (braceDAOD > 0))
+                        double thetaMax = System.Math.Max(thetaA, thetaB);
+                        double thetaMin = System.Math.Min(thetaA, thetaB);
+                        double betaMax = System.Math.Max(betaA, betaB);
+                        double betaMin = System.Math.Min(betaA, betaB);
+                        bool izero = gapAB < 0.0;
+                        txtK3c.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3UnbalanceIPBChordCrownSCF(betaB, gamma2, tauB2.X, gapAB, sinThetaB));
+                        txtK3b.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3BraceCrownInPlaneBending(izero, betaB, gamma2, tauB2.X, sinThetaB));
+                        double k4 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.K4ChordSaddleUnbalancedOPB(betaB, gamma2, gapAB, tauB2.X, sinThetaB, betaA, tauA2.X, sinThetaA);
+                        txtK4.Text = ToDisplay(k4);
+                        txtK5.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K5BraceSaddleUnbalancedOPB(betaB, gamma2, gapAB, tauB2.X, sinThetaB, k4));
+                        txtK1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K1ChordBalancedAxialLoad(betaB, gamma2,tauB2.X, gapAB, thetaB, betaMax, betaMin, thetaMax, thetaMin));
+                        txtK2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K2BraceBalancedAxialLoad1(betaB, gamma2, tauB2.X, gapAB, thetaB, betaMax, betaMin, thetaMax, thetaMin));
+                        if ((betaC > 0) && (tauC > 0))
                         {
-                            num27 = System.Math.Max(angleInRadianForSin2, angleInRadianForSin3);
-                            num28 = System.Math.Min(angleInRadianForSin2, angleInRadianForSin3);
-                            num29 = System.Math.Max(num4, num3);
-                            num30 = System.Math.Min(num4, num3);
-                            izero = gap2 < 0.0;
-                            txt3K3c.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3UnbalanceIPBChordCrownSCF(num3, val, val8.X, gap2, num9));
-                            txt3K3b.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3BraceCrownInPlaneBending(izero, num3, val, val8.X, num9));
-                            num31 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.K4ChordSaddleUnbalancedOPB(num3,val, gap2, val8.X, num9, num4, val6.X, num10);
-                            txt3K4.Text = ToDisplay(num31);
-                            txt3K5.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K5BraceSaddleUnbalancedOPB(num3, val, gap2, val8.X, num9, num31));
-                            txt3K1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K1ChordBalancedAxialLoad(num3,val,val8.X, gap2, angleInRadianForSin3, num29, num30, num27, num28));
-                            txt3K2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K2BraceBalancedAxialLoad1(num3,val, val8.X, gap2, angleInRadianForSin3, num29, num30, num27, num28));
+                            thetaMax = System.Math.Max(thetaC, thetaB);
+                            thetaMin = System.Math.Min(thetaC, thetaB);
+                            betaMax = System.Math.Max(betaC, betaB);
+                            betaMin = System.Math.Min(betaC, betaB);
+                            izero = gapBC < 0.0;
+                            txt3K3c.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3UnbalanceIPBChordCrownSCF(betaB, gamma2, tauB2.X, gapBC, sinThetaB));
+                            txt3K3b.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3BraceCrownInPlaneBending(izero, betaB, gamma2, tauB2.X, sinThetaB));
+                            k4 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.K4ChordSaddleUnbalancedOPB(betaB,gamma2, gapBC, tauB2.X, sinThetaB, betaC, tauC2.X, sinThetaC);
+                            txt3K4.Text = ToDisplay(k4);
+                            txt3K5.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K5BraceSaddleUnbalancedOPB(betaB, gamma2, gapBC, tauB2.X, sinThetaB, k4));
+                            txt3K1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K1ChordBalancedAxialLoad(betaB,gamma2,tauB2.X, gapBC, thetaB, betaMax, betaMin, thetaMax, thetaMin));
+                            txt3K2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K2BraceBalancedAxialLoad1(betaB,gamma2, tauB2.X, gapBC, thetaB, betaMax, betaMin, thetaMax, thetaMin));
                         }
                     }
                     else
                     {
-                        double num32 = System.Math.Max(angleInRadianForSin2, angleInRadianForSin3);
-                        double num33 = System.Math.Min(angleInRadianForSin2, angleInRadianForSin3);
-                        double num34 = System.Math.Max(num4, num3);
-                        double num35 = System.Math.Min(num4, num3);
-                        bool izero = gap2 < 0.0;
-                        txtK3c.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3UnbalanceIPBChordCrownSCF(num4, val, val6.X, gap2, num10));
-                        txtK3b.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3BraceCrownInPlaneBending(izero, num4,val,val6.X, num10));
-                        double num36= com.solvetix.CapView.DB.Objects.ScfEfthymiou.K4ChordSaddleUnbalancedOPB(num4,val, gap2, val6.X, num10, num3, val8.X, num9);
-                        txtK4.Text = ToDisplay(num36);
-                        txtK5.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K5BraceSaddleUnbalancedOPB(num4, val, gap2, val6.X, num10, num36));
-                        txtK1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K1ChordBalancedAxialLoad(num4,val, val6.X, gap2, angleInRadianForSin2, num34, num35, num32, num33));
-                        txtK2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K2BraceBalancedAxialLoad1(num4, val, val6.X, gap2, angleInRadianForSin2, num34, num35, num32, num33));
-                        num32 = System.Math.Max(angleInRadianForSin2, angleInRadianForSin);
-                        num33 = System.Math.Min(angleInRadianForSin2, angleInRadianForSin);
-                        num34 = System.Math.Max(num4, num2);
-                        num35 = System.Math.Min(num4, num2);
-                        izero = gap3 < 0.0;
-                        txt3K3c.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3UnbalanceIPBChordCrownSCF(num4, val, val6.X, gap3, num10));
-                        txt3K3b.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3BraceCrownInPlaneBending(izero, num4, val, val6.X, num10));
-                        num36 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.K4ChordSaddleUnbalancedOPB(num4, val, gap3, val6.X, num10, num2, val4.X, num8);
-                        txt3K4.Text = ToDisplay(num36);
-                        txt3K5.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K5BraceSaddleUnbalancedOPB(num4, val, gap3, val6.X, num10, num36));
-                        txt3K1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K1ChordBalancedAxialLoad(num4,val, val6.X, gap3, angleInRadianForSin2, num34, num35, num32, num33));
-                        txt3K2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K2BraceBalancedAxialLoad1(num4, val, val6.X, gap3, angleInRadianForSin2, num34, num35, num32, num33));
+                        double thetaMax = System.Math.Max(thetaC, thetaB);
+                        double thetaMin = System.Math.Min(thetaC, thetaB);
+                        double betaMax = System.Math.Max(betaC, betaB);
+                        double betaMin = System.Math.Min(betaC, betaB);
+                        bool izero = gapBC < 0.0;
+                        txtK3c.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3UnbalanceIPBChordCrownSCF(betaC, gamma2, tauC2.X, gapBC, sinThetaC));
+                        txtK3b.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3BraceCrownInPlaneBending(izero, betaC,gamma2,tauC2.X, sinThetaC));
+                        double k4= com.solvetix.CapView.DB.Objects.ScfEfthymiou.K4ChordSaddleUnbalancedOPB(betaC,gamma2, gapBC, tauC2.X, sinThetaC, betaB, tauB2.X, sinThetaB);
+                        txtK4.Text = ToDisplay(k4);
+                        txtK5.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K5BraceSaddleUnbalancedOPB(betaC, gamma2, gapBC, tauC2.X, sinThetaC, k4));
+                        txtK1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K1ChordBalancedAxialLoad(betaC,gamma2, tauC2.X, gapBC, thetaC, betaMax, betaMin, thetaMax, thetaMin));
+                        txtK2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K2BraceBalancedAxialLoad1(betaC, gamma2, tauC2.X, gapBC, thetaC, betaMax, betaMin, thetaMax, thetaMin));
+                        thetaMax = System.Math.Max(thetaC, thetaA);
+                        thetaMin = System.Math.Min(thetaC, thetaA);
+                        betaMax = System.Math.Max(betaC, betaA);
+                        betaMin = System.Math.Min(betaC, betaA);
+                        izero = gapAC < 0.0;
+                        txt3K3c.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3UnbalanceIPBChordCrownSCF(betaC, gamma2, tauC2.X, gapAC, sinThetaC));
+                        txt3K3b.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K3BraceCrownInPlaneBending(izero, betaC, gamma2, tauC2.X, sinThetaC));
+                        k4 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.K4ChordSaddleUnbalancedOPB(betaC, gamma2, gapAC, tauC2.X, sinThetaC, betaA, tauA2.X, sinThetaA);
+                        txt3K4.Text = ToDisplay(k4);
+                        txt3K5.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K5BraceSaddleUnbalancedOPB(betaC, gamma2, gapAC, tauC2.X, sinThetaC, k4));
+                        txt3K1.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K1ChordBalancedAxialLoad(betaC,gamma2, tauC2.X, gapAC, thetaC, betaMax, betaMin, thetaMax, thetaMin));
+                        txt3K2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.K2BraceBalancedAxialLoad1(betaC, gamma2, tauC2.X, gapAC, thetaC, betaMax, betaMin, thetaMax, thetaMin));
                     }
                     if ((braceKL.Equals(lblKp2nd.Text)) || (braceIJ.Equals(lblKp3rd.Text)))
                     {
-                        double num37 = num13;
-                        num13 = num14;
-                        num14 = num37;
+                        double swap = fractionK2;
+                        fractionK2 = fractionK3;
+                        fractionK3 = swap;
                     }
                 }
             }
-            com.solvetix.CapView.Objects.ScfAt4Locations val12 = new com.solvetix.CapView.Objects.ScfAt4Locations();
-           com.solvetix.CapView.Objects.ScfAt4Locations val13 = new com.solvetix.CapView.Objects.ScfAt4Locations();
-            double num38 = num11 + num12 + num13 + num14;
-            if (num38 > 0.0)
+            com.solvetix.CapView.Objects.ScfAt4Locations axialScf = new com.solvetix.CapView.Objects.ScfAt4Locations();
+           com.solvetix.CapView.Objects.ScfAt4Locations bendingScf = new com.solvetix.CapView.Objects.ScfAt4Locations();
+            double fractionSum = fractionT + fractionX + fractionK2 + fractionK3;
+            if (fractionSum > 0.0)
             {
-                if (System.Math.Abs(num38 - 1.0) >= 0.01)
+                if (System.Math.Abs(fractionSum - 1.0) >= 0.01)
                 {
                     MessageBox.Show("The sum of the total joint type percentages does not equal to 100%", "Warning!");
                 }
-                com.solvetix.CapView.Objects.ScfAt4Locations val14 = null;
-                if (num11 > 0.0)
+                com.solvetix.CapView.Objects.ScfAt4Locations scf = null;
+                if (fractionT > 0.0)
                 {
-                    val14 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.TAxialLoadGeneralFixity(val2, braceOriD, val, betaD, thetaD, num7);
-                    val14.Multiply(num11);
-                    val12.Add(val14);                                       
-                    val14 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.TBending(val2, braceOriD, val, betaD, thetaD);
-                    val14.Multiply(num11);
-                    val13.Add(val14);
+                    scf = com.solvetix.CapView.DB.Objects.ScfEfthymiou.TAxialLoadGeneralFixity(alpha2, betaD, gamma2, tauD, thetaD, fixityConstant);
+                    scf.Multiply(fractionT);
+                    axialScf.Add(scf);                                       
+                    scf = com.solvetix.CapView.DB.Objects.ScfEfthymiou.TBending(alpha2, betaD, gamma2, tauD, thetaD);
+                    scf.Multiply(fractionT);
+                    bendingScf.Add(scf);
                 }
-                if (num12 > 0.0)
+                if (fractionX > 0.0)
                 {
-                    val14 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.XAxialLoad(val2, braceOriD, val, betaD, thetaD, num7);
-                    val14.Multiply(num12);
-                    val12.Add(val14);
-                    val14 = com.solvetix.CapView.DB.Objects.ScfEfthymiou.XBending(val2, braceOriD, val, betaD, thetaD);
-                    val14.Multiply(num12);
-                    val13.Add(val14);
+                    scf = com.solvetix.CapView.DB.Objects.ScfEfthymiou.XAxialLoad(alpha2, betaD, gamma2, tauD, thetaD, fixityConstant);
+                    scf.Multiply(fractionX);
+                    axialScf.Add(scf);
+                    scf = com.solvetix.CapView.DB.Objects.ScfEfthymiou.XBending(alpha2, betaD, gamma2, tauD, thetaD);
+                    scf.Multiply(fractionX);
+                    bendingScf.Add(scf);
                 }
-                if (num13 > 0.0)
+                if (fractionK2 > 0.0)
                 {
-                    val14 = new com.solvetix.CapView.Objects.ScfAt4Locations();
-                    val14.ChordCrown = (val14.ChordSaddle = double.Parse(txtK1.Text));
-                    val14.BraceCrown = (val14.BraceSaddle = double.Parse(txtK2.Text));
-                    val14.Multiply(num13);
-                    val12.Add(val14);
-                    val14 = new com.solvetix.CapView.Objects.ScfAt4Locations();
-                    double num39 = double.Parse(txtF4.Text);
-                    val14.ChordCrown = double.Parse(txtK3c.Text);
-                    val14.ChordSaddle = double.Parse(txtK4.Text) * num39;
-                    val14.BraceCrown = double.Parse(txtK3b.Text);
-                    val14.BraceSaddle = double.Parse(txtK5.Text) * num39;
-                    val14.Multiply(num13);
-                    val13.Add(val14);
+                    scf = new com.solvetix.CapView.Objects.ScfAt4Locations();
+                    scf.ChordCrown = (scf.ChordSaddle = double.Parse(txtK1.Text));
+                    scf.BraceCrown = (scf.BraceSaddle = double.Parse(txtK2.Text));
+                    scf.Multiply(fractionK2);
+                    axialScf.Add(scf);
+                    scf = new com.solvetix.CapView.Objects.ScfAt4Locations();
+                    double f4 = double.Parse(txtF4.Text);
+                    scf.ChordCrown = double.Parse(txtK3c.Text);
+                    scf.ChordSaddle = double.Parse(txtK4.Text) * f4;
+                    scf.BraceCrown = double.Parse(txtK3b.Text);
+                    scf.BraceSaddle = double.Parse(txtK5.Text) * f4;
+                    scf.Multiply(fractionK2);
+                    bendingScf.Add(scf);
                 }
-                if (num14 > 0.0)
+                if (fractionK3 > 0.0)
                 {
-                    if( num13 <= 0.0)
+                    if( fractionK2 <= 0.0)
                     {
-                        val14 = new com.solvetix.CapView.Objects.ScfAt4Locations();
-                        val14.ChordCrown = (val14.ChordSaddle = double.Parse(txt3K1.Text));
-                        val14.BraceCrown = (val14.BraceSaddle = double.Parse(txt3K2.Text));
-                        val14.Multiply(num14);
-                        val12.Add(val14);
-                        val14 = new com.solvetix.CapView.Objects.ScfAt4Locations();
-                        double num40 = double.Parse(txtF4.Text);
-                        val14.ChordCrown = double.Parse(txtT8.Text);
-                        if ( num5 == 2)
+                        scf = new com.solvetix.CapView.Objects.ScfAt4Locations();
+                        scf.ChordCrown = (scf.ChordSaddle = double.Parse(txt3K1.Text));
+                        scf.BraceCrown = (scf.BraceSaddle = double.Parse(txt3K2.Text));
+                        scf.Multiply(fractionK3);
+                        axialScf.Add(scf);
+                        scf = new com.solvetix.CapView.Objects.ScfAt4Locations();
+                        double f4 = double.Parse(txtF4.Text);
+                        scf.ChordCrown = double.Parse(txtT8.Text);
+                        if ( checkedBrace == 2)
                         {
-                            val14.ChordSaddle = double.Parse(txt3KT2.Text) * num40;
+                            scf.ChordSaddle = double.Parse(txt3KT2.Text) * f4;
                         }
                         else
                         {
-                            val14.ChordSaddle = double.Parse(txt3KT1.Text) * num40;
+                            scf.ChordSaddle = double.Parse(txt3KT1.Text) * f4;
                         }
-                        val14.BraceCrown = double.Parse(txtT9.Text);
-                        val14.BraceSaddle = double.Parse(txt3KTB.Text) * num40;
-                        val14.Multiply(num14);
-                        val13.Add(val14);
+                        scf.BraceCrown = double.Parse(txtT9.Text);
+                        scf.BraceSaddle = double.Parse(txt3KTB.Text) * f4;
+                        scf.Multiply(fractionK3);
+                        bendingScf.Add(scf);
                     }
                     else
                     {
-                        val14 = new com.solvetix.CapView.Objects.ScfAt4Locations();
-                        val14.ChordCrown = (val14.ChordSaddle = double.Parse(txt3K1.Text));
-                        val14.BraceCrown = (val14.BraceSaddle = double.Parse(txt3K2.Text));
-                        val14.Multiply(num14);
-                        val12.Add(val14);
-                        val14 = new com.solvetix.CapView.Objects.ScfAt4Locations();
-                        double num41 = double.Parse(txtF4.Text);
-                        val14.ChordCrown = double.Parse(txt3K3c.Text);
-                        val14.ChordSaddle = double.Parse(txt3K4.Text) * num41;
-                        val14.BraceCrown = double.Parse(txt3K3b.Text);
-                        val14.BraceSaddle = double.Parse(txt3K5.Text) * num41;
-                        val14.Multiply(num14);
-                        val13.Add(val14);
+                        scf = new com.solvetix.CapView.Objects.ScfAt4Locations();
+                        scf.ChordCrown = (scf.ChordSaddle = double.Parse(txt3K1.Text));
+                        scf.BraceCrown = (scf.BraceSaddle = double.Parse(txt3K2.Text));
+                        scf.Multiply(fractionK3);
+                        axialScf.Add(scf);
+                        scf = new com.solvetix.CapView.Objects.ScfAt4Locations();
+                        double f4 = double.Parse(txtF4.Text);
+                        scf.ChordCrown = double.Parse(txt3K3c.Text);
+                        scf.ChordSaddle = double.Parse(txt3K4.Text) * f4;
+                        scf.BraceCrown = double.Parse(txt3K3b.Text);
+                        scf.BraceSaddle = double.Parse(txt3K5.Text) * f4;
+                        scf.Multiply(fractionK3);
+                        bendingScf.Add(scf);
                     }
 
                 }
             }
-            txtScfAlCc.Text = ToDisplay(val12.ChordCrown);
-            txtScfAlCs.Text = ToDisplay(val12.ChordSaddle);
-            txtScfAlBc.Text = ToDisplay(val12.BraceCrown);
-            txtScfAlBs.Text = ToDisplay(val12.BraceSaddle);
-            txtScfBmCc.Text = ToDisplay(val13.ChordCrown);
-            txtScfBmCs.Text = ToDisplay(val13.ChordSaddle);
-            txtScfBmBc.Text = ToDisplay(val13.BraceCrown);
-            txtScfBmBs.Text = ToDisplay(val13.BraceSaddle);
+            txtScfAlCc.Text = ToDisplay(axialScf.ChordCrown);
+            txtScfAlCs.Text = ToDisplay(axialScf.ChordSaddle);
+            txtScfAlBc.Text = ToDisplay(axialScf.BraceCrown);
+            txtScfAlBs.Text = ToDisplay(axialScf.BraceSaddle);
+            txtScfBmCc.Text = ToDisplay(bendingScf.ChordCrown);
+            txtScfBmCs.Text = ToDisplay(bendingScf.ChordSaddle);
+            txtScfBmBc.Text = ToDisplay(bendingScf.BraceCrown);
+            txtScfBmBs.Text = ToDisplay(bendingScf.BraceSaddle);
         }
  
 

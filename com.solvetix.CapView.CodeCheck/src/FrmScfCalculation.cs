@@ -414,7 +414,7 @@ namespace com.solvetix.CapView.CodeCheck
         {
             try
             {
-                Calculation0();
+                CalculateScf();
             }
             catch (Exception ex)
             {
