@@ -8,41 +8,41 @@ namespace com.solvetix.CapView.CodeCheck
 		public EndForce( Double6D d, double endP, bool iend) : base(d)
 		{
 			if(iend){
-				Data[DOataFlag.P]-= endP;
+				Data[DataFlag.P]-= endP;
 			}
 			else {
-				Data[DOataFlag.P]+= endP;
+				Data[DataFlag.P]+= endP;
 			}
 		}
 		public double P
 		{
-			get{ return Data[DOataFlag.P]; }
-            set { Data[DOataFlag.P] = value; }
+			get{ return Data[DataFlag.P]; }
+            set { Data[DataFlag.P] = value; }
         }
 		public double VY
 		{
-			get{ return Data[DOataFlag.VY]; }
-            set { Data[DOataFlag.VY] = value; }
+			get{ return Data[DataFlag.VY]; }
+            set { Data[DataFlag.VY] = value; }
         }
 		public double VZ
 		{
-			get{ return Data[DOataFlag.VZ]; }
-            set { Data[DOataFlag.VZ] = value; }
+			get{ return Data[DataFlag.VZ]; }
+            set { Data[DataFlag.VZ] = value; }
         }
 		public double T
 		{
-			get{ return Data[DOataFlag.T]; }
-            set { Data[DOataFlag.T] = value; }
+			get{ return Data[DataFlag.T]; }
+            set { Data[DataFlag.T] = value; }
         }
 		public double MY
 		{
-			get{ return Data[DOataFlag.MY]; }
-            set { Data[DOataFlag.MY] = value; }
+			get{ return Data[DataFlag.MY]; }
+            set { Data[DataFlag.MY] = value; }
         }
 		public double MZ
 		{
-			get{ return Data[DOataFlag.MZ]; }
-            set { Data[DOataFlag.MZ] = value; }
+			get{ return Data[DataFlag.MZ]; }
+            set { Data[DataFlag.MZ] = value; }
         }
 
 		/// <summary>

@@ -4,7 +4,7 @@ namespace com.solvetix.CapView.CodeCheck
 	/// Positions of the member end force components in the Double6D data of an EndForce:
 	/// axial force, the two shears, torsion and the two bending moments.
 	/// </summary>
-	public static class DOataFlag
+	public static class DataFlag
 	{
 		public const int P = 0;
 		public const int VY = 1;
