@@ -845,7 +845,7 @@ namespace com.solvetix.CapView.CodeCheck
 			int nPoints = (int)nudNOPoints.Value;
 			// Check points are spaced evenly from 0 to 1. For example, 5 points give 0, 0.25, 0.5,
 			// 0.75 and 1. The control's minimum of 2 keeps the divisor from being zero.
-			double increment = (double)1.0 / (nPoints - 1);
+			double increment = 1.0 / (nPoints - 1);
 			for (int i = 0; i < nPoints; i++)
 			{
 				ratios.Add(ratio);
@@ -1480,7 +1480,7 @@ namespace com.solvetix.CapView.CodeCheck
 
 		private void btnOverride_Click(object sender, EventArgs e)
 		{
-			FrmDxGenericMemberCC f = new FrmDxGenericMemberCC(DbScreen.DxMemberCC, (string)null);
+			FrmDxGenericMemberCC f = new FrmDxGenericMemberCC(DbScreen.DxMemberCC, null);
 			f.ShowDialog();
 		}
 
