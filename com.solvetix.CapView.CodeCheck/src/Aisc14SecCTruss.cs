@@ -132,8 +132,7 @@ namespace com.solvetix.CapView.CodeCheck
             double iy = GetMomentOfInertia22();
             // Dividing by the axis-22 inertia; a zero inertia would give an infinite or NaN
             // offset.
-            double val = (Iyx2 + Iyxc + Iyxc2) / iy;
-            return val;
+            return (Iyx2 + Iyxc + Iyxc2) / iy;
         }
         public override double GetShearCenterToCentroidInLocalY()
         {

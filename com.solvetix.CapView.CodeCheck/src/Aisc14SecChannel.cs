@@ -128,8 +128,7 @@ namespace com.solvetix.CapView.CodeCheck
             double iy = GetMomentOfInertia22();
             // Offset is the sum of three product terms divided by the axis-22 inertia; the result
             // is in the same length unit as Depth.
-            double val = (Iyx2 + Iyxc + Iyxc2) / iy;
-            return val;
+            return (Iyx2 + Iyxc + Iyxc2) / iy;
         }
         public override double GetShearCenterToCentroidInLocalY()
         {

@@ -129,8 +129,7 @@ namespace com.solvetix.CapView.CodeCheck
             double Iyxc2 = 2.0 / 3.0 * Ixc * areaClip;
             double iy = GetMomentOfInertia22();
             // Offset scales with the product terms over the axis-22 inertia.
-            double val = (Iyx2 + Iyxc + Iyxc2) / iy;
-            return val;
+            return (Iyx2 + Iyxc + Iyxc2) / iy;
         }
         public override double GetShearCenterToCentroidInLocalY()
         {

@@ -93,8 +93,7 @@ namespace com.solvetix.CapView.CodeCheck
             {
                 // Example: EoFy 500 and D/t 100 give a ratio of 0.2, so Qa = 0.038*500/100 + 2/3 ≈
                 // 0.857.
-                double qs = .038 * EoFy / w2t + 2.0 / 3.0;
-                return qs;
+                return .038 * EoFy / w2t + 2.0 / 3.0;
             }
             else
             {

@@ -52,18 +52,15 @@ namespace com.solvetix.CapView.CodeCheck
 
 		public static Object[] JointCodeCheckISONames()
 		{
-			Object[] names= new String[] {"Not Yet Available"};
-			return names;
+			return new String[] {"Not Yet Available"};
 		}
 		public static Object[] JointCodeCheckNames()
 		{
-			Object[] names= new String[] {ChordAndBraceAPI2002.CodeName, ChordAndBraceAPI2005.CodeName, ChordAndBraceAPI2002NoCompressive.CodeName, ChordAndBraceAPI2005NoCompressive.CodeName, ChordAndBraceAPI22nd.CodeName };
-			return names;
+			return new String[] {ChordAndBraceAPI2002.CodeName, ChordAndBraceAPI2005.CodeName, ChordAndBraceAPI2002NoCompressive.CodeName, ChordAndBraceAPI2005NoCompressive.CodeName, ChordAndBraceAPI22nd.CodeName };
 		}
 		public static Object[] MemberCodeCheckNames()
 		{
-			Object[] names= new String[] {IrApi.CodeName};
-			return names;
+			return new String[] {IrApi.CodeName};
 		}
 		public static String[] JointIrLabels(int code)
 		{

@@ -105,8 +105,7 @@ namespace com.solvetix.CapView.CodeCheck
         {
             if (curve == null) return false;
 
-            bool changed = !curve.EqualD_CurveOnly(this.FatSnCurve);
-            return changed;
+            return !curve.EqualD_CurveOnly(this.FatSnCurve);
         }
 
         protected override void Cancel()

@@ -1246,8 +1246,7 @@ namespace com.solvetix.CapView.CodeCheck
 			// treat null as a stop for that member and step.
 			try
 			{
-				SortedList values000 = FrmMemberCodeCheckASCE10I.ProcessChapter3(memCC, mForces, loadStep, forces5, memCC.SecAISC1, aSIF, null, null);
-				return values000;				
+				return FrmMemberCodeCheckASCE10I.ProcessChapter3(memCC, mForces, loadStep, forces5, memCC.SecAISC1, aSIF, null, null);
 			}
 			catch(Exception e)
 			{

@@ -128,8 +128,7 @@ namespace com.solvetix.CapView.CodeCheck {
                 ArrayList FEFs = this.GetUnModifiedAndModifiedForcesAlongMember(loadStep, lsGravity, lsDeadLoad, AmplicationFactors);
 
                 double At = double.Parse(this.txtASIF.Text);
-                SortedList Results = ProcessChapter3(memCC, mForces, loadStep, FEFs, sec, At, wd, unit);
-                return Results;
+                return ProcessChapter3(memCC, mForces, loadStep, FEFs, sec, At, wd, unit);
             }
             catch (Exception exc)
             {

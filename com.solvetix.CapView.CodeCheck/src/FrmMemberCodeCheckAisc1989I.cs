@@ -3192,8 +3192,7 @@ namespace com.solvetix.CapView.CodeCheck
 		}
 		private Double3D GetAmplicationFactors()
 		{
-			Double3D factors = new Double3D(txtGravityLfASD.Text, txtDeadLfASD.Text, txtLiveLfASD.Text);
-			return factors;
+			return new Double3D(txtGravityLfASD.Text, txtDeadLfASD.Text, txtLiveLfASD.Text);
 		}
 		/// <summary>
 		/// Amplifies the combined forces in pieces, by load step. Up to the gravity step, the whole

@@ -86,8 +86,7 @@ namespace com.solvetix.CapView.CodeCheck
 			// The mean circumference uses the diameter reduced by the wall thickness projected
 			// through cos alpha.
 			double cs = Math.PI * (Ds - tc * CosAlpha);
-			com.solvetix.Objects.Double2D ss = new com.solvetix.Objects.Double2D(Ps/cs/tc, 4*Math.PI*Ms/cs/cs/tc);
-			return ss;
+			return new com.solvetix.Objects.Double2D(Ps/cs/tc, 4*Math.PI*Ms/cs/cs/tc);
 		}
 
 		com.solvetix.Objects.Double2D sigmabj13d6dh4n5(double sigmaat, double sigmabt, double Dj, double t)
