@@ -18,8 +18,8 @@ namespace com.solvetix.CapView.CodeCheck
     {
         #region FLOW RELATED MEMBERS
 
-        const double PI180 = 0.017453292519943295;
-        const double PI4 = 0.7853981633974483;
+        const double PI180 = Math.PI / 180.0;
+        const double PI4 = Math.PI / 4.0;
         #endregion
 
         #region CONSTRUCTORS

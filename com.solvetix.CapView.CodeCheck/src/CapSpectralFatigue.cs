@@ -23,8 +23,8 @@ namespace com.solvetix.CapView.CodeCheck
         /// </summary>
         public static string InputFileName = "CapFatigue.fat";
 
-        private const double PI180 = 0.017453292519943295;
-        private const double PI4 = 0.7853981633974483;
+        private const double PI180 = Math.PI / 180.0;
+        private const double PI4 = Math.PI / 4.0;
 
         /// <summary>
         /// Set by Run before ReadInputData is called; ReadStressDataOnly reads cfInp.Period, so
