@@ -197,7 +197,7 @@ namespace com.solvetix.CapView.CodeCheck
 					this.txtMyoop2.Text = ObjectUtil.ToDisplayStringShort(Unit.FromDbMoment(strength.Z));
 					// Read-only state is set only after a joint was built, so a failed check
 					// leaves the field states as they were.
-					this.SetReadOnlyFileds(joint);
+					this.SetReadOnlyFields(joint);
 				}
 			}
 			catch (Exception exc)

@@ -377,11 +377,11 @@ namespace com.solvetix.CapView.CodeCheck
             if (Chord != null)
             {
                 ChordAndBrace chordBrace = new ChordAndBrace(Chord, Brace);
-                SetReadOnlyFileds(chordBrace);
+                SetReadOnlyFields(chordBrace);
             }
         }
 
-        private void SetReadOnlyFileds(ChordAndBrace chordBrace)
+        private void SetReadOnlyFields(ChordAndBrace chordBrace)
         {
             txtTau.Text = ToDisplayString(chordBrace.TAU);
             txtBeta.Text = ToDisplayString(chordBrace.BETA);

@@ -186,10 +186,10 @@ namespace com.solvetix.CapView.CodeCheck
 					txtMyip2.Text = ObjectUtil.ToDisplayStringShort(Unit.FromDbMoment(FStr.Y));
 					txtMyoop2.Text = ObjectUtil.ToDisplayStringShort(Unit.FromDbMoment(FStr.Z));
 
-                    SetReadOnlyFileds(data);
+                    SetReadOnlyFields(data);
                     // Runs after all result texts are filled, because the minimum capacity is read
                     // back from the Pa box of the selected code.
-                    CalcularMinCapacityUR();
+                    CalculateMinCapacityUR();
                 }
 
             }
@@ -600,13 +600,13 @@ namespace com.solvetix.CapView.CodeCheck
 
         private void btnRecalc_Click(object sender, EventArgs e)
         {
-            CalcularMinCapacityUR();
+            CalculateMinCapacityUR();
         }
         /// <summary>
         /// Utilization = (percentage limit / 100 × brace effective strength) / minimum capacity.
         /// For example, a limit of 100, a brace strength of 2000 and a capacity of 1000 give 2.0.
         /// </summary>
-        private void CalcularMinCapacityUR()
+        private void CalculateMinCapacityUR()
         {
             string braceName = this.cmbBrace.Text;
             double braceF = Unit.ToDbForce(txtBraceAxialF.Text);

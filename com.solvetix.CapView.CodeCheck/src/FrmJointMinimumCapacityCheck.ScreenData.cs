@@ -324,11 +324,11 @@ namespace com.solvetix.CapView.CodeCheck
             if (Chord != null)
             {
                 ChordAndBrace cab = new ChordAndBrace(Chord, Brace);
-                SetReadOnlyFileds(cab);
+                SetReadOnlyFields(cab);
             }
             
 		}
-        private void SetReadOnlyFileds(ChordAndBrace chordBrace)
+        private void SetReadOnlyFields(ChordAndBrace chordBrace)
         {
             this.txtTau.Text    = ToDisplayString(chordBrace.TAU);
             this.txtBeta.Text   = ToDisplayString(chordBrace.BETA);

@@ -374,7 +374,7 @@ namespace com.solvetix.CapView.CodeCheck
 
 
 
-        private void SetAtrributesAfterMainBraceSelected()
+        private void SetAttributesAfterMainBraceSelected()
         {
             string text = cmbNode.Text;
             System.Collections.ArrayList memberEndJointsBySkippngJointFlexibleMembers = com.solvetix.CapView.DB.Objects.DbGenericMember.GetMemberEndJointsBySkippngJointFlexibleMembers(cmbBrace.Text);
@@ -384,14 +384,14 @@ namespace com.solvetix.CapView.CodeCheck
             {
                 cmbNode.Text = text;
             }
-            SetAtrributesAfterEndNodeSelected();
+            SetAttributesAfterEndNodeSelected();
         }
 
         private void cmbNode_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            SetAtrributesAfterEndNodeSelected();
+            SetAttributesAfterEndNodeSelected();
         }
-        private void SetAtrributesAfterEndNodeSelected()
+        private void SetAttributesAfterEndNodeSelected()
         {
             string text = cmbNode.Text;
             if (text != null && text.Trim().Length > 0)

@@ -157,10 +157,10 @@ namespace com.solvetix.CapView.CodeCheck
 			{
 				Joint.SetChord(cmbChord.Text);
 			}
-			PolulateDataAndCalculate();
+			PopulateDataAndCalculate();
 		}
 
-		private void PolulateDataAndCalculate()
+		private void PopulateDataAndCalculate()
 		{
 			PopulateDataToScreen();
 			Calculation();
@@ -168,17 +168,17 @@ namespace com.solvetix.CapView.CodeCheck
 
 		private void cmbBrace2_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			PolulateDataAndCalculate();
+			PopulateDataAndCalculate();
 		}
 
 		private void cmbBraceM_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			PolulateDataAndCalculate();
+			PopulateDataAndCalculate();
 		}
 
 		private void cmbBraceA_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			PolulateDataAndCalculate();
+			PopulateDataAndCalculate();
 		}
 
 		private void SetBraceAFields2Zero()
@@ -252,7 +252,7 @@ namespace com.solvetix.CapView.CodeCheck
 		private void cmbBraceType_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			SetBraceFields(cmbBraceType.SelectedIndex);
-         SetJontPercentages();
+         SetJointPercentages();
 
 			if(cmbBraceType.SelectedIndex == 3)
 			{
@@ -322,7 +322,7 @@ namespace com.solvetix.CapView.CodeCheck
 		/// Forces and load data are set before classification, which reads the reference brace and
 		/// the percentage boxes from the screen.
 		/// </summary>
-		private void SetJontPercentages()
+		private void SetJointPercentages()
 		{
 			int loadStep = getLoadStep();
          int baseLoadStep = GetBaseLoadStep();
@@ -354,7 +354,7 @@ namespace com.solvetix.CapView.CodeCheck
 
 		private void cmbClassification_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			PolulateDataAndCalculate();
+			PopulateDataAndCalculate();
 		}
 
 		public int getLoadStep()
@@ -382,7 +382,7 @@ namespace com.solvetix.CapView.CodeCheck
 
 		private void nudLoadStep_ValueChanged(object sender, System.EventArgs e)
 		{
-            SetJontPercentages();
+            SetJointPercentages();
             Calculation();
         }
 

@@ -302,7 +302,7 @@ namespace com.solvetix.CapView.CodeCheck
             // Choosing a new main brace invalidates gaps measured against the old brace pair, so
             // they are zeroed before the dependent fields are refilled.
             txtGapAB.Text = "0.0"; txtGapBC.Text = "0.0";
-            SetAtrributesAfterMainBraceSelected();
+            SetAttributesAfterMainBraceSelected();
         }
 
         /// <summary>
@@ -404,7 +404,7 @@ namespace com.solvetix.CapView.CodeCheck
                 txtTheta.Text = ToDisplay(Joint.GetScfTheta(brace));
             }
             // Percentages are recomputed last, after all brace and chord fields are filled.
-            SetJontPercentages();
+            SetJointPercentages();
         }
         /// <summary>
         /// Any exception from the calculation, for example unparsable or missing input, is caught
