@@ -253,7 +253,7 @@ namespace com.solvetix.CapView.CodeCheck
 			this.cmbSelected.SelectedIndex = cf.GetApplicableType();
 		}
 
-		private Double3D GetAmplicationFactors()
+		private Double3D GetAmplificationFactors()
 		{
 			return new Double3D(txtGravityLfASD.Text, txtDeadLfASD.Text, txtLiveLfASD.Text);
 		}
@@ -273,7 +273,7 @@ namespace com.solvetix.CapView.CodeCheck
 			int lsStart = (int)this.nudFirstLS.Value;
 			int lsEnd0 = (int)this.nudLastLS.Value;
 
-			Double3D factors = GetAmplicationFactors();
+			Double3D factors = GetAmplificationFactors();
 
 			xSubModel subModel = editMacro.GetSubModel();
 			IList mList = ASCE10Util.GetMemberListForCodeCheck(this.cmbSelected.SelectedIndex, subModel.GetParticipatedGenericMemberList().GetValueList());

@@ -342,7 +342,7 @@ namespace com.solvetix.CapView.CodeCheck
 			// double.Parse uses the current culture and throws on empty or non-numeric text in the
 			// location box.
 			double ratio2I = double.Parse(txtLocRatio2I.Text);
-			Double3D factors = GetAmplicationFactors();
+			Double3D factors = GetAmplificationFactors();
 			
 			Double12D forces = GetUnmodifiedAndModifiedForces(loadStep, gStep, dStep, factors, ratio2I, member.CanI.EndRelease, member.CanJ.EndRelease, member.AngleInDegMSR);
 			if (forces == null)
@@ -500,7 +500,7 @@ namespace com.solvetix.CapView.CodeCheck
 			return forcesList;
 		}
 
-		private Double3D GetAmplicationFactors()
+		private Double3D GetAmplificationFactors()
 		{
 			// Order is gravity, dead, live. GetCodeCheckForces reads them as X, Y, Z.
 			return new Double3D((object)txtGravityLfASD.Text, (object)txtDeadLfASD.Text, (object)txtLiveLfASD.Text);

@@ -80,7 +80,7 @@ namespace com.solvetix.CapView.CodeCheck
 			// derived from memCC.
 			double lz = memCC.GetUnbracedLWarping();
 			txtLz.Text = FrmIndividualCodeCheck.ToDisplayString(Unit.FromDbLength(lz));
-			this.SetDependentParametersTpScreem();
+			this.SetDependentParametersToScreen();
 		}
 
 		private void cmbAiscId_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -144,7 +144,7 @@ namespace com.solvetix.CapView.CodeCheck
 			{
 				locincrg = 1d / ((int)nudNOPoints.Value - 1d);
 			}
-			Double3D amplificationFactors = GetAmplicationFactors();
+			Double3D amplificationFactors = GetAmplificationFactors();
 			results = new System.Collections.SortedList();
 			// Sampling runs from 0 up to 1 in steps of locincrg; the 1.001 bound lets the end
 			// point 1.0 still be sampled despite floating-point drift. With 11 points the step is

@@ -63,13 +63,13 @@ namespace com.solvetix.CapView.CodeCheck {
                     ASCE10MemberCCData ascXBrace = new ASCE10MemberCCData(xbrace);
                     bool found = true;
                     ascXBrace.GravityForces = xbrace.GetFixedEndLocalForcesFromGravity(editMacro.IgnoreCanExtraWeight == 1, ref found);
-                    Double3D AmplicationFactors = GetAmplicationFactors();
+                    Double3D AmplificationFactors = GetAmplificationFactors();
                     SortedList loadSFs = editMacro.GetLoadTotalFactorsAtLoadStep(loadStep);
                     double gravitySF = DfEditMacro.GetGravitySF(loadSFs);
                     SortedList memberLoadSFs = DfEditMacro.GetMemberLoadSFs(ascXBrace.MemberLoads, loadSFs);
 
                     Double12D FEFs = GetUnModifiedAndModifiedForces(loadStep, lsGravity, lsDeadLoad
-                        , AmplicationFactors, 0, gravitySF, xbrace.GetMemberTrueLength()
+                        , AmplificationFactors, 0, gravitySF, xbrace.GetMemberTrueLength()
                         , xbrace.CanI.EndRelease, xbrace.CanJ.EndRelease, ascXBrace.RotMatrix
                         , memberLoadSFs, ascXBrace.GravityForces, ascXBrace.MemberLoads
                         , this.GravitySFAtGravityLS, this.GravitySFAtDeadLS
@@ -123,9 +123,9 @@ namespace com.solvetix.CapView.CodeCheck {
                     memCC.ConnectionJ.UpdateAnAvAt(memCC.Fy, memCC.GetFtJ(), sec, memCC, autoCompute);
                 }
 
-                Double3D AmplicationFactors = GetAmplicationFactors();
+                Double3D AmplificationFactors = GetAmplificationFactors();
 
-                ArrayList FEFs = this.GetUnModifiedAndModifiedForcesAlongMember(loadStep, lsGravity, lsDeadLoad, AmplicationFactors);
+                ArrayList FEFs = this.GetUnModifiedAndModifiedForcesAlongMember(loadStep, lsGravity, lsDeadLoad, AmplificationFactors);
 
                 double At = double.Parse(this.txtASIF.Text);
                 return ProcessChapter3(memCC, mForces, loadStep, FEFs, sec, At, wd, unit);
@@ -756,7 +756,7 @@ namespace com.solvetix.CapView.CodeCheck {
         }
         #endregion
 
-        private static void CheckXBraceAdequancy(SortedList results, Sec6Forces secForces, ASCE10MemberCCData memCC, WriteData wd)
+        private static void CheckXBraceAdequacy(SortedList results, Sec6Forces secForces, ASCE10MemberCCData memCC, WriteData wd)
         {
             if (memCC.AssociatedXBrace == null) { return; }
             if (secForces.Pr >= 0) { return; }

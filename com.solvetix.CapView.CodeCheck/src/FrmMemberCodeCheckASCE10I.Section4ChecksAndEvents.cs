@@ -266,7 +266,7 @@ namespace com.solvetix.CapView.CodeCheck
                 }
                 ProcessS3d10(results, sec, secForces, memCC, wd, unit);
             }
-            CheckXBraceAdequancy(results, secForces, memCC, wd);
+            CheckXBraceAdequacy(results, secForces, memCC, wd);
             return results;
         }
 
@@ -440,7 +440,7 @@ namespace com.solvetix.CapView.CodeCheck
 
         private void btnForcesUM_Click(object sender, EventArgs e)
         {
-            Double3D factors = GetAmplicationFactors();
+            Double3D factors = GetAmplificationFactors();
             int loadStep = getLoadStep();
             int gravityLoadStep = (int)nudLsGravity.Value;
             int deadLoadStep = (int)nudLsDeadLoad.Value;
@@ -506,7 +506,7 @@ namespace com.solvetix.CapView.CodeCheck
 
         private void btnForcesMod_Click(object sender, EventArgs e)
         {
-            Double3D factors = GetAmplicationFactors();
+            Double3D factors = GetAmplificationFactors();
             int loadStep = getLoadStep();
             int gravityLoadStep = (int)nudLsGravity.Value;
             int deadLoadStep = (int)nudLsDeadLoad.Value;
@@ -580,10 +580,10 @@ namespace com.solvetix.CapView.CodeCheck
             {
                 ShowThisWarningMessageOnlyOnce("AISC 2010 Code Check for " + SecAISC.TypeLabels[SecAISC1.SecType] + " Sections is yet to be implemented.");
             }
-            SetDependentParametersTpScreem();
+            SetDependentParametersToScreen();
         }
 
-        private void SetDependentParametersTpScreem()
+        private void SetDependentParametersToScreen()
         {
             double l22 = Unit.ToDbLength(txtUnbraceL22.Text);
             double l33 = Unit.ToDbLength(txtUnbracedL33.Text);

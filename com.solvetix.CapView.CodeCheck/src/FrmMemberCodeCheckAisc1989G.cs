@@ -817,7 +817,7 @@ namespace com.solvetix.CapView.CodeCheck
 			cmbSelected.SelectedIndex = cf.GetApplicableType();
 		}
 
-		private Double3D GetAmplicationFactors()
+		private Double3D GetAmplificationFactors()
 		{
 			return new Double3D(txtGravityLfASD.Text, txtDeadLfASD.Text, txtLiveLfASD.Text);
 		}
@@ -836,7 +836,7 @@ namespace com.solvetix.CapView.CodeCheck
 			int firstLS = (int)nudFirstLS.Value;
 			int lastLS = (int)nudLastLS.Value;
 
-            Double3D factors = GetAmplicationFactors();
+            Double3D factors = GetAmplificationFactors();
             xSubModel s = editMacro.GetSubModel();
 			IList memList = Aisc9Util.GetMemberListForCodeCheckAISC9(cmbSelected.SelectedIndex, s.GetParticipatedGenericMemberList().GetValueList());
 

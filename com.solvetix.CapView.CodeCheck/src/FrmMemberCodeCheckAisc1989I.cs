@@ -3024,7 +3024,7 @@ namespace com.solvetix.CapView.CodeCheck
 			int lsGravity = (int)nudLsGravity.Value;
 			int lsDeadLoad = (int)nudLsDeadLoad.Value;
 			double ratio2I = double.Parse(txtLocRatio2I.Text);
-			Double3D factors = GetAmplicationFactors();
+			Double3D factors = GetAmplificationFactors();
 
 			SortedList LoadFactorsAtLoadStep = editMacro.GetLoadTotalFactorsAtLoadStep(loadStep);
 			Double12D MemSeaStarForces = PJF.GetForces(loadStep, member.ObjectNumber, true);
@@ -3190,7 +3190,7 @@ namespace com.solvetix.CapView.CodeCheck
 			}
 			return forces;
 		}
-		private Double3D GetAmplicationFactors()
+		private Double3D GetAmplificationFactors()
 		{
 			return new Double3D(txtGravityLfASD.Text, txtDeadLfASD.Text, txtLiveLfASD.Text);
 		}
@@ -3299,7 +3299,7 @@ namespace com.solvetix.CapView.CodeCheck
 		{
 			try
 			{
-				SetGlobalKAtrributes();
+				SetGlobalKAttributes();
 				SecAISC sec = GetSection();
 				if (sec == null || sec.Name == null)
 					return;
@@ -3596,7 +3596,7 @@ namespace com.solvetix.CapView.CodeCheck
 		}
 		private void btnForcesUM_Click(object sender, System.EventArgs e)
 		{
-			Double3D factors = GetAmplicationFactors();
+			Double3D factors = GetAmplificationFactors();
 			int loadStep = getLoadStep();		
 			int lsGravity = (int)nudLsGravity.Value;
 			int lsDeadLoad = (int)nudLsDeadLoad.Value;
@@ -3658,7 +3658,7 @@ namespace com.solvetix.CapView.CodeCheck
 
 		private void btnForcesMod_Click(object sender, System.EventArgs e)
 		{
-			Double3D factors = GetAmplicationFactors();
+			Double3D factors = GetAmplificationFactors();
 			int loadStep = getLoadStep();		
 			int lsGravity = (int)nudLsGravity.Value;
 			int lsDeadLoad = (int)nudLsDeadLoad.Value;
@@ -3734,7 +3734,7 @@ namespace com.solvetix.CapView.CodeCheck
 		/// <summary>
 		/// Types of zero or below are treated as 1.
 		/// </summary>
-		private int GetClassificationUnambious(int type)
+		private int GetClassificationUnambiguous(int type)
 		{
 			if (type > 0) 
 				return type;
@@ -3761,10 +3761,10 @@ namespace com.solvetix.CapView.CodeCheck
 
 		private void chkGlobalK_CheckedChanged(object sender, System.EventArgs e)
 		{
-			SetGlobalKAtrributes();
+			SetGlobalKAttributes();
 			SetKFactors();
 		}
-		private void SetGlobalKAtrributes()
+		private void SetGlobalKAttributes()
 		{
 			if (chkGlobalK.Checked)
 			{
@@ -3778,7 +3778,7 @@ namespace com.solvetix.CapView.CodeCheck
 
 		private void btnURMember_Click(object sender, System.EventArgs e)
 		{			
-			SetGlobalKAtrributes();
+			SetGlobalKAttributes();
 			SecAISC sec = GetSection();
 			if (sec == null || sec.Name == null)
 				return;
@@ -3795,7 +3795,7 @@ namespace com.solvetix.CapView.CodeCheck
 			// nudNOPoints has a minimum of 2, so the divisor is at least 1.
 			if (nudNOPoints.Value > 1) 
 				dRatio = 1.0 / (((int)nudNOPoints.Value) - 1);
-			Double3D factors = GetAmplicationFactors();
+			Double3D factors = GetAmplificationFactors();
 			SortedList urs = new SortedList();
 
 			SortedList LoadFactorsAtLoadStep = editMacro.GetLoadTotalFactorsAtLoadStep(loadStep);

@@ -915,7 +915,7 @@ namespace com.solvetix.CapView.CodeCheck
 			this.cmbCodeCheckType.SelectedIndex = cf.GetCodeCheckType();
 			this.cmbSelected.SelectedIndex = cf.GetApplicableType();
 		}
-		private Double3D GetAmplicationFactors()
+		private Double3D GetAmplificationFactors()
 		{
 			// Index 0 is ASD and 1 is LRFD. This must follow the order of the items loaded into
 			// cmbCodeCheckType.
@@ -942,7 +942,7 @@ namespace com.solvetix.CapView.CodeCheck
 
 			int lsStart = (int)this.nudFirstLS.Value;
 			int lsEnd0 = (int)this.nudLastLS.Value;
-			Double3D factors = this.GetAmplicationFactors();
+			Double3D factors = this.GetAmplificationFactors();
 			xSubModel subModel = this.editMacro.GetSubModel();
 
 			IList nMemList = Aisc14Util.GetMemberListForCodeCheck(

@@ -432,7 +432,7 @@ namespace com.solvetix.CapView.CodeCheck
         /// </summary>
         private void btnForcesUM_Click(object sender, System.EventArgs e)
         {
-            com.solvetix.Objects.Double3D amplicationFactors = GetAmplicationFactors();
+            com.solvetix.Objects.Double3D amplicationFactors = GetAmplificationFactors();
             int loadStep = getLoadStep();
             int lsGx =   (int)nudLsGravity.Value;
             int lsDL = (int)nudLsDeadLoad.Value;
@@ -511,7 +511,7 @@ namespace com.solvetix.CapView.CodeCheck
 
         private void btnForcesMod_Click(object sender, System.EventArgs e)
         {
-            com.solvetix.Objects.Double3D amplicationFactors = GetAmplicationFactors();
+            com.solvetix.Objects.Double3D amplicationFactors = GetAmplificationFactors();
             int loadStep = getLoadStep();
             int lsGx = (int)nudLsGravity.Value;
             int lsDL = (int)nudLsDeadLoad.Value;
@@ -698,7 +698,7 @@ namespace com.solvetix.CapView.CodeCheck
         /// <summary>
         /// Any type of zero or less is treated as type 1.
         /// </summary>
-        private int GetClassificationUnambious(int type)
+        private int GetClassificationUnambiguous(int type)
         {
             if (type > 0)
             {
@@ -735,12 +735,12 @@ namespace com.solvetix.CapView.CodeCheck
 
         private void chkGlobalK_CheckedChanged(object sender, System.EventArgs e)
         {
-            SetGlobalKAtrributes();
+            SetGlobalKAttributes();
             SetKFactors();
         }
 
 
-        private void SetGlobalKAtrributes()
+        private void SetGlobalKAttributes()
         {
             if (this.chkGlobalK.Checked)
             {
@@ -754,7 +754,7 @@ namespace com.solvetix.CapView.CodeCheck
 
         private void btnURMember_Click(object sender, System.EventArgs e)
         {
-            SetGlobalKAtrributes();
+            SetGlobalKAttributes();
             com.solvetix.CapView.Objects.SecAISC sec = GetSection();
             if (sec == null || sec.Name == null)
             {
@@ -779,7 +779,7 @@ namespace com.solvetix.CapView.CodeCheck
                 inc = 1.0 / ((int)nudNOPoints.Value - 1.0);
             }
 
-            com.solvetix.Objects.Double3D amps = GetAmplicationFactors();
+            com.solvetix.Objects.Double3D amps = GetAmplificationFactors();
 
             System.Collections.SortedList xvalsandyvals = new System.Collections.SortedList();
             // The 1.001 bound lets the end at 1.0 be reached even when floating-point sums fall
@@ -860,7 +860,7 @@ namespace com.solvetix.CapView.CodeCheck
                 com.solvetix.UtilG.WriteData wd = new com.solvetix.UtilG.WriteData(fileName, false);
                 wd.OpenFileToWriteAlways();
                 wd.WriteLine("Units=" + Unit.GetCurrentUnits());
-                SetGlobalKAtrributes();
+                SetGlobalKAttributes();
                 com.solvetix.CapView.Objects.SecAISC sec = GetSection();
                 // These early returns skip CloseFileToWrite, so the temp file opened above is left
                 // open.

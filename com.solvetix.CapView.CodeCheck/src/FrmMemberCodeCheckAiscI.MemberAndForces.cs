@@ -364,7 +364,7 @@ namespace com.solvetix.CapView.CodeCheck
             // double.Parse throws on empty or non-numeric text, and nothing in this method catches
             // it.
             double ratio2I = double.Parse(txtLocRatio2I.Text);
-            Double3D factors = GetAmplicationFactors() ;
+            Double3D factors = GetAmplificationFactors() ;
 
             Double12D sforce12 = GetUnmodifiedAndModifiedForces (loadStep, gravityLoadStep, deadLoadStep, factors, ratio2I, 
                 member.CanI.EndRelease,member.CanJ.EndRelease, member.AngleInDegMSR) ;
@@ -560,7 +560,7 @@ namespace com.solvetix.CapView.CodeCheck
             return forcesAlongMember;
         }
 
-        private Double3D GetAmplicationFactors()
+        private Double3D GetAmplificationFactors()
         {
             // Index 0 uses the ASD factor boxes; every other index uses the LRFD boxes. The order
             // is gravity, dead, live, read as X, Y, Z.
@@ -690,7 +690,7 @@ namespace com.solvetix.CapView.CodeCheck
 
             try
             {
-                SetGlobalKAtrributes();
+                SetGlobalKAttributes();
 
                 SecAISC sec = GetSection();
                 if (sec == null || sec.Name == null)

@@ -172,16 +172,16 @@ namespace com.solvetix.CapView.CodeCheck
                 }
 
                 //AISC Table B4 classification
-                int ts_fc = GetClassificationUnambious(cmbFlangeFlexure.SelectedIndex);
-                int ts_fw = GetClassificationUnambious(cmbWebFlexure.SelectedIndex);
-                int ts_cc = GetClassificationUnambious(cmbFlangeCompr.SelectedIndex);
-                int ts_wc = GetClassificationUnambious(cmbWebCompr.SelectedIndex);
+                int ts_fc = GetClassificationUnambiguous(cmbFlangeFlexure.SelectedIndex);
+                int ts_fw = GetClassificationUnambiguous(cmbWebFlexure.SelectedIndex);
+                int ts_cc = GetClassificationUnambiguous(cmbFlangeCompr.SelectedIndex);
+                int ts_wc = GetClassificationUnambiguous(cmbWebCompr.SelectedIndex);
                 // For axial compression, the larger of the web and flange classification indices
                 // governs.
                 int ts = (ts_wc > ts_cc) ? ts_wc : ts_cc;
 
                 // Calculate Cr from the Pr. F1-1.  Gather the Pr from the entire model.
-                com.solvetix.Objects.Double3D AmpFactors = GetAmplicationFactors();
+                com.solvetix.Objects.Double3D AmpFactors = GetAmplificationFactors();
                 int Combination1 = getLoadStep();
                 int nGravity = (int)nudLsGravity.Value;
                 int NoDeadLoadCase = (int)nudLsDeadLoad.Value;
