@@ -5,7 +5,7 @@ namespace com.solvetix.CapView.CodeCheck
 {
 	public class ASCE10Util
 	{
-		public static int[] CurentImplementedTypes = {(int)ASTYPE.ANGLE, (int)ASTYPE.D_ANGLES};
+		public static int[] CurrentImplementedTypes = {(int)ASTYPE.ANGLE, (int)ASTYPE.D_ANGLES};
 		/// <summary>
 		/// Code 0 and code 1 differ only in the first flag passed to the sorted list. Any other
 		/// code returns an empty list.
@@ -15,9 +15,9 @@ namespace com.solvetix.CapView.CodeCheck
 			switch (applicableType)
 			{
 				case 0:
-					return DbGenericMember.GetMemberSortedList(CurentImplementedTypes, false, false,gmList).GetValueList();
+					return DbGenericMember.GetMemberSortedList(CurrentImplementedTypes, false, false,gmList).GetValueList();
 				case 1:
-					return DbGenericMember.GetMemberSortedList(CurentImplementedTypes, true,false, gmList).GetValueList();
+					return DbGenericMember.GetMemberSortedList(CurrentImplementedTypes, true,false, gmList).GetValueList();
 				default:
 					return new System.Collections.ArrayList();
 			}

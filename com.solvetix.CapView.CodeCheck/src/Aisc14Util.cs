@@ -9,7 +9,7 @@ namespace com.solvetix.CapView.CodeCheck
         /// <summary>
         /// Member types that have an implemented check, laid out in pairs.
         /// </summary>
-        public static int[] CurentAiscImplementedTypes = { 
+        public static int[] CurrentAiscImplementedTypes = { 
             1, 16,
             4, 0,
             5, 7,
@@ -25,11 +25,11 @@ namespace com.solvetix.CapView.CodeCheck
         {
             if (applicableType == 0)
             {
-                return DbGenericMember.GetMemberSortedList(CurentAiscImplementedTypes, false, false, gmList).GetValueList();
+                return DbGenericMember.GetMemberSortedList(CurrentAiscImplementedTypes, false, false, gmList).GetValueList();
             }
             else if (applicableType == 1)
             {
-                return DbGenericMember.GetMemberSortedList(CurentAiscImplementedTypes, true, false, gmList).GetValueList();
+                return DbGenericMember.GetMemberSortedList(CurrentAiscImplementedTypes, true, false, gmList).GetValueList();
             }
             else if (applicableType == 2)
             {
@@ -37,11 +37,11 @@ namespace com.solvetix.CapView.CodeCheck
             }
             else if (applicableType == 3)
             {
-                return DbGenericMember.GetMemberSortedList(CurentAiscImplementedTypes, false, true, gmList).GetValueList();
+                return DbGenericMember.GetMemberSortedList(CurrentAiscImplementedTypes, false, true, gmList).GetValueList();
             }
             else if (applicableType == 4)
             {
-                return DbGenericMember.GetMemberSortedList(CurentAiscImplementedTypes, true, true, gmList).GetValueList();
+                return DbGenericMember.GetMemberSortedList(CurrentAiscImplementedTypes, true, true, gmList).GetValueList();
             }
             // Any other applicableType gives an empty list, not null.
             return new ArrayList();

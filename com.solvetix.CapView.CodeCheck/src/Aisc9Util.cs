@@ -13,7 +13,7 @@ namespace com.solvetix.CapView.CodeCheck
         /// Section types the 1989 check supports; GetMemberListForCodeCheckAISC9 uses this list for
         /// every filter except 2, which passes null.
         /// </summary>
-        public static int[] CurentAisc9ImplementedTypes = { (int)SecTypeNew.States.WIDE_FLANGE, (int)SecTypeNew.States.BOX_13,
+        public static int[] CurrentAisc9ImplementedTypes = { (int)SecTypeNew.States.WIDE_FLANGE, (int)SecTypeNew.States.BOX_13,
                 (int)SecTypeNew.States.PIPE_13, (int)SecTypeNew.States.C_CHANNEL_13, (int)SecTypeNew.States.RECTANGULAR_13,
                 (int)SecTypeNew.States.PlateGirderDH, (int)SecTypeNew.States.TEE_MAT, (int)SecTypeNew.States.DOUBLE_ANGLE_13 };
 
@@ -25,11 +25,11 @@ namespace com.solvetix.CapView.CodeCheck
         {
             if (applicableType == 0)
             {
-                return DbGenericMember.GetMemberSortedList(CurentAisc9ImplementedTypes, false, false, gmList).GetValueList();
+                return DbGenericMember.GetMemberSortedList(CurrentAisc9ImplementedTypes, false, false, gmList).GetValueList();
             }
             if (applicableType == 1)
             {
-                return DbGenericMember.GetMemberSortedList(CurentAisc9ImplementedTypes, true, false, gmList).GetValueList();
+                return DbGenericMember.GetMemberSortedList(CurrentAisc9ImplementedTypes, true, false, gmList).GetValueList();
             }
             if (applicableType == 2)
             {
@@ -37,11 +37,11 @@ namespace com.solvetix.CapView.CodeCheck
             }
             if (applicableType == 3)
             {
-                return DbGenericMember.GetMemberSortedList(CurentAisc9ImplementedTypes, false, true, gmList).GetValueList();
+                return DbGenericMember.GetMemberSortedList(CurrentAisc9ImplementedTypes, false, true, gmList).GetValueList();
             }
             if (applicableType == 4)
             {
-                return DbGenericMember.GetMemberSortedList(CurentAisc9ImplementedTypes, true, true, gmList).GetValueList();
+                return DbGenericMember.GetMemberSortedList(CurrentAisc9ImplementedTypes, true, true, gmList).GetValueList();
             }
             return new ArrayList();
         }

@@ -1320,7 +1320,7 @@ namespace com.solvetix.CapView.CodeCheck
 			// only the heading.
 			if(selted == 0 || selted == 1)
 			{
-				foreach(int code in ASCE10Util.CurentImplementedTypes)
+				foreach(int code in ASCE10Util.CurrentImplementedTypes)
 				{
 					message += SecAISC.GetTypeLabel(code) + ", ";
 				}

@@ -1502,7 +1502,7 @@ namespace com.solvetix.CapView.CodeCheck
 				s += "Applicable Section Types: ";
 				if (ap==0 || ap == 1)
 				{
-                    foreach (int i in Aisc9Util.CurentAisc9ImplementedTypes)
+                    foreach (int i in Aisc9Util.CurrentAisc9ImplementedTypes)
                     {
                         s += SecAISC.GetTypeLabel(i) + ", ";
                     }

@@ -1729,7 +1729,7 @@ namespace com.solvetix.CapView.CodeCheck
 				str += "Applicable Section Types: ";
 				if (n == 0 || n == 1)
 				{
-					foreach (int ss in Aisc14Util.CurentAiscImplementedTypes)
+					foreach (int ss in Aisc14Util.CurrentAiscImplementedTypes)
 					{
 						str += SecAISC.GetTypeLabel(ss) + ", ";
 					}
