@@ -183,7 +183,7 @@ namespace com.solvetix.CapView.CodeCheck
         /// Multiplies the allowable axial force and moments set by derived CalculateAllowables; on
         /// this base class they stay at zero.
         /// </summary>
-        public virtual Double3D GetStrengthes(double scaleFactor)
+        public virtual Double3D GetStrengths(double scaleFactor)
         {
             return new Double3D(scaleFactor* Pa, scaleFactor* MaIP, scaleFactor* MaOP);
         }

@@ -220,12 +220,12 @@ namespace com.solvetix.CapView.CodeCheck
                 A /= 0.6 * strInc * FYCHRD;
             }
         }
-        public override Double3D GetStrengthes(double scaleFactor)
+        public override Double3D GetStrengths(double scaleFactor)
         {
             // Unfactored capacities. This overwrites the stored allowables used by later ratio
             // calculations.
             CalculateAllowables(1.0, 1.0);
-            return base.GetStrengthes(scaleFactor);
+            return base.GetStrengths(scaleFactor);
         }
         /// <summary>
         /// The labels are in the same order as IRs.

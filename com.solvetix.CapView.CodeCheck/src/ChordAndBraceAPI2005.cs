@@ -442,12 +442,12 @@ namespace com.solvetix.CapView.CodeCheck
 			base.IRs[0]= Math.Abs(PB / Pa) + tmp* tmp + Math.Abs(MOPB)/MaOP;
 		}
 		//Getting Pa, MipA and Mop with strInc = 1
-		public override Double3D GetStrengthes(double scaleFactor)
+		public override Double3D GetStrengths(double scaleFactor)
 		{
 			// This overwrites the stored allowables with values at factor of safety and stress
 			// increase 1, so a later IR calculation sees them.
 			CalculateAllowables(1, 1);
-			return base.GetStrengthes(scaleFactor);
+			return base.GetStrengths(scaleFactor);
 		}
 	}
 }

@@ -28,8 +28,8 @@ namespace com.solvetix.CapView.CodeCheck
         public double RatioOfBraceEffectiveStrength=0.5;
 
         //mapping brace name to braceEffStrength
-        SortedList BraceEffStengthesInTension = new SortedList();
-        SortedList BraceEffStengthesInCompression = new SortedList();
+        SortedList BraceEffStrengthsInTension = new SortedList();
+        SortedList BraceEffStrengthsInCompression = new SortedList();
 
         SortedList MaxURTension = new SortedList();
         SortedList MaxURCompression = new SortedList();
@@ -143,13 +143,13 @@ namespace com.solvetix.CapView.CodeCheck
                 // table below.
                 if (currentBraceAxialForce >= 0)
                 {
-                    if (BraceEffStengthesInTension.ContainsKey(braceName))
-                        braceEffStrength = (double)BraceEffStengthesInTension[braceName];
+                    if (BraceEffStrengthsInTension.ContainsKey(braceName))
+                        braceEffStrength = (double)BraceEffStrengthsInTension[braceName];
                 }
                 else
                 {
-                    if (BraceEffStengthesInCompression.ContainsKey(braceName))
-                        braceEffStrength = (double)BraceEffStengthesInCompression[braceName];
+                    if (BraceEffStrengthsInCompression.ContainsKey(braceName))
+                        braceEffStrength = (double)BraceEffStrengthsInCompression[braceName];
                 }
                 // Zero means no cached strength for this brace in this force direction, so it is
                 // computed from the database. Only a positive result is cached, so a brace that
@@ -160,9 +160,9 @@ namespace com.solvetix.CapView.CodeCheck
                     if (braceEffStrength > 0)
                     {
                         if (currentBraceAxialForce >= 0)
-                            BraceEffStengthesInTension.Add(braceName, braceEffStrength);
+                            BraceEffStrengthsInTension.Add(braceName, braceEffStrength);
                         else if (currentBraceAxialForce < 0)
-                            BraceEffStengthesInCompression.Add(braceName, braceEffStrength);
+                            BraceEffStrengthsInCompression.Add(braceName, braceEffStrength);
                     }
                 }
 

@@ -184,14 +184,14 @@ namespace com.solvetix.CapView.CodeCheck
 
 					joint = strengthJoint;
 				}
-				// GetStrengthes takes the factor typed in txtSSF and returns axial force in X and
+				// GetStrengths takes the factor typed in txtSSF and returns axial force in X and
 				// the in-plane and out-of-plane moments in Y and Z. These three boxes are what
 				// btnJtUpdate_Click later reads back and writes to the brace.
 				if (joint != null)
 				{
 					// txtSSF and txtAllowable are parsed with double.Parse, so an empty or
 					// non-numeric entry throws and ends in the catch below.
-					Double3D strength = joint.GetStrengthes(double.Parse(this.txtSSF.Text));
+					Double3D strength = joint.GetStrengths(double.Parse(this.txtSSF.Text));
 					this.txtAF2.Text = ObjectUtil.ToDisplayStringShort(Unit.FromDbForce(strength.X));
 					this.txtMyip2.Text = ObjectUtil.ToDisplayStringShort(Unit.FromDbMoment(strength.Y));
 					this.txtMyoop2.Text = ObjectUtil.ToDisplayStringShort(Unit.FromDbMoment(strength.Z));

@@ -181,7 +181,7 @@ namespace com.solvetix.CapView.CodeCheck
                     // The strengths are computed with the factor typed in txtSSF. X is an axial
                     // force, and Y and Z are moments, each converted with its own unit. These are
                     // the texts that btnJtUpdate_Click later writes back to a brace.
-                    Double3D FStr = data.GetStrengthes(double.Parse(this.txtSSF.Text));
+                    Double3D FStr = data.GetStrengths(double.Parse(this.txtSSF.Text));
 					txtAF2.Text = ObjectUtil.ToDisplayStringShort(Unit.FromDbForce(FStr.X));
 					txtMyip2.Text = ObjectUtil.ToDisplayStringShort(Unit.FromDbMoment(FStr.Y));
 					txtMyoop2.Text = ObjectUtil.ToDisplayStringShort(Unit.FromDbMoment(FStr.Z));

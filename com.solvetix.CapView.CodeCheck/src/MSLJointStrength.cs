@@ -106,7 +106,7 @@ namespace com.solvetix.CapView.CodeCheck
         /// <summary>
         /// Set all Mu Pu Vu to zeros
         /// </summary>
-        public void InitializeStrengthes()
+        public void InitializeStrengths()
         {
             this.PuT = 0;
             this.TuT = 0;
@@ -127,7 +127,7 @@ namespace com.solvetix.CapView.CodeCheck
         /// <summary>
         /// Calculate ultimate strengths
         /// </summary>
-        public void SetMeanStrengthes()
+        public void SetMeanStrengths()
         {
             // These are the chord axial and bending load ratios, scaled by LoadFactor. Pc, MIPC
             // and MOPC are used here as they stand.
@@ -146,7 +146,7 @@ namespace com.solvetix.CapView.CodeCheck
                 25, 43, this.Gammaq);
 
             // This reset must come after the U values and before the strengths are assigned.
-            InitializeStrengthes();
+            InitializeStrengths();
             double fyt2sintheta = FYCHRD * Chord.Tube.WallThickness
                 * Chord.Tube.WallThickness / this.SinTheta;
             //PuT

@@ -229,7 +229,7 @@ namespace com.solvetix.CapView.CodeCheck
                                 // specify.
                                 double allowableStressIF = 1;
                                 ChordAndBrace cb = GetNewChordAndBrace(codeCheckVersion, chord, brace, allowableStressIF, joint.IsRingStiffened, braceAxial, MIPB, MOPB, chordAxial, MIPC, MOPC, joint.GroutedType);
-                                Double3D newStrengths = cb.GetStrengthes(strengthScaleFactor);
+                                Double3D newStrengths = cb.GetStrengths(strengthScaleFactor);
                                 DbScreen.UpdateJntBraceStrength(gMem, newStrengths.X, newStrengths.Y, newStrengths.Z, fu2fyRatio, e2e1Ratio);
 
                                 dList.Add(gMem.Name);
@@ -256,7 +256,7 @@ namespace com.solvetix.CapView.CodeCheck
             mipc *= moi; mopc *= moi;
 
             // Only codes 0 to 4 are mapped. Any other value returns null, and callers then call
-            // CalculateAll or GetStrengthes on it directly.
+            // CalculateAll or GetStrengths on it directly.
             ChordAndBrace cb = null;
             if (code == 1)
             {
