@@ -24,13 +24,13 @@ namespace com.solvetix.CapView.CodeCheck
         /// Returns 1 when b/t is at or under 0.45*eoFy2 and 3 otherwise, paired with case number 3;
         /// there is no middle class.
         /// </summary>
-        public Int2D GetClassifcationTable4d1aFlangeCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aFlangeCompress(double eoFy2)
         {
             double b2t = GetTableB4d1a_bot();
             int classtype = Aisc14P16B.GetSecClassificaiton(eoFy2, b2t, 0.45);
             return new Int2D(classtype, 3);
         }
-        public Int2D GetClassifcationTable4d1aWebCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aWebCompress(double eoFy2)
         {
             double htw = GetTableB4d1a_hotw();
             int classtype = Aisc14P16B.GetSecClassificaiton(eoFy2, htw, 0.45);
@@ -48,17 +48,17 @@ namespace com.solvetix.CapView.CodeCheck
         /// Flexure uses two limits, so the result can be 1, 2 or 3; e.g. with eoFy2 = 28.4 the
         /// limits are 15.3 and 25.8.
         /// </summary>
-        public Int2D GetClassifcationTable4d1bFlangeFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bFlangeFlexure(double eoFy2)
         {
             double b2t = GetTableB4d1a_bot();
             int classtype = Aisc14P16B.GetSecClassification(eoFy2, b2t, 0.54, 0.91);
             return new Int2D(classtype, 12);
         }
-        public Int2D GetClassifcation4FlexureMinor(double eoFy2)
+        public Int2D GetClassification4FlexureMinor(double eoFy2)
         {
-            return GetClassifcationTable4d1bFlangeFlexure(eoFy2);
+            return GetClassificationTable4d1bFlangeFlexure(eoFy2);
         }
-        public Int2D GetClassifcationTable4d1bWebFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bWebFlexure(double eoFy2)
         {
             double htw = GetTableB4d1a_hotw();
             int classtype = Aisc14P16B.GetSecClassification(eoFy2, htw, 0.54, 0.91);

@@ -34,13 +34,13 @@ namespace com.solvetix.CapView.CodeCheck
         /// <summary>
         /// Compression check is class 1 or 3 only, against 1.40*eoFy2, reported as case 6.
         /// </summary>
-        public Int2D GetClassifcationTable4d1aFlangeCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aFlangeCompress(double eoFy2)
         {
             double b2t = GetTableB4d1a_bot();
             int classtype = Aisc14P16B.GetSecClassificaitonForCase6(eoFy2, b2t);
             return new Int2D(classtype, 6);
         }
-        public Int2D GetClassifcationTable4d1aWebCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aWebCompress(double eoFy2)
         {
             double htw = GetTableB4d1a_hotw();
             int classtype = Aisc14P16B.GetSecClassificaitonForCase6(eoFy2, htw);
@@ -57,13 +57,13 @@ namespace com.solvetix.CapView.CodeCheck
         /// <summary>
         /// Flexure gives classes 1 to 3; the flange is case 17 and the web case 19.
         /// </summary>
-        public Int2D GetClassifcationTable4d1bFlangeFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bFlangeFlexure(double eoFy2)
         {
             double bOt = GetTableB4d1a_bot();
             int classtype = Aisc14P16B.GetSecClassificaitonForCase17(eoFy2, bOt);
             return new Int2D(classtype, 17);
         }
-        public Int2D GetClassifcationTable4d1bWebFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bWebFlexure(double eoFy2)
         {
             double hOt = GetTableB4d1a_hotw();
             int classtype = Aisc14P16B.GetSecClassificaitonForCase19(eoFy2, hOt);

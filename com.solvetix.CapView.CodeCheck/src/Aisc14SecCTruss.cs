@@ -24,12 +24,12 @@ namespace com.solvetix.CapView.CodeCheck
         /// <summary>
         /// Classification cases match Aisc14SecChannel, so both section types are classified alike.
         /// </summary>
-        public Int2D GetClassifcationTable4d1aFlangeCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aFlangeCompress(double eoFy2)
         {
             double bot = GetTableB4d1a_bot();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase1(eoFy2, bot), 1);
         }
-        public Int2D GetClassifcationTable4d1aWebCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aWebCompress(double eoFy2)
         {
             double hotw = GetTableB4d1a_hotw();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase5(eoFy2, hotw), 5);
@@ -43,19 +43,19 @@ namespace com.solvetix.CapView.CodeCheck
             return 1.49 * efy2;
         }
 
-        public Int2D GetClassifcationTable4d1bFlangeFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bFlangeFlexure(double eoFy2)
         {
             double bot = GetTableB4d1a_bot();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase10(eoFy2, bot), 10);
         }
 
-        public Int2D GetClassifcation4FlexureMinor(double eoFy2)
+        public Int2D GetClassification4FlexureMinor(double eoFy2)
         {
             double bot = GetTableB4d1a_bot();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase13(eoFy2, bot), 13);
         }
 
-        public Int2D GetClassifcationTable4d1bWebFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bWebFlexure(double eoFy2)
         {
             double hotw = GetTableB4d1a_hotw();
             return new Int2D(Aisc14P16B.GetSecClassificationForCase15(eoFy2, hotw), 15);

@@ -31,13 +31,13 @@ namespace com.solvetix.CapView.CodeCheck
 
         public double GetTableB4d1a_hotw() => Depth / Tw;
 
-        public Int2D GetClassifcationTable4d1aFlangeCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aFlangeCompress(double eoFy2)
         {
             var hotf = GetTableB4d1a_bot();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase1(eoFy2, hotf), 1);
         }
 
-        public Int2D GetClassifcationTable4d1aWebCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aWebCompress(double eoFy2)
         {
             var hotw = GetTableB4d1a_hotw();
             // The web is classified by Depth/Tw against 0.75 * sqrt(E/Fy) and reported as case 4.
@@ -48,19 +48,19 @@ namespace com.solvetix.CapView.CodeCheck
 
         public double GetTableB4d1a_LrWeb(double efy2) => 0.75 * efy2;
 
-        public Int2D GetClassifcationTable4d1bFlangeFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bFlangeFlexure(double eoFy2)
         {
             var bot = GetTableB4d1a_bot();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase10(eoFy2, bot), 10);
         }
 
-        public Int2D GetClassifcation4FlexureMinor(double eoFy2)
+        public Int2D GetClassification4FlexureMinor(double eoFy2)
         {
             var bot = GetTableB4d1a_bot();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase13(eoFy2, bot), 13);
         }
 
-        public Int2D GetClassifcationTable4d1bWebFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bWebFlexure(double eoFy2)
         {
             double hotw = GetTableB4d1a_hotw();
             // Flexure limits 0.84 and 1.03 times sqrt(E/Fy), reported as case 14.

@@ -25,12 +25,12 @@ namespace com.solvetix.CapView.CodeCheck
         /// <summary>
         /// Case numbers returned alongside the class let reports name the table row applied.
         /// </summary>
-        public Int2D GetClassifcationTable4d1aFlangeCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aFlangeCompress(double eoFy2)
         {
             double bot = GetTableB4d1a_bot();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase1(eoFy2, bot), 1);
         }
-        public Int2D GetClassifcationTable4d1aWebCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aWebCompress(double eoFy2)
         {
             double hotw = GetTableB4d1a_hotw();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase5(eoFy2, hotw), 5);
@@ -44,19 +44,19 @@ namespace com.solvetix.CapView.CodeCheck
             return 1.49 * efy2;
         }
 
-        public Int2D GetClassifcationTable4d1bFlangeFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bFlangeFlexure(double eoFy2)
         {
             double bot = GetTableB4d1a_bot();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase10(eoFy2, bot), 10);
         }
 
-        public Int2D GetClassifcation4FlexureMinor(double eoFy2)
+        public Int2D GetClassification4FlexureMinor(double eoFy2)
         {
             double bot = GetTableB4d1a_bot();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase13(eoFy2, bot), 13);
         }
 
-        public Int2D GetClassifcationTable4d1bWebFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bWebFlexure(double eoFy2)
         {
             double hotw = GetTableB4d1a_hotw();
             return new Int2D(Aisc14P16B.GetSecClassificationForCase15(eoFy2, hotw), 15);

@@ -31,12 +31,12 @@ namespace com.solvetix.CapView.CodeCheck
         {
             return new Double2D(3.76 * efy2, 5.7 * efy2);
         }
-        public Int2D GetClassifcation4FlexureMinor(double eoFy2)
+        public Int2D GetClassification4FlexureMinor(double eoFy2)
         {
             double bot = GetTableB4d1a_bot();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase13(eoFy2, bot), 13);
         }
-        public Int2D GetClassifcationTable4d1aFlangeCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aFlangeCompress(double eoFy2)
         {
             double bot = GetTableB4d1a_bot();
             // Built-up flanges use case 2 with kc, rolled ones case 1, and the returned case
@@ -48,7 +48,7 @@ namespace com.solvetix.CapView.CodeCheck
             }
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase1(eoFy2, bot), 1);
         }
-        public Int2D GetClassifcationTable4d1aWebCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aWebCompress(double eoFy2)
         {
             double hotw = GetTableB4d1a_hotw();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase5(eoFy2, hotw), 5);
@@ -68,7 +68,7 @@ namespace com.solvetix.CapView.CodeCheck
         {
             return 1.49 * efy2;
         }
-        public Int2D GetClassifcationTable4d1bWebFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bWebFlexure(double eoFy2)
         {
             double hotw = GetTableB4d1a_hotw();
             return new Int2D(Aisc14P16B.GetSecClassificationForCase15(eoFy2, hotw), 15);
@@ -78,7 +78,7 @@ namespace com.solvetix.CapView.CodeCheck
             // kc starts from 4/sqrt(h/tw); e.g. h/tw = 64 gives 0.5 before GetKc1 processes it.
             return Aisc14P16B.GetKc1(4 / System.Math.Sqrt(GetWebInnerDepth2Thickness()));
         }
-        public Int2D GetClassifcationTable4d1bFlangeFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bFlangeFlexure(double eoFy2)
         {
             double bot = GetTableB4d1a_bot();
             if (IsBuiltupSec())

@@ -142,7 +142,7 @@ namespace com.solvetix.CapView.CodeCheck
         /// The second field of the result is the table case number, 2 for built-up and 1 for rolled
         /// sections.
         /// </summary>
-        public Int2D GetClassifcationTable4d1aFlangeCompress(
+        public Int2D GetClassificationTable4d1aFlangeCompress(
             double eoFy2)
         {
             double x = this.GetTableB4d1a_bot();
@@ -153,7 +153,7 @@ namespace com.solvetix.CapView.CodeCheck
             }
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase1(eoFy2, x), 1);
         }
-        public Int2D GetClassifcationTable4d1aWebCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aWebCompress(double eoFy2)
         {
             double x = this.GetTableB4d1a_hotw();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase5(eoFy2, x), 5);
@@ -176,7 +176,7 @@ namespace com.solvetix.CapView.CodeCheck
         /// Both branches classify with case 15; only the reported case number changes to 16 when
         /// hc/tw exceeds the case-16 limit.
         /// </summary>
-        public Int2D GetClassifcationTable4d1bWebFlexure(
+        public Int2D GetClassificationTable4d1bWebFlexure(
             double eoFy2)
         {
             double x1 = this.GetTableB4d1a_hotw();
@@ -190,7 +190,7 @@ namespace com.solvetix.CapView.CodeCheck
             return new Int2D(Aisc14P16B.GetSecClassificationForCase15(eoFy2, x1), 15);
         }
 
-        public Int2D GetClassifcationTable4d1bFlangeFlexure(
+        public Int2D GetClassificationTable4d1bFlangeFlexure(
             double eoFy2)
         {
             // Only the top flange is measured here, whatever the stress sign.

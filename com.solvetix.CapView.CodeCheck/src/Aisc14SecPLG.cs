@@ -38,7 +38,7 @@ namespace com.solvetix.CapView.CodeCheck
         /// Minor-axis flexure uses case 13 of Table B4.1b on the half flange width over thickness;
         /// the second value of the pair is that case number.
         /// </summary>
-        public Int2D GetClassifcation4FlexureMinor(double eoFy2)
+        public Int2D GetClassification4FlexureMinor(double eoFy2)
         {
             var bot = GetTableB4d1a_bot();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase13(eoFy2, bot), 13);
@@ -52,7 +52,7 @@ namespace com.solvetix.CapView.CodeCheck
         /// </summary>
         /// <param name="eoFy2">sqrt(E/Fy)</param>
         /// <returns></returns>
-        public Int2D GetClassifcationTable4d1aFlangeCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aFlangeCompress(double eoFy2)
         {
             var bot = GetTableB4d1a_bot();
             // Built-up sections take case 2, whose limit scales with sqrt(kc); rolled sections
@@ -96,7 +96,7 @@ namespace com.solvetix.CapView.CodeCheck
         ///  Table B4.1a webs of rolled I-shaped, built up I-shaped and channels compress
         /// </summary>
         /// <returns></returns>
-        public Int2D GetClassifcationTable4d1aWebCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aWebCompress(double eoFy2)
         {
             var hotw = GetTableB4d1a_hotw();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase5(eoFy2, hotw), 5);
@@ -107,7 +107,7 @@ namespace com.solvetix.CapView.CodeCheck
         /// </summary>
         /// <param name="eoFy2"></param>
         /// <returns></returns>
-        public Int2D GetClassifcationTable4d1bWebFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bWebFlexure(double eoFy2)
         {
             var hotw = GetTableB4d1a_hotw();
             return new Int2D(Aisc14P16B.GetSecClassificationForCase15(eoFy2, hotw), 15);
@@ -126,7 +126,7 @@ namespace com.solvetix.CapView.CodeCheck
         /// Table B4.1b Flange Bending
         /// </summary>
         /// <param name="eoFy2"></param>
-        public Int2D GetClassifcationTable4d1bFlangeFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bFlangeFlexure(double eoFy2)
         {
             var bot = GetHalfFlangeWidth2Thickness();
             if (this.IsBuiltupSec())

@@ -32,12 +32,12 @@ namespace com.solvetix.CapView.CodeCheck
         {
             return new Double2D(0.38 * efy2, 0.38 * efy2);
         }
-        public Int2D GetClassifcationTable4d1aFlangeCompress(
+        public Int2D GetClassificationTable4d1aFlangeCompress(
             double eoFy2)
         {
             return new Int2D(1, 0);
         }
-        public Int2D GetClassifcationTable4d1aWebCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aWebCompress(double eoFy2)
         {
             return new Int2D(1, 0);
         }
@@ -50,13 +50,13 @@ namespace com.solvetix.CapView.CodeCheck
             return 1.40 * eoFy2;
         }
 
-        public Int2D GetClassifcationTable4d1bFlangeFlexure(
+        public Int2D GetClassificationTable4d1bFlangeFlexure(
             double eoFy2)
         {
             return new Int2D(1, 0);
         }
 
-        public Int2D GetClassifcationTable4d1bWebFlexure(
+        public Int2D GetClassificationTable4d1bWebFlexure(
             double eoFy2)
         {
             return new Int2D(1, 0);

@@ -24,12 +24,12 @@ namespace com.solvetix.CapView.CodeCheck
         {
             return this.GetWebInnerDepth2Thickness();
         }
-        public Int2D GetClassifcationTable4d1aFlangeCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aFlangeCompress(double eoFy2)
         {
             double x = this.GetTableB4d1a_bot();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase1(eoFy2, x), 1);
         }
-        public Int2D GetClassifcationTable4d1aWebCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aWebCompress(double eoFy2)
         {
             double x1 = this.GetTableB4d1a_hotw();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase5(eoFy2, x1), 5);
@@ -43,17 +43,17 @@ namespace com.solvetix.CapView.CodeCheck
             return 1.49 * efy2;
         }
 
-        public Int2D GetClassifcationTable4d1bFlangeFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bFlangeFlexure(double eoFy2)
         {
             double x = this.GetTableB4d1a_bot();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase10(eoFy2, x), 10);
         }
-        public Int2D GetClassifcation4FlexureMinor(double eoFy2)
+        public Int2D GetClassification4FlexureMinor(double eoFy2)
         {
             double x = this.GetTableB4d1a_bot();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase13(eoFy2, x), 13);
         }
-        public Int2D GetClassifcationTable4d1bWebFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bWebFlexure(double eoFy2)
         {
             double x1 = this.GetTableB4d1a_hotw();
             return new Int2D(Aisc14P16B.GetSecClassificationForCase15(eoFy2, x1), 15);

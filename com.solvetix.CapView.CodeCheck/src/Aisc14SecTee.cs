@@ -28,13 +28,13 @@ namespace com.solvetix.CapView.CodeCheck
             return this.Depth / this.Tw;
         }
 
-        public Int2D GetClassifcationTable4d1aFlangeCompress(
+        public Int2D GetClassificationTable4d1aFlangeCompress(
             double eoFy2)
         {
             double flangeTF = this.GetTableB4d1a_bot();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase1(eoFy2, flangeTF), 1);
         }
-        public Int2D GetClassifcationTable4d1aWebCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aWebCompress(double eoFy2)
         {
             double hotw = this.GetTableB4d1a_hotw();
             // Limit 0.75*efy2, matching GetTableB4d1a_LrWeb, reported as case 4.
@@ -49,19 +49,19 @@ namespace com.solvetix.CapView.CodeCheck
             return 0.75 * efy2;
         }
 
-        public Int2D GetClassifcationTable4d1bFlangeFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bFlangeFlexure(double eoFy2)
         {
             double flangeTF2 = this.GetTableB4d1a_bot();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase10(eoFy2, flangeTF2), 10);
         }
 
-        public Int2D GetClassifcation4FlexureMinor(double eoFy2)
+        public Int2D GetClassification4FlexureMinor(double eoFy2)
         {
             double flangeTF2 = this.GetTableB4d1a_bot();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase13(eoFy2, flangeTF2), 13);
         }
 
-        public Int2D GetClassifcationTable4d1bWebFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bWebFlexure(double eoFy2)
         {
             double hotw = this.GetTableB4d1a_hotw();
             // Stem in flexure uses limits 0.84 and 1.03 times efy2, as in

@@ -52,26 +52,26 @@ namespace com.solvetix.CapView.CodeCheck
             return new Double2D(0.07 * efySqr, 0.31 * efySqr);
         }
 
-        public Int2D GetClassifcationTable4d1aFlangeCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aFlangeCompress(double eoFy2)
         {
             double lambda = GetTableB4d1a_bot();
             // The second value records the table case: 9 for compression, 20 for flexure.
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase9(eoFy2 * eoFy2, lambda),9);
         }
 
-        public Int2D GetClassifcationTable4d1aWebCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aWebCompress(double eoFy2)
         {
             double lambda = GetTableB4d1a_hotw();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase9(eoFy2 * eoFy2, lambda), 9);
         }
 
-        public Int2D GetClassifcationTable4d1bFlangeFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bFlangeFlexure(double eoFy2)
         {
             double lambda = GetTableB4d1a_bot();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase20(eoFy2 * eoFy2, lambda), 20);
         }
 
-        public Int2D GetClassifcationTable4d1bWebFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bWebFlexure(double eoFy2)
         {
             double lambda = GetTableB4d1a_hotw();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase20(eoFy2 * eoFy2, lambda), 20);

@@ -27,13 +27,13 @@ namespace com.solvetix.CapView.CodeCheck
         }
 
 
-        public Int2D GetClassifcation4FlexureMinor(double eoFy2)
+        public Int2D GetClassification4FlexureMinor(double eoFy2)
         {
             double hotf = GetTableB4d1a_bot();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase13(eoFy2, hotf), 13);
         }
 
-        public Int2D GetClassifcationTable4d1aFlangeCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aFlangeCompress(double eoFy2)
         {
             double hotf = GetTableB4d1a_bot();
             if (IsBuiltupSec())
@@ -65,13 +65,13 @@ namespace com.solvetix.CapView.CodeCheck
             return 1.49 * efy2;
         }
 
-        public Int2D GetClassifcationTable4d1aWebCompress(double eoFy2)
+        public Int2D GetClassificationTable4d1aWebCompress(double eoFy2)
         {
             double hotw = GetTableB4d1a_hotw();
             return new Int2D(Aisc14P16B.GetSecClassificaitonForCase5(eoFy2, hotw), 5);
         }
 
-        public Int2D GetClassifcationTable4d1bWebFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bWebFlexure(double eoFy2)
         {
             double hotw = GetTableB4d1a_hotw();
             return new Int2D(Aisc14P16B.GetSecClassificationForCase15(eoFy2, hotw), 15);
@@ -84,7 +84,7 @@ namespace com.solvetix.CapView.CodeCheck
             return Aisc14P16B.GetKc1(4.0 / Math.Sqrt(GetWebInnerDepth2Thickness()));
         }
 
-        public Int2D GetClassifcationTable4d1bFlangeFlexure(double eoFy2)
+        public Int2D GetClassificationTable4d1bFlangeFlexure(double eoFy2)
         {
             double hotf = GetHalfFlangeWidth2Thickness();
             if (IsBuiltupSec())

@@ -46,17 +46,17 @@ namespace com.solvetix.CapView.CodeCheck
             }
             return false;
         }
-        public Int2D GetClassifcation4FlangeFlexure(
+        public Int2D GetClassification4FlangeFlexure(
             double fyKsf
             , bool continuousContact
             )
         {
-            return GetClassifcation4FlangeFlexure(
+            return GetClassification4FlangeFlexure(
             fyKsf
             , continuousContact
             , Get_bot());
         }
-        public Int2D GetClassifcation4FlangeFlexure(
+        public Int2D GetClassification4FlangeFlexure(
     double fyKsf
     , bool continuousContact
     , double bot
@@ -66,11 +66,11 @@ namespace com.solvetix.CapView.CodeCheck
             // uses the stricter 76/sqrt(Fy).
             if (continuousContact)
             {
-                return GetClassifcation4AngleLeg(fyKsf, 1.0, bot);
+                return GetClassification4AngleLeg(fyKsf, 1.0, bot);
             }
-            return GetClassifcation4UnstiffenedElementNoContact(fyKsf, bot);
+            return GetClassification4UnstiffenedElementNoContact(fyKsf, bot);
         }
-        public Int2D GetClassifcation4AngleLeg(
+        public Int2D GetClassification4AngleLeg(
             double fyKsf
             , double kc
             , double bot
@@ -88,7 +88,7 @@ namespace com.solvetix.CapView.CodeCheck
             }
             return new Int2D(3, designChapter);
         }
-        public Int2D GetClassifcation4UnstiffenedElementNoContact(
+        public Int2D GetClassification4UnstiffenedElementNoContact(
             double fyKsf
             , double bot
             )
@@ -100,12 +100,12 @@ namespace com.solvetix.CapView.CodeCheck
             }
             return new Int2D(3, 6);
         }
-        public Int2D GetClassifcation4WebFlexure(
+        public Int2D GetClassification4WebFlexure(
             double fyKsf, bool continuousContact)
         {
             // The web reuses the flange classifier with h/t in place of b/t, so both follow the
             // same limits.
-            return GetClassifcation4FlangeFlexure(
+            return GetClassification4FlangeFlexure(
             fyKsf
             , continuousContact
             , Get_hotw());

@@ -48,16 +48,16 @@ namespace com.solvetix.CapView.CodeCheck
         /// @param[in] fyKsf Yield stress
         /// @return Compactness classification
         ///////////////////////////////////////////////////////////////////////
-        public com.solvetix.Objects.Int2D GetClassifcationForWeb(double fyKsf)
+        public com.solvetix.Objects.Int2D GetClassificationForWeb(double fyKsf)
         {
             double pW = GetWebInnerDepthToWebThickness();
             // Webs and flanges of a box share one stiffened-element classifier.
-            return Aisc9Util.GetClassifcationForBox(fyKsf, pW);
+            return Aisc9Util.GetClassificationForBox(fyKsf, pW);
         }
-        public com.solvetix.Objects.Int2D GetClassifcationForFlange(double fyKsf)
+        public com.solvetix.Objects.Int2D GetClassificationForFlange(double fyKsf)
         {
             double pF = GetFlangeInnerWidthToThickness();
-            return Aisc9Util.GetClassifcationForBox(fyKsf, pF);
+            return Aisc9Util.GetClassificationForBox(fyKsf, pF);
         }
 
         ///////////////////////////////////////////////////////////////////////
@@ -72,7 +72,7 @@ namespace com.solvetix.CapView.CodeCheck
         {
             if (memCC.ScFlangeFlexure == null)
             {
-                memCC.ScFlangeFlexure = GetClassifcationForFlange(memCC.Fy);
+                memCC.ScFlangeFlexure = GetClassificationForFlange(memCC.Fy);
             }
             // Fbx uses the flange as the compression element, with argument order (width,
             // thickness, web thickness, depth).
@@ -82,7 +82,7 @@ namespace com.solvetix.CapView.CodeCheck
 
             if (memCC.ScWebFlexure == null)
             {
-                memCC.ScWebFlexure = GetClassifcationForWeb(memCC.Fy);
+                memCC.ScWebFlexure = GetClassificationForWeb(memCC.Fy);
             }
             // Fby swaps the roles, with the web as the compression element and depth in place of
             // width.

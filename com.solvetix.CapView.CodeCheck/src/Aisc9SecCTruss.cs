@@ -34,7 +34,7 @@ namespace com.solvetix.CapView.CodeCheck
             return Aisc9Util.GetKc1989(GetB5d1htw());
         }
 
-        public Objects.Int2D GetClassifcation4WebCompress(double fyKsf, double fbKsf)
+        public Objects.Int2D GetClassification4WebCompress(double fyKsf, double fbKsf)
         {
             double sqrtFy = system.Math.Sqrt(fyKsf / 144.0), sqrtFb = system.Math.Sqrt(fbKsf / 144.0);
             // A width-to-thickness ratio at or below 640/sqrt(Fy) is compact. Above that, the web
@@ -47,7 +47,7 @@ namespace com.solvetix.CapView.CodeCheck
             return new Objects.Int2D(3, 10); // slender
         }
 
-        public Objects.Int2D GetClassifcation4WebFlexure(double fyKsf, double FbKsf, double faKsf)
+        public Objects.Int2D GetClassification4WebFlexure(double fyKsf, double FbKsf, double faKsf)
         {
             double sqrtFb = system.Math.Sqrt(FbKsf / 144.0);
             if (GetWebInnerDepth2Thickness() > (760.0 / sqrtFb))// slender
@@ -55,10 +55,10 @@ namespace com.solvetix.CapView.CodeCheck
             return new Objects.Int2D( Aisc9Util.GetTableB5d1Case11Web(fyKsf, GetChannelEqualWidth(), Thickness, faKsf), 11);
         }
 
-        private Objects.Int2D  GetClassifcation4FlangeFlexure(double fyKsf)
+        private Objects.Int2D  GetClassification4FlangeFlexure(double fyKsf)
         {
             double  btf = GetB5d1btf();
-            return Aisc9Util.GetClassifcation4FlangeFlexureRolled(fyKsf, btf);
+            return Aisc9Util.GetClassification4FlangeFlexureRolled(fyKsf, btf);
         }
 
         public double GetLc1(double fyKsi)
@@ -102,7 +102,7 @@ namespace com.solvetix.CapView.CodeCheck
         {
             double fyKsi = memCC.Fy;
             if (memCC.ScFlangeFlexure == null)
-                memCC.ScFlangeFlexure = GetClassifcation4FlangeFlexure(fyKsi);
+                memCC.ScFlangeFlexure = GetClassification4FlangeFlexure(fyKsi);
             int flexureFlangeCompactType = memCC.ScFlangeFlexure.X;
             if (memCC.ScWebFlexure != null)
             {
@@ -118,7 +118,7 @@ namespace com.solvetix.CapView.CodeCheck
                 int previousWebCompactType = 0;
                 // The web class depends on Fb, and Fb depends on the class. Starting from 0.6Fy,
                 // this repeats until the class no longer changes or returns to the one before.
-                memCC.ScWebFlexure = GetClassifcation4WebFlexure(fyKsi, Fb, axialSressAbs); // can be slender
+                memCC.ScWebFlexure = GetClassification4WebFlexure(fyKsi, Fb, axialSressAbs); // can be slender
                 while (flexureWebCompactType != memCC.ScWebFlexure.X && memCC.ScWebFlexure.X != previousWebCompactType)
                 {
                     previousWebCompactType = flexureWebCompactType;
@@ -126,7 +126,7 @@ namespace com.solvetix.CapView.CodeCheck
                     SetFbxF1(allowables, flexureFlangeCompactType, flexureWebCompactType, (axialStress > 0));
                     SetFbyF2(allowables, flexureFlangeCompactType, flexureWebCompactType);
                     Fb = allowables.GetFbx();
-                    memCC.ScWebFlexure = GetClassifcation4WebFlexure(fyKsi, Fb, axialSressAbs); // can be slender
+                    memCC.ScWebFlexure = GetClassification4WebFlexure(fyKsi, Fb, axialSressAbs); // can be slender
                 }
             }
 

@@ -35,7 +35,7 @@ namespace com.solvetix.CapView.CodeCheck
         {
             return Aisc9Util.GetKc1989(GetB5d1htw());
         }
-        public Int2D GetClassifcation4WebCompress(double fyKsf, double fbKsf)
+        public Int2D GetClassification4WebCompress(double fyKsf, double fbKsf)
         {
             double Fy = Math.Sqrt(fyKsf / 144);
             double pWch = Depth / WebThickness;
@@ -55,7 +55,7 @@ namespace com.solvetix.CapView.CodeCheck
             return new Int2D(3, 10);
         }
 
-        public Int2D GetClassifcation4WebFlexure(double fyKsf, double FbKsf, double faKsf)
+        public Int2D GetClassification4WebFlexure(double fyKsf, double FbKsf, double faKsf)
         {
             double Fb = Math.Sqrt(FbKsf / 144);
             double pW = GetWebInnerDepth2Thickness();
@@ -69,10 +69,10 @@ namespace com.solvetix.CapView.CodeCheck
             return new Int2D(Aisc9Util.GetTableB5d1Case11Web(fyKsf
                 , Depth, WebThickness, faKsf), 11);
         }
-        Int2D GetClassifcation4FlangeFlexure(double fyKsf)
+        Int2D GetClassification4FlangeFlexure(double fyKsf)
         {
             double pF = GetB5d1btf();
-            return Aisc9Util.GetClassifcation4FlangeFlexureRolled(fyKsf, pF);
+            return Aisc9Util.GetClassification4FlangeFlexureRolled(fyKsf, pF);
         }
         public double GetLc1(double fyKsi)
         {
@@ -119,7 +119,7 @@ namespace com.solvetix.CapView.CodeCheck
 
             if (memCC.ScFlangeFlexure == null)
             {
-                memCC.ScFlangeFlexure = GetClassifcation4FlangeFlexure(fy);
+                memCC.ScFlangeFlexure = GetClassification4FlangeFlexure(fy);
             }
             int fComType = memCC.ScFlangeFlexure.X;
 
@@ -138,7 +138,7 @@ namespace com.solvetix.CapView.CodeCheck
                 double fa = Math.Abs(axialStress);
                 int wComType = 0;
                 int seenTypes = 0;
-                memCC.ScWebFlexure = GetClassifcation4WebFlexure(fy, fb, fa);
+                memCC.ScWebFlexure = GetClassification4WebFlexure(fy, fb, fa);
 
                 // Termination depends on the class settling. If Fb makes the class return to a
                 // class already tried, the loop stops.
@@ -151,7 +151,7 @@ namespace com.solvetix.CapView.CodeCheck
                     SetFbyF2(allowables, fComType, wComType);
                     // The next classification uses the Fbx produced by this pass.
                     fb = allowables.GetFbx();
-                    memCC.ScWebFlexure = GetClassifcation4WebFlexure(fy, fb, fa);
+                    memCC.ScWebFlexure = GetClassification4WebFlexure(fy, fb, fa);
                 };
             }
 

@@ -39,7 +39,7 @@ namespace com.solvetix.CapView.CodeCheck
                 B5d1btf = GetHalfFlangeWidth2Thickness();
             return B5d1btf;
         }
-        public Int2D GetClassifcation4WebFlexure(double fyKsf)
+        public Int2D GetClassification4WebFlexure(double fyKsf)
         {
             // Callers pass Fy in ksf; dividing by 144 gives ksi, so this holds sqrt(Fy in ksi).
             // For example 5184 ksf gives 36 ksi and a root of 6.
@@ -54,7 +54,7 @@ namespace com.solvetix.CapView.CodeCheck
             return new Int2D(3, 5);
         }
 
-        public Int2D GetClassifcation4FlangeFlexure(double fyKsf)
+        public Int2D GetClassification4FlangeFlexure(double fyKsf)
         {
             double Fy = Math.Sqrt(fyKsf / 144);
             // Flange limit 76/sqrt(Fy): at 36 ksi that is 76/6 = 12.7.
@@ -119,13 +119,13 @@ namespace com.solvetix.CapView.CodeCheck
             // beforehand overrides the computed one.
             if (memCC.ScFlangeFlexure == null)
             {
-                memCC.ScFlangeFlexure = GetClassifcation4FlangeFlexure(fy);
+                memCC.ScFlangeFlexure = GetClassification4FlangeFlexure(fy);
             }
             int fComType = memCC.ScFlangeFlexure.X;
 
             if (memCC.ScWebFlexure == null)
             {
-                memCC.ScWebFlexure = GetClassifcation4WebFlexure(fy);
+                memCC.ScWebFlexure = GetClassification4WebFlexure(fy);
             }
             int wComType = memCC.ScWebFlexure.X;
 

@@ -32,7 +32,7 @@ namespace com.solvetix.CapView.CodeCheck
             return Aisc9Util.GetKc1989(GetB5d1htw());
         }
 
-        public Int2D GetClassifcation4WebCompress(double fyKsf, double fbKsf)
+        public Int2D GetClassification4WebCompress(double fyKsf, double fbKsf)
         {
             double Fy = Math.Sqrt(fyKsf / 144);
             // A tee uses its equivalent channel width in place of depth.
@@ -51,7 +51,7 @@ namespace com.solvetix.CapView.CodeCheck
             return new Int2D(3, 10);
         }
 
-        public Int2D GetClassifcation4WebFlexure(double fyKsf, double FbKsf, double faKsf)
+        public Int2D GetClassification4WebFlexure(double fyKsf, double FbKsf, double faKsf)
         {
             double Fb = Math.Sqrt(FbKsf / 144);
             double pW = GetWebInnerDepth2Thickness();
@@ -66,10 +66,10 @@ namespace com.solvetix.CapView.CodeCheck
             return new Int2D(Aisc9Util.GetTableB5d1Case11Web(fyKsf
                 , equalWidth, Thickness, faKsf), 11);
         }
-        Int2D GetClassifcation4FlangeFlexure(double fyKsf)
+        Int2D GetClassification4FlangeFlexure(double fyKsf)
         {
             double pF = GetB5d1btf();
-            return Aisc9Util.GetClassifcation4FlangeFlexureRolled(fyKsf, pF);
+            return Aisc9Util.GetClassification4FlangeFlexureRolled(fyKsf, pF);
         }
         public double GetLc1(double fyKsi)
         {
@@ -117,7 +117,7 @@ namespace com.solvetix.CapView.CodeCheck
 
             if (memCC.ScFlangeFlexure == null)
             {
-                memCC.ScFlangeFlexure = GetClassifcation4FlangeFlexure(fy);
+                memCC.ScFlangeFlexure = GetClassification4FlangeFlexure(fy);
             }
             int fComType = memCC.ScFlangeFlexure.X;
 
@@ -136,7 +136,7 @@ namespace com.solvetix.CapView.CodeCheck
                 double fa = Math.Abs(axialStress);
                 int wComType = 0;
                 int prevComType = 0;
-                memCC.ScWebFlexure = GetClassifcation4WebFlexure(fy, fb, fa);
+                memCC.ScWebFlexure = GetClassification4WebFlexure(fy, fb, fa);
                 Int2D lastWeb = memCC.ScWebFlexure;
 
                 // Iterates to a stable web class. A class that flips back and forth settles on the
@@ -154,7 +154,7 @@ namespace com.solvetix.CapView.CodeCheck
                     SetFbxF1(allowables, fComType, wComType, axialStress > 0);
                     SetFbyF2(allowables, fComType, wComType);
                     fb = allowables.GetFbx();
-                    memCC.ScWebFlexure = GetClassifcation4WebFlexure(fy, fb, fa);
+                    memCC.ScWebFlexure = GetClassification4WebFlexure(fy, fb, fa);
                 };
             }
 

@@ -45,7 +45,7 @@ namespace com.solvetix.CapView.CodeCheck
         {
             return Aisc9Util.GetKc1989(GetB5d1htw());
         }
-        public Int2D GetClassifcation4WebCompress(double fyKsf, double fbKsf)
+        public Int2D GetClassification4WebCompress(double fyKsf, double fbKsf)
         {
             // fyKsf is in ksf; dividing by 144 turns it into ksi before the root. Example: 5184
             // ksf / 144 = 36 ksi, root 6.
@@ -59,7 +59,7 @@ namespace com.solvetix.CapView.CodeCheck
             if (GetB5d1htw() <= 760 / rootFb) return new Int2D(2, 10);
             return new Int2D(3, 10);
         }
-        public Int2D GetClassifcation4WebFlexure(double fyKsf, double FbKsf, double faKsf)
+        public Int2D GetClassification4WebFlexure(double fyKsf, double FbKsf, double faKsf)
         {
             double rootFb = Math.Sqrt(FbKsf / 144);
             // Case 10 slender limit is checked first. Only below it does Case 11 decide, and that
@@ -67,29 +67,29 @@ namespace com.solvetix.CapView.CodeCheck
             if (GetB5d1htw() > 760 / rootFb) return new Int2D(3, 10);
             return new Int2D(Aisc9Util.GetTableB5d1Case11Web(fyKsf, Depth, WebThickness, faKsf), 11);
         }
-        public Int2D GetClassifcation4WebBoxFlexure(double fyKsf)
+        public Int2D GetClassification4WebBoxFlexure(double fyKsf)
         {
             double htw = GetB5d1htw();
-            return Aisc9Util.GetClassifcationForBox(fyKsf, htw);
+            return Aisc9Util.GetClassificationForBox(fyKsf, htw);
         } 
-        public Int2D GetClassifcation4FlangeBoxFlexure(double fyKsf)
+        public Int2D GetClassification4FlangeBoxFlexure(double fyKsf)
         {
             double btf = GetB5d1btfFlangeBox();
-            return Aisc9Util.GetClassifcationForBox(fyKsf, btf);
+            return Aisc9Util.GetClassificationForBox(fyKsf, btf);
         }
-        public Int2D GetClassifcation4FlangeFlexure(double fyKsf)
+        public Int2D GetClassification4FlangeFlexure(double fyKsf)
         {
-            if (IsBuiltupSec()) return GetClassifcation4FlangeFlexureWelded(fyKsf);
+            if (IsBuiltupSec()) return GetClassification4FlangeFlexureWelded(fyKsf);
 
-            return GetClassifcation4FlangeFlexureRolled(fyKsf);
+            return GetClassification4FlangeFlexureRolled(fyKsf);
         }
-        private Int2D GetClassifcation4FlangeFlexureWelded(double fyKsf)
+        private Int2D GetClassification4FlangeFlexureWelded(double fyKsf)
         {
             double flangeThickness = GetB5d1btf();
             double kc = GetKc();
             return new Int2D(Aisc9Util.GetTableB5d1Case4(fyKsf, kc, flangeThickness), 4);
         }
-        private Int2D GetClassifcation4FlangeFlexureRolled(double fyKsf)
+        private Int2D GetClassification4FlangeFlexureRolled(double fyKsf)
         {
             double flangeThickness = GetB5d1btf();
             return new Int2D(Aisc9Util.GetTableB5d1Case3(fyKsf, flangeThickness), 3);
@@ -132,7 +132,7 @@ namespace com.solvetix.CapView.CodeCheck
         public void SetFb(double axialStress, Aisc9Allowables allowables, AiscMemberCCData memCC, double m1Om2)
         {
             double fy = memCC.Fy;
-            if (memCC.ScFlangeFlexure == null) memCC.ScFlangeFlexure = GetClassifcation4FlangeFlexure(fy);
+            if (memCC.ScFlangeFlexure == null) memCC.ScFlangeFlexure = GetClassification4FlangeFlexure(fy);
             int flangeType = memCC.ScFlangeFlexure.X;
             if (memCC.ScWebFlexure != null)
             {
@@ -147,7 +147,7 @@ namespace com.solvetix.CapView.CodeCheck
                 double faKsi = Math.Abs(axialStress);
                 int memWebFBXType = 0;
                 int prevWebFBXType = 0;
-                memCC.ScWebFlexure = GetClassifcation4WebFlexure(fy, fbyF1, faKsi);
+                memCC.ScWebFlexure = GetClassification4WebFlexure(fy, fbyF1, faKsi);
                 // memWebFBXType starts at 0, which no classifier returns, so the body runs at
                 // least once. It stops when the class returns to the one before.
                 while (memWebFBXType != memCC.ScWebFlexure.X && memCC.ScWebFlexure.X != prevWebFBXType)
@@ -157,7 +157,7 @@ namespace com.solvetix.CapView.CodeCheck
                     SetFbxF1(allowables, flangeType, memWebFBXType, axialStress > 0);
                     SetFbyF2(allowables, flangeType, memWebFBXType);
                     fbyF1 = allowables.GetFbx();
-                    memCC.ScWebFlexure = GetClassifcation4WebFlexure(fy, fbyF1, faKsi);
+                    memCC.ScWebFlexure = GetClassification4WebFlexure(fy, fbyF1, faKsi);
                 }
 
             }

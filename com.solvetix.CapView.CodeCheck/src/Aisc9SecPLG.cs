@@ -30,7 +30,7 @@ namespace com.solvetix.CapView.CodeCheck
             return Aisc9Util.GetKc1989(GetB5d1htw());
         }
         //3d array1,2,3 is about web; 1,2,3,4 is about flange now
-        public Int2D GetClassifcation4WebCompress(double fyKsf, double fbKsf)
+        public Int2D GetClassification4WebCompress(double fyKsf, double fbKsf)
         {
             double rootFy = Math.Sqrt(fyKsf / 144);
             // Case 10 uses full Depth/tw for the compact limit.
@@ -43,7 +43,7 @@ namespace com.solvetix.CapView.CodeCheck
              
         }
         //3d array1,2,3 is about web; 1,2 is about flange now
-        public Int2D GetClassifcation4WebFlexure(double fyKsf, double FbKsf, double faKsf)
+        public Int2D GetClassification4WebFlexure(double fyKsf, double FbKsf, double faKsf)
         {
             //for Htw, note Htw=(1/6)*length, check the define of Htw
             //from Design Guide1990, page8
@@ -69,23 +69,23 @@ namespace com.solvetix.CapView.CodeCheck
             return new Int2D(Aisc9Util.GetTableB5d1Case11Web(fyKsf, Depth, WebThickness, faKsf), 11);
             
         }
-        public Int2D GetClassifcation4FlangeFlexure(double fyKsf)
+        public Int2D GetClassification4FlangeFlexure(double fyKsf)
         {
-            if (IsBuiltupSec()) return GetClassifcation4FlangeFlexureWelded(fyKsf);
+            if (IsBuiltupSec()) return GetClassification4FlangeFlexureWelded(fyKsf);
 
-            return GetClassifcation4FlangeFlexureRolled(fyKsf);
+            return GetClassification4FlangeFlexureRolled(fyKsf);
 
         }
-        private Int2D GetClassifcation4FlangeFlexureRolled(double fyKsf)
+        private Int2D GetClassification4FlangeFlexureRolled(double fyKsf)
         {
             double flangeThickness = GetB5d1btf();
-            return Aisc9Util.GetClassifcation4FlangeFlexureRolled(fyKsf, flangeThickness);
+            return Aisc9Util.GetClassification4FlangeFlexureRolled(fyKsf, flangeThickness);
         }
-        private Int2D GetClassifcation4FlangeFlexureWelded(double fyKsf)
+        private Int2D GetClassification4FlangeFlexureWelded(double fyKsf)
         {
             //Flange width==T width now, and you need only half
             //KEY!!############this Kc is only for Welded, do NOT forget to wrap the method 
-            //GetClassifcation4FlangeFlexure() since rolled is independent of it.
+            //GetClassification4FlangeFlexure() since rolled is independent of it.
             double rootFy= Math.Sqrt(fyKsf / 144);
             double flangeThickness =GetB5d1btf();
             // Example: Fy 36 ksi gives a compact limit of 65/6 = 10.8 and a noncompact limit of
@@ -131,7 +131,7 @@ namespace com.solvetix.CapView.CodeCheck
         public void SetFb(double axialStress, Aisc9Allowables allowables, AiscMemberCCData memCC, double m1Om2)
         {
             double fy = memCC.Fy;
-            if (memCC.ScFlangeFlexure == null) memCC.ScFlangeFlexure = GetClassifcation4FlangeFlexure(fy);
+            if (memCC.ScFlangeFlexure == null) memCC.ScFlangeFlexure = GetClassification4FlangeFlexure(fy);
             int flangeType =memCC.ScFlangeFlexure.X;
             if (memCC.ScWebFlexure != null)
             {
@@ -145,7 +145,7 @@ namespace com.solvetix.CapView.CodeCheck
                 double faKsi = Math.Abs(axialStress);
                 int memWebFBXType = 0;
                 int prevWebFBXType = 0;
-                memCC.ScWebFlexure = GetClassifcation4WebFlexure(fy, fbyF1, faKsi);
+                memCC.ScWebFlexure = GetClassification4WebFlexure(fy, fbyF1, faKsi);
                 // Iterates until the web class returned for the current Fbx matches the class used
                 // to compute it, or returns to the one before. The start value 0 forces a pass.
                 while(memWebFBXType!= memCC.ScWebFlexure.X && memCC.ScWebFlexure.X != prevWebFBXType)
@@ -155,7 +155,7 @@ namespace com.solvetix.CapView.CodeCheck
                     SetFbxF1(allowables, flangeType, memWebFBXType, axialStress > 0);
                     SetFbyF2(allowables, flangeType, memWebFBXType);
                     fbyF1 = allowables.GetFbx();
-                    memCC.ScWebFlexure = GetClassifcation4WebFlexure(fy, fbyF1, faKsi);
+                    memCC.ScWebFlexure = GetClassification4WebFlexure(fy, fbyF1, faKsi);
                 }
 
             }

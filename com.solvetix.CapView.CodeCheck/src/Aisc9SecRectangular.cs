@@ -19,7 +19,7 @@ namespace com.solvetix.CapView.CodeCheck
         public double Get_hotw() { return D / Bf; }
         public double GetB5d1htw() { return Get_hotw();}
         public double GetB5d1btf() { return Get_bot(); }
-        private Int2D GetClassifcation4FlangeFlexure(double fyKsf)
+        private Int2D GetClassification4FlangeFlexure(double fyKsf)
         {
             return new Int2D (1,0);
            
@@ -27,11 +27,11 @@ namespace com.solvetix.CapView.CodeCheck
         public void SetFb(double axialStress, Aisc9Allowables allowables, AiscMemberCCData memCC, double m1Om2)
         {
             double fy = memCC.Fy;
-            if (memCC.ScFlangeFlexure == null) memCC.ScFlangeFlexure = GetClassifcation4FlangeFlexure(fy);
+            if (memCC.ScFlangeFlexure == null) memCC.ScFlangeFlexure = GetClassification4FlangeFlexure(fy);
             int flangeType = memCC.ScFlangeFlexure.X;
 
             // The flange classifier is reused for the web, so the web is also always class 1.
-            if (memCC.ScWebFlexure == null ) memCC.ScWebFlexure = GetClassifcation4FlangeFlexure(fy);
+            if (memCC.ScWebFlexure == null ) memCC.ScWebFlexure = GetClassification4FlangeFlexure(fy);
             int webType = memCC.ScWebFlexure.X;
 
             // The box F3 formula is applied directly, with half the depth as flange thickness and

@@ -30,7 +30,7 @@ namespace com.solvetix.CapView.CodeCheck
             return Aisc9Util.GetKc1989(GetB5d1htw());
         }
         //3d array1,2,3 is about web; 1,2,3,4 is about flange now
-        public Int2D GetClassifcation4WebCompress(double fyKsf, double fbKsf)
+        public Int2D GetClassification4WebCompress(double fyKsf, double fbKsf)
         {
             double rootFy = Math.Sqrt(fyKsf / 144);
             // The compact limit uses the equivalent channel width in place of the depth.
@@ -43,7 +43,7 @@ namespace com.solvetix.CapView.CodeCheck
              
         }
         //3d array1,2,3 is about web; 1,2 is about flange now
-        public Int2D GetClassifcation4WebFlexure(double fyKsf, double FbKsf, double faKsf)
+        public Int2D GetClassification4WebFlexure(double fyKsf, double FbKsf, double faKsf)
         {
             //for Htw, note Htw=(1/6)*length, check the define of Htw
             //from Design Guide1990, page8
@@ -70,11 +70,11 @@ namespace com.solvetix.CapView.CodeCheck
              
         }
 
-        private Int2D GetClassifcation4FlangeFlexure(double fyKsf)
+        private Int2D GetClassification4FlangeFlexure(double fyKsf)
         {
             //Attention!!!!! consider all flanges as rolled
             double flangeThickness = GetB5d1btf();
-            return Aisc9Util.GetClassifcation4FlangeFlexureRolled(fyKsf, flangeThickness);
+            return Aisc9Util.GetClassification4FlangeFlexureRolled(fyKsf, flangeThickness);
         }
         public double GetLc1(double fyKsi)
         {
@@ -112,7 +112,7 @@ namespace com.solvetix.CapView.CodeCheck
         public void SetFb(double axialStress, Aisc9Allowables allowables, AiscMemberCCData memCC, double m1Om2)
         {
             double fy = memCC.Fy;
-            if (memCC.ScFlangeFlexure == null) memCC.ScFlangeFlexure = GetClassifcation4FlangeFlexure(fy);
+            if (memCC.ScFlangeFlexure == null) memCC.ScFlangeFlexure = GetClassification4FlangeFlexure(fy);
             int flangeType = memCC.ScFlangeFlexure.X;
 
             if (memCC.ScWebFlexure != null)
@@ -128,7 +128,7 @@ namespace com.solvetix.CapView.CodeCheck
                 int memWebFBXType = 0;
                 int prevWebFBXType = -1;
                 Int2D usedWebFlexure = null;
-                memCC.ScWebFlexure = GetClassifcation4WebFlexure(fy, fbyF1, faKsi);
+                memCC.ScWebFlexure = GetClassification4WebFlexure(fy, fbyF1, faKsi);
                 // The loop ends when two passes in a row give the same web class, or when the class
                 // returns to the one before last, keeping the class the allowables were set with.
                 // A start value of 0 forces the first pass.
@@ -145,7 +145,7 @@ namespace com.solvetix.CapView.CodeCheck
                     SetFbxF1(allowables, flangeType, memWebFBXType, axialStress > 0);
                     SetFbyF2(allowables, flangeType, memWebFBXType);
                     fbyF1 = allowables.GetFbx();
-                    memCC.ScWebFlexure = GetClassifcation4WebFlexure(fy, fbyF1, faKsi);
+                    memCC.ScWebFlexure = GetClassification4WebFlexure(fy, fbyF1, faKsi);
                 }
 
             }

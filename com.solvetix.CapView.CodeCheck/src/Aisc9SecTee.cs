@@ -22,7 +22,7 @@ namespace com.solvetix.CapView.CodeCheck
             return B5d1btf;
         }
         //3d array1,2,3 is about web; 1,2 is about flange now
-        public Int2D GetClassifcation4WebFlexure(double fyKsf)
+        public Int2D GetClassification4WebFlexure(double fyKsf)
         {
             double rootFy = Math.Sqrt(fyKsf/ 144);
             // Class 1 is never returned for a tee. Example: Fy 36 ksi gives a stem limit of 127/6
@@ -30,7 +30,7 @@ namespace com.solvetix.CapView.CodeCheck
             if (GetB5d1htw() <= 127 / rootFy) return new Int2D(2, 5);
             return new Int2D(3,5);
         }
-        public Int2D GetClassifcation4FlangeFlexure(double fyKsf)
+        public Int2D GetClassification4FlangeFlexure(double fyKsf)
         {
             double rootFy = Math.Sqrt(fyKsf / 144);
             // Example: Fy 36 ksi gives a flange limit of 76/6 = 12.7.
@@ -70,10 +70,10 @@ namespace com.solvetix.CapView.CodeCheck
         public void SetFb(double axialStress, Aisc9Allowables allowables, AiscMemberCCData memCC, double m1Om2)
         {
             double fy = memCC.Fy;
-            if (memCC.ScFlangeFlexure == null) memCC.ScFlangeFlexure = GetClassifcation4FlangeFlexure(fy);
+            if (memCC.ScFlangeFlexure == null) memCC.ScFlangeFlexure = GetClassification4FlangeFlexure(fy);
             int flangeType = memCC.ScFlangeFlexure.X;
 
-            if (memCC.ScWebFlexure == null) memCC.ScWebFlexure = GetClassifcation4WebFlexure(fy);
+            if (memCC.ScWebFlexure == null) memCC.ScWebFlexure = GetClassification4WebFlexure(fy);
             int webType = memCC.ScWebFlexure.X;
             SetFbxF1(allowables, flangeType, webType, axialStress > 0);
             SetFbyF2(allowables, flangeType, webType);

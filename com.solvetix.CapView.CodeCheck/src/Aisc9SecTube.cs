@@ -38,7 +38,7 @@ namespace com.solvetix.CapView.CodeCheck
             return GetB5d1htw();
         }
 
-        public Int2D GetClassifcation(double fyKsf)
+        public Int2D GetClassification(double fyKsf)
         {
             // Yield stress arrives in ksf; dividing by 144 square inches per square foot gives
             // ksi.
@@ -60,7 +60,7 @@ namespace com.solvetix.CapView.CodeCheck
         {
             if (memCC.ScFlangeFlexure == null)
             {
-                memCC.ScFlangeFlexure = GetClassifcation(memCC.Fy);
+                memCC.ScFlangeFlexure = GetClassification(memCC.Fy);
             }
             DoubleString dbF3 = allowables.GetFbF3Tube(memCC.ScFlangeFlexure.X);
             allowables.FbxKsi = dbF3.Data;

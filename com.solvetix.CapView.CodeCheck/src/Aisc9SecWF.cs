@@ -46,7 +46,7 @@ namespace com.solvetix.CapView.CodeCheck
         }
 
         //For web and flange compressions
-        public Int2D GetClassifcation4WebCompress(double fyKsf, double fbKsf)
+        public Int2D GetClassification4WebCompress(double fyKsf, double fbKsf)
         {
             // Converts ksf to ksi before the square root; for example, 5184 ksf divided by 144
             // gives 36 ksi, whose root is 6, so the compact web limit is 640 / 6 = 106.7.
@@ -71,7 +71,7 @@ namespace com.solvetix.CapView.CodeCheck
             }
         }
 
-        public Int2D GetClassifcation4WebFlexure(double fyKsf, double FbKsf, double faKsf)
+        public Int2D GetClassification4WebFlexure(double fyKsf, double FbKsf, double faKsf)
         {
             // The web limit scales with the current allowable bending stress, so it depends on Fb
             // from the previous pass in SetFb.
@@ -86,27 +86,27 @@ namespace com.solvetix.CapView.CodeCheck
             }
         }
 
-        public Int2D GetClassifcation4FlangeFlexure(double fyKsf)
+        public Int2D GetClassification4FlangeFlexure(double fyKsf)
         {
             if (IsBuiltupSec())
             {
-                return GetClassifcation4FlangeFlexureWelded(fyKsf);
+                return GetClassification4FlangeFlexureWelded(fyKsf);
             }
             else
             {
-                return GetClassifcation4FlangeFlexureRolled(fyKsf);
+                return GetClassification4FlangeFlexureRolled(fyKsf);
             }
         }
 
         //Table B4.1 B4.2, AISC9p16.1
-        private Int2D GetClassifcation4FlangeFlexureRolled(double fyKsf)
+        private Int2D GetClassification4FlangeFlexureRolled(double fyKsf)
         {
             double tables5d1Case10Flange = GetB5d1btf();
-            return Aisc9Util.GetClassifcation4FlangeFlexureRolled(fyKsf, tables5d1Case10Flange);
+            return Aisc9Util.GetClassification4FlangeFlexureRolled(fyKsf, tables5d1Case10Flange);
         }
 
         //Table B4.3b, p189
-        private Int2D GetClassifcation4FlangeFlexureWelded(double fyKsf)
+        private Int2D GetClassification4FlangeFlexureWelded(double fyKsf)
         {
             double elasticSqrtKsi = Math.Sqrt(fyKsf / 144);
             double tables4d3bCase2FlangeHalfW2T = GetB5d1btf();
@@ -177,7 +177,7 @@ namespace com.solvetix.CapView.CodeCheck
             double fyKsf = memCC.Fy;
             if (memCC.ScFlangeFlexure == null)
             {
-                memCC.ScFlangeFlexure = GetClassifcation4FlangeFlexure(fyKsf);
+                memCC.ScFlangeFlexure = GetClassification4FlangeFlexure(fyKsf);
             }
             int flangeType = memCC.ScFlangeFlexure.X;
             // Starts with Fb at 0.6 Fy so the first web classification has a value to work from.
@@ -186,7 +186,7 @@ namespace com.solvetix.CapView.CodeCheck
             int webTypeNew = 0;
             int webTypePrev = 0;
 
-            memCC.ScWebFlexure = GetClassifcation4WebFlexure(fyKsf, fbKsf, fa);
+            memCC.ScWebFlexure = GetClassification4WebFlexure(fyKsf, fbKsf, fa);
             // Fixed-point iteration: the web class sets Fbx, and Fbx sets the web class. It stops
             // once the class no longer changes between passes, or returns to the one before.
             while (webTypeNew != memCC.ScWebFlexure.X && memCC.ScWebFlexure.X != webTypePrev)
@@ -196,7 +196,7 @@ namespace com.solvetix.CapView.CodeCheck
                 SetFbxF1(allowables, flangeType, webTypeNew, axialStress > 0);
                 SetFbyF2(allowables, flangeType, webTypeNew);
                 fbKsf = allowables.GetFbx();
-                memCC.ScWebFlexure = GetClassifcation4WebFlexure(fyKsf, fbKsf, fa);
+                memCC.ScWebFlexure = GetClassification4WebFlexure(fyKsf, fbKsf, fa);
             }
 
             // Negative axial stress is compression; Qs and Qa are reduced only for slender flanges

@@ -71,7 +71,7 @@ namespace com.solvetix.CapView.CodeCheck
         }
 
         //Page 6-34
-        public static Int2D GetClassifcation4FlangeFlexureRolled(double fyKsf, double bot)  //(fy in ksf), (bt in inch) (Rolled)
+        public static Int2D GetClassification4FlangeFlexureRolled(double fyKsf, double bot)  //(fy in ksf), (bt in inch) (Rolled)
         {
             return new Int2D(GetTableB5d1Case1(fyKsf, bot), 1);
         }
@@ -162,7 +162,7 @@ namespace com.solvetix.CapView.CodeCheck
             return 2;
         }
 
-        public static Int2D GetClassifcationForBox(double fyKsf, double bot)
+        public static Int2D GetClassificationForBox(double fyKsf, double bot)
         {
             double limit1 = Math.Sqrt(fyKsf / 144.0);
             // For Fy = 36 ksi the box limits are b/t 31.7 for class 1 and 39.7 for class 2; Y is

@@ -306,10 +306,10 @@ namespace com.solvetix.CapView.CodeCheck
             {
                 IAisc14CC aisc14cc = (IAisc14CC)sec;
                 double SqrtESFy = Math.Sqrt(YoungsModulus / Fy);
-                ScFlangeComp = aisc14cc.GetClassifcationTable4d1aFlangeCompress(SqrtESFy);
-                ScWebComp = aisc14cc.GetClassifcationTable4d1aWebCompress(SqrtESFy);
-                ScFlangeFlexure = aisc14cc.GetClassifcationTable4d1bFlangeFlexure(SqrtESFy);
-                ScWebFlexure = aisc14cc.GetClassifcationTable4d1bWebFlexure(SqrtESFy);
+                ScFlangeComp = aisc14cc.GetClassificationTable4d1aFlangeCompress(SqrtESFy);
+                ScWebComp = aisc14cc.GetClassificationTable4d1aWebCompress(SqrtESFy);
+                ScFlangeFlexure = aisc14cc.GetClassificationTable4d1bFlangeFlexure(SqrtESFy);
+                ScWebFlexure = aisc14cc.GetClassificationTable4d1bWebFlexure(SqrtESFy);
                 // The worse of the web and flange classes governs compression, since a higher
                 // number is less compact.
                 ScComp = ScWebComp.X > ScFlangeComp.X ? ScWebComp.X : ScFlangeComp.X;

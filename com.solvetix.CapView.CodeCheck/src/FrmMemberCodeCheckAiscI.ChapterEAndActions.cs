@@ -643,8 +643,8 @@ namespace com.solvetix.CapView.CodeCheck
 
                 com.solvetix.Objects.Int2D i2d;
                 com.solvetix.Objects.Int2D i2dWeb;
-                i2d = prop.GetClassifcationTable4d1aFlangeCompress(Ek);
-                i2dWeb = prop.GetClassifcationTable4d1aWebCompress(Ek);
+                i2d = prop.GetClassificationTable4d1aFlangeCompress(Ek);
+                i2dWeb = prop.GetClassificationTable4d1aWebCompress(Ek);
 
                 // X picks the combo entry for the classification and Y is the case number shown in
                 // the label. X must be a valid index for the combo.
@@ -666,8 +666,8 @@ namespace com.solvetix.CapView.CodeCheck
                 this.txtLpw.Text = FrmIndividualCodeCheck.ToDisplayString(LrwLpw.First);
                 this.txtLrw.Text = FrmIndividualCodeCheck.ToDisplayString(LrwLpw.Second);
 
-                i2d = prop.GetClassifcationTable4d1bFlangeFlexure(Ek);
-                i2dWeb = prop.GetClassifcationTable4d1bWebFlexure(Ek);
+                i2d = prop.GetClassificationTable4d1bFlangeFlexure(Ek);
+                i2dWeb = prop.GetClassificationTable4d1bWebFlexure(Ek);
 
                 cmbFlangeFlexure.SelectedIndex = i2d.X;
                 lblFlangeFlexure.Text = "Flange Case " + i2d.Y;

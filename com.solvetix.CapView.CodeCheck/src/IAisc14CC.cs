@@ -30,17 +30,17 @@ namespace com.solvetix.CapView.CodeCheck
 		/// Table B4.1a
 		/// </summary>
 		/// <returns></returns>
-		Int2D GetClassifcationTable4d1aFlangeCompress(double eoFy2);
+		Int2D GetClassificationTable4d1aFlangeCompress(double eoFy2);
 
-		Int2D GetClassifcationTable4d1aWebCompress(double eoFy2);
+		Int2D GetClassificationTable4d1aWebCompress(double eoFy2);
 
-		Int2D GetClassifcationTable4d1bFlangeFlexure(double eoFy2);
+		Int2D GetClassificationTable4d1bFlangeFlexure(double eoFy2);
 		/// <summary>
 		/// Table B4.1b
 		/// </summary>
 		/// <param name="eoFy2"></param>
 		/// <returns></returns>
-		Int2D GetClassifcationTable4d1bWebFlexure(double eoFy2);
+		Int2D GetClassificationTable4d1bWebFlexure(double eoFy2);
 
 		double GetPressureForce(double outsidePressure, double insidePressure);
 	}

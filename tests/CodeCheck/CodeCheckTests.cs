@@ -282,9 +282,9 @@ namespace Tests
       double fy = 50 * 144;
       Aisc14SecTube sec = new Aisc14SecTube("P24", new SecTube(2.0, wallInches / 12));
       double sqrtEoFy = Math.Sqrt(E / fy);
-      int scc = Math.Max(sec.GetClassifcationTable4d1aFlangeCompress(sqrtEoFy).X, sec.GetClassifcationTable4d1aWebCompress(sqrtEoFy).X);
-      int scff = sec.GetClassifcationTable4d1bFlangeFlexure(sqrtEoFy).X;
-      int scwf = sec.GetClassifcationTable4d1bWebFlexure(sqrtEoFy).X;
+      int scc = Math.Max(sec.GetClassificationTable4d1aFlangeCompress(sqrtEoFy).X, sec.GetClassificationTable4d1aWebCompress(sqrtEoFy).X);
+      int scff = sec.GetClassificationTable4d1bFlangeFlexure(sqrtEoFy).X;
+      int scwf = sec.GetClassificationTable4d1bWebFlexure(sqrtEoFy).X;
       double ag = sec.GetAxialArea();
       double cb = 1;
 
