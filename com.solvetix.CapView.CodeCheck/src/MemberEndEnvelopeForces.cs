@@ -122,7 +122,7 @@ namespace com.solvetix.CapView.CodeCheck
                     return false;
                 }
                 #region wave data
-                string[] array = null;
+                string[] fields = null;
                 line = line.Trim();
                 this.WavePeriodInput = 0;
                 this.WaveHeight = 0;
@@ -135,18 +135,18 @@ namespace com.solvetix.CapView.CodeCheck
                     // ReadLine returns null at end of file, so a file ending here throws, and the
                     // outer catch turns that into a false result.
                     line = reader.ReadLine().Trim();
-                    array = StringUtil.SplitBlank(line);
-                    if (array.Length > 0)
+                    fields = StringUtil.SplitBlank(line);
+                    if (fields.Length > 0)
                     {
-                        this.WavePeriodInput = double.Parse(array[0], CultureInfo.InvariantCulture);
-                        if (array.Length > 1)
+                        this.WavePeriodInput = double.Parse(fields[0], CultureInfo.InvariantCulture);
+                        if (fields.Length > 1)
                         {
-                            this.WaveHeight = double.Parse(array[1], CultureInfo.InvariantCulture);
+                            this.WaveHeight = double.Parse(fields[1], CultureInfo.InvariantCulture);
                         }
-                        if (array.Length > 3)
+                        if (fields.Length > 3)
                         {
-                            double wx = double.Parse(array[2], CultureInfo.InvariantCulture);
-                            double wz = double.Parse(array[3], CultureInfo.InvariantCulture);
+                            double wx = double.Parse(fields[2], CultureInfo.InvariantCulture);
+                            double wz = double.Parse(fields[3], CultureInfo.InvariantCulture);
                             // wx and wz are taken as the horizontal wave vector; a zero vector
                             // leaves the direction at zero.
                             double w = Math.Sqrt(wx * wx + wz * wz);
@@ -181,44 +181,44 @@ namespace com.solvetix.CapView.CodeCheck
                         line = line.Trim();
                         if (line.StartsWith("//") || line.Length == 0)
                             continue;
-                        array = StringUtil.SplitBlank(line);
+                        fields = StringUtil.SplitBlank(line);
                         // A row needs 28 fields, indices 0 to 27, but only rows under 26 are
                         // skipped here; 26 or 27 fields make the parse below throw, and the inner
                         // catch drops the row.
-                        if (array.Length < 26)
+                        if (fields.Length < 26)
                             continue;//ignore
                         try
                         {
                             FatForces d = new FatForces();
-                            d.NGR = int.Parse(array[0]);
-                            d.IMEM = int.Parse(array[1]);
-                            d.NodeI = int.Parse(array[2]);
-                            d.NodeJ = int.Parse(array[3]);
+                            d.NGR = int.Parse(fields[0]);
+                            d.IMEM = int.Parse(fields[1]);
+                            d.NodeI = int.Parse(fields[2]);
+                            d.NodeJ = int.Parse(fields[3]);
                             //Array Index 4-27 are data
-                            d.PIMax = double.Parse(array[4], CultureInfo.InvariantCulture);
-                            d.PIMaxT = double.Parse(array[5], CultureInfo.InvariantCulture);
-                            d.PIMin = double.Parse(array[6], CultureInfo.InvariantCulture);
-                            d.PIMinT = double.Parse(array[7], CultureInfo.InvariantCulture);
-                            d.M22IMax = double.Parse(array[8], CultureInfo.InvariantCulture);
-                            d.M22IMaxT = double.Parse(array[9], CultureInfo.InvariantCulture);
-                            d.M22IMin = double.Parse(array[10], CultureInfo.InvariantCulture);
-                            d.M22IMinT = double.Parse(array[11], CultureInfo.InvariantCulture);
-                            d.M33IMax = double.Parse(array[12], CultureInfo.InvariantCulture);
-                            d.M33IMaxT = double.Parse(array[13], CultureInfo.InvariantCulture);
-                            d.M33IMin = double.Parse(array[14], CultureInfo.InvariantCulture);
-                            d.M33IMinT = double.Parse(array[15], CultureInfo.InvariantCulture);
-                            d.PJMax = double.Parse(array[16], CultureInfo.InvariantCulture);
-                            d.PJMaxT = double.Parse(array[17], CultureInfo.InvariantCulture);
-                            d.PJMin = double.Parse(array[18], CultureInfo.InvariantCulture);
-                            d.PJMinT = double.Parse(array[19], CultureInfo.InvariantCulture);
-                            d.M22JMax = double.Parse(array[20], CultureInfo.InvariantCulture);
-                            d.M22JMaxT = double.Parse(array[21], CultureInfo.InvariantCulture);
-                            d.M22JMin = double.Parse(array[22], CultureInfo.InvariantCulture);
-                            d.M22JMinT = double.Parse(array[23], CultureInfo.InvariantCulture);
-                            d.M33JMax = double.Parse(array[24], CultureInfo.InvariantCulture);
-                            d.M33JMaxT = double.Parse(array[25], CultureInfo.InvariantCulture);
-                            d.M33JMin = double.Parse(array[26], CultureInfo.InvariantCulture);
-                            d.M33JMinT = double.Parse(array[27], CultureInfo.InvariantCulture);
+                            d.PIMax = double.Parse(fields[4], CultureInfo.InvariantCulture);
+                            d.PIMaxT = double.Parse(fields[5], CultureInfo.InvariantCulture);
+                            d.PIMin = double.Parse(fields[6], CultureInfo.InvariantCulture);
+                            d.PIMinT = double.Parse(fields[7], CultureInfo.InvariantCulture);
+                            d.M22IMax = double.Parse(fields[8], CultureInfo.InvariantCulture);
+                            d.M22IMaxT = double.Parse(fields[9], CultureInfo.InvariantCulture);
+                            d.M22IMin = double.Parse(fields[10], CultureInfo.InvariantCulture);
+                            d.M22IMinT = double.Parse(fields[11], CultureInfo.InvariantCulture);
+                            d.M33IMax = double.Parse(fields[12], CultureInfo.InvariantCulture);
+                            d.M33IMaxT = double.Parse(fields[13], CultureInfo.InvariantCulture);
+                            d.M33IMin = double.Parse(fields[14], CultureInfo.InvariantCulture);
+                            d.M33IMinT = double.Parse(fields[15], CultureInfo.InvariantCulture);
+                            d.PJMax = double.Parse(fields[16], CultureInfo.InvariantCulture);
+                            d.PJMaxT = double.Parse(fields[17], CultureInfo.InvariantCulture);
+                            d.PJMin = double.Parse(fields[18], CultureInfo.InvariantCulture);
+                            d.PJMinT = double.Parse(fields[19], CultureInfo.InvariantCulture);
+                            d.M22JMax = double.Parse(fields[20], CultureInfo.InvariantCulture);
+                            d.M22JMaxT = double.Parse(fields[21], CultureInfo.InvariantCulture);
+                            d.M22JMin = double.Parse(fields[22], CultureInfo.InvariantCulture);
+                            d.M22JMinT = double.Parse(fields[23], CultureInfo.InvariantCulture);
+                            d.M33JMax = double.Parse(fields[24], CultureInfo.InvariantCulture);
+                            d.M33JMaxT = double.Parse(fields[25], CultureInfo.InvariantCulture);
+                            d.M33JMin = double.Parse(fields[26], CultureInfo.InvariantCulture);
+                            d.M33JMinT = double.Parse(fields[27], CultureInfo.InvariantCulture);
                             //get response period
                             delta = d.PIMax - d.PIMin;
                             if (delta > deltaMax)
