@@ -121,8 +121,8 @@ namespace com.solvetix.CapView.CodeCheck
 					}
 					snCurve.Description = readFile.CurrentLine.Trim();
 					words= readFile.GetNextLineDataInArray();
-					int num = int.Parse(words[0]);
-					if (num < 1)
+					int regionCount = int.Parse(words[0]);
+					if (regionCount < 1)
 					{					
 						throw new Exception("ERROR: nregns must be greater than 0.");
 					}
@@ -139,14 +139,14 @@ namespace com.solvetix.CapView.CodeCheck
 					// and Ca must be positive, or the logs become NaN or -Infinity.
 					snCurve.SendLog = Math.Log(snCurve.Send);
 
-					if (num != snCurve.Sa.Length)
+					if (regionCount != snCurve.Sa.Length)
 					{
 						// Arrays are reallocated only when the region count differs from the
 						// default length.
-						snCurve.NewArrays(num);
+						snCurve.NewArrays(regionCount);
 					}
 				
-					for (int i = 0; i < num; i++)
+					for (int i = 0; i < regionCount; i++)
 					{
 						words= readFile.GetNextLineDataInArray();
 						snCurve.Sa[i] = double.Parse(words[0]);
@@ -157,12 +157,12 @@ namespace com.solvetix.CapView.CodeCheck
 					} 
 					// The end stress must lie below the first region's stress. For example, Send
 					// 1.0 with Sa[0] 0.8 is rejected.
-					if (num > 0 && snCurve.Send >= snCurve.Sa[0])
+					if (regionCount > 0 && snCurve.Send >= snCurve.Sa[0])
 					{					
 						throw new Exception("ERROR: S-N curve ill-defined");
 					}
 
-					for (int i = 0; i < num; i++) 
+					for (int i = 0; i < regionCount; i++) 
 					{
 						// Slopes must be zero or negative.
 						if (snCurve.Slopea[i] > 0) 
@@ -206,10 +206,10 @@ namespace com.solvetix.CapView.CodeCheck
 				FatigueSnCurve curve = (FatigueSnCurve)Curves[ii];
 				writeSn.WriteLine(curve.Description);
 				writeSn.WriteLine("// SN Curve " + (ii+1) + " Control: Nregns, Send, Nthick, thicref");
-				int num = curve.Sa.Length;
-				writeSn.WriteLine(num + " " + curve.Send + " " + curve.Nthick + " " + curve.Thicref);
+				int regionCount = curve.Sa.Length;
+				writeSn.WriteLine(regionCount + " " + curve.Send + " " + curve.Nthick + " " + curve.Thicref);
 				writeSn.WriteLine("// Sa Ca Slope");
-				for (int i = 0; i < num; i++) 
+				for (int i = 0; i < regionCount; i++) 
 				{
 					writeSn.WriteLine(curve.Sa[i] + " " + curve.Ca[i] + " " + curve.Slopea[i]);
 				}
@@ -226,10 +226,10 @@ namespace com.solvetix.CapView.CodeCheck
 				FatigueSnCurve curve = (FatigueSnCurve)Curves[ii];
 				writeSn.WriteLine("// " + curve.Description);
 				writeSn.WriteLine("// SN Curve " + (ii+1) + " Control: Nregns, Send, Nthick, thicref");
-				int num = curve.Sa.Length;
-				writeSn.WriteLine("// " + num + " " + curve.Send + " " + curve.Nthick + " " + curve.Thicref);
+				int regionCount = curve.Sa.Length;
+				writeSn.WriteLine("// " + regionCount + " " + curve.Send + " " + curve.Nthick + " " + curve.Thicref);
 				writeSn.WriteLine("// Sa Ca Slope");
-				for (int i = 0; i < num; i++) 
+				for (int i = 0; i < regionCount; i++) 
 				{
 					writeSn.WriteLine("// " + curve.Sa[i] + " " + curve.Ca[i] + " " + curve.Slopea[i]);
 				}

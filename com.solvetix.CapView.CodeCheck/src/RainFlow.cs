@@ -288,8 +288,8 @@ namespace com.solvetix.CapView.CodeCheck
                 double snCurveFactor = 1.0;
                 // SnCurve is 1-based.
                 FatigueSnCurve snCurve = (FatigueSnCurve)snFile.Curves[scfMem.SnCurve - 1];
-                int num = snCurve.Sa.Length;
-                for (int a = 0; a < num; a++)
+                int regionCount = snCurve.Sa.Length;
+                for (int a = 0; a < regionCount; a++)
                 {
                     sa[a] = snCurve.SaLog [a];
                     ca[a] = snCurve.CaLog[a];
@@ -310,7 +310,7 @@ namespace com.solvetix.CapView.CodeCheck
                         // Only the stress axis is shifted, using log(Sa × factor). ca and slope
                         // stay as read.
                         double factor = FatigueSnCurve.GetThicknessCorrectionForSNCurve(snCurveFactor, snCurve.Nthick);
-                        for (int a = 0; a < num; a++)
+                        for (int a = 0; a < regionCount; a++)
                             sa[a] = Math.Log(snCurve.Sa[a] * factor);
                     }
                 }
