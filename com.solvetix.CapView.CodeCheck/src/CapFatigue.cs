@@ -762,7 +762,7 @@ namespace com.solvetix.CapView.CodeCheck {
             } else if (hotsig <= sa[k]) {
                 j = slope[k] * (hotsig - sa[k]) + ca[k];
             } else {
-                bool flag = false;
+                bool regionFound = false;
                 for (int i = k - 1; i >= 0; i--) {
                     int m = i + 1;
                     if (hotsig <= sa[i]) {
@@ -773,12 +773,12 @@ namespace com.solvetix.CapView.CodeCheck {
                                 (ca[m] - ca[i]) + ca[i];
                         }
 
-                        flag = true;
+                        regionFound = true;
                         break;
                     }
                 }
 
-                if (!flag) {
+                if (!regionFound) {
                     throw new Exception("SN curves are not defined properly because hot spot stress "
                                         + hotsig.ToString() +
                                         " is greater than the last point of SN curve.");

@@ -68,7 +68,7 @@ namespace com.solvetix.CapView.CodeCheck {
                 } else if (hotsig[l, index] <= sa[k]) {
                     j = slope[k] * (hotsig[l, index] - sa[k]) + ca[k];
                 } else {
-                    bool flag = false;
+                    bool regionFound = false;
                     for (i = k - 1; i >= 0; i--) {
                         int m = i + 1;
                         if (hotsig[l, index] <= sa[i]) {
@@ -79,14 +79,14 @@ namespace com.solvetix.CapView.CodeCheck {
                                     (ca[m] - ca[i]) + ca[i];
                             }
 
-                            flag = true;
+                            regionFound = true;
                             break;
                         }
                     }
 
                     // Only a dialog is shown, and the damage from the previous range is added
                     // again. The rain overload in CapFatigue throws instead.
-                    if (!flag) {
+                    if (!regionFound) {
                         MessageBox
                             .Show("SN curves are not defined properly because hot spot stress "
                                   + hotsig[l, index].ToString() +
