@@ -34,9 +34,9 @@ namespace com.solvetix.CapView.CodeCheck
 
         public static double E4d4Fe(double E, double Cw, double KzL, double GJ, double Ix, double Iy)
         {
-            double enumerator = (System.Math.PI * System.Math.PI * E * Cw / KzL / KzL + GJ);
+            double numerator = (System.Math.PI * System.Math.PI * E * Cw / KzL / KzL + GJ);
             double denominator = (Ix + Iy);
-            return enumerator / denominator;
+            return numerator / denominator;
         }
 
         public static double E4d5Fe(double Fey, double Fez, double H)
