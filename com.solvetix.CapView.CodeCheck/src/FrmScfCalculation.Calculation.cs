@@ -376,13 +376,13 @@ namespace com.solvetix.CapView.CodeCheck
 
         private void SetAttributesAfterMainBraceSelected()
         {
-            string text = cmbNode.Text;
-            System.Collections.ArrayList memberEndJointsBySkippngJointFlexibleMembers = com.solvetix.CapView.DB.Objects.DbGenericMember.GetMemberEndJointsBySkippngJointFlexibleMembers(cmbBrace.Text);
+            string nodeName = cmbNode.Text;
+            System.Collections.ArrayList endJoints = com.solvetix.CapView.DB.Objects.DbGenericMember.GetMemberEndJointsBySkippngJointFlexibleMembers(cmbBrace.Text);
             cmbNode.Items.Clear();
-            cmbNode.Items.AddRange(memberEndJointsBySkippngJointFlexibleMembers.ToArray());
-            if (text != null && text.Trim().Length > 0)
+            cmbNode.Items.AddRange(endJoints.ToArray());
+            if (nodeName != null && nodeName.Trim().Length > 0)
             {
-                cmbNode.Text = text;
+                cmbNode.Text = nodeName;
             }
             SetAttributesAfterEndNodeSelected();
         }
@@ -393,15 +393,15 @@ namespace com.solvetix.CapView.CodeCheck
         }
         private void SetAttributesAfterEndNodeSelected()
         {
-            string text = cmbNode.Text;
-            if (text != null && text.Trim().Length > 0)
+            string nodeName = cmbNode.Text;
+            if (nodeName != null && nodeName.Trim().Length > 0)
             {
                 cmbChord.Items.Clear();
                 cmbBraceA.Items.Clear();
                 cmbBraceC.Items.Clear();
                 cmbBraceB.Items.Clear();
-                com.solvetix.CapView.DB.Objects.DrNode nodeWithError = com.solvetix.CapView.DB.Objects.DbScreen.Node.GetNodeWithError(text);
-                Joint = com.solvetix.CapView.DB.Objects.JointCodeCheckUtil.GetJoint(nodeWithError, cmbBrace.Text, nodeWithError.ChordName);
+                com.solvetix.CapView.DB.Objects.DrNode node = com.solvetix.CapView.DB.Objects.DbScreen.Node.GetNodeWithError(nodeName);
+                Joint = com.solvetix.CapView.DB.Objects.JointCodeCheckUtil.GetJoint(node, cmbBrace.Text, node.ChordName);
                 if (Joint != null && Joint.ChordNotNull())
                 {
                     var sortedObjects = Joint.GetAllBracesNames();
