@@ -6,7 +6,7 @@ namespace com.solvetix.CapView.CodeCheck {
 
     public ASCE10SecAngle(SecAISC sec) : base(sec) { }
 
-    public double GetMininumThickness() {
+    public double GetMinimumThickness() {
       return FlangeThickness < WebThickness ? FlangeThickness : WebThickness;
     }
     public double GetWotMax() {

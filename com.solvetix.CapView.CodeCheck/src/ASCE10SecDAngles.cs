@@ -6,7 +6,7 @@ namespace com.solvetix.CapView.CodeCheck {
 
     public ASCE10SecDAngles(SecAISC sec) : base(sec) { }
 
-    public double GetMininumThickness() {
+    public double GetMinimumThickness() {
       return System.Math.Min(FlangeThickness, WebThicknessSingle);
     }
 

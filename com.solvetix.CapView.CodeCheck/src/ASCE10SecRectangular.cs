@@ -6,7 +6,7 @@ namespace com.solvetix.CapView.CodeCheck {
   public class ASCE10SecRectangular : SecRectangular, IASCE10 {
 
     public ASCE10SecRectangular(SecAISC sec) : base(sec) { }
-    public double GetMininumThickness() {
+    public double GetMinimumThickness() {
       return Bf < D ? Bf : D;
     }
 

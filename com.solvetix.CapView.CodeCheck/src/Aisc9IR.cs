@@ -32,7 +32,7 @@ namespace com.solvetix.CapView.CodeCheck
         /// <summary>
         /// faFt is not reset here; it is not used by GetMax.
         /// </summary>
-        public void Intialize()
+        public void Initialize()
         {
             IR1d1 = 0.0;
             IR1d2 = 0.0;
@@ -112,7 +112,7 @@ namespace com.solvetix.CapView.CodeCheck
             SecAISC aisc1 = memCC.SecAISC1;
             // Clears the ratios first because each branch below only fills the ones that apply;
             // H1-1 and H1-2 stay 0 when fa/Fa <= 0.15.
-            Intialize();
+            Initialize();
             if (stresses.fa < 0)
             {//Compression  Side
                 if (allowables.Klorx > 200 || allowables.Klory > 200)

@@ -225,7 +225,7 @@ namespace com.solvetix.CapView.CodeCheck {
         #region ==========Process Code Check==========
         private static bool ProcessS3d3(SortedList results, IASCE10 sec, bool isExposedToSoil, WriteData wd, UnitSystem unit)
         {
-            double wtLim = sec.GetMininumThickness();
+            double wtLim = sec.GetMinimumThickness();
             if (wd != null)
             {
                 wd.WriteLineWithTab("C3.3 Minimum Thickness", unit.FromDbLength(wtLim).ToString());

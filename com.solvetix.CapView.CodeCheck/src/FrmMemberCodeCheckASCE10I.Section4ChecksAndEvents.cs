@@ -71,7 +71,7 @@ namespace com.solvetix.CapView.CodeCheck
                 return;
             }
             double fu = memCC.GetFu();
-            double minthickness = sec.GetMininumThickness();
+            double minthickness = sec.GetMinimumThickness();
             if (memCC.ConnectionI.AutoComputeCode == 1)
             {
                 Double2D forcePer2Bearing = memCC.ConnectionI.GetBearingStressesS4d4(fu, minthickness, axialForce);
@@ -109,7 +109,7 @@ namespace com.solvetix.CapView.CodeCheck
                 return;
             }
             double fu = memCC.GetFu();
-            double minthickness = sec.GetMininumThickness();
+            double minthickness = sec.GetMinimumThickness();
             // Stressed members use the force-dependent minimum end and edge distances. Member type
             // 3 uses a thickness-only rule. Any other member gets no S4.5.1 or S4.5.3 check.
             if (memCC.IsAStressedMember())
@@ -191,7 +191,7 @@ namespace com.solvetix.CapView.CodeCheck
         }
         private static void ProcessS4d5d1ForRedundantMember(SortedList results, IASCE10 sec, ASCE10MemberCCData memCC)
         {
-            double minthickness = sec.GetMininumThickness();
+            double minthickness = sec.GetMinimumThickness();
             if (memCC.ConnectionI.AutoComputeCode == 1)
             {
                 Double2D min4D1 = memCC.ConnectionI.GetS4d5d1ForRedundantMember(minthickness);

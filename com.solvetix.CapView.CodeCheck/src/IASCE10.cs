@@ -5,7 +5,7 @@ namespace com.solvetix.CapView.CodeCheck
 		/// <summary>
 		/// ASCE 10 width-to-thickness and minimum thickness limits.
 		/// </summary>
-		double GetMininumThickness();
+		double GetMinimumThickness();
 		double GetWotMax();
 		double GetWotFlange();
 		double GetWotWeb();

@@ -113,7 +113,7 @@ namespace com.solvetix.CapView.CodeCheck
 
         public IsoTubularMemberCodeCheck(IsoPartialResistanceFactors prf,
             bool iEnd, MemberCodeCheckProperties mccp,
-            bool hydrostaticCheck, bool useStub, double factoredeEdPressureStress)
+            bool hydrostaticCheck, bool useStub, double factoredEndPressureStress)
             : base(prf)
         {
             // Initialization is empty, so the field initialisers give the starting state. The
@@ -128,7 +128,7 @@ namespace com.solvetix.CapView.CodeCheck
             {
                 HydrostaticCheck = false;
             }
-            FactoredEndPressureStress = factoredeEdPressureStress;
+            FactoredEndPressureStress = factoredEndPressureStress;
             // A zero end pressure would give SigmaH = 0 and B = 0, so the check is turned off
             // rather than run with no effect.
             if (FactoredEndPressureStress == 0)
