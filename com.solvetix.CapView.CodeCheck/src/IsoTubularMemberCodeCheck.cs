@@ -22,7 +22,7 @@ namespace com.solvetix.CapView.CodeCheck
 
         public const string CodeName = "ISO 19902 (2007)";
 
-	    public const double ft2mm = 30.48;
+	    public const double ft2cm = 30.48;
 
         private bool HydrostaticCheck = true;
 
