@@ -515,7 +515,7 @@ namespace com.solvetix.CapView.CodeCheck
 		/// </summary>
 		private void SetTpAttribute()
 		{
-			if (this.cmbGrouted.Enabled && this.cmbGrouted.SelectedIndex == 2)
+			if (this.cmbGrouted.Enabled && this.cmbGrouted.SelectedIndex == CapViewConstants.GROUTED_PARTIALLY)
 			{
 				this.txtTp.Enabled = true;
 			}

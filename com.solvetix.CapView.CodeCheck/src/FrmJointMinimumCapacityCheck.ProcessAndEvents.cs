@@ -501,7 +501,7 @@ namespace com.solvetix.CapView.CodeCheck
 		{
 			// Tp is editable only for grouted option index 2, and only while the grouted selector
 			// itself is enabled (2005-family codes).
-			if (cmbGrouted.Enabled && cmbGrouted.SelectedIndex == 2)
+			if (cmbGrouted.Enabled && cmbGrouted.SelectedIndex == CapViewConstants.GROUTED_PARTIALLY)
 			{
 				this.txtTp.Enabled = true;
 			}else
