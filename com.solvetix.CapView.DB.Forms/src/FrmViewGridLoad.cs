@@ -268,10 +268,10 @@ namespace com.solvetix.CapView.DB.Forms
 
         private void btnSurfaceElev_Click(object sender, System.EventArgs e)
         {
-            PlotSrfaceElev();
+            PlotSurfaceElev();
         }
 
-        private void PlotSrfaceElev()
+        private void PlotSurfaceElev()
         {
             // txtDT is filled from Fgld.dt with the current culture, so parsing it back uses the
             // same format.
