@@ -1002,9 +1002,7 @@ namespace com.solvetix.CapView.DB.Forms
 			DiffractionBasedWave dbwNew = new DiffractionBasedWave(dbOld);
 			SetFromScreen(dbwNew);
 
-			bool isChanged = !dbwNew.EqualD(dbOld);
-
-			return isChanged;
+			return !dbwNew.EqualD(dbOld);
 
 		}
 		#endregion

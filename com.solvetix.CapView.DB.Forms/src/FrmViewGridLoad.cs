@@ -162,8 +162,6 @@ namespace com.solvetix.CapView.DB.Forms
             // A new instance per read, so nothing from the placeholder carries over.
             Fgld = new FileGridLoadData(fileName);
 
-            string ErrMsg;
-
             //
             // Read Data From File
             //
@@ -210,9 +208,7 @@ namespace com.solvetix.CapView.DB.Forms
 
             // The check runs after the display fields are filled, so its message is shown on top
             // of the loaded values.
-            ErrMsg = Fgld.CheckGridLoadData(Unit);
-
-            return ErrMsg;
+            return Fgld.CheckGridLoadData(Unit);
         }
 
         /// <summary>

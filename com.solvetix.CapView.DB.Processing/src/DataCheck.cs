@@ -1110,8 +1110,7 @@ namespace com.solvetix.CapView.DB.Processing
         }
 
         private int CheckCodeCheckData(StreamWriter errOut) {
-            int errCount = 0;
-            return errCount;
+            return 0;
         }
 
     }

@@ -157,8 +157,7 @@ namespace com.solvetix.CapView.Report {
 
 			// The Z sum of the plate weight loads is subtracted, so a negative Z adds weight. For
 			// example, 500 - (-200) gives 700.
-			double		totalWeight	= wgtOfBeams - totalSum.Data[2];
-			return totalWeight;
+			return wgtOfBeams - totalSum.Data[2];
 		}
 
 
