@@ -7,7 +7,7 @@ namespace com.solvetix.CapView.DB.Forms
     /// </summary>
     public class FrmDbAiscProj : FrmDbAisc
     {
-        public FrmDbAiscProj() : base((string)null, null)
+        public FrmDbAiscProj() : base(null, null)
         {
         }
 
