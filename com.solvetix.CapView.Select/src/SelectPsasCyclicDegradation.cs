@@ -158,7 +158,7 @@ namespace com.solvetix.CapView.Select {
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.ClientSize = new System.Drawing.Size(264, 145);
             this.Name = "SelectPsasCyclicDegradation";
-            this.Load += new System.EventHandler(this.SelectPsasVisibility_Load);
+            this.Load += new System.EventHandler(this.SelectPsasCyclicDegradation_Load);
             this.grp.ResumeLayout(false);
             this.grp.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nudLatSpring1)).EndInit();
@@ -173,7 +173,7 @@ namespace com.solvetix.CapView.Select {
 
 		public override bool CanChange() { return true; }
 
-		private void SelectPsasVisibility_Load(object sender, System.EventArgs e) { }
+		private void SelectPsasCyclicDegradation_Load(object sender, System.EventArgs e) { }
 
 		public override void Init() { base.Init(); }
 

@@ -111,7 +111,7 @@ namespace com.solvetix.CapView.Select
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(307, 139);
 			this.Name = "SelectPsasNodes";
-			this.Load += new System.EventHandler(this.SelectPsasVisibility_Load);
+			this.Load += new System.EventHandler(this.SelectPsasNodes_Load);
 			this.grp.ResumeLayout(false);
 			this.grp.PerformLayout();
 			this.ResumeLayout(false);
@@ -134,7 +134,7 @@ namespace com.solvetix.CapView.Select
 			return true;
 		}
 
-		private void SelectPsasVisibility_Load(object sender, System.EventArgs e)
+		private void SelectPsasNodes_Load(object sender, System.EventArgs e)
 		{
 		
 		}

@@ -82,7 +82,7 @@ namespace com.solvetix.CapView.Select
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(291, 142);
 			this.Name = "SelectPsasSeaStarId";
-			this.Load += new System.EventHandler(this.SelectPsasVisibility_Load);
+			this.Load += new System.EventHandler(this.SelectPsasSeaStarId_Load);
 			this.grp.ResumeLayout(false);
 			this.grp.PerformLayout();
 			this.ResumeLayout(false);
@@ -167,7 +167,7 @@ namespace com.solvetix.CapView.Select
 			return count;	
 		}
 
-		private void SelectPsasVisibility_Load(object sender, System.EventArgs e)
+		private void SelectPsasSeaStarId_Load(object sender, System.EventArgs e)
 		{
 		
 		}
