@@ -184,7 +184,7 @@ namespace com.solvetix.CapView.Select {
 
 		public override int SelectAction(int type) { return selectPsasFromSpring(type); }
 
-		public override bool Change(bool radAbsolute) { return changePsasCyclicDegredation();	}
+		public override bool Change(bool radAbsolute) { return changePsasCyclicDegradation();	}
 
 		/// <summary>
 		/// Every ticked spring number must match and unticked ones are ignored. For example, with
@@ -229,7 +229,7 @@ namespace com.solvetix.CapView.Select {
 		/// <summary>
 		/// Writes the ticked spring numbers to the elements in ListToChange.
 		/// </summary>
-		private bool changePsasCyclicDegredation() {
+		private bool changePsasCyclicDegradation() {
 			if (!CheckIfAnySelected())
 				return false;
 			bool changed = false;
