@@ -15,7 +15,7 @@ namespace com.solvetix.CapView.Report
     /// Works out each member's unbraced lengths about local axes 2 and 3, lists them beside the
     /// stored input lengths, and can write them back to the members.
     /// </summary>
-    public class RptMembersCalculatedUnbracedLengthes : RptMembers
+    public class RptMembersCalculatedUnbracedLengths : RptMembers
     {
         /// <summary>
         /// Member name to Double2D (X = local-2 length, Y = local-3 length), in database length
@@ -38,7 +38,7 @@ namespace com.solvetix.CapView.Report
         /// </summary>
         private SortedList nodeConnectedMembers = new SortedList();
 
-        public RptMembersCalculatedUnbracedLengthes()
+        public RptMembersCalculatedUnbracedLengths()
         {
             Initialziation();
         }
@@ -52,7 +52,7 @@ namespace com.solvetix.CapView.Report
         {
             int numRows = members.Length;
             // Must run before the loop and before AssignData, which reads the same table.
-            MembersUnbraced = GetCalculatedUnbracedLengthes(members);
+            MembersUnbraced = GetCalculatedUnbracedLengths(members);
             Data = new string[numRows, 7];
             for (int i = 0; i < numRows; i++)
             {
@@ -132,7 +132,7 @@ namespace com.solvetix.CapView.Report
         /// Each member starts at its own true length in both directions, then walks outward from
         /// end 0 and then end 1, adding in-line members until a direction is braced.
         /// </summary>
-        private SortedList GetCalculatedUnbracedLengthes(object[] members)
+        private SortedList GetCalculatedUnbracedLengths(object[] members)
         {
             // Clusters are rebuilt on every call so equation-slave or member edits are picked up.
             SetClusterdNodes();
