@@ -17,10 +17,10 @@ namespace com.solvetix.CapView.Report
 
         public RptJointOverridesAll()
         {
-            Initialziation();
+            Initialization();
         }
 
-        private void Initialziation()
+        private void Initialization()
         {
 
         }

@@ -16,10 +16,10 @@ namespace com.solvetix.CapView.Report
 
         public RptJointOverridesChordLength()
         {
-            Initialziation();
+            Initialization();
         }
 
-        private void Initialziation()
+        private void Initialization()
         {
 
         }

@@ -12,10 +12,10 @@ namespace com.solvetix.CapView.Report
     {
         public RptMemberOverrideAll()
         {
-            Initialziation();
+            Initialization();
         }
 
-        private void Initialziation()
+        private void Initialization()
         {
         }
 

@@ -11,10 +11,10 @@ namespace com.solvetix.CapView.Report
     {
         public RptMembers3Directions()
         {
-            Initialziation();
+            Initialization();
         }
 
-        private void Initialziation()
+        private void Initialization()
         {
         }
 

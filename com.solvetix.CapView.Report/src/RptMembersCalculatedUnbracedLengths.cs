@@ -40,10 +40,10 @@ namespace com.solvetix.CapView.Report
 
         public RptMembersCalculatedUnbracedLengths()
         {
-            Initialziation();
+            Initialization();
         }
 
-        private void Initialziation()
+        private void Initialization()
         {
             Title2 = "//" + CapPropList.IEF_MEMBER_CC_UNBRACED_LENGTH + " (" + Unit.GetCurrentUnits() + ")";
         }

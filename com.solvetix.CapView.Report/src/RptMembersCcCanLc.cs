@@ -14,16 +14,16 @@ namespace com.solvetix.CapView.Report
 
 		public RptMembersCcCanLc()
 		{
-			Initialziation();
+			Initialization();
 		}
 
 		public RptMembersCcCanLc(bool condenseData)
 		{
-			Initialziation();
+			Initialization();
 			CondensedData = condenseData;
 		}
 
-		private void Initialziation()
+		private void Initialization()
 		{
 			this.Title2 = "//" + CapPropList.IEF_JOINT_CC_Lc;
 		}

@@ -10,14 +10,14 @@ namespace com.solvetix.CapView.Report
 		private bool CondensedData = false;
 		public RptMembersCcCm()
 		{
-			Initialziation();
+			Initialization();
 		}
 		public RptMembersCcCm(bool condenseData)
 		{
-			Initialziation();
+			Initialization();
 			CondensedData = condenseData;
 		}
-		private void Initialziation()
+		private void Initialization()
 		{
 			Title2 = "//" + Util.CapPropList.IEF_MEMBER_CC_CM;
 		}
@@ -66,14 +66,14 @@ namespace com.solvetix.CapView.Report
 		private bool CondensedData = false;
 		public RptMembersCcKValues()
 		{
-			Initialziation();
+			Initialization();
 		}
 		public RptMembersCcKValues(bool condenseData)
 		{
-			Initialziation();
+			Initialization();
 			CondensedData = condenseData;
 		}
-		private void Initialziation()
+		private void Initialization()
 		{
 			Title2 = "//" + Util.CapPropList.IEF_MEMBER_CC_K;
 		}
@@ -122,14 +122,14 @@ namespace com.solvetix.CapView.Report
 		private bool CondensedData = false;
 		public RptMembersCcUnbracedLength()
 		{
-			Initialziation();
+			Initialization();
 		}
 		public RptMembersCcUnbracedLength(bool condenseData)
 		{
-			Initialziation();
+			Initialization();
 			CondensedData = condenseData;
 		}
-		private void Initialziation()
+		private void Initialization()
 		{
             // The unit label is fixed when the report is constructed, so a later change of unit
             // leaves the label out of date.
@@ -302,14 +302,14 @@ namespace com.solvetix.CapView.Report
 		private bool CondensedData = false;
 		public RptMembersEccentricity()
 		{
-			Initialziation();
+			Initialization();
 		}
 		public RptMembersEccentricity(bool condenseData)
 		{
-			Initialziation();
+			Initialization();
 			CondensedData = condenseData;
 		}
-		private void Initialziation()
+		private void Initialization()
 		{
 			Title2 = "//" + Util.CapPropList.IEF_MEMBER_END_ECCENTRICITY + " (" + Unit.GetCurrentUnits() + ")";
 		}

@@ -14,16 +14,16 @@ namespace com.solvetix.CapView.Report
 
 		public RptMembersCcGapSizes()
 		{
-			Initialziation();
+			Initialization();
 		}
 
 		public RptMembersCcGapSizes(bool condenseData)
 		{
-			Initialziation();
+			Initialization();
 			CondensedData = condenseData;
 		}
 
-		private void Initialziation()
+		private void Initialization()
 		{
 			this.Title2 = "//" + CapPropList.IEF_MEMBER_CC_GAP_SIZES;
 

@@ -13,16 +13,16 @@ namespace com.solvetix.CapView.Report
 
         public RptMembersCcOtherProperties()
         {
-            Initialziation();
+            Initialization();
         }
 
         public RptMembersCcOtherProperties(bool condenseData)
         {
-            Initialziation();
+            Initialization();
             CondensedData = condenseData;
         }
 
-        private void Initialziation()
+        private void Initialization()
         {
             Title2 = "//" + CapPropList.IEF_MEMBER_CC_OTHER_PROPERTIES;
         }

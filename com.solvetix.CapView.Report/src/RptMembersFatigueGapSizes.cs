@@ -18,19 +18,19 @@ namespace com.solvetix.CapView.Report
 
 		public RptMembersFatigueGapSizes()
 		{
-			Initialziation();
+			Initialization();
 		}
 
 		/// <summary>
-		/// DirectFromTable must be set before Initialziation, since the title suffix depends on it.
+		/// DirectFromTable must be set before Initialization, since the title suffix depends on it.
 		/// </summary>
 		public RptMembersFatigueGapSizes(bool directFromTable)
 		{
 			DirectFromTable = directFromTable;
-			Initialziation();
+			Initialization();
 		}
 
-		private void Initialziation()
+		private void Initialization()
 		{
 			this.Title2 = "//" + CapPropList.IEF_MEMBER_GAP_SIZES_TABLE;
 			

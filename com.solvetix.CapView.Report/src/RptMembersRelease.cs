@@ -13,7 +13,7 @@ namespace com.solvetix.CapView.Report
 		private bool CondensedData = false;
 		public RptMembersRelease()
 		{
-			Initialziation();
+			Initialization();
 		}
 
 		/// <summary>
@@ -22,11 +22,11 @@ namespace com.solvetix.CapView.Report
 		/// </summary>
 		public RptMembersRelease(bool condenseData)
 		{
-			Initialziation();
+			Initialization();
 			CondensedData = condenseData;
 		}
 
-		private void Initialziation()
+		private void Initialization()
 		{
 			Title2 = "//" + CapPropList.IEF_MEMBER_END_RELEASE;
 		}

@@ -12,10 +12,10 @@ namespace com.solvetix.CapView.Report
 	{
 		public RptMembersUnbracedLengthRatiio()
 		{
-			Initialziation();
+			Initialization();
 		}
 
-		private void Initialziation()
+		private void Initialization()
 		{
 			Title2 = "//ControlRatio = the larger ratio of K22*L22/L and K33*L33/L (" + Unit.GetCurrentUnits() + ")";
 		}

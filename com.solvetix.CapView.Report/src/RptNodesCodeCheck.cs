@@ -14,16 +14,16 @@ namespace com.solvetix.CapView.Report
 
     public RptNodesCodeCheck()
     {
-      Initialziation();
+      Initialization();
     }
 
     public RptNodesCodeCheck( bool condenseData )
     {
-      Initialziation();
+      Initialization();
       CondensedData = condenseData;
     }
 
-    void Initialziation()
+    void Initialization()
     {
       Title2 = "//" + CapPropList.IEF_NODE_CODE_CHECK;
     }

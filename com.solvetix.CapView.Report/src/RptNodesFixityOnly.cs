@@ -13,16 +13,16 @@ namespace com.solvetix.CapView.Report
 
     public RptNodesFixityOnly()
     {
-      Initialziation();
+      Initialization();
     }
 
     public RptNodesFixityOnly( bool condenseData )
     {
-      Initialziation();
+      Initialization();
       CondensedData = condenseData;
     }
 
-    void Initialziation()
+    void Initialization()
     {
       Title2 = "//" + CapPropList.IEF_NODE_FIXITY;
     }

@@ -13,16 +13,16 @@ namespace com.solvetix.CapView.Report
 
     public RptNodesInertia()
     {
-      Initialziation();
+      Initialization();
     }
 
     public RptNodesInertia( bool condenseData )
     {
-      Initialziation();
+      Initialization();
       CondensedData = condenseData;
     }
 
-    void Initialziation()
+    void Initialization()
     {
       Title2 = "//" + CapPropList.IEF_NODE_MASS + " (" + Unit.GetCurrentUnits() + ")";
     }
