@@ -135,7 +135,7 @@ namespace com.solvetix.CapView.Report
         private SortedList GetCalculatedUnbracedLengths(object[] members)
         {
             // Clusters are rebuilt on every call so equation-slave or member edits are picked up.
-            SetClusterdNodes();
+            SetClusteredNodes();
             nodeConnectedMembers.Clear();
 
             SortedList uLens = new SortedList();
@@ -181,7 +181,7 @@ namespace com.solvetix.CapView.Report
         /// Nodes joined by a slave on all three translations, or by a member of type 10, or by any
         /// other member at most 0.1 long, count as one joint; type 6 members never join nodes.
         /// </summary>
-        private void SetClusterdNodes()
+        private void SetClusteredNodes()
         {
             ClusteredNodes.Clear();
             foreach (DrEQSlave drEQSlave in DbScreen.EQSlave.GetList().GetValueList())
@@ -352,7 +352,7 @@ namespace com.solvetix.CapView.Report
             ArrayList nodes = GetClusteredNodes(connectedNode);
             if (isFullySupported(nodes)) return null;
             if (isVisiblePileNode(nodes)) return null;
-            ArrayList allConnectedMembers = GetQualifiedconnectedMembers(connectedNode, nodes);
+            ArrayList allConnectedMembers = GetQualifiedConnectedMembers(connectedNode, nodes);
             MemberConnected maj = null; // this is the main brace
             bool local2Free = mc0.FreeLocal2();
             bool local3Free = mc0.FreeLocal3();
@@ -508,7 +508,7 @@ namespace com.solvetix.CapView.Report
         /// The list is cached under keyNode only, so later lookups of the same node reuse it even
         /// if given a different cluster list.
         /// </summary>
-        private ArrayList GetQualifiedconnectedMembers(string keyNode, ArrayList nodes)
+        private ArrayList GetQualifiedConnectedMembers(string keyNode, ArrayList nodes)
         {
             ArrayList allConnectedMembers = (ArrayList)nodeConnectedMembers[keyNode];
             if (allConnectedMembers == null)
