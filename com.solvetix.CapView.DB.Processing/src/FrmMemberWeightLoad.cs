@@ -234,8 +234,8 @@ namespace com.solvetix.CapView.DB.Processing
                 }
 
                 // The combo indexes are passed as raw positions, so the item order in both combo
-                // boxes must match what MemberWeigthLoad expects.
-                MemberWeigthLoad weightLoadForm = new MemberWeigthLoad(LpName, cmbApplicable.SelectedIndex, ForceDir, NoMoment, Nesc250BCD, cmbApproach.SelectedIndex);
+                // boxes must match what MemberWeightLoad expects.
+                MemberWeightLoad weightLoadForm = new MemberWeightLoad(LpName, cmbApplicable.SelectedIndex, ForceDir, NoMoment, Nesc250BCD, cmbApproach.SelectedIndex);
 
                 // The form stays open when Process returns false, so the user can adjust inputs
                 // and retry.
@@ -388,7 +388,7 @@ namespace com.solvetix.CapView.DB.Processing
 
                 // Builds the same load definition as Apply but only previews it; the static name
                 // and moment settings are still updated.
-                MemberWeigthLoad weightLoadForm = new MemberWeigthLoad(LpName, cmbApplicable.SelectedIndex, ForceDir, NoMoment, Nesc250BCD, cmbApproach.SelectedIndex);
+                MemberWeightLoad weightLoadForm = new MemberWeightLoad(LpName, cmbApplicable.SelectedIndex, ForceDir, NoMoment, Nesc250BCD, cmbApproach.SelectedIndex);
 
                 weightLoadForm.DisplayDataOnly();
             }

@@ -5,7 +5,7 @@ using com.solvetix.Objects;
 
 namespace com.solvetix.CapView.DB.Processing
 {
-    public class MemberWeigthLoad : NodalLoadGenerationGravity
+    public class MemberWeightLoad : NodalLoadGenerationGravity
     {
         private int ApplicableType;
         private int LoadType;
@@ -13,7 +13,7 @@ namespace com.solvetix.CapView.DB.Processing
         Double3D ForceDir = new Double3D(0, 0, -1);
         private bool NoMoment;
         public xNESC250BCD Nesc250;
-        public MemberWeigthLoad( string lpName, int applicableType, Double3D forceDir, bool noMoment, xNESC250BCD nesc250, int loadType) : base(lpName)
+        public MemberWeightLoad( string lpName, int applicableType, Double3D forceDir, bool noMoment, xNESC250BCD nesc250, int loadType) : base(lpName)
         {
             if ( LoadPattenName == null || LoadPattenName.Trim().Length == 0 )
                 LoadPattenName = "SelfWeight";
