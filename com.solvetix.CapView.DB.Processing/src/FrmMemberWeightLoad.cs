@@ -235,11 +235,11 @@ namespace com.solvetix.CapView.DB.Processing
 
                 // The combo indexes are passed as raw positions, so the item order in both combo
                 // boxes must match what MemberWeightLoad expects.
-                MemberWeightLoad weightLoadForm = new MemberWeightLoad(LpName, cmbApplicable.SelectedIndex, ForceDir, NoMoment, Nesc250BCD, cmbApproach.SelectedIndex);
+                MemberWeightLoad weightLoad = new MemberWeightLoad(LpName, cmbApplicable.SelectedIndex, ForceDir, NoMoment, Nesc250BCD, cmbApproach.SelectedIndex);
 
                 // The form stays open when Process returns false, so the user can adjust inputs
                 // and retry.
-                if(weightLoadForm.Process())
+                if(weightLoad.Process())
                 {
                     this.DialogResult = DialogResult.OK;
                     this.Close();
@@ -388,9 +388,9 @@ namespace com.solvetix.CapView.DB.Processing
 
                 // Builds the same load definition as Apply but only previews it; the static name
                 // and moment settings are still updated.
-                MemberWeightLoad weightLoadForm = new MemberWeightLoad(LpName, cmbApplicable.SelectedIndex, ForceDir, NoMoment, Nesc250BCD, cmbApproach.SelectedIndex);
+                MemberWeightLoad weightLoad = new MemberWeightLoad(LpName, cmbApplicable.SelectedIndex, ForceDir, NoMoment, Nesc250BCD, cmbApproach.SelectedIndex);
 
-                weightLoadForm.DisplayDataOnly();
+                weightLoad.DisplayDataOnly();
             }
             catch (Exception ex)
             {
