@@ -154,7 +154,7 @@ namespace com.solvetix.CapView.Forms
         {
             if (HasSelectedMembers())
             {
-                new RptMembersUnbracedLengthRatiio().ShowAt(MainParent);
+                new RptMembersUnbracedLengthRatio().ShowAt(MainParent);
             }
         }
         void mniUpdateUnbraced_Click(object sender, EventArgs e) 

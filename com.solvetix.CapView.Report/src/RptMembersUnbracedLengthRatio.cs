@@ -6,11 +6,11 @@ using com.solvetix.CapView.Util;
 namespace com.solvetix.CapView.Report
 {
 	/// <summary>
-	/// Summary description for RptMembersUnbracedLengthRatiio.
+	/// Summary description for RptMembersUnbracedLengthRatio.
 	/// </summary>
-	public class RptMembersUnbracedLengthRatiio:RptMembers
+	public class RptMembersUnbracedLengthRatio:RptMembers
 	{
-		public RptMembersUnbracedLengthRatiio()
+		public RptMembersUnbracedLengthRatio()
 		{
 			Initialization();
 		}
