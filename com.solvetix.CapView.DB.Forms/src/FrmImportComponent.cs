@@ -948,7 +948,7 @@ namespace com.solvetix.CapView.DB.Forms
 				(new RptMemberOverrideAll()).Export (txtData, type, this, cmbUnit.SelectedIndex, objOfInterest);
 			}else if (imp is ReadMemberOverrideNonDefault)
 			{
-				(new RptMemberOverideNonDefault()).Export (txtData, type, cmbUnit.SelectedIndex);
+				(new RptMemberOverrideNonDefault()).Export (txtData, type, cmbUnit.SelectedIndex);
 			}else if (imp is ReadGroup)
 			{
 				(new RptGroup()).Export (txtData, type, this, cmbUnit.SelectedIndex, objOfInterest);

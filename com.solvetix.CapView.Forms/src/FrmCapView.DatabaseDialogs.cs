@@ -491,7 +491,7 @@ namespace com.solvetix.CapView.Forms
                 sr.Next();
                 initial.SaveMomentsTo(saveFileDialog.FileName, true, true);
                 sr.Next();
-                new RptMemberOverideNonDefault().AppendToAllBaisc(saveFileDialog.FileName);
+                new RptMemberOverrideNonDefault().AppendToAllBaisc(saveFileDialog.FileName);
                 sr.Next();
                 new RptJointOverridesNonDefault().AppendToAllBaisc(saveFileDialog.FileName);
 

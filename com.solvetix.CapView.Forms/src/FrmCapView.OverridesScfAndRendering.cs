@@ -387,7 +387,7 @@ namespace com.solvetix.CapView.Forms
         {
             if (HasSelectedMembers())
             {
-                new RptMemberOverideNonDefault().Report();
+                new RptMemberOverrideNonDefault().Report();
             }
         }
         private void mniCompMemOvrChordLength_Click(object sender, System.EventArgs e)

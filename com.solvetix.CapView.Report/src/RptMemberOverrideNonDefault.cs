@@ -17,9 +17,9 @@ namespace com.solvetix.CapView.Report
     /// Lists only the code-check overrides that differ from their defaults, one member per line as
     /// alternating tab-separated name and value pairs.
     /// </summary>
-    public class RptMemberOverideNonDefault : FlexibleRpt
+    public class RptMemberOverrideNonDefault : FlexibleRpt
     {
-        public RptMemberOverideNonDefault()
+        public RptMemberOverrideNonDefault()
         {
         }
         /// <summary>
