@@ -44,7 +44,7 @@ namespace com.solvetix.CapView.Select
         /// </summary>
         SelectBase[] Selections0 = new SelectBase[] { 
             new SelectGroupName(), new SelectGroupSeaStarId(), 
-            new SelectGroupElememtType (),  
+            new SelectGroupElementType (),  
             new SelectGroupSaveResults(), new SelectGroupColor(), new SelectGroupNumberElements(),  new SelectGroupWaveMoments() 
         };
 

@@ -8,9 +8,9 @@ using com.solvetix.CapView.Util;
 namespace com.solvetix.CapView.Select
 {
 	/// <summary>
-	/// Summary description for SelectGroupElememtType.
+	/// Summary description for SelectGroupElementType.
 	/// </summary>
-	public class SelectGroupElememtType : SelectGroup
+	public class SelectGroupElementType : SelectGroup
 	{
 		#region  Windows Designer late bound Vars 
 		private System.Windows.Forms.Label label3;
@@ -24,7 +24,7 @@ namespace com.solvetix.CapView.Select
 			return this.grp.Text;
 		}
 	
-		public SelectGroupElememtType() : base()
+		public SelectGroupElementType() : base()
 		{
 			InitializeComponent();
 		}
