@@ -33,7 +33,7 @@ namespace com.solvetix.CapView.Select
 		private DbSlipSlideElem dbSlipSlideE = DbScreen.SlipSlideE;
 		/// <summary>
 		/// Static, so one instance is shared by every panel of this family; SaveData writes into it
-		/// and SelectGroupElememtType.Init reads its element type from it.
+		/// and SelectGroupElementType.Init reads its element type from it.
 		/// </summary>
 		protected static DrGroup group = new DrGroup();
 		/// <summary>
