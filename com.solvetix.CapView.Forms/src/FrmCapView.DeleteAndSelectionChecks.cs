@@ -498,7 +498,7 @@ namespace com.solvetix.CapView.Forms {
 
         private void mniLoadConversion_Click(System.Object sender, System.EventArgs e) {
             if (HasSelectedNodalForces()) {
-                new FrmNodalLoadCoversion().ShowAt(MainParent);
+                new FrmNodalLoadConversion().ShowAt(MainParent);
             }
         }
 

@@ -35,7 +35,7 @@ namespace Tests
       load.QuerySelected = true;
 
       MenuTestUtil.Call(main, "mniLoadConversion_Click", null, EventArgs.Empty);
-      FrmNodalLoadCoversion convert = Application.OpenForms.OfType<FrmNodalLoadCoversion>().Single();
+      FrmNodalLoadConversion convert = Application.OpenForms.OfType<FrmNodalLoadConversion>().Single();
       // the pattern Half: each component from itself, times 0.5
       MenuTestUtil.Field<TextBox>(convert, "txtLoadCase").Text = "Half";
       foreach (string box in new[] { "txtXF", "txtYF", "txtZF", "txtXM", "txtYM", "txtZM" })

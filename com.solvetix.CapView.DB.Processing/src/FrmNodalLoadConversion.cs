@@ -8,7 +8,7 @@ using com.solvetix.Objects;
 
 namespace com.solvetix.CapView.DB.Processing
 {
-    public class FrmNodalLoadCoversion : FrmApplyCancel
+    public class FrmNodalLoadConversion : FrmApplyCancel
     {
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox txtLoadCase;
@@ -52,7 +52,7 @@ namespace com.solvetix.CapView.DB.Processing
         static Int6D Dofs = new Int6D(0, 1, 2, 3, 4, 5);
         static string LcName;
 
-		public FrmNodalLoadCoversion()
+		public FrmNodalLoadConversion()
 		{
 			InitializeComponent();
 		}
@@ -407,7 +407,7 @@ namespace com.solvetix.CapView.DB.Processing
             this.Controls.Add(this.label1);
             this.Name = "FrmNodalLoadCoversion";
             this.Text = "Nodal Load Coversion";
-            this.Load += new System.EventHandler(this.FrmNodalLoadCoversion_Load);
+            this.Load += new System.EventHandler(this.FrmNodalLoadConversion_Load);
             this.Controls.SetChildIndex(this.label1, 0);
             this.Controls.SetChildIndex(this.btnApply, 0);
             this.Controls.SetChildIndex(this.btnCancel, 0);
@@ -485,7 +485,7 @@ namespace com.solvetix.CapView.DB.Processing
             return false;
         }
 
-        private void FrmNodalLoadCoversion_Load(object sender, System.EventArgs e)
+        private void FrmNodalLoadConversion_Load(object sender, System.EventArgs e)
         {
             // An empty or never-set name keeps the designer default in the text box.
             if (LcName != null && LcName.Length > 0)
