@@ -71,19 +71,19 @@ namespace com.solvetix.CapView.Report
                     loadCaseData.Add(s.ktys.ToString());
                     // These values use plain ToString with the current culture rather than
                     // ToDisplayString, so the decimal separator follows the system locale.
-                    loadCaseData.Add(((double) s.stepi).ToString());
+                    loadCaseData.Add(s.stepi.ToString());
                     loadCaseData.Add(s.maxst.ToString());
                     loadCaseData.Add(s.maxit.ToString());
                     loadCaseData.Add(s.kufs.ToString());
                     loadCaseData.Add(s.kufi.ToString());
                     loadCaseData.Add(s.kufsd.ToString());
-                    loadCaseData.Add(((double) s.arcl).ToString());
-                    loadCaseData.Add(((double) s.tol).ToString());
+                    loadCaseData.Add(s.arcl.ToString());
+                    loadCaseData.Add(s.tol.ToString());
                     loadCaseData.Add(s.iquit.ToString());
                     loadCaseData.Add(s.inrm.ToString());
                     loadCaseData.Add(s.kpsavn.ToString());
-                    loadCaseData.Add(((double) s.paccf).ToString());
-                    loadCaseData.Add(((double) s.stpmin).ToString());
+                    loadCaseData.Add(s.paccf.ToString());
+                    loadCaseData.Add(s.stpmin.ToString());
                     loadCaseData.Add(s.lquit.ToString());
                     dataList.Add(loadCaseData);
                 }

@@ -62,13 +62,13 @@ namespace com.solvetix.CapView.Report
                     temp.Add(loadCaseName);
                     temp.Add("STAT");
                     temp.Add((i+1).ToString());
-                    temp.Add(((double)sistaticsMacro.facsw).ToString());
+                    temp.Add(sistaticsMacro.facsw.ToString());
                     temp.Add(sistaticsMacro.weight.ToString());
-                    temp.Add(((double)sistaticsMacro.facby).ToString());
+                    temp.Add(sistaticsMacro.facby.ToString());
                     temp.Add(sistaticsMacro.buoyancy.ToString());
-                    temp.Add(((double)sistaticsMacro.facic).ToString());
+                    temp.Add(sistaticsMacro.facic.ToString());
                     temp.Add(sistaticsMacro.statCurrent.ToString());
-                    temp.Add(((double)sistaticsMacro.WindSF).ToString());
+                    temp.Add(sistaticsMacro.WindSF.ToString());
                     temp.Add(sistaticsMacro.IsWindApplied.ToString());
                     // The two counts are written before the pattern pairs. A reader of the row can
                     // use them to split the trailing columns.
