@@ -116,8 +116,8 @@ namespace com.solvetix.CapView.Select
 		#region Event Handling
 		private void SelectCableFDTableName_Load(object sender, System.EventArgs e)
 		{
-			// HightLightAction runs both on load and on each new combo choice.
-			HightLightAction();
+			// HighlightAction runs both on load and on each new combo choice.
+			HighlightAction();
 		}
 
 		private void btnFDName_Click(object sender, System.EventArgs e)
@@ -136,7 +136,7 @@ namespace com.solvetix.CapView.Select
 
 		private void cmbMaterial_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

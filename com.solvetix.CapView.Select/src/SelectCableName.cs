@@ -138,7 +138,7 @@ namespace com.solvetix.CapView.Select
 		#region Event Handling
 		private void SelectCableName_Load(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 
 		private void btnName_Click(object sender, System.EventArgs e)
@@ -151,7 +151,7 @@ namespace com.solvetix.CapView.Select
 
 		private void cmbCableName_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

@@ -329,7 +329,7 @@ namespace com.solvetix.CapView.Select
 		/// Returns 0 without drawing until Init has enabled highlighting. Otherwise the return
 		/// value is the number of highlighted entities.
 		/// </summary>
-		public virtual int HightLightAction()
+		public virtual int HighlightAction()
 		{
 			if (!ToHighlight)
 				return 0;
@@ -360,7 +360,7 @@ namespace com.solvetix.CapView.Select
 
 		public override void PreviewAction()
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

@@ -134,12 +134,12 @@ namespace com.solvetix.CapView.Select
 		private void SelectGapContactPlane_Load(object sender, System.EventArgs e)
 		{ 
 			// Highlights matches as soon as the panel loads.
-			HightLightAction();
+			HighlightAction();
 		}
 
 		private void cmbContactPlane_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

@@ -132,7 +132,7 @@ namespace com.solvetix.CapView.Select
 
 		private void SelectGapMaterialName_Load(object sender, System.EventArgs e)
 		{ 
-			HightLightAction();
+			HighlightAction();
 		}
 
 		/// <summary>
@@ -156,7 +156,7 @@ namespace com.solvetix.CapView.Select
 	
 		private void cmbMaterial_SelectedIndexChanged(object sender, System.EventArgs e)
 		{ 
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

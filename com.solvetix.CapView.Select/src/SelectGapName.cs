@@ -149,7 +149,7 @@ namespace com.solvetix.CapView.Select
 
 		private void SelectGapName_Load(object sender, System.EventArgs e)
 		{ 
-			HightLightAction();
+			HighlightAction();
 		}
 
 		private void btnName_Click(object sender, System.EventArgs e)
@@ -160,7 +160,7 @@ namespace com.solvetix.CapView.Select
 	
 		private void cmbGapName_SelectedIndexChanged(object sender, System.EventArgs e)
 		{ 
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

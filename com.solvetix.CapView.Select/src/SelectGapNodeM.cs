@@ -119,7 +119,7 @@ namespace com.solvetix.CapView.Select
 	
 		private void cmbNodeMName_SelectedIndexChanged(object sender, System.EventArgs e)
 		{ 
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

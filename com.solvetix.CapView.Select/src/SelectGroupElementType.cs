@@ -131,7 +131,7 @@ namespace com.solvetix.CapView.Select
 		private void cmbElementType_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// Every pick highlights the matching members at once.
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

@@ -457,12 +457,12 @@ namespace com.solvetix.CapView.Select
 		/// </summary>
 		private void cmbGroupName_TextChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 
 		private void cmbGroupName_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

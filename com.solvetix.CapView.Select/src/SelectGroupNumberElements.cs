@@ -182,7 +182,7 @@ namespace com.solvetix.CapView.Select
 
 		private void nudSeaStarId_ValueChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

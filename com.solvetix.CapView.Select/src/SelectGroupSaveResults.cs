@@ -139,7 +139,7 @@ namespace com.solvetix.CapView.Select
 
 		private void cmbSaveResults_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

@@ -132,7 +132,7 @@ namespace com.solvetix.CapView.Select
 
 		private void cmbWaveMoments_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

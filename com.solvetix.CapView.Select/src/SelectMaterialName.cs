@@ -90,7 +90,7 @@ namespace com.solvetix.CapView.Select
 
 		private void cmbMatName_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

@@ -88,7 +88,7 @@ namespace com.solvetix.CapView.Select
 
 		private void txtValue_TextChanged(object sender, EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

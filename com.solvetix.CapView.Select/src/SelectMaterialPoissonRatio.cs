@@ -236,7 +236,7 @@ namespace com.solvetix.CapView.Select
 		/// </summary>
 		void txtPoissonRatio_TextChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 		
 		private void grp_Enter(object sender, EventArgs e)

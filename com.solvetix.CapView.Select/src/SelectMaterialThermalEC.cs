@@ -235,17 +235,17 @@ namespace com.solvetix.CapView.Select
 		/// </summary>
 		void chkLs_CheckedChanged(object sender, EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 		
 		void chkEq_CheckedChanged(object sender, EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 		
 		void chkGt_CheckedChanged(object sender, EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 		#endregion
 		

@@ -260,14 +260,14 @@ namespace com.solvetix.CapView.Select
 		
 		#region Events
 		/// <summary>
-		/// Any exception from HightLightAction is swallowed, so typing in txtWD never raises from
+		/// Any exception from HighlightAction is swallowed, so typing in txtWD never raises from
 		/// this handler.
 		/// </summary>
 		void txtYieldStres_TextChanged(object sender, System.EventArgs e)
 		{
 			try
 			{
-				HightLightAction();
+				HighlightAction();
 			}
 			catch
 			{

@@ -260,7 +260,7 @@ namespace com.solvetix.CapView.Select
 		#region Events
 		void txtYieldStres_TextChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 		#endregion
 	}

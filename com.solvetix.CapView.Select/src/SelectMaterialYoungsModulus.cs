@@ -185,7 +185,7 @@ namespace com.solvetix.CapView.Select {
 		}
 
 		private void txtYoungsModulus_TextChanged(object sender, EventArgs e) {
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

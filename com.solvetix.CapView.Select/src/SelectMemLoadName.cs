@@ -186,7 +186,7 @@ namespace com.solvetix.CapView.Select
 		private void cmbNodalLoad_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// Highlighting follows each change of the picked item.
-			HightLightAction();
+			HighlightAction();
 		}		
 	}
 }

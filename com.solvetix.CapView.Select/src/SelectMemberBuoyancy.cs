@@ -84,7 +84,7 @@ namespace com.solvetix.CapView.Select {
 		}
 
 		private void cmbBuoyancyType_SelectedIndexChanged(object sender, EventArgs e) {
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

@@ -83,7 +83,7 @@ namespace com.solvetix.CapView.Select {
 		}
 
 		private void cmbChoice_SelectedIndexChanged(object sender, EventArgs e) {
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

@@ -129,7 +129,7 @@ namespace com.solvetix.CapView.Select {
 		}
 
 		private void cmbNode_SelectedIndexChanged(object sender, EventArgs e) {
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

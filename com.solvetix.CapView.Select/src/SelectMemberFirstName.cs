@@ -327,7 +327,7 @@ namespace com.solvetix.CapView.Select
 
 		private void nudFirstname_ValueChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();		
+			HighlightAction();		
 		}
 	}
 }

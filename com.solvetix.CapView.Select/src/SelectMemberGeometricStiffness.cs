@@ -128,7 +128,7 @@ namespace com.solvetix.CapView.Select
 		/// </summary>
 		private void cmbGeometric_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();		
+			HighlightAction();		
 		}
 	}
 }

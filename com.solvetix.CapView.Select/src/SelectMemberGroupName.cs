@@ -362,7 +362,7 @@ namespace com.solvetix.CapView.Select
 
 		private void cmbGroupName_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

@@ -177,7 +177,7 @@ namespace com.solvetix.CapView.Select
 
 		private void txtInitialAxial_TextChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 
 		private void SelectMemberInitialForce_Load(object sender, EventArgs e)

@@ -192,7 +192,7 @@ namespace com.solvetix.CapView.Select
 
 		private void txtInnerPipeDiam_TextChanged(object sender, EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 		
 	}

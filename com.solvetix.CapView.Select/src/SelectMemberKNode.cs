@@ -166,7 +166,7 @@ namespace com.solvetix.CapView.Select
 
 		private void cmbKNode_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

@@ -199,7 +199,7 @@ namespace com.solvetix.CapView.Select
 
 		private void txtMarineGrowth_TextChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 
 	}

@@ -196,7 +196,7 @@ namespace com.solvetix.CapView.Select
 
         private void cmbMatName_SelectedIndexChanged(object sender, EventArgs e)
         {
-            HightLightAction();
+            HighlightAction();
         }
     }
     #endregion
@@ -378,7 +378,7 @@ namespace com.solvetix.CapView.Select
 
         private void cmbMemberName_SelectedIndexChanged(object sender, EventArgs e)
         {
-            HightLightAction();
+            HighlightAction();
         }
     }
     #endregion

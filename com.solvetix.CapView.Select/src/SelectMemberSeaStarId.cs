@@ -68,7 +68,7 @@ namespace com.solvetix.CapView.Select {
 		}
 
 		private void nudSeaStarId_ValueChanged(object sender, EventArgs e) {
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

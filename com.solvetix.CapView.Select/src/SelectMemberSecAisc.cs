@@ -97,7 +97,7 @@ namespace com.solvetix.CapView.Select {
 		}
 
 		private void cmbAiscName_SelectedIndexChanged(object sender, EventArgs e) {
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

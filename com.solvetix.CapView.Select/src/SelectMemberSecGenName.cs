@@ -258,7 +258,7 @@ namespace com.solvetix.CapView.Select {
 		}
 
 		private void cmbGenName_SelectedIndexChanged(object sender, System.EventArgs e) {
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

@@ -390,7 +390,7 @@ namespace com.solvetix.CapView.Select {
 		#endregion
 
 		private void SelectMemberSecGeneral_Load(object sender, System.EventArgs e) {
-			HightLightAction();
+			HighlightAction();
 		}
 
 		private void grp_Enter(object sender, System.EventArgs e) {

@@ -354,7 +354,7 @@ namespace com.solvetix.CapView.Select
 
 		private void SelectMemberSecTube_Load(object sender, System.EventArgs e)
 		{
-			HightLightAction();	
+			HighlightAction();	
 		}
 
 	}

@@ -159,7 +159,7 @@ namespace com.solvetix.CapView.Select
 
 		private void txtStrengthReduction_TextChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

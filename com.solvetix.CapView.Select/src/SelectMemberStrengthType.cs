@@ -126,12 +126,12 @@ namespace com.solvetix.CapView.Select
 
 		private void SelectMemberStrengthType_Load(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 
 		private void cmbType_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

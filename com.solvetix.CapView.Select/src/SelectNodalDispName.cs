@@ -174,7 +174,7 @@ namespace com.solvetix.CapView.Select
 		/// </summary>
 		private void cmbNodalDisp_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			this.HightLightAction();
+			this.HighlightAction();
 		}
 	}
 }

@@ -120,7 +120,7 @@ namespace com.solvetix.CapView.Select
 
 		private void cmbNodeName_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			this.HightLightAction();
+			this.HighlightAction();
 		}
 	}
 }

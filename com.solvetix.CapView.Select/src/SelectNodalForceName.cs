@@ -182,12 +182,12 @@ namespace com.solvetix.CapView.Select
 		/// </summary>
 		private void cmbNodalLoad_TextChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 
 		private void cmbNodalLoad_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 
 		private void SelectNodalForceName_Load(object sender, System.EventArgs e)

@@ -122,7 +122,7 @@ namespace com.solvetix.CapView.Select
 		/// </summary>
 		private void cmbNodeName_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 
 		private void SelectNodalForceNode_Load(object sender, System.EventArgs e)

@@ -168,7 +168,7 @@ namespace com.solvetix.CapView.Select
         /// </summary>
         private void cmbNodalDisp_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            HightLightAction();
+            HighlightAction();
         }
 
         private void SelectNodalTempName_Load(object sender, EventArgs e)

@@ -110,7 +110,7 @@ namespace com.solvetix.CapView.Select
 
         private void cmbNodeName_SelectedIndexChanged(object sender, EventArgs e)
         {
-            HightLightAction();
+            HighlightAction();
         }
     }
 }

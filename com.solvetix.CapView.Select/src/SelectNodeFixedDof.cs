@@ -88,7 +88,7 @@ namespace com.solvetix.CapView.Select
 
 		private void chkDof_CheckedChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

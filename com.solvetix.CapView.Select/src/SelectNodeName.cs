@@ -145,12 +145,12 @@ namespace com.solvetix.CapView.Select
         /// </summary>
         private void cmbNodeName_TextChanged(object sender, EventArgs e)
         {
-            HightLightAction();
+            HighlightAction();
         }
 
         private void cmbNodeName_SelectedIndexChanged(object sender, EventArgs e)
         {
-            HightLightAction();
+            HighlightAction();
         }
     }
 }

@@ -151,7 +151,7 @@ namespace com.solvetix.CapView.Select
 		private void nudSeaStarId_ValueChanged(object sender, System.EventArgs e)
 		{
 			// Highlighting is redone on every change, including each arrow click.
-			HightLightAction();
+			HighlightAction();
 		}
 		/// <summary>
 		/// Target of the SelectNodeSeaStarId instance

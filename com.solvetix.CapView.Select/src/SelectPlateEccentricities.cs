@@ -83,7 +83,7 @@ namespace com.solvetix.CapView.Select
 		private void cmbEcc_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// Highlighting is redone whenever the choice changes.
-			HightLightAction();
+			HighlightAction();
 		}
 
 		/// <summary>

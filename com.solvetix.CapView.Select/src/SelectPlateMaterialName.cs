@@ -216,7 +216,7 @@ namespace com.solvetix.CapView.Select
 
 		private void cmbMaterial_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 
     }

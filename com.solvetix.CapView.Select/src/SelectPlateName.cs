@@ -144,7 +144,7 @@ namespace com.solvetix.CapView.Select
 
 		private void cmbPlateName_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 
     }

@@ -62,7 +62,7 @@ namespace com.solvetix.CapView.Select
 
         private void nudNuOfNodes_ValueChanged(object sender, System.EventArgs e)
         {
-            HightLightAction();
+            HighlightAction();
         }
 
         protected override void Dispose(bool disposing)

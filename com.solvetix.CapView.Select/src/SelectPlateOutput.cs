@@ -133,11 +133,11 @@ namespace com.solvetix.CapView.Select
 		}
 
 		/// <summary>
-		/// Every selection change is passed to HightLightAction.
+		/// Every selection change is passed to HighlightAction.
 		/// </summary>
 		private void cmbMaterial_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 	}
 }

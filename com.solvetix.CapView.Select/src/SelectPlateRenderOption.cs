@@ -132,11 +132,11 @@ namespace com.solvetix.CapView.Select
 		}
 
 		/// <summary>
-		/// Every selection change is passed to HightLightAction.
+		/// Every selection change is passed to HighlightAction.
 		/// </summary>
 		private void cmbRenderOption_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 
 

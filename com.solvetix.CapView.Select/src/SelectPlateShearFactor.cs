@@ -147,11 +147,11 @@ namespace com.solvetix.CapView.Select
 			return true;
 		}
 		/// <summary>
-		/// Each keystroke is passed to HightLightAction.
+		/// Each keystroke is passed to HighlightAction.
 		/// </summary>
 		private void txtFactor_TextChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 
 		private void SelectPlateShearFactor_Load(object sender, EventArgs e)

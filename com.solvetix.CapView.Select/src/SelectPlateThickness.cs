@@ -178,7 +178,7 @@ namespace com.solvetix.CapView.Select
 
 		private void txtThickness_TextChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 
 	}

@@ -197,16 +197,16 @@ namespace com.solvetix.CapView.Select
 
 		private void txtEPDAxial_TextChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 
 		/// <summary>
 		/// This handler is wired to txtEPDAxial.TextChanged and passes each edit to
-		/// HightLightAction.
+		/// HighlightAction.
 		/// </summary>
 		private void txtEPDAxial_TextChanged_1(object sender, System.EventArgs e)
 		{
-			HightLightAction();
+			HighlightAction();
 		}
 
 	}

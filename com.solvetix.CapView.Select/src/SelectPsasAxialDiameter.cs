@@ -154,7 +154,7 @@ namespace com.solvetix.CapView.Select
         // private
         private void txtEPDAxial_TextChanged(object sender, EventArgs e)
         {
-            HightLightAction();
+            HighlightAction();
         }
     }
 }

@@ -231,7 +231,7 @@ namespace com.solvetix.CapView.Select
 
 		private void txtDCAxial_TextChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction ();
+			HighlightAction ();
 		}
     }
 }

@@ -166,7 +166,7 @@ namespace com.solvetix.CapView.Select
 
 		private void txtGapParam_TextChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction ();
+			HighlightAction ();
 		}
 	}
 }

@@ -217,7 +217,7 @@ namespace com.solvetix.CapView.Select
 
 		private void txtEPDLateral_TextChanged(object sender, System.EventArgs e)
 		{
-			HightLightAction ();
+			HighlightAction ();
 		}
 	}
 }

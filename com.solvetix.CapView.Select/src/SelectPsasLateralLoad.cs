@@ -183,7 +183,7 @@ namespace com.solvetix.CapView.Select
 
         private void txtMain_TextChanged(object sender, EventArgs e)
         {
-            this.HightLightAction();
+            this.HighlightAction();
         }
     }
 }

@@ -156,7 +156,7 @@ namespace com.solvetix.CapView.Select
 		
 		private void txtTrib_TextChanged(object sender, EventArgs e)
 		{
-			this.HightLightAction() ;
+			this.HighlightAction() ;
 		}
 	}
 }

@@ -212,7 +212,7 @@ namespace com.solvetix.CapView.Select {
 		}
         
 
-		private void cmbSoilMaterial_SelectedIndexChanged(object sender, System.EventArgs e) { HightLightAction(); }
+		private void cmbSoilMaterial_SelectedIndexChanged(object sender, System.EventArgs e) { HighlightAction(); }
 
 	}
 }

@@ -130,7 +130,7 @@ namespace com.solvetix.CapView.Select {
 
 		protected override ArrayList GetTargets() { return GetTargetsFromNameToMatch(cmbPsasName.Text); }
 
-		private void cmbPsasName_SelectedIndexChanged(object sender, System.EventArgs e) { HightLightAction(); }
+		private void cmbPsasName_SelectedIndexChanged(object sender, System.EventArgs e) { HighlightAction(); }
 
 	}
 }

@@ -176,7 +176,7 @@ namespace com.solvetix.CapView.Select
 		{
 			
 			// The highlighting is refreshed on every edit of the pattern.
-			HightLightAction();
+			HighlightAction();
 			
 		}
 	}
