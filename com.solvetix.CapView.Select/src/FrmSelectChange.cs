@@ -523,7 +523,7 @@ namespace com.solvetix.CapView.Select
 
         private void btnClear_Click(object sender, System.EventArgs e)
         {
-            CurrentSelect.ClearnAllSelection();
+            CurrentSelect.ClearAllSelection();
             DbScreen.NewDraw();
         }
 

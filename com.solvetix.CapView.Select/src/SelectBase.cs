@@ -85,12 +85,12 @@ namespace com.solvetix.CapView.Select
 		public virtual void RefreshUnit(int currentUnit, int prevUnit)
 		{
 		}
-		public virtual void ClearnAllSelection()
+		public virtual void ClearAllSelection()
 		{
 		}
 		public virtual void ClearnAllSelectionBeforeReselect()
 		{
-			ClearnAllSelection();
+			ClearAllSelection();
 		}
 		public virtual void Delete()
 		{

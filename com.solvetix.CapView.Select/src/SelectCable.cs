@@ -46,7 +46,7 @@ namespace com.solvetix.CapView.Select
 		}
 
         #region for program
-        public override void ClearnAllSelection()
+        public override void ClearAllSelection()
         {
             dbCable.ClearSelectedList();
         }

@@ -72,7 +72,7 @@ namespace com.solvetix.CapView.Select
 		}
 		#endregion
 
-		public override void ClearnAllSelection()
+		public override void ClearAllSelection()
 		{
 			dbGap.ClearSelectedList();
 		}

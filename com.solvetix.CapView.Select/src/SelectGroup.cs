@@ -142,7 +142,7 @@ namespace com.solvetix.CapView.Select
 		/// <summary>
 		/// clearn all selections
 		/// </summary>
-		public override void ClearnAllSelection()
+		public override void ClearAllSelection()
 		{
 			// The same eleven element lists are walked in ShowSelected, Delete and GetList, so a
 			// new element kind has to be added in all four places.

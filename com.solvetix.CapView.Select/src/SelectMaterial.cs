@@ -107,7 +107,7 @@ namespace com.solvetix.CapView.Select
 			else return select (entity, matched, type);
 		}
 
-		public override void ClearnAllSelection ()
+		public override void ClearAllSelection ()
 		{
 			DbScreen.GenericMember.ClearSelectedList ();
 		}

@@ -73,7 +73,7 @@ namespace com.solvetix.CapView.Select
 		}
 		#endregion
 		
-		public override void ClearnAllSelection()
+		public override void ClearAllSelection()
 		{
 			dbForce.ClearSelectedList();
 		}

@@ -49,7 +49,7 @@ namespace com.solvetix.CapView.Select
 			this.PerformLayout();
 		}
 
-		public override void ClearnAllSelection()
+		public override void ClearAllSelection()
 		{
 			dbMember.ClearSelectedList();
 		}

@@ -71,7 +71,7 @@ namespace com.solvetix.CapView.Select
 
 		}
 		#endregion
-		public override void ClearnAllSelection()
+		public override void ClearAllSelection()
 		{
 			dbDisp.ClearSelectedList();
 		}

@@ -114,7 +114,7 @@ namespace com.solvetix.CapView.Select
 			else return select (entity, matched, type);
 		}
 
-		public override void ClearnAllSelection ()
+		public override void ClearAllSelection ()
 		{
 			dbNodalForce.ClearSelectedList ();
 		}

@@ -30,7 +30,7 @@ namespace com.solvetix.CapView.Select
 			this.PerformLayout();
 		}
 
-		public override void ClearnAllSelection()
+		public override void ClearAllSelection()
 		{
 			dbTemp.ClearSelectedList();
 		}

@@ -61,7 +61,7 @@ namespace com.solvetix.CapView.Select
 
 		}
 		#endregion
-        public override void ClearnAllSelection()
+        public override void ClearAllSelection()
         {
             dbNode.ClearSelectedList();
         }

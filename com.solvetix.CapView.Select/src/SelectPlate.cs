@@ -80,7 +80,7 @@ namespace com.solvetix.CapView.Select
 		/// <summary>
 		/// To cleanup the selected list
 		/// </summary>
-		public override void ClearnAllSelection()
+		public override void ClearAllSelection()
 		{
 			// dbPlate is static and read once from DbScreen.QuadElem, so every plate panel clears
 			// the same selection.

@@ -75,7 +75,7 @@ namespace com.solvetix.CapView.Select
 		}
 		#endregion
 
-		public override void ClearnAllSelection()
+		public override void ClearAllSelection()
 		{
 			dbPsas.ClearSelectedList();
 		}
