@@ -1132,7 +1132,7 @@ namespace com.solvetix.CapView.DB.Forms
 					string toFileName = FileUtil.GetFullName(saveFolderLoc, resultFileName);
 					if(DialogResult.Yes.Equals(MessageUtil.Confirmation("Is it OK to copy only the Surge, Sway, and Yaw slow drift data from " + userFileFullName + " to " + toFileName + "?")))
 					{
-						if(!ConvertDirftData(userFileFullName, FileUtil.GetFullName(saveFolderLoc, resultFileName)))
+						if(!ConvertDriftData(userFileFullName, FileUtil.GetFullName(saveFolderLoc, resultFileName)))
 							resultFileName = null;
 
 					}
@@ -1150,7 +1150,7 @@ namespace com.solvetix.CapView.DB.Forms
 		/// fields and whose fourth field is DOF 1, 2 or 6. Any parse error returns false, and the
 		/// destination file may then be partly written.
 		/// </summary>
-		public bool ConvertDirftData(string srcFileName, string dstName)
+		public bool ConvertDriftData(string srcFileName, string dstName)
 		{
 			// Check srcFileName existence
 			if(!File.Exists(srcFileName)) return false;
@@ -1217,7 +1217,7 @@ namespace com.solvetix.CapView.DB.Forms
 			else
 			{
 				int dof = (int)nudWFDof.Value;
-				// Drift data covers only DOFs 1, 2 and 6, matching ConvertDirftData and PlotMD.
+				// Drift data covers only DOFs 1, 2 and 6, matching ConvertDriftData and PlotMD.
 				if(dof >= 3 && dof <= 5)
 				{
 					MessageBox.Show("Dofs 3, 4, 5 are invalid selections. Please select a valid dof.");

@@ -991,7 +991,7 @@ namespace com.solvetix.CapView.DB.Forms
 
             // The return value is ignored, so a missing geometry file does not stop loading.
             FileUtil.DoesFileExist( ProjectUtil.GetSaveFolderLocation(), FKW.PgName );
-            this.SetVesselGeomteryOriginAttribute();
+            this.SetVesselGeometryOriginAttribute();
         }
 
         /// <summary>
@@ -1367,7 +1367,7 @@ namespace com.solvetix.CapView.DB.Forms
 
         private void chkRelative_CheckedChanged( object sender, EventArgs e )
         {
-            SetVesselGeomteryOriginAttribute();
+            SetVesselGeometryOriginAttribute();
         }
 
         /// <summary>
@@ -1375,7 +1375,7 @@ namespace com.solvetix.CapView.DB.Forms
         /// ConvertFromDB calls this after SetSymmAttributes, so a checked box hides grpRef even in
         /// the "User Specified" mode that had just made it visible.
         /// </summary>
-        private void SetVesselGeomteryOriginAttribute()
+        private void SetVesselGeometryOriginAttribute()
         {
             this.grpRef.Visible = !this.chkRelative.Checked;
         }

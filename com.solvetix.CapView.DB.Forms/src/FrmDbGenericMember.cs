@@ -2868,10 +2868,10 @@ namespace com.solvetix.CapView.DB.Forms
 
 		private void cmbBuoyancyType_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			SetBuoyancyTypeAttribtues(cmbBuoyancyType.SelectedIndex);
+			SetBuoyancyTypeAttributes(cmbBuoyancyType.SelectedIndex);
 		}
 
-		private void SetBuoyancyTypeAttribtues(int bType)
+		private void SetBuoyancyTypeAttributes(int bType)
 		{
 			// Buoyancy types 0, 1, 3 and 7 have no internal fluid, so the inner pipe diameter does
 			// not apply to them.

@@ -566,7 +566,7 @@ namespace com.solvetix.CapView.DB.Forms
                 else 
                 {
                     // An empty grid starts with 1 step and zero totals.
-                    cellValues = NewLoadCondtion(dgv1.Rows.Count + 1);
+                    cellValues = NewLoadCondition(dgv1.Rows.Count + 1);
                 }
                 dgv1.Rows.Add(cellValues);
             }
@@ -582,7 +582,7 @@ namespace com.solvetix.CapView.DB.Forms
                     al.Add(GetCellStringFromWRow(i, iLoad++));
                 }
 
-                String[] cellValues = NewLoadCondtion(iLoad++);
+                String[] cellValues = NewLoadCondition(iLoad++);
                 al.Add(cellValues);
 
                 if(iAfter < al.Count)
@@ -616,7 +616,7 @@ namespace com.solvetix.CapView.DB.Forms
             populateComboBoxes();
         }
 
-        private String[] NewLoadCondtion(int loadNo)
+        private String[] NewLoadCondition(int loadNo)
         {
             String[] cellValues = new String[dgv1.Columns.Count];
             cellValues[0] = "Load " + loadNo;

@@ -81,7 +81,7 @@ namespace com.solvetix.CapView.DB.Forms
 
             txtBegTime.Text = ToDisplayString(this.TimeBeginEndSize.X);
             txtEndTime.Text = ToDisplayString(this.TimeBeginEndSize.Y);
-            SetOpitionAttributes();
+            SetOptionAttributes();
         }
 
         private void btnCancel_Click(object sender, System.EventArgs e)
@@ -117,16 +117,16 @@ namespace com.solvetix.CapView.DB.Forms
             ArrayList waveProfiles = IrrWave.GetWaveProfiles(waterData, tbegin, tend, tsize, waterDepth);
             int ntimes   = waveProfiles.Count;
             double[]   time           = new double[ntimes];
-            double[,]  profOrigionals = new double[ntimes, 1];
+            double[,]  profOriginals = new double[ntimes, 1];
             double[,]  profConstrains = new double[ntimes, 1];
             double[] constrainsPKE1214 = new double[ntimes];
 
             double avgWaveHeight = 0;
             double avgWavePeriod = 0;
             UnitSystem unit       = new UnitSystem(GS.GetString(CapPropList.UNIT_SYSTEM));
-            Boolean origionalPKE1214Succeeded = FrmDbWaveNonlinear.ComputeIrregularWaveProf(
+            Boolean originalPKE1214Succeeded = FrmDbWaveNonlinear.ComputeIrregularWaveProf(
                 ref avgWaveHeight, ref avgWavePeriod, 
-                waveProfiles, time, profOrigionals);
+                waveProfiles, time, profOriginals);
 
             ArrayList updatedWave = GetUpdatedWaveComponents();
             Boolean constrainsPKE1214Succeeded = false;
@@ -148,7 +148,7 @@ namespace com.solvetix.CapView.DB.Forms
 
             // Nothing is plotted if either profile fails or the constraints gave no components;
             // GetUpdatedWaveComponents has already shown its own message for the cases it rejects.
-            if (!origionalPKE1214Succeeded || ! constrainsPKE1214Succeeded)
+            if (!originalPKE1214Succeeded || ! constrainsPKE1214Succeeded)
             {
                 return;
             }
@@ -170,7 +170,7 @@ namespace com.solvetix.CapView.DB.Forms
             profilesToPlot = new double[time.Length, 2];
             for (int i = 0; i < time.Length; ++i)
             {
-                profilesToPlot[i, 0] = unit.FromDbLength(profOrigionals[i, 0]) ;
+                profilesToPlot[i, 0] = unit.FromDbLength(profOriginals[i, 0]) ;
                 profilesToPlot[i, 1] = unit.FromDbLength(profConstrains[i, 0]);
             }
             
@@ -417,20 +417,20 @@ namespace com.solvetix.CapView.DB.Forms
 
         private void cmbOption_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            SetOpitionAttributes();
+            SetOptionAttributes();
         }
 
-        private void SetOpitionAttributes()
+        private void SetOptionAttributes()
         {
             if (this.cmbOption.SelectedIndex == 0)
             {
-                this.SetOpitionAttributes(false);
+                this.SetOptionAttributes(false);
                 this.lblT1.Text = "Wave Period (T = t3 - t1)";
                 this.lblH1.Text = "Elevation of Two Neighbouring Troughs";
             }
             else
             {
-                this.SetOpitionAttributes(true);
+                this.SetOptionAttributes(true);
                 this.lblT1.Text = "Preceeding Trough Occurring Time (t1)";
                 this.lblH1.Text = "Preceeding Trough Elevation (H1)";
             }
@@ -439,7 +439,7 @@ namespace com.solvetix.CapView.DB.Forms
         /// <summary>
         /// Passing true shows the t3 and H3 inputs, which only the direct-input mode uses.
         /// </summary>
-        private void SetOpitionAttributes(bool hidden)
+        private void SetOptionAttributes(bool hidden)
         {
             this.lblH3.Visible = hidden;
             this.lblUnitH3.Visible = hidden;

@@ -507,7 +507,7 @@ namespace com.solvetix.CapView.DB.Forms
         /// <summary>
         /// An empty case list is replaced without asking.
         /// </summary>
-        private bool QueryToRecreateOverriderProperties()
+        private bool QueryToRecreateOverrideProperties()
         {
             if (DfLcG.LoadCaseNames.Count > 0)
             {
@@ -538,7 +538,7 @@ namespace com.solvetix.CapView.DB.Forms
             if (cmbImport.SelectedIndex == 3)
             {
                 // SACS FTCASE file
-                if (!QueryToRecreateOverriderProperties()) return;
+                if (!QueryToRecreateOverrideProperties()) return;
 
                 ArrayList ww = DfWaveOccurrences.ReadWaveProbabilitiesFromSacsFTCASE(fileName);
 
@@ -561,14 +561,14 @@ namespace com.solvetix.CapView.DB.Forms
                 else if (cmbCreation.SelectedIndex == 1)
                 {
                     // Rainflow Fatigue Analysis
-                    if (!QueryToRecreateOverriderProperties()) return;
+                    if (!QueryToRecreateOverrideProperties()) return;
 
                     GenerateLcPropertiesForRfsAnalysisFromWsd();
                 }
                 else if (cmbCreation.SelectedIndex == 2)
                 {
                     // Spectral Fatigue Analysis
-                    if (!QueryToRecreateOverriderProperties()) return;
+                    if (!QueryToRecreateOverrideProperties()) return;
 
                     GenerateLcPropertiesForSfsAnalysisFromWsd();
                 }

@@ -72,7 +72,7 @@ namespace com.solvetix.CapView.DB.Forms
 		private System.Windows.Forms.Label lblGravityUnit;
 		private System.Windows.Forms.Label label19;
 		
-		private string FileFristName = "WindLoadGeneration";
+		private string FileFirstName = "WindLoadGeneration";
         private System.Windows.Forms.Button btnView;
         private System.Windows.Forms.Label label1;
 
@@ -701,8 +701,8 @@ namespace com.solvetix.CapView.DB.Forms
 		/// </summary>
 		private bool SaveDataFromScreen()
 		{
-			// save to FileFristName.inp			
-			String fileName = LoadCaseUtil.GetFullName(FileFristName+ ".inp" );
+			// save to FileFirstName.inp			
+			String fileName = LoadCaseUtil.GetFullName(FileFirstName+ ".inp" );
 
 			WriteToTextFile outFile = new WriteToTextFile( fileName );
 			if ( outFile.OpenFileToWriteAlways() == null )
@@ -726,7 +726,7 @@ namespace com.solvetix.CapView.DB.Forms
 				CheckAndWriteLine( txtTimeMax.Text, outFile  );
 
 				// Written so the generator gets the base name. ReadDataToScreen skips this line.
-				outFile.WriteLine( FileFristName );
+				outFile.WriteLine( FileFirstName );
 
 				int seed = 0;
 				if ( !int.TryParse( txtRandomSeed.Text, out seed ) )
@@ -817,7 +817,7 @@ namespace com.solvetix.CapView.DB.Forms
 			nudNATT.Value	   = 3;
 
 
-			String fileName = LoadCaseUtil.GetFullName(FileFristName+ ".inp" );
+			String fileName = LoadCaseUtil.GetFullName(FileFirstName+ ".inp" );
 
 			if (!File.Exists( fileName ) )
 				return;
@@ -849,7 +849,7 @@ namespace com.solvetix.CapView.DB.Forms
 
 				txtTimeMax.Text = double.Parse(iFile.ReadLine0(outFile)).ToString();
 
-				// FileFristName 
+				// FileFirstName 
 				iFile.ReadLine0(outFile); // just skip it 
 
 				txtRandomSeed.Text = int.Parse(iFile.ReadLine0(outFile)).ToString();
@@ -1041,7 +1041,7 @@ namespace com.solvetix.CapView.DB.Forms
 		private void btnView_Click(object sender, System.EventArgs e)
 		{
 			// Opens the saved input file as it is on disk, not the unsaved screen values.
-			ProjectUtil.EditFile(LoadCaseUtil.GetFullName(FileFristName+ ".inp" ));
+			ProjectUtil.EditFile(LoadCaseUtil.GetFullName(FileFirstName+ ".inp" ));
 
 		}
 	}
