@@ -94,7 +94,7 @@ namespace com.solvetix.CapView.Report
         /// Extends the running lengths by one more step past the current joint and returns the next
         /// joint's state, or null to end the walk.
         /// </summary>
-        private MemberConnected AddUnsupportLength(MemberConnected mem0, solvetix.Objects.RotationMatrix rMatrix, MemberConnected mc, ref double uLy, ref double uLz)
+        private MemberConnected AddUnsupportedLength(MemberConnected mem0, solvetix.Objects.RotationMatrix rMatrix, MemberConnected mc, ref double uLy, ref double uLz)
         {
             MemberConnected returnMc = null;
             // A joint with no continuing main member ends the walk; a free direction there doubles
@@ -162,13 +162,13 @@ namespace com.solvetix.CapView.Report
                         MemberConnected nextLocalNode = GetNextFreeInlineMember(THISmc, THISmc, rMatrix);
                         while (nextLocalNode != null)
                         {
-                            nextLocalNode = AddUnsupportLength(THISmc, rMatrix, nextLocalNode, ref dy, ref dz);
+                            nextLocalNode = AddUnsupportedLength(THISmc, rMatrix, nextLocalNode, ref dy, ref dz);
                         }
                         THISmc.ConnectedEnd = 1;
                         nextLocalNode = GetNextFreeInlineMember(THISmc, THISmc, rMatrix);
                         while (nextLocalNode != null)
                         {
-                            nextLocalNode = AddUnsupportLength(THISmc, rMatrix, nextLocalNode, ref dy, ref dz);
+                            nextLocalNode = AddUnsupportedLength(THISmc, rMatrix, nextLocalNode, ref dy, ref dz);
                         }
                     }
                     uLens.Add(gm.Name, new Double2D(dy, dz));

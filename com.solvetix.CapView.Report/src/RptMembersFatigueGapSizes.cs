@@ -84,7 +84,7 @@ namespace com.solvetix.CapView.Report
 
 			// Otherwise gaps are computed only for member ends that have a fatigue check and sit
 			// at a fatigue joint.
-			System.Collections.ArrayList	faitgueNames = DbNode.GetFaitgueNodeNames();
+			System.Collections.ArrayList	fatigueNames = DbNode.GetFaitgueNodeNames();
 			System.Collections.SortedList	nodeToJoint = DbGenericMember.GetNodeToMainJointListForFlexiblityElements();
 
 			DfMembersGapSizes mgsNew = new DfMembersGapSizes();
@@ -103,12 +103,12 @@ namespace com.solvetix.CapView.Report
 				string jointNameI = DbGenericMember.GetMainJointName(mem.NodeI, nodeToJoint);
 				string jointNameJ = DbGenericMember.GetMainJointName(mem.NodeJ, nodeToJoint);
 
-				if (mem.CanI.FatigueCheck != 0 && faitgueNames.Contains(jointNameI))
+				if (mem.CanI.FatigueCheck != 0 && fatigueNames.Contains(jointNameI))
 				{
 					Add(mem, jointNameI, mgsNew, mgs, true);
 				}
 
-				if (mem.CanJ.FatigueCheck != 0 && faitgueNames.Contains(jointNameJ))
+				if (mem.CanJ.FatigueCheck != 0 && fatigueNames.Contains(jointNameJ))
 				{
 					Add(mem, jointNameJ, mgsNew, mgs, true);
 				}

@@ -470,7 +470,7 @@ namespace com.solvetix.CapView.Report
 				DrNode nCurrent = DbNode.GetNode(pe.NodeJPile);
 				if (idType == 0)
 				{
-					double mudlineCoordinate = GetMudlineZCoorindate(pe.Name, mudlineZElev, soilDataProfiles);
+					double mudlineCoordinate = GetMudlineZCoordinate(pe.Name, mudlineZElev, soilDataProfiles);
 					allLabels1.Add(ObjectUtil.ToDisplayStringShort(Unit.FromDbLength(mudlineCoordinate - nCurrent.PointT.Z)));
 				}
 				else
@@ -708,7 +708,7 @@ namespace com.solvetix.CapView.Report
 				DrNode nCurrent = DbNode.GetNode(pe.NodeJPile);
 				if (idType == 0)
 				{
-					double mudlineCoordinate = GetMudlineZCoorindate(pe.Name, mudlineZElev, soilDataProfiles);
+					double mudlineCoordinate = GetMudlineZCoordinate(pe.Name, mudlineZElev, soilDataProfiles);
 					allLabels1.Add(ObjectUtil.ToDisplayStringShort(Unit.FromDbLength(mudlineCoordinate - nCurrent.PointT.Z))+unit1);
 				}
 				else
@@ -806,7 +806,7 @@ namespace com.solvetix.CapView.Report
 		/// When no soil profile exists for the group, the load-case mudline elevation passed in is
 		/// used instead.
 		/// </summary>
-		private double GetMudlineZCoorindate(string psasElementName, double defaultValue, DfSoilProfiles soilDataProfiles)
+		private double GetMudlineZCoordinate(string psasElementName, double defaultValue, DfSoilProfiles soilDataProfiles)
 		{
 			string groupName = GroupBase.GetGroupName(psasElementName);
 			DfSoilData dfl = (DfSoilData) soilDataProfiles.SoilProfiles[groupName];
