@@ -329,12 +329,12 @@ namespace com.solvetix.CapView.Select
 				// update eccentricity
 				if (!DrMember.CanI.Eccentricity.EqualsZero())
 				{
-					UpdateMemberEccebtricity(DrMember.CanI, DrMember.NodeI);
+					UpdateMemberEccentricity(DrMember.CanI, DrMember.NodeI);
 					changed = true;
 				}
 				if (!DrMember.CanJ.Eccentricity.EqualsZero())
 				{
-					UpdateMemberEccebtricity(DrMember.CanJ, DrMember.NodeJ);
+					UpdateMemberEccentricity(DrMember.CanJ, DrMember.NodeJ);
 					changed = true;
 				}
 				if (changed)
@@ -344,7 +344,7 @@ namespace com.solvetix.CapView.Select
 			}
 		}
 
-		private bool UpdateMemberEccebtricity(MemberCan can, string nodeName)
+		private bool UpdateMemberEccentricity(MemberCan can, string nodeName)
 		{
 			DrNode DrNode = DbScreen.Node.GetNodeWithError(nodeName);
 			// Only member ends at selected nodes are rotated. Other ends keep their offset.

@@ -195,12 +195,12 @@ namespace com.solvetix.CapView.Select
 		public bool select(Entity entity, bool matched, int type)
 		{
 			bool union = false;
-			bool intersaction = false;
+			bool intersection = false;
 
 			if (type == 1)
 				union = true;
 			else if (type == 2)
-				intersaction = true;
+				intersection = true;
 
 			// Type 3 only clears entities that are both selected and matched. It returns true just
 			// for those, so callers count removals.
@@ -229,7 +229,7 @@ namespace com.solvetix.CapView.Select
 				{
 					// Under type 2 a matched entity keeps its state, so intersection never adds.
 					// Under other types a match is selected.
-					if (!intersaction && (!entity.QuerySelected))
+					if (!intersection && (!entity.QuerySelected))
 						DbEntity.UpdateQuery(entity, true);
 				}
 				else
@@ -263,12 +263,12 @@ namespace com.solvetix.CapView.Select
 		public bool IsToHighLight(Entity entity, bool matched, int type)
 		{
 			bool union = false;
-			bool intersaction = false;
+			bool intersection = false;
 
 			if (type == 1)
 				union = true;
 			else if (type == 2)
-				intersaction = true;
+				intersection = true;
 
 			if (type == 3)
 			{
@@ -294,7 +294,7 @@ namespace com.solvetix.CapView.Select
 				//intersection
 				if (matched == true)
 				{
-					if (!intersaction && (!entity.QuerySelected))
+					if (!intersection && (!entity.QuerySelected))
 						return true;
 				}
 				else

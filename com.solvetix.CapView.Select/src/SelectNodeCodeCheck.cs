@@ -27,7 +27,7 @@ namespace com.solvetix.CapView.Select
       ComboBox cmbFatigueCheck;
       CheckBox chkFatigueCheck;
       System.ComponentModel.Container components;
-      public bool IsfatigueCheckForBraces = false;
+      public bool IsFatigueCheckForBraces = false;
       
       
       public override string GrpName() 
@@ -242,7 +242,7 @@ namespace com.solvetix.CapView.Select
       override public bool Change(bool radAbsolute)
       {
          // Reset on every call so an answer from an earlier Change is not reused.
-         IsfatigueCheckForBraces = false;
+         IsFatigueCheckForBraces = false;
          if (this.chkFatigueCheck.Checked)
          {
             // Index 0 is "No Fatigue Analysis", which is why this branch asks about turning the
@@ -251,26 +251,26 @@ namespace com.solvetix.CapView.Select
             {
                 if ( DialogResult.Yes.Equals( MessageUtil.Confirmation("Do you also want to turn off the Fatigue Analysis flag for all the braces connected to selected nodes?") ))
                 {
-                    IsfatigueCheckForBraces = true;
+                    IsFatigueCheckForBraces = true;
                 }
             }
             else
             {
                 if ( DialogResult.Yes.Equals( MessageUtil.Confirmation("Do you also want to turn on the Fatigue Analysis flag for all the braces connected to selected nodes?") ))
                 {
-                    IsfatigueCheckForBraces = true;
+                    IsFatigueCheckForBraces = true;
                 }
             }
          }
          // Brace flags are rewritten through the joint in SetParameters, so member data is marked
          // changed here as well as node data.
-         if(IsfatigueCheckForBraces)
+         if(IsFatigueCheckForBraces)
          {
             DbScreen.GenericMember.SetIsDataChanged(true);
             DbMemberCan.IsDataChanged = true;
          }
          // The brace answer must be settled before any SetParameters call, which reads
-         // IsfatigueCheckForBraces.
+         // IsFatigueCheckForBraces.
          return base.Change(radAbsolute);
       }
       
@@ -364,7 +364,7 @@ namespace com.solvetix.CapView.Select
             }
             // Braces are updated and a change is reported even when the node's own fatigue flag
             // already matched.
-            if(IsfatigueCheckForBraces)
+            if(IsFatigueCheckForBraces)
             {
                JointCodeCheckUtil.GetJoint( node ).SetBracesWithFatigueAnalysisCheckTo(this.cmbFatigueCheck.SelectedIndex == 1);
                retval = true;
