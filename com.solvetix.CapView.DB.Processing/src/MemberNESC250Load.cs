@@ -89,7 +89,7 @@ namespace com.solvetix.CapView.DB.Processing
             double LFT_Wind_Structure = this.Nesc250.GetLFT_Wind( false );
             double kz_structure = this.Nesc250.GetKz_StructureFromTowerHeight(summaryAbovegradeHeight);
             double grf_structure = this.Nesc250.GetGRF_StructureFromTowerHeightUsingTable(summaryAbovegradeHeight);
-            bool useCompoenentApporach = true;
+            bool useComponentApproach = true;
             // --
             if ( Messages != null ) 
             {
@@ -107,7 +107,7 @@ namespace com.solvetix.CapView.DB.Processing
             foreach (DrGenericMember mem in members )
             {
 
-                Double12D dragFEs = GetWindDragLoad(mem, mudLineElev, waterSurfaceElev, rhoWater, windDir, nesc, summaryAbovegradeHeight, grf, iceRt, SpanLengths, LFT_Wind_Structure, kz_structure, grf_structure, useCompoenentApporach);
+                Double12D dragFEs = GetWindDragLoad(mem, mudLineElev, waterSurfaceElev, rhoWater, windDir, nesc, summaryAbovegradeHeight, grf, iceRt, SpanLengths, LFT_Wind_Structure, kz_structure, grf_structure, useComponentApproach);
 
                 AddLoads( dragFEs, mem, true, 1 );
 
@@ -139,7 +139,7 @@ namespace com.solvetix.CapView.DB.Processing
         /// Returns end forces for one member; crossElev is the midpoint height above the mud line
         /// and chooses both the wind speed and kz.
         /// </summary>
-        private Double12D GetWindDragLoad(DrGenericMember mem, double mudLIneElev, double waterSurfaceElev, double rhoWater, Double3D windDir, xNESC250BCD nesc, double structureHeight, double forceFactorForAll, double iceRt, SortedList SpanLengths, double lft_Wind, double kz_structure, double grf_structure, bool useCompoenentApporach)
+        private Double12D GetWindDragLoad(DrGenericMember mem, double mudLIneElev, double waterSurfaceElev, double rhoWater, Double3D windDir, xNESC250BCD nesc, double structureHeight, double forceFactorForAll, double iceRt, SortedList SpanLengths, double lft_Wind, double kz_structure, double grf_structure, bool useComponentApproach)
         {
             Double3D iLocation = mem.EndILocation();
             Double3D jLocation = mem.EndJLocation();
@@ -195,7 +195,7 @@ namespace com.solvetix.CapView.DB.Processing
                 grf = grf_structure;
                 // With the component approach kz comes from the member's own height and replaces
                 // the tower-height value; the gust factor stays the structure value.
-                if (useCompoenentApporach) kz = nesc.GetKz_StructureFromEffectiveHeight( crossElev);
+                if (useComponentApproach) kz = nesc.GetKz_StructureFromEffectiveHeight( crossElev);
             }
 
 
