@@ -56,30 +56,30 @@ namespace com.solvetix.CapView.Report
                 if (macro is MacroStat)
                 {
                     // Only the first segment is read, the same as in the static output report.
-                    MacroStatSegment sistaticsMacro = 
+                    MacroStatSegment statSegment = 
                         (( MacroStat ) macro).segments[0] as MacroStatSegment;
                     ArrayList temp = new ArrayList();
                     temp.Add(loadCaseName);
                     temp.Add("STAT");
                     temp.Add((i+1).ToString());
-                    temp.Add(sistaticsMacro.facsw.ToString());
-                    temp.Add(sistaticsMacro.weight.ToString());
-                    temp.Add(sistaticsMacro.facby.ToString());
-                    temp.Add(sistaticsMacro.buoyancy.ToString());
-                    temp.Add(sistaticsMacro.facic.ToString());
-                    temp.Add(sistaticsMacro.statCurrent.ToString());
-                    temp.Add(sistaticsMacro.WindSF.ToString());
-                    temp.Add(sistaticsMacro.IsWindApplied.ToString());
+                    temp.Add(statSegment.facsw.ToString());
+                    temp.Add(statSegment.weight.ToString());
+                    temp.Add(statSegment.facby.ToString());
+                    temp.Add(statSegment.buoyancy.ToString());
+                    temp.Add(statSegment.facic.ToString());
+                    temp.Add(statSegment.statCurrent.ToString());
+                    temp.Add(statSegment.WindSF.ToString());
+                    temp.Add(statSegment.IsWindApplied.ToString());
                     // The two counts are written before the pattern pairs. A reader of the row can
                     // use them to split the trailing columns.
-                    temp.Add( sistaticsMacro.ndlFFcrcount.ToString());
-                    temp.Add(sistaticsMacro.ndlDFcrcount.ToString());
+                    temp.Add( statSegment.ndlFFcrcount.ToString());
+                    temp.Add(statSegment.ndlDFcrcount.ToString());
                     // Each pattern adds a check flag and a factor as a pair. The header array
                     // grows by two in step, so names match the cells just added.
-                    for(int j = 0; j< sistaticsMacro.ndlFFcrcount; j++)
+                    for(int j = 0; j< statSegment.ndlFFcrcount; j++)
                     {
-                        temp.Add(sistaticsMacro.ndlFFcrCh[j].ToString());
-                        temp.Add(((double)sistaticsMacro.ndlFFcr[j]).ToString());
+                        temp.Add(statSegment.ndlFFcrCh[j].ToString());
+                        temp.Add(((double)statSegment.ndlFFcr[j]).ToString());
 
                         // Headers is resized on every call and never reset here. Its length
                         // depends on how many macros were added since SetHeaders last ran.
@@ -89,10 +89,10 @@ namespace com.solvetix.CapView.Report
 
                     }
 
-                    for(int u = 0; u< sistaticsMacro.ndlDFcrcount; u++)
+                    for(int u = 0; u< statSegment.ndlDFcrcount; u++)
                     {
-                        temp.Add(sistaticsMacro.ndlDFcrCh[u].ToString());
-                        temp.Add(((double)sistaticsMacro.ndlDFcr[u]).ToString());
+                        temp.Add(statSegment.ndlDFcrCh[u].ToString());
+                        temp.Add(((double)statSegment.ndlDFcr[u]).ToString());
 
                         Array.Resize(ref Headers, Headers.Length + 2);
                         Headers[Headers.Length - 1] = "DFCheck" + "(" + u.ToString() + ")" ;

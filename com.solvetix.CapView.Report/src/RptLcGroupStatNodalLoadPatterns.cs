@@ -40,7 +40,7 @@ namespace com.solvetix.CapView.Report
 
                 if (macro is MacroStat)
                 {
-                    MacroStatSegment sistaticsMacro = 
+                    MacroStatSegment statSegment = 
                         (( MacroStat ) macro).segments[0] as MacroStatSegment;
                     ArrayList temp = new ArrayList();
                     string aLine = loadCaseName + "\t";
@@ -50,12 +50,12 @@ namespace com.solvetix.CapView.Report
                     // Only patterns whose check flag equals 1 are written, as name and factor
                     // pairs. For example, three patterns with only the second active give one
                     // pair.
-                    for(int j = 0; j< sistaticsMacro.ndlFFcrcount; j++)
+                    for(int j = 0; j< statSegment.ndlFFcrcount; j++)
                     {
-                        if(sistaticsMacro.ndlFFcrCh[j] == 1)
+                        if(statSegment.ndlFFcrCh[j] == 1)
                         {
-                            aLine += sistaticsMacro.ndlFFcrStr[j] + "\t" +
-                                sistaticsMacro.ndlFFcr[j].ToString() +"\t";
+                            aLine += statSegment.ndlFFcrStr[j] + "\t" +
+                                statSegment.ndlFFcr[j].ToString() +"\t";
                         }
                     }
                     temp.Add(aLine);

@@ -46,7 +46,7 @@ namespace com.solvetix.CapView.Report
 
                 if (macro is MacroStat)
                 {
-                    MacroStatSegment sistaticsMacro = 
+                    MacroStatSegment statSegment = 
                         (( MacroStat ) macro).segments[0] as MacroStatSegment;
 
                     // The first STAT macro after SetHeaders sets the columns and adds a header row
@@ -55,10 +55,10 @@ namespace com.solvetix.CapView.Report
                     {
                         ArrayList temp1 = new ArrayList();
                         string header = "//Load_Case_Name\t" + "STAT\t0\t";
-                        for(int j = 0; j< sistaticsMacro.ndlFFcrcount; j++)
+                        for(int j = 0; j< statSegment.ndlFFcrcount; j++)
                         {
-                                header += sistaticsMacro.ndlFFcrStr[j] + "\t";
-                                NodalLoadNames.Add(sistaticsMacro.ndlFFcrStr[j]);
+                                header += statSegment.ndlFFcrStr[j] + "\t";
+                                NodalLoadNames.Add(statSegment.ndlFFcrStr[j]);
                          }
                         temp1.Add(header);
                         dataList.Add(temp1);
@@ -76,15 +76,15 @@ namespace com.solvetix.CapView.Report
                     for(int p= 0; p<NLSFs.Length; p++)
                         NLSFs[p] = 0.0;
 
-                    for(int j = 0; j< sistaticsMacro.ndlFFcrcount; j++)
+                    for(int j = 0; j< statSegment.ndlFFcrcount; j++)
                     {
-                        if(sistaticsMacro.ndlFFcrCh[j] == 1)
+                        if(statSegment.ndlFFcrCh[j] == 1)
                         {
                             // The pattern is matched by name. A name not in the first macro's list
                             // has no column and is dropped.
-                            int index = NodalLoadNames.IndexOf(sistaticsMacro.ndlFFcrStr[j]);
+                            int index = NodalLoadNames.IndexOf(statSegment.ndlFFcrStr[j]);
                             if(index > -1)
-                            NLSFs[index] = sistaticsMacro.ndlFFcr[j];
+                            NLSFs[index] = statSegment.ndlFFcr[j];
                           }
                     }
                     for(int y= 0; y<NLSFs.Length; y++)

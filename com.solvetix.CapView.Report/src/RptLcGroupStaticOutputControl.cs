@@ -52,7 +52,7 @@ namespace com.solvetix.CapView.Report
                 {
                     // Only the first segment of each STAT macro is read. Any later segments are
                     // not reported.
-                    MacroStatSegment sistaticsMacro = 
+                    MacroStatSegment statSegment = 
                         (( MacroStat ) macro).segments[0] as MacroStatSegment;
                     ArrayList temp = new ArrayList();
                     temp.Add(loadCaseName);
@@ -60,13 +60,13 @@ namespace com.solvetix.CapView.Report
                     // The sequence number is the 1-based position in the whole macro list, not a
                     // count of STAT macros. For example, a STAT macro third in the list shows 3.
                     temp.Add((i+1).ToString());
-                    temp.Add(sistaticsMacro.kprin.ToString());
-                    temp.Add(sistaticsMacro.ksave.ToString());
-                    temp.Add(((double)sistaticsMacro.kpsav).ToString());
-                    temp.Add(sistaticsMacro.kesave.ToString());
-                    temp.Add(sistaticsMacro.kpsavn.ToString());
+                    temp.Add(statSegment.kprin.ToString());
+                    temp.Add(statSegment.ksave.ToString());
+                    temp.Add(((double)statSegment.kpsav).ToString());
+                    temp.Add(statSegment.kesave.ToString());
+                    temp.Add(statSegment.kpsavn.ToString());
                     // The result factor is shown with any fractional part kept.
-                    temp.Add(sistaticsMacro.paccf.ToString());
+                    temp.Add(statSegment.paccf.ToString());
                     dataList.Add(temp);
                 }
             }
