@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 
-using OpenSees = com.solvetix.CapView.DB.Objects;
+using DbObjects = com.solvetix.CapView.DB.Objects;
 
 namespace com.solvetix.CapView.Report
 {
@@ -23,13 +23,13 @@ namespace com.solvetix.CapView.Report
 		/// </summary>
 		public override void GetSelected()
 		{
-			NodeMassList = (new OpenSees.MassProcess()).GetNodeInputMass(NodeList);
+			NodeMassList = (new DbObjects.MassProcess()).GetNodeInputMass(NodeList);
 		}
 
 		public override void SetData()
 		{
 			// Builds seven display columns from NodeMassList, converted with the current Unit.
-			Data = (new OpenSees.MassProcess()).GetDisplayData7Columns(NodeMassList, Unit);
+			Data = (new DbObjects.MassProcess()).GetDisplayData7Columns(NodeMassList, Unit);
 		}
 
 		public override void SetHeaders()

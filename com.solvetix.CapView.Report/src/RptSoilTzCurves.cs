@@ -1,4 +1,4 @@
-using OpenSees = com.solvetix.CapView.DB.Objects;
+using DbObjects = com.solvetix.CapView.DB.Objects;
 namespace com.solvetix.CapView.Report
 {
 	using CapPropList = Util.CapPropList;

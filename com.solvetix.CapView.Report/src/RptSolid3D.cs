@@ -1,6 +1,6 @@
 using System;
 
-using OpenSees = com.solvetix.CapView.DB.Objects;
+using DbObjects = com.solvetix.CapView.DB.Objects;
 
 namespace com.solvetix.CapView.Report
 {
@@ -22,7 +22,7 @@ namespace com.solvetix.CapView.Report
 		{
 			// A single named solid element reports just itself; anything else falls back to the
 			// current screen selection.
-			if ((HasName(objOfInterest)) && (objOfInterest is OpenSees.DrSolid3DElem))
+			if ((HasName(objOfInterest)) && (objOfInterest is DbObjects.DrSolid3DElem))
 			{
 				object[] tmpArr1 = { objOfInterest };
 				Solid3DElems = tmpArr1;
@@ -35,7 +35,7 @@ namespace com.solvetix.CapView.Report
 
 		public override void GetSelected()
 		{
-			Solid3DElems = OpenSees.DbScreen.Solid3DElem.GetSelectedList(ElemType).ToArray();
+			Solid3DElems = DbObjects.DbScreen.Solid3DElem.GetSelectedList(ElemType).ToArray();
 		}
 
 		public override void SetData()
@@ -45,7 +45,7 @@ namespace com.solvetix.CapView.Report
 			Data = new string[n, 4 + nodes];
 			for (int i = 0; i < n; i++)
 			{
-				OpenSees.DrSolid3DElem e = (OpenSees.DrSolid3DElem) Solid3DElems[i];
+				DbObjects.DrSolid3DElem e = (DbObjects.DrSolid3DElem) Solid3DElems[i];
 				Data[i, 0] = GetGroupName(e.Name);
 				Data[i, 1] = GetMemberName(e.Name);
 				Data[i, 2] = e.MatName;

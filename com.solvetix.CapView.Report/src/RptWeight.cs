@@ -2,7 +2,7 @@ namespace com.solvetix.CapView.Report
 {
 	using System.Collections;
 	using System.Collections.Generic;
-	using OpenSees = com.solvetix.CapView.DB.Objects;
+	using DbObjects = com.solvetix.CapView.DB.Objects;
 
     public abstract class RptWeight : Rpt
 	{

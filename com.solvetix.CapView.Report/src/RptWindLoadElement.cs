@@ -1,6 +1,6 @@
 using System;
 
-using OpenSees = com.solvetix.CapView.DB.Objects;
+using DbObjects = com.solvetix.CapView.DB.Objects;
 
 namespace com.solvetix.CapView.Report
 {
@@ -17,7 +17,7 @@ namespace com.solvetix.CapView.Report
 		{
 			// A single named wind load element reports just itself; anything else uses the screen
 			// selection.
-			if ((HasName(objOfInterest)) && (objOfInterest is OpenSees.DrWindLoadElem))
+			if ((HasName(objOfInterest)) && (objOfInterest is DbObjects.DrWindLoadElem))
 			{
 				object[] tmpArr1 = { objOfInterest };
 				WindLEs = tmpArr1;
@@ -30,7 +30,7 @@ namespace com.solvetix.CapView.Report
 
 		public override void GetSelected()
 		{
-			WindLEs = OpenSees.DbScreen.WindLoadE.GetSelectedList().ToArray();
+			WindLEs = DbObjects.DbScreen.WindLoadE.GetSelectedList().ToArray();
 		}
 
 	}
