@@ -4,7 +4,7 @@ namespace com.solvetix.CapView.Report
 	using System.Collections.Generic;
 	using com.solvetix.Objects;
 	using DbMemberLoad = DB.Objects.DbMemberLoad;
-	using DbNodalForce = DB.Objects.DrNodalForce;
+	using DrNodalForce = DB.Objects.DrNodalForce;
 	using Double6D = com.solvetix.Objects.Double6D;
 	using DoubleBase = com.solvetix.Objects.DoubleBase;
 
@@ -32,7 +32,7 @@ namespace com.solvetix.CapView.Report
 			// Member loads converted to nodal forces, keyed by node name, form the base of the
 			// combined table.
 			SortedList combinedSL = DbMemberLoad.ConvertedToNodalForces(MemLoads);
-			foreach (DbNodalForce nodalForce in DB.Objects.DbScreen.NodalForce.GetSelectedList())
+			foreach (DrNodalForce nodalForce in DB.Objects.DbScreen.NodalForce.GetSelectedList())
 			{
 				// Nodal forces that are all zero are skipped, so they never add an otherwise empty
 				// row.

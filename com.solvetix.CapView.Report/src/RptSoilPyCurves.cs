@@ -2,7 +2,7 @@ using DbObjects = com.solvetix.CapView.DB.Objects;
 namespace com.solvetix.CapView.Report
 {
 	using CapPropList = Util.CapPropList;
-	using DbSoilPyMat = DB.Objects.DrSoilPyMat;
+	using DrSoilPyMat = DB.Objects.DrSoilPyMat;
 
     public class RptSoilPyCurves : RptSoil
 	{
@@ -30,9 +30,9 @@ namespace com.solvetix.CapView.Report
 			Data = new string[n, 28];
 			for (int i = 0; i < n; i++)
 			{
-				// Every material must be a DbSoilPyMat holding at least nine py entries, or the
+				// Every material must be a DrSoilPyMat holding at least nine py entries, or the
 				// cast or an index throws.
-				DbSoilPyMat mat = (DbSoilPyMat) Materials[i];
+				DrSoilPyMat mat = (DrSoilPyMat) Materials[i];
 				Data[i, 0] = mat.Name;
 				// Values are written as stored, without unit conversion, matching the
 				// "dimensionless" note in Title2.

@@ -2,7 +2,7 @@ using DbObjects = com.solvetix.CapView.DB.Objects;
 namespace com.solvetix.CapView.Report
 {
 	using CapPropList = Util.CapPropList;
-	using DbSoilPyMat = DB.Objects.DrSoilPyMat;
+	using DrSoilPyMat = DB.Objects.DrSoilPyMat;
 
     public class RptSoilTzCurves : RptSoil
 	{
@@ -31,7 +31,7 @@ namespace com.solvetix.CapView.Report
 			{
 				// Each material must carry at least nine tqz entries; entries are shown
 				// unconverted.
-				DbSoilPyMat mat = (DbSoilPyMat) Materials[i];
+				DrSoilPyMat mat = (DrSoilPyMat) Materials[i];
 				Data[i, 0] = mat.Name;
 				Data[i, 1] = ToDisplayString(mat.tqz[0].First);
 				Data[i, 2] = ToDisplayString(mat.tqz[0].Second);

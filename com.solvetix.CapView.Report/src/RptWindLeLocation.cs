@@ -1,6 +1,6 @@
 namespace com.solvetix.CapView.Report
 {
-	using DbWindLoadElem = com.solvetix.CapView.DB.Objects.DrWindLoadElem;
+	using DrWindLoadElem = com.solvetix.CapView.DB.Objects.DrWindLoadElem;
 	using GroupBase = com.solvetix.CapView.Objects.GroupBase;
 	using CapPropList = Util.CapPropList;
 	using MemberUtil = Util.MemberUtil;
@@ -29,7 +29,7 @@ namespace com.solvetix.CapView.Report
 			Data = new string[n, 6];
 			for (int i = 0; i < n; i++)
 			{
-				DbWindLoadElem windLE = (DbWindLoadElem) WindLEs[i];
+				DrWindLoadElem windLE = (DrWindLoadElem) WindLEs[i];
 				// Group and member names are both split out of the one element name.
 				Data[i, 0] = GroupBase.GetGroupName(windLE.Name);
 				Data[i, 1] = MemberUtil.GetMemberName(windLE.Name);
