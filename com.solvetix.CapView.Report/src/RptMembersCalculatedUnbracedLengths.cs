@@ -149,26 +149,26 @@ namespace com.solvetix.CapView.Report
                 // Duplicate names in the input are worked out only once.
                 if (uLens.Contains(gm.Name) == false)
                 {
-                    MemberConnected THISmc = new MemberConnected(gm);
-                    double len = THISmc.Member.GetMemberTrueLength();
+                    MemberConnected thisMc = new MemberConnected(gm);
+                    double len = thisMc.Member.GetMemberTrueLength();
                     double dy = len;
                     double dz = len;
                     // Zero-length and non-structural members keep their true length without
                     // walking.
-                    if (len > 0 && THISmc.IsStructuralMember())
+                    if (len > 0 && thisMc.IsStructuralMember())
                     {
-                        solvetix.Objects.RotationMatrix rMatrix = THISmc.Member.GetLocalAxes();
-                        THISmc.ConnectedEnd = 0;
-                        MemberConnected nextLocalNode = GetNextFreeInlineMember(THISmc, THISmc, rMatrix);
+                        solvetix.Objects.RotationMatrix rMatrix = thisMc.Member.GetLocalAxes();
+                        thisMc.ConnectedEnd = 0;
+                        MemberConnected nextLocalNode = GetNextFreeInlineMember(thisMc, thisMc, rMatrix);
                         while (nextLocalNode != null)
                         {
-                            nextLocalNode = AddUnsupportedLength(THISmc, rMatrix, nextLocalNode, ref dy, ref dz);
+                            nextLocalNode = AddUnsupportedLength(thisMc, rMatrix, nextLocalNode, ref dy, ref dz);
                         }
-                        THISmc.ConnectedEnd = 1;
-                        nextLocalNode = GetNextFreeInlineMember(THISmc, THISmc, rMatrix);
+                        thisMc.ConnectedEnd = 1;
+                        nextLocalNode = GetNextFreeInlineMember(thisMc, thisMc, rMatrix);
                         while (nextLocalNode != null)
                         {
-                            nextLocalNode = AddUnsupportedLength(THISmc, rMatrix, nextLocalNode, ref dy, ref dz);
+                            nextLocalNode = AddUnsupportedLength(thisMc, rMatrix, nextLocalNode, ref dy, ref dz);
                         }
                     }
                     uLens.Add(gm.Name, new Double2D(dy, dz));
