@@ -984,13 +984,13 @@ namespace com.solvetix.CapView.DB.Forms
             double du2 = du * du;
             double du3 = du2 * du;
 
-            txtAx.Text = ToDisplayStringShort((double)(du2 * aisc.Ax));
-            txtd.Text = ToDisplayStringShort((double)(du * aisc.D));
-            txttw.Text = ToDisplayStringShort((double)(du * aisc.Tw));
-            txtbf.Text = ToDisplayStringShort((double)(du * aisc.Bf));
-            txttf.Text = ToDisplayStringShort((double)(du * aisc.Tf));
-            txtk.Text = ToDisplayStringShort((double)(du * aisc.K));
-            txtrg.Text = ToDisplayStringShort((double)(du * aisc.Rt));
+            txtAx.Text = ToDisplayStringShort(du2 * aisc.Ax);
+            txtd.Text = ToDisplayStringShort(du * aisc.D);
+            txttw.Text = ToDisplayStringShort(du * aisc.Tw);
+            txtbf.Text = ToDisplayStringShort(du * aisc.Bf);
+            txttf.Text = ToDisplayStringShort(du * aisc.Tf);
+            txtk.Text = ToDisplayStringShort(du * aisc.K);
+            txtrg.Text = ToDisplayStringShort(du * aisc.Rt);
             txtDesc.Text = StringUtil.SpecialCharactersRestoration(Aisc.Description);
             // The line break is added only after a non-empty description, so the distance lines
             // start on their own line and an empty description gets no leading blank line.

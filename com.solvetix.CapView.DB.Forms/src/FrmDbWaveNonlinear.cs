@@ -1401,7 +1401,7 @@ namespace com.solvetix.CapView.DB.Forms
             DrIrregularSea irrSea = waveNon.GetIrregularWave();
             DrWaveData waveData = waveNon.GetRegularWave(false);
             DfWaterData waterdata = GetWaterData();
-            double grav = (double) this.WaterData.Gravity;
+            double grav = this.WaterData.Gravity;
             ArrayList wavecom = irrSea.GenerateAndGetWaveComponents(grav);
             // The velocity profile cannot be built without components, because the depth spacing
             // below comes from their periods.
