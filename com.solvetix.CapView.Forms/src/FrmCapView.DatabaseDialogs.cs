@@ -491,9 +491,9 @@ namespace com.solvetix.CapView.Forms
                 sr.Next();
                 initial.SaveMomentsTo(saveFileDialog.FileName, true, true);
                 sr.Next();
-                new RptMemberOverrideNonDefault().AppendToAllBaisc(saveFileDialog.FileName);
+                new RptMemberOverrideNonDefault().AppendToAllBasic(saveFileDialog.FileName);
                 sr.Next();
-                new RptJointOverridesNonDefault().AppendToAllBaisc(saveFileDialog.FileName);
+                new RptJointOverridesNonDefault().AppendToAllBasic(saveFileDialog.FileName);
 
                 sr.Exit();
                 ProjectUtil.EditFile(saveFileDialog.FileName);

@@ -22,7 +22,7 @@ namespace com.solvetix.CapView.Report
         /// Appends the non-default override lines to an existing report file, ending with an //END
         /// line; does nothing when no selected node has overrides or the file cannot be opened.
         /// </summary>
-        public void AppendToAllBaisc( String fileName)
+        public void AppendToAllBasic( String fileName)
         {
             ArrayList jos = RptJointOverrides.GetSelectedJOs(DbScreen.Node.GetSelectedList().ToArray());
             if (jos.Count == 0)

@@ -26,7 +26,7 @@ namespace com.solvetix.CapView.Report
         /// Appends this report to an existing file, but writes nothing at all when no selected
         /// member has a non-default override.
         /// </summary>
-        public void AppendToAllBaisc(String fileName)
+        public void AppendToAllBasic(String fileName)
         {
             bool allDefault = true;
             // The early scan keeps the file from getting an empty section; it stops at the first
