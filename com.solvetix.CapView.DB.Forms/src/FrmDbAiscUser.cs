@@ -175,10 +175,10 @@ namespace com.solvetix.CapView.DB.Forms
 
         private void FrmDbAiscUser_Load(object sender, EventArgs e)
         {
-            this.populateCmbRecors();
+            this.populateCmbRecords();
         }
 
-        private void populateCmbRecors()
+        private void populateCmbRecords()
         { 
             cmbRecords.Items.Clear();
             // The combo lists program-library sections, not user ones.
@@ -194,7 +194,7 @@ namespace com.solvetix.CapView.DB.Forms
             FrmDbAisc prgDbAisc = new FrmDbAisc(initialName, ProgramUtil.ProgramDbName);
             prgDbAisc.ShowDialog(this);
 
-            populateCmbRecors();
+            populateCmbRecords();
             cmbRecords.Text = initialName;
         }
 
@@ -247,7 +247,7 @@ namespace com.solvetix.CapView.DB.Forms
             // Copies the current user record into the program library, then shows it as selected
             // there.
             dbProgramAisc.Add((DrSecAISC)DB.ODr);
-            populateCmbRecors();
+            populateCmbRecords();
             cmbRecords.Text = DB.Name;
         }
 

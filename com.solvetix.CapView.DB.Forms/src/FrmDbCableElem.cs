@@ -537,7 +537,7 @@ namespace com.solvetix.CapView.DB.Forms
             // The force-deformation table source is created on Load, so the material list only
             // fills once the form is shown.
             dbCableFDTable = new DbCableFDTable(DbScreen.CableDoubleList, "");
-            populateCmbRecors();
+            populateCmbRecords();
 
         }
 
@@ -550,11 +550,11 @@ namespace com.solvetix.CapView.DB.Forms
 
             // The list is refilled after the table dialog because records may have been added or
             // removed there. The previous text is then put back.
-            populateCmbRecors();
+            populateCmbRecords();
             cmbMaterial.Text = initialRecord;
         }
 
-        private void populateCmbRecors()
+        private void populateCmbRecords()
         {
             cmbMaterial.Items.Clear();
             cmbMaterial.Items.AddRange(dbCableFDTable.GetAllRecordNameList().ToArray());

@@ -793,7 +793,7 @@ namespace com.solvetix.CapView.DB.Forms
 		private void FrmDbSolid3DElem_Load(object sender, System.EventArgs e)
 		{
 			RenewUnitLabels();
-			populateCmbRecors();
+			populateCmbRecords();
 		}
 
 		public override void RenewUnitLabels()
@@ -811,11 +811,11 @@ namespace com.solvetix.CapView.DB.Forms
 			
 			FrmDbQuadMat frm = new FrmDbQuadMat(oldName);
 			frm.ShowDialog(this);
-			populateCmbRecors();
+			populateCmbRecords();
 			cmbMaterial.Text = oldName;
 		}
 
-		private void populateCmbRecors()
+		private void populateCmbRecords()
 		{
 			cmbMaterial.Items.Clear();
 			cmbMaterial.Items.AddRange(dbQuadMat.GetAllRecordNameList().ToArray());
