@@ -57,8 +57,7 @@ namespace com.solvetix.CapStar.Elements
 					ndkodlm[i + 6] = nd2.ndkod[i];
 				}
 			}
-			int num = NODF();
-			CM0.sband(na, ndkodlm, num);
+			CM0.sband(na, ndkodlm, NODF());
 		}
 
 		public void Initialization(ArrayList nodes)
@@ -692,12 +691,9 @@ namespace com.solvetix.CapStar.Elements
 			{
 				// Geometric term for a curved surface: -SN/RADIUS is added to each diagonal term.
 				double num2 = 0.0 - SN / RADIUS;
-				ref double reference = ref array[0, 0];
-				reference += num2;
-				ref double reference2 = ref array[1, 1];
-				reference2 += num2;
-				ref double reference3 = ref array[2, 2];
-				reference3 += num2;
+				array[0, 0] += num2;
+				array[1, 1] += num2;
+				array[2, 2] += num2;
 			}
 			double[,] array3 = new double[3, 3];
 			for (int i = 0; i < 3; i++)
@@ -728,8 +724,7 @@ namespace com.solvetix.CapStar.Elements
 						}
 					}
 					// Transformation DCSᵀ·K·DCS for the first node's translations.
-					int num5 = l * num + m;
-					FK[num5] = num4;
+					FK[l * num + m] = num4;
 				}
 			}
 			if (ISTFC == 0)
@@ -746,8 +741,7 @@ namespace com.solvetix.CapStar.Elements
 						FK[num9] = num10 - SKP[num6];
 						if (num7 != num8)
 						{
-							int num11 = num8 * num + num7;
-							FK[num11] = FK[num9];
+							FK[num8 * num + num7] = FK[num9];
 						}
 						SKP[num6] = num10;
 					}
@@ -761,8 +755,7 @@ namespace com.solvetix.CapStar.Elements
 					for (int num14 = num13; num14 < 3; num14++)
 					{
 						num12++;
-						int num15 = num13 * num + num14;
-						SKP[num12] = FK[num15];
+						SKP[num12] = FK[num13 * num + num14];
 					}
 				}
 			}
@@ -777,10 +770,8 @@ namespace com.solvetix.CapStar.Elements
 						// The second node sees the same block with opposite sign off-diagonal.
 						// This is the standard two-node relative-displacement pattern.
 						FK[num18 + 6] = -num19;
-						int num20 = (num16 + 6) * num + num17;
-						FK[num20] = -num19;
-						int num21 = (num16 + 6) * num + num17 + 6;
-						FK[num21] = num19;
+						FK[(num16 + 6) * num + num17] = -num19;
+						FK[(num16 + 6) * num + num17 + 6] = num19;
 					}
 				}
 			}
@@ -804,9 +795,7 @@ namespace com.solvetix.CapStar.Elements
 
 		private void WMFNew1(WriteBinary file)
 		{
-			double[] wMFArray = GetWMFArray();
-			double[] array = wMFArray;
-			foreach (double value in array)
+			foreach (double value in GetWMFArray())
 			{
 				file.Write(value);
 			}
@@ -876,8 +865,7 @@ namespace com.solvetix.CapStar.Elements
 
 		public void Mdse(double[] dvele)
 		{
-			int num = NODF();
-			CsUtil.Zero(dvele, num);
+			CsUtil.Zero(dvele, NODF());
 		}
 
 		/// <summary>
@@ -886,8 +874,7 @@ namespace com.solvetix.CapStar.Elements
 		/// </summary>
 		public void Rdyn(double[] VEL, double[] ACC, double[] FZ, double C7, double C8)
 		{
-			int num = NODF();
-			CsUtil.Zero(FZ, num);
+			CsUtil.Zero(FZ, NODF());
 			double[,] array = STIF05NF(1.0);
 			double num2 = C7 + 1.0;
 			double[] array2 = new double[3];
