@@ -97,15 +97,15 @@ namespace com.solvetix.CapStar.Elements
 		/// </summary>
 		public void Rint(double[] q, double[] VEL, double[] FE, double[] FD, double time, int IFLAG)
 		{
-			int num = NODF();
-			CsUtil.Zero(FE, num);
-			double[] array = new double[3];
+			int ndf = NODF();
+			CsUtil.Zero(FE, ndf);
+			double[] localForce = new double[3];
 			if (SN != 0.0)
 			{
-				array[0] = SFX;
-				array[1] = SFY;
-				array[2] = SN;
-				CsUtil.Multiply4aTb(DCS, array, 3, 3, FE);
+				localForce[0] = SFX;
+				localForce[1] = SFY;
+				localForce[2] = SN;
+				CsUtil.Multiply4aTb(DCS, localForce, 3, 3, FE);
 				FE[3] = RS.X;
 				FE[4] = RS.Y;
 				FE[5] = RS.Z;
@@ -120,44 +120,44 @@ namespace com.solvetix.CapStar.Elements
 			{
 				return;
 			}
-			CsUtil.Zero(FD, num);
-			double[] array2 = Multiply(DCS, VEL);
-			double[,] array3 = STIF05NF(1.0);
+			CsUtil.Zero(FD, ndf);
+			double[] localVel = Multiply(DCS, VEL);
+			double[,] localStiff = STIF05NF(1.0);
 			double fCoeffV = FCoeffV;
-			array[0] = 0.0;
-			array[1] = 0.0;
-			array[2] = 0.0;
+			localForce[0] = 0.0;
+			localForce[1] = 0.0;
+			localForce[2] = 0.0;
 			if (fCoeffV >= 0.0)
 			{
-				double num2 = Math.Sqrt(array2[0] * array2[0] + array2[1] * array2[1]);
+				double slipSpeed = Math.Sqrt(localVel[0] * localVel[0] + localVel[1] * localVel[1]);
 				// Velocity-dependent friction coefficient that rises from 0 toward FCoeffV as
 				// sliding speed grows. Example: FCoeffVelContact*speed=1 gives 0.632*FCoeffV.
-				double num3 = fCoeffV * (1.0 - Math.Exp(-FCoeffVelContact * num2));
-				if (num3 != 0.0)
+				double frictionCoeff = fCoeffV * (1.0 - Math.Exp(-FCoeffVelContact * slipSpeed));
+				if (frictionCoeff != 0.0)
 				{
-					double num4 = (0.0 - SN) * num3;
-					// The ratio is taken only when num3 is not zero, which at a speed of zero
-					// guards the division by num2.
-					array[0] = (0.0 - num4) * array2[0] / num2;
-					array[1] = (0.0 - num4) * array2[1] / num2;
+					double frictionForce = (0.0 - SN) * frictionCoeff;
+					// The ratio is taken only when frictionCoeff is not zero, which at a speed of zero
+					// guards the division by slipSpeed.
+					localForce[0] = (0.0 - frictionForce) * localVel[0] / slipSpeed;
+					localForce[1] = (0.0 - frictionForce) * localVel[1] / slipSpeed;
 				}
 			}
 			double[] targetArray = new double[3];
-			CsUtil.Multiply(array3, array2, 3, 3, targetArray);
+			CsUtil.Multiply(localStiff, localVel, 3, 3, targetArray);
 			for (int i = 0; i < 3; i++)
 			{
-				double num5 = 0.0;
+				double damping = 0.0;
 				FD[i] = 0.0;
 				for (int j = 0; j < 3; j++)
 				{
-					num5 += DCS[j, i] * targetArray[j];
-					if (array[j] != 0.0)
+					damping += DCS[j, i] * targetArray[j];
+					if (localForce[j] != 0.0)
 					{
-						FD[i] += DCS[j, i] * array[j];
+						FD[i] += DCS[j, i] * localForce[j];
 					}
 				}
 				// Group.dkt scales the stiffness-proportional damping.
-				FD[i] -= num5 * Group.dkt;
+				FD[i] -= damping * Group.dkt;
 			}
 			if (NODM != null)
 			{
@@ -172,44 +172,44 @@ namespace com.solvetix.CapStar.Elements
 			double k = K1;
 			double z = 0.0 - YF1I;
 			double k2 = K2;
-			double num = 0.0 - YF2I;
+			double z2 = 0.0 - YF2I;
 			double k3 = K3;
-			double num2 = 0.0;
+			double increment = 0.0;
 			// STAN05 advances the normal force SN along a three-stage piecewise-linear law for an
 			// increment DV of closure VN. KODN is 0 open, 1 on K1, 2 on K2, 3 on K3.
-			double num3 = 0.0;
-			double num4 = 0.0;
+			double fraction = 0.0;
+			double used = 0.0;
 			// When K3 exceeds K1 the law is treated as elastic: SN is recomputed from the total
 			// closure with no memory of the path, so unloading retraces loading.
-			bool flag = k3 > k;
-			if (flag)
+			bool elastic = k3 > k;
+			if (elastic)
 			{
 				SN = 0.0;
 				KODN = 0;
-				double num5;
-				if ((num5 = VN + DV - VOB) < 0.0)
+				double closure;
+				if ((closure = VN + DV - VOB) < 0.0)
 				{
 					// Closure at which stage 1 ends. Example: K1=100, YF1I=5 gives z=-5 and
-					// num6=-0.05; any closure between -0.05 and 0 gives SN=K1*closure.
-					double num6 = z / k;
-					if (num5 >= num6)
+					// closure1=-0.05; any closure between -0.05 and 0 gives SN=K1*closure.
+					double closure1 = z / k;
+					if (closure >= closure1)
 					{
-						SN = num5 * k;
+						SN = closure * k;
 						KODN = 1;
 					}
 					else
 					{
-						// Closure at which stage 2 ends, measured from num6. Example: K2=50,
-						// YF2I=10 gives num7=(-10+5)/50-0.05=-0.15.
-						double num7 = (num - z) / k2 + num6;
-						if (num5 >= num7)
+						// Closure at which stage 2 ends, measured from closure1. Example: K2=50,
+						// YF2I=10 gives closure2=(-10+5)/50-0.05=-0.15.
+						double closure2 = (z2 - z) / k2 + closure1;
+						if (closure >= closure2)
 						{
-							SN = (num5 - num6) * k2 + z;
+							SN = (closure - closure1) * k2 + z;
 							KODN = 2;
 						}
 						else
 						{
-							SN = (num5 - num7) * k3 + num;
+							SN = (closure - closure2) * k3 + z2;
 							KODN = 3;
 						}
 					}
@@ -217,12 +217,12 @@ namespace com.solvetix.CapStar.Elements
 			}
 			else
 			{
-				// Incremental path: num4 is the fraction of DV already used and num3 the fraction
-				// left. Each pass consumes up to num3 and may switch stage part-way through.
-				num4 = 0.0;
+				// Incremental path: used is the fraction of DV already applied and fraction the part
+				// left. Each pass consumes up to fraction and may switch stage part-way through.
+				used = 0.0;
 				while (true)
 				{
-					num3 = 1.0 - num4;
+					fraction = 1.0 - used;
 
 					if (KODN < 0)
 					{
@@ -234,10 +234,10 @@ namespace com.solvetix.CapStar.Elements
 						{
 							// Fraction of DV that brings VN to the contact point VOB. Only the
 							// remainder of the step is applied on K1.
-							double num8 = (VOB - VN) / DV;
-							if (num8 < num3)
+							double toContact = (VOB - VN) / DV;
+							if (toContact < fraction)
 							{
-								num3 = num8;
+								fraction = toContact;
 								KODN = 1;
 							}
 						}
@@ -246,37 +246,37 @@ namespace com.solvetix.CapStar.Elements
 					{
 						if (KODN == 1)
 						{
-							num2 = k * DV;
+							increment = k * DV;
 							if (DV < 0.0)
 							{
 								// Fraction of DV that carries SN to VOT, after which the stage
 								// recorded in KODU resumes.
-								double num9 = (VOT - SN) / num2;
-								if (num9 >= num3)
+								double toVOT = (VOT - SN) / increment;
+								if (toVOT >= fraction)
 								{
-									SN += num3 * num2;
+									SN += fraction * increment;
 								}
 								else
 								{
-									num3 = num9;
+									fraction = toVOT;
 									// KODU must already hold a stage left earlier, or the element
 									// returns to it with a stale value.
 									KODN = KODU;
-									SN += num3 * num2;
+									SN += fraction * increment;
 								}
 							}
 							else if (DV > 0.0)
 							{
-								double num10 = (VOB - VN) / DV;
-								if (num10 >= num3)
+								double toOpen = (VOB - VN) / DV;
+								if (toOpen >= fraction)
 								{
-									SN += num3 * num2;
+									SN += fraction * increment;
 								}
 								else
 								{
-									num3 = num10;
+									fraction = toOpen;
 									KODN = 0;
-									SN += num3 * num2;
+									SN += fraction * increment;
 								}
 							}
 						}
@@ -284,24 +284,24 @@ namespace com.solvetix.CapStar.Elements
 						{
 							if (DV < 0.0)
 							{
-								num2 = k2 * DV;
-								double num11 = (num - SN) / num2;
-								if (num11 >= num3)
+								increment = k2 * DV;
+								double toStage3 = (z2 - SN) / increment;
+								if (toStage3 >= fraction)
 								{
-									SN += num3 * num2;
+									SN += fraction * increment;
 								}
 								else
 								{
-									num3 = num11;
+									fraction = toStage3;
 									KODN = 3;
-									SN += num3 * num2;
+									SN += fraction * increment;
 								}
 							}
 							else if (DV > 0.0)
 							{
 								// Unloading from stage 2 or 3 restarts on K1. VOT keeps the force
 								// reached and VOB is moved so that K1 unloading ends at zero
-								// force. continue re-enters with num4 unchanged, so the same
+								// force. continue re-enters with used unchanged, so the same
 								// remaining fraction is replayed on K1.
 								KODU = KODN;
 								KODN = 1;
@@ -314,8 +314,8 @@ namespace com.solvetix.CapStar.Elements
 						{
 							if (DV < 0.0)
 							{
-								num2 = k3 * DV;
-								SN += num3 * num2;
+								increment = k3 * DV;
+								SN += fraction * increment;
 							}
 							else if (DV > 0.0)
 							{
@@ -329,8 +329,8 @@ namespace com.solvetix.CapStar.Elements
 					}
 					// Stop once nearly all of DV is used. The 0.99999 bound avoids an extra pass
 					// caused by rounding of the summed fractions.
-					num4 += num3;
-					if (!(num4 < 0.99999))
+					used += fraction;
+					if (!(used < 0.99999))
 					{
 						break;
 					}
@@ -344,46 +344,46 @@ namespace com.solvetix.CapStar.Elements
 		/// </summary>
 		public double[,] STIF05NF(double CDKT1)
 		{
-			double num = 0.0;
-			double[,] array = new double[3, 3];
+			double normalStiff = 0.0;
+			double[,] stiff = new double[3, 3];
 			switch (KODN)
 			{
 				case 0:
-					num = 0.0;
+					normalStiff = 0.0;
 					break;
 				case 1:
-					num = K1;
+					normalStiff = K1;
 					break;
 				case 2:
-					num = K2;
+					normalStiff = K2;
 					break;
 				case 3:
-					num = K3;
+					normalStiff = K3;
 					break;
 			}
-			num *= CDKT1;
-			array[2, 2] = num;
+			normalStiff *= CDKT1;
+			stiff[2, 2] = normalStiff;
 			if (VN <= VOB && FCoeff != 0.0)
 			{
-				double num2 = Ktang * CDKT1;
+				double tangStiff = Ktang * CDKT1;
 				if (KODF == 0)
 				{
-					array[0, 0] = num2;
-					array[1, 1] = num2;
-					array[0, 1] = 0.0;
-					array[1, 0] = 0.0;
+					stiff[0, 0] = tangStiff;
+					stiff[1, 1] = tangStiff;
+					stiff[0, 1] = 0.0;
+					stiff[1, 0] = 0.0;
 				}
 				else
 				{
 					// While sliding (KODF=1), stiffness acts only across the slip direction
 					// (COSA,SINA). Along the slip the force is capped at the friction limit.
-					array[0, 0] = num2 * SINA * SINA;
-					array[0, 1] = (0.0 - num2) * SINA * COSA;
-					array[1, 0] = array[0, 1];
-					array[1, 1] = num2 * COSA * COSA;
+					stiff[0, 0] = tangStiff * SINA * SINA;
+					stiff[0, 1] = (0.0 - tangStiff) * SINA * COSA;
+					stiff[1, 0] = stiff[0, 1];
+					stiff[1, 1] = tangStiff * COSA * COSA;
 				}
 			}
-			return array;
+			return stiff;
 		}
 
 		/// <summary>
@@ -393,47 +393,47 @@ namespace com.solvetix.CapStar.Elements
 		/// </summary>
 		private void STAF05(double DVX, double DVY, ref int KODF, ref double COSA, ref double SINA, double COSAP, double SINAP, double FSTIF, ref double FX, ref double FY, double FYP, double FYN, ref double COSC)
 		{
-			double num = 0.0;
+			double dvPerp = 0.0;
 			if (FSTIF != 0.0 && (DVX != 0.0 || DVY != 0.0))
 			{
-				double num2 = FSTIF * DVX;
-				double num3 = FSTIF * DVY;
-				bool flag;
+				double dFX = FSTIF * DVX;
+				double dFY = FSTIF * DVY;
+				bool sliding;
 				if (KODF != 0)
 				{
-					double num4 = DVX * COSA + DVY * SINA;
-					num = (0.0 - DVX) * SINA + DVY * COSA;
+					double dvAlong = DVX * COSA + DVY * SINA;
+					dvPerp = (0.0 - DVX) * SINA + DVY * COSA;
 					// A slipping element keeps sliding only if the increment points along the
 					// current slip direction. Otherwise it is handled as elastic first.
-					flag = num4 >= 0.0;
+					sliding = dvAlong >= 0.0;
 				}
 				else
 				{
-					flag = false;
+					sliding = false;
 				}
-				if (!flag)
+				if (!sliding)
 				{
-					double num5 = num2 * num2 + num3 * num3;
-					double num6 = (FX * num2 + FY * num3) / num5;
-					// Solves |F + t*dF| = FYP for t. num9 is the fraction of the increment that
+					double dF2 = dFX * dFX + dFY * dFY;
+					double p = (FX * dFX + FY * dFY) / dF2;
+					// Solves |F + t*dF| = FYP for t. t is the fraction of the increment that
 					// stays elastic before the force reaches the circle.
-					double num7 = (FX * FX + FY * FY - FYP * FYP) / num5;
-					double num8 = num6 * num6 - num7;
-					double num9 = 0.0 - num6;
-					if (num8 > 0.0)
+					double q = (FX * FX + FY * FY - FYP * FYP) / dF2;
+					double discriminant = p * p - q;
+					double t = 0.0 - p;
+					if (discriminant > 0.0)
 					{
-						num9 += Math.Sqrt(num8);
+						t += Math.Sqrt(discriminant);
 					}
-					if (num9 > 1.0)
+					if (t > 1.0)
 					{
-						FX += num2;
-						FY += num3;
+						FX += dFX;
+						FY += dFY;
 					}
 					else
 					{
-						FX += num9 * num2;
-						FY += num9 * num3;
-						double num10 = 1.0 - num9;
+						FX += t * dFX;
+						FY += t * dFY;
+						double rest = 1.0 - t;
 						COSA = 1.0;
 						SINA = 0.0;
 						if (FYP != 0.0)
@@ -441,43 +441,43 @@ namespace com.solvetix.CapStar.Elements
 							COSA = FX / FYP;
 							SINA = FY / FYP;
 						}
-						double num11 = num10 * DVX;
-						double num12 = num10 * DVY;
+						double restDVX = rest * DVX;
+						double restDVY = rest * DVY;
 						// Only the part of the remaining increment perpendicular to the force
 						// rotates it. That keeps the magnitude on the circle to first order.
-						num = (0.0 - num11) * SINA + num12 * COSA;
-						flag = true;
+						dvPerp = (0.0 - restDVX) * SINA + restDVY * COSA;
+						sliding = true;
 					}
 				}
-				if (flag)
+				if (sliding)
 				{
-					double num14 = FSTIF * num;
-					num2 = (0.0 - SINA) * num14;
-					num3 = COSA * num14;
-					FX += num2;
-					FY += num3;
+					double dFPerp = FSTIF * dvPerp;
+					dFX = (0.0 - SINA) * dFPerp;
+					dFY = COSA * dFPerp;
+					FX += dFX;
+					FY += dFY;
 				}
 			}
-			double k = Math.Sqrt(FX * FX + FY * FY);
+			double fNorm = Math.Sqrt(FX * FX + FY * FY);
 			COSA = 1.0;
 			SINA = 0.0;
 			KODF = 0;
-			if (k != 0.0)
+			if (fNorm != 0.0)
 			{
-				double num13 = FYN / k;
+				double scale = FYN / fNorm;
 				// The force is rescaled to exactly FYN whenever it is at or beyond the limit. The
 				// 1.0001 tolerance also marks forces just inside the circle as slipping.
-				if (num13 < 1.0001)
+				if (scale < 1.0001)
 				{
-					FX *= num13;
-					FY *= num13;
-					k = FYN;
+					FX *= scale;
+					FY *= scale;
+					fNorm = FYN;
 					KODF = 1;
 				}
-				if (k != 0.0)
+				if (fNorm != 0.0)
 				{
-					COSA = FX / k;
-					SINA = FY / k;
+					COSA = FX / fNorm;
+					SINA = FY / fNorm;
 				}
 			}
 			COSC = COSA * COSAP + SINA * SINAP;
@@ -506,9 +506,9 @@ namespace com.solvetix.CapStar.Elements
 				// This is why KST is always set to 1 further down.
 				CsElementUtil.update05(DCS, PN, PCTR, ref RADS, RADIUS, THETA, VECN0);
 			}
-			double[] array = Multiply(DCS, Q);
-			double fx = array[0];
-			double fy = array[1];
+			double[] dLocal = Multiply(DCS, Q);
+			double dvx = dLocal[0];
+			double dvy = dLocal[1];
 			double dV;
 			if (RADIUS > 0.0)
 			{
@@ -518,7 +518,7 @@ namespace com.solvetix.CapStar.Elements
 			}
 			else
 			{
-				dV = array[2];
+				dV = dLocal[2];
 			}
 			if (dV != 0.0)
 			{
@@ -533,10 +533,10 @@ namespace com.solvetix.CapStar.Elements
 			{
 				FXEL = FYN * Math.Abs(SN);
 				FYP = FYN * Math.Abs(SN);
-				STAF05(fx, fy, ref KODF, ref COSA, ref SINA, COSAP, SINAP, Ktang, ref SFX, ref SFY, FXEL, FYP, ref FC);
+				STAF05(dvx, dvy, ref KODF, ref COSA, ref SINA, COSAP, SINAP, Ktang, ref SFX, ref SFY, FXEL, FYP, ref FC);
 			}
-			VFX += fx;
-			VFY += fy;
+			VFX += dvx;
+			VFY += dvy;
 			VN += dV;
 			if (RADIUS == 0.0)
 			{
@@ -569,26 +569,26 @@ namespace com.solvetix.CapStar.Elements
 				SNEN[1] = SN;
 				TNEN[1] = TIME;
 			}
-			double a = Math.Sqrt(VFX * VFX + VFY * VFY);
-			double a2 = Math.Sqrt(SFX * SFX + SFY * SFY);
-			if (a > VFEN[0])
+			double slip = Math.Sqrt(VFX * VFX + VFY * VFY);
+			double friction = Math.Sqrt(SFX * SFX + SFY * SFY);
+			if (slip > VFEN[0])
 			{
-				VFEN[0] = a;
+				VFEN[0] = slip;
 				TFEN[2] = TIME;
 			}
-			else if (a < VFEN[1])
+			else if (slip < VFEN[1])
 			{
-				VFEN[1] = a;
+				VFEN[1] = slip;
 				TFEN[3] = TIME;
 			}
-			if (a2 > SFEN[0])
+			if (friction > SFEN[0])
 			{
-				SFEN[0] = a2;
+				SFEN[0] = friction;
 				TFEN[0] = TIME;
 			}
-			else if (a2 < SFEN[1])
+			else if (friction < SFEN[1])
 			{
-				SFEN[1] = a2;
+				SFEN[1] = friction;
 				TFEN[1] = TIME;
 			}
 			if (RS.X > RSMX.X)
@@ -679,107 +679,107 @@ namespace com.solvetix.CapStar.Elements
 		/// </summary>
 		public void Stif(int ISTEP, double CDKO, double CDKT, double[] FK, int ISTFC)
 		{
-			int num = NODF();
+			int ndf = NODF();
 			double cDKT = 1.0;
 			if (ISTEP > 0)
 			{
 				cDKT = 1.0 + CDKT;
 			}
-			CsUtil.Zero(FK, num * num);
-			double[,] array = STIF05NF(cDKT);
+			CsUtil.Zero(FK, ndf * ndf);
+			double[,] stiff = STIF05NF(cDKT);
 			if (RADIUS > 0.0)
 			{
 				// Geometric term for a curved surface: -SN/RADIUS is added to each diagonal term.
-				double num2 = 0.0 - SN / RADIUS;
-				array[0, 0] += num2;
-				array[1, 1] += num2;
-				array[2, 2] += num2;
+				double geom = 0.0 - SN / RADIUS;
+				stiff[0, 0] += geom;
+				stiff[1, 1] += geom;
+				stiff[2, 2] += geom;
 			}
-			double[,] array3 = new double[3, 3];
+			double[,] stiffDcs = new double[3, 3];
 			for (int i = 0; i < 3; i++)
 			{
 				for (int j = 0; j < 3; j++)
 				{
-					double num3 = 0.0;
+					double sum = 0.0;
 					for (int k = 0; k < 3; k++)
 					{
-						if (array[i, k] != 0.0)
+						if (stiff[i, k] != 0.0)
 						{
-							num3 += array[i, k] * DCS[k, j];
+							sum += stiff[i, k] * DCS[k, j];
 						}
 					}
-					array3[i, j] = num3;
+					stiffDcs[i, j] = sum;
 				}
 			}
 			for (int l = 0; l < 3; l++)
 			{
 				for (int m = 0; m < 3; m++)
 				{
-					double num4 = 0.0;
+					double sum = 0.0;
 					for (int n = 0; n < 3; n++)
 					{
-						if (array3[n, m] != 0.0)
+						if (stiffDcs[n, m] != 0.0)
 						{
-							num4 += DCS[n, l] * array3[n, m];
+							sum += DCS[n, l] * stiffDcs[n, m];
 						}
 					}
 					// Transformation DCSᵀ·K·DCS for the first node's translations.
-					FK[l * num + m] = num4;
+					FK[l * ndf + m] = sum;
 				}
 			}
 			if (ISTFC == 0)
 			{
-				int num6 = -1;
-				for (int num7 = 0; num7 < 3; num7++)
+				int skpIndex = -1;
+				for (int row = 0; row < 3; row++)
 				{
-					for (int num8 = num7; num8 < 3; num8++)
+					for (int col = row; col < 3; col++)
 					{
 						// SKP stores the 6 upper-triangle terms of the 3×3 block in row order.
-						num6++;
-						int num9 = num7 * num + num8;
-						double num10 = FK[num9];
-						FK[num9] = num10 - SKP[num6];
-						if (num7 != num8)
+						skpIndex++;
+						int idx = row * ndf + col;
+						double value = FK[idx];
+						FK[idx] = value - SKP[skpIndex];
+						if (row != col)
 						{
-							FK[num8 * num + num7] = FK[num9];
+							FK[col * ndf + row] = FK[idx];
 						}
-						SKP[num6] = num10;
+						SKP[skpIndex] = value;
 					}
 				}
 			}
 			else
 			{
-				int num12 = -1;
-				for (int num13 = 0; num13 < 3; num13++)
+				int skpIndex = -1;
+				for (int row = 0; row < 3; row++)
 				{
-					for (int num14 = num13; num14 < 3; num14++)
+					for (int col = row; col < 3; col++)
 					{
-						num12++;
-						SKP[num12] = FK[num13 * num + num14];
+						skpIndex++;
+						SKP[skpIndex] = FK[row * ndf + col];
 					}
 				}
 			}
 			if (NODM != null)
 			{
-				for (int num16 = 0; num16 < 3; num16++)
+				for (int row = 0; row < 3; row++)
 				{
-					for (int num17 = 0; num17 < 3; num17++)
+					for (int col = 0; col < 3; col++)
 					{
-						int num18 = num16 * num + num17;
-						double num19 = FK[num18];
+						int idx = row * ndf + col;
+						double value = FK[idx];
 						// The second node sees the same block with opposite sign off-diagonal.
 						// This is the standard two-node relative-displacement pattern.
-						FK[num18 + 6] = -num19;
-						FK[(num16 + 6) * num + num17] = -num19;
-						FK[(num16 + 6) * num + num17 + 6] = num19;
+						FK[idx + 6] = -value;
+						FK[(row + 6) * ndf + col] = -value;
+						FK[(row + 6) * ndf + col + 6] = value;
 					}
 				}
 			}
 			if (ISTFC != 0)
 			{
-				FK[3 * num + 3] = Krx * cDKT;
-				FK[4 * num + 4] = Kry * cDKT;
-				FK[5 * num + 5] = Krz * cDKT;
+				FK[3 * ndf + 3] = Krx * cDKT;
+				FK[4 * ndf + 4] = Kry * cDKT;
+				FK[5 * ndf + 5] = Krz * cDKT;
 			}
 			// Commits current states as "previous", so that Stat can detect changes on the next
 			// step.
@@ -875,29 +875,29 @@ namespace com.solvetix.CapStar.Elements
 		public void Rdyn(double[] VEL, double[] ACC, double[] FZ, double C7, double C8)
 		{
 			CsUtil.Zero(FZ, NODF());
-			double[,] array = STIF05NF(1.0);
-			double num2 = C7 + 1.0;
-			double[] array2 = new double[3];
+			double[,] stiff = STIF05NF(1.0);
+			double velFactor = C7 + 1.0;
+			double[] localMotion = new double[3];
 			for (int i = 0; i < 3; i++)
 			{
-				array2[i] = 0.0;
+				localMotion[i] = 0.0;
 				for (int j = 0; j < 3; j++)
 				{
-					int num3 = j + 6;
-					double num4 = 0.0;
-					num4 = ((NODM == null) ? (num2 * VEL[j] + C8 * ACC[j]) : (num2 * (VEL[j] - VEL[num3]) + C8 * (ACC[j] - ACC[num3])));
-					array2[i] -= DCS[i, j] * num4;
+					int jm = j + 6;
+					double motion = 0.0;
+					motion = ((NODM == null) ? (velFactor * VEL[j] + C8 * ACC[j]) : (velFactor * (VEL[j] - VEL[jm]) + C8 * (ACC[j] - ACC[jm])));
+					localMotion[i] -= DCS[i, j] * motion;
 				}
 			}
-			double[] array3 = CsUtil.Multiply(array, array2, 3, 3);
+			double[] localForce = CsUtil.Multiply(stiff, localMotion, 3, 3);
 			for (int k = 0; k < 3; k++)
 			{
-				double num5 = 0.0;
+				double sum = 0.0;
 				for (int l = 0; l < 3; l++)
 				{
-					num5 -= DCS[l, k] * array3[l];
+					sum -= DCS[l, k] * localForce[l];
 				}
-				FZ[k] = num5 * Group.dkt;
+				FZ[k] = sum * Group.dkt;
 			}
 			if (NODM != null)
 			{
