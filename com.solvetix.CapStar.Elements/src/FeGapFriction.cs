@@ -823,7 +823,7 @@ namespace com.solvetix.CapStar.Elements
 		public void WMFss(SsWriteElementForces file)
 		{
 			double[] wMFArray = GetWMFArray();
-			file.SaveElementPst(5, 0, null, wMFArray.Length, wMFArray, 0);
+			file.SaveElementPst(ThisGroupType, 0, null, wMFArray.Length, wMFArray, 0);
 		}
 
 		public void Outs(int kpr, double time, ref bool pHeader)
