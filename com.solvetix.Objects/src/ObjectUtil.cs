@@ -19,25 +19,25 @@ public sealed class ObjectUtil {
             if (value1 > -1.0E-99) {
                 return " -OVERFLOW";
             } else if (value1 > -1.0E-9) {
-                return ((double)value1).ToString("0.000e+00");
+                return value1.ToString("0.000e+00");
             } else if (value1 > -0.0009999) {
-                return ((double)value1).ToString("0.0000e+0");
+                return value1.ToString("0.0000e+0");
             } else if (value1 > -9.999999) {
-                return ((double)value1).ToString("0.0000000");
+                return value1.ToString("0.0000000");
             } else if (value1 > -99.99999) {
-                return ((double)value1).ToString("00.000000");
+                return value1.ToString("00.000000");
             } else if (value1 > -999.9999) {
-                return ((double)value1).ToString("000.00000");
+                return value1.ToString("000.00000");
             } else if (value1 > -9999.999) {
-                return ((double)value1).ToString("0000.0000");
+                return value1.ToString("0000.0000");
             } else if (value1 > -99999.99) {
-                return ((double)value1).ToString("00000.000");
+                return value1.ToString("00000.000");
             } else if (value1 > -999999.9) {
-                return ((double)value1).ToString("000000.00");
+                return value1.ToString("000000.00");
             } else if (value1 > -9.999999e6) {
-                return ((double)value1).ToString("0000000.0");
+                return value1.ToString("0000000.0");
             } else if (value1 > -9.9999e9) {
-                return ((double)value1).ToString("0.00000e0");
+                return value1.ToString("0.00000e0");
             } else {
                 return " -OVERFLOW";
             }
@@ -45,27 +45,27 @@ public sealed class ObjectUtil {
         if (value1 < 1.0E-99) {
             return " 0.0000000";
         } else if (value1 < 1.0E-9) {
-            return ((double)value1).ToString(" 0.000e+00");
+            return value1.ToString(" 0.000e+00");
         } else if (value1 < 0.001) {
-            return ((double)value1).ToString(" 0.0000e+0");
+            return value1.ToString(" 0.0000e+0");
         } else if (value1 < 9.9999999) {
-            return ((double)value1).ToString(" 0.0000000");
+            return value1.ToString(" 0.0000000");
         } else if (value1 < 99.999999) {
-            return ((double)value1).ToString(" 00.000000");
+            return value1.ToString(" 00.000000");
         } else if (value1 < 999.99999) {
-            return ((double)value1).ToString(" 000.00000");
+            return value1.ToString(" 000.00000");
         } else if (value1 < 9999.9999) {
-            return ((double)value1).ToString(" 0000.0000");
+            return value1.ToString(" 0000.0000");
         } else if (value1 < 99999.999) {
-            return ((double)value1).ToString(" 00000.000");
+            return value1.ToString(" 00000.000");
         } else if (value1 < 999999.99) {
-            return ((double)value1).ToString(" 000000.00");
+            return value1.ToString(" 000000.00");
         } else if (value1 < 9.9999999e6) {
-            return ((double)value1).ToString(" 0000000.0");
+            return value1.ToString(" 0000000.0");
         } else if (value1 < 1.0E10) {
-            return ((double)value1).ToString(" 0.00000e0");
+            return value1.ToString(" 0.00000e0");
         } else if (value1 < 1.0E100) {
-            return ((double)value1).ToString(" 0.0000e00");
+            return value1.ToString(" 0.0000e00");
         } else {
             return "  OVERFLOW";
         }
@@ -99,13 +99,13 @@ public sealed class ObjectUtil {
     /// </summary>
     public static string To13Chars(double value1) {
         if (value1 < 0) {
-            return ((double)value1).ToString("0.000000e+00");
+            return value1.ToString("0.000000e+00");
         } else {
-            return ((double)value1).ToString(" 0.000000e+00");
+            return value1.ToString(" 0.000000e+00");
         }
     }
     public static string To11Chars(double value1) {
-        return ((double)value1).ToString(" 0.0000e+00");
+        return value1.ToString(" 0.0000e+00");
     }
     /// <summary>
     /// Builds on To5Chars and then shortens the text: a leading "0." becomes ".", and trailing
@@ -146,15 +146,15 @@ public sealed class ObjectUtil {
             if (value1 > -0.01) {
                 return "-0.00";
             } else if (value1 > -10) {
-                return ((double)value1).ToString("0.00");
+                return value1.ToString("0.00");
             } else if (value1 > -100) {
-                return ((double)value1).ToString("00.0");
+                return value1.ToString("00.0");
             } else if (value1 > -1000) {
-                return ((double)value1).ToString("000.");
+                return value1.ToString("000.");
             } else if (value1 > -10000) {
-                return ((double)value1).ToString("0000");
+                return value1.ToString("0000");
             } else if (value1 > -1.0E10) {
-                return ((double)value1).ToString(".0e0");
+                return value1.ToString(".0e0");
             } else {
                 return " -OVERFLOW";
             }
@@ -162,17 +162,17 @@ public sealed class ObjectUtil {
         if (value1 < 1.0E-10) {
             return " 0.00";
         } else if (value1 < 0.0001) {
-            return ((double)value1).ToString("0.e+0");
+            return value1.ToString("0.e+0");
         } else if (value1 < 10) {
-            return ((double)value1).ToString("0.000");
+            return value1.ToString("0.000");
         } else if (value1 < 100) {
-            return ((double)value1).ToString("00.00");
+            return value1.ToString("00.00");
         } else if (value1 < 1000) {
-            return ((double)value1).ToString("000.0");
+            return value1.ToString("000.0");
         } else if (value1 < 1.0E10) {
-            return ((double)value1).ToString(".00e0");
+            return value1.ToString(".00e0");
         } else if (value1 < 1.0E99) {
-            return ((double)value1).ToString(".0e00");
+            return value1.ToString(".0e00");
         } else {
             return "  OVERFLOW";
         }
@@ -185,13 +185,13 @@ public sealed class ObjectUtil {
             if (value1 > -0.01) {
                 return "-0.0";
             } else if (value1 > -10) {
-                return ((double)value1).ToString("0.0");
+                return value1.ToString("0.0");
             } else if (value1 > -100) {
-                return ((double)value1).ToString("00.");
+                return value1.ToString("00.");
             } else if (value1 > -1000) {
-                return ((double)value1).ToString("000");
+                return value1.ToString("000");
             } else if (value1 > -10000) {
-                return ((double)value1).ToString("1e0");
+                return value1.ToString("1e0");
             } else {
                 return " -OVERFLOW";
             }
@@ -199,15 +199,15 @@ public sealed class ObjectUtil {
         if (value1 < 0.001) {
             return " 0.0";
         } else if (value1 < 10) {
-            return ((double)value1).ToString("0.00");
+            return value1.ToString("0.00");
         } else if (value1 < 100) {
-            return ((double)value1).ToString("00.0");
+            return value1.ToString("00.0");
         } else if (value1 < 1000) {
-            return ((double)value1).ToString("000.");
+            return value1.ToString("000.");
         } else if (value1 < 1.0E10) {
-            return ((double)value1).ToString(".0e0");
+            return value1.ToString(".0e0");
         } else if (value1 < 1.0E99) {
-            return ((double)value1).ToString("1e00");
+            return value1.ToString("1e00");
         } else {
             return "  OVERFLOW";
         }
@@ -220,21 +220,21 @@ public sealed class ObjectUtil {
             if (value1 >= -1.0E-100) {
                 return "-0.0000";
             } else if (value1 >= -1.0E-9) {
-                return ((double)value1).ToString(".0e-00");
+                return value1.ToString(".0e-00");
             } else if (value1 >= -0.01) {
-                return ((double)value1).ToString("0.0e-0");
+                return value1.ToString("0.0e-0");
             } else if (value1 > -10) {
-                return ((double)value1).ToString("0.0000");
+                return value1.ToString("0.0000");
             } else if (value1 > -100) {
-                return ((double)value1).ToString("00.000");
+                return value1.ToString("00.000");
             } else if (value1 > -1000) {
-                return ((double)value1).ToString("000.00");
+                return value1.ToString("000.00");
             } else if (value1 > -10000) {
-                return ((double)value1).ToString("000000");
+                return value1.ToString("000000");
             } else if (value1 > -1.0E10) {
-                return ((double)value1).ToString(".000e0");
+                return value1.ToString(".000e0");
             } else if (value1 > -1.0E100) {
-                return ((double)value1).ToString(".00e00");
+                return value1.ToString(".00e00");
             } else {
                 return " -OVERFLOW";
             }
@@ -242,19 +242,19 @@ public sealed class ObjectUtil {
         if (value1 < 1.0E-99) {
             return " 0.0000";
         } else if (value1 < 1.0E-9) {
-            return ((double)value1).ToString("0.0e+00");
+            return value1.ToString("0.0e+00");
         } else if (value1 < 0.0001) {
-            return ((double)value1).ToString("0.00e+0");
+            return value1.ToString("0.00e+0");
         } else if (value1 < 10) {
-            return ((double)value1).ToString("0.00000");
+            return value1.ToString("0.00000");
         } else if (value1 < 100) {
-            return ((double)value1).ToString("00.0000");
+            return value1.ToString("00.0000");
         } else if (value1 < 1000) {
-            return ((double)value1).ToString("000.000");
+            return value1.ToString("000.000");
         } else if (value1 < 1.0E10) {
-            return ((double)value1).ToString(".0000e0");
+            return value1.ToString(".0000e0");
         } else if (value1 < 1.0E100) {
-            return ((double)value1).ToString(".000e00");
+            return value1.ToString(".000e00");
         } else {
             return "  OVERFLOW";
         }
