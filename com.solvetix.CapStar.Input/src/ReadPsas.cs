@@ -248,7 +248,7 @@ namespace com.solvetix.CapStar.Input
 			psas.XYZ[2, 1] = kn.PointT.Z;
 
 			// This is ZML minus the JNODE Z. For ZML 100 and Z 95 it is 5.
-			double temp = (double)CsPsas.ZML - psas.XYZ[2, 1];
+			double temp = CsPsas.ZML - psas.XYZ[2, 1];
 			CsPsas.PUCAP = 0.0;
 			CsPsas.TQUCAP = 0.0;
 

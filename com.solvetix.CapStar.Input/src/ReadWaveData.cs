@@ -441,7 +441,7 @@ namespace com.solvetix.CapStar.Input
             {
                 // The stream function solution needs half the height below the depth. For example,
                 // D 10 with H 20 is rejected.
-                if ((CmWAVE.H / (double)2.0) >= CmWAVE.D)
+                if ((CmWAVE.H / 2.0) >= CmWAVE.D)
                 {
                     this.OutFile.WriteLineAndThrow("ERROR ----- Unrealistic wave defined: Wave height is twice larger than water depth.");
                     CmWAVE.H = 2.0 * CmWAVE.D - 0.1;

@@ -1106,7 +1106,7 @@ namespace com.solvetix.CapStar.Main
 							el.Stat(rel, vel_el, acc_el, time);
 						}
 						el.Rint(rel, vel_el, rint, rdum, time, IFLAG);
-                        el.UpdateStiffness((object)ele); 
+                        el.UpdateStiffness(ele); 
                         // Element forces enter the global vector with sign -1. kevar ends as the
                         // last element, in running 1-based order, that reports a nonzero KST.
                         elfrc(ri, rint, -1, lm, g.ndof, neq);
