@@ -134,7 +134,7 @@ namespace com.solvetix.CapStar.Elements
 
             double[,] s = NaturalStiffness();
             double[] v = CsUtil.Multiply4aTb(a, vel, ThisNDF, 6);
-            double[] t = CsBeamBase.MultipyStiffnessesToGetDamping(Group.dko, s, Group.dkt, s, v);
+            double[] t = CsBeamBase.MultiplyStiffnessesToGetDamping(Group.dko, s, Group.dkt, s, v);
             CsBeamBase.TransformToGlobalAndAdd(a, t, fd);
         }
 
@@ -144,7 +144,7 @@ namespace com.solvetix.CapStar.Elements
             for (int i = 0; i < ThisNDF; i++) vel2[i] = (1 + C7) * VEL[i] + C8 * ACC[i];
             double[,] s = NaturalStiffness();
             double[] v = CsUtil.Multiply4aTb(a, vel2, ThisNDF, 6);
-            double[] t = CsBeamBase.MultipyStiffnessesToGetDamping(Group.dko, s, Group.dkt, s, v);
+            double[] t = CsBeamBase.MultiplyStiffnessesToGetDamping(Group.dko, s, Group.dkt, s, v);
             CsUtil.Multiply(a, t, ThisNDF, 6, FZ);
         }
 

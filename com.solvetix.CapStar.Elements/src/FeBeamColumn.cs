@@ -165,7 +165,7 @@ namespace com.solvetix.CapStar.Elements
 			// Global velocities are turned into the six local deformation rates through A
 			// transposed before the damping stiffnesses are applied.
 			var velocities = CsUtil.Multiply4aTb(A, vel, ThisNDF, 6);
-			var tsk2i = CsBeamBase.MultipyStiffnessesToGetDamping(Group.dko, SKE, Group.dkt, SKF, velocities);
+			var tsk2i = CsBeamBase.MultiplyStiffnessesToGetDamping(Group.dko, SKE, Group.dkt, SKF, velocities);
 			CsBeamBase.TransformToGlobalAndAdd(A, tsk2i, fd);
 		}
 
@@ -185,7 +185,7 @@ namespace com.solvetix.CapStar.Elements
 			}
 
 			var velocities = CsUtil.Multiply4aTb(A, vel2, ThisNDF, 6);
-			tsk2i = CsBeamBase.MultipyStiffnessesToGetDamping(Group.dko, SKE, Group.dkt, SKF, velocities);
+			tsk2i = CsBeamBase.MultiplyStiffnessesToGetDamping(Group.dko, SKE, Group.dkt, SKF, velocities);
 
 			CsUtil.Multiply(A, tsk2i, ThisNDF, 6, FZ);
 		}
@@ -2166,7 +2166,7 @@ namespace com.solvetix.CapStar.Elements
 
 			if (Pressure != null && CmWAT.KGBUOY != 0 && CmGBFAC.FACB != 0 && Pressure.DiameterOutside != 0)
 			{
-				CsBeamBase.UpdateSurmergedStiffness(Pressure, XYZ, XYZI, gst);
+				CsBeamBase.UpdateSubmergedStiffness(Pressure, XYZ, XYZI, gst);
 			}
 
 			CsBeamBase.ComputeStiffness(istfc, ThisNDF, gst, fk, SKP);

@@ -154,7 +154,7 @@ namespace com.solvetix.CapStar.Elements
 			// Stiffness is rebuilt on every call from the unscaled YModul, so the damping does not
 			// include the Stif step factor.
 			CsUtil.CopyTo(elms, Hexahedra8Nodes.ComputeStiffnessMatrix(XYZ, YModul, PRatio), NDOF, NDOF);
-            MultipyStiffnessesToGetDamping(DK, elms, VS, FZ, NDOF);
+            MultiplyStiffnessesToGetDamping(DK, elms, VS, FZ, NDOF);
         }
 
 
@@ -182,7 +182,7 @@ namespace com.solvetix.CapStar.Elements
 			CsUtil.CopyTo(elms, Hexahedra8Nodes.ComputeStiffnessMatrix(XYZ, YModul, PRatio), NDOF, NDOF);
 
             double[] VS = new double[NDOF];
-            MultipyStiffnessesToGetDamping(Group.dko + Group.dkt, elms, VEL, VS, NDOF);
+            MultiplyStiffnessesToGetDamping(Group.dko + Group.dkt, elms, VEL, VS, NDOF);
 
             for (int i = 0; i < ThisNDF; i++) {
                 FD[i] = -VS[i];
@@ -195,7 +195,7 @@ namespace com.solvetix.CapStar.Elements
 		/// ds is overwritten, not accumulated, so it must not be the same array as vs. The cost is
 		/// ndf*ndf multiplications.
 		/// </summary>
-		public static void MultipyStiffnessesToGetDamping(double dk, double[,] sk,double[] vs, double[] ds, int ndf)
+		public static void MultiplyStiffnessesToGetDamping(double dk, double[,] sk,double[] vs, double[] ds, int ndf)
 		{
             for (int i = 0; i < ndf; ++i) {
                 ds[i] = 0;

@@ -176,7 +176,7 @@ namespace com.solvetix.CapStar.Elements {
 			double vol = 0.0;
 			Tet4Element.Tet4StiffnessAndVolume(XYZ, YModul, PRatio, elms, vol);
 
-			FeSolid3DHex8.MultipyStiffnessesToGetDamping(DK, elms, VS, FZ, ndof);
+			FeSolid3DHex8.MultiplyStiffnessesToGetDamping(DK, elms, VS, FZ, ndof);
 
         }
 
@@ -209,7 +209,7 @@ namespace com.solvetix.CapStar.Elements {
 			Tet4Element.Tet4StiffnessAndVolume(XYZ, YModul, PRatio, elms, vol);
 
             double[] VS = new double[NDOF];
-            FeSolid3DHex8.MultipyStiffnessesToGetDamping(Group.dko + Group.dkt, elms, VEL, VS, NDOF);
+            FeSolid3DHex8.MultiplyStiffnessesToGetDamping(Group.dko + Group.dkt, elms, VEL, VS, NDOF);
 
             for (int i = 0; i < NDOF; i++) {
                 FD[i] = -VS[i];

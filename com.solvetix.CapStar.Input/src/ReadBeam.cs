@@ -52,7 +52,7 @@ namespace com.solvetix.CapStar.Input
 
                 beam.PcplAxisAng = StringUtil.ToDouble(ss, j++);
                 double Ex = StringUtil.ToDouble(ss, j++);
-                beam.PoisonRatio = StringUtil.ToDouble(ss, j++);
+                beam.PoissonRatio = StringUtil.ToDouble(ss, j++);
 
                 CsNode ni = (CsNode)nodes[CM0.GetNodeIndex(beam.NodeIName)];
                 CsNode nj = (CsNode)nodes[CM0.GetNodeIndex(beam.NodeJName)];
@@ -113,7 +113,7 @@ namespace com.solvetix.CapStar.Input
                 beam.stf[0] = Ex * Iyy / beam.cml;
                 beam.stf[1] = Ex * Izz / beam.cml;
                 // Shear modulus for an isotropic material: E = 210000 and ν = 0.3 give G ≈ 80769.
-                double G = Ex / (2.0 * (1.0 + beam.PoisonRatio));
+                double G = Ex / (2.0 * (1.0 + beam.PoissonRatio));
                 beam.stf[2] = G * Ixx / beam.cml;
                 beam.stf[3] = Ex * Ax / beam.cml;
 

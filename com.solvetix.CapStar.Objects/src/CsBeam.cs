@@ -27,7 +27,7 @@ namespace com.solvetix.CapStar.Objects
         public double[] vtot = new double[6];
         public double[] ds = new double[6];
         public double[] qt = new double[12];
-        public double PoisonRatio;  // SECTION PROPERTIES 3,4,5 
+        public double PoissonRatio;  // SECTION PROPERTIES 3,4,5 
         public double[] Ecc;
 
         public int[] KRC = new int[2];
@@ -71,7 +71,7 @@ namespace com.solvetix.CapStar.Objects
             kgi = b.kgi;
             kge = b.kge;
             ksd = b.ksd;            
-            PoisonRatio = b.PoisonRatio;
+            PoissonRatio = b.PoissonRatio;
             // CopyTo needs the destination arrays to exist and match in size, because they are
             // allocated by field initialisers.
             CsUtil.CopyTo(xyzi, b.xyzi, 3, 2);

@@ -254,7 +254,7 @@ namespace com.solvetix.CapStar.Objects
         /// Waterplane stiffness of a tube that pierces the water level: the vertical restoring
         /// force per unit heave, WDEN·π·DO²/4, is shared by the two ends by the lever rule.
         /// </summary>
-        public static void UpdateSurmergedStiffness(CsTubePressure p, double[,] xyz, double[,] xyzi, double[,] gst)
+        public static void UpdateSubmergedStiffness(CsTubePressure p, double[,] xyz, double[,] xyzi, double[,] gst)
         {
             double z1 = xyz[2, 0], z2 = xyz[2, 1];
             if ((z1 - CmWAT.WLEV) * (z2 - CmWAT.WLEV) >= 0.0 || z1 == z2) return;
@@ -328,7 +328,7 @@ namespace com.solvetix.CapStar.Objects
         /// <summary>
         /// Stiffness-proportional damping forces in the six deformations: (dko·ske + dkt·skf)·v.
         /// </summary>
-        public static double[] MultipyStiffnessesToGetDamping(double dko, double[,] ske, double dkt, double[,] skf, double[] v)
+        public static double[] MultiplyStiffnessesToGetDamping(double dko, double[,] ske, double dkt, double[,] skf, double[] v)
         {
             double[] t = new double[6];
             for (int i = 0; i < 6; i++)
