@@ -98,7 +98,7 @@ namespace com.solvetix.CapView.DB.Objects
                 Double3D dir = f.Force.EqualsZero() ? f.Moment : f.Force;
                 if (n == null || dir.EqualsZero()) continue;
                 dir = dir.Normalized();
-                Double3D side = dir.CrosssProductUnit(Math.Abs(dir.Z) < 0.9 ? new Double3D(0, 0, 1) : new Double3D(1, 0, 0));
+                Double3D side = dir.CrossProductUnit(Math.Abs(dir.Z) < 0.9 ? new Double3D(0, 0, 1) : new Double3D(1, 0, 0));
                 Double3D head = n.GetLocation3DAmplified();
                 renderStructure.PNsList.Add(PanelTube.GetPositionNormals4Cone(RenderUtil.ToVector(head - dir * length),
                     RenderUtil.ToVector(head), RenderUtil.ToVector(side), RenderUtil.ToVector(dir.CrossProduct(side)),

@@ -372,7 +372,7 @@ namespace com.solvetix.CapView.DB.Objects
 						{
 							if(v0 == null) //brace can be in chord first group
 							{
-								v0 = brace.DirAwayJoint.CrosssProductUnit(vAxis);
+								v0 = brace.DirAwayJoint.CrossProductUnit(vAxis);
 								brace.InPlaneGroup = -1;
 								inPlaneCount ++;
 								n0++;
@@ -380,7 +380,7 @@ namespace com.solvetix.CapView.DB.Objects
 							else
 							{
 								//get another plane defined by the first brace vector and chord vector
-								Double3D v1 = brace.DirAwayJoint.CrosssProductUnit(vAxis);
+								Double3D v1 = brace.DirAwayJoint.CrossProductUnit(vAxis);
 								double d = v0.DotProduct(v1);
 								// With unit plane normals, 1 - cos(5 deg) is about 0.0038; the
 								// constant 0.034 allows roughly 15 degrees between the planes.

@@ -3620,12 +3620,12 @@ namespace com.solvetix.CapView.DB.Objects
         {
             Double3D dirMem1 = mem1.GetLocal1Dir();
             Double3D dirMem2 = mem2.GetLocal1Dir();
-            Double3D dir3 = dirMem1.CrosssProductUnit(dirMem2);
+            Double3D dir3 = dirMem1.CrossProductUnit(dirMem2);
             if (dir3.Magnitude() < 0.1)
             {
                 DrNode node = DbNode.GetNode(mem1.NodeI);
                 dirMem2 = DbNode.GetNode(mem2.NodeI).PointT - node.PointT;
-                dir3 = dirMem1.CrosssProductUnit(dirMem2);
+                dir3 = dirMem1.CrossProductUnit(dirMem2);
             }
             return dir3;
 

@@ -291,7 +291,7 @@ namespace com.solvetix.CapView.DB.Objects
             DrGenericMember mem2 = inodes[1] as DrGenericMember;
             Double3D dirV1 = mem1.GetLocal1Dir(), dirV2 = mem2.GetLocal1Dir();
 
-            Double3D dir = dirV1.CrosssProductUnit(dirV2);
+            Double3D dir = dirV1.CrossProductUnit(dirV2);
             if (dir.Magnitude() < 0.1)
             {
                 MessageBox.Show("Two selected beam members cannot be parallel.");
@@ -555,7 +555,7 @@ namespace com.solvetix.CapView.DB.Objects
             DrNode node0 = (DrNode)inodes[0];
             Double3D loc = node0.PointT;
             Double3D dirV = ((DrNode)inodes[1]).PointT - loc;
-            Double3D dir = dirV.CrosssProductUnit(((DrNode)inodes[2]).PointT - loc);
+            Double3D dir = dirV.CrossProductUnit(((DrNode)inodes[2]).PointT - loc);
             if (dir.Magnitude() < 0.1)
             {
                 MessageBox.Show("Three selected nodes cannot form a 2D plan.");

@@ -329,7 +329,7 @@ namespace com.solvetix.CapView.DB.Objects
                     sum2Centroid.Add(load);
                     DrNode node = (DrNode)DbScreen.Node.Node;
                     Set(node.Name, load, Data, i, unit);
-                    Double3D moment = load.CrosssProductForMoment(node.PointT);
+                    Double3D moment = load.CrossProductForMoment(node.PointT);
                     sum4Centroid.Add(moment);
                 }
             }
@@ -337,7 +337,7 @@ namespace com.solvetix.CapView.DB.Objects
             int centeroidRowIndex = noOfRows + 1;
             // The centroid is the summed moment of mass about the origin divided by the total
             // mass.
-            sum4Centroid.CrosssDivisionForMomentBy(sum2Centroid);
+            sum4Centroid.CrossDivisionForMomentBy(sum2Centroid);
             Data[centeroidRowIndex, 0] = "//Centroid(" + unit.GetLengthUnit() + ")";
             Data[centeroidRowIndex, 1] = ToDisplay(unit.FromDbLength(sum4Centroid.X));
             Data[centeroidRowIndex, 2] = ToDisplay(unit.FromDbLength(sum4Centroid.Y));
@@ -372,13 +372,13 @@ namespace com.solvetix.CapView.DB.Objects
                     DrNode node = (DrNode)DbScreen.Node.Node;
                     Set(node.Name, load, Data, i, unit);
                     // Only the translational masses contribute to the moment sum.
-                    Double3D moment = load.GetFirst3().CrosssProductForMoment(node.PointT);
+                    Double3D moment = load.GetFirst3().CrossProductForMoment(node.PointT);
                     sum4Centroid.Add(moment);
                 }
             }
             Set("//Total", sum, Data, noOfRows, unit);
             int centeroidRowIndex = noOfRows + 1;
-            sum4Centroid.CrosssDivisionForMomentBy(sum.GetFirst3());
+            sum4Centroid.CrossDivisionForMomentBy(sum.GetFirst3());
             // The zero Double6D fills the rotational columns with zeros; the three length columns
             // are then overwritten with the centroid.
             Set("//Centroid(" + unit.GetLengthUnit() + ")", new Double6D(), Data, centeroidRowIndex, unit);

@@ -331,7 +331,7 @@ namespace com.solvetix.CapView.Objects
         {
             Double3D v1 = right - center;  v1.NormalizeItSelf();
             Double3D v3 = up - center;
-            Double3D v2 = v1.CrosssProductUnit(v3);
+            Double3D v2 = v1.CrossProductUnit(v3);
 
             ResetLHR(v1, v2);
         }
@@ -342,7 +342,7 @@ namespace com.solvetix.CapView.Objects
         /// </summary>
         public void ResetLHR(Double3D v1, Double3D v3)
         {
-            Double3D v2 = v1.CrosssProductUnit(v3);
+            Double3D v2 = v1.CrossProductUnit(v3);
 
             Matrix[0, 0] = v1.X;
             Matrix[1, 0] = v1.Y;

@@ -71,7 +71,7 @@ namespace com.solvetix.CapView.Report
 						// and 30 at x=4 put the centroid at x=3.
 						Double3D tLoad = new Double3D (load, load, load);
 						TotalF.Add (tLoad);
-						Double3D moment = tLoad.CrosssProductForMoment (node.PointT);
+						Double3D moment = tLoad.CrossProductForMoment (node.PointT);
 						TotalM.Add (moment);
 					
 						string groupName = GroupBase.GetGroupName (nf.Name);
@@ -100,7 +100,7 @@ namespace com.solvetix.CapView.Report
 				Double3D load = (Double3D) GPCloads.GetByIndex (n);
 				Double3D moment = (Double3D) GPC34Moments.GetByIndex (n);
 				// This works on the stored moment in place, turning it into a location.
-				moment.CrosssDivisionForMomentBy (load);
+				moment.CrossDivisionForMomentBy (load);
 				Data [n, 1] = ToDisplayString (Unit.FromDbLength (moment.X));
 				Data [n, 2] = ToDisplayString (Unit.FromDbLength (moment.Y));
 				Data [n, 3] = ToDisplayString (Unit.FromDbLength (moment.Z));
@@ -109,7 +109,7 @@ namespace com.solvetix.CapView.Report
 			}
 			
 			Data [ngps, 0] = "//All Combined";
-			TotalM.CrosssDivisionForMomentBy (TotalF);
+			TotalM.CrossDivisionForMomentBy (TotalF);
 			Data [ngps, 1] = ToDisplayString (Unit.FromDbLength (TotalM.X));
 			Data [ngps, 2] = ToDisplayString (Unit.FromDbLength (TotalM.Y));
 			Data [ngps, 3] = ToDisplayString (Unit.FromDbLength (TotalM.Z));

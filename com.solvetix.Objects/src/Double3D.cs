@@ -173,7 +173,7 @@ namespace com.solvetix.Objects
         {
             return new Double3D(Y * d.Z - Z * d.Y, Z * d.X - X * d.Z, X * d.Y - Y * d.X);
         }
-        public Double3D CrosssProductUnit(Double3D d)
+        public Double3D CrossProductUnit(Double3D d)
         {
             Double3D c = CrossProduct(d);
             c.NormalizeItSelf();
@@ -182,16 +182,16 @@ namespace com.solvetix.Objects
         /// <summary>
         /// Component by component, not a vector cross product: each load component times the
         /// matching coordinate, so summing these and dividing by the summed loads
-        /// (CrosssDivisionForMomentBy) gives the load centroid.
+        /// (CrossDivisionForMomentBy) gives the load centroid.
         /// </summary>
-        public Double3D CrosssProductForMoment(Double3D point)
+        public Double3D CrossProductForMoment(Double3D point)
         {
             return new Double3D(X * point.X, Y * point.Y, Z * point.Z);
         }
         /// <summary>
         /// Divides each component by the matching component of load, in place.
         /// </summary>
-        public void CrosssDivisionForMomentBy(Double3D load)
+        public void CrossDivisionForMomentBy(Double3D load)
         {
             X /= load.X;
             Y /= load.Y;

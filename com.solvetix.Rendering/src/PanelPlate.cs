@@ -29,7 +29,7 @@ namespace com.solvetix.Rendering
 			// it; a non-planar quad is offset along the plane of nodes 1 to 3 only.
 			Double3D v1=node2-node1;
 			Double3D v2=node3-node1;
-			Double3D v1XV2=v1.CrosssProductUnit(v2);
+			Double3D v1XV2=v1.CrossProductUnit(v2);
 			Vector3 v30=new Vector3((float)v1XV2.X, (float)v1XV2.Y, (float)v1XV2.Z);
 
 			// A cull value of 2 flips the normal, which swaps which side is the front and which is
@@ -93,16 +93,16 @@ namespace com.solvetix.Rendering
 				// Each edge normal is the plate normal crossed with that edge's direction, which
 				// gives a vector lying in the plate and perpendicular to the edge. Signs are then
 				// adjusted per strip so each one points outward.
-				Double3D v2a=v1XV2.CrosssProductUnit(node1-node0);
+				Double3D v2a=v1XV2.CrossProductUnit(node1-node0);
 				Vector3 v2r=new Vector3((float)v2a.X, (float)v2a.Y, (float)v2a.Z);
 
-				Double3D v2b=v1XV2.CrosssProductUnit(node1-node2);
+				Double3D v2b=v1XV2.CrossProductUnit(node1-node2);
 				Vector3 v3r=new Vector3((float)v2b.X, (float)v2b.Y, (float)v2b.Z);
 
-				Double3D v2c=v1XV2.CrosssProductUnit(node3-node2);
+				Double3D v2c=v1XV2.CrossProductUnit(node3-node2);
 				Vector3 v4r=new Vector3((float)v2c.X, (float)v2c.Y, (float)v2c.Z);
 
-				Double3D v2b3=v1XV2.CrosssProductUnit(node3-node0);
+				Double3D v2b3=v1XV2.CrossProductUnit(node3-node0);
 				Vector3 v1r3=new Vector3((float)v2b3.X, (float)v2b3.Y, (float)v2b3.Z);
 
 				// With a flipped plate normal, the in-plane edge normals must flip too, or the
@@ -155,7 +155,7 @@ namespace com.solvetix.Rendering
 		{
 			Double3D v1=node1-node0;
 			Double3D v2=node2-node0;
-			Double3D v1XV2=v1.CrosssProductUnit(v2);
+			Double3D v1XV2=v1.CrossProductUnit(v2);
 			Vector3 v30=new Vector3((float)v1XV2.X, (float)v1XV2.Y, (float)v1XV2.Z);
 
 			if(cull==2)
@@ -197,15 +197,15 @@ namespace com.solvetix.Rendering
 
 			if(width>0&&renderOption==1)
 			{
-				Double3D v2a=v1XV2.CrosssProductUnit(v1);
+				Double3D v2a=v1XV2.CrossProductUnit(v1);
 				Vector3 v2r=new Vector3((float)v2a.X, (float)v2a.Y, (float)v2a.Z);
 
-				Double3D v2b=v1XV2.CrosssProductUnit(v2);
+				Double3D v2b=v1XV2.CrossProductUnit(v2);
 				Vector3 v3r=new Vector3((float)v2b.X, (float)v2b.Y, (float)v2b.Z);
 
 				// The wall for edge node1–node2 uses that edge directly; the other two walls reuse
 				// v1 and v2 from node0.
-				Double3D v2b3=v1XV2.CrosssProductUnit(node1-node2);
+				Double3D v2b3=v1XV2.CrossProductUnit(node1-node2);
 				Vector3 v1r3=new Vector3((float)v2b3.X, (float)v2b3.Y, (float)v2b3.Z);
 
 				if(cull==2)
@@ -265,7 +265,7 @@ namespace com.solvetix.Rendering
 		{
 			Double3D v1=node2-node1;
 			Double3D v2=node3-node1;
-			Double3D v1XV2=v1.CrosssProductUnit(v2);
+			Double3D v1XV2=v1.CrossProductUnit(v2);
 			Vector3 v30=new Vector3((float)v1XV2.X, (float)v1XV2.Y, (float)v1XV2.Z);
 
 			if(cull==2)
@@ -335,7 +335,7 @@ namespace com.solvetix.Rendering
 		{
 			Double3D v1=node2-node1;
 			Double3D v2=node3-node1;
-			Double3D v1XV2=v1.CrosssProductUnit(v2);
+			Double3D v1XV2=v1.CrossProductUnit(v2);
 			Vector3 v30=new Vector3((float)v1XV2.X, (float)v1XV2.Y, (float)v1XV2.Z);
 
 			if(cull==2)

@@ -59,7 +59,7 @@ namespace Tests
     {
       var x = new Double3D(2, 0, 0);
       Near(x.CrossProduct(new Double3D(0, 3, 0)), 0, 0, 6);
-      Near(x.CrosssProductUnit(new Double3D(0, 3, 0)), 0, 0, 1);
+      Near(x.CrossProductUnit(new Double3D(0, 3, 0)), 0, 0, 1);
       Assert.Equal(5, new Double3D(0, 3, 0).GetDistanceTo(new Double3D(4, 0, 0)), 9);
       Near(x.Normalized(), 1, 0, 0);
       Near(x, 2, 0, 0); // Normalized leaves the vector itself alone
@@ -71,9 +71,9 @@ namespace Tests
       {
         var l = new Double3D(load, load, load);
         total.Add(l);
-        moment.Add(l.CrosssProductForMoment(new Double3D(at, 1, 2)));
+        moment.Add(l.CrossProductForMoment(new Double3D(at, 1, 2)));
       }
-      moment.CrosssDivisionForMomentBy(total);
+      moment.CrossDivisionForMomentBy(total);
       Near(moment, 3, 1, 2);
 
       // Shared lists hand out 1-based indices and add what they lack.
