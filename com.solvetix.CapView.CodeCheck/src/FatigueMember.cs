@@ -24,7 +24,7 @@ namespace com.solvetix.CapView.CodeCheck
 
         /// <summary>
         /// Only this constructor creates the four side arrays. The parameterless one leaves them
-        /// null, and GetMaxMemberIdex and Add would then throw.
+        /// null, and GetMaxMemberIndex and Add would then throw.
         /// </summary>
         public FatigueMember(int memIdWithSign)
 		{
@@ -63,25 +63,25 @@ namespace com.solvetix.CapView.CodeCheck
         /// Returns a flat index from 0 to 15: brace 0 is 0-3, chord 0 is +4, brace 1 is +8, chord 1
         /// is +12. A tie keeps the side checked earlier.
         /// </summary>
-        public int GetMaxMemberIdex()
+        public int GetMaxMemberIndex()
         {
-            int maxI = BraceSide0.GetMaxMemberIdex();
+            int maxI = BraceSide0.GetMaxMemberIndex();
             float maxV = BraceSide0.Data[maxI];
-            int testI = BraceSide1.GetMaxMemberIdex();
+            int testI = BraceSide1.GetMaxMemberIndex();
             float testV = BraceSide1.Data[testI];
             if (testV > maxV)
             {
                 maxV = testV;
                 maxI = testI + 8;
             }
-            testI = ChordSide0.GetMaxMemberIdex();
+            testI = ChordSide0.GetMaxMemberIndex();
             testV = ChordSide0.Data[testI];
             if (testV > maxV)
             {
                 maxV = testV;
                 maxI = testI + 4;
             }
-            testI = ChordSide1.GetMaxMemberIdex();
+            testI = ChordSide1.GetMaxMemberIndex();
             testV = ChordSide1.Data[testI];
             if (testV > maxV)
             {

@@ -41,7 +41,7 @@ namespace com.solvetix.CapView.Objects
 		{
 			return CapObject.EqualD(Name, t.Name) && ObjectUtil.EqualUnderDisplay(GroundElevation, t.GroundElevation)
 				&& AtCrossings == t.AtCrossings && AtDeadends == t.AtDeadends && StructureConstGrade == t.StructureConstGrade
-				&& ObjectUtil.EqualOfTwoNameArrayissts(GuyWireNames, t.GuyWireNames) && ObjectUtil.EqualOfTwoNameArrayissts(SpanNames, t.SpanNames);
+				&& ObjectUtil.EqualOfTwoNameArrayLists(GuyWireNames, t.GuyWireNames) && ObjectUtil.EqualOfTwoNameArrayLists(SpanNames, t.SpanNames);
 		}
 	}
 }

@@ -81,15 +81,15 @@ namespace com.solvetix.CapView.Objects
 		public bool EqualUnderDisplay(SubModel sModel)
 		{		
 			if(sModel==null) return false;
-			if(!ObjectUtil.EqualOfTwoNameArrayissts(this.AdditionalNodes, sModel.AdditionalNodes))
+			if(!ObjectUtil.EqualOfTwoNameArrayLists(this.AdditionalNodes, sModel.AdditionalNodes))
 				return false;
-			if(!ObjectUtil.EqualOfTwoNameArrayissts(this.MemberNames, sModel.MemberNames)) 
+			if(!ObjectUtil.EqualOfTwoNameArrayLists(this.MemberNames, sModel.MemberNames)) 
 				return false;
-			if(!ObjectUtil.EqualOfTwoNameArrayissts(this.NodalForceNames, sModel.NodalForceNames))
+			if(!ObjectUtil.EqualOfTwoNameArrayLists(this.NodalForceNames, sModel.NodalForceNames))
 				return false;			
-			if(!ObjectUtil.EqualOfTwoNameArrayissts(this.NodalDispNames, sModel.NodalDispNames)) 
+			if(!ObjectUtil.EqualOfTwoNameArrayLists(this.NodalDispNames, sModel.NodalDispNames)) 
 				return false;				
-			if(!ObjectUtil.EqualOfTwoNameArrayissts(this.TemperatureForceNames, sModel.TemperatureForceNames))
+			if(!ObjectUtil.EqualOfTwoNameArrayLists(this.TemperatureForceNames, sModel.TemperatureForceNames))
 				return false;
 			if(!EqualFixity(this.NodesWithModifiedFixity, sModel.NodesWithModifiedFixity))
 				return false;
@@ -102,7 +102,7 @@ namespace com.solvetix.CapView.Objects
 		static bool EqualFixity(SortedList list1, SortedList list2)
 		{
 			if(list1.Count != list2.Count) return false;			
-			if(!ObjectUtil.EqualOfTwoNameArrayissts(list1.GetKeyList(), list2.GetKeyList())) return false;
+			if(!ObjectUtil.EqualOfTwoNameArrayLists(list1.GetKeyList(), list2.GetKeyList())) return false;
 
 			foreach(string key in list1.GetKeyList())
 			{

@@ -174,7 +174,7 @@ namespace com.solvetix.Objects
         /// Returns -1 when there are no elements. On a tie the first index wins, so {3, 7, 7} gives
         /// 1.
         /// </summary>
-        public int GetMaxMemberIdex()
+        public int GetMaxMemberIndex()
         {
             int ret = -1;
             if (Dof > 0)

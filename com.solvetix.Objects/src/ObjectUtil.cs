@@ -448,7 +448,7 @@ public sealed class ObjectUtil {
     /// Duplicates are not counted, so [a, a, b] and [a, b, b] compare equal. Items of the first
     /// list must be strings.
     /// </summary>
-    public static bool EqualOfTwoNameArrayissts(IList nameList1, IList nameList2) {
+    public static bool EqualOfTwoNameArrayLists(IList nameList1, IList nameList2) {
         if (nameList1.Count != nameList2.Count) {
             return false;
         }
@@ -891,7 +891,7 @@ public sealed class ObjectUtil {
     /// gives aa = 2; the first pass subtracts 1, and the second pass finds aa = 1 &lt; 1.001, so it
     /// returns 0. An angle of 0.5 rad gives aa = 0.318, which returns 0.5.
     /// </summary>
-    public static double KeepValueIfNotPI2Mutiplier(double angleInRad) {
+    public static double KeepValueIfNotPI2Multiplier(double angleInRad) {
         // Angles this close to 0 are snapped to 0 before the loop, because the loop only tests
         // values of aa that are 0.999 or more.
         if (Math.Abs(angleInRad) < 0.001) {

@@ -114,7 +114,7 @@ namespace com.solvetix.CapView.CapStar
                         // The principal angle is kept only when it is not a multiple of pi/2; such
                         // angles only swap or flip the axes. The section is rotated in degrees, so
                         // for example 0.5236 rad is about 30 degrees.
-                        PrincipalAngleinRad = ObjectUtil.KeepValueIfNotPI2Mutiplier(mm.Z);
+                        PrincipalAngleinRad = ObjectUtil.KeepValueIfNotPI2Multiplier(mm.Z);
                         if (PrincipalAngleinRad != 0)
                             secG.Rotate(PrincipalAngleinRad * 180.0 / Math.PI);
                     }
@@ -134,7 +134,7 @@ namespace com.solvetix.CapView.CapStar
                     if (mbr != null)
                     {
                         Double3D mm = AISC.GetPrincipalAxesMomentOfInertiaAndAngle();
-                        PrincipalAngleinRad = ObjectUtil.KeepValueIfNotPI2Mutiplier(mm.Z);
+                        PrincipalAngleinRad = ObjectUtil.KeepValueIfNotPI2Multiplier(mm.Z);
 
                     }
                     if (usePCAxis)
