@@ -1627,8 +1627,7 @@ namespace com.solvetix.CapStar.Objects
 
 
         protected static double[] GetDS(double[] BMYI, double[] BMZI, double[] TSMI, double[] AXFI) {
-            double[] ds = { BMYI[0], BMYI[1], BMZI[0], BMZI[1], TSMI[0], TSMI[1], AXFI[0], AXFI[1] };
-            return ds;
+            return new double[] { BMYI[0], BMYI[1], BMZI[0], BMZI[1], TSMI[0], TSMI[1], AXFI[0], AXFI[1] };
         }
 
         protected static void SetFromDS(double[] DS, double[] BMYI, double[] BMZI, double[] TSMI, double[] AXFI) {

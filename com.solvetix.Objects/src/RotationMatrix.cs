@@ -12,8 +12,7 @@ namespace com.solvetix.Objects
         {
             get
             {
-                Double3D X = new Double3D(v[0, 0], v[1, 0], v[2, 0]);
-                return X;
+                return new Double3D(v[0, 0], v[1, 0], v[2, 0]);
             }
             set
             {
@@ -27,8 +26,7 @@ namespace com.solvetix.Objects
         {
             get
             {
-                Double3D X = new Double3D(v[0, 1], v[1, 1], v[2, 1]);
-                return X;
+                return new Double3D(v[0, 1], v[1, 1], v[2, 1]);
             }
             set
             {
@@ -42,8 +40,7 @@ namespace com.solvetix.Objects
         {
             get
             {
-                Double3D X = new Double3D(v[0, 2], v[1, 2], v[2, 2]);
-                return X;
+                return new Double3D(v[0, 2], v[1, 2], v[2, 2]);
             }
             set
             {
@@ -502,8 +499,7 @@ namespace com.solvetix.Objects
             Double3D rM = this.MultipliedBy(fromForcesInLCS.GetFirst3());
             Double3D rF = this.MultipliedBy(fromForcesInLCS.GetLast3());
 
-            Double6D r = new Double6D(rM, rF);
-            return r;
+            return new Double6D(rM, rF);
         }
 
         public Double6D GetForcesInLCS(Double6D fromForcesInGCS)
@@ -511,8 +507,7 @@ namespace com.solvetix.Objects
             Double3D rM = this.GetToMultiplyV3ByThis(fromForcesInGCS.GetFirst3());
             Double3D rF = this.GetToMultiplyV3ByThis(fromForcesInGCS.GetLast3());
 
-            Double6D r = new Double6D(rM, rF);
-            return r;
+            return new Double6D(rM, rF);
         }
 
         public Double3D GetForcesInGCS(double[] fromForcesInLCS)
