@@ -541,7 +541,7 @@ namespace com.solvetix.CapView.Forms {
             this.Close();
         }
 
-        private void populateCmbRecors() {
+        private void populateCmbRecords() {
             cmbMaterial.Items.Clear();
 		    cmbMaterial.Items.AddRange(dbQuadMat.GetAllRecordNameList().ToArray());
 
@@ -553,7 +553,7 @@ namespace com.solvetix.CapView.Forms {
         private void btnControl_Click(object sender, System.EventArgs e) {
             string name = cmbMaterial.Text;
 		    new FrmDbQuadMat(name).ShowDialog(this);
-		    populateCmbRecors();
+		    populateCmbRecords();
 		    cmbMaterial.Text = name;
 	    }
 
@@ -573,7 +573,7 @@ namespace com.solvetix.CapView.Forms {
 
             SetNewSplitNodeName();
             SetToScreen();
-            populateCmbRecors();
+            populateCmbRecords();
         }
 
         private void SetNewSplitNodeName() {
@@ -1009,7 +1009,7 @@ namespace com.solvetix.CapView.Forms {
 
             String grpName = GroupBase.AddDashIfNot(cmbGroup.Text.Trim());
             // A missing group is created here. The code 14 is one of the group types listed in
-            // populateCmbRecors.
+            // populateCmbRecords.
             if (!dbGroup.CreateNewGroupIfNotExist(grpName, 14, true)) {return false;}
             // The full element name is the dash-prefixed group name followed by the typed name.
             String name = grpName + this.txtName.Text;
@@ -1101,7 +1101,7 @@ namespace com.solvetix.CapView.Forms {
 	    private void btnMaterial_Click(object sender, System.EventArgs e) {
 		    string name = cmbMaterial.Text;
 		    new FrmDbQuadMat(name).ShowDialog(this);
-		    populateCmbRecors();
+		    populateCmbRecords();
 		    cmbMaterial.Text = name;
 	    }
 

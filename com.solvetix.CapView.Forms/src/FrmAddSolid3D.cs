@@ -490,7 +490,7 @@ namespace com.solvetix.CapView.Forms
 			this.Close();
 		}
 
-        private void populateCmbRecors()
+        private void populateCmbRecords()
         {
             cmbMaterial.Items.Clear();
             cmbMaterial.Items.AddRange(dbQuadMat.GetAllRecordNameList().ToArray());
@@ -504,7 +504,7 @@ namespace com.solvetix.CapView.Forms
             string matNametmp = cmbMaterial.Text;
             FrmDbQuadMat fpe = new CapView.DB.Forms.FrmDbQuadMat(matNametmp);
             fpe.ShowDialog(this);
-            populateCmbRecors();
+            populateCmbRecords();
             this.cmbMaterial.Text = matNametmp;
         }
 
@@ -520,7 +520,7 @@ namespace com.solvetix.CapView.Forms
 			cmbApplicable.SelectedIndex = 0;
 			SetNewSplitNodeName();
 			SetToScreen();
-            populateCmbRecors();
+            populateCmbRecords();
 		}
 
 		private void SetNewSplitNodeName()
@@ -1114,7 +1114,7 @@ namespace com.solvetix.CapView.Forms
 		private bool AddSingleMember()
 		{
 			// Type 24 is the 8-node hexahedron group and 25 the 4-node tetrahedron group;
-			// populateCmbRecors lists groups of both types.
+			// populateCmbRecords lists groups of both types.
 			int nofSpecifiedNodes = 8;
 			int elementType = 24;
 			if(cmbNofN.Text.Trim().Equals("4"))
@@ -1301,7 +1301,7 @@ namespace com.solvetix.CapView.Forms
             string matNametmp = cmbMaterial.Text;
             FrmDbQuadMat fpe = new CapView.DB.Forms.FrmDbQuadMat(matNametmp);
             fpe.ShowDialog(this);
-            populateCmbRecors();
+            populateCmbRecords();
             this.cmbMaterial.Text = matNametmp;
         }
 		#endregion		
