@@ -182,7 +182,7 @@ namespace com.solvetix.CapView.Util
             base.Controls.Add(this.groupBox1);
             base.Controls.Add(this.btnCancel);
             base.Controls.Add(this.btnApply);
-            base.Name = "FrmToolModeShapesXForces";
+            base.Name = "FrmToolModeShapesXFroces";
             this.Text = "Modal Force Histories: Mode Shapes(T) x Forces";
             this.Load += new EventHandler(this.FrmToolModeShapesXForces_Load);
             this.groupBox1.ResumeLayout(false);
