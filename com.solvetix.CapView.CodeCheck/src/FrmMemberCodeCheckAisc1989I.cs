@@ -3500,7 +3500,7 @@ namespace com.solvetix.CapView.CodeCheck
 	
 		private void btnSaveFactors_Click(object sender, System.EventArgs e)
 		{
-			FileAisc14thEdConfigration ccCf = new FileAisc14thEdConfigration(ConfigFile);
+			FileAisc14thEdConfiguration ccCf = new FileAisc14thEdConfiguration(ConfigFile);
 			SetFactorParameters(ccCf);
 			ccCf.Save();
 		}

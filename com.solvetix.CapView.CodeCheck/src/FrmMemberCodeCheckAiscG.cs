@@ -771,9 +771,9 @@ namespace com.solvetix.CapView.CodeCheck
 		private void FrmMemberCodeCheckAiscG_Load(object sender, System.EventArgs e)
 		{
 			this.cmbCodeCheckType.Items.Clear();
-			this.cmbCodeCheckType.Items.AddRange(FileAisc14thEdConfigration.CodeCheckTypes);
+			this.cmbCodeCheckType.Items.AddRange(FileAisc14thEdConfiguration.CodeCheckTypes);
 			this.cmbSelected.Items.Clear();
-			this.cmbSelected.Items.AddRange(FileAisc14thEdConfigration.ApplicationSections);
+			this.cmbSelected.Items.AddRange(FileAisc14thEdConfiguration.ApplicationSections);
 			this.LoadCasePath = LoadCaseUtil.GetLoadCaseFullName();
 			this.cmbLoadType.SelectedIndex = 0;
 			this.cmbCodeCheckType.SelectedIndex = 0;
@@ -835,7 +835,7 @@ namespace com.solvetix.CapView.CodeCheck
 
 		private void btnSaveFactors_Click(System.Object sender, System.EventArgs e)
 		{
-			FileAisc14thEdConfigration ai = new FileAisc14thEdConfigration(this.ConfigFile);
+			FileAisc14thEdConfiguration ai = new FileAisc14thEdConfiguration(this.ConfigFile);
 			this.SetFactorParameters(ai);
 			ai.Save();
 		}
@@ -1185,7 +1185,7 @@ namespace com.solvetix.CapView.CodeCheck
 			{
 				return false;
 			}
-			FileAisc14thEdConfigration cf = new FileAisc14thEdConfigration(this.ConfigFile);
+			FileAisc14thEdConfiguration cf = new FileAisc14thEdConfiguration(this.ConfigFile);
 			this.SetAllParameters(cf);
 			// The current screen parameters are saved before the run, so the reports' header info
 			// reflects what was used.
@@ -1647,7 +1647,7 @@ namespace com.solvetix.CapView.CodeCheck
 
 		private void btnIndividual_Click(System.Object sender, System.EventArgs e)
 		{
-			FileAisc14thEdConfigration cf = new FileAisc14thEdConfigration(this.ConfigFile);
+			FileAisc14thEdConfiguration cf = new FileAisc14thEdConfiguration(this.ConfigFile);
 			this.SetAllParameters(cf);
 			Form c = new FrmMemberCodeCheckAiscI(this, cf, this.editMacro, null, this.HydroParam);
 			c.Show();

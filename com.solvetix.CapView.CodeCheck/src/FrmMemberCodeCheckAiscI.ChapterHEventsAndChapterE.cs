@@ -407,7 +407,7 @@ namespace com.solvetix.CapView.CodeCheck {
 		}
 
 		private void btnSaveFactors_Click(object sender, System.EventArgs e) {
-			FileAisc14thEdConfigration cf = new FileAisc14thEdConfigration(ConfigFile);
+			FileAisc14thEdConfiguration cf = new FileAisc14thEdConfiguration(ConfigFile);
 			SetFactorParameters(cf);
 			cf.Save();
 		}

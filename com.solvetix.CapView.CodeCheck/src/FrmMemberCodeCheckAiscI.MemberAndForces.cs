@@ -20,7 +20,7 @@ namespace com.solvetix.CapView.CodeCheck
             WarningMessages.Clear();
 
             cmbCodeCheckType.Items.Clear();
-            cmbCodeCheckType.Items.AddRange(FileAisc14thEdConfigration.CodeCheckTypes);
+            cmbCodeCheckType.Items.AddRange(FileAisc14thEdConfiguration.CodeCheckTypes);
 
             InitializeData();
 

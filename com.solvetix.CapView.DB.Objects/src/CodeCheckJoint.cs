@@ -255,7 +255,7 @@ namespace com.solvetix.CapView.DB.Objects
 			{
 				Chord.InPlaneGroup = 1;
 				SetBracesByConfigurationOnly();
-				SetGapSizesBasedOnConfigration();
+				SetGapSizesBasedOnConfiguration();
 			}
 
 			SetOtherChord();
@@ -1290,7 +1290,7 @@ namespace com.solvetix.CapView.DB.Objects
 			return newComponets;
 		}
 
-		public void SetGapSizesBasedOnConfigration()
+		public void SetGapSizesBasedOnConfiguration()
 		{
 			foreach(CodeCheckBrace brace1 in Braces)
 			{

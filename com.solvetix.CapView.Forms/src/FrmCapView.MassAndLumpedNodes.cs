@@ -827,7 +827,7 @@ namespace com.solvetix.CapView.Forms
 
             // The AISC configuration and the edit macro are both read from the current load case
             // folder before the code-check form opens.
-            FileAisc14thEdConfigration AiscConfig1 = new FileAisc14thEdConfigration(loadcaseFullName);
+            FileAisc14thEdConfiguration AiscConfig1 = new FileAisc14thEdConfiguration(loadcaseFullName);
 
             AiscConfig1.Read();
 

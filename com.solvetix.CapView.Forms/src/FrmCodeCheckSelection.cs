@@ -315,7 +315,7 @@ public class FrmCodeCheckSelection : Form
             // code.
             if (cmbMemberType.SelectedIndex == 0)
             {
-                FileAisc14thEdConfigration Config = new(LoadCaseFolder);
+                FileAisc14thEdConfiguration Config = new(LoadCaseFolder);
                 _ = Config.Read();
 
                 FrmMemberCodeCheckAiscI frm = new(this, Config, EditMacro1, null, HydroParam);
@@ -348,7 +348,7 @@ public class FrmCodeCheckSelection : Form
         }
         else if (cmbCode.SelectedIndex == 2)
         {
-            FileAisc14thEdConfigration Config = new(LoadCaseFolder);
+            FileAisc14thEdConfiguration Config = new(LoadCaseFolder);
             _ = Config.Read();
 
             FrmMemberCodeCheckAiscG frm = new(null, Config, EditMacro1);

@@ -7,7 +7,7 @@ namespace com.solvetix.SpecialFiles
     /// Configuration for AISC 14th edition checks. The code check type indexes CodeCheckTypes,
     /// where 0 is ASD and 1 is LRFD.
     /// </summary>
-    public class FileAisc14thEdConfigration : FileAiscCodeCheckConfiguration
+    public class FileAisc14thEdConfiguration : FileAiscCodeCheckConfiguration
     {
         private const string ConfigurationFileName = "AiscCodeCheck.cfg";
         public static string[] CodeCheckTypes = new string[] { "AISC 14th edition (2010) ASD Load", "AISC 14th edition (2010) LRFD Load" };
@@ -18,12 +18,12 @@ namespace com.solvetix.SpecialFiles
             return ConfigurationFileName;
         }
 
-        public FileAisc14thEdConfigration(string path)
+        public FileAisc14thEdConfiguration(string path)
             : base(path)
         {
         }
 
-        public FileAisc14thEdConfigration(FileAiscCodeCheckConfiguration fc)
+        public FileAisc14thEdConfiguration(FileAiscCodeCheckConfiguration fc)
             : base(fc)
         {
         }
