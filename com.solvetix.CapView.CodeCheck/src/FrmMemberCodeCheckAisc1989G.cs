@@ -701,10 +701,10 @@ namespace com.solvetix.CapView.CodeCheck
 		private void FrmMemberCodeCheckAisc1989_Load(object sender, System.EventArgs e)
 		{
 			cmbCodeCheckType.Items.Clear();
-			cmbCodeCheckType.Items.AddRange(FileAisc9thEdConfigruation.CodeCheckTypes);
+			cmbCodeCheckType.Items.AddRange(FileAisc9thEdConfiguration.CodeCheckTypes);
 
 			cmbSelected.Items.Clear();
-			cmbSelected.Items.AddRange(FileAisc9thEdConfigruation.ApplicationSections);
+			cmbSelected.Items.AddRange(FileAisc9thEdConfiguration.ApplicationSections);
 
 			LoadCasePath = LoadCaseUtil.GetLoadCaseFullName();
 
@@ -766,7 +766,7 @@ namespace com.solvetix.CapView.CodeCheck
 
 		private void btnSaveFactors_Click(object sender, System.EventArgs e)
 		{
-			FileAisc9thEdConfigruation cf = new FileAisc9thEdConfigruation(ConfigFile);
+			FileAisc9thEdConfiguration cf = new FileAisc9thEdConfiguration(ConfigFile);
 
 			SetFactorParameters(cf);
 			cf.Save();
@@ -1064,7 +1064,7 @@ namespace com.solvetix.CapView.CodeCheck
 
 			// The current screen parameters are saved before the run, and the report headers are
 			// written from this same object.
-			FileAisc9thEdConfigruation cf2 = new FileAisc9thEdConfigruation(ConfigFile);
+			FileAisc9thEdConfiguration cf2 = new FileAisc9thEdConfiguration(ConfigFile);
 			SetAllParameters(cf2);
 			cf2.Save();
 
@@ -1122,7 +1122,7 @@ namespace com.solvetix.CapView.CodeCheck
 		}
 
 		private bool PerformAisc9Check1(IList nList, int lsStart, int lsEnd, int gravityLs, int deadLs, DfEditMacro em, string loadCasePath, Double3D factors, ArrayList ratios, FileTimeHistory thf,
-			WriteToTextFile fileIR, FileAisc9thEdConfigruation cf, FileMaxIrBinary fileIRb, FrmStatusReport progress, SortedList shortReport, SortedList failedReport)
+			WriteToTextFile fileIR, FileAisc9thEdConfiguration cf, FileMaxIrBinary fileIRb, FrmStatusReport progress, SortedList shortReport, SortedList failedReport)
 		{
 			SortedList loadFactorsAtGravityLS = em.GetLoadTotalFactorsAtLoadStep(gravityLs);
 			SortedList loadFactorsAtDeadLS = em.GetLoadTotalFactorsAtLoadStep(deadLs);
@@ -1448,7 +1448,7 @@ namespace com.solvetix.CapView.CodeCheck
 
 		private void btnIndividual_Click(object sender, System.EventArgs e)
 		{
-			FileAisc9thEdConfigruation cf = new FileAisc9thEdConfigruation(ConfigFile);
+			FileAisc9thEdConfiguration cf = new FileAisc9thEdConfiguration(ConfigFile);
 			SetAllParameters(cf);
             FrmMemberCodeCheckAisc1989I f = new FrmMemberCodeCheckAisc1989I(this, cf, editMacro, null);
 			f.Show();

@@ -131,7 +131,7 @@ namespace com.solvetix.CapView.Forms
             {
                 LoadCaseUtil.RunCapResp(lcFullName, true);
             }
-            FileAisc9thEdConfigruation fileAisc = new FileAisc9thEdConfigruation(lcFullName);
+            FileAisc9thEdConfiguration fileAisc = new FileAisc9thEdConfiguration(lcFullName);
             fileAisc.Read();
             DfEditMacro macroFile = new DfEditMacro();
             macroFile.Read(lcFullName);

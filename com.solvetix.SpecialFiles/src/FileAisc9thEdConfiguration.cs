@@ -7,7 +7,7 @@ namespace com.solvetix.SpecialFiles
     /// Configuration for AISC 9th edition checks. Only ASD exists, so a stored code check type
     /// other than 0 throws in WriteHeaderInfoTo.
     /// </summary>
-    public class FileAisc9thEdConfigruation : FileAiscCodeCheckConfiguration
+    public class FileAisc9thEdConfiguration : FileAiscCodeCheckConfiguration
     {
         private const string ConfigurationFileName = "AiscCodeCheck9thEd.cfg";
         public static string[] CodeCheckTypes = new string[] { "AISC 9th edition (1989) ASD Load" };
@@ -18,12 +18,12 @@ namespace com.solvetix.SpecialFiles
             return ConfigurationFileName;
         }
 
-        public FileAisc9thEdConfigruation(string path)
+        public FileAisc9thEdConfiguration(string path)
             : base(path)
         {
         }
 
-        public FileAisc9thEdConfigruation(FileAiscCodeCheckConfiguration fc)
+        public FileAisc9thEdConfiguration(FileAiscCodeCheckConfiguration fc)
             : base(fc)
         {
         }
