@@ -45,7 +45,7 @@ namespace com.solvetix.CapView.DB.Forms
                                                  new ReadMemberParameters(null), new ReadMemberForces(null), 
                                                  new ReadMemberInitialMoments(null),
                                                  new ReadMemberCanEach(null), new ReadMemberCanSub(null),
-												 new ReadMemberEndEccentiricities(null), new ReadMemberEndRelase(null),
+												 new ReadMemberEndEccentricities(null), new ReadMemberEndRelase(null),
                                                  new ReadMemberCcUnbracedLength(null), new ReadMemberCcKValue(null),												
 												 new ReadMemberCcCm(null), new ReadMemberCcFy(null), 
                                                  new ReadMemberCcGapSizes(null),
@@ -829,7 +829,7 @@ namespace com.solvetix.CapView.DB.Forms
 			}else if (imp is ReadMemberCcCanLc)
 			{
 				(new RptMembersCcCanLc()).Export (txtData, type, this, cmbUnit.SelectedIndex, objOfInterest);
-			}else if (imp is ReadMemberEndEccentiricities)
+			}else if (imp is ReadMemberEndEccentricities)
 			{
 				(new RptMembersEccentricity()).Export (txtData, type, this, cmbUnit.SelectedIndex, objOfInterest);
 			}else if (imp is ReadMemberEndRelase)

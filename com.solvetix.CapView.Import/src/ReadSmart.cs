@@ -449,7 +449,7 @@ namespace com.solvetix.CapView.Import
                 if (noQuery || System.Windows.Forms.DialogResult.Yes.Equals(
                     MessageUtil.Confirmation("Process Member End Eccentricities Data Import?")))
                 {
-                    return new ReadMemberEndEccentiricities(DataFileName);
+                    return new ReadMemberEndEccentricities(DataFileName);
                 }
 
             }
@@ -1181,7 +1181,7 @@ namespace com.solvetix.CapView.Import
                 }
                 else if (type == 27)
                 {
-                    return new ReadMemberEndEccentiricities(DataFileName).GetFirstBadDataLine();
+                    return new ReadMemberEndEccentricities(DataFileName).GetFirstBadDataLine();
                 }
                 else if (type == 28)
                 {

@@ -7,11 +7,11 @@ namespace com.solvetix.CapView.Import
 	/// <summary>
 	/// Member end eccentricities: group, member, then X, Y and Z at end I and at end J.
 	/// </summary>
-	public class ReadMemberEndEccentiricities : ReadMember, ICapImport
+	public class ReadMemberEndEccentricities : ReadMember, ICapImport
 	{
 		public const string INSTRUCTION = "GrpName  MemName  Ix_Ecc  Iy_Ecc  Iz_Ecc  Jx_Ecc  Jy_Ecc  Jz_Ecc\r\n\r\nExamples:\r\nbr  1002  0.0  0.0  1.5  0.0  0.0  -1.5";
 
-		public ReadMemberEndEccentiricities(string dataFileName) : base(dataFileName)
+		public ReadMemberEndEccentricities(string dataFileName) : base(dataFileName)
 		{
 		}
 
