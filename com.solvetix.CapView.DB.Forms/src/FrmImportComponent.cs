@@ -45,7 +45,7 @@ namespace com.solvetix.CapView.DB.Forms
                                                  new ReadMemberParameters(null), new ReadMemberForces(null), 
                                                  new ReadMemberInitialMoments(null),
                                                  new ReadMemberCanEach(null), new ReadMemberCanSub(null),
-												 new ReadMemberEndEccentricities(null), new ReadMemberEndRelase(null),
+												 new ReadMemberEndEccentricities(null), new ReadMemberEndRelease(null),
                                                  new ReadMemberCcUnbracedLength(null), new ReadMemberCcKValue(null),												
 												 new ReadMemberCcCm(null), new ReadMemberCcFy(null), 
                                                  new ReadMemberCcGapSizes(null),
@@ -832,7 +832,7 @@ namespace com.solvetix.CapView.DB.Forms
 			}else if (imp is ReadMemberEndEccentricities)
 			{
 				(new RptMembersEccentricity()).Export (txtData, type, this, cmbUnit.SelectedIndex, objOfInterest);
-			}else if (imp is ReadMemberEndRelase)
+			}else if (imp is ReadMemberEndRelease)
 			{
 				(new RptMembersRelease()).Export (txtData, type, this, cmbUnit.SelectedIndex, objOfInterest);
 			}else if (imp is ReadMemberCcUnbracedLength)

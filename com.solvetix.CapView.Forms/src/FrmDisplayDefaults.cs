@@ -1278,7 +1278,7 @@ namespace com.solvetix.CapView.Forms {
       this.cmbEndReleaseDisplay.Name = "cmbEndReleaseDisplay";
       this.cmbEndReleaseDisplay.Size = new System.Drawing.Size(216, 21);
       this.cmbEndReleaseDisplay.TabIndex = 30;
-      this.cmbEndReleaseDisplay.SelectedIndexChanged += new System.EventHandler(this.cmbEndRelaseDisplay_SelectedIndexChanged);
+      this.cmbEndReleaseDisplay.SelectedIndexChanged += new System.EventHandler(this.cmbEndReleaseDisplay_SelectedIndexChanged);
       // 
       // groupBox5
       // 
@@ -1738,7 +1738,7 @@ namespace com.solvetix.CapView.Forms {
       int.TryParse(this.txtCurrentPointerSize.Text, out DbScreen.DisplayCurrentDirectionSize);
     }
 
-    private void cmbEndRelaseDisplay_SelectedIndexChanged(object sender, EventArgs e) {
+    private void cmbEndReleaseDisplay_SelectedIndexChanged(object sender, EventArgs e) {
       if (NoReset)  return;
       DbScreen.EndReleaseDrawCode = this.cmbEndReleaseDisplay.SelectedIndex;
       DbScreen.ReDraw();

@@ -539,7 +539,7 @@ namespace com.solvetix.CapView.Import
                 if (noQuery || System.Windows.Forms.DialogResult.Yes.Equals(
                     MessageUtil.Confirmation("Process Member End Release Data Import?")))
                 {
-                    return new ReadMemberEndRelase(DataFileName);
+                    return new ReadMemberEndRelease(DataFileName);
                 }
 
             }
@@ -1221,7 +1221,7 @@ namespace com.solvetix.CapView.Import
                 }
                 else if (type == 37)
                 {
-                    return new ReadMemberEndRelase(DataFileName).GetFirstBadDataLine();
+                    return new ReadMemberEndRelease(DataFileName).GetFirstBadDataLine();
                 }
                 else if (type == 38)
                 {

@@ -8,11 +8,11 @@ namespace com.solvetix.CapView.Import
 	/// Member end releases: group, member, then six flags (1 released, 0 fixed) for X, Y, Z, Rx,
 	/// Ry and Rz at end I and six at end J.
 	/// </summary>
-	public class ReadMemberEndRelase : ReadMember, ICapImport
+	public class ReadMemberEndRelease : ReadMember, ICapImport
 	{
 		public const string INSTRUCTION = "GrpName  MemName  I_X  I_Y  I_Z  I_Rx  I_Ry  I_Rz  J_X  J_Y  J_Z  J_Rx  J_Ry  J_Rz\r\n\r\nExamples:\r\nbr  1002  0 0 0 0 1 1  0 0 0 0 1 1";
 
-		public ReadMemberEndRelase(string dataFileName) : base(dataFileName)
+		public ReadMemberEndRelease(string dataFileName) : base(dataFileName)
 		{
 		}
 
