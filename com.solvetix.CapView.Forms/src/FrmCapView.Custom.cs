@@ -433,7 +433,7 @@ namespace com.solvetix.CapView.Forms
 
 		private void mniGLImportSimple_Click(object sender, EventArgs e)
 		{
-			FrmImportGLSImpleFormat frmImport = new FrmImportGLSImpleFormat();
+			FrmImportGLSimpleFormat frmImport = new FrmImportGLSimpleFormat();
 			frmImport.Show();
 		}
 

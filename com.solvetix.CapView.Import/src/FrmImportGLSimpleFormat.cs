@@ -15,14 +15,14 @@ namespace com.solvetix.CapView.Import
 	/// coordinates and elevations), uniformly or scaled with the height by the power law.
 	/// Coordinates are in the project unit.
 	/// </summary>
-	public class FrmImportGLSImpleFormat : FrmImportFile
+	public class FrmImportGLSimpleFormat : FrmImportFile
 	{
 		private UnitSystem Unit = new UnitSystem(GS.GetString(CapPropList.UNIT_SYSTEM));
 		private ControlGridLoadImport Control = new ControlGridLoadImport();
 		private ComboBox cmbOption;
 		private TextBox txtTimeInterval, txtHorizontals, txtElevations, txtRefZ, txtRefH, txtExponent;
 
-		public FrmImportGLSImpleFormat() : base("Import Grid Load Data in a Simple Format", null)
+		public FrmImportGLSimpleFormat() : base("Import Grid Load Data in a Simple Format", null)
 		{
 			Control.SetDefaults(Control);
 			Control.ConvertUnitTo(Unit.Current);
