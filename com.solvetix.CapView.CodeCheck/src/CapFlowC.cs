@@ -175,7 +175,7 @@ namespace com.solvetix.CapView.CodeCheck
                         string defaultChordNames = DbGenericMember.GetDefaultChordName(node.Name);
                         joint.SetChord(defaultChordNames);
                     }
-                    joint.SetChoirdJointOverride();
+                    joint.SetChordJointOverride();
                     tvScfJointList.Add(scfMem.JointName, joint);
                 }
             }

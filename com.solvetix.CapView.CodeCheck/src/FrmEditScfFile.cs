@@ -372,7 +372,7 @@ namespace com.solvetix.CapView.CodeCheck
 						string chordMemberName = DbGenericMember.GetDefaultChordName( node.Name );
 						joint.SetChord( chordMemberName );
 					}
-					joint.SetChoirdJointOverride();
+					joint.SetChordJointOverride();
 					forcesBrace = joint.GetBraceImems();
 					foreach(CodeCheckBrace brace in joint.Braces)
 					{

@@ -665,7 +665,7 @@ namespace com.solvetix.CapView.DB.Objects
 			// A non-positive fixity is taken as not yet loaded, so the joint override is read
 			// before use.
 			if(Chord.GetFixityC() <= 0)
-				SetChoirdJointOverride();
+				SetChordJointOverride();
 
 			return Chord.GetFixityC();
 		}
@@ -676,7 +676,7 @@ namespace com.solvetix.CapView.DB.Objects
 				return 0;
 			
 			if(Chord.GetFixityC() <= 0)
-				SetChoirdJointOverride();
+				SetChordJointOverride();
 
 			if(Chord.GetSCFChordLength() > 0)
 				return Chord.GetSCFChordLength();
@@ -702,7 +702,7 @@ namespace com.solvetix.CapView.DB.Objects
 			return NodeName + "-" + Chord.Name;
 		}
 		
-		public void SetChoirdJointOverride()
+		public void SetChordJointOverride()
 		{
 			if(Chord == null)
 				return;
