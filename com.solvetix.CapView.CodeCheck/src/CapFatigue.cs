@@ -37,7 +37,7 @@ namespace com.solvetix.CapView.CodeCheck {
             scfFile = new FatigueScfFile(LoadCasePath);
             // Only nodes named here get SCF entries. SetId runs after the read so each SCF entry
             // carries its element and node ids before forces are looked up by id.
-            ArrayList nodeNames = DbNode.GetFaitgueNodeNames();
+            ArrayList nodeNames = DbNode.GetFatigueNodeNames();
             if (scfFile.ReadAndClose(nodeNames) < 0) {
                 return 2;
             }

@@ -49,7 +49,7 @@ namespace com.solvetix.CapView.CodeCheck
 
             FatigueScfFile scfFile = new FatigueScfFile(LoadCasePath);
 
-            ArrayList brcNames = DbNode.GetFaitgueNodeNames();
+            ArrayList brcNames = DbNode.GetFatigueNodeNames();
             if (scfFile.ReadAndClose(brcNames) < 0) 
             {
                 return false;

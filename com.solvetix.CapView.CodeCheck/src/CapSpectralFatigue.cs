@@ -57,7 +57,7 @@ namespace com.solvetix.CapView.CodeCheck
                 return 1;
 
             scfFile = new FatigueScfFile(LoadCasePath);
-            ArrayList list = DbNode.GetFaitgueNodeNames();
+            ArrayList list = DbNode.GetFatigueNodeNames();
             int nScf = scfFile.ReadAndClose(list);
             // Only a negative count counts as failure, so zero SCF entries still pass and give an
             // empty joint loop later.

@@ -52,7 +52,7 @@ namespace com.solvetix.CapView.CodeCheck
                 return false;
 
             FatigueScfFile fileScf = new FatigueScfFile(LoadCasePath);
-            ArrayList names = DbNode.GetFaitgueNodeNames();
+            ArrayList names = DbNode.GetFatigueNodeNames();
             // A negative count means the SCF files could not be read. In that case no output file
             // is opened.
             if (fileScf.ReadAndClose(names) < 0)

@@ -1218,7 +1218,7 @@ namespace com.solvetix.CapView.DB.Objects
         public static ArrayList GetAllFatigueCheckSections()
         {
             ArrayList braceEnds = new ArrayList();
-            ArrayList fatigueCheckJnts = DbNode.GetFaitgueNodeNames();
+            ArrayList fatigueCheckJnts = DbNode.GetFatigueNodeNames();
             foreach (DrGenericMember drGenMem in List.GetValueList())
             {
                 if (drGenMem.CanI.FatigueCheck != 0)
@@ -1251,7 +1251,7 @@ namespace com.solvetix.CapView.DB.Objects
         public static ArrayList GetAllFatigueCheckMemberNames(bool selectedOnly)
         {
             ArrayList fatigueCheckMems = new ArrayList();
-            ArrayList fatigueCheckJnts = DbNode.GetFaitgueNodeNames();
+            ArrayList fatigueCheckJnts = DbNode.GetFatigueNodeNames();
             SortedList nodeToMainJointL = GetNodeToMainJointListForFlexiblityElements();
             foreach (DrGenericMember drGenMem in List.GetValueList())
 			{

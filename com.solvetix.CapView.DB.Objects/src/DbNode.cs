@@ -1191,7 +1191,7 @@ namespace com.solvetix.CapView.DB.Objects
             }
         }
 
-        public static System.Collections.ArrayList GetFaitgueNodeNames()
+        public static System.Collections.ArrayList GetFatigueNodeNames()
         {
             ArrayList list = new ArrayList();
 

@@ -431,7 +431,7 @@ namespace com.solvetix.CapView.Forms
         {
             FatigueScfFile scfFile = new FatigueScfFile( LoadCaseUtil.GetLoadCaseFullName() );
 
-			ArrayList arrayNames = DbNode.GetFaitgueNodeNames();
+			ArrayList arrayNames = DbNode.GetFatigueNodeNames();
             scfFile.ReadAndClose(arrayNames);
 
 			FrmEditScfMemData form1 = new FrmEditScfMemData( scfFile.ScfList, true, SCFConfiguration, -1 );

@@ -74,7 +74,7 @@ namespace com.solvetix.CapView.Forms
 		protected void CheckSCFData()
 		{
 			FatigueScfFile scfFile = new FatigueScfFile(LoadCaseUtil.GetLoadCaseFullName());
-			scfFile.ReadAndClose(DbNode.GetFaitgueNodeNames());
+			scfFile.ReadAndClose(DbNode.GetFatigueNodeNames());
 
 			ArrayList missing = new ArrayList();
 			foreach (string name in DbGenericMember.GetAllFatigueCheckMemberNames(false))

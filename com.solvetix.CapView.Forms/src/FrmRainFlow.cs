@@ -460,7 +460,7 @@ namespace com.solvetix.CapView.Forms
         {
             string projPath = GS.GetString(CapPropList.PROJECT_LOCATION);
             FatigueScfFile scfFile = new FatigueScfFile(LoadCaseUtil.GetLoadCaseFullName());
-            ArrayList nodeNames = DbNode.GetFaitgueNodeNames();
+            ArrayList nodeNames = DbNode.GetFatigueNodeNames();
             scfFile.ReadAndClose(nodeNames);
             int baseLoadStep = GetBaseLoadStepCode();
             FrmEditScfMemData FrmScf = new FrmEditScfMemData(scfFile.ScfList, true, SCFConfiguration, baseLoadStep);
