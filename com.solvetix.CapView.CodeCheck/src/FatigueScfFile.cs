@@ -178,7 +178,7 @@ namespace com.solvetix.CapView.CodeCheck
 			// DataFileList and in WriteComments.
 			DataFileList.Add(inputFileName);
 
-			SortedList nodeI2JList = DbGenericMember.GetFlexiblityElementNodeJ2IList();
+			SortedList nodeI2JList = DbGenericMember.GetFlexibilityElementNodeJ2IList();
 			bool warning1 = true; 
 			bool warning2 = true; 
 			SortedList endList = new SortedList();

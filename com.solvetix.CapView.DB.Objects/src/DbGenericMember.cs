@@ -632,20 +632,20 @@ namespace com.solvetix.CapView.DB.Objects
             return adjNodes;
         }
 
-		public static SortedList GetJointFlexiblityElementConnectedTo1(string cNode, ArrayList jntElements)
+		public static SortedList GetJointFlexibilityElementConnectedTo1(string cNode, ArrayList jntElements)
 		{
             return GetMembersConnectedTo1(cNode, jntElements);
         }
 
-		public static SortedList GetJointFlexiblityElementConnectedTo1(string cNode)
+		public static SortedList GetJointFlexibilityElementConnectedTo1(string cNode)
 		{
-			ArrayList jntElements = GetAllJointFlexiblityElements();
+			ArrayList jntElements = GetAllJointFlexibilityElements();
             return GetMembersConnectedTo1(cNode, jntElements);
         }
 
-		public static SortedList GetJointFlexiblityElementConnectedTo(string cNode)
+		public static SortedList GetJointFlexibilityElementConnectedTo(string cNode)
 		{
-			ArrayList jntElements = GetAllJointFlexiblityElements();
+			ArrayList jntElements = GetAllJointFlexibilityElements();
             return GetJfMembersConnectedTo(cNode, jntElements);
         }
 
@@ -705,7 +705,7 @@ namespace com.solvetix.CapView.DB.Objects
         }
 
 
-		public static ArrayList GetAllJointFlexiblityElements()
+		public static ArrayList GetAllJointFlexibilityElements()
 		{
 			ArrayList jntElems = new ArrayList();
 			bool exist = false;
@@ -763,9 +763,9 @@ namespace com.solvetix.CapView.DB.Objects
             return node2MembersL;
         }
 
-        public static SortedList GetNodeToMainJointListForFlexiblityElements()
+        public static SortedList GetNodeToMainJointListForFlexibilityElements()
         {
-            return GetNodeToMainJointListFor(GetAllJointFlexiblityElements());
+            return GetNodeToMainJointListFor(GetAllJointFlexibilityElements());
         }
 
         public static SortedList GetNodeToMainJointListFor(ArrayList jfElements)
@@ -791,7 +791,7 @@ namespace com.solvetix.CapView.DB.Objects
             return node2MainJointL;
         }
 
-        public static SortedList GetFlexiblityElementNodeJ2IList()
+        public static SortedList GetFlexibilityElementNodeJ2IList()
         {
             SortedList jfElementNodeJ2I = new SortedList();
             foreach (DrGenericMember drGenMem in List.GetValueList())
@@ -806,7 +806,7 @@ namespace com.solvetix.CapView.DB.Objects
 
         public static SortedList GetCansThroughJfeIndirectlyConnectedTo(string cNode)
 		{
-            SortedList braceElementsThroughJf = GetJointFlexiblityElementConnectedTo(cNode);
+            SortedList braceElementsThroughJf = GetJointFlexibilityElementConnectedTo(cNode);
 			return GetCansConnectedAloneTo(braceElementsThroughJf);
         }
         /// <summary>
@@ -1110,7 +1110,7 @@ namespace com.solvetix.CapView.DB.Objects
 
 		public static string GetJointNameFromBrace(string braceNodeName, ArrayList jntElements)
 		{
-			SortedList jfElements = GetJointFlexiblityElementConnectedTo1(braceNodeName, jntElements);
+			SortedList jfElements = GetJointFlexibilityElementConnectedTo1(braceNodeName, jntElements);
 			// The brace node is moved to the far side only when exactly one joint link meets it.
 			// Otherwise the node name is kept.
 			if(jfElements.Count == 1)
@@ -1130,7 +1130,7 @@ namespace com.solvetix.CapView.DB.Objects
 
 		public static string GetJointNameFromBrace(string braceNodeName)
 		{
-			SortedList jfElements = GetJointFlexiblityElementConnectedTo1(braceNodeName);
+			SortedList jfElements = GetJointFlexibilityElementConnectedTo1(braceNodeName);
 			if(jfElements.Count == 1)
 			{
                 DrGenericMember drGenMem = (DrGenericMember)jfElements.GetByIndex(0);
@@ -1252,7 +1252,7 @@ namespace com.solvetix.CapView.DB.Objects
         {
             ArrayList fatigueCheckMems = new ArrayList();
             ArrayList fatigueCheckJnts = DbNode.GetFatigueNodeNames();
-            SortedList nodeToMainJointL = GetNodeToMainJointListForFlexiblityElements();
+            SortedList nodeToMainJointL = GetNodeToMainJointListForFlexibilityElements();
             foreach (DrGenericMember drGenMem in List.GetValueList())
 			{
                 if (selectedOnly && !drGenMem.QuerySelected) continue;

@@ -37,7 +37,7 @@ namespace com.solvetix.CapView.DB.Objects
             {
                 joint.AddBrace(can);
             }
-            SortedList flexibilities = DbGenericMember.GetJointFlexiblityElementConnectedTo(node.Name);
+            SortedList flexibilities = DbGenericMember.GetJointFlexibilityElementConnectedTo(node.Name);
             // Cans reached only through joint flexibility elements are added as braces too, after
             // the directly connected ones.
             foreach (MemberCan can in DbGenericMember.GetCansConnectedAloneTo(flexibilities).GetValueList())

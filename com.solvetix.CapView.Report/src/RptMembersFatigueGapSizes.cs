@@ -85,7 +85,7 @@ namespace com.solvetix.CapView.Report
 			// Otherwise gaps are computed only for member ends that have a fatigue check and sit
 			// at a fatigue joint.
 			System.Collections.ArrayList	fatigueNames = DbNode.GetFatigueNodeNames();
-			System.Collections.SortedList	nodeToJoint = DbGenericMember.GetNodeToMainJointListForFlexiblityElements();
+			System.Collections.SortedList	nodeToJoint = DbGenericMember.GetNodeToMainJointListForFlexibilityElements();
 
 			DfMembersGapSizes mgsNew = new DfMembersGapSizes();
 
