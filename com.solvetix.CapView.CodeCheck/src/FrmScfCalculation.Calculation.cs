@@ -133,8 +133,8 @@ namespace com.solvetix.CapView.CodeCheck
             txtX2.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.X2AChordCrownAxialLoad(betaD, gamma2, tauD, sinThetaD));
             txtX3.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.X3BraceSaddleAxialLoad(betaD, gamma2, tauD, sinThetaD));
             txtX4.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.X4BraceCrownAxialLoad(betaD, gamma2, tauD, sinThetaD));
-            txtX5.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.X5ChordSaddleOutOfPlanceBending(betaD, gamma2, tauD, sinThetaD));
-            txtX6.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.X6BraceSaddleOutOfPlanceBending(betaD, gamma2, tauD, sinThetaD));
+            txtX5.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.X5ChordSaddleOutOfPlaneBending(betaD, gamma2, tauD, sinThetaD));
+            txtX6.Text = ToDisplay(com.solvetix.CapView.DB.Objects.ScfEfthymiou.X6BraceSaddleOutOfPlaneBending(betaD, gamma2, tauD, sinThetaD));
             txtK1.Text = (txtK2.Text = (txtK3c.Text = (txtK3b.Text = (txtK4.Text = (txtK5.Text = (txtKT1.Text = (txtKT2.Text = (txtKTB.Text = "0.0"))))))));
             txt3K1.Text = (txt3K2.Text = (txt3K3c.Text = (txt3K3b.Text = (txt3K4.Text = (txt3K5.Text = (txt3KT1.Text = (txt3KT2.Text = (txt3KTB.Text = "0.0"))))))));
             double sinThetaA = System.Math.Abs(System.Math.Sin(thetaA));

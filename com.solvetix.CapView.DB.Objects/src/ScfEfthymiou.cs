@@ -1061,9 +1061,9 @@ namespace com.solvetix.CapView.DB.Objects
 			double sinTheta = Math.Abs(Math.Sin(theta));
 			// The chord crown and brace crown reuse the T-joint in-plane equations 57 and 58. Only
 			// the saddle equations are specific to X joints.
-			scf.ChordSaddle = X5ChordSaddleOutOfPlanceBending(beta, gamma, tau, sinTheta);
+			scf.ChordSaddle = X5ChordSaddleOutOfPlaneBending(beta, gamma, tau, sinTheta);
 			scf.ChordCrown = T8ChordCrownInPlaneBending(beta, gamma, tau, sinTheta);
-			scf.BraceSaddle = X6BraceSaddleOutOfPlanceBending(beta, gamma, tau, sinTheta);
+			scf.BraceSaddle = X6BraceSaddleOutOfPlaneBending(beta, gamma, tau, sinTheta);
 			scf.BraceCrown = T9BraceCrownInPlaneBending(beta, gamma, tau, sinTheta);
 			if ((alpha < 12) && (alpha > 0.0))
 			{
@@ -1077,14 +1077,14 @@ namespace com.solvetix.CapView.DB.Objects
 		/// <summary>
 		/// Equation 65
 		/// </summary>
-		public static double X5ChordSaddleOutOfPlanceBending(double beta, Double2D gamma2, double tau, double sinTheta)
+		public static double X5ChordSaddleOutOfPlaneBending(double beta, Double2D gamma2, double tau, double sinTheta)
 		{
 			double gamma = gamma2.X;
-			double x5 = X5ChordSaddleOutOfPlanceBending(beta, gamma, tau, sinTheta);
+			double x5 = X5ChordSaddleOutOfPlaneBending(beta, gamma, tau, sinTheta);
 			if (gamma2.Y > 0.0)
 			{
 				gamma = gamma2.Y;
-				double x5IS = X5ChordSaddleOutOfPlanceBending(beta, gamma, tau, sinTheta);
+				double x5IS = X5ChordSaddleOutOfPlaneBending(beta, gamma, tau, sinTheta);
 				if (x5IS > x5)
 				{
 					x5 = x5IS;
@@ -1095,7 +1095,7 @@ namespace com.solvetix.CapView.DB.Objects
 		/// <summary>
 		/// Equation 65
 		/// </summary>
-		public static double X5ChordSaddleOutOfPlanceBending(double beta, double gamma, double tau, double sinTheta)
+		public static double X5ChordSaddleOutOfPlaneBending(double beta, double gamma, double tau, double sinTheta)
 		{
 			if (beta <= 0.0 || tau <= 0.0) return 0.0;
 			double pv = beta*beta;
@@ -1105,14 +1105,14 @@ namespace com.solvetix.CapView.DB.Objects
 		/// <summary>
 		/// Equation 66
 		/// </summary>
-		public static double X6BraceSaddleOutOfPlanceBending(double beta, Double2D gamma2, double tau, double sinTheta)
+		public static double X6BraceSaddleOutOfPlaneBending(double beta, Double2D gamma2, double tau, double sinTheta)
 		{
 			double gamma = gamma2.X;
-			double x6 = X6BraceSaddleOutOfPlanceBending(beta, gamma, tau, sinTheta);
+			double x6 = X6BraceSaddleOutOfPlaneBending(beta, gamma, tau, sinTheta);
 			if (gamma2.Y > 0.0)
 			{
 				gamma = gamma2.Y;
-				double x6IS = X6BraceSaddleOutOfPlanceBending(beta, gamma, tau, sinTheta);
+				double x6IS = X6BraceSaddleOutOfPlaneBending(beta, gamma, tau, sinTheta);
 				if (x6IS > x6)
 				{
 					x6 = x6IS;
@@ -1123,12 +1123,12 @@ namespace com.solvetix.CapView.DB.Objects
 		/// <summary>
 		/// Equation 66
 		/// </summary>
-		public static double X6BraceSaddleOutOfPlanceBending(double beta, double gamma, double tau, double sinTheta)
+		public static double X6BraceSaddleOutOfPlaneBending(double beta, double gamma, double tau, double sinTheta)
 		{
 			if (beta <= 0.0 || tau <= 0.0) return 0.0;
 			double pv = beta*beta;
 			// This is the chord saddle value X5 scaled by the same factor that T11 applies to T10.
-			return (X5ChordSaddleOutOfPlanceBending(beta, gamma, tau, sinTheta) 
+			return (X5ChordSaddleOutOfPlaneBending(beta, gamma, tau, sinTheta) 
 				* Math.Pow(tau, -0.54) * Math.Pow(gamma, -0.05) * (0.99-0.47*beta+0.08*pv*pv)) ;
 		}
 		// 3.3.3.4
