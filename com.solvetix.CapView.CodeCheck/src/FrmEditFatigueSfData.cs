@@ -290,7 +290,7 @@ namespace com.solvetix.CapView.CodeCheck
 			this.SetNodes();
 		}
 		private void SetNodes() {
-			ArrayList nodes = DbGenericMember.GetMemberEndJointsBySkippngJointFlexibleMembers(cmbMember.Text);
+			ArrayList nodes = DbGenericMember.GetMemberEndJointsBySkippingJointFlexibleMembers(cmbMember.Text);
 			// Clearing the joint avoids keeping one that belongs to the previously chosen member.
 			cmbNode.Text = null;
 			cmbNode.Items.Clear();

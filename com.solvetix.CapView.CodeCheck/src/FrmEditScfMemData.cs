@@ -633,7 +633,7 @@ namespace com.solvetix.CapView.CodeCheck
             * Excludes the node 2 for box-bracing section when this is a 
             * flexible member.
             */
-            ArrayList nJs = DbGenericMember.GetMemberEndJointsBySkippngJointFlexibleMembers(this.cmbMember.Text);
+            ArrayList nJs = DbGenericMember.GetMemberEndJointsBySkippingJointFlexibleMembers(this.cmbMember.Text);
             if (nJs == null || nJs.Count <= 0)
             {
                 MessageBox.Show("No valid fatigue nodes are found. Make sure to turn on \'Perform Fatigue Analysis\' for the connecdted node.");

@@ -377,7 +377,7 @@ namespace com.solvetix.CapView.CodeCheck
         private void SetAttributesAfterMainBraceSelected()
         {
             string nodeName = cmbNode.Text;
-            System.Collections.ArrayList endJoints = com.solvetix.CapView.DB.Objects.DbGenericMember.GetMemberEndJointsBySkippngJointFlexibleMembers(cmbBrace.Text);
+            System.Collections.ArrayList endJoints = com.solvetix.CapView.DB.Objects.DbGenericMember.GetMemberEndJointsBySkippingJointFlexibleMembers(cmbBrace.Text);
             cmbNode.Items.Clear();
             cmbNode.Items.AddRange(endJoints.ToArray());
             if (nodeName != null && nodeName.Trim().Length > 0)

@@ -577,27 +577,27 @@ namespace com.solvetix.CapView.DB.Objects
             return endNodes;
         }
 
-        public static ArrayList GetMemberEndJointsBySkippngJointFlexibleMembers(string memberName)
+        public static ArrayList GetMemberEndJointsBySkippingJointFlexibleMembers(string memberName)
         {
             ArrayList endNodes = new ArrayList();
             DrGenericMember drGenMem = (DrGenericMember)List[memberName];
             if (drGenMem != null)
             {
-                string memberEndNodeName = GetMemberEndJointNameBySkippngItsJointFlexibleMemberForFatigueAnalysis(drGenMem.NodeI) ;
+                string memberEndNodeName = GetMemberEndJointNameBySkippingItsJointFlexibleMemberForFatigueAnalysis(drGenMem.NodeI) ;
                 if ( memberEndNodeName != null )  endNodes.Add(memberEndNodeName);
-                memberEndNodeName = GetMemberEndJointNameBySkippngItsJointFlexibleMemberForFatigueAnalysis(drGenMem.NodeJ);
+                memberEndNodeName = GetMemberEndJointNameBySkippingItsJointFlexibleMemberForFatigueAnalysis(drGenMem.NodeJ);
                 if (memberEndNodeName != null) endNodes.Add(memberEndNodeName);
             }
             return endNodes;
         }
-        private static string GetMemberEndJointNameBySkippngItsJointFlexibleMemberForFatigueAnalysis(string memberEndNodeName)
+        private static string GetMemberEndJointNameBySkippingItsJointFlexibleMemberForFatigueAnalysis(string memberEndNodeName)
         {
-           string memberJointName = GetMemberEndJointNameBySkippngItsJointFlexibleMember(memberEndNodeName);
+           string memberJointName = GetMemberEndJointNameBySkippingItsJointFlexibleMember(memberEndNodeName);
            if (!DbScreen.Node.Get(memberJointName) || DbScreen.Node.Node.IsFatigueCheck == 0) return null;
            return memberJointName;
         }
 
-        private static string GetMemberEndJointNameBySkippngItsJointFlexibleMember(string memberEndNodeName)
+        private static string GetMemberEndJointNameBySkippingItsJointFlexibleMember(string memberEndNodeName)
         {
             SortedList jntMems = GetMembersConnectedTo1(memberEndNodeName);
             // Only a node with exactly two connected members can be an intermediate node of a
@@ -1223,7 +1223,7 @@ namespace com.solvetix.CapView.DB.Objects
             {
                 if (drGenMem.CanI.FatigueCheck != 0)
                 {
-                    string nodeNameToCheck = GetMemberEndJointNameBySkippngItsJointFlexibleMember(drGenMem.NodeI);
+                    string nodeNameToCheck = GetMemberEndJointNameBySkippingItsJointFlexibleMember(drGenMem.NodeI);
                     if (fatigueCheckJnts.Contains(nodeNameToCheck))
                     {
                         string memberEndName = drGenMem.Name + "-" + nodeNameToCheck;
@@ -1232,7 +1232,7 @@ namespace com.solvetix.CapView.DB.Objects
                 }
                 if (drGenMem.CanJ.FatigueCheck != 0)
                 {
-                    string nodeNameToCheck = GetMemberEndJointNameBySkippngItsJointFlexibleMember(drGenMem.NodeJ);
+                    string nodeNameToCheck = GetMemberEndJointNameBySkippingItsJointFlexibleMember(drGenMem.NodeJ);
                     if (fatigueCheckJnts.Contains(nodeNameToCheck))
                     {
                         string memberEndName = drGenMem.Name + "-" + nodeNameToCheck;
