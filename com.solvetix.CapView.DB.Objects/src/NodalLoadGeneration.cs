@@ -20,7 +20,7 @@ namespace com.solvetix.CapView.DB.Objects {
 		/// </summary>
 		public	SortedList	Loads = new SortedList();
 		
-		public	string		LoadPattenName;
+		public	string		LoadPatternName;
 		
 		protected DbNodalForceCase	dbNFC= DbStatic.NFC;
 		protected DbNodalForce		dbNF= DbScreen.NodalForce;
@@ -29,7 +29,7 @@ namespace com.solvetix.CapView.DB.Objects {
 		
 //--------------------
     public NodalLoadGeneration(string lpName){
-      LoadPattenName= lpName;
+      LoadPatternName= lpName;
     }
 
 //--------------------
@@ -64,7 +64,7 @@ namespace com.solvetix.CapView.DB.Objects {
 //--------------------
 		private void  DisplayData(bool modal){
 			string title= "Summary of New Generated Load Case - "+
-					LoadPattenName+" - in units of "+Unit.GetCurrentUnits();
+					LoadPatternName+" - in units of "+Unit.GetCurrentUnits();
 			
 			// Three rows are added after the node rows: the total, the total without fixed DOFs,
 			// and the overturning moment about the origin.
@@ -146,18 +146,18 @@ namespace com.solvetix.CapView.DB.Objects {
     /// and if YES, add this loading to the loading data base.
     /// </summary>
 		protected bool  UpdateThisLoad(){
-      if (DbNodalForceCase.GetLoadCaseIndex(LoadPattenName) >= 0){
+      if (DbNodalForceCase.GetLoadCaseIndex(LoadPatternName) >= 0){
 				DialogResult ret= MessageUtil.Confirmation("Load patten case, "+
-					LoadPattenName+", already exists. Do you want to update this load case?");
+					LoadPatternName+", already exists. Do you want to update this load case?");
 				if (! DialogResult.Yes.Equals(ret)) return false;
       }else{
-				DialogResult ret= MessageUtil.Confirmation("Do you want to save this new generated load pattern case, "+ LoadPattenName+ "?");
+				DialogResult ret= MessageUtil.Confirmation("Do you want to save this new generated load pattern case, "+ LoadPatternName+ "?");
 				if (! DialogResult.Yes.Equals(ret)) return false;
 			}
 			
       // The case is only added once the user has confirmed. A refusal returns before anything is
       // written.
-      dbNFC.AddLoadCaseWhenNeeded(LoadPattenName);
+      dbNFC.AddLoadCaseWhenNeeded(LoadPatternName);
 			return true;
 		}
 
@@ -187,7 +187,7 @@ namespace com.solvetix.CapView.DB.Objects {
 			
 			// Existing records of this pattern are updated if they changed and deleted if they
 			// were not generated again.
-			foreach(DrNodalForce drNF in DbGroupBase.GetListInGroup(LoadPattenName, nfcs)){
+			foreach(DrNodalForce drNF in DbGroupBase.GetListInGroup(LoadPatternName, nfcs)){
 				if (Loads.Contains(drNF.Node)) {  //There is the load currently generated.
 					frm.Next();
 					Double6D newLoad= (Double6D)Loads[drNF.Node];
@@ -210,7 +210,7 @@ namespace com.solvetix.CapView.DB.Objects {
 				frm.Next();
 				Double6D lo= (Double6D)Loads[nn];
 				// New records are named "<pattern>-<node>".
-				AddNodalLoad(LoadPattenName+"-"+nn, nn, lo);
+				AddNodalLoad(LoadPatternName+"-"+nn, nn, lo);
 				isAnyNewLoad = true;
 			}
 			frm.Exit();

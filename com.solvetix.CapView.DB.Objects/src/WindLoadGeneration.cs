@@ -17,8 +17,8 @@ namespace com.solvetix.CapView.DB.Objects
         public WindLoadGeneration(String lpName, DfEditMacro em, DfWaterData wd) : base(lpName)
         {
             // A blank or missing pattern name falls back to "WindLoad".
-            if (LoadPattenName == null || LoadPattenName.Trim().Length == 0)
-                LoadPattenName = "WindLoad";
+            if (LoadPatternName == null || LoadPatternName.Trim().Length == 0)
+                LoadPatternName = "WindLoad";
             EdMacro = em;
             WatData = wd;
         }

@@ -10,9 +10,9 @@ namespace com.solvetix.CapView.DB.Processing
         public CanLoadGeneration(String lpName) : base(lpName)
         {
             // An empty or blank pattern name falls back to "CanWeight".
-            if (LoadPattenName == null || LoadPattenName.Trim().Length == 0)
+            if (LoadPatternName == null || LoadPatternName.Trim().Length == 0)
             {
-                LoadPattenName = "CanWeight";
+                LoadPatternName = "CanWeight";
             }
         }
 

@@ -28,9 +28,9 @@ namespace com.solvetix.CapView.DB.Processing
         {
             this.MgDensity = mgDesnity;
             // A null or blank pattern name falls back to "MGWeight".
-            if (LoadPattenName == null || LoadPattenName.Trim().Length == 0)
+            if (LoadPatternName == null || LoadPatternName.Trim().Length == 0)
             {
-                LoadPattenName = "MGWeight";
+                LoadPatternName = "MGWeight";
             }
             this.ApplicableType = applicableType;
             this.IsExact = isExact;

@@ -42,9 +42,9 @@ namespace com.solvetix.CapView.DB.Processing
         void Initialization(string lpName, int approach, DfWaterData wd, bool noMoment)
         {
             // A null or blank pattern name falls back to "Buoyancy".
-            if (LoadPattenName == null || LoadPattenName.Trim().Length == 0)
+            if (LoadPatternName == null || LoadPatternName.Trim().Length == 0)
             {
-                LoadPattenName = "Buoyancy";
+                LoadPatternName = "Buoyancy";
             }
             this.waterData = wd;
             this.Approach = approach;

@@ -28,8 +28,8 @@ namespace com.solvetix.CapView.DB.Processing
 
         private void Initialization(string lpName, DfWaterData wd)
         {
-            if (LoadPattenName == null || LoadPattenName.Trim().Length == 0)
-                LoadPattenName = "WindLoad";
+            if (LoadPatternName == null || LoadPatternName.Trim().Length == 0)
+                LoadPatternName = "WindLoad";
 
             WaterData0 = wd;
         }

@@ -15,8 +15,8 @@ namespace com.solvetix.CapView.DB.Processing
         public xNESC250BCD Nesc250;
         public MemberWeightLoad( string lpName, int applicableType, Double3D forceDir, bool noMoment, xNESC250BCD nesc250, int loadType) : base(lpName)
         {
-            if ( LoadPattenName == null || LoadPattenName.Trim().Length == 0 )
-                LoadPattenName = "SelfWeight";
+            if ( LoadPatternName == null || LoadPatternName.Trim().Length == 0 )
+                LoadPatternName = "SelfWeight";
 
             ApplicableType = applicableType;
             NoMoment = noMoment;

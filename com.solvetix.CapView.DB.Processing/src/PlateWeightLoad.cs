@@ -10,8 +10,8 @@ namespace com.solvetix.CapView.DB.Processing
         private double Density;
         public PlateWeightLoad(string lpName, double density) : base(lpName)
         {
-            if ( LoadPattenName == null || LoadPattenName.Trim().Length == 0 )
-                LoadPattenName = "PlateWeight";
+            if ( LoadPatternName == null || LoadPatternName.Trim().Length == 0 )
+                LoadPatternName = "PlateWeight";
 
             this.Density = density;
         }

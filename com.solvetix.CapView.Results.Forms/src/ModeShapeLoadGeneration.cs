@@ -27,8 +27,8 @@ namespace com.solvetix.CapView.Results.Forms
 		{
 			// A blank pattern name defaults to "ModeShape" plus the mode number, for example
 			// "ModeShape3".
-			if (LoadPattenName == null || LoadPattenName.Trim().Length == 0)
-				LoadPattenName =  "ModeShape" + modeNumber.ToString();
+			if (LoadPatternName == null || LoadPatternName.Trim().Length == 0)
+				LoadPatternName =  "ModeShape" + modeNumber.ToString();
 			ModeNumber = modeNumber;
 			MassIncluded = massIncluded;
 			ApplicableDof = aDOF;
