@@ -15,7 +15,7 @@ namespace com.solvetix.CapView.DB.Forms
         public FrmDfMemberDeformations(DfMemberDeformations df, string memberName)
             : base(new string[] { "Rotation2I", "Rotation2J", "Rotation3I", "Rotation3J", "TorsionI", "TorsionJ",
                 "AxialI", "AxialJ", "Shear2I", "Shear2J", "Shear3I", "Shear3J" },
-                df.GetDefomrations(memberName), "Initial Member Deformations of " + memberName)
+                df.GetDeformations(memberName), "Initial Member Deformations of " + memberName)
         {
             Df = df;
             MemberName = memberName;

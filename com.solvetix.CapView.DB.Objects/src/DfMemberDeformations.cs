@@ -68,7 +68,7 @@ namespace com.solvetix.CapView.DB.Objects
             // The key joins the group prefix and the member name; Write splits it back into the
             // two columns.
             string name = GroupBase.GetGroupNameWithDash(rowDataStr[0]) + rowDataStr[1];
-            Double12D defomrations = new Double12D();
+            Double12D deformations = new Double12D();
             int order = rowDataStr.Length;
             for (int i = 0; i < 12; ++i)
             {
@@ -76,25 +76,25 @@ namespace com.solvetix.CapView.DB.Objects
                 {
                     break;
                 }
-                defomrations.Data[i] = double.Parse(rowDataStr[2 + i]);
+                deformations.Data[i] = double.Parse(rowDataStr[2 + i]);
             }
 
             // On duplicate names in the file, the first row wins.
             if (!List.Contains(name)) {
-                List.Add(name, defomrations);
+                List.Add(name, deformations);
             }
             return true; //No error
         }
 
-        public void ReplaceOrAdd( string name, Double12D defomrations )
+        public void ReplaceOrAdd( string name, Double12D deformations )
         {
             // Updates in place, so callers already holding the existing Double12D see the new
             // values.
             Double12D thisDefo = (Double12D) List[name];
             if (thisDefo == null) {
-                List.Add(name, defomrations);
+                List.Add(name, deformations);
             } else {
-                thisDefo.Set(defomrations);
+                thisDefo.Set(deformations);
             }
         }
 
@@ -115,7 +115,7 @@ namespace com.solvetix.CapView.DB.Objects
         /// Never returns null: unknown names get a fresh default Double12D, which is not added to
         /// the list.
         /// </summary>
-        public Double12D GetDefomrations( string name )
+        public Double12D GetDeformations( string name )
         {
             Double12D defom = (Double12D) List[name];
             if (defom == null) {
@@ -141,7 +141,7 @@ namespace com.solvetix.CapView.DB.Objects
             return "No data check is implemented.";
         }
 
-        private void CleanupZeroDefomrations( DbGenericMember dbMember )
+        private void CleanupZeroDeformations( DbGenericMember dbMember )
         {
             // The keys are copied first because entries are removed while looping.
             ArrayList membersInList = new ArrayList(List.GetKeyList());
@@ -166,18 +166,18 @@ namespace com.solvetix.CapView.DB.Objects
                                            "Shear2I", "Shear2J", "Shear3I", "Shear3J" };
 
             // Must run before sizing the data array, which uses List.Count.
-            CleanupZeroDefomrations(dbMember);
+            CleanupZeroDeformations(dbMember);
 
             String[,] data = new String[List.Count, 14];
             int currentRow = 0;
             foreach (string name in List.GetKeyList())
             {
-                Double12D defomrations = (Double12D) List[name];
+                Double12D deformations = (Double12D) List[name];
                 data[currentRow, 0] = GroupBase.GetGroupName(name);
                 data[currentRow, 1] = MemberUtil.GetMemberName(name);
                 for (int i = 0; i < 12; ++i)
                 {
-                    data[currentRow, i + 2] = defomrations.Data[i].ToString();
+                    data[currentRow, i + 2] = deformations.Data[i].ToString();
                 }
 
                 ++currentRow;

@@ -30,7 +30,7 @@ namespace com.solvetix.CapView.Import
 
 		protected override Double12D Get(string name)
 		{
-			return DbScreen.MemberDeformations.GetDefomrations(name);
+			return DbScreen.MemberDeformations.GetDeformations(name);
 		}
 
 		protected override void Put(string name, Double12D values)

@@ -58,7 +58,7 @@ namespace com.solvetix.CapView.Report
 				for(int i = 0; i < rows; i ++) 
 				{
 					DrGenericMember m = (DrGenericMember) this.members[i];
-					Double12D d12d = this.Deformations.GetDefomrations(m.Name);
+					Double12D d12d = this.Deformations.GetDeformations(m.Name);
 
 					if (!d12d.EqualZero()) 
 					{
@@ -91,7 +91,7 @@ namespace com.solvetix.CapView.Report
 				this.Data[i, 0] = this.GetGroupName(m.Name);
 				this.Data[i, 1] = this.GetMemberName(m.Name);
 				
-				Double12D dm = this.Deformations.GetDefomrations(m.Name);
+				Double12D dm = this.Deformations.GetDeformations(m.Name);
 				// Entries 0 to 5 are rotations and torsions, shown without unit conversion;
 				// entries 6 to 11 are axial and shear values, scaled by the length multiplier.
 				this.Data[i, 2] = ToDisplayString(dm.Data[0]);
@@ -132,7 +132,7 @@ namespace com.solvetix.CapView.Report
 
 				reportString += this.GetGroupName(m.Name) + "\t" + this.GetMemberName(m.Name) ;
 
-				Double12D dm = this.Deformations.GetDefomrations(m.Name);
+				Double12D dm = this.Deformations.GetDeformations(m.Name);
 				reportString += 
 					"\t" + ToDisplayString(dm.Data[0]) +
 					"\t" + ToDisplayString(dm.Data[1]) +
