@@ -98,7 +98,7 @@ namespace com.solvetix.CapView.DB.Forms
             string groupName = GetGroupNameWithDash();
             if (groupName == null) return;
             // An existing group is never added twice.
-            if (DbStatic.Group.HasThisNameinList(groupName)) return;
+            if (DbStatic.Group.HasThisNameInList(groupName)) return;
             AddGroup(groupName);
         }
         private void AddGroup(string groupName)

@@ -282,7 +282,7 @@ namespace com.solvetix.CapView.DB.Objects
 			return all;
 		}
 		/// <summary>True when a record of this name is in the table.</summary>
-		public bool HasThisNameinList(string name)
+		public bool HasThisNameInList(string name)
 		{
 			if (name == null) return false;
 			IDbHasList hasList = this as IDbHasList;

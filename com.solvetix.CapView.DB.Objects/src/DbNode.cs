@@ -754,7 +754,7 @@ namespace com.solvetix.CapView.DB.Objects
                 return true;
             else
             {
-                return HasThisNameinList(nodeName);
+                return HasThisNameInList(nodeName);
             }
         }
         /// <summary>
@@ -765,7 +765,7 @@ namespace com.solvetix.CapView.DB.Objects
         {
             if (nodeName == null || nodeName.Trim().Length == 0 || nodeName.IndexOf("-") > -1)
                 return true;
-            return HasThisNameinList(nodeName);
+            return HasThisNameInList(nodeName);
         }
         public void PopulateComboWithKNode(ComboBox cmb)
         {

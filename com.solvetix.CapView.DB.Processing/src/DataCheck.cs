@@ -1021,7 +1021,7 @@ namespace com.solvetix.CapView.DB.Processing
             int errCount = 0;
             // With node numbering scheme 1, node "1" must exist.
             if (GS.GetInt(CapPropList.NODE_NUMBERING_SCHEME, 0) == 1
-                    && !DbScreen.Node.HasThisNameinList("1"))
+                    && !DbScreen.Node.HasThisNameInList("1"))
             {
                 errCount++;
                 errOut.WriteLine("Default Analysis Parameter Error: CAP numbering scheme requires node 1 being defined.");
@@ -1034,7 +1034,7 @@ namespace com.solvetix.CapView.DB.Processing
                 // group that reappears after another group is looked up and reported again.
                 if (!groupName.Equals(lastGroupName))
                 {
-                    if (!DbStatic.Group.HasThisNameinList(groupName))
+                    if (!DbStatic.Group.HasThisNameInList(groupName))
                     {
                         errOut.WriteLine("Member Error: Group name {0} is undefined.", groupName);
                         errCount++;

@@ -914,7 +914,7 @@ namespace com.solvetix.CapView.Forms
 				return false;
 			}
 			string catenaryName = Trim(txtCatenaryName.Text);
-			if(catenaryName == null || catenaryName.Length == 0 || DbScreen.Catenary.HasThisNameinList(catenaryName))
+			if(catenaryName == null || catenaryName.Length == 0 || DbScreen.Catenary.HasThisNameInList(catenaryName))
 			{
 				MessageBox.Show("Please specify a new and valid catenary name.", "Data Error");
 				return false;

@@ -580,7 +580,7 @@ namespace com.solvetix.CapView.Import
 
 
 			//see if the node id exists already within the dataset.
-			if (dbNode.HasThisNameinList(nd.Name) == true)
+			if (dbNode.HasThisNameInList(nd.Name) == true)
 			{
 				dbNode.Replace(nd);
 			}

@@ -650,7 +650,7 @@ namespace com.solvetix.CapView.Import
 			node.DofT = dofs.GetFirstBool3D();
 			node.DofR = dofs.GetLastBool3D();
 			// A repeated joint name replaces the earlier node instead of adding a second one.
-			if (dbNode.HasThisNameinList(node.Name))
+			if (dbNode.HasThisNameInList(node.Name))
 			{
 				dbNode.Replace(node);
 			}

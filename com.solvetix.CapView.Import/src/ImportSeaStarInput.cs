@@ -2459,7 +2459,7 @@ namespace com.solvetix.CapView.Import {
         DB_Objects.DrNode node = node_array[i];
         if(node != null && node.Name != null) { // report to users
           status.NextMessage("update node: " + node.Name);
-          if(dbNode.HasThisNameinList(node.Name)) {
+          if(dbNode.HasThisNameInList(node.Name)) {
             WriteWarning("Node " + node.Name + "already exists. Skip the generation of this node.");
           } else if(dbNode.Add(node) == false) {
             WriteError("Fail to add node " + node.Name + " for an unknown reason.");

@@ -75,7 +75,7 @@ Soil  902  Soil-102  0  0.0  14.5  14.4  14.3  0.3  0.3  0.0  0.0";
             // the bad name.
             if (!ObjectUtil.IsNull(rowDataStr[2]))
             {
-                if (!dbSoilPyMat.HasThisNameinList(p.MatName))
+                if (!dbSoilPyMat.HasThisNameInList(p.MatName))
                 {
                     System.Windows.Forms.MessageBox.Show("After the import, please fix bad soil material name: " + p.MatName);
                 }
