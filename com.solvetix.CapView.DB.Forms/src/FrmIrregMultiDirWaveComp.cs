@@ -412,7 +412,7 @@ namespace com.solvetix.CapView.DB.Forms
 				DrIrregMultiDirWaveComp mdWaveComp = new DrIrregMultiDirWaveComp();
 				// Names come from the sea name plus the row index, so rows are renamed by position
 				// on every save.
-				mdWaveComp.Name = DbHasName.GetNameAppended3DigitsInterger(IrrSea.Name, row);			
+				mdWaveComp.Name = DbHasName.GetNameAppended3DigitsInteger(IrrSea.Name, row);			
 				mdWaveComp.Period = da.Get(row, 0);
 				// The height column is in the user's unit and is converted back to the stored unit
 				// here.

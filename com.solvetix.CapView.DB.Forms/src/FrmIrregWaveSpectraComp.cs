@@ -291,7 +291,7 @@ namespace com.solvetix.CapView.DB.Forms
 				DrIrregWaveSpectra spectra = new DrIrregWaveSpectra();
 				// Each row is named from the sea name and its row index with three digits
 				// appended, so names follow list order.
-				spectra.Name = DbHasName.GetNameAppended3DigitsInterger(IrrSea.Name, k);
+				spectra.Name = DbHasName.GetNameAppended3DigitsInteger(IrrSea.Name, k);
 				spectra.FrequencyInCps	= answer.Get(k, 0);
 				spectra.SpectralValue	= Unit.ToDbArea(answer.Get(k, 1));
 				arr.Add(spectra);

@@ -375,7 +375,7 @@ namespace com.solvetix.CapView.DB.Objects
 				if (!(hn is Entity e) || e.QuerySelected) names.Add(hn.Name);
 			return StringUtil.GetNameListString(names, ", ");
 		}
-		public static string GetNameAppended3DigitsInterger(string name, int k)
+		public static string GetNameAppended3DigitsInteger(string name, int k)
 		{
 			return name + k.ToString("000");
 		}

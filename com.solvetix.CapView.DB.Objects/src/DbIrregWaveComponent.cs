@@ -135,7 +135,7 @@ namespace  com.solvetix.CapView.DB.Objects
                     {
                         // An unnamed component gets the sea name plus a three-digit index, e.g.
                         // the fifth one gets index 4.
-                        wComp.Name = GetNameAppended3DigitsInterger(irrSeaName, i);
+                        wComp.Name = GetNameAppended3DigitsInteger(irrSeaName, i);
                     }
                     if (!Add(new DrIrregWaveComponent(wComp)))
                     {

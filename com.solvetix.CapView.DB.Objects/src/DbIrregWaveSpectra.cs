@@ -123,7 +123,7 @@ namespace  com.solvetix.CapView.DB.Objects
                     {
                         // Unnamed spectra are named from the sea name plus their index in
                         // UserSpectra.
-                        wSpectrum.Name = GetNameAppended3DigitsInterger(irrSeaName, i);
+                        wSpectrum.Name = GetNameAppended3DigitsInteger(irrSeaName, i);
                     }
                     if (!Add(new DrIrregWaveSpectra(wSpectrum)))
                     {
