@@ -34,13 +34,13 @@ namespace com.solvetix.CapView.DB.Forms
 
         protected override void OnResize(EventArgs e)
         {
-            ActiveDialogeOnResize();
+            ActiveDialogOnResize();
             base.OnResize(e);
         }
 
         protected override void OnActivated(EventArgs e)
         {
-            ActiveDialogeActivated();
+            ActiveDialogActivated();
             base.OnActivated(e);
         }
 

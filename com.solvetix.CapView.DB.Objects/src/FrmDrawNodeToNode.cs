@@ -39,7 +39,7 @@ namespace com.solvetix.CapView.DB.Objects
 			}
 			// Announces this dialogue to the owner as soon as it is built; Dispose sends the
 			// matching exit.
-			ActiveDialogeActivated();
+			ActiveDialogActivated();
 			ClearRubberBandData();
 		}
 
@@ -47,26 +47,26 @@ namespace com.solvetix.CapView.DB.Objects
 		/// Minimizing counts as leaving the dialogue and restoring as entering it; the Maximized
 		/// state changes nothing.
 		/// </summary>
-		public void ActiveDialogeOnResize()
+		public void ActiveDialogOnResize()
 		{
 			if ( iRefesh == null ) {
 				return;
 			}
 			if (this.WindowState == FormWindowState.Minimized) {
-				ActiveDialogeInactivated();
+				ActiveDialogInactivated();
 			} else if ( this.WindowState == FormWindowState.Normal ) {
-				ActiveDialogeActivated();
+				ActiveDialogActivated();
 			}
 		}
 
-		public void ActiveDialogeActivated()
+		public void ActiveDialogActivated()
 		{
 			if ( iRefesh != null ) {
 				iRefesh.ActiveDialogueEnter(GetDialogueID());
 			}
 		}
 
-		public void ActiveDialogeInactivated()
+		public void ActiveDialogInactivated()
 		{
 			if ( iRefesh != null ) {
 				iRefesh.ActiveDialogueExit(GetDialogueID());
@@ -278,7 +278,7 @@ namespace com.solvetix.CapView.DB.Objects
 		protected override void Dispose( bool disposing )
 		{
 			// Tells the owner the dialogue is gone even when disposal comes from the finalizer.
-			ActiveDialogeInactivated();
+			ActiveDialogInactivated();
 			if( disposing ) {
 				if (components != null) {
 					components.Dispose();

@@ -8,9 +8,9 @@ namespace com.solvetix.CapView.DB.Objects {
 		/// <summary>
 		/// Used while picking two nodes on screen with a rubber-band line between them.
 		/// </summary>
-		void ActiveDialogeActivated();
-		void ActiveDialogeInactivated();
-		void ActiveDialogeOnResize();
+		void ActiveDialogActivated();
+		void ActiveDialogInactivated();
+		void ActiveDialogOnResize();
 		bool ProcessSelected(HasName hn);
 		bool ProcessApply(HasName node);
 		bool IsFirstNodeSet();

@@ -26,17 +26,17 @@ namespace com.solvetix.CapView.Forms
         {
             return FrmAddCatenaryDGV.DialogueID;
         }
-        void IDrawNodeToNode.ActiveDialogeActivated()
+        void IDrawNodeToNode.ActiveDialogActivated()
         {
-            base.ActiveDialogeActivated();
+            base.ActiveDialogActivated();
         }
-        void IDrawNodeToNode.ActiveDialogeInactivated()
+        void IDrawNodeToNode.ActiveDialogInactivated()
         {
-            base.ActiveDialogeInactivated();
+            base.ActiveDialogInactivated();
         }
-        void IDrawNodeToNode.ActiveDialogeOnResize()
+        void IDrawNodeToNode.ActiveDialogOnResize()
         {
-            base.ActiveDialogeOnResize();
+            base.ActiveDialogOnResize();
         }
         void IDrawNodeToNode.ClearRubberBandData()
         {
@@ -82,13 +82,13 @@ namespace com.solvetix.CapView.Forms
         /// </summary>
         protected override void OnResize(EventArgs e)
         {
-            base.ActiveDialogeOnResize();
+            base.ActiveDialogOnResize();
             base.OnResize(e);
         }
 
         private void FrmNodesDistanceReport_Activated(object sender, EventArgs e)
         {
-            base.ActiveDialogeActivated();
+            base.ActiveDialogActivated();
         }
 
         /// <summary>
@@ -348,7 +348,7 @@ namespace com.solvetix.CapView.Forms
 
         private void RefreshForm()
         {
-            base.ActiveDialogeActivated();
+            base.ActiveDialogActivated();
             this.SetAfter();
         }
         public void SetAfter()

@@ -875,12 +875,12 @@ namespace com.solvetix.CapView.Forms {
 		}
 
 		protected override void OnResize(System.EventArgs e) {
-			this.ActiveDialogeOnResize();
+			this.ActiveDialogOnResize();
 			base.OnResize (e);
 		}
 
 		private void FrmAddCatenaryExplicit_Activated(object sender, System.EventArgs e) {
-			this.ActiveDialogeActivated();
+			this.ActiveDialogActivated();
 		}
 		protected override void SetTwoNodesLabels() {
 			SetTwoNodesLabels(this.btnNode1, this.btnNode2);
@@ -1416,14 +1416,14 @@ namespace com.solvetix.CapView.Forms {
 			frm.Show();
 
 		}
-		void IDrawNodeToNode.ActiveDialogeActivated() {
-			base.ActiveDialogeActivated();
+		void IDrawNodeToNode.ActiveDialogActivated() {
+			base.ActiveDialogActivated();
 		}
-		void IDrawNodeToNode.ActiveDialogeInactivated() {
-			base.ActiveDialogeInactivated();
+		void IDrawNodeToNode.ActiveDialogInactivated() {
+			base.ActiveDialogInactivated();
 		}
-		void IDrawNodeToNode.ActiveDialogeOnResize() {
-			base.ActiveDialogeOnResize();
+		void IDrawNodeToNode.ActiveDialogOnResize() {
+			base.ActiveDialogOnResize();
 		}
 		void IDrawNodeToNode.ClearRubberBandData() {
 			base.ClearRubberBandData();

@@ -74,7 +74,7 @@ namespace com.solvetix.CapView.Forms
         }
         protected override void OnResize(System.EventArgs e)
         {
-            base.ActiveDialogeOnResize();
+            base.ActiveDialogOnResize();
             base.OnResize(e);
         }
 
@@ -94,7 +94,7 @@ namespace com.solvetix.CapView.Forms
 
         private void FrmNodesDistanceReport_Activated(object sender, System.EventArgs e)
         {
-            ActiveDialogeActivated();
+            ActiveDialogActivated();
         }
 
         protected override void SetTwoNodesLabels()
@@ -269,7 +269,7 @@ namespace com.solvetix.CapView.Forms
 
         private void RefreshForm()
         {
-            ActiveDialogeActivated();
+            ActiveDialogActivated();
             SetAfter();
         }
 
@@ -288,18 +288,18 @@ namespace com.solvetix.CapView.Forms
         {
             ClearRubberBandData();
         }
-        void IDrawNodeToNode.ActiveDialogeActivated()
+        void IDrawNodeToNode.ActiveDialogActivated()
         {
-            ActiveDialogeActivated();
+            ActiveDialogActivated();
         }
-        void IDrawNodeToNode.ActiveDialogeInactivated()
+        void IDrawNodeToNode.ActiveDialogInactivated()
         {
-            ActiveDialogeInactivated();
+            ActiveDialogInactivated();
         }
 
-        void IDrawNodeToNode.ActiveDialogeOnResize()
+        void IDrawNodeToNode.ActiveDialogOnResize()
         {
-            ActiveDialogeOnResize();
+            ActiveDialogOnResize();
         }
 
 

@@ -410,17 +410,17 @@ namespace com.solvetix.CapView.Forms
 
         #region IDrawNodeToNode Members
 
-        void IDrawNodeToNode.ActiveDialogeActivated()
+        void IDrawNodeToNode.ActiveDialogActivated()
         {
-            this.ActiveDialogeActivated();
+            this.ActiveDialogActivated();
         }
-        void IDrawNodeToNode.ActiveDialogeInactivated()
+        void IDrawNodeToNode.ActiveDialogInactivated()
         {
-            this.ActiveDialogeInactivated();
+            this.ActiveDialogInactivated();
         }
-        void IDrawNodeToNode.ActiveDialogeOnResize()
+        void IDrawNodeToNode.ActiveDialogOnResize()
         {
-            this.ActiveDialogeOnResize();
+            this.ActiveDialogOnResize();
         }
         void IDrawNodeToNode.ClearRubberBandData()
         {

@@ -21,19 +21,19 @@ namespace com.solvetix.CapView.Forms{
         /// These explicit interface members forward to the base class, so callers using
         /// IDrawNodeToNode get the same behaviour as callers using the form.
         /// </summary>
-        void IDrawNodeToNode.ActiveDialogeActivated()
+        void IDrawNodeToNode.ActiveDialogActivated()
         {
-            base.ActiveDialogeActivated();
+            base.ActiveDialogActivated();
         }
 
-        void IDrawNodeToNode.ActiveDialogeInactivated()
+        void IDrawNodeToNode.ActiveDialogInactivated()
         {
-            base.ActiveDialogeInactivated();
+            base.ActiveDialogInactivated();
         }
 
-        void IDrawNodeToNode.ActiveDialogeOnResize()
+        void IDrawNodeToNode.ActiveDialogOnResize()
         {
-            base.ActiveDialogeOnResize();
+            base.ActiveDialogOnResize();
         }
 
         void IDrawNodeToNode.ClearRubberBandData()
