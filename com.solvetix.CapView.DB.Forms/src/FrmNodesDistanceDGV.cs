@@ -57,7 +57,7 @@ namespace com.solvetix.CapView.DB.Forms
         /// <summary>
         /// A first Esc while a node is picked only clears the pick.
         /// </summary>
-        public override bool HandleEscKeyPressendToCloseFormNow()
+        public override bool HandleEscKeyPressedToCloseFormNow()
         {
             if (IsFirstNodeSet())
             {

@@ -44,7 +44,7 @@ namespace com.solvetix.CapView.DB.Forms
             base.OnActivated(e);
         }
 
-        public override bool HandleEscKeyPressendToCloseFormNow()
+        public override bool HandleEscKeyPressedToCloseFormNow()
         {
             if (IsFirstNodeSet())
             {

@@ -266,7 +266,7 @@ namespace com.solvetix.CapView.DB.Objects
 			DbScreen.DrawRubberBandLine(p1, p2, msg);
 		} // end DrawRubberBandLine
 
-		public virtual bool HandleEscKeyPressendToCloseFormNow()
+		public virtual bool HandleEscKeyPressedToCloseFormNow()
 		{
 			return true;
 		}

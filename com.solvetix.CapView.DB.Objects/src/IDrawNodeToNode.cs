@@ -21,6 +21,6 @@ namespace com.solvetix.CapView.DB.Objects {
 		/// <summary>
 		/// A true result lets the form close at once when Escape is pressed.
 		/// </summary>
-		bool HandleEscKeyPressendToCloseFormNow();
+		bool HandleEscKeyPressedToCloseFormNow();
 	}
 }

@@ -95,7 +95,7 @@ namespace com.solvetix.CapView.Forms
         /// A first Esc while a node is picked only clears the selection and keeps the form open.
         /// True lets the caller close the form.
         /// </summary>
-        public override bool HandleEscKeyPressendToCloseFormNow()
+        public override bool HandleEscKeyPressedToCloseFormNow()
         {
             if (IsFirstNodeSet())
             {

@@ -82,7 +82,7 @@ namespace com.solvetix.CapView.Forms
         /// The first Esc only clears a partly picked node pair and keeps the form open. It closes
         /// only when no first node is set.
         /// </summary>
-        public override bool HandleEscKeyPressendToCloseFormNow()
+        public override bool HandleEscKeyPressedToCloseFormNow()
         {
             if (IsFirstNodeSet())
             {

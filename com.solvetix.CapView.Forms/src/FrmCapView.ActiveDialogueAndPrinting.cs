@@ -79,7 +79,7 @@ namespace com.solvetix.CapView.Forms
             {
                 // The cast throws if the form does not implement IDrawNodeToNode.
                 IDrawNodeToNode dn = (IDrawNodeToNode)frm;
-                if (dn.HandleEscKeyPressendToCloseFormNow())
+                if (dn.HandleEscKeyPressedToCloseFormNow())
                 {
                     frm.Close();
                 }
