@@ -334,14 +334,14 @@ namespace com.solvetix.CapView.CodeCheck
 		private void cmbMemType_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			string[] concentrics = GenericMemberASCE10.GetConcentricLoadCombox(cmbMemType.SelectedIndex);
-			FormUtil.RePopulateCombox(cmbConcentric, concentrics);
+			FormUtil.RePopulateComboBox(cmbConcentric, concentrics);
 
 			string[] restraints = GenericMemberASCE10.GetRestraintCodeCombo(cmbMemType.SelectedIndex);
-			FormUtil.RePopulateCombox(cmbRestraint, restraints);
+			FormUtil.RePopulateComboBox(cmbRestraint, restraints);
 
 			string[] connectionSides = GenericMemberASCE10Connect.GetConnectionSideComBo(cmbMemType.SelectedIndex);
-			FormUtil.RePopulateCombox(cmbConnSideI, connectionSides);
-			FormUtil.RePopulateCombox(cmbConnSideJ, connectionSides);
+			FormUtil.RePopulateComboBox(cmbConnSideI, connectionSides);
+			FormUtil.RePopulateComboBox(cmbConnSideJ, connectionSides);
 		}
 
 		private void btnOptimal_Click(object sender, System.EventArgs e)

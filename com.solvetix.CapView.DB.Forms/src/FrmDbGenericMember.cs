@@ -220,9 +220,9 @@ namespace com.solvetix.CapView.DB.Forms
 		{
 			object[] materials = mat.GetNameArray();
 
-			FormUtil.PopulateCombox(cmbMaterial, materials);
-			FormUtil.PopulateCombox(cmbStubIMaterial, materials);
-			FormUtil.PopulateCombox(cmbStubJMaterial, materials);
+			FormUtil.PopulateComboBox(cmbMaterial, materials);
+			FormUtil.PopulateComboBox(cmbStubIMaterial, materials);
+			FormUtil.PopulateComboBox(cmbStubJMaterial, materials);
 		}
 
 		public static void ShowDialog(string memName, Form parent, Entity newSelectEntity)

@@ -100,14 +100,14 @@ namespace com.solvetix.CapView.DB.Forms
         // This sets the combo box of wave names
         private void SetComboBoxWaveNames()
         {
-            FormUtil.PopulateCombox(cmbWaveName, DbIrrSea.GetAllRecordNameList().ToArray(), cmbWaveName.Text);
+            FormUtil.PopulateComboBox(cmbWaveName, DbIrrSea.GetAllRecordNameList().ToArray(), cmbWaveName.Text);
         }
 
 
         private void PopulateCmbFileName(String fileName)
         {
             String[] names = FileUtil.GetFirstNames(ProjectLocation, ".rao");
-            FormUtil.PopulateCombox(cmbFileName, names, fileName);
+            FormUtil.PopulateComboBox(cmbFileName, names, fileName);
         }
 
 		private void cmbRAOSource_SelectedIndexChanged(object sender, System.EventArgs e)

@@ -7,7 +7,7 @@ namespace com.solvetix.UtilG
     {
         private FormUtil() { }
 
-        public static void PopulateCombox(ComboBox comboBox, object[] items)
+        public static void PopulateComboBox(ComboBox comboBox, object[] items)
         {
             comboBox.Items.Clear();
             if (items != null)
@@ -19,9 +19,9 @@ namespace com.solvetix.UtilG
         /// <summary>
         /// Fills the combo box and selects the given text when it is among the items.
         /// </summary>
-        public static void PopulateCombox(ComboBox comboBox, object[] items, string selected)
+        public static void PopulateComboBox(ComboBox comboBox, object[] items, string selected)
         {
-            PopulateCombox(comboBox, items);
+            PopulateComboBox(comboBox, items);
             int index = selected == null ? -1 : comboBox.Items.IndexOf(selected);
             if (index >= 0)
             {
@@ -33,10 +33,10 @@ namespace com.solvetix.UtilG
         /// Refills the combo box, keeping the selected text when it is still an item and taking
         /// the first item otherwise.
         /// </summary>
-        public static void RePopulateCombox(ComboBox comboBox, object[] items)
+        public static void RePopulateComboBox(ComboBox comboBox, object[] items)
         {
             object selected = comboBox.SelectedItem;
-            PopulateCombox(comboBox, items);
+            PopulateComboBox(comboBox, items);
             int index = selected == null ? -1 : comboBox.Items.IndexOf(selected);
             if (index < 0 && comboBox.Items.Count > 0)
             {
