@@ -605,7 +605,7 @@ namespace com.solvetix.CapView.DB.Forms
         {
             // The member's first name is checked before its group is created, so an invalid name
             // leaves no stray group behind.
-            if (!MemberUtil.CheckMemberFirstNameValidality(GroupBase.GetFirstName(cmbNames.Text)))
+            if (!MemberUtil.CheckMemberFirstNameValidity(GroupBase.GetFirstName(cmbNames.Text)))
                 return false;
 
 

@@ -1089,7 +1089,7 @@ namespace com.solvetix.CapView.DB.Forms
 		protected override bool Add()
 		{
 			// Member Name
-			if(!MemberUtil.CheckMemberFirstNameValidality(GroupBase.GetFirstName(cmbNames.Text))) return false;
+			if(!MemberUtil.CheckMemberFirstNameValidity(GroupBase.GetFirstName(cmbNames.Text))) return false;
 
 			// Check File Name Existence
 			if(!FileUtil.CheckFileExistAndIfNotQuery(ProjectUtil.GetSaveFolderLocation(), txtFNameWF.Text)) return false;

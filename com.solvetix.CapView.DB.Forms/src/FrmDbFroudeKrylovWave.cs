@@ -1088,7 +1088,7 @@ namespace com.solvetix.CapView.DB.Forms
         {
             // Checks run in this order: member name, then geometry file, then group creation. Each
             // check happens before anything is added.
-            if ( MemberUtil.CheckMemberFirstNameValidality( GroupBase.GetFirstName( cmbNames.Text ) ) == false )
+            if ( MemberUtil.CheckMemberFirstNameValidity( GroupBase.GetFirstName( cmbNames.Text ) ) == false )
             {
                 return false;
             }

@@ -113,7 +113,7 @@ namespace com.solvetix.CapView.Import
         /// Get error message for option
         /// </summary>
         /// <param name="option"></param>
-        public string GetDataValidalityMessage(int option)
+        public string GetDataValidityMessage(int option)
         {
             string msg = "";
 

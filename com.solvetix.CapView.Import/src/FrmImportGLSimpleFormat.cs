@@ -49,7 +49,7 @@ namespace com.solvetix.CapView.Import
 			Control.RefZ = ObjectUtil.ToDouble(txtRefZ.Text);
 			Control.RefH = ObjectUtil.ToDouble(txtRefH.Text);
 			Control.HellmanExponent = ObjectUtil.ToDouble(txtExponent.Text);
-			string message = Control.GetDataValidalityMessage(option);
+			string message = Control.GetDataValidityMessage(option);
 			if (message != null)
 			{
 				MessageBox.Show(message, "Data Error");

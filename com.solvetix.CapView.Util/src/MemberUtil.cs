@@ -119,7 +119,7 @@ namespace com.solvetix.CapView.Util
 			return null;
 		}
 		
-		public static bool CheckMemberFirstNameValidality(String memberFirstName)
+		public static bool CheckMemberFirstNameValidity(String memberFirstName)
 		{
 			if (memberFirstName.IndexOf("-") >= 0)
 			{
