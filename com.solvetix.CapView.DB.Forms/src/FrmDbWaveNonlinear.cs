@@ -1298,7 +1298,7 @@ namespace com.solvetix.CapView.DB.Forms
             double endtime = double.Parse(txtEndTime.Text);
             double dt = 0.2;
             WaterData = GetWaterData();
-            Double6D results = irrSea.GetCrest2TrougsProperties(WaterData, starttime, endtime, ref dt);
+            Double6D results = irrSea.GetCrest2TroughsProperties(WaterData, starttime, endtime, ref dt);
             UnitSystem unit = new UnitSystem(GS.GetString(com.solvetix.CapView.Util.CapPropList.UNIT_SYSTEM));
             FrmTextBoxMessage frm = new FrmTextBoxMessage(GetMessage(results, unit, starttime, endtime), "Suggested Embeded (Stream function) Wave Properties");
                 frm.Size = new System.Drawing.Size(600, 200);

@@ -356,7 +356,7 @@ namespace com.solvetix.CapView.DB.Forms
             // timeStepSize is a local copy, so a change made through ref does not reach
             // TimeBeginEndSize.
             double timeStepSize = TimeBeginEndSize.Z;
-            Double6D results = IrrWave.GetCrest2TrougsProperties(waterData, 
+            Double6D results = IrrWave.GetCrest2TroughsProperties(waterData, 
                 waveprofstart, waveprofstop, ref timeStepSize);
 
             string message = GetMessage(results, Unit, waveprofstart, waveprofstop);

@@ -225,7 +225,7 @@ namespace com.solvetix.CapView.DB.Objects
         /// subsequent trough in 4 and 5 (elevations above the mean water level). dt is the time
         /// step of the search, a twentieth of the shortest period when not positive.
         /// </summary>
-        public Double6D GetCrest2TrougsProperties(WaterData waterData, double tStart, double tEnd, ref double dt)
+        public Double6D GetCrest2TroughsProperties(WaterData waterData, double tStart, double tEnd, ref double dt)
         {
             ArrayList comps = GenerateAndGetWaveComponents(waterData.GetGravity());
             if (comps == null || comps.Count == 0) return new Double6D();
