@@ -273,7 +273,7 @@ namespace com.solvetix.CapView.DB.Objects
         /// (last n) factors X and Y of the surface at the origin, η(t) = Σ X·cos(ωt) − Y·sin(ωt):
         /// the elevation and its rate of change at t1, t2 and t3 in turn.
         /// </summary>
-        public static double[,] GetGMatrixWith6Constrains(ArrayList comps, double t1, double t2, double t3)
+        public static double[,] GetGMatrixWith6Constraints(ArrayList comps, double t1, double t2, double t3)
         {
             int n = comps.Count;
             double[,] g = new double[6, 2 * n];

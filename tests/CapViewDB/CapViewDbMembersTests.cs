@@ -136,7 +136,7 @@ namespace Tests
         ks.Add(k);
       }
       double[] t = { 3, 11.5, 20 };
-      double[,] g = DrIrregularSea.GetGMatrixWith6Constrains(comps, t[0], t[1], t[2]);
+      double[,] g = DrIrregularSea.GetGMatrixWith6Constraints(comps, t[0], t[1], t[2]);
       for (int m = 0; m < 3; m++)
       {
         double eta = 0, slope = 0;

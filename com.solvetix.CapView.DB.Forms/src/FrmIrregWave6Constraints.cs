@@ -12,9 +12,9 @@ using com.solvetix.CapView.Util;
 namespace com.solvetix.CapView.DB.Forms
 {
 	/// <summary>
-	/// Summary description for FrmIrregWave6Constrains.
+	/// Summary description for FrmIrregWave6Constraints.
 	/// </summary>
-	public class FrmIrregWave6Constrains : FrmCapBase
+	public class FrmIrregWave6Constraints : FrmCapBase
 	{
         #region Data members
 
@@ -59,7 +59,7 @@ namespace com.solvetix.CapView.DB.Forms
 		/// timeBeginEndSize carries the start time in X, the end time in Y and the sampling step in
 		/// Z.
 		/// </summary>
-		public FrmIrregWave6Constrains(DrIrregularSea irrWave, Double3D timeBeginEndSize)
+		public FrmIrregWave6Constraints(DrIrregularSea irrWave, Double3D timeBeginEndSize)
 		{
 			//
 			// Required for Windows Form Designer support
@@ -69,7 +69,7 @@ namespace com.solvetix.CapView.DB.Forms
             this.TimeBeginEndSize = timeBeginEndSize;
 		}
         //*******************
-        private void FrmIrregWave6Constrains_Load(object sender, System.EventArgs e)
+        private void FrmIrregWave6Constraints_Load(object sender, System.EventArgs e)
         {
             // Setting index 0 may not raise SelectedIndexChanged when it is already 0, so the
             // option layout is applied explicitly below.
@@ -118,8 +118,8 @@ namespace com.solvetix.CapView.DB.Forms
             int ntimes   = waveProfiles.Count;
             double[]   time           = new double[ntimes];
             double[,]  profOriginals = new double[ntimes, 1];
-            double[,]  profConstrains = new double[ntimes, 1];
-            double[] constrainsPKE1214 = new double[ntimes];
+            double[,]  profConstraints = new double[ntimes, 1];
+            double[] constraintsPKE1214 = new double[ntimes];
 
             double avgWaveHeight = 0;
             double avgWavePeriod = 0;
@@ -129,7 +129,7 @@ namespace com.solvetix.CapView.DB.Forms
                 waveProfiles, time, profOriginals);
 
             ArrayList updatedWave = GetUpdatedWaveComponents();
-            Boolean constrainsPKE1214Succeeded = false;
+            Boolean constraintsPKE1214Succeeded = false;
             if (updatedWave != null && updatedWave.Count > 0)
             {
                 // The preview uses a separate sea object, so IrrWave.WaveComps is only replaced by
@@ -141,14 +141,14 @@ namespace com.solvetix.CapView.DB.Forms
 
                 // This call overwrites the average height and period from the first call, and its
                 // time output is not used.
-                constrainsPKE1214Succeeded = FrmDbWaveNonlinear.ComputeIrregularWaveProf(
+                constraintsPKE1214Succeeded = FrmDbWaveNonlinear.ComputeIrregularWaveProf(
                     ref avgWaveHeight, ref avgWavePeriod,
-                    updatedWaveProfiles, constrainsPKE1214, profConstrains);
+                    updatedWaveProfiles, constraintsPKE1214, profConstraints);
             }
 
             // Nothing is plotted if either profile fails or the constraints gave no components;
             // GetUpdatedWaveComponents has already shown its own message for the cases it rejects.
-            if (!originalPKE1214Succeeded || ! constrainsPKE1214Succeeded)
+            if (!originalPKE1214Succeeded || ! constraintsPKE1214Succeeded)
             {
                 return;
             }
@@ -171,7 +171,7 @@ namespace com.solvetix.CapView.DB.Forms
             for (int i = 0; i < time.Length; ++i)
             {
                 profilesToPlot[i, 0] = unit.FromDbLength(profOriginals[i, 0]) ;
-                profilesToPlot[i, 1] = unit.FromDbLength(profConstrains[i, 0]);
+                profilesToPlot[i, 1] = unit.FromDbLength(profConstraints[i, 0]);
             }
             
             string projectTitle = ProjectUtil.GetProjectTitle();
@@ -245,10 +245,10 @@ namespace com.solvetix.CapView.DB.Forms
             }
 
             double depth = 0;
-            // Targets are ordered to match the rows of G from GetGMatrixWith6Constrains: the
+            // Targets are ordered to match the rows of G from GetGMatrixWith6Constraints: the
             // elevation at t1, t2 and t3, each followed by a zero target.
             double [] fi = new double[6]{wave1Height, 0.0, wave2Height, 0.0, wave3Height, 0.0};
-            double[,]  G  = DrIrregularSea.GetGMatrixWith6Constrains(originalComponents, time1, peakTime, time3);
+            double[,]  G  = DrIrregularSea.GetGMatrixWith6Constraints(originalComponents, time1, peakTime, time3);
             double waterDepth = 0;
 
             // Unknowns are laid out as ncomps cosine factors, then ncomps sine factors, so
@@ -836,7 +836,7 @@ namespace com.solvetix.CapView.DB.Forms
             this.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
             this.Name = "FrmIrregWave6Constrains";
             this.Text = "Wave Modificaiton from 6 Constraints";
-            this.Load += new System.EventHandler(this.FrmIrregWave6Constrains_Load);
+            this.Load += new System.EventHandler(this.FrmIrregWave6Constraints_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.ResumeLayout(false);
