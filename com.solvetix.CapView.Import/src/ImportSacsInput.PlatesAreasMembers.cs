@@ -225,7 +225,7 @@ namespace com.solvetix.CapView.Import
 
                 //SeaStar PGRUP only has limited number of parameters.
                 mat.YoungsModulus = grup.YoungModulus;
-                mat.PoissonsRatio = grup.PoisonRatio;
+                mat.PoissonsRatio = grup.PoissonRatio;
                 mat.YieldStress = grup.FY;
                 mat.WeigthDensity = grup.Weight;
 

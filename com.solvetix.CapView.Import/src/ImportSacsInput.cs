@@ -917,7 +917,7 @@ namespace com.solvetix.CapView.Import
             // ratio, which has no units.
             pgrup.Thickness = convertLength(DF.strtof(11, 16));
             pgrup.YoungModulus = convertMat(DF.strtof(18, 23));
-            pgrup.PoisonRatio = DF.strtof(24, 29);
+            pgrup.PoissonRatio = DF.strtof(24, 29);
             pgrup.FY = convertFy(DF.strtof(30, 35));
             pgrup.Weight = convertDensity(DF.strtof(73, 80));
             // SortedList.Add throws on a duplicate ID. That exception is caught above and the card

@@ -11,7 +11,7 @@ namespace com.solvetix.CapView.Import
 		public double Thickness;
 		public double YoungModulus;
 		public double FY;
-		public double PoisonRatio;
+		public double PoissonRatio;
 		public double Weight;
 
 		public SacsPGRUP()
