@@ -432,14 +432,14 @@ namespace com.solvetix.CapView.CodeCheck
         /// </summary>
         private void btnForcesUM_Click(object sender, System.EventArgs e)
         {
-            com.solvetix.Objects.Double3D amplicationFactors = GetAmplificationFactors();
+            com.solvetix.Objects.Double3D amplificationFactors = GetAmplificationFactors();
             int loadStep = getLoadStep();
             int lsGx =   (int)nudLsGravity.Value;
             int lsDL = (int)nudLsDeadLoad.Value;
 
             System.Collections.IList ratios = GetRatios();
 
-            System.Collections.ArrayList forces = GetUnModifiedAndModifiedForcesAlongMember(loadStep, lsGx, lsDL, amplicationFactors,
+            System.Collections.ArrayList forces = GetUnModifiedAndModifiedForcesAlongMember(loadStep, lsGx, lsDL, amplificationFactors,
                 ratios, member.CanI.EndRelease, member.CanJ.EndRelease);
 
             string subtitle = "Unmodified Force Profile for Member " + this.member.Name + " at Load Step " + loadStep + " (" + Unit.GetMomentUnit() + ")";
@@ -511,13 +511,13 @@ namespace com.solvetix.CapView.CodeCheck
 
         private void btnForcesMod_Click(object sender, System.EventArgs e)
         {
-            com.solvetix.Objects.Double3D amplicationFactors = GetAmplificationFactors();
+            com.solvetix.Objects.Double3D amplificationFactors = GetAmplificationFactors();
             int loadStep = getLoadStep();
             int lsGx = (int)nudLsGravity.Value;
             int lsDL = (int)nudLsDeadLoad.Value;
             System.Collections.IList ratios = GetRatios();
 
-            System.Collections.ArrayList forces = GetUnModifiedAndModifiedForcesAlongMember(loadStep, lsGx, lsDL, amplicationFactors,
+            System.Collections.ArrayList forces = GetUnModifiedAndModifiedForcesAlongMember(loadStep, lsGx, lsDL, amplificationFactors,
                 ratios, member.CanI.EndRelease, member.CanJ.EndRelease);
 
             string subtitle = " Force Profile for Member " + this.member.Name + " at Load Step " + loadStep + " (" + Unit.GetMomentUnit() + ")";

@@ -663,7 +663,7 @@ namespace com.solvetix.CapView.DB.Objects
             if (n0 != null)
                 return n0.GetDisplacement3DAmplified();
             else if (DbScreen.IsCurrentGroundDisplacementsAmplified())
-                return DbScreen.CurrentGroundDisplacements * DbScreen.GetGmAmplicationFactors();
+                return DbScreen.CurrentGroundDisplacements * DbScreen.GetGmAmplificationFactors();
             else
                 return null;
         }

@@ -117,9 +117,9 @@ namespace com.solvetix.CapView.DB.Objects
 		public static Hashtable LcGhostMemberNumbers = new Hashtable();
 		public static double[,] GmDisplacements;
 		public static string GmDisplacementLcName;
-		public static Double3D GmAmplicationFactors;
+		public static Double3D GmAmplificationFactors;
 		public static Double3D CurrentGroundDisplacements = new Double3D();
-		public static Double6D DeformedAmplicationFactor = new Double6D(1);
+		public static Double6D DeformedAmplificationFactor = new Double6D(1);
 		public static double ModeShapeScale = 0;
 		public static Bool6D DisplayBoundaryReactions;
 		public static ArrayList PlotList = new ArrayList();

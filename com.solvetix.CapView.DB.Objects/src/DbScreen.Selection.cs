@@ -118,8 +118,8 @@ namespace com.solvetix.CapView.DB.Objects
 
 			// The factor lists are stored as text built by VectorUtil.ToString, so the reader must
 			// parse the same format.
-			GS.ProjProp.Put(CapPropList.GM_DISPLAY_MAGNIFICATION_FACTORS,	com.solvetix.UtilG.VectorUtil.ToString( GetGmAmplicationFactors().ToArray() ) );
-			GS.ProjProp.Put(CapPropList.DEFLECTED_SHAPE_MAGNIFICATION_FACTORS,	com.solvetix.UtilG.VectorUtil.ToString( DeformedAmplicationFactor.Data ) );
+			GS.ProjProp.Put(CapPropList.GM_DISPLAY_MAGNIFICATION_FACTORS,	com.solvetix.UtilG.VectorUtil.ToString( GetGmAmplificationFactors().ToArray() ) );
+			GS.ProjProp.Put(CapPropList.DEFLECTED_SHAPE_MAGNIFICATION_FACTORS,	com.solvetix.UtilG.VectorUtil.ToString( DeformedAmplificationFactor.Data ) );
 
 			// A missing reaction set and an all-false one are both stored as six zero characters,
 			// so the two cases cannot be told apart once saved.

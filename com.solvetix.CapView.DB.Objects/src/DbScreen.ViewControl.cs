@@ -1189,7 +1189,7 @@ namespace com.solvetix.CapView.DB.Objects
             // still runs afterwards. The current time is reset in every case.
             if (se.ProjectType == 0 || se.ProjectType == 4)
             {
-                DeformedAmplicationFactor = new Double6D(1);
+                DeformedAmplificationFactor = new Double6D(1);
                 ModeShapeScale = 0;
             }
 

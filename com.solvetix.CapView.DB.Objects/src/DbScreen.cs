@@ -220,33 +220,33 @@ namespace com.solvetix.CapView.DB.Objects
         /// <param name="y">Y direction Amplication Factor</param>
         /// <param name="z">Z direction Amplication Factor</param>
 
-        public static void SetGmAmplicationFactors(double x, double y, double z)
+        public static void SetGmAmplificationFactors(double x, double y, double z)
         {
             // All three factors zero means ground-motion displacement is excluded, and null is the
-            // marker for that. GetGmAmplicationFactors then returns a fresh zero vector instead.
+            // marker for that. GetGmAmplificationFactors then returns a fresh zero vector instead.
             if (x == 0 && y == 0 && z == 0)
             {
-                GmAmplicationFactors = null;
+                GmAmplificationFactors = null;
                 return;
             }
 
-            if (GmAmplicationFactors == null)
+            if (GmAmplificationFactors == null)
             {
                 // Ground displacements are loaded lazily, only when amplification is first
                 // switched on, and they are kept across later calls.
                 if (GmDisplacements == null) GmDisplacements = RegetGmDisplacements();
 
-                GmAmplicationFactors = new Double3D();
+                GmAmplificationFactors = new Double3D();
             }
 
-            GmAmplicationFactors.Set(x, y, z);
+            GmAmplificationFactors.Set(x, y, z);
         }
 
-        public static Double3D GetGmAmplicationFactors()
+        public static Double3D GetGmAmplificationFactors()
         {
-            if (GmAmplicationFactors == null) return new Double3D();
+            if (GmAmplificationFactors == null) return new Double3D();
 
-            return GmAmplicationFactors;
+            return GmAmplificationFactors;
         }
 
 
@@ -271,8 +271,8 @@ namespace com.solvetix.CapView.DB.Objects
         {
             // Amplification counts only when the factors are set and non-zero and the current
             // step's ground displacement is also non-zero.
-            if ((GmAmplicationFactors != null) &&
-                !GmAmplicationFactors.EqualsZero() &&
+            if ((GmAmplificationFactors != null) &&
+                !GmAmplificationFactors.EqualsZero() &&
                 !CurrentGroundDisplacements.EqualsZero()) return true;
             return false;
         }
@@ -352,12 +352,12 @@ namespace com.solvetix.CapView.DB.Objects
             String gmDisplacementMagnificationFactors =
                 GS.GetString(CapPropList.GM_DISPLAY_MAGNIFICATION_FACTORS);
             // A stored ground-motion factor string re-enables amplification even if
-            // SetGmAmplicationFactors earlier cleared it to null. Unlike that method, this does
+            // SetGmAmplificationFactors earlier cleared it to null. Unlike that method, this does
             // not load GmDisplacements.
             if (gmDisplacementMagnificationFactors != null)
             {
-                GmAmplicationFactors = new Double3D();
-                GmAmplicationFactors.Set(VectorUtil.ToDoubles(gmDisplacementMagnificationFactors));
+                GmAmplificationFactors = new Double3D();
+                GmAmplificationFactors.Set(VectorUtil.ToDoubles(gmDisplacementMagnificationFactors));
             }
             String deflectedShapeMagnificationFactors =
                 GS.GetString(CapPropList.DEFLECTED_SHAPE_MAGNIFICATION_FACTORS);
@@ -365,11 +365,11 @@ namespace com.solvetix.CapView.DB.Objects
             {
                 // Without a stored preference, deflections are drawn at 50 times in X, Y and Z,
                 // and the other three components use a factor of 1.
-                DeformedAmplicationFactor.Set(50, 50, 50, 1, 1, 1);
+                DeformedAmplificationFactor.Set(50, 50, 50, 1, 1, 1);
             }
             else
             {
-                ((DoubleBase)DeformedAmplicationFactor).Set(VectorUtil.ToDoubles(deflectedShapeMagnificationFactors));
+                ((DoubleBase)DeformedAmplificationFactor).Set(VectorUtil.ToDoubles(deflectedShapeMagnificationFactors));
             }
 
             String displayBoundaryReactions = GS.GetString(CapPropList.BOUNDARY_REACTIONS_DISPLAY_CODES);

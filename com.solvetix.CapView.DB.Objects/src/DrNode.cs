@@ -99,13 +99,13 @@ namespace com.solvetix.CapView.DB.Objects
 			{
 				return ModeShape.Force * DbScreen.ModeShapeScale;
 			}
-			Double3D f = DbScreen.DeformedAmplicationFactor.Force;
+			Double3D f = DbScreen.DeformedAmplificationFactor.Force;
 			Double3D d = Deformed.Force;
 			Double3D a = new Double3D(d.X * f.X, d.Y * f.Y, d.Z * f.Z);
 			if (DbScreen.IsCurrentGroundDisplacementsAmplified())
 			{
 				Double3D g = DbScreen.CurrentGroundDisplacements;
-				Double3D gf = DbScreen.GetGmAmplicationFactors();
+				Double3D gf = DbScreen.GetGmAmplificationFactors();
 				a.Add(new Double3D(g.X * gf.X, g.Y * gf.Y, g.Z * gf.Z));
 			}
 			return a;

@@ -730,7 +730,7 @@ namespace com.solvetix.CapView.DB.Objects
             if (currentTime > 0)
             {
               if (DbScreen.IsCurrentGroundDisplacementsAmplified())
-                mgShift = DbScreen.CurrentGroundDisplacements * DbScreen.GetGmAmplicationFactors();
+                mgShift = DbScreen.CurrentGroundDisplacements * DbScreen.GetGmAmplificationFactors();
               if (WaveType >= 0)
                 {
                     lighting = true;

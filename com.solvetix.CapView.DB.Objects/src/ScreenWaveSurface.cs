@@ -338,7 +338,7 @@ namespace com.solvetix.CapView.DB.Objects {
         public static void DrawStiffWaterSurface(Image image, Graphics g, double wlev, Color color, double XDirection, double YDirection, DashStyle ds) {
             Double3D offset = new Double3D();
             if (DbScreen.IsCurrentGroundDisplacementsAmplified()) {
-                offset = DbScreen.CurrentGroundDisplacements * DbScreen.GetGmAmplicationFactors();
+                offset = DbScreen.CurrentGroundDisplacements * DbScreen.GetGmAmplificationFactors();
             }
             Double3D p0 = new Double3D(offset);
             p0.Z += wlev;

@@ -34,7 +34,7 @@ namespace com.solvetix.CapView.Results.Forms
 			nudIncrement = AddLoadStep("Step Increment:");
 			nudIncrement.Minimum = 1;
 			nudIncrement.Value = 1;
-			txtMagnification = AddText("Magnification:", DbScreen.DeformedAmplicationFactor.Data[0].ToString());
+			txtMagnification = AddText("Magnification:", DbScreen.DeformedAmplificationFactor.Data[0].ToString());
 			AddButton("&Start/Stop", new EventHandler(btnStart_Click));
 			AddButton("Save &Video", new EventHandler(btnVideo_Click));
 			timer = new Timer();
@@ -54,7 +54,7 @@ namespace com.solvetix.CapView.Results.Forms
 			double m;
 			if (!IsDataGoodAfterReinitialize() || !GetDouble(txtMagnification, "Magnification", out m))
 				return;
-			DbScreen.DeformedAmplicationFactor.Set(m, m, m, 1, 1, 1);
+			DbScreen.DeformedAmplificationFactor.Set(m, m, m, 1, 1, 1);
 			DbScreen.ModeShapeScale = 0;
 			CurrentStep = (int)nudFirst.Value;
 			timer.Start();

@@ -20,9 +20,9 @@ namespace com.solvetix.CapView.Results.Forms
 		{
 			Text = "Deflected Shape (" + CurrentLoadCaseName + ")";
 			nudLoadStep = AddLoadStep("Load Step:");
-			txtX = AddText("X Magnification:", DbScreen.DeformedAmplicationFactor.Data[0].ToString());
-			txtY = AddText("Y Magnification:", DbScreen.DeformedAmplicationFactor.Data[1].ToString());
-			txtZ = AddText("Z Magnification:", DbScreen.DeformedAmplicationFactor.Data[2].ToString());
+			txtX = AddText("X Magnification:", DbScreen.DeformedAmplificationFactor.Data[0].ToString());
+			txtY = AddText("Y Magnification:", DbScreen.DeformedAmplificationFactor.Data[1].ToString());
+			txtZ = AddText("Z Magnification:", DbScreen.DeformedAmplificationFactor.Data[2].ToString());
 			AddButton("&Plot", new EventHandler(btnPlot_Click));
 			AddButton("&Undeflected", new EventHandler(btnUndeflected_Click));
 		}
@@ -35,7 +35,7 @@ namespace com.solvetix.CapView.Results.Forms
 			double x, y, z;
 			if (!GetDouble(txtX, "X Magnification", out x) || !GetDouble(txtY, "Y Magnification", out y) || !GetDouble(txtZ, "Z Magnification", out z))
 				return false;
-			DbScreen.DeformedAmplicationFactor.Set(x, y, z, 1, 1, 1);
+			DbScreen.DeformedAmplificationFactor.Set(x, y, z, 1, 1, 1);
 			DbScreen.ModeShapeScale = 0;
 			return true;
 		}
@@ -50,7 +50,7 @@ namespace com.solvetix.CapView.Results.Forms
 
 		private void btnUndeflected_Click(object sender, EventArgs e)
 		{
-			DbScreen.DeformedAmplicationFactor.Set(0, 0, 0, 1, 1, 1);
+			DbScreen.DeformedAmplificationFactor.Set(0, 0, 0, 1, 1, 1);
 			Draw();
 		}
 
