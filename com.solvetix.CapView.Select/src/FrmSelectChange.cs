@@ -507,7 +507,7 @@ namespace com.solvetix.CapView.Select
         {
             // Clearing happens outside the try, so a failed selection still leaves the old one
             // cleared. The redraw also runs after an error.
-            if (radReselect.Checked) CurrentSelect.ClearnAllSelectionBeforeReselect();
+            if (radReselect.Checked) CurrentSelect.ClearAllSelectionBeforeReselect();
             try
             {
                 int selectionType = GetSelectionType();

@@ -88,7 +88,7 @@ namespace com.solvetix.CapView.Select
 		public virtual void ClearAllSelection()
 		{
 		}
-		public virtual void ClearnAllSelectionBeforeReselect()
+		public virtual void ClearAllSelectionBeforeReselect()
 		{
 			ClearAllSelection();
 		}

@@ -129,7 +129,7 @@ namespace com.solvetix.CapView.Select
 		/// <summary>
 		/// Empty on purpose, so nothing is cleared here before reselecting.
 		/// </summary>
-		public override void ClearnAllSelectionBeforeReselect()
+		public override void ClearAllSelectionBeforeReselect()
 		{
 		}
 
