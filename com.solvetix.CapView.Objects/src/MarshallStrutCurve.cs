@@ -16,13 +16,13 @@ namespace com.solvetix.CapView.Objects
         public double Gamma = 0.03; //tangent modules after ty
         public double Xi = 1.00; // ty = xi*fy
         public double Zeta = 0.5; // tbuk = zeta*ty
-        public double Kappar = 0.5; // cbuk = kapper*pcr
+        public double Kappa = 0.5; // cbuk = kappa*pcr
 
         public double Alpha = 0.5; // post lb degradation
         public double Beta = 0.2; // post cbuk degradation
 
         /// <summary>
-        /// Takes Xi, Gamma, Kappar and Beta from the envelope; the TYIE, TBUK and CBUK forces are
+        /// Takes Xi, Gamma, Kappa and Beta from the envelope; the TYIE, TBUK and CBUK forces are
         /// then derived from the ratios.
         /// </summary>
         public MarshallStrutCurve(MarshallStrutEnvelope mse, double fy, double pcr, double zeta, double alpha)
@@ -32,7 +32,7 @@ namespace com.solvetix.CapView.Objects
             this.Xi = mse.Xi;
             this.Zeta = zeta;
             this.Pcr = pcr;
-            this.Kappar = mse.Kappar;
+            this.Kappa = mse.Kappa;
             this.Alpha = alpha;
             this.Beta = mse.Beta;
             this.RecomputeTYIE();
@@ -65,7 +65,7 @@ namespace com.solvetix.CapView.Objects
             this.CBUK = cbuk;
             this.Alpha = smd1;
             this.Beta = smd2;
-            this.RecomputeKapper();
+            this.RecomputeKappa();
         }
 
         public MarshallStrutCurve(double fy, double hardening, MatMarshallStrut mms)
@@ -79,14 +79,14 @@ namespace com.solvetix.CapView.Objects
             this.Alpha = mms.EBB1;
             // Both Alpha and Beta come from EBB1 here.
             this.Beta = mms.EBB1;
-            this.RecomputeKapper();
+            this.RecomputeKappa();
         }
 
-        private void RecomputeKapper()
+        private void RecomputeKappa()
         {
             this.Xi = this.TYIE / this.Fy;
             this.Zeta = this.TBUK / this.TYIE;
-            this.Kappar = this.CBUK / this.Pcr;
+            this.Kappa = this.CBUK / this.Pcr;
         }
 
         /// <summary>
@@ -96,7 +96,7 @@ namespace com.solvetix.CapView.Objects
         {
             this.TYIE = this.Xi * this.Fy;
             this.TBUK = this.Zeta * this.TYIE;
-            this.CBUK = this.Kappar * this.Pcr;
+            this.CBUK = this.Kappa * this.Pcr;
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace com.solvetix.CapView.Objects
         public double Gamma = 0.02; //tangent modules after ty
         public double Alpha0 = 0.03; //post lb degradation
         public double Alpha1 = 0.004;//post lb degradation
-        public double Kappar = 0.28; // cbuk = kapper*pcr
+        public double Kappa = 0.28; // cbuk = kappa*pcr
         public double Beta = 0.02; // post cbuk degradation
 
         /// <summary>

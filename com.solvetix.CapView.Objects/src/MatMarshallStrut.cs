@@ -44,9 +44,9 @@ namespace com.solvetix.CapView.Objects
             TYIE = msc.TYIE;
             TBUK = msc.TBUK;
             CYIE = msc.Pcr;
-            // This overwrites the CBUK set a few lines above, so compressive buckling is Kappar ×
+            // This overwrites the CBUK set a few lines above, so compressive buckling is Kappa ×
             // Pcr.
-            CBUK = msc.Kappar * msc.Pcr;
+            CBUK = msc.Kappa * msc.Pcr;
         }
         public void SetMinOneFrom(MarshallStrutCurve msc, MarshallStrutCurve mscZ)
         {
