@@ -79,8 +79,8 @@ namespace com.solvetix.CapView.Util
         private static SortedList ReadPostElements(string lcFolder)
         {
             // Reset before the file checks so a missing file leaves no version from a previous
-            // folder.
-            VersionNumber = 0;
+            // folder. This clears all maps and closes all open result streams so data from a former
+            // load case is never mixed with this one.
             SeaPostReset();
             string phdFileName = FileUtil.GetFullName(lcFolder, "SSModel.phd");
             if (!System.IO.File.Exists(phdFileName))
@@ -92,9 +92,6 @@ namespace com.solvetix.CapView.Util
             {
                 return null;
             }
-            // Clears all maps and closes all open result streams so data from a former load case
-            // is never mixed with this one.
-            SeaPostReset();
             PostElementPhdTypes = new SortedList();
             PostElementType2IdArray = new SortedList();
 
