@@ -36,18 +36,10 @@ namespace com.solvetix.CapView.Rendering3D
 				// The index for the new current view
 				// Check if the deleted view was the last one
 				if (VPListCurrentIndex >= VPList.Count)
-					{VPListCurrentIndex = VPList.Count -1;
-						// Index -1 after removing the only view means the list is empty; VP keeps
-						// its display.
-						if (VPListCurrentIndex >= 0) //there is still a current view
-						{VP.SetEntireView((ViewParameters)VPList[VPListCurrentIndex]);
-							if (confirm)
-								MessageBox.Show("Delete current view.");
-							return;
-						}
-					}
-				
-				else
+					VPListCurrentIndex = VPList.Count -1;
+				// Index -1 after removing the only view means the list is empty; VP keeps
+				// its display. Otherwise VP shows the view now at the index.
+				if (VPListCurrentIndex >= 0) //there is still a current view
 				{
 					VP.SetEntireView((ViewParameters)VPList[VPListCurrentIndex]);
 					if (confirm)
