@@ -155,13 +155,10 @@ namespace com.solvetix.Rendering
 
             com.solvetix.Objects.Double3D dir3 = new Objects.Double3D(1, 0, 0);
             com.solvetix.Objects.Double3D dir2 = direction.CrossProduct(dir3);
-            // Normalized() returns a value, and the result on the next line is discarded. dir2 is
-            // normalized after this block.
             if (dir2.Magnitude() < 0.01)
             {
                 dir3 = new Objects.Double3D(0, 1, 0);
                 dir2 = direction.CrossProduct(dir3);
-                dir2.Normalized();
             }
             dir2 = dir2.Normalized();
             // dir3 = dir2 × direction completes the frame. The frame is passed to the cone builder

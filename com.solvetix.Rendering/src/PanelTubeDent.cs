@@ -93,8 +93,6 @@ namespace com.solvetix.Rendering
             {
                 dir3 = new Objects.Double3D(0, 1, 0);
                 dir2 = direction.CrossProduct(dir3);
-                // The result is discarded. dir2 is normalized below.
-                dir2.Normalized();
             }
             dir2 = dir2.Normalized();
             dir3 = dir2.CrossProduct(direction);
