@@ -746,7 +746,7 @@ namespace com.solvetix.CapView.Util
             try
             {
                 SeaStarElementDataSizes lelemForm = (SeaStarElementDataSizes)PostElementP00Formats[elemType];
-                long pos = lelemForm.GetPosition(1, elemSeqIdx, startSp) - (long)lelemForm.NumberOfIntegerData * lelemForm.BytesOfInteger;
+                long pos = lelemForm.GetRecordPosition(elemSeqIdx, startSp);
                 binFile[elemType].Seek(pos, SeekOrigin.Begin); // from beginning
                 // A whole record has already been read per step, so this skip lands at the start
                 // of the same element's record in the next step.
@@ -1123,7 +1123,15 @@ namespace com.solvetix.CapView.Util
             // Byte offset of a component inside one load step: indices are 1-based, each record is
             // OneRecordSizeInBytes long. Example with 0 integers, 16 components of 4 bytes, 10
             // elements: component 3 of element 2 at step 1 gives (2*4)+(1*64)+640*1 = 712.
-            long firstRecordPos = (long)NumberOfIntegerData * BytesOfInteger + (componentIdx - 1) * BytesOfNonIntegerData + (elementSeqIdx - 1) * OneRecordSizeInBytes; 
+            return GetRecordPosition(elementSeqIdx, loadStep) + (long)NumberOfIntegerData * BytesOfInteger + (componentIdx - 1) * BytesOfNonIntegerData;
+        }
+
+        /// <summary>
+        /// Byte offset of the start of an element's record, its integers first, at a load step.
+        /// </summary>
+        public long GetRecordPosition(int elementSeqIdx, int loadStep)
+        {
+            long firstRecordPos = (elementSeqIdx - 1) * OneRecordSizeInBytes;
             // Load steps are 0-based and each step holds all records of this type back to back, so
             // step n starts n * OneLoadStepTotalBytes into the file.
             long prevRecPos = (long)OneLoadStepTotalBytes * (long)loadStep;
