@@ -103,7 +103,7 @@ namespace com.solvetix.CapView.CodeCheck
             double Mpy = Aisc14P16F_Flexure.F6d1Mn(yieldStress, GetPlasticSM33(), Sy);
 
             //Aisc14_V14.2_P16_F6, PP-88, 3rd paragraph, if a channel section
-            double widthThick = GetChannelEqualHeight() / Thickness;
+            double widthThick = GetTableB4d1a_bot();
             double lamb_p = GetLambda_pfF3d2(efy2);
             // lamb_r equals sqrt(E/Fy) itself, so the flange is slender once the ratio exceeds
             // it.

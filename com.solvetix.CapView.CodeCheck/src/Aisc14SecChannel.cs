@@ -103,8 +103,8 @@ namespace com.solvetix.CapView.CodeCheck
             double efy2 = System.Math.Sqrt(youngsModulus / yieldStress);
             double Sy = GetElasticSM33();
             double Mpy = Aisc14P16F_Flexure.F6d1Mn(yieldStress, GetPlasticSM33(), Sy);
-            // Same full-width ratio as GetTableB4d1a_bot.
-            double widthThick = FlangeWidth / FlangeThickness;
+            // Same full-width ratio as the flange classification.
+            double widthThick = GetTableB4d1a_bot();
             double lamb_p = GetLambda_pfF3d2(efy2);
             double lamb_r = efy2;
             return Aisc14P16F_Flexure.GetF6Mn(youngsModulus, yieldStress, Sy, Mpy, widthThick, lamb_p, lamb_r);

@@ -96,8 +96,8 @@ namespace com.solvetix.CapView.CodeCheck
             double eForE4 = Math.Sqrt(youngsModulus / yieldStress);
             double sx = this.GetElasticSM33();
             double mxTemp = Aisc14P16F_Flexure.F6d1Mn(yieldStress, this.GetPlasticSM33(), sx);
-            // Same full-width ratio as GetTableB4d1a_bot.
-            double fhPTf = this.GetChannelEqualHeight() / this.Thickness;
+            // Same full-width ratio as the flange classification.
+            double fhPTf = this.GetTableB4d1a_bot();
             double lambda_pf = GetLambda_pfF3d2(eForE4);
             double lambda_rf = eForE4;
             return Aisc14P16F_Flexure.GetF6Mn(youngsModulus, yieldStress, sx, mxTemp, fhPTf, lambda_pf, lambda_rf);
