@@ -551,7 +551,6 @@ namespace com.solvetix.CapView.CodeCheck {
 
                 // note that according to i-th signal, then move stress
                 FatigueSnCurve curve = (FatigueSnCurve)snFile.Curves[scfRaw.SnCurve - 1];
-                Array.Clear(fatLife250, 0, fatLife250.Length);
                 GetFatigueLifeSingleSep(fatLife250, fatStresses, scaleHis, scfConvList,
                                         envelopeMemberForcesList, maxCurveLength,
                                         sat, hotsig, secondsInYear, scfRaw, curve,
@@ -589,8 +588,8 @@ namespace com.solvetix.CapView.CodeCheck {
 
         /// <summary>
         /// Reads up to two consecutive stress records for scfMem, one per sampling angle, and
-        /// advances iFatStress past each one it uses. If the member id does not match, that slot
-        /// keeps its previous contents from the shared buffer.
+        /// advances iFatStress past each one it uses. fatLives is cleared first, so a slot whose
+        /// member id does not match stays 0 rather than keeping an earlier entry's damages.
         /// </summary>
         public static float[] GetFatigueLifeSingleSep(float[] fatLives,
                                                       FileFatigueStress fatStresses,
@@ -604,6 +603,7 @@ namespace com.solvetix.CapView.CodeCheck {
                                                       ScfMem scfMem,
                                                       FatigueSnCurve sn,
                                                       ref int iFatStress) {
+            Array.Clear(fatLives, 0, fatLives.Length);
             for (int resultCode = 1; resultCode <= 2; resultCode++) {
                 // brace and chord stress: 4 locations
                 // initial index: 0 for side 0, 8 for side 1
@@ -702,7 +702,6 @@ namespace com.solvetix.CapView.CodeCheck {
 
                 // note that according to i-th signal, then move stress
                 FatigueSnCurve curve = (FatigueSnCurve)snFile.Curves[scfRaw.SnCurve - 1];
-                Array.Clear(fatLife250, 0, fatLife250.Length);
                 try {
                     GetFatigueLifeSingleSep(fatLife250, fatStresses, forceScaleFactor,
                                             scfList,
