@@ -89,7 +89,7 @@ namespace com.solvetix.CapView.CodeCheck
 			}
 			lvwData.Items.RemoveAt(index);
 
-			ListViewItem item = new ListViewItem(GetSectionName());
+			ListViewItem item = new ListViewItem(newName);
 			item.SubItems.Add(txtSF.Text);
 			lvwData.Items.Insert(index, item);
 		}
