@@ -98,7 +98,7 @@ namespace com.solvetix.CapView.Import
 							+ CurrentLine);
 					return false;
 				}
-				if (L1dData.Count < Math.Min(L2Data.Count, L1Data.Count - 1))
+				if (L1dData.Count < L2Data.Count)
 				{
 					MessageUtil.BadData(
 						"The number of degraded q data is not consistent to that of the z data provided here:\r\n"
