@@ -37,9 +37,6 @@ namespace com.solvetix.CapView.DB.Forms
         private string VRaoName; // so that it can be used at the source for more things
 
         private string OriginalFileName;
-
-        // Set by SetScreenTo: true only when every screen value was copied.
-        private bool ScreenDataValid;
         #endregion
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.TextBox txtTimeRecordName;
@@ -127,8 +124,7 @@ namespace com.solvetix.CapView.DB.Forms
             if(fileFirstName != null && fileFirstName.Trim().Length > 0)
             {
                 DfVesselRAOs vTemp = new DfVesselRAOs();
-                SetScreenTo(vTemp);
-                if (!ScreenDataValid) { return; }
+                if (!SetScreenTo(vTemp)) { return; }
 
                 String fn = DfVesselRAOs.GetFullFileName(fileFirstName);
                 String pdir = FileUtil.GetParentDirectory(fn);
@@ -208,15 +204,17 @@ namespace com.solvetix.CapView.DB.Forms
             return dataFile;
         }
 
-        private void SetScreenTo(DfVesselRAOs vRao)
+        /// <summary>
+        /// True only when every screen value was copied.
+        /// </summary>
+        private bool SetScreenTo(DfVesselRAOs vRao)
         {
             if (vRao == null)
-            { return; }
+            { return false; }
 
             // A parse failure is reported and ends the copy. Properties set before it take the
             // screen values, the rest keep vRao's own values, and the RAO table is then not
             // assigned.
-            ScreenDataValid = false;
             try
             {
                 vRao.SourceType = cmbRAOSource.SelectedIndex;
@@ -231,11 +229,12 @@ namespace com.solvetix.CapView.DB.Forms
 
                 // assign it.
                 vRao.SetRAOsFrom(ScreenVRAO.RAOs);
-                ScreenDataValid = true;
+                return true;
             }
             catch (Exception e)
             {
                 MessageUtil.BadData(e.Message);
+                return false;
             }
         }
 
@@ -972,8 +971,7 @@ namespace com.solvetix.CapView.DB.Forms
         DfVesselRAOs GetNewScreenVRao()
         {
             DfVesselRAOs vRao = new DfVesselRAOs();            
-            SetScreenTo(vRao);
-            return ScreenDataValid ? vRao : null;
+            return SetScreenTo(vRao) ? vRao : null;
         }
 
         private double[,] VesselMotions()
