@@ -74,7 +74,7 @@ namespace Tests
       Assert.Equal("20", g.SlideNodes[19]);
     }
 
-    /// <summary>
+    [Fact]
     public void PlateMaterialYieldStressIsReadAsAStress()
     {
       Db.DbOption = 1;
