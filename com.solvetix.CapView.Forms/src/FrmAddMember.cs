@@ -3069,7 +3069,11 @@ namespace com.solvetix.CapView.Forms
             }
         }
 
-        private void SetSplitType()
+        /// <summary>
+        /// Shows the split value, its unit (the length unit) and the offset controls, which
+        /// every split type needs unless its case hides them again.
+        /// </summary>
+        private void ShowSplitValueControls()
         {
             lblSplitUnit.Text = LocalUnit.GetLengthUnit();
             lblSplitValue.Visible = true;
@@ -3077,6 +3081,11 @@ namespace com.solvetix.CapView.Forms
             lblSplitUnit.Visible = true;
             chkOFS.Visible = true;
             OFSAttributes();
+        }
+
+        private void SetSplitType()
+        {
+            ShowSplitValueControls();
             switch (cmbSplitType.SelectedIndex)
             {
                 case 0:
@@ -3110,12 +3119,7 @@ namespace com.solvetix.CapView.Forms
         /// </summary>
         private void SetMultipleSplitsType()
         {
-            lblSplitUnit.Text = LocalUnit.GetLengthUnit();
-            lblSplitValue.Visible = true;
-            txtSplitValue.Visible = true;
-            lblSplitUnit.Visible = true;
-            chkOFS.Visible = true;
-            OFSAttributes();
+            ShowSplitValueControls();
             switch (cmbSplitType.SelectedIndex)
             {
                 case 0:

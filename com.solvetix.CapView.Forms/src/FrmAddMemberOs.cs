@@ -1786,7 +1786,11 @@ namespace com.solvetix.CapView.Forms
             this.SetSplitType();
         }
 
-        private void SetSplitType()
+        /// <summary>
+        /// Shows the split value, its unit (the length unit) and the offset controls, which
+        /// every split type needs unless its case hides them again.
+        /// </summary>
+        private void ShowSplitValueControls()
         {
             this.lblSplitUnit.Text = LocalUnit.GetLengthUnit();
             this.lblSplitValue.Visible = true;
@@ -1794,6 +1798,11 @@ namespace com.solvetix.CapView.Forms
             this.lblSplitUnit.Visible = true;
             this.chkOFS.Visible = true;
             this.OFSAttributes();
+        }
+
+        private void SetSplitType()
+        {
+            this.ShowSplitValueControls();
             switch (this.cmbSplitType.SelectedIndex)
             {
                 case 0: // Ratio
@@ -1822,12 +1831,7 @@ namespace com.solvetix.CapView.Forms
 
         private void SetMultipleSplitsType()
         {
-            this.lblSplitUnit.Text = LocalUnit.GetLengthUnit();
-            this.lblSplitValue.Visible = true;
-            this.txtSplitValue.Visible = true;
-            this.lblSplitUnit.Visible = true;
-            this.chkOFS.Visible = true;
-            this.OFSAttributes();
+            this.ShowSplitValueControls();
             switch (this.cmbSplitType.SelectedIndex)
             {
                 case 0: // YZ Plane
