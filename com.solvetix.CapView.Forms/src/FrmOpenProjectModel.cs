@@ -381,8 +381,7 @@ namespace com.solvetix.CapView.Forms
 		/// </summary>
 		private void createLoadCases(object[] otherModels)
 		{
-			// Remove existing model buttons, keeping the other controls.
-			ArrayList list = new ArrayList();
+			// Remove existing model buttons, keeping the other controls in their order.
 			ArrayList removed = new ArrayList();
 			foreach(Control control in grpOtherModels.Controls)
 			{
@@ -392,20 +391,12 @@ namespace com.solvetix.CapView.Forms
 				{
 					removed.Add(control);
 				}
-				else
-				{
-					list.Add(control);
-				}
 			}
-			grpOtherModels.Controls.Clear();
-			foreach(object obj in list)
+			foreach(Control control in removed)
 			{
-				grpOtherModels.Controls.Add((Control)obj);
-			}
-			foreach(object obj in removed)
-			{
-				((Control)obj).Click -= new EventHandler(btn_Click);
-				((Control)obj).Dispose();
+				grpOtherModels.Controls.Remove(control);
+				control.Click -= new EventHandler(btn_Click);
+				control.Dispose();
 			}
 
 			int no = otherModels == null ? 0 : otherModels.Length;
