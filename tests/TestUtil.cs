@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
 
@@ -12,6 +13,17 @@ namespace Tests
       string dir = Path.Combine(Path.GetTempPath(), "capTests", Guid.NewGuid().ToString("N"));
       Directory.CreateDirectory(dir);
       return dir;
+    }
+
+    /// <summary>
+    /// The row of the node given in the last Nodal Responses table of a CapStar.out, split at
+    /// its blanks: the name, then the displacements and rotations.
+    /// </summary>
+    public static string[] NodalResponse(string capStarOut, string node)
+    {
+      string[] lines = File.ReadAllLines(capStarOut);
+      int table = Array.FindLastIndex(lines, l => l.Contains("Nodal Responses"));
+      return lines.Skip(table).First(l => l.Trim().StartsWith(node + " ")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
     }
 
     /// <summary>

@@ -46,9 +46,7 @@ namespace Tests
 
       Assert.Equal(-2, Run(input));
 
-      string[] lines = File.ReadAllLines(Path.Combine(dir, "CapStar.out"));
-      int table = Array.FindLastIndex(lines, l => l.Contains("Nodal Responses"));
-      string[] tip = lines.Skip(table).First(l => l.Trim().StartsWith("N2 ")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+      string[] tip = TestUtil.NodalResponse(Path.Combine(dir, "CapStar.out"), "N2");
       double expected = -10.0 * Math.Pow(120.0, 3) / (3.0 * 29000.0 * 100.0);
       Assert.Equal(expected, double.Parse(tip[3]), 3);
       // rotation about Y at the tip: PL²/2EI, positive for a downward load
@@ -69,9 +67,7 @@ namespace Tests
 
       Assert.Equal(-2, Run(input));
 
-      string[] lines = File.ReadAllLines(Path.Combine(dir, "CapStar.out"));
-      int table = Array.FindLastIndex(lines, l => l.Contains("Nodal Responses"));
-      string[] tip = lines.Skip(table).First(l => l.Trim().StartsWith("N2 ")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+      string[] tip = TestUtil.NodalResponse(Path.Combine(dir, "CapStar.out"), "N2");
       double d = 10.0 * Math.Pow(150.0, 3) / (3.0 * 29000.0 * 100.0);
       Assert.Equal(-0.8 * d, double.Parse(tip[1]), 3);
       Assert.Equal(0.6 * d, double.Parse(tip[3]), 3);

@@ -100,9 +100,7 @@ namespace Tests
       Assert.True(Closing(() => new DBToCapStar(input).Process()));
       Assert.Equal(-2, Closing(() => CapStarInput.RunCapStar(input)));
 
-      string[] lines = File.ReadAllLines(Path.Combine(Path.GetDirectoryName(input), "CapStar.out"));
-      int table = Array.FindLastIndex(lines, l => l.Contains("Nodal Responses"));
-      string[] n2 = lines.Skip(table).First(l => l.Trim().StartsWith("N2 ")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+      string[] n2 = TestUtil.NodalResponse(Path.Combine(Path.GetDirectoryName(input), "CapStar.out"), "N2");
       Assert.Equal(-10.0 * Math.Pow(120.0, 3) / (3.0 * 29000.0 * 100.0), double.Parse(n2[3]), 3);
     }
 
