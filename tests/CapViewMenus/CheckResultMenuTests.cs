@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Forms;
@@ -63,7 +62,7 @@ namespace Tests
       FrmRsModeShapePlot plot = Application.OpenForms.OfType<FrmRsModeShapePlot>().Single();
       MenuTestUtil.Field<NumericUpDown>(plot, "nudMode").Value = 2;
       Assert.Equal("0.25", MenuTestUtil.Field<TextBox>(plot, "txtPeriod").Text);
-      typeof(FrmRsModeShapePlot).GetMethod("btnPlot_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(plot, new object[] { null, EventArgs.Empty });
+      MenuTestUtil.Call<FrmRsModeShapePlot>(plot, "btnPlot_Click", null, EventArgs.Empty);
 
       // node 5: translations are equations 25 to 27, rotations 28 to 30 of mode 2
       DrNode node = (DrNode)DbNode.List["5"];

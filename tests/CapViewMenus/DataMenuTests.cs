@@ -203,7 +203,7 @@ namespace Tests
       MenuTestUtil.Field<UnitSystemCurrentSpeed>(form, "SpeedUnit").Current = 6;
       // a row of depth 0, direction x and 500 psf
       DoubleArray row = new DoubleArray(new double[] { 0, 1, 0, 0, 500 }, 5);
-      typeof(FrmEditCurrent).GetMethod("ToDBUnit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { row });
+      MenuTestUtil.Call<FrmEditCurrent>(form, "ToDBUnit", row);
       // 0.5 ksf = rho v^2 / 2 with rho = 0.0624 / 32.2
       Assert.Equal(Math.Sqrt(2 * 0.5 / (0.0624 / 32.2)), row.Get(0, 4), 9);
       form.Dispose();

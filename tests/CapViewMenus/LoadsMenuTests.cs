@@ -252,7 +252,7 @@ namespace Tests
       grid.Hydrodynamics.Add(new System.Collections.ArrayList(Enumerable.Range(0, 300).Select(g => new double[FileGridLoadData.NoOfValues]).ToArray()));
       grid.WriteDataToBinaryFile(LoadCaseUtil.GetFullName("GridLoad.dat"));
       FrmViewGridLoad form = new FrmViewGridLoad();
-      typeof(FrmViewGridLoad).GetMethod("ReadDataFromFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+      MenuTestUtil.Call<FrmViewGridLoad>(form, "ReadDataFromFile");
       Assert.Equal(150m, MenuTestUtil.Field<NumericUpDown>(form, "nudHNP").Value);
       form.Dispose();
       main.Dispose();

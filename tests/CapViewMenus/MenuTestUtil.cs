@@ -71,9 +71,9 @@ namespace Tests
       TestUtil.WriteStaticStep(LoadCaseUtil.GetLoadCaseFullName(), "TOP");
     }
 
-    public static object Call(FrmCapView main, string method, params object[] args)
+    public static object Call<T>(T owner, string method, params object[] args)
     {
-      return typeof(FrmCapView).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, args);
+      return typeof(T).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
     }
 
     public static T Field<T>(object owner, string name)

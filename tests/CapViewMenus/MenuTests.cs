@@ -84,7 +84,7 @@ namespace Tests
         grid.Rows[1].Cells[1].Value = "7";
         grid.Rows[2].Cells[1].Value = "120";
         grid.Rows[4].Cells[1].Value = "30";
-        Assert.True((bool)typeof(FrmAddNode).GetMethod("Apply", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(addNode, null));
+        Assert.True((bool)MenuTestUtil.Call<FrmAddNode>(addNode, "Apply"));
         Assert.Equal(10, DbNode.GetNode("7").PointT.X, 9);
         Assert.Equal(2.5, DbNode.GetNode("7").PointT.Z, 9);
         addNode.Close();

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Forms;
@@ -133,7 +132,7 @@ namespace Tests
       Assert.Equal("", ResultMenuTests.ClosingBoxes(() => MenuTestUtil.Call(main, "mniModeShape_Click", null, EventArgs.Empty)));
       FrmRsModeShapePlot plot = Application.OpenForms.OfType<FrmRsModeShapePlot>().Single();
       Assert.Equal(period, double.Parse(MenuTestUtil.Field<TextBox>(plot, "txtPeriod").Text), 1e-6 * period);
-      typeof(FrmRsModeShapePlot).GetMethod("btnPlot_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(plot, new object[] { null, EventArgs.Empty });
+      MenuTestUtil.Call<FrmRsModeShapePlot>(plot, "btnPlot_Click", null, EventArgs.Empty);
       double[] plotted = ((DrNode)DbNode.List["5"]).ModeShape.Data;
       plot.Close();
 

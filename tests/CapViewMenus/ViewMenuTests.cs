@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Forms;
@@ -126,7 +125,7 @@ namespace Tests
       MenuTestUtil.Call(main, "mniPerspectiveVIew_Click", null, EventArgs.Empty);
       double distance = DbScreen.DxDraw1.VP.SE.Distance;
       object[] args = { new Message(), Keys.Add };
-      Assert.True((bool)typeof(FrmCapView).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, args));
+      Assert.True((bool)MenuTestUtil.Call<FrmCapView>(main, "ProcessCmdKey", args));
       // one step of the move speed (the Frame's 40 ft / 60) nearer: the distance is kept negative
       Assert.Equal(distance + 40 / 60.0, DbScreen.DxDraw1.VP.SE.Distance, 3);
       main.Dispose();
