@@ -3,7 +3,7 @@ using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
 
 //CAP Report of Special (AISC) Section Dimensions//
-//Section_Name(None)	Type(N/A)	D1(None)	D2(None)	D3(None)	D4(None)	D5(None)	D6(None)	D7(None)	D8(None)	D9(None)	D10(None)	D11(None)	D12(None)//
+//Section_Name(None)	Type(N/A)	D1(None)	D2(None)	D3(None)	D4(None)	D5(None)	D6(None)	D7(None)	D8(None)	D9(None)	D10(None)	D11(None)	D12(None)	D13(None)	D14(None)//
 //CAP Report of Special (AISC) Section Basic Data//
 //Section Name(None)	Type(N/A)	Ax(Length^2)	I22(Length^4)	I33(Length^4)	J(Length^4)	A2(Length^2)	A3(Length^2)	JS(Length^3)	S22(Length^3)	S33(Length^3)	JZ(Length^3)	Z22(Length^3)	Z33(Length^3)	WaterDiam(Length)	DisplayDiam(Length)//
 

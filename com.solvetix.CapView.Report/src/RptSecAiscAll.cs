@@ -2,12 +2,12 @@ using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Util;
 
 //CAP Report of Special (AISC) Section Dimensions//
-//Section_Name(None)	Type(N/A)	D1(None)	D2(None)	D3(None)	D4(None)	D5(None)	D6(None)	D7(None)	D8(None)	D9(None)	D10(None)	D11(None)	D12(None)//
+//Section_Name(None)	Type(N/A)	D1(None)	D2(None)	D3(None)	D4(None)	D5(None)	D6(None)	D7(None)	D8(None)	D9(None)	D10(None)	D11(None)	D12(None)	D13(None)	D14(None)//
 
 namespace com.solvetix.CapView.Report
 {
 	/// <summary>
-	/// Dimension report; each row holds name, type label and up to twelve D columns whose meaning
+	/// Dimension report; each row holds name, type label and up to fourteen D columns whose meaning
 	/// depends on the section type.
 	/// </summary>
 	public class RptSecAiscAll:RptSecAisc
@@ -23,13 +23,13 @@ namespace com.solvetix.CapView.Report
 		}
 		public override void  SetHeaders()
 		{
-			Headers = new string[]{"//Section_Name", "Type", "D1", "D2", "D3", "D4", "D5", "D6", "D7", "D8", "D9", "D10", "D11", "D12"};
+			Headers = new string[]{"//Section_Name", "Type", "D1", "D2", "D3", "D4", "D5", "D6", "D7", "D8", "D9", "D10", "D11", "D12", "D13", "D14"};
 		}
 		public override void  SetData()
 		{
 			int count = (Sections == null) ? 0 : Sections.Count;
-			// Two fixed columns plus D1 to D12 make 14.
-			Data = new string[count, 14];
+			// Two fixed columns plus D1 to D14 make 16; only the basic type fills D13 and D14.
+			Data = new string[count, 16];
 			for (int i = 0; i < count; i++)
 			{
 				// Dimensions are read from the expanded section, not the stored one.
@@ -37,7 +37,7 @@ namespace com.solvetix.CapView.Report
 				Data[i, 0] = s.Name;
 				Data[i, 1] = s.GetTypeLabel();
 				// Type 2 writes the fourteen basic properties from column 2, filling columns 2 to
-				// 15, past this table's 14 columns.
+				// 15.
 				if (s.SecType == 2)
 				{
 					SetDataBasic(s, i, 2);

@@ -80,5 +80,29 @@ namespace Tests
       Assert.StartsWith("Soil\t902\tsm1\t0\t", tip[0]);
       Assert.Equal(9, tip[0].Split('\t').Length);
     }
+
+    [Fact]
+    public void SpecialSectionDimensionReportWritesABasicSectionWithAllItsProperties()
+    {
+      string file = NewProject();
+      DrSecAISC s = new DrSecAISC();
+      s.Name = "GB1";
+      s.SecType = 2;
+      s.Ax = 1;
+      s.DisplayDiameter = 2;
+      DbScreen.AiscProject.Add(s);
+      DrGenericMember m = new DrGenericMember();
+      m.Name = "g1-101";
+      m.SecType = 1;
+      m.SecName = "GB1";
+      m.QuerySelected = true;
+      DbGenericMember.List.Add(m.Name, m);
+
+      // the same fourteen properties as the basic data report, after the name and type
+      new RptSecAiscBasic(false).SaveTo(file, false);
+      string basic = DataLines(file, "GB1")[0];
+      new RptSecAiscAll().SaveTo(file, false);
+      Assert.Equal(new[] { basic }, DataLines(file, "GB1"));
+    }
   }
 }
