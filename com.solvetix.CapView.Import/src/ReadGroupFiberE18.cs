@@ -201,7 +201,7 @@ namespace com.solvetix.CapView.Import
             g.NumberOfSegments = int.Parse(rowDataStr[3]);
             if (g.NumberOfSegments < 0 || g.NumberOfSegments > 20)
             {
-                throw new Exception("The value of PMHingeType should be between 0 and 20. " + rowDataStr[0]);
+                throw new Exception("The value of NumberOfSegments should be between 0 and 20. " + rowDataStr[0]);
             }
         }
 

@@ -24,7 +24,7 @@ public class RptGroupFiberE18: Rpt
 
     public override void SetHeaders()
     {
-        this.Headers = new[] {"//Group_Name", "NoOfFibers", "NoOfPMHinges", "PMHingeType"};
+        this.Headers = new[] {"//Group_Name", "NoOfFibers", "ConnHingeCode", "NumberOfSegments"};
     }
 
     /// <summary>

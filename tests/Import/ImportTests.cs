@@ -88,6 +88,16 @@ namespace Tests
     }
 
     [Fact]
+    public void FiberE18RowWithTooManySegmentsNamesTheSegmentColumn()
+    {
+      Db.DbOption = 1;
+      Db.CapMdbActive = false;
+      DbStatic.GroupFiber.GetList().Clear();
+      Exception e = Assert.ThrowsAny<Exception>(() => Import(new ReadGroupFiberE18(null), 1, "f18 0 2 25\r\n"));
+      Assert.Contains("NumberOfSegments", e.Message);
+    }
+
+    [Fact]
     public void SoilCurveRowsWithFewTripletsAreStoredWithAllTheirPoints()
     {
       Db.DbOption = 1;

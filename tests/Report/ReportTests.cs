@@ -82,6 +82,31 @@ namespace Tests
     }
 
     [Fact]
+    public void FiberE18GroupReportHeadsItsColumnsAsTheImportNamesThem()
+    {
+      string file = NewProject();
+      DrGroup g = new DrGroup();
+      g.Name = "f18-";
+      g.ElementType = CapObjectTypes.GROUP_TYPE_FIBER18;
+      DbGroup.List.Add(g.Name, g);
+      DrGenericMember m = new DrGenericMember();
+      m.Name = "f18-1";
+      m.QuerySelected = true;
+      DbGenericMember.List.Add(m.Name, m);
+      DrGroupFiber f = new DrGroupFiber();
+      f.Name = "f18-";
+      f.ConnHingeCode = 2;
+      f.NumberOfSegments = 5;
+      DbStatic.GroupFiber.GetList().Clear();
+      DbStatic.GroupFiber.Add(f);
+
+      new RptGroupFiberE18().SaveTo(file, false);
+
+      Assert.Equal(new[] { "//Group_Name\tNoOfFibers\tConnHingeCode\tNumberOfSegments" }, DataLines(file, "//Group_Name"));
+      Assert.Equal(new[] { "f18-\t0\t2\t5" }, DataLines(file, "f18"));
+    }
+
+    [Fact]
     public void SpecialSectionDimensionReportWritesABasicSectionWithAllItsProperties()
     {
       string file = NewProject();
