@@ -84,8 +84,8 @@ namespace com.solvetix.CapView.Report
                         // Headers is resized on every call and never reset here. Its length
                         // depends on how many macros were added since SetHeaders last ran.
                         Array.Resize(ref Headers, Headers.Length + 2);
-                        Headers[Headers.Length - 1] = "LFCheck" + "(" + j.ToString() + ")" ;
-                        Headers[Headers.Length - 2] = "LF" + "(" + j.ToString() + ")" ;
+                        Headers[Headers.Length - 2] = "LFCheck" + "(" + j.ToString() + ")" ;
+                        Headers[Headers.Length - 1] = "LF" + "(" + j.ToString() + ")" ;
 
                     }
 
@@ -95,8 +95,8 @@ namespace com.solvetix.CapView.Report
                         temp.Add(((double)statSegment.ndlDFcr[u]).ToString());
 
                         Array.Resize(ref Headers, Headers.Length + 2);
-                        Headers[Headers.Length - 1] = "DFCheck" + "(" + u.ToString() + ")" ;
-                        Headers[Headers.Length - 2] = "DF" + "(" + u.ToString() + ")" ;
+                        Headers[Headers.Length - 2] = "DFCheck" + "(" + u.ToString() + ")" ;
+                        Headers[Headers.Length - 1] = "DF" + "(" + u.ToString() + ")" ;
 
                     }
 

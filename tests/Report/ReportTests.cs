@@ -1,6 +1,9 @@
+using System.Collections;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using com.solvetix.CapView.DB.Objects;
+using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Report;
 using com.solvetix.CapView.Util;
 using com.solvetix.UtilG;
@@ -104,6 +107,29 @@ namespace Tests
 
       Assert.Equal(new[] { "//Group_Name\tNoOfFibers\tConnHingeCode\tNumberOfSegments" }, DataLines(file, "//Group_Name"));
       Assert.Equal(new[] { "f18-\t0\t2\t5" }, DataLines(file, "f18"));
+    }
+
+    [Fact]
+    public void StatLoadConditionReportHeadsEachPatternsFlagThenFactorAsTheImportReadsThem()
+    {
+      DfEditMacro em = new DfEditMacro();
+      DfMacroStat stat = new DfMacroStat((DfEditMacro)null);
+      em.MacroList.Add(stat);
+      MacroStatSegment s = (MacroStatSegment)stat.segments[0];
+      s.ndlFFcrcount = s.ndlDFcrcount = 1;
+      s.ndlFFcrStr = new[] { "LP1-" };
+      s.ndlFFcrCh = new[] { '\u0001' };
+      s.ndlFFcr = new[] { 2.5 };
+      s.ndlDFcrStr = new[] { "DP1-" };
+      s.ndlDFcrCh = new[] { '\0' };
+      s.ndlDFcr = new[] { 0.5 };
+      RptLcGroupStatLoadCondition r = new RptLcGroupStatLoadCondition();
+      r.SetHeaders();
+      ArrayList rows = new ArrayList();
+      r.AddTo(rows, em, "a.lcd");
+
+      Assert.Equal(new[] { "LFCheck(0)", "LF(0)", "DFCheck(0)", "DF(0)" }, r.Headers.Skip(13));
+      Assert.Equal(new object[] { "\u0001", 2.5.ToString(), "\0", 0.5.ToString() }, ((ArrayList)rows[0]).GetRange(13, 4).ToArray());
     }
 
     [Fact]
