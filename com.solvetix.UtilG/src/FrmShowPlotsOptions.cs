@@ -141,13 +141,13 @@ namespace com.solvetix.UtilG
 			Close();
 		}
 		/// <summary>
-		/// Asks about saving only when something changed. The text must parse as a number here, and
-		/// Save parses it again as an Int32.
+		/// Asks about saving only when something changed; text that is no number counts as a
+		/// change, and Save then refuses it.
 		/// </summary>
 		private void Cancel()
 		{
-			double newTimeInterval = Double.Parse(txtTimerInterval.Text);
-			if(IsSwing != chkSwing.Checked  || newTimeInterval != TimeInterval)
+			double newTimeInterval;
+			if(IsSwing != chkSwing.Checked  || !Double.TryParse(txtTimerInterval.Text, out newTimeInterval) || newTimeInterval != TimeInterval)
 			{
 				if(MessageUtil.SaveChangesBeforeExist().Equals(DialogResult.Yes))
 				{
@@ -160,17 +160,25 @@ namespace com.solvetix.UtilG
 
 		private void btnApply_Click(object sender, System.EventArgs e)
 		{
-			Save();
-			Close();
+			if(Save())
+				Close();
 		}
 		/// <summary>
 		/// This is the only place the public fields change. The caller reads them once ShowDialog
-		/// returns.
+		/// returns. An interval that is no whole number of milliseconds above 0 is refused, and
+		/// nothing changes.
 		/// </summary>
-		private void Save()
+		private bool Save()
 		{
-			TimeInterval = Int32.Parse(txtTimerInterval.Text);
+			int timeInterval;
+			if(!Int32.TryParse(txtTimerInterval.Text, out timeInterval) || timeInterval <= 0)
+			{
+				MessageBox.Show(txtTimerInterval.Text + " is not a valid timer interval.", "Bad Input Data");
+				return false;
+			}
+			TimeInterval = timeInterval;
 			IsSwing = chkSwing.Checked;		
+			return true;
 		}
 
 	}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using com.solvetix.Objects;
@@ -70,6 +71,50 @@ namespace Tests
 				typeof(FrmApplyCancel).GetMethod("btnApply_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, EventArgs.Empty });
 				Assert.Equal(DialogResult.OK, frm.DialogResult);
 				Assert.Equal(new double[] { 1, 5.5, 3 }, new[] { frm.Data[0, 0], frm.Data[1, 0], frm.Data[2, 0] });
+			}
+		}
+
+		[Fact]
+		public void PlotOptionsKeepTheIntervalWhenTheTextIsNoWholePositiveNumber()
+		{
+			FieldInfo field = typeof(FrmShowPlotsOptions).GetField("txtTimerInterval", BindingFlags.Instance | BindingFlags.NonPublic);
+			Action<Form, string> press = (f, button) => typeof(FrmShowPlotsOptions).GetMethod(button, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+			int boxesShown = 0;
+			using (Timer boxes = new Timer { Interval = 200 })
+			{
+				// the save question is answered Yes, other boxes are closed
+				boxes.Tick += (s, e) =>
+				{
+					foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Namespace == "System.Windows.Forms").ToArray())
+					{
+						string text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+						if (text.Contains("save the changes")) f.Controls.OfType<Button>().First(b => b.Text.Contains("Yes")).PerformClick();
+						else { boxesShown++; f.Close(); }
+					}
+				};
+				boxes.Start();
+				FrmShowPlotsOptions frm = new FrmShowPlotsOptions(false, 200);
+				frm.Show();
+				// refused with a box, the dialog stays open
+				foreach (string text in new[] { "150.5", "", "fast", "0" })
+				{
+					((TextBox)field.GetValue(frm)).Text = text;
+					press(frm, "btnApply_Click");
+					Assert.Equal(200, frm.TimeInterval);
+					Assert.False(frm.IsDisposed);
+				}
+				Assert.Equal(4, boxesShown);
+				((TextBox)field.GetValue(frm)).Text = "150";
+				press(frm, "btnApply_Click");
+				Assert.Equal(150, frm.TimeInterval);
+
+				// Cancel, agreeing to save the changes
+				frm = new FrmShowPlotsOptions(false, 200);
+				frm.Show();
+				((TextBox)field.GetValue(frm)).Text = "fast";
+				press(frm, "btnCancel_Click");
+				Assert.Equal(200, frm.TimeInterval);
+				Assert.Equal(5, boxesShown);
 			}
 		}
 	}
