@@ -433,11 +433,11 @@ namespace com.solvetix.CapView.DB.Forms
             {
                 return;
             }
-            // Unchanged data closes at once. Changed data goes through the same total check and
-            // save prompt as Apply.
+            // Unchanged data closes at once. Changed data is saved only if the user agrees, and
+            // then goes through the same total check and save prompt as Apply.
             if (!aGroupFat.EqualD(AGroupFat))
             {
-                if (SaveAndExit(aGroupFat))
+                if (!MessageUtil.SaveChangesBeforeExist().Equals(DialogResult.Yes) || SaveAndExit(aGroupFat))
                 {
                     Close();
                 }

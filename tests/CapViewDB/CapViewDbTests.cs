@@ -1,4 +1,9 @@
+using System;
 using System.Collections;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using com.solvetix.CapView.DB.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Util;
@@ -107,6 +112,35 @@ namespace Tests
       string[] names = new string[s.Count];
       for (int i = 0; i < names.Length; i++) names[i] = ((DrNode)s.GetKey(i)).Name;
       return names;
+    }
+
+    [Fact]
+    public void FatigueProbabilitiesEditedAndCancelledAreSavedOnlyWhenTheUserSaysSo()
+    {
+      foreach (string answer in new[] { "No", "Yes" })
+      {
+        DfAnalysisGroupFat agf = new DfAnalysisGroupFat();
+        agf.LoadCasesData.Add("A.lcd", new Double2D(0.5, 0));
+        agf.LoadCasesData.Add("B.lcd", new Double2D(0.5, 0));
+        FrmAnalysisGroupFat form = new FrmAnalysisGroupFat(agf, null);
+        form.Show();
+        // the user moves 0.1 from A to B, the total stays 1, and cancels
+        TextBox[] values = (TextBox[])typeof(FrmAnalysisGroupFat).GetField("loadCaseTxts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        values[0].Text = "0.4";
+        values[1].Text = "0.6";
+        using (Timer boxes = new Timer { Interval = 200 })
+        {
+          boxes.Tick += (s, e) =>
+          {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Namespace == "System.Windows.Forms").ToArray())
+              f.Controls.OfType<Button>().First(b => b.Text.Contains(answer)).PerformClick();
+          };
+          boxes.Start();
+          typeof(FrmAnalysisGroupFat).GetMethod("btnCancel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+        Assert.True(form.IsDisposed);
+        Assert.Equal(answer == "Yes" ? 0.4 : 0.5, ((Double2D)agf.LoadCasesData["A.lcd"]).X);
+      }
     }
   }
 }
