@@ -326,28 +326,22 @@ namespace com.solvetix.CapView.Forms
             CloseMainFrameForm(FrmASCE10I2, thisForm);
             CloseMainFrameForm(frmASCE10I1, thisForm);
 
-            // Only one of the four add-dialogue checks below runs per call. As soon as the active
-            // dialogue is not the one tested, that form is closed and the method returns, so the
-            // later forms are closed only when every earlier test matches the active dialogue.
+            // Each add dialogue but the active one is closed.
             if (ActiveDialogueID != DB.Forms.FrmNodesDistanceDGV.DialogueID)
             {
                 CloseMainFrameForm(FrmNodesDistanceDGV1, thisForm);
-                return;
             }
             if (ActiveDialogueID != FrmAddMemberDGV.DialogueID)
             {
                 CloseMainFrameForm(FrmCatalogs2.FrmAddMemberDGV1, thisForm);
-                return;
             }
             if (ActiveDialogueID != FrmAddCatenaryDGV.DialogueID)
             {
                 CloseMainFrameForm(FrmCatalogs2.FrmAddCatenaryDGV1, thisForm);
-                return;
             }
             if (ActiveDialogueID != FrmAddNodalForceDGV.DialogueID)
             {
                 CloseMainFrameForm(FrmCatalogs2.FrmAddNodalForceDGV1, thisForm);
-                return;
             }
             if (ActiveDialogueID != FrmAssignEndConnection.DialogueID)
             {

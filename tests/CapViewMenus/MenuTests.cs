@@ -320,5 +320,22 @@ namespace Tests
       runs.Dispose();
       main.Dispose();
     }
+
+    [Fact]
+    public void ClosingTheProjectClosesAnAddDialogueThatIsNotActive()
+    {
+      FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+      CatalogsBase catalogs = MenuTestUtil.Field<CatalogsBase>(main, "FrmCatalogs2");
+      // opened as the catalogue's tree opens them; the one made last is the active one
+      catalogs.FrmAddMemberDGV1 = new FrmAddMemberDGV(main);
+      main.SelectedItemsInfoToAdd(catalogs.FrmAddMemberDGV1);
+      catalogs.FrmAddCatenaryDGV1 = new FrmAddCatenaryDGV(main);
+      main.SelectedItemsInfoToAdd(catalogs.FrmAddCatenaryDGV1);
+      // the step of closing the project that closes the main window's forms
+      MenuTestUtil.Call(main, "CloseMainFrameForms");
+      Assert.True(catalogs.FrmAddMemberDGV1.IsDisposed);
+      catalogs.FrmAddCatenaryDGV1.Dispose();
+      main.Dispose();
+    }
   }
 }
