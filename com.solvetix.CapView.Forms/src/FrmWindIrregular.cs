@@ -86,9 +86,8 @@ namespace com.solvetix.CapView.Forms
 
 		#region Windows Form Designer generated code
 		/// <summary>
-		/// The SelectedIndexChanged handler is attached after Text is set to "API", so it does not
-		/// run here. All three groups start visible until the selection changes, and Controls.Add
-		/// order puts grpUser on top.
+		/// The SelectedIndexChanged handler is attached before Text is set to "API", so it runs here
+		/// and only grpAPI stays visible. Controls.Add order puts grpUser on top.
 		/// </summary>
 		private void InitializeComponent()
         {
@@ -185,8 +184,8 @@ namespace com.solvetix.CapView.Forms
             cmbSpectra.Name = "cmbSpectra";
             cmbSpectra.Size = new Size(140, 21);
             cmbSpectra.TabIndex = 35;
-            cmbSpectra.Text = "API";
             cmbSpectra.SelectedIndexChanged += cmbSpectra_SelectedIndexChanged;
+            cmbSpectra.Text = "API";
             // 
             // label19
             // 

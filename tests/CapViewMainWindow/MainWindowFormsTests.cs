@@ -4,6 +4,9 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Forms;
 using com.solvetix.CapView.Util;
@@ -187,6 +190,18 @@ namespace Tests
       using (Image image = Image.FromFile(file)) Assert.Equal(200, image.Width);
       // saved again at full quality it would grow, so it is kept as it is
       Assert.Equal(after, FrmCompressJPGFiles.Compress(file, 100));
+    }
+
+    [Fact]
+    public void IrregularWindShowsOnlyTheGroupOfTheSpectrumTheComboReads()
+    {
+      using (FrmWindIrregular form = new FrmWindIrregular())
+      {
+        form.Show();
+        Func<string, object> field = name => typeof(FrmWindIrregular).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        Assert.Equal("API", ((ComboBox)field("cmbSpectra")).Text);
+        Assert.Equal(new[] { true, false, false }, new[] { "grpAPI", "grpVonKarman", "grpUser" }.Select(g => ((GroupBox)field(g)).Visible));
+      }
     }
   }
 }
