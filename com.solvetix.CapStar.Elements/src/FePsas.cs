@@ -553,11 +553,11 @@ namespace com.solvetix.CapStar.Elements
                 {
                     if (KGAP[J] == 0)
                     {
-                        ENGP14(UPDI, VTOT[I], QUAD[I], ORIG[I], VUP[I], VLOW[I], FAC);
+                        ENGP14(UPDI, VTOT[I], QUAD[I], ORIG[I], VUP[I], VLOW[I], ref FAC);
                     }
                     else
                     {
-                        EGAP14(UPDI, VTOT[I], QUAD[I], REV[I], VUP[I], VLOW[I], IPRIM[I], FAC);
+                        EGAP14(UPDI, VTOT[I], QUAD[I], REV[I], VUP[I], VLOW[I], IPRIM[I], ref FAC);
                     }
                 }
 
@@ -575,7 +575,7 @@ namespace com.solvetix.CapStar.Elements
             double VUP,
             double VLOW,
             int IPRIM,
-            double FACG)
+            ref double FACG)
         {
             double FAC = 1.0;
             FACG = 1.0;
@@ -601,9 +601,9 @@ namespace com.solvetix.CapStar.Elements
             if (FAC < FACG) FACG = FAC;
         }
 
-        public void ENGP14(double DV, double VTOT, double QUAD, double ORIG, double VUP, double VLOW, double FACG)
+        public void ENGP14(double DV, double VTOT, double QUAD, double ORIG, double VUP, double VLOW, ref double FACG)
         {
-            FACG = 0.0;
+            FACG = 1.0;
             double FAC = 1.0;
             // Same as EGAP14, but displacement is measured from the curve origin ORIG.
             double VTO = (VTOT - ORIG) * QUAD;

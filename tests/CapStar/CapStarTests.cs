@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using com.solvetix.CapStar.Elements;
 using com.solvetix.CapStar.Input;
 using com.solvetix.CapStar.Main;
 using com.solvetix.CapStar.Objects;
@@ -140,6 +141,30 @@ namespace Tests
       CsMath.optspd(a, b, na, list, 2, 0, 0, 3);
       Assert.Equal(0.5, b[0], 12);
       Assert.Equal(1.0, b[1], 12);
+    }
+
+    [Theory]
+    [InlineData(0, 0.2, 0.5)]    // lateral P-Y spring with a gap (EGAP14): first breakpoint 0.1
+    [InlineData(2, 0.4, 0.25)]   // axial T-Z spring (ENGP14): first breakpoint 0.1
+    public void PsasEventCutsTheStepAtTheNextBreakpoint(int dof, double step, double fraction)
+    {
+      // one PSAS element along Z with two-point P-Y and T-Z curves, as ReadPsas builds it
+      CsPsas.NPY = 2; CsPsas.NTZ = 2; CsPsas.KDEG = 0; CsPsas.KGAPA = 1; CsPsas.GAP = 0; CsPsas.NOSPR = 0;
+      CsPsas.PU = 1; CsPsas.YC = 0.1; CsPsas.TUC = 1; CsPsas.TUT = 1; CsPsas.ZC = 0.1; CsPsas.DMPL = 1; CsPsas.DMPA = 1;
+      FePsas.RL = 1; FePsas.EL = 1; FePsas.RA = 1;
+      new[] { 1.0, 2.0 }.CopyTo(CsPsas.YV, 0); new[] { 1.0, 1.0 }.CopyTo(CsPsas.PV, 0); new[] { 1.0, 1.0 }.CopyTo(CsPsas.PD, 0);
+      new[] { 1.0, 2.0 }.CopyTo(CsPsas.ZV, 0); new[] { 1.0, 1.0 }.CopyTo(CsPsas.TV, 0); new[] { 1.0, 1.0 }.CopyTo(CsPsas.TD, 0);
+      FePsas psas = new FePsas(new FeGroup(9, 6, 48));
+      FePsas.DCOS14(0, 0, 1, 0, psas.DCOS);
+      psas.SRCH14(0, 1, 1, 1, 0);
+      psas.QUAD = new[] { 1.0, 1.0, 1.0 };
+
+      double[] q = new double[6];
+      q[dof] = step;
+      double efac = 1.0;
+      int iev = 0;
+      psas.Evnt(q, ref efac, ref iev);
+      Assert.Equal(fraction, efac, 9);
     }
 
     [Fact]
