@@ -35,9 +35,7 @@ namespace com.solvetix.CapView.Objects
         {
             SlavedNodeName = s.SlavedNodeName;
             MasterNodeName = s.MasterNodeName;
-            // The Bool6D instance is shared, not copied. A later SetToPin or Set on either object
-            // changes both.
-            IsSlaved = s.IsSlaved;
+            IsSlaved = new Bool6D(s.IsSlaved);
             IsRigidBodyType = s.IsRigidBodyType;
         }
 

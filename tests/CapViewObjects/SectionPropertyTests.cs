@@ -1,4 +1,7 @@
+using System.Collections;
+using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
+using com.solvetix.UtilG;
 using Xunit;
 
 namespace Tests
@@ -104,6 +107,23 @@ namespace Tests
       Assert.Equal(40 * 4 / 6.0, g.ElasticSecModulus22, 6);
       Assert.Equal(40 * 10 / 6.0, g.ElasticSecModulus33, 6);
       Assert.Equal(40 * 10 / 4.0, g.PlasticSecModulus33, 6);
+    }
+  }
+
+  public class ModelDataTests
+  {
+    [Fact]
+    public void CopiedSlaveIsPinnedAlone()
+    {
+      // The slaving window compares a copy filled from the screen with the stored record.
+      DrEQSlave stored = new DrEQSlave();
+      stored.IsSlaved.Set(true);
+      DrEQSlave copy = new DrEQSlave(stored);
+
+      copy.SetToPin();
+
+      Assert.True(stored.IsSlaved.Rx);
+      Assert.False(copy.EqualNameNotIncluded(stored));
     }
   }
 }
