@@ -254,14 +254,13 @@ namespace com.solvetix.CapView.Objects {
             throw new Exception("The associated Gamma data are not provided correctly: " + StringUtil.Merge(arrSgamma, ""));
           }
           double d = double.Parse(arrSgamma[0]);
-          // The gamma row's height is compared against the height already stored in WaveHeights,
-          // after conversion to database units. The raw value read here has not been converted.
-          // The converted d is not used afterwards.
-          if (!ObjectUtil.EqualUnderDisplay(d, (double)this.WaveHeights[i])) {
-            throw new Exception("The wave height (" + d.ToString() + ") used to define Gamma data must be the samey to the wave height (" + ((double)this.WaveHeights[i]).ToString() + ") for the Probabiblites data: " + StringUtil.Merge(arrSgamma, ""));
-          }
           if (unit != null) {
             d = unit.ToDbLength(d);
+          }
+          // The gamma row's height, converted to database units like the probability rows, is
+          // compared against the height already stored in WaveHeights.
+          if (!ObjectUtil.EqualUnderDisplay(d, (double)this.WaveHeights[i])) {
+            throw new Exception("The wave height (" + d.ToString() + ") used to define Gamma data must be the samey to the wave height (" + ((double)this.WaveHeights[i]).ToString() + ") for the Probabiblites data: " + StringUtil.Merge(arrSgamma, ""));
           }
 
           for (int j = 0; j < nT; j++) {

@@ -125,5 +125,29 @@ namespace Tests
       Assert.True(stored.IsSlaved.Rx);
       Assert.False(copy.EqualNameNotIncluded(stored));
     }
+
+    [Fact]
+    public void WaveScatterWithGammasReadsBackInDisplayUnits()
+    {
+      // Heights of 10 and 20 ft written in inches (Kip, Inch), with a gamma row per height.
+      WaveOccurrences wo = new WaveOccurrences();
+      wo.TypeOfPeriod = 1;
+      wo.WaveHeights.Add(10.0);
+      wo.WaveHeights.Add(20.0);
+      wo.WavePeriods.Add(8.0);
+      wo.Probabilities = new double[,] { { 0.25 }, { 0.75 } };
+      wo.JSGammas = new double[,] { { 3.3 }, { 2.0 } };
+      UnitSystem unit = new UnitSystem(2);
+      System.IO.MemoryStream stream = new System.IO.MemoryStream();
+      System.IO.StreamWriter writer = new System.IO.StreamWriter(stream);
+      wo.Write(writer, unit);
+      writer.Flush();
+      stream.Position = 0;
+
+      WaveOccurrences read = new WaveOccurrences();
+      Assert.Equal(0, read.Read(new System.IO.StreamReader(stream), unit));
+
+      Assert.True(read.EqualD(wo));
+    }
   }
 }
