@@ -84,6 +84,7 @@ namespace com.solvetix.CapView.Objects
             SortedList l1 = new SortedList();
             SortedList l2 = new SortedList();
             bool isChanged = false;
+            bool isRenamed = false;
             for (int i = 0; i < forceCases.Count; i++)
             {
                 string lcName = (string)forceCases[i];
@@ -91,6 +92,7 @@ namespace com.solvetix.CapView.Objects
                 if (lc == null)
                 {
                     lc = NodalForces[GroupBase.GetOtherCompatibleGroupName(lcName)];
+                    isRenamed = true;
                 }
                 if (lc != null)
                 {
@@ -118,9 +120,9 @@ namespace com.solvetix.CapView.Objects
                 }
             }
 
-            // Also replaces the lists when cases were dropped, so stale entries go away even when
-            // the result is false.
-            if (isChanged || NodalForces.Count != l1.Count)
+            // Also replaces the lists when cases were dropped or found under their compatible group
+            // name, so stale entries go away even when the result is false.
+            if (isChanged || isRenamed || NodalForces.Count != l1.Count)
             {
                 NodalForces = l1;
                 MassTypes = l2;

@@ -127,6 +127,19 @@ namespace Tests
     }
 
     [Fact]
+    public void MassFactorsFollowARenamedCase()
+    {
+      MacroMass mass = new MacroMass();
+      mass.Put("G-", 2.0, 1);
+
+      mass.UpdateNodalLoadForces(new ArrayList { "G" });
+
+      Assert.Equal(new object[] { "G" }, mass.NodalForces.GetKeyList());
+      Assert.Equal(2.0, mass.NodalForces["G"]);
+      Assert.Equal(1, mass.MassTypes["G"]);
+    }
+
+    [Fact]
     public void WaveScatterWithGammasReadsBackInDisplayUnits()
     {
       // Heights of 10 and 20 ft written in inches (Kip, Inch), with a gamma row per height.
