@@ -26,8 +26,7 @@ namespace com.solvetix.CapView.Objects
 		public int NYPoints, NZPoints;        // Number of Valid tables. <= TABLELIMIT
 		public const int TABLE_LIMIT = 9;    // 9 Pairs of Y/Py and Tz/Qz
 		/// <summary>
-		/// The array slots start out null. SetDefaults and EqualD read every slot, so each one must
-		/// hold a table first.
+		/// The constructor fills every slot with a table. SetDefaults and EqualD read every slot.
 		/// </summary>
 		public SoilTable[] Py = new SoilTable[TABLE_LIMIT];
 		public SoilTable[] Tqz = new SoilTable[TABLE_LIMIT];
@@ -44,6 +43,11 @@ namespace com.solvetix.CapView.Objects
 		/// </summary>
 		public SoilGenMaterial()
 		{
+			for (int i = 0; i < TABLE_LIMIT; i++)
+			{
+				Py[i] = new SoilTable();
+				Tqz[i] = new SoilTable();
+			}
 		}
         /// <summary>
         /// Beta and Exponent default to 1 and the factors to 1, so scaling leaves values unchanged;

@@ -140,6 +140,18 @@ namespace Tests
     }
 
     [Fact]
+    public void NewSoilMaterialTakesItsDefaults()
+    {
+      SoilGenMaterial a = new SoilGenMaterial();
+      SoilGenMaterial b = new SoilGenMaterial();
+
+      a.SetDefaults();
+      b.SetDefaults();
+
+      Assert.True(a.EqualD(b));
+    }
+
+    [Fact]
     public void WaveScatterWithGammasReadsBackInDisplayUnits()
     {
       // Heights of 10 and 20 ft written in inches (Kip, Inch), with a gamma row per height.
