@@ -22,6 +22,8 @@ namespace com.solvetix.CapView.Objects
 		public override void ConvertFrom(GenericMaterial genMat)
 		{
 			base.ConvertFrom(genMat);			
+			TensileYieldStress = genMat.YieldStress;
+			ComprssYieldStress = genMat.CompYieldStress;
 			StrainHardngMod = genMat.StrainHM;
 			if(genMat.FractureFlag!=0)
 				DucRatio = genMat.FractureStrain;

@@ -152,6 +152,20 @@ namespace Tests
     }
 
     [Fact]
+    public void BilinearPropertiesKeepTheYieldStresses()
+    {
+      GenericMaterial steel = new GenericMaterial();
+      steel.YoungsModulus = 29000;
+      steel.YieldStress = 50;
+      steel.CompYieldStress = 45;
+
+      SsBiLinMat mat = new SsBiLinMat(steel);
+
+      Assert.Equal(50, mat.Prop.TensileYieldStress);
+      Assert.Equal(45, mat.Prop.ComprssYieldStress);
+    }
+
+    [Fact]
     public void WaveScatterWithGammasReadsBackInDisplayUnits()
     {
       // Heights of 10 and 20 ft written in inches (Kip, Inch), with a gamma row per height.
