@@ -184,6 +184,7 @@ namespace com.solvetix.CapView.CodeCheck
             // Each of the six force components gets one row, with one column per time step.
             float[,] hotsig = new float[ntv, nstep];
             float[,] stress = new float[nstep, 8];
+            float[] work = new float[nstep + 1];
 
             //Read number of output member
             n1 = 3;
@@ -289,6 +290,7 @@ namespace com.solvetix.CapView.CodeCheck
                 // SnCurve is 1-based.
                 FatigueSnCurve snCurve = (FatigueSnCurve)snFile.Curves[scfMem.SnCurve - 1];
                 int regionCount = snCurve.Sa.Length;
+                double send = snCurve.SendLog;
                 for (int a = 0; a < regionCount; a++)
                 {
                     sa[a] = snCurve.SaLog [a];
@@ -307,9 +309,10 @@ namespace com.solvetix.CapView.CodeCheck
                         snCurveFactor = 1.0; //Only correct for thick member
                     if (snCurveFactor != 1.0)
                     {
-                        // Only the stress axis is shifted, using log(Sa × factor). ca and slope
-                        // stay as read.
+                        // Only the stress axis and the endurance limit are shifted, using
+                        // log(Sa × factor) and log(Send × factor). ca and slope stay as read.
                         double factor = FatigueSnCurve.GetThicknessCorrectionForSNCurve(snCurveFactor, snCurve.Nthick);
+                        send = Math.Log(snCurve.Send * factor);
                         for (int a = 0; a < regionCount; a++)
                             sa[a] = Math.Log(snCurve.Sa[a] * factor);
                     }
@@ -416,6 +419,10 @@ namespace com.solvetix.CapView.CodeCheck
                             }
                         }
                     }
+                    // The counted ranges overwrite the stress columns, so this follows the history
+                    // output. The damage over the trace of nstep·dt seconds is scaled to a year.
+                    for (int m = 0; m < 8; m++)
+                        result[memIndex, (succ - 1) * 8 + m] = (float)(rain(ref send, sa, ca, slope, nstep, stress, m, work) * 31536000.0 / (nstep * dt));
                 }
             }
             dlg.Exit();
