@@ -3119,6 +3119,8 @@ namespace com.solvetix.CapView.CodeCheck
 		{
 			SortedList LoadFactorsAtLoadStep = editMacro.GetLoadTotalFactorsAtLoadStep(loadStep);
 			Double12D MemSeaStarForces = PJF.GetForces(loadStep, member.ObjectNumber, true);
+			if (loadStep > maxLoadStep)
+				MemSeaStarForces = MemSeaStarForcesAtDeadLS + MemSeaStarForces;
 			SortedList MemberLoadSFs = DfEditMacro.GetMemberLoadSFs(MemberLoads, LoadFactorsAtLoadStep);
 			double MemberTotalLength = GetMemberTotalLengthFromScreen();
 			RotationMatrix MemRotMatrix = member.GetLocalAxes();
