@@ -173,13 +173,11 @@ namespace com.solvetix.CapView.DB.Objects
       bool anyone = false;
       foreach (DrPileElem piEle in List.GetValueList()){
         DrPileElem piEle1 = null;
-        // A match on NodeKAxialDir writes NodeIFreeField, and a match on NodeIFreeField writes
-        // NodeKAxialDir; these are crossed pairs, unlike the NodeJPile branch.
         if (oldNodeName.Equals(piEle.NodeKAxialDir)) {
           // The copy is taken before the change, so the undo record holds the state before
           // renaming.
           piEle1 = new DrPileElem(piEle);
-          piEle.NodeIFreeField = newNodeName;
+          piEle.NodeKAxialDir = newNodeName;
           anyone=true;
         } else
         if (oldNodeName.Equals(piEle.NodeJPile)) {
@@ -189,7 +187,7 @@ namespace com.solvetix.CapView.DB.Objects
         } else
         if (piEle.NodeIFreeField!=null && oldNodeName.Equals(piEle.NodeIFreeField)){
           piEle1 = new DrPileElem(piEle);
-          piEle.NodeKAxialDir = newNodeName;
+          piEle.NodeIFreeField = newNodeName;
           anyone=true;
         }
         // The undo record is only stored when an element was changed and an undo object was given.

@@ -88,6 +88,26 @@ namespace Tests
     }
 
     [Fact]
+    public void RenamingANodeRenamesItInThePileElementsThatUseIt()
+    {
+      // as the node form renames a node: a copy under the new name replaces the old node
+      NewProject();
+      DbPileElem.List.Clear();
+      foreach (string name in new[] { "F", "P", "K" }) DbScreen.Node.Add(NewNode(name, 0, 0, name[0]));
+      DrPileElem pile = new DrPileElem();
+      pile.Name = "S1";
+      pile.NodeIFreeField = "F";
+      pile.NodeJPile = "P";
+      pile.NodeKAxialDir = "K";
+      DbPileElem.List.Add(pile.Name, pile);
+
+      DbScreen.Node.AddAndDelete(NewNode("K2", 0, 0, 'K'), (DrNode)DbNode.List["K"], null);
+      DbScreen.Node.AddAndDelete(NewNode("F2", 0, 0, 'F'), (DrNode)DbNode.List["F"], null);
+
+      Assert.Equal(new[] { "F2", "P", "K2" }, new[] { pile.NodeIFreeField, pile.NodeJPile, pile.NodeKAxialDir });
+    }
+
+    [Fact]
     public void SacsFtcaseGivesTheLastBlockItsOwnProbabilities()
     {
       // Two FTCASE blocks of 2 heights x 2 periods; the reader keeps the last one.
