@@ -715,7 +715,7 @@ namespace com.solvetix.CapView.DB.Objects
 
             string[] strs = (string[])datas[0];
             // Only the first row's column count is checked before the existing cases are cleared.
-            if ( strs == null || strs.Length < 2 )
+            if ( strs == null || strs.Length < 3 )
             {
                 MessageBox.Show("Need to have at least three columns data for load case name, wave direction, " +
                     "and wave period. Wave height and probability of occrrence are optional.");

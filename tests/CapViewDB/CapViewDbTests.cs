@@ -125,6 +125,47 @@ namespace Tests
       Assert.Equal(new double[,] { { 0.15, 0.35 }, { 0.25, 0.45 } }, w.Probabilities);
     }
 
+    [Fact]
+    public void LoadCasesImportedFromAFileOfTooFewColumnsAreKept()
+    {
+      DfLoadCaseGeneration lcg = new DfLoadCaseGeneration();
+      lcg.LoadCaseNames.Add("W0"); lcg.WaveDirections.Add(0.0); lcg.WavePeriods.Add(8.0);
+      lcg.WaveHeights.Add(10.0); lcg.WaveProbabilities.Add(1.0);
+      string file = System.IO.Path.Combine(TestUtil.NewFolder(), "cases.txt");
+
+      // name and direction only: refused with a message, the cases are kept
+      System.IO.File.WriteAllLines(file, new[] { "W45 45", "W90 90" });
+      ImportPicking(lcg, file);
+      Assert.Equal(new[] { "W0" }, lcg.LoadCaseNames.Cast<string>().ToArray());
+
+      // with the period too, the file's cases replace them
+      System.IO.File.WriteAllLines(file, new[] { "W45 45 9", "W90 90 10" });
+      ImportPicking(lcg, file);
+      Assert.Equal(new[] { "W45", "W90" }, lcg.LoadCaseNames.Cast<string>().ToArray());
+    }
+
+    /// <summary>
+    /// Imports the load cases, picking the file in the open dialog and closing any message.
+    /// </summary>
+    static void ImportPicking(DfLoadCaseGeneration lcg, string file)
+    {
+      using (Timer dialogs = new Timer { Interval = 200 })
+      {
+        dialogs.Tick += (s, e) =>
+        {
+          foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+          {
+            ComboBox name = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+            Button open = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Open");
+            if (name != null && open != null) { name.Text = file; open.PerformClick(); }
+            else f.Close();
+          }
+        };
+        dialogs.Start();
+        lcg.ImportFromFile(new UnitSystem(1));
+      }
+    }
+
     static string[] Order(IComparer comparer)
     {
       SortedList s = new SortedList(comparer);
