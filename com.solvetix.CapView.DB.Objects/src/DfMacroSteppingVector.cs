@@ -100,7 +100,7 @@ namespace com.solvetix.CapView.DB.Objects
                     };
                     // Only components with a nonzero factor and a known, non-padding node name are
                     // kept, so the list may be shorter than count.
-                    if (((component.Factor != 0.0) && (component.NodeName != null)) && !component.NodeName.StartsWith("\0"))
+                    if (((component.Factor != 0.0) && (component.NodeName != null)) && !component.NodeName.StartsWith("\0", System.StringComparison.Ordinal))
                     {
                         this.Components.Add(component);
                     }
