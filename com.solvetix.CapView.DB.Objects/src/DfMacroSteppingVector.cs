@@ -229,9 +229,10 @@ namespace com.solvetix.CapView.DB.Objects
                 {
                     MacroSteppingVectorComp component = new MacroSteppingVectorComp();
                     df.GetNextLine();
-                    // Unlike the binary reader, the name is taken as read, with no check against
+                    // The file holds the node number, whose text form becomes the node name, as
+                    // the import names nodes. Unlike the binary reader, there is no check against
                     // the node table and no drop of zero factors.
-                    component.NodeName = df.ReadString(0, 5);
+                    component.NodeName = df.ReadInt(0, 5).ToString();
                     // Converts the 1-based dof in the file back to the 0-based value held in
                     // memory.
                     component.Dof = (char)(df.ReadInt(5, 5) - 1);
