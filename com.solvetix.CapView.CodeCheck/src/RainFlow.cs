@@ -175,6 +175,8 @@ namespace com.solvetix.CapView.CodeCheck
 
             nstep = intVal[0];
             dt = doubleVal[0];
+            // Repeats of the trace of nstep·dt seconds in a year, which scale its damage to annual.
+            double cpsy = 31536000.0 / (nstep * dt);
 
             writeFat11.WriteLine("//");
             writeFat11.WriteLine("// Number of Steps in Trace = " + nstep.ToString());
@@ -420,9 +422,9 @@ namespace com.solvetix.CapView.CodeCheck
                         }
                     }
                     // The counted ranges overwrite the stress columns, so this follows the history
-                    // output. The damage over the trace of nstep·dt seconds is scaled to a year.
+                    // output. The damage over the trace is scaled to a year.
                     for (int m = 0; m < 8; m++)
-                        result[memIndex, (succ - 1) * 8 + m] = (float)(rain(ref send, sa, ca, slope, nstep, stress, m, work) * 31536000.0 / (nstep * dt));
+                        result[memIndex, (succ - 1) * 8 + m] = (float)(rain(ref send, sa, ca, slope, nstep, stress, m, work) * cpsy);
                 }
             }
             dlg.Exit();
