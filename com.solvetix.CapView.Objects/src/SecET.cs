@@ -25,7 +25,8 @@ namespace com.solvetix.CapView.Objects
 		}
 
 		/// <summary>
-		/// The description is split on blanks; the second token is the thickness. Listed
+		/// The description is split on blanks; the second token is the thickness, as the inch
+		/// decimals ("250" is 0.250 in, "3125" is 0.3125 in). Listed
 		/// descriptions use a tabled base width, and any other description reads the width from the
 		/// first token.
 		/// </summary>
@@ -33,7 +34,7 @@ namespace com.solvetix.CapView.Objects
 		{
 			SecType = SubType;
 			string[] keyStrs = StringUtil.SplitBlank(description);
-			Thickness = double.Parse(keyStrs[1]); //t2
+			Thickness = double.Parse("0." + keyStrs[1]); //t2
 			WidthChangeRate = WidthChangeRateConstant;
 			HeightChangeRate = HeightChangeRateConstant;
 			
@@ -69,9 +70,10 @@ namespace com.solvetix.CapView.Objects
 				WidthIEnd = double.Parse(keyStrs[0]);
 			}
 
-			// Widths are entered in inches and stored in feet. Height keeps a fixed ratio to
-			// width.
+			// Width and thickness are entered in inches and stored in feet. Height keeps a fixed
+			// ratio to width.
 			WidthIEnd = WidthIEnd/12.0;
+			Thickness = Thickness/12.0;
 			HeightIEnd = WidthIEnd * 3.5391/6.006;
 		}
 

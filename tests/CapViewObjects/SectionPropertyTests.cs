@@ -23,6 +23,17 @@ namespace Tests
     }
 
     [Fact]
+    public void ListedETDescriptionIsInFeet()
+    {
+      // "6 250 80": 0.250 in thick, tabled width 6.2434 in plus both thicknesses.
+      SecET et = new SecET("6 250 80");
+
+      Assert.Equal(0.25 / 12, et.Thickness, 9);
+      Assert.Equal(6.7434 / 12, et.WidthIEnd, 9);
+      Assert.Equal((6.7434 - 3.3 * 0.25) / 12, et.GetChannelEqualWidth(), 9);
+    }
+
+    [Fact]
     public void TubeRecordIsComputedByItsShape()
     {
       // A stored record of type 0 (tube) with D 10 and t 0.5, as the database holds it.
