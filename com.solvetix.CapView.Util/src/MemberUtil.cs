@@ -12,8 +12,8 @@ namespace com.solvetix.CapView.Util
 		public static readonly int[] SeaStarToCapViewElementTypeNumbers
 			= {-1,0,1,2,3,4,5,6,7,8,9,10
 				  ,-1,15,11,-1,-1,-1,22,23,16 // 12~20
-				  ,5, -1, 21, 18, 19 // 17~21, Lumped Mass Node is Linear beam, leading 5
-				  ,17, 12, 14, 30, 29, 31 // 22~27
+				  ,5, -1, 21, 18, 19 // 21~25, Lumped Mass Node is Linear beam, leading 5
+				  ,17, 12, 14, 25, 24, 26 // 26~31
 			  };
 
 		public static readonly String[] ElementTypes

@@ -107,6 +107,18 @@ namespace Tests
         }
 
         /// <summary>
+        /// The solid and shell types of the SeaStar input (29 tetrahedral, 30 hexahedral, 31 shell,
+        /// as the export writes them) name their CapView element types.
+        /// </summary>
+        [Fact]
+        public void SeaStarSolidAndShellTypesNameTheirElementTypes()
+        {
+            Assert.Equal(new[] { "Tetrahedral Element (No Wave Load)", "Hexahedral Element (No Wave Load)",
+                    "Thin Shell Elemeny (Under Develpment)" },
+                new[] { 29, 30, 31 }.Select(t => MemberUtil.ElementTypes[MemberUtil.SeaStarToCapViewElementTypeNumbers[t]]).ToArray());
+        }
+
+        /// <summary>
         /// SeaPostFiles on records that start with integers (one here, as SSModel.p00 says):
         /// member 2 at load step 1 reads its integer, then its 12 floats from the first one on.
         /// </summary>
