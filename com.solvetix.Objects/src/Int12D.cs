@@ -68,7 +68,7 @@ namespace com.solvetix.Objects
                 Data[j] = i;
             }
         }
-        public bool Equals(Int6D i)
+        public bool Equals(Int12D i)
         {
             for (int j = 0; j < 12; j++)
             {

@@ -102,6 +102,16 @@ namespace Tests
     }
 
     [Fact]
+    public void Int12D_EqualsComparesAllTwelve()
+    {
+      var a = new Int12D(3);
+      Assert.True(a.Equals(new Int12D(3)));
+      var b = new Int12D(3);
+      b.Data[11] = 4;
+      Assert.False(a.Equals(b));
+    }
+
+    [Fact]
     public void FixityText_RoundTrips()
     {
       // CapStar node lines and sub-model XML keep fixity as six 1/0 characters.
