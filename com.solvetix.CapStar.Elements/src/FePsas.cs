@@ -700,9 +700,12 @@ namespace com.solvetix.CapStar.Elements
                 // the lateral gap type is 2 and a gap is open on either side.
                 if (I < 2 || KGAP[0] != 2 || (VCLOSE[0] == 0.0 && VCLOSE[1] == 0.0))
                 {
+                    // The curve goes in as a copy of its PTC column, so a cyclic degradation of
+                    // it is written back below.
+                    double[] SC = PTC1(I);
                     if (KGAP[J] == 0)
                     {
-                        NOGP14(DV, ref VTOT[I], ref STOT[I], YZV1(J), PTC1(I),
+                        NOGP14(DV, ref VTOT[I], ref STOT[I], YZV1(J), SC,
                             PTD1(J), NPTS[I], TS,
                             ref QUAD[I], ref ORIG[I], ref LINE[I], ref LUP[I],
                             ref LLOW[I], ref VUP[I], ref VLOW[I],
@@ -713,7 +716,7 @@ namespace com.solvetix.CapStar.Elements
                     }
                     else
                     {
-                        GAPS14(DV, ref VTOT[I], ref STOT[I], YZV1(J), PTC1(I), PTD1(J),
+                        GAPS14(DV, ref VTOT[I], ref STOT[I], YZV1(J), SC, PTD1(J),
                             NPTS[I], TS, ref QUAD[I], ref ORIG[I],
                             ref ORIGN[I], ref REV[I],
                             ref VUP[I], ref VLOW[I],
@@ -724,6 +727,7 @@ namespace com.solvetix.CapStar.Elements
                             VSIGT, DLAM[J], DASH[J], ref DAMP[I], KGAP[J],
                             XKP[I], ref KST);
                     }
+                    for (var K = 0; K < NPTS[I]; K++) PTC[K, I] = SC[K];
                 }
                 else
                 {

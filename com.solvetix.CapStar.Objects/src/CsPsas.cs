@@ -207,7 +207,7 @@ namespace com.solvetix.CapStar.Objects {
 
     /// <summary>
     /// Refreshes the per-step state and stiffness only. Node names, ITIP, KOUT and the 9-point
-    /// tables are not copied here.
+    /// tables but PTC, the force curve that cyclic degradation changes, are not copied here.
     /// </summary>
     public void Update(object b) {
       UpdateState(b);
@@ -229,6 +229,7 @@ namespace com.solvetix.CapStar.Objects {
       CsUtil.CopyTo(IPRIM,a.IPRIM,3);
       CsUtil.CopyTo(KGAP,a.KGAP,3);
       CsUtil.CopyTo(NCYC,a.NCYC,3);
+      CsUtil.CopyTo(PTC,a.PTC,9,3);
       CsUtil.CopyTo(XYZ,a.XYZ,3,2);
       CsUtil.CopyTo(DCOS,a.DCOS,3,3);
       TUTR=a.TUTR;

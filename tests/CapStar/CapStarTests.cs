@@ -167,6 +167,42 @@ namespace Tests
       Assert.Equal(fraction, efac, 9);
     }
 
+    // one PSAS element along Z with only a two-point T-Z curve (first breakpoint 0.1, force 1;
+    // degraded force 0.5)
+    static FePsas AxialPsas(double da, double da1)
+    {
+      CsPsas.NPY = 0; CsPsas.NTZ = 2; CsPsas.KDEG = 0; CsPsas.TUC = 1; CsPsas.TUT = 1; CsPsas.ZC = 0.1; CsPsas.DMPA = 1;
+      FePsas.RA = 1; FePsas.DA = da; FePsas.ZSIG = 0.01; FePsas.ZSIGN = 0; FePsas.DA1 = da1; FePsas.ZSIG1 = 0.03; FePsas.SCAL = 1;
+      new[] { 1.0, 2.0 }.CopyTo(CsPsas.ZV, 0); new[] { 1.0, 1.0 }.CopyTo(CsPsas.TV, 0); new[] { 0.5, 0.5 }.CopyTo(CsPsas.TD, 0);
+      FePsas psas = new FePsas(new FeGroup(9, 6, 48));
+      FePsas.DCOS14(0, 0, 1, 0, psas.DCOS);
+      psas.SRCH14(0, 1, 1, 1, 0);
+      psas.QUAD = new[] { 1.0, 1.0, 1.0 };
+      return psas;
+    }
+
+    // loads the spring by the given axial increments; returns its force
+    static double PushAxial(FePsas psas, params double[] steps)
+    {
+      foreach (double dz in steps)
+        psas.Stat(new[] { 0, 0, dz, 0, 0, 0 }, new double[6], new double[6], 1);
+      return psas.STOT[2];
+    }
+
+    [Fact]
+    public void PsasCyclicDegradationStaysInTheCurve()
+    {
+      // a full cycle of 0.05 each way moves the curve halfway to the degraded one (stiffness 10 to
+      // 7.5, force 0.375 at 0.05), once, though an iteration of the closing step is rolled back as
+      // the solver does; the next 0.01 loads on it
+      FePsas psas = AxialPsas(0.5, 0);
+      PushAxial(psas, 0.05, -0.1);
+      IElement saved = psas.DuplicateObject();
+      PushAxial(psas, 0.1);
+      psas.UpdateState(saved);
+      Assert.Equal(0.375 + 7.5 * 0.01, PushAxial(psas, 0.1, 0.01), 9);
+    }
+
     [Fact]
     public void SlavedNodeDofsMapToTheirOwnNode()
     {
