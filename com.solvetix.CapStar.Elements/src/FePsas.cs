@@ -711,8 +711,8 @@ namespace com.solvetix.CapStar.Elements
                             ref LLOW[I], ref VUP[I], ref VLOW[I],
                             XKP[I], ref NCYC[I], ref VSUMP[I], ref VSUMN[I],
                             VSIGT, DLAM[J],
-                            ref KST, VSIGN[J], DLAM1[J], VSIG1[J], SCAL1[J], KD[I],
-                            VSUMP1[I], VSUMN1[I]);
+                            ref KST, VSIGN[J], DLAM1[J], VSIG1[J], SCAL1[J], ref KD[I],
+                            ref VSUMP1[I], ref VSUMN1[I]);
                     }
                     else
                     {
@@ -755,7 +755,7 @@ namespace com.solvetix.CapStar.Elements
             ref double VLOW, double XKP, ref int NCYC, ref double VSUMP,
             ref double VSUMN, double VSIG, double DLAM,
             ref int KST, double VSIGN, double DLAM1, double VSIG1,
-            double SCAL1, int KD, double VSUMP1, double VSUMN1)
+            double SCAL1, ref int KD, ref double VSUMP1, ref double VSUMN1)
         {
             var I2 = 0;
             double VFAC, STP, XK;
@@ -888,13 +888,13 @@ namespace com.solvetix.CapStar.Elements
                                 int LINEB = 0;
                                 double XKB = 0.0;
                                 var ISEIG1 = 1;
-                                BINT14(SD, V, NPTS, ref SS, ref VV, ref STP, ref VFAC, ref LINEB, 1.0, ref XKB, ISEIG1);
+                                BINT14(SD, V, NPTS, ref SS, ref VV, ref STP, ref VFAC, ref LINEB, 1.0, ref XKB, ref ISEIG1);
                                 if (ISEIG1 == 2)
                                 {
                                     KD = 0;
                                     for (var J = 0; J < NPTS; J++)
                                         SC[J] = (1.0 - DLAM1) * (SC[J] - SD[J]) + SD[J];
-                                    BINT14(SC, V, NPTS, ref SS, ref VUP, ref STP, ref VFAC, ref LUP, 1.0, ref XKB, ISEIG1);
+                                    BINT14(SC, V, NPTS, ref SS, ref VUP, ref STP, ref VFAC, ref LUP, 1.0, ref XKB, ref ISEIG1);
                                     LLOW = 1;
                                 }
                             }
@@ -1623,7 +1623,7 @@ namespace com.solvetix.CapStar.Elements
         public static void BINT14(
             double[] s1, double[] v, int npts, ref double ss, ref double vv,
             ref double sp, ref double vp, ref int LINE1, double scale, ref double xk,
-            int kod)
+            ref int kod)
         {
             double[] shift = new double[npts];
             // A point at or before the first breakpoint needs no search.

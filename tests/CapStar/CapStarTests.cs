@@ -204,6 +204,14 @@ namespace Tests
     }
 
     [Fact]
+    public void PsasReloadingAfterTravelPastVsig1DegradesTheCurve()
+    {
+      // loaded 0.05 (past VSIG1 0.03), unloaded 0.01, reloaded 0.005: the curve degrades by DA1
+      // on reloading (stiffness 7.5), from 0.04
+      Assert.Equal(7.5 * 0.045, PushAxial(AxialPsas(0, 0.5), 0.05, -0.01, 0.005), 9);
+    }
+
+    [Fact]
     public void SlavedNodeDofsMapToTheirOwnNode()
     {
       // Initialization numbers a slaved node's six DOFs past NEQ: with NEQ 10, 11..16
