@@ -107,9 +107,22 @@ namespace com.solvetix.CapView.Select
         #endregion
 
         #region general
+        public override bool SetParametersIn(DrCableElem target)
+		{
+			// A blank name gives no criterion, so nothing is matched.
+			target.FDTableName = cmbMaterial.Text;
+			searchType = GetSearchType(ref target.FDTableName);
+			return searchType >= 0;
+		}
+
         public override bool CompareParametersIn(DrCableElem target, DrCableElem elem)
 		{
 			return IsMatched(elem.FDTableName, target.FDTableName, searchType);
+		}
+
+		public override bool SetParameters(DrCableElem from, DrCableElem to, bool radAbsolute)
+		{
+			return updateData(ref to.FDTableName, from.FDTableName);
 		}
 		#endregion
 		

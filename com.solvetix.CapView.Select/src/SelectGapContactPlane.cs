@@ -110,11 +110,24 @@ namespace com.solvetix.CapView.Select
 			base.Init();
 		}
 
+		public override bool SetParametersIn(DrGapElement target)
+		{
+			// A blank name gives no criterion, so nothing is matched.
+			target.ContactPlane = cmbContactPlane.Text;
+			searchType = GetSearchType(ref target.ContactPlane);
+			return searchType >= 0;
+		}
+
 		public override bool CompareParametersIn(DrGapElement target, DrGapElement elem)
 		{
 			// The element's contact plane is tested against the template's plane as a name
 			// pattern.
 			return IsMatched(elem.ContactPlane, target.ContactPlane, searchType);
+		}
+
+		public override bool SetParameters(DrGapElement from, DrGapElement to, bool radAbsolute)
+		{
+			return updateData(ref to.ContactPlane, from.ContactPlane);
 		}
 
 		public override bool Change(bool radAbsolute)

@@ -110,10 +110,23 @@ namespace com.solvetix.CapView.Select
 			base.Init();
 		}
 
+		public override bool SetParametersIn(DrGapElement target)
+		{
+			// A blank name gives no criterion, so nothing is matched.
+			target.Mat = cmbMaterial.Text;
+			searchType = GetSearchType(ref target.Mat);
+			return searchType >= 0;
+		}
+
 		public override bool CompareParametersIn(DrGapElement target, DrGapElement elem)
 		{
 			// The element's material is tested against the template's material as a name pattern.
 			return IsMatched(elem.Mat, target.Mat, searchType);
+		}
+
+		public override bool SetParameters(DrGapElement from, DrGapElement to, bool radAbsolute)
+		{
+			return updateData(ref to.Mat, from.Mat);
 		}
 
 		public override bool Change(bool radAbsolute)

@@ -110,11 +110,24 @@ namespace com.solvetix.CapView.Select
 			base.Init();
 		}
 
+		public override bool SetParametersIn(DrGapElement target)
+		{
+			// A blank name gives no criterion, so nothing is matched.
+			target.Node4M = cmbNodeMName.Text;
+			searchType = GetSearchType(ref target.Node4M);
+			return searchType >= 0;
+		}
+
 		public override bool CompareParametersIn(DrGapElement target, DrGapElement elem)
 		{
 			// The element's moving boundary node is tested against the template's node as a name
 			// pattern.
 			return IsMatched(elem.Node4M, target.Node4M, searchType);
+		}
+
+		public override bool SetParameters(DrGapElement from, DrGapElement to, bool radAbsolute)
+		{
+			return updateData(ref to.Node4M, from.Node4M);
 		}
 	
 		private void cmbNodeMName_SelectedIndexChanged(object sender, System.EventArgs e)

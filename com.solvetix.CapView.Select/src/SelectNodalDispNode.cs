@@ -111,6 +111,16 @@ namespace com.solvetix.CapView.Select
 		}
 
 		/// <summary>
+		/// A blank node gives no criterion, so nothing is matched.
+		/// </summary>
+		public override bool SetParametersIn(DrNodalDisp target)
+		{
+			target.Node = cmbNodeName.Text;
+			searchType = GetSearchType( ref target.Node );
+			return searchType >= 0;
+		}
+
+		/// <summary>
 		/// The node of nf is tested against the node held in target.
 		/// </summary>
 		public override bool CompareParametersIn(DrNodalDisp target, DrNodalDisp nf)

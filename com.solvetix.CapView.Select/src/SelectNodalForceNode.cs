@@ -108,6 +108,16 @@ namespace com.solvetix.CapView.Select
 		}
 
 		/// <summary>
+		/// A blank node gives no criterion, so nothing is matched.
+		/// </summary>
+		public override bool SetParametersIn(DrNodalForce target)
+		{
+			target.Node = cmbNodeName.Text;
+			searchType = GetSearchType(ref target.Node);
+			return searchType >= 0;
+		}
+
+		/// <summary>
 		/// The candidate's node is compared with the target's node under the current searchType.
 		/// </summary>
 		public override bool CompareParametersIn(DrNodalForce target, DrNodalForce nf)

@@ -100,6 +100,16 @@ namespace com.solvetix.CapView.Select
 		}
 
 		/// <summary>
+		/// A blank node gives no criterion, so nothing is matched.
+		/// </summary>
+		public override bool SetParametersIn(DrNodalTemperature target)
+		{
+			target.Node = cmbNodeName.Text;
+			searchType = GetSearchType(ref target.Node);
+			return searchType >= 0;
+		}
+
+		/// <summary>
 		/// Both arguments must be NodalTemperature or the casts throw.
 		/// </summary>
 		public override bool CompareParametersIn(DrNodalTemperature target, DrNodalTemperature nf)

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Select;
@@ -37,6 +38,33 @@ namespace Tests
       Assert.Equal(1, panel.SelectAction(1));
       Assert.True(near.QuerySelected);
       Assert.False(far.QuerySelected);
+    }
+
+    [Fact]
+    public void CableFDTablePanelSelectsTheCablesOfTheTypedTable()
+    {
+      GS.ProjProp.Put(CapPropList.PROJECT_LOCATION, TestUtil.NewFolder());
+      Db.DbOption = 1;
+      Db.CapMdbActive = false;
+      DbCableElem.List.Clear();
+      foreach (string fd in new[] { "fdA", "fdB" })
+      {
+        DrCableElem c = new DrCableElem();
+        c.Name = "c" + fd;
+        c.FDTableName = fd;
+        DbCableElem.List.Add(c.Name, c);
+      }
+      SelectCableFDTableName panel = new SelectCableFDTableName();
+      panel.grp.Controls["cmbMaterial"].Text = "fdA";
+
+      using (Timer closer = new Timer { Interval = 200 })
+      {
+        // closes the box of a panel that cannot read its criterion
+        closer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close(); };
+        closer.Start();
+        Assert.Equal(1, panel.SelectAction(0));
+      }
+      Assert.True(((DrCableElem)DbCableElem.List["cfdA"]).QuerySelected);
     }
 
     static void Text(Control c, string name, string text)
