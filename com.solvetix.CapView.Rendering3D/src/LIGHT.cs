@@ -1,8 +1,8 @@
 namespace com.solvetix.CapView.Rendering3D
 {
 	/// <summary>
-	/// Codes of ViewParameters.LightType: no light, a light of fixed direction (LightDirection),
-	/// or, for any other code, a light along the view.
+	/// Codes of ViewParameters.LightType: no light, a headlight along the view, or, for any other
+	/// code, a light of fixed direction (LightDirection).
 	/// </summary>
 	public class LIGHT
 	{

@@ -102,13 +102,13 @@ namespace com.solvetix.CapView.Rendering3D
 			dev.Lights[0].Diffuse = Color.White;
 
 			// set light direction
-			if (VP.LightType == LIGHT.HEADLIGHT) //Headlight's light from viewer
+			if (VP.LightType != LIGHT.HEADLIGHT) // a fixed direction; the headlight's light is from the viewer
 			{
 				dev.Lights[0].Direction = VP.LightDirection; 
 			}
 			 else 
 			 {   // Get the direction from view
-				 // Otherwise the light points along the negated third column of the view matrix.
+				 // The headlight points along the negated third column of the view matrix.
 				 Transforms tfm = dev.Transform ;
 			     dev.Lights[0].Direction = new Microsoft.DirectX.Vector3(
 					 - tfm.View.M13, 

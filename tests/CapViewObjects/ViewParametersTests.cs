@@ -2,6 +2,7 @@ using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.Rendering3D;
 using com.solvetix.Objects;
 using Microsoft.DirectX;
+using Microsoft.DirectX.Direct3D;
 using Xunit;
 
 namespace Tests
@@ -39,6 +40,19 @@ namespace Tests
       Assert.Equal(1, eye.X, 3);
       Assert.Equal(2 - 15 * a, eye.Y, 3);
       Assert.Equal(3 + 15 * a, eye.Z, 3);
+    }
+
+    [Fact]
+    public void HeadlightShinesAlongTheView()
+    {
+      Device dev = new Device(0, DeviceType.Software, null, CreateFlags.SoftwareVertexProcessing);
+      ViewParameters vp = new ViewParameters();
+      vp.LightType = LIGHT.HEADLIGHT;
+      // The identity view looks down -z.
+      XDeviceControl.UpdateLighting(dev, vp);
+
+      Vector3 d = dev.Lights[0].Direction;
+      Assert.Equal(new[] { 0f, 0f, -1f }, new[] { d.X, d.Y, d.Z });
     }
   }
 }
