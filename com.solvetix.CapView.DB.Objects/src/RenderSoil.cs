@@ -15,12 +15,12 @@ namespace com.solvetix.CapView.DB.Objects{
     }
 		
 		/// <summary>
-		/// Lighting is turned off only while the soil is drawn, and the earlier state is put back
-		/// afterwards.
+		/// Lighting is turned off, through the lighting field that the base puts on the device, only
+		/// while the soil is drawn, and the earlier state is put back afterwards.
 		/// </summary>
 		public override void SetDuringRendering(Device device){
 		  bool lt= device.RenderState.Lighting;
-		  device.RenderState.Lighting= false;
+		  lighting= false;
 			base.SetDuringRendering(device);
 		  device.RenderState.Lighting= lt;
 		}

@@ -28,13 +28,13 @@ namespace com.solvetix.Rendering
         }
 
         /// <summary>
-        /// Forces lighting off for the seabed whatever the lighting field says, then restores the
-        /// caller's setting.
+        /// Forces lighting off for the seabed through the lighting field, which the base puts on the
+        /// device for the draw, then restores the caller's setting.
         /// </summary>
         public override void SetDuringRendering(Device device)
         {
             bool oldLighting = device.RenderState.Lighting;
-            device.RenderState.Lighting = false;
+            lighting = false;
 
             base.SetDuringRendering (device);
 
