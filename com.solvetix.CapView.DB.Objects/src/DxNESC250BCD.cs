@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Xml;
 using com.solvetix.CapView.Objects;
 using com.solvetix.CapView.DB;
@@ -286,9 +287,10 @@ namespace com.solvetix.CapView.DB.Objects
                         if (reader.Name == "HeightVelocity")
                         {
                             // Each HeightVelocity holds "height,velocity", such as "17,1.3",
-                            // giving height 17 and velocity 1.3.
+                            // giving height 17 and velocity 1.3; both are written with a dot
+                            // decimal whatever the locale, so the comma only separates them.
                             ArrayList aList = StringUtil.SplitToArray(GetElementText(reader), ',');
-                            Double2D d2D = new Double2D(aList[0], aList[1]);
+                            Double2D d2D = new Double2D(double.Parse((string)aList[0], CultureInfo.InvariantCulture), double.Parse((string)aList[1], CultureInfo.InvariantCulture));
                             // SortedList.Add throws on a repeated height, and the list keeps
                             // heights in ascending order.
                             sList.Add(d2D.X, d2D.Y);
@@ -453,7 +455,7 @@ namespace com.solvetix.CapView.DB.Objects
                         fileWrt.Write("    <WindVelProfile>");
                         foreach (double key in xNE.WindVelProfile.GetKeyList())
                         {
-                            fileWrt.WriteLine("<HeightVelocity>" + key + "," + xNE.WindVelProfile[key] + "</HeightVelocity>");
+                            fileWrt.WriteLine("<HeightVelocity>" + key.ToString(CultureInfo.InvariantCulture) + "," + ((double)xNE.WindVelProfile[key]).ToString(CultureInfo.InvariantCulture) + "</HeightVelocity>");
                         }
                         fileWrt.WriteLine("</WindVelProfile>");
                     }

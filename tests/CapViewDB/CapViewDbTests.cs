@@ -108,6 +108,27 @@ namespace Tests
     }
 
     [Fact]
+    public void WindProfileSavedInACommaDecimalLocaleReadsBackAlike()
+    {
+      NewProject();
+      System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+      try
+      {
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        DxNESC250BCD saved = new DxNESC250BCD();
+        saved.GetOrNew("L1").WindVelProfile.Add(17.5, 1.25);
+        saved.WriteData(false);
+        DxNESC250BCD read = new DxNESC250BCD();
+        read.ReadData();
+        Assert.Equal(1.25, ((xNESC250BCD)read.List["L1"]).WindVelProfile[17.5]);
+      }
+      finally
+      {
+        System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+      }
+    }
+
+    [Fact]
     public void SacsFtcaseGivesTheLastBlockItsOwnProbabilities()
     {
       // Two FTCASE blocks of 2 heights x 2 periods; the reader keeps the last one.
