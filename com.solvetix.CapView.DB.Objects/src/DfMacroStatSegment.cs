@@ -449,13 +449,15 @@ namespace com.solvetix.CapView.DB.Objects {
 						}
 					} catch (Exception e) {
 						System.Windows.Forms.MessageBox.Show(e.Message, "File, " + fname + ", Reading Error");
+						line = null;
 					} finally {
 						fstarter.Close();
 					}
-					// If reading failed, or the file has fewer than 25 lines, line is null or
-					// short here and the parse throws.
-					double d = Double.Parse(line.Substring(50, 8));
-					ndlFFcr[i] = ndlFFcr[i]*d;
+					// A failed read, a file of fewer than 25 lines, a line without a number from
+					// column 50, or a case beyond the factors leaves the factor as it is.
+					double d;
+					if (line != null && line.Length > 50 && i < ndlFFcrcount && Double.TryParse(line.Substring(50, Math.Min(8, line.Length - 50)), out d))
+						ndlFFcr[i] = ndlFFcr[i]*d;
 				}
 				doNext = dbCase.Next();
 				i++;

@@ -131,6 +131,18 @@ namespace Tests
     }
 
     [Fact]
+    public void SeaStarExportKeepsTheFactorOfAPatternWhoseWindFileIsShort()
+    {
+      string input = Path.Combine(NewCantileverProject(2), "SSModel.inp");
+      // the pattern's wind force file ends before its 25th line, which holds the factor
+      File.WriteAllLines(Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(input)), "TIP-.wfor"), new[] { "title" });
+
+      Assert.True(Closing(() => new DB2SeaStar(input).Process(false, false)));
+      // the static step's pattern factor line: TIP applied once
+      Assert.Contains(" 1.0000000 ", File.ReadAllLines(input));
+    }
+
+    [Fact]
     public void MyStranExportWritesTheBulkDataCards()
     {
       string input = Path.Combine(NewCantileverProject(2), "MyStran.bdf");
