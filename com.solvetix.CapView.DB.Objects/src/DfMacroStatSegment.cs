@@ -431,9 +431,10 @@ namespace com.solvetix.CapView.DB.Objects {
 		public void WriteMacro(StreamWriter outFile, bool PrintLabels, xSubModel XSubModel, double sfSelfWeight, double sfWindLoad, double lfNesc250WiLoad, double lfNesc250TpLoad) {
 			WriteMacro0(outFile, PrintLabels, XSubModel);
 
-			// Scales ndlFFcr in place by the value on line 25, columns 50–57, of each case's .wfor
-			// file. Repeated calls compound the scaling. Index i follows DbNodalForceCase order,
-			// not name matching, so it must line up with the array.
+			// Scales a copy of ndlFFcr by the value on line 25, columns 50–57, of each case's .wfor
+			// file, so repeated calls do not compound the scaling. Index i follows DbNodalForceCase
+			// order, not name matching, so it must line up with the array.
+			double[] ndlFFcr = (this.ndlFFcr == null) ? null : (double[]) this.ndlFFcr.Clone();
 			DbNodalForceCase dbCase = new DbNodalForceCase();
 			bool doNext = dbCase.First();
 			int i = 0;

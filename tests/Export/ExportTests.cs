@@ -143,6 +143,22 @@ namespace Tests
     }
 
     [Fact]
+    public void SeaStarExportsOfOneTowerMacroScaleThePatternByItsWindFileOnce()
+    {
+      string loadCase = NewCantileverProject(2);
+      // the factor 2 on the 25th line of the pattern's wind force file, from column 50
+      File.WriteAllLines(Path.Combine(Path.GetDirectoryName(loadCase), "TIP-.wfor"),
+        Enumerable.Repeat("x", 24).Concat(new[] { "".PadRight(50) + "     2.0" }));
+      string input = Path.Combine(loadCase, "SSModel.inp");
+      DfEditMacro em = new DfEditMacro(loadCase);
+
+      // a lattice tower run writes the deck again from the same macro for each rerun and direction
+      for (int run = 0; run < 2; run++)
+        Assert.True(Closing(() => new DB2SeaStar(input, em, null, null).Process(false, false)));
+      Assert.Contains(" 2.0000000 ", File.ReadAllLines(input));
+    }
+
+    [Fact]
     public void MyStranExportWritesTheBulkDataCards()
     {
       string input = Path.Combine(NewCantileverProject(2), "MyStran.bdf");
