@@ -137,12 +137,11 @@ namespace com.solvetix.CapView.DB.Objects
 
                 int numberOfCases = FileUtil.ReadNextLeadingInteger(inFile, 0);
 
-                // WaveProbabilities is not cleared here, so reading twice on the same object
-                // leaves extra probabilities that no longer line up with the other lists.
                 this.LoadCaseNames.Clear();
                 this.WaveDirections.Clear();
                 this.WavePeriods.Clear();
                 this.WaveHeights.Clear();
+                this.WaveProbabilities.Clear();
 
                 for( int i = 0 ; i < numberOfCases ; i ++ )
                 {								
@@ -231,14 +230,17 @@ namespace com.solvetix.CapView.DB.Objects
 
                     int noOfLoadCases = br.ReadInt32();
 
-                    // LoadCaseNames and WaveProbabilities are not cleared here. Binary files carry
-                    // no names, so LoadCaseNames is not filled by this path.
+                    // Binary files carry no names, so names such as "LC0" and "LC1" are
+                    // generated, as ReadText does for files before version 4.
+                    LoadCaseNames.Clear();
                     WaveDirections.Clear();
                     WavePeriods.Clear();
                     WaveHeights.Clear();
+                    WaveProbabilities.Clear();
 
                     for ( int i = 0 ; i < noOfLoadCases ; i ++ )
                     {								
+                        LoadCaseNames.Add( "LC" + i.ToString() );
                         WaveDirections.Add( br.ReadDouble() );
                         WavePeriods.Add( br.ReadDouble() );
                         WaveHeights.Add( br.ReadDouble() );

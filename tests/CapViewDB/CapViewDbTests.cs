@@ -165,6 +165,31 @@ namespace Tests
       Assert.Equal(new[] { "W45", "W90" }, lcg.LoadCaseNames.Cast<string>().ToArray());
     }
 
+    [Fact]
+    public void LoadCasesReadFromABinaryFileAreNamedAndReplaceTheOldOnes()
+    {
+      DfLoadCaseGeneration lcg = new DfLoadCaseGeneration();
+      lcg.LoadCaseNames.Add("W0"); lcg.WaveProbabilities.Add(1.0);
+      string file = System.IO.Path.Combine(TestUtil.NewFolder(), "cases.lcg");
+      // format 2: labels before the integers, then one case of direction, period, height, probability
+      using (System.IO.BinaryWriter w = new System.IO.BinaryWriter(System.IO.File.Create(file)))
+      {
+        w.Write(2);
+        foreach (string s in new[] { "LC", "eign.lcd" }) { w.Write(s.Length); w.Write(s.ToCharArray()); }
+        w.Write(1);
+        for (int i = 0; i < 4; i++) { w.Write(1); w.Write('x'); w.Write(1); }
+        w.Write(1);
+        foreach (double d in new[] { 45, 8, 10, 0.25 }) w.Write(d);
+      }
+
+      Assert.True(lcg.Read(file));
+      Assert.Equal(new[] { "LC0" }, lcg.LoadCaseNames.Cast<string>().ToArray());
+      // saved as text and read again into the same object
+      Assert.True(lcg.Write(file));
+      Assert.True(lcg.Read(file));
+      Assert.Equal(new[] { 0.25 }, lcg.WaveProbabilities.Cast<double>().ToArray());
+    }
+
     /// <summary>
     /// Imports the load cases, picking the file in the open dialog and closing any message.
     /// </summary>
