@@ -162,6 +162,12 @@ namespace com.solvetix.CapView.DB.Objects
         // give zm = 15.
         double zm = data.MudLine - node.PointT.Z;
         ArrayList soilProperties = data.GetSoilPropertiesBounds(zm);
+        // With no soil layers there are no curves to build, and the element is left as it is.
+        if (soilProperties.Count == 0)
+        {
+          continue;
+        }
+
         DrSoilPyMat sp = null; // soil matrial to be generated
         bool offFlag = true; // whether the soil p-y data are off matrial
         bool updated = false; // whether element is updated
@@ -253,8 +259,7 @@ namespace com.solvetix.CapView.DB.Objects
           SoilQz sQ = null;
 
           // Two fresh curves come from the same first layer: one supplies bounds and the other is
-          // computed, so computing sQ leaves sQ1 unchanged. With no soil layers, sQ stays null and
-          // the lines below throw.
+          // computed, so computing sQ leaves sQ1 unchanged.
           if (soilProperties.Count > 0)
           {
             sQ1 = (SoilQz) DfSoilData.CreateSoilCurveQz((SoilProperties) soilProperties[0], dr.PileDiamLateral, data);

@@ -108,6 +108,19 @@ namespace Tests
     }
 
     [Fact]
+    public void SoilMaterialsOfAProfileWithoutLayersAreSkipped()
+    {
+      NewProject();
+      DbPileElem.List.Clear();
+      DbSoilPyMat.List.Clear();
+      DbScreen.Node.Add(NewNode("1", 0, 0, -5));
+      new DbPileElem().Add(new DrPileElem { Name = "PILE-1", NodeJPile = "1", PileDiamLateral = 2 });
+
+      DbSoilPyMat.GeneratePsasGenericMaterial(new DfSoilData("PILE") { MudLine = 20 }, false);
+      Assert.Empty(DbSoilPyMat.List);
+    }
+
+    [Fact]
     public void WindProfileSavedInACommaDecimalLocaleReadsBackAlike()
     {
       NewProject();
