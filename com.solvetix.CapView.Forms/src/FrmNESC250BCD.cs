@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 
 using com.solvetix.Objects;
@@ -185,7 +186,9 @@ namespace com.solvetix.CapView.Forms
 			foreach (double height in profile.GetKeyList())
 			{
 				if (s.Length > 0) s += ", ";
-				s += ObjectUtil.ToDisplayString(height) + ", " + ObjectUtil.ToDisplayString(profile[height]);
+				// Dot decimals whatever the locale, as the comma separates the values.
+				double velocity = (double)profile[height];
+				s += height.ToString(ObjectUtil.FormatProvider(height), CultureInfo.InvariantCulture) + ", " + velocity.ToString(ObjectUtil.FormatProvider(velocity), CultureInfo.InvariantCulture);
 			}
 			return s;
 		}
@@ -201,7 +204,7 @@ namespace com.solvetix.CapView.Forms
 			if (parts.Length % 2 != 0) throw new FormatException(text);
 			for (int i = 0; i < parts.Length; i += 2)
 			{
-				profile.Add(double.Parse(parts[i]), double.Parse(parts[i + 1]));
+				profile.Add(double.Parse(parts[i], CultureInfo.InvariantCulture), double.Parse(parts[i + 1], CultureInfo.InvariantCulture));
 			}
 			return profile;
 		}

@@ -193,6 +193,26 @@ namespace Tests
     }
 
     [Fact]
+    public void WindProfileTextKeepsItsPairsInACommaDecimalLocale()
+    {
+      System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+      try
+      {
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        SortedList profile = new SortedList { { 17.5, 1.25 } };
+        BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Static;
+        object text = typeof(FrmNESC250BCD).GetMethod("ProfileToText", flags).Invoke(null, new object[] { profile });
+        SortedList back = (SortedList)typeof(FrmNESC250BCD).GetMethod("TextToProfile", flags).Invoke(null, new[] { text });
+        Assert.Equal(new object[] { 17.5 }, back.Keys.Cast<object>());
+        Assert.Equal(1.25, back[17.5]);
+      }
+      finally
+      {
+        System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+      }
+    }
+
+    [Fact]
     public void IrregularWindShowsOnlyTheGroupOfTheSpectrumTheComboReads()
     {
       using (FrmWindIrregular form = new FrmWindIrregular())
