@@ -650,7 +650,7 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
         }
 
         double lbd_ty = Lb * tO / ry;
-        Mew *= 0.49 * Iy / Lb * (Math.Sqrt(BwC_F10d1 * BwC_F10d1 + 0.052 * lbd_ty * lbd_ty) + BwC_F10d1);
+        Mew *= 4.9 * Iy / Lb * (Math.Sqrt(BwC_F10d1 * BwC_F10d1 + 0.052 * lbd_ty * lbd_ty) + BwC_F10d1);
         if (wd != null) wd.WriteLineWithTab("Mew(F10-5)", unit.FromDbMoment(Mew).ToString());
       }
 

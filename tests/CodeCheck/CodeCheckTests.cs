@@ -332,6 +332,22 @@ namespace Tests
     }
 
     /// <summary>
+    /// AISC 360-10 F10, single angle 6 x 4 x 0.5 in (no fillet: Iz 3.5927 in^4, rz 0.86968 in,
+    /// bw 3.12 in, My = Fy Sw 182.03 kip-in), Fy 36 ksi, Lb 10 ft, Cb 1: Me = 4.9 E Iz Cb/Lb^2
+    /// [sqrt(bw^2 + 0.052 (Lb t/rz)^2) + bw] = 679.2 kip-in (F10-5) is over My, so Mn =
+    /// (1.92 - 1.17 sqrt(My/Me)) My (F10-3).
+    /// </summary>
+    [Fact]
+    public void Aisc14UnequalAngleLateralTorsionalBucklingUsesF10d5()
+    {
+      Aisc14SecAngle sec = new Aisc14SecAngle(new SecAngle(6.0 / 12, 4.0 / 12, 0.5 / 12));
+      double ag = sec.GetAxialArea(), cb = 1;
+      System.Collections.SortedList results = FrmMemberCodeCheckAiscI.processCDEFGH(0, new Sec6Forces(new Double6D(0, 0, 0, 0, 5, 0)), 0,
+        new System.Collections.ArrayList(), E, Fy, 58 * 144, 10, 0, sec, 1, 1, 1, ag, ag, KLr, KLr, 5, 1.2, false, 1, ref cb, KLr, null, null);
+      Assert.Equal(19.93691, ((DoubleString)results["FMnx"]).Data, 4);
+    }
+
+    /// <summary>
     /// ASCE 10 leg member, equal angle 4 x 4 in (no fillet), Fy 36 ksi, L 60 in, r 1.25 in, rz
     /// 0.79 in, 20 kips compression: KL/r = L/rz (3.7-4), Fa = [1 - (KL/r / Cc)^2 / 2] Fcr with
     /// Cc = pi sqrt(2E/Fy) (3.6-1), Fcr = Fy for w/t &lt;= 80/sqrt(Fy), else (1.677 - 0.677
