@@ -699,6 +699,10 @@ namespace com.solvetix.CapView.CodeCheck {
                 if(null == GetMember()) {
                     return;
                 }
+                // Properties are rebuilt from the screen first, so user edits to sizes, lengths, K
+                // factors and Cm are what the end pressures and the check use. This also reruns
+                // Calculate for the derived values.
+                MemberCodeCheckProperties props = this.GetMemberProperties();
                 // Pressure boxes are refreshed from the current hydro inputs before anything else
                 // reads them.
                 this.SetPressureForce();
@@ -708,10 +712,6 @@ namespace com.solvetix.CapView.CodeCheck {
                 );
                 Double4D endP = this.GetPressureForce();
                 int loadStep = this.getLoadStep();
-                // Properties are rebuilt from the screen, so user edits to sizes, lengths, K
-                // factors and Cm are what the check uses. This also reruns Calculate for the
-                // derived values.
-                MemberCodeCheckProperties props = this.GetMemberProperties();
                 this.SetCalculated(props);
                 CodeCheckFactors safetyFactors = this.GetSFAllowables();
                 EndForce endForceI = new EndForce(forces.EndI, 0.0, true);

@@ -417,6 +417,7 @@ namespace com.solvetix.CapView.CodeCheck {
                 DrGenericMember drMem = GetMember();
                 if (drMem == null) return;
 
+                MemberCodeCheckProperties memberCodeCheckProp = GetMemberProperties();
                 SetPressureForce();
                 Double12D forces = GetModifiedForcesFromScreen();
                 Double12D forcesNominal = GetModifiedForcesNominalFromScreen(forces);
@@ -424,7 +425,6 @@ namespace com.solvetix.CapView.CodeCheck {
                 Double4D endPressureForceData = MCCP.GetEndPressureForces(hydroParameter);
                 
                 int loadStep = getLoadStep();
-                MemberCodeCheckProperties memberCodeCheckProp = GetMemberProperties();
                 IsoPartialResistanceFactors prf = GetPartialResistanceFactors();
                 IsoPartialActionFactors paf = GetPartialActionFactors();
 

@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using com.solvetix.CapView.CodeCheck;
 using com.solvetix.CapView.DB.Objects;
 using com.solvetix.CapView.Objects;
@@ -58,6 +60,47 @@ namespace Tests
       IrApi ir = new IrApi(new EndStress(fi, tube, 0, 0), allowables, fi, new CodeCheckFactors("A", 1, 2, 1.67, 1.67),
         0, fe, fe, KLr, KLr, "B", "A", false, 1, true, fj);
       Assert.Equal(0.42689, ir.IRS.IR1, 4);
+    }
+
+    /// <summary>
+    /// The API and ISO member check forms on a 2 ft tube 30 ft under still water: after the
+    /// outside diameter on screen is doubled, the rerun shows end pressure forces (head x water
+    /// density x pi D^2/4) four times as large.
+    /// </summary>
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void MemberCheckEndPressureFollowsTheDiameterOnScreen(bool iso)
+    {
+      TestProject.Open();
+      new DbGenericMaterial().Add(new DrGenericMaterial { Name = "Steel", YoungsModulus = E, YieldStress = Fy });
+      new DbNode().Add(new DrNode { Name = "N1", PointT = new Double3D(0, 0, -30) });
+      new DbNode().Add(new DrNode { Name = "N2", PointT = new Double3D(10, 0, -30) });
+      DrGenericMember tube = new DrGenericMember { Name = "T-1", NodeI = "N1", NodeJ = "N2", MaterialName = "Steel" };
+      tube.SecType = DrGenericMember.SEC_TYPE_TUBULAR_O_INDEX;
+      tube.Tube.OutsideDiameter = 2;
+      tube.Tube.WallThickness = 1.0 / 12;
+      new DbGenericMember().Add(tube);
+
+      string folder = TestUtil.NewFolder();
+      Form form = iso ? (Form)new FrmMemberCodeCheckISO(null, new FileCodeCheckIsoConfiguration(folder), new DfEditMacro(), "T-1")
+        : new FrmMemberCodeCheck(null, new FileCodeCheckConfiguration(folder), new DfEditMacro(), "T-1");
+      BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
+      Func<string, Control> box = name => (Control)form.GetType().GetField(name, own).GetValue(form);
+      Action process = () => form.GetType().GetMethod("Process", own).Invoke(form, null);
+      form.GetType().GetField("MemUpdates", own).SetValue(form, new SortedList());
+      form.GetType().GetMethod("SetMemberProperties", own).Invoke(form, new object[] { tube });
+      box("txtMudline").Text = "-100";
+      ComboBox member = (ComboBox)box("cmbMember");
+      member.SelectedIndexChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "cmbMember_SelectedIndexChanged");
+      member.Items.Add("T-1");
+      member.SelectedIndex = 0;
+      process();
+      double before = double.Parse(box("txtEndPI").Text);
+      box("txtODM").Text = (2 * double.Parse(box("txtODM").Text)).ToString();
+      process();
+      Assert.Equal(4, double.Parse(box("txtEndPI").Text) / before, 2);
+      form.Dispose();
     }
 
     /// <summary>
