@@ -231,10 +231,10 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
 
       applicableSections += ", F11";
 
-      // Lb*d*b divided by width gives Lb*d, the numerator for x bending. Divided by depth it gives
-      // Lb*b for y bending.
+      // Lb*d*b divided by the width cubed gives Lb*d/t^2 of F11 for x bending. Divided by the
+      // depth cubed it gives Lb*b/d^2 for y bending.
       double lbd2 = Lb * rect.Depth * rect.Width;
-      double lbd = lbd2 / rect.Width;
+      double lbd = lbd2 / Math.Pow(rect.Width, 3);
       double limit1 = 0.08 * efy;
       double limit2 = 1.9 * efy;
 
@@ -268,7 +268,7 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
         }
       }
 
-      double lbd_bd = lbd2 / rect.Depth;
+      double lbd_bd = lbd2 / Math.Pow(rect.Depth, 3);
 
       if (lbd_bd > limit1) {
 

@@ -375,6 +375,21 @@ namespace Tests
     }
 
     /// <summary>
+    /// AISC 360-10 F11, rectangular bar 12 x 2 in, Fy 36 ksi, Lb 40 ft, Cb 1: Lb d/t^2 = 480 x
+    /// 12/4 = 1440 lies between 0.08 E/Fy and 1.9 E/Fy, so Mn = Cb (1.52 - 0.274 Lb d/t^2 Fy/E) My
+    /// (F11-2) with My = Fy S = 144 kip-ft.
+    /// </summary>
+    [Fact]
+    public void Aisc14RectangularBarLateralTorsionalBucklingUsesLbdOverT2()
+    {
+      Aisc14SecRectangular sec = new Aisc14SecRectangular(new SecRectangular(1.0, 2.0 / 12));
+      double ag = sec.GetAxialArea(), cb = 1;
+      System.Collections.SortedList results = FrmMemberCodeCheckAiscI.processCDEFGH(0, new Sec6Forces(new Double6D(0, 0, 0, 0, 5, 0)), 0,
+        new System.Collections.ArrayList(), E, Fy, 58 * 144, 40, 0, sec, 1, 1, 1, ag, ag, KLr, KLr, 5, 1.2, false, 1, ref cb, KLr, null, null);
+      Assert.Equal((1.52 - 0.274 * 1440 * 36 / 29000) * 144, ((DoubleString)results["FMnx"]).Data, 4);
+    }
+
+    /// <summary>
     /// AISC 360-10 F10, single angle 6 x 4 x 0.5 in (no fillet: Iz 3.5927 in^4, rz 0.86968 in,
     /// bw 3.12 in, My = Fy Sw 182.03 kip-in), Fy 36 ksi, Lb 10 ft, Cb 1: Me = 4.9 E Iz Cb/Lb^2
     /// [sqrt(bw^2 + 0.052 (Lb t/rz)^2) + bw] = 679.2 kip-in (F10-5) is over My, so Mn =
