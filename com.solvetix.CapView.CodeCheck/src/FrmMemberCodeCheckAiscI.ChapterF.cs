@@ -336,8 +336,8 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
     }
 
     /// <summary>
-    /// Tees, clause F9. stresses[0] is read as the stem-tip stress, stresses[1] as the flange
-    /// stress and stresses[2] as a second sign input for B. A negative value means compression.
+    /// Tees, clause F9. stresses[0] is the axial stress, stresses[1] the flange stress and
+    /// stresses[2] the stem-tip stress. A negative value means compression.
     /// </summary>
     private static void ProcessF9_Tee(double youngsModulus, double Fy, SecAISC sec, int scf
       , ref string applicableSections, DoubleString ds, ref double Mnx, double efy, double Lb
@@ -350,7 +350,7 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
       Mnx = zx2Fy;
 
       // A stem in compression limits yielding to My. A stem in tension allows up to 1.6 My.
-      if (stresses[0] < 0) {
+      if (stresses[2] < 0) {
         applicableSections += ", F9.1(b)";
         if (Mnx > sx2Fy)
           Mnx = sx2Fy;
@@ -418,9 +418,9 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
         }
       }
 
-      // Stem local buckling (F9.4) is gated on stresses[1], the same flag as the flange check. Fcr
-      // stays at Fy for a compact stem.
-      if (stresses[1] < 0) {
+      // Stem local buckling (F9.4) is checked only when the stem tip is in compression. Fcr stays
+      // at Fy for a compact stem.
+      if (stresses[2] < 0) {
         applicableSections += ", F9.4";
         double fcr = Fy;
 
@@ -465,7 +465,7 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
 
       Mnx = zx2Fy;
 
-      if (stresses[0] < 0) {
+      if (stresses[2] < 0) {
         applicableSections += ", F9.1(b)";
         if (Mnx > sx2Fy)
           Mnx = sx2Fy;
@@ -522,7 +522,7 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
         }
       }
 
-      if (stresses[1] < 0) {
+      if (stresses[2] < 0) {
         applicableSections += ", F9.4";
         double fcr = Fy;
 
