@@ -386,8 +386,10 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
       applicableSections += ", F9.2";
       if (wd != null) wd.WriteLineWithTab("Mnx(F9-4)", unit.FromDbMoment(Mcr).ToString(), "B", B.ToString());
 
-      if (Mnx > Mcr)
+      if (Mnx > Mcr) {
         Mnx = Mcr;
+        ds.Set(Mnx, "Mnx(F9-4)");
+      }
 
       // Flange local buckling is checked only when the flange is in compression and its class is
       // above compact.
@@ -406,15 +408,19 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
           double MnxF9_3 = zx2Fy - (zx2Fy - 0.7 * Fy * sxcSxt.X) * (kc - kcMin) / (kcMax - kcMin);
           if (wd != null) wd.WriteLineWithTab("Mnx(F9.3b)", unit.FromDbMoment(MnxF9_3).ToString(), "Sxc", unit.FromDbVolume(sxcSxt.X).ToString());
 
-          if (Mnx > MnxF9_3)
+          if (Mnx > MnxF9_3) {
             Mnx = MnxF9_3;
+            ds.Set(Mnx, "Mnx(F9.3b)");
+          }
         } else if (scf == 3) {
           applicableSections += ", F9.3(c)";
           double MnxF9_3 = 0.7 * youngsModulus * sxcSxt.X / kc / kc;
           if (wd != null) wd.WriteLineWithTab("Mnx(F9.3b)", unit.FromDbMoment(MnxF9_3).ToString(), "Sxc", unit.FromDbVolume(sxcSxt.X).ToString());
 
-          if (Mnx > MnxF9_3)
+          if (Mnx > MnxF9_3) {
             Mnx = MnxF9_3;
+            ds.Set(Mnx, "Mnx(F9.3c)");
+          }
         }
       }
 
@@ -447,8 +453,10 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
         if (wd != null) wd.WriteLineWithTab("Mn(F9,4)", unit.FromDbMoment(MnxF9_10).ToString()
           , "Sx", unit.FromDbVolume(tee.GetElasticSM22()).ToString());
 
-        if (Mnx > MnxF9_10)
+        if (Mnx > MnxF9_10) {
           Mnx = MnxF9_10;
+          ds.Set(Mnx, "Mnx(F9.4)");
+        }
       }
     }
 
@@ -493,8 +501,10 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
 
       applicableSections += ", F9.2";
       if (wd != null) wd.WriteLineWithTab("Mnx(F9-4)", unit.FromDbMoment(Mcr).ToString(), "B", B.ToString());
-      if (Mnx > Mcr)
+      if (Mnx > Mcr) {
         Mnx = Mcr;
+        ds.Set(Mnx, "Mnx(F9-4)");
+      }
 
       if (scf > 1 && stresses[1] < 0) {
         Double2D sxcSxt = tee.GetSxcSxt(stresses);
@@ -510,15 +520,19 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
           double MnxF9_3 = zx2Fy - (zx2Fy - 0.7 * Fy * sxcSxt.X) * (kc - kcMin) / (kcMax - kcMin);
           if (wd != null) wd.WriteLineWithTab("Mnx(F9.3b)", unit.FromDbMoment(MnxF9_3).ToString(), "Sxc", unit.FromDbVolume(sxcSxt.X).ToString());
 
-          if (Mnx > MnxF9_3)
+          if (Mnx > MnxF9_3) {
             Mnx = MnxF9_3;
+            ds.Set(Mnx, "Mnx(F9.3b)");
+          }
         } else if (scf == 3) {
           applicableSections += ", F9.3(c)";
           double MnxF9_3 = 0.7 * youngsModulus * sxcSxt.X / kc / kc;
           if (wd != null) wd.WriteLineWithTab("Mnx(F9.3b)", unit.FromDbMoment(MnxF9_3).ToString(), "Sxc", unit.FromDbVolume(sxcSxt.X).ToString());
 
-          if (Mnx > MnxF9_3)
+          if (Mnx > MnxF9_3) {
             Mnx = MnxF9_3;
+            ds.Set(Mnx, "Mnx(F9.3c)");
+          }
         }
       }
 
@@ -547,8 +561,10 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
         if (wd != null) wd.WriteLineWithTab("Mn(F9,4)", unit.FromDbMoment(mnxF9_10).ToString()
           , "Sx", unit.FromDbVolume(tee.GetElasticSM22()).ToString());
 
-        if (Mnx > mnxF9_10)
+        if (Mnx > mnxF9_10) {
           Mnx = mnxF9_10;
+          ds.Set(Mnx, "Mnx(F9.4)");
+        }
       }
     }
 

@@ -405,6 +405,21 @@ namespace Tests
     }
 
     /// <summary>
+    /// The same tee with a 0.2 in stem (Sx to the stem tip 2.86649 in^3): d/tw 35 is over 1.03
+    /// sqrt(E/Fy), so the stem in compression buckles locally at Fcr = 0.69 E/(d/tw)^2 (F9-11) and
+    /// Mn = Fcr Sx, below My.
+    /// </summary>
+    [Fact]
+    public void Aisc14TeeSlenderStemInCompressionTakesF9d4()
+    {
+      Aisc14SecTee sec = new Aisc14SecTee(new SecTee(7.0 / 12, 10.0 / 12, 0.2 / 12, 0.4 / 12, 0));
+      double ag = sec.GetAxialArea(), cb = 1;
+      System.Collections.SortedList results = FrmMemberCodeCheckAiscI.processCDEFGH(0, new Sec6Forces(new Double6D(0, 0, 0, 0, 5, 0)), 0,
+        new System.Collections.ArrayList(), E, Fy, 58 * 144, 1, 0, sec, 1, 1, 1, ag, ag, KLr, KLr, 5, 1.2, false, 1, ref cb, KLr, null, null);
+      Assert.Equal(0.69 * 29000 / 35 / 35 * 2.86649 / 12, ((DoubleString)results["FMnx"]).Data, 4);
+    }
+
+    /// <summary>
     /// AISC 360-10 F10, single angle 6 x 4 x 0.5 in (no fillet: Iz 3.5927 in^4, rz 0.86968 in,
     /// bw 3.12 in, My = Fy Sw 182.03 kip-in), Fy 36 ksi, Lb 10 ft, Cb 1: Me = 4.9 E Iz Cb/Lb^2
     /// [sqrt(bw^2 + 0.052 (Lb t/rz)^2) + bw] = 679.2 kip-in (F10-5) is over My, so Mn =
