@@ -401,8 +401,8 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
         if (scf == 2) {
           applicableSections += ", F9.3(b)";
 
-          double kcMin = Math.Sqrt(efy);
-          double kcMax = 0.38 * kcMin;
+          double kcMax = Math.Sqrt(efy);
+          double kcMin = 0.38 * kcMax;
           // Linear interpolation between the plastic moment and 0.7 Fy Sxc on the flange
           // slenderness kc.
           double MnxF9_3 = zx2Fy - (zx2Fy - 0.7 * Fy * sxcSxt.X) * (kc - kcMin) / (kcMax - kcMin);
@@ -514,8 +514,8 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
         if (scf == 2) {
           applicableSections += ", F9.3(b)";
 
-          double kcMin = Math.Sqrt(efy);
-          double kcMax = 0.38 * kcMin;
+          double kcMax = Math.Sqrt(efy);
+          double kcMin = 0.38 * kcMax;
 
           double MnxF9_3 = zx2Fy - (zx2Fy - 0.7 * Fy * sxcSxt.X) * (kc - kcMin) / (kcMax - kcMin);
           if (wd != null) wd.WriteLineWithTab("Mnx(F9.3b)", unit.FromDbMoment(MnxF9_3).ToString(), "Sxc", unit.FromDbVolume(sxcSxt.X).ToString());

@@ -420,6 +420,22 @@ namespace Tests
     }
 
     /// <summary>
+    /// A tee d 7 in, flange 10 x 0.2 in, stem 1 in (no fillet: Zx 17.56 in^3, Sxc 16.09571 in^3),
+    /// Fy 36 ksi, Lb 1 ft, with the flange in compression: b/t 25 lies between lambda p 0.38
+    /// sqrt(E/Fy) and lambda r sqrt(E/Fy), so Mn = Mp - (Mp - 0.7 Fy Sxc)(b/t - lambda p)/(lambda
+    /// r - lambda p) (F9-6).
+    /// </summary>
+    [Fact]
+    public void Aisc14TeeNoncompactFlangeInCompressionTakesF9d6()
+    {
+      Aisc14SecTee sec = new Aisc14SecTee(new SecTee(7.0 / 12, 10.0 / 12, 1.0 / 12, 0.2 / 12, 0));
+      double ag = sec.GetAxialArea(), cb = 1, lr = Math.Sqrt(E / Fy), lp = 0.38 * lr, mp = 36 * 17.56;
+      System.Collections.SortedList results = FrmMemberCodeCheckAiscI.processCDEFGH(0, new Sec6Forces(new Double6D(0, 0, 0, 0, -5, 0)), 0,
+        new System.Collections.ArrayList(), E, Fy, 58 * 144, 1, 0, sec, 1, 2, 1, ag, ag, KLr, KLr, 5, 1.2, false, 1, ref cb, KLr, null, null);
+      Assert.Equal((mp - (mp - 0.7 * 36 * 16.09571) * (25 - lp) / (lr - lp)) / 12, ((DoubleString)results["FMnx"]).Data, 4);
+    }
+
+    /// <summary>
     /// AISC 360-10 F10, single angle 6 x 4 x 0.5 in (no fillet: Iz 3.5927 in^4, rz 0.86968 in,
     /// bw 3.12 in, My = Fy Sw 182.03 kip-in), Fy 36 ksi, Lb 10 ft, Cb 1: Me = 4.9 E Iz Cb/Lb^2
     /// [sqrt(bw^2 + 0.052 (Lb t/rz)^2) + bw] = 679.2 kip-in (F10-5) is over My, so Mn =
