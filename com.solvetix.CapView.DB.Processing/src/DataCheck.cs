@@ -828,14 +828,20 @@ namespace com.solvetix.CapView.DB.Processing
                     else
                     {
                         double[,] coordinates = new double[3, 8];
+                        bool isValidNodeNames = true;
                         for (int i = 0; i < 8; i++)
                         {
                             DrNode node = DbNode.GetNode(member.Nodes[i]);
+                            if (node == null)
+                            {
+                                isValidNodeNames = false;
+                                break;
+                            }
                             coordinates[0, i] = node.PointT.X;
                             coordinates[1, i] = node.PointT.Y;
                             coordinates[2, i] = node.PointT.Z;
                         }
-                        if (Hexahedra8Nodes.JacDetAtFirstGP(coordinates) < 0)
+                        if (isValidNodeNames && Hexahedra8Nodes.JacDetAtFirstGP(coordinates) < 0)
                         {
                             errOut.WriteLine("The order of the 8 nodes of the Hexahedral element " + member.Name + " are not in the right order.", "Modeling Error");
                             errCount++;

@@ -122,6 +122,22 @@ namespace Tests
     }
 
     [Fact]
+    public void GeneralDataCheckReportsASolidOnAMissingNode()
+    {
+      NewProject();
+      for (int k = 2; k < 8; k++) AddNode("N" + k, k);
+      AddGroup("S-");
+      DrSolid3DElem solid = new DrSolid3DElem();
+      solid.Name = "S-1";
+      solid.Nodes = new[] { "N1", "N2", "N3", "N4", "N5", "N6", "N7", "N9" };
+      DbScreen.Solid3DElem.Add(solid);
+
+      Assert.True(new DataCheck().CheckAll() > 0);
+      string[] log = File.ReadAllLines(Path.Combine(GS.GetString(CapPropList.PROJECT_LOCATION), "base.lcd", "SSModel.err"));
+      Assert.Contains("Undefined node N9 found in quad/plate element S-1!", log);
+    }
+
+    [Fact]
     public void WeightAndBuoyancyOfASubmergedTubeBecomeNodalLoads()
     {
       // a 40 ft steel tube, OD 2 ft, wall 0.25 ft, level at 10 ft below the water surface; the
