@@ -121,11 +121,11 @@ namespace com.solvetix.CapView.Import
 				index=0;
 			}
 
-			// An index of 0 ends a case. If a named case was active, the numbering moves on and
-			// the next lines fall back to the automatic LC name.
+			// An index of 0 ends a case. If a named case was active, or the automatic case took
+			// loads, the numbering moves on and the next lines fall back to the automatic LC name.
 			if(index==0)
 			{
-				if(LoadCaseName!=null)
+				if(LoadCaseName!=null || NameList.Count>0)
 				{
 					NodalForceNumber ++;
 					LoadCaseName = null;
