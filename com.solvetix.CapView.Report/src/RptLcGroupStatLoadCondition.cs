@@ -75,17 +75,19 @@ namespace com.solvetix.CapView.Report
                     temp.Add( statSegment.ndlFFcrcount.ToString());
                     temp.Add(statSegment.ndlDFcrcount.ToString());
                     // Each pattern adds a check flag and a factor as a pair. The header array
-                    // grows by two in step, so names match the cells just added.
+                    // grows by two only where this row is longer than every row before it, so
+                    // it spans the widest row and names the cells of the first row to reach them.
                     for(int j = 0; j< statSegment.ndlFFcrcount; j++)
                     {
                         temp.Add(statSegment.ndlFFcrCh[j].ToString());
                         temp.Add(((double)statSegment.ndlFFcr[j]).ToString());
 
-                        // Headers is resized on every call and never reset here. Its length
-                        // depends on how many macros were added since SetHeaders last ran.
-                        Array.Resize(ref Headers, Headers.Length + 2);
-                        Headers[Headers.Length - 2] = "LFCheck" + "(" + j.ToString() + ")" ;
-                        Headers[Headers.Length - 1] = "LF" + "(" + j.ToString() + ")" ;
+                        if (Headers.Length < temp.Count)
+                        {
+                            Array.Resize(ref Headers, Headers.Length + 2);
+                            Headers[Headers.Length - 2] = "LFCheck" + "(" + j.ToString() + ")" ;
+                            Headers[Headers.Length - 1] = "LF" + "(" + j.ToString() + ")" ;
+                        }
 
                     }
 
@@ -94,9 +96,12 @@ namespace com.solvetix.CapView.Report
                         temp.Add(statSegment.ndlDFcrCh[u].ToString());
                         temp.Add(((double)statSegment.ndlDFcr[u]).ToString());
 
-                        Array.Resize(ref Headers, Headers.Length + 2);
-                        Headers[Headers.Length - 2] = "DFCheck" + "(" + u.ToString() + ")" ;
-                        Headers[Headers.Length - 1] = "DF" + "(" + u.ToString() + ")" ;
+                        if (Headers.Length < temp.Count)
+                        {
+                            Array.Resize(ref Headers, Headers.Length + 2);
+                            Headers[Headers.Length - 2] = "DFCheck" + "(" + u.ToString() + ")" ;
+                            Headers[Headers.Length - 1] = "DF" + "(" + u.ToString() + ")" ;
+                        }
 
                     }
 

@@ -133,6 +133,26 @@ namespace Tests
     }
 
     [Fact]
+    public void StatLoadConditionReportHeadsTwoMacrosRowsOnce()
+    {
+      DfEditMacro em = new DfEditMacro();
+      DfMacroStat stat = new DfMacroStat((DfEditMacro)null);
+      em.MacroList.Add(stat);
+      em.MacroList.Add(stat);
+      MacroStatSegment s = (MacroStatSegment)stat.segments[0];
+      s.ndlFFcrcount = 1;
+      s.ndlFFcrStr = new[] { "LP1-" };
+      s.ndlFFcrCh = new[] { '\u0001' };
+      s.ndlFFcr = new[] { 2.5 };
+      RptLcGroupStatLoadCondition r = new RptLcGroupStatLoadCondition();
+      r.SetHeaders();
+      ArrayList rows = new ArrayList();
+      r.AddTo(rows, em, "a.lcd");
+
+      Assert.Equal(new[] { "LFCheck(0)", "LF(0)" }, r.Headers.Skip(13));
+    }
+
+    [Fact]
     public void SpecialSectionDimensionReportWritesABasicSectionWithAllItsProperties()
     {
       string file = NewProject();
