@@ -186,6 +186,17 @@ namespace Tests
     }
 
     [Fact]
+    public void MyStranExportKeepsThePointOfASevenDigitNegativeForce()
+    {
+      string input = Path.Combine(NewCantileverProject(2), "MyStran.bdf");
+      ((DrNodalForce)DbNodalForce.List["TIP-1"]).Force = new Double3D(0, 0, -1234567);
+
+      Assert.True(Closing(() => new DB2MyStran(input).Process()));
+      // -1234567. does not fit 8 columns, so the field is written as a real in E form
+      Assert.Contains("FORCE       1992   10002              1.      0.      0.-1.2E+06", File.ReadAllLines(input));
+    }
+
+    [Fact]
     public void MyStranExportSkipsATrussGroupAndFailsOnAMemberWithoutMaterial()
     {
       // a truss group is left out, and the deck is still written

@@ -169,10 +169,10 @@ namespace com.solvetix.CapView.ToMyStran
 			string result = value1.ToString(format);
 			if (!(result.Contains(".")))
 			{
-				// A value printed with no point loses one significant digit so that the added
-				// point still fits. Example: 12345678 becomes "12345678." in G7, then is cut to 8
-				// characters.
-				format = "G" + (noOfChars - 1).ToString();
+				// A value printed with no point loses one significant digit, and a negative one a
+				// second for its sign, so that the added point still fits. Example: -1234567 in G6
+				// gives "-1.23457E+06", cut to "-1.2E+06" below.
+				format = "G" + (noOfChars - (value1 < 0 ? 2 : 1)).ToString();
 				result = value1.ToString(format);
 				result = AddDecemial(result);
 			}
