@@ -197,6 +197,23 @@ namespace Tests
     }
 
     [Fact]
+    public void MyStranExportWritesDecimalPointsInACommaDecimalLocale()
+    {
+      string input = Path.Combine(NewCantileverProject(2), "MyStran.bdf");
+      System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+      try
+      {
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        Assert.True(Closing(() => new DB2MyStran(input).Process()));
+      }
+      finally
+      {
+        System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+      }
+      Assert.StartsWith("MAT1        2001  29000.11153.84     0.3", File.ReadAllLines(input).Single(l => l.StartsWith("MAT1")));
+    }
+
+    [Fact]
     public void MyStranExportSkipsATrussGroupAndFailsOnAMemberWithoutMaterial()
     {
       // a truss group is left out, and the deck is still written

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using System.IO;
+using System.Globalization;
 
 using com.solvetix.UtilG;
 using com.solvetix.Objects;
@@ -166,14 +167,14 @@ namespace com.solvetix.CapView.ToMyStran
 		static string ToDecimalString(double value1, int noOfChars)
 		{
 			string format = "G" + noOfChars.ToString();
-			string result = value1.ToString(format);
+			string result = value1.ToString(format, CultureInfo.InvariantCulture);
 			if (!(result.Contains(".")))
 			{
 				// A value printed with no point loses one significant digit, and a negative one a
 				// second for its sign, so that the added point still fits. Example: -1234567 in G6
 				// gives "-1.23457E+06", cut to "-1.2E+06" below.
 				format = "G" + (noOfChars - (value1 < 0 ? 2 : 1)).ToString();
-				result = value1.ToString(format);
+				result = value1.ToString(format, CultureInfo.InvariantCulture);
 				result = AddDecemial(result);
 			}
 			if (result.Length > noOfChars)
@@ -232,7 +233,7 @@ namespace com.solvetix.CapView.ToMyStran
 		static string ToDecimalStringG8(double value1)
 		{
 			string result;
-			result = value1.ToString("G8");
+			result = value1.ToString("G8", CultureInfo.InvariantCulture);
 			return AddDecemial(result);
 		}
 
