@@ -214,6 +214,8 @@ namespace com.solvetix.CapView.Import
                 return false;
             if( !EqualD(cGLI.RefH             ,RefH))
                 return false;
+            if( !EqualD(cGLI.HellmanExponent  ,HellmanExponent))
+                return false;
             return true;
         }
 

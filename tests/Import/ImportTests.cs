@@ -32,6 +32,14 @@ namespace Tests
     }
 
     [Fact]
+    public void GridLoadSettingsOfAnotherPowerLawExponentAreNotEqual()
+    {
+      ControlGridLoadImport changed = new ControlGridLoadImport();
+      changed.HellmanExponent = 0.2;
+      Assert.False(new ControlGridLoadImport().EqualD(changed));
+    }
+
+    [Fact]
     public void MemberCodeCheckRowsSetTheCanAtTheNamedEnd()
     {
       GS.ProjProp.Put(CapPropList.PROJECT_LOCATION, TestUtil.NewFolder());
