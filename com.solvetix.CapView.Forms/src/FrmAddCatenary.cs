@@ -1074,8 +1074,13 @@ namespace com.solvetix.CapView.Forms
 			try
 			{
 				// The interior slots 1..nofNodes are filled in place by GenerateCatenary; the two
-				// end slots set above are its input.
-				this.GenerateCatenary(x, y, z, nofNodes);
+				// end slots set above are its input. A non-zero status leaves them unfilled.
+				int status = this.GenerateCatenary(x, y, z, nofNodes);
+				if (status != 0)
+				{
+					MessageBox.Show("Bad catenary data are specified: status " + status + ".", "Data Error");
+					return false;
+				}
 			}
 			catch(Exception e1)
 			{
@@ -1165,8 +1170,8 @@ namespace com.solvetix.CapView.Forms
 
 		/// <summary>
 		/// Passes the end points and settings to the external GetCatenary routine, which fills the
-		/// interior coordinates. Method is 1-based here while the combo index is 0-based. The
-		/// returned Status is not checked by the caller; only exceptions abort.
+		/// interior coordinates. Method is 1-based here while the combo index is 0-based. A
+		/// non-zero returned Status stops the caller before any node is added.
 		/// </summary>
 		private int GenerateCatenary(double[] x, double[] y, double[] z, int nofNodes)
 		{

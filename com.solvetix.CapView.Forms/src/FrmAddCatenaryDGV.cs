@@ -509,7 +509,12 @@ namespace com.solvetix.CapView.Forms
 
             try
             {
-                FrmAddCatenaryExplicit.GenerateCatenary(X, Y, Z, T, noOfNodes, generationType, weight, param1, isag);
+                int error = FrmAddCatenaryExplicit.GenerateCatenary(X, Y, Z, T, noOfNodes, generationType, weight, param1, isag);
+                if (error != 0)
+                {
+                    MessageBox.Show("Bad catenary data are specified: error " + error + ".", "Data Error");
+                    return false;
+                }
             }
             catch (Exception exc)
             {

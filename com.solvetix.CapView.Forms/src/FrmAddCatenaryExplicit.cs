@@ -1120,7 +1120,11 @@ namespace com.solvetix.CapView.Forms {
 				// Index 0 of cmbShape is "Sagging" and index 1 is "Straight". The raw index is
 				// passed on as the sag flag.
 				int catSagging = this.cmbShape.SelectedIndex;
-				GenerateCatenary(x, y, z, tensions, noOfNodes, generationType, dblWeight, param1, catSagging);
+				int error = GenerateCatenary(x, y, z, tensions, noOfNodes, generationType, dblWeight, param1, catSagging);
+				if (error != 0) {
+					MessageBox.Show("Bad catenary data are specified: error " + error + ".", "Data Error");
+					return false;
+				}
 			} catch (Exception ex) { // should not happen.
 				MessageBox.Show("Bad catenary data are specified: " + ex.ToString(), "Data Error");
 				return false;
@@ -1202,8 +1206,8 @@ namespace com.solvetix.CapView.Forms {
 				// use new perbolic algorithm here
 				return CatenaryUtil.SetCatenaryUsePerbolic(x, y, z, tensions, param1, weight);
 			} else {
-				// The returned error code is passed back to AddCatenary, which does not inspect
-				// it.
+				// The returned error code is passed back to AddCatenary, which stops on a non-zero
+				// one.
 				return FrmAddCatenaryExplicit.GenerateCatenary(x, y, z, tensions, nofNodes, iop, isag, weight, param1);
 			}
 		}

@@ -201,5 +201,41 @@ namespace Tests
       Assert.True(implicitNodes[4][2] < 15);
       Assert.Equal(40 - implicitNodes[0][0], implicitNodes[9][0], 1e-9);
     }
+
+    [Fact]
+    public void CatenaryMenusAddNoNodeForATensionNoCatenaryCarries()
+    {
+      foreach (string menu in new[] { "mniGenerationCatenary_Click", "mniGenExplicitCat_Click" })
+      {
+        FrmCapView main = MenuTestUtil.NewMainWindowWithFrame();
+        int nodes = DbNode.List.Count;
+        Form f = null;
+        string shown = ResultMenuTests.ClosingBoxes(() =>
+        {
+          MenuTestUtil.Call(main, menu, null, EventArgs.Empty);
+          f = Application.OpenForms.Cast<Form>().Last();
+          MenuTestUtil.Field<ComboBox>(f, "cmbGroup").Text = "BR";
+          // a 0.01 kip top tension: less than the cable's own weight over the span
+          MenuTestUtil.Field<TextBox>(f, "txtOption").Text = "0.01";
+          MenuTestUtil.Field<TextBox>(f, "txtWeightPerLength").Text = "0.01";
+          if (f is FrmAddCatenary)
+          {
+            DbScreen.LatestSelected.Clear();
+            DbScreen.LatestSelected.Add(DbNode.GetNode("4"));
+            DbScreen.LatestSelected.Add(DbNode.GetNode("6"));
+            ((FrmAddCatenary)f).Add();
+          }
+          else
+          {
+            ((FrmAddCatenaryExplicit)f).ProcessSelected(DbNode.GetNode("4"));
+            ((FrmAddCatenaryExplicit)f).ProcessApply(DbNode.GetNode("6"));
+          }
+        });
+        Assert.StartsWith("Bad catenary data", shown);
+        Assert.Equal(nodes, DbNode.List.Count);
+        f.Close();
+        main.Dispose();
+      }
+    }
   }
 }
