@@ -924,7 +924,7 @@ namespace com.solvetix.SpecialFiles
                             double delf = 1.0 / ttot;
                             if (kopt == 2)
                             {
-                                API(Vr, Zr, Zs, Z, tgust, fpZV, Vz, Vtz, MAXNC);
+                                API(Vr, Zr, Zs, Z, tgust, fpZV, ref Vz, ref Vtz, ref MAXNC);
                                 Vmean = Vz;
                             }
                             else if (kopt == 3)
@@ -1071,13 +1071,14 @@ namespace com.solvetix.SpecialFiles
 
         /// <summary>
         /// Power-law mean speed with exponent 0.125, plus an intensity that changes exponent at the
-        /// surface layer thickness Zs. Fills a 999-point spectrum at 0.001 Hz spacing.
+        /// surface layer thickness Zs. Fills FREQ and DENS with a 999-point spectrum at 0.001 Hz
+        /// spacing, and NF returns that count.
         /// </summary>
-        static void API(double Vr, double Zr, double Zs, double Z, double tgust, double fpZV,
-        double Vz, double Vtz, int NF)
+        void API(double Vr, double Zr, double Zs, double Z, double tgust, double fpZV,
+        ref double Vz, ref double Vtz, ref int NF)
         {
-            double[] a = new double[MaxCoherencePoints];
-            double[] e = new double[MaxCoherencePoints];
+            FREQ = new double[999];
+            DENS = new double[999];
 
             // At Z = Zr the ratio is 1, so Vz equals Vr.
             Vz = Vr * Math.Pow((Z / Zr), 0.125);
@@ -1101,9 +1102,9 @@ namespace com.solvetix.SpecialFiles
             for (int o = 1; o <= 999; o++)
             {
                 m = m + n;
+                DENS[NF] = Math.Pow(i, 2.0) / j / Math.Pow(1.0 + 1.5 * m / j, 1.6666666666666667);
+                FREQ[NF] = m;
                 NF = NF + 1;
-                e[NF] = Math.Pow(i, 2.0) / j / Math.Pow(1.0 + 1.5 * m / j, 1.6666666666666667);
-                a[NF] = m;
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using com.solvetix.CapView.Util;
 using com.solvetix.SpecialFiles;
 using Xunit;
@@ -150,6 +151,29 @@ namespace Tests
             {
                 SeaPostFiles.SeaPostReset();
             }
+        }
+
+        /// <summary>
+        /// Run21 with the API spectrum (menu entry 1): 100 fps at the reference elevation 33 ft,
+        /// 100 components, a 1000 s trace. The mean pressure is that of 100 fps.
+        /// </summary>
+        [Fact]
+        public void WindWithTheApiSpectrumWritesTheMeanPressureOfTheReferenceSpeed()
+        {
+            string dir = TestUtil.NewFolder();
+            string name = Path.Combine(dir, "wind");
+            File.WriteAllLines(dir + "\\" + WindVelocityGeneration.InputFileName, new[] {
+                "API", "100", "100", "1000", "500", "1", name, "1", "0", "100",
+                "100", "33", "66", "60", "0.025", "0.0000756", "32.2", "33" });
+            using (var closer = new Timer { Interval = 200 })
+            {
+                closer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close(); };
+                closer.Start();
+                new WindVelocityGeneration().Run21(dir);
+            }
+
+            string pmean = File.ReadAllLines(name + ".wfor").Single(l => l.Contains("Pmean = "));
+            Assert.Equal(0.5 * 0.0000756 / 32.2 * 100 * 100, double.Parse(pmean.Substring(pmean.IndexOf('=') + 1)), 9);
         }
     }
 }
