@@ -821,14 +821,14 @@ namespace com.solvetix.CapStar.Objects
             #endregion
 
             #region  Apply ramping function when RAMP time is defined
-            // Only the three force slots are ramped. The moments WFL[3..5] are left unscaled.
+            // All twelve end loads, forces and moments at both nodes, are ramped.
             if (CmRAMP.NORAMP > 0)
             {
                 H = CmRAMP.GetSF(TIME);
 
                 if (H != 1.0)
                 {
-                    for (int I = 0; I < 3; I++)
+                    for (int I = 0; I < 12; I++)
                     {
                         WFL[I] = WFL[I] * H;
                     }

@@ -212,6 +212,33 @@ namespace Tests
     }
 
     [Fact]
+    public void WaveLoadRampScalesTheMomentsAndTheSecondNodeLoadsToo()
+    {
+      // a tube of diameter 1 from z -20 to -10, under water, in a current of 5 along X; a ramp
+      // from 0 at time 0 to 1 at time 10 halves all its end loads at time 5
+      CmWAVE.IWTY = 3; CmWAVE.IRDQ = 0; CmWAVE.IRUV = 0; CmWAVE.IADMAS = 0; CmRAMP.RTIME = 0;
+      CmWAVE.CUWA = 0; CmWAVE.CUWB = -100; CmGRID.CUTLEV = -100; CmWAVE.NCPTS1 = 2;
+      CmWAVE.CLEV = new ArrayList { 0.0, 100.0 };
+      CmWAVE.CVEL = new ArrayList { new Double3D(5, 0, 0), new Double3D(5, 0, 0) };
+      CmRAMP.RAMPTM = new[] { 0.0, 10.0 }; CmRAMP.RAMPSF = new[] { 0.0, 1.0 };
+      Func<int, double[]> load = ramp =>
+      {
+        CmRAMP.NORAMP = ramp; CmRAMP.NTCURR = 0;
+        double[] wfl = new double[12];
+        CsElementUtil.wforce(wfl, 5, 2, new CsWaveForceCoeff { CD = 1, CM = 2 }, 1, new double[,] { { 0, 0 }, { 0, 0 }, { -20, -10 } },
+          10, new double[12], new double[12], new double[12], 12, 1, new double[,] { { 0, 0, 1 }, { 1, 0, 0 }, { 0, 1, 0 } });
+        return wfl;
+      };
+      double[] full = load(0);
+      double[] ramped = load(2);
+      CmRAMP.NORAMP = 0;
+
+      Assert.NotEqual(0, full[11]);
+      for (int i = 0; i < 12; i++)
+        Assert.Equal(0.5 * full[i], ramped[i], 12);
+    }
+
+    [Fact]
     public void SlavedNodeDofsMapToTheirOwnNode()
     {
       // Initialization numbers a slaved node's six DOFs past NEQ: with NEQ 10, 11..16
