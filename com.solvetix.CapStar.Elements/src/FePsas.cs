@@ -1256,13 +1256,12 @@ namespace com.solvetix.CapStar.Elements
             VTOT = VFAC * QUAD + REV;
             if (IPRIM == 0) VTOT = VFAC * QUAD;
             STOT = STP;
-            KST = 0;
-            if (Math.Abs(XK - XKP) > CM0.TOLK) KST = 1;
+            // KST is only raised here, so a change found by an earlier component stays set.
+            if (QUAD > 0 && Math.Abs(XK - XKP) > CM0.TOLK) KST = 1;
             // In the negative direction the force and tangent are scaled by TUTR before the KST
             // check.
             if (QUAD > 0) return;
             STOT = STP * QUAD * TUTR;
-            KST = 0;
             if (Math.Abs(XK * TUTR - XKP) > CM0.TOLK) KST = 1;
         }
 

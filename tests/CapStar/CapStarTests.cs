@@ -212,6 +212,26 @@ namespace Tests
     }
 
     [Fact]
+    public void PsasGapSpringKeepsTheStiffnessChangeOfTheLateralSpringBeforeIt()
+    {
+      // one PSAS element along Z with two-point P-Y curves with a gap (first breakpoint 0.1): 0.2
+      // along the first lateral axis passes the breakpoint and the second stays still: the stiffness
+      // formed before is to be reformed
+      CsPsas.NPY = 2; CsPsas.NTZ = 0; CsPsas.KDEG = 0; CsPsas.KGAPA = 1; CsPsas.GAP = 0; CsPsas.NOSPR = 0;
+      CsPsas.PU = 1; CsPsas.YC = 0.1; CsPsas.DMPL = 1;
+      FePsas.RL = 1; FePsas.EL = 1;
+      new[] { 1.0, 2.0 }.CopyTo(CsPsas.YV, 0); new[] { 1.0, 1.0 }.CopyTo(CsPsas.PV, 0); new[] { 1.0, 1.0 }.CopyTo(CsPsas.PD, 0);
+      FePsas psas = new FePsas(new FeGroup(9, 6, 48));
+      FePsas.DCOS14(0, 0, 1, 0, psas.DCOS);
+      psas.SRCH14(0, 1, 1, 1, 0);
+      psas.QUAD = new[] { 1.0, 1.0, 1.0 };
+      psas.Stif(0, 0, 0, new double[36], 1);
+
+      psas.Stat(new[] { 0.2, 0, 0, 0, 0, 0 }, new double[6], new double[6], 1);
+      Assert.Equal(1, psas.KST);
+    }
+
+    [Fact]
     public void WaveLoadRampScalesTheMomentsAndTheSecondNodeLoadsToo()
     {
       // a tube of diameter 1 from z -20 to -10, under water, in a current of 5 along X; a ramp
