@@ -107,6 +107,10 @@ namespace com.solvetix.CapView.CodeCheck
 
             cmbGrouted.SelectedIndex = 0;
 
+            // Hydro values go on screen before the node selection loads forces with them.
+            HydroParam.Set(ConfigFile);
+            ResetHydroParametersToScreen();
+
             // Only nodes flagged for code check are offered; if none are flagged the node list
             // stays empty and no joint gets loaded.
             ArrayList nodeList = new ArrayList();
@@ -126,9 +130,6 @@ namespace com.solvetix.CapView.CodeCheck
             // selected again once the configured code is known.
             cmbCode.SelectedIndex = 0;
             grpCase.Text = "Case " + cmbCase.Text;
-
-            HydroParam.Set(ConfigFile);
-            ResetHydroParametersToScreen();
 
             cmbCode.Items.Clear();
             cmbCode.Items.AddRange(CodeCheckUtil.JointCodeCheckNames());

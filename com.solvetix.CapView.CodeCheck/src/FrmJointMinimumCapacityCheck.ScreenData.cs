@@ -100,6 +100,10 @@ namespace com.solvetix.CapView.CodeCheck
 						
 			cmbGrouted.SelectedIndex = 0;
 
+            // Hydro values go on screen before the node selection loads forces with them.
+            HydroParam.Set(this.ConfigFile);
+            ResetHydroParametersToScreen();
+
 			ArrayList nodeNames = new ArrayList();
 			foreach(DrNode node in DbNode.List.GetValueList())
                 if (node.IsCodeCheck != 0)
@@ -115,8 +119,6 @@ namespace com.solvetix.CapView.CodeCheck
 			cmbCode.SelectedIndex = 0;
 			this.grpCase.Text = "Case " + cmbCase.Text;
 
-            HydroParam.Set(this.ConfigFile);
-            ResetHydroParametersToScreen();
 
             
 			// The code list is refilled and the stored code is selected by text. If that text is

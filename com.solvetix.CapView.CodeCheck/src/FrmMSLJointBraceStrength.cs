@@ -1555,6 +1555,9 @@ namespace com.solvetix.CapView.CodeCheck {
                 lblLoadDescription.Text = "Max=" + maxLoadStep.ToString();
             }
             nudLoadStep.Maximum = iL;
+            // Hydro values are loaded before the node cascade below, so its first SetLoadData call
+            // reads the configured values.
+            ResetHydroParametersToScreen();
             // Setting the index here fires cmbClassificationType_SelectedIndexChanged. That
             // handler returns early while no brace is on screen.
             cmbClassificationType.SelectedIndex = 0;
@@ -1573,9 +1576,6 @@ namespace com.solvetix.CapView.CodeCheck {
                 // fills every tab.
                 cmbNode.SelectedIndex = 0;
             }
-            // Hydro values are loaded after the node cascade, so the first SetLoadData call above
-            // reads the designer defaults.
-            ResetHydroParametersToScreen();
             SetCode();
             // The allowable stress increase factor comes from the configuration file, not from the
             // joint.

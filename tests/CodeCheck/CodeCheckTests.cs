@@ -103,6 +103,49 @@ namespace Tests
       form.Dispose();
     }
 
+    class MSLJointBraceStrengthSeeingItsHydro : FrmMSLJointBraceStrength
+    {
+      public double FirstWaveHeight = double.NaN;
+      public MSLJointBraceStrengthSeeingItsHydro(FileCodeCheckConfiguration cf) : base(null, cf, new DfEditMacro()) { }
+      protected override HydroParameters GetHydroParametersFromScreen()
+      {
+        HydroParameters hydro = base.GetHydroParametersFromScreen();
+        if (double.IsNaN(FirstWaveHeight)) FirstWaveHeight = hydro.WaveHeight;
+        return hydro;
+      }
+    }
+
+    /// <summary>
+    /// The MSL brace strength form on a T joint (chord C-1, brace B-1 at node N1) with a 30 ft wave
+    /// configured: opening it loads the first brace's forces with that wave, not the form's 0.
+    /// </summary>
+    [Fact]
+    public void MslBraceStrengthFormLoadsTheFirstBraceWithTheConfiguredWave()
+    {
+      TestProject.Open();
+      new DbGenericMaterial().Add(new DrGenericMaterial { Name = "Steel", YoungsModulus = E, YieldStress = Fy });
+      new DbNode().Add(new DrNode { Name = "N1", PointT = new Double3D(0, 0, -30), IsCodeCheck = 1, ChordName = "C-1" });
+      new DbNode().Add(new DrNode { Name = "N2", PointT = new Double3D(20, 0, -30) });
+      new DbNode().Add(new DrNode { Name = "N3", PointT = new Double3D(0, 0, -10) });
+      foreach (string[] m in new[] { new[] { "C-1", "N2" }, new[] { "B-1", "N3" } })
+      {
+        new DbGroup().Add(new DrGroup { Name = m[0].Substring(0, 2), ElementType = 2 });
+        DrGenericMember tube = new DrGenericMember { Name = m[0], NodeI = "N1", NodeJ = m[1], MaterialName = "Steel" };
+        tube.SecType = DrGenericMember.SEC_TYPE_TUBULAR_O_INDEX;
+        tube.Tube.OutsideDiameter = 2;
+        tube.Tube.WallThickness = 1.0 / 12;
+        new DbGenericMember().Add(tube);
+      }
+      FileCodeCheckConfiguration cf = new FileCodeCheckConfiguration(TestUtil.NewFolder());
+      cf.SetWaveHeight(30);
+
+      MSLJointBraceStrengthSeeingItsHydro form = new MSLJointBraceStrengthSeeingItsHydro(cf);
+      typeof(FrmMSLJointBraceStrength).GetMethod("FrmMSLJointBraceStrength_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+
+      Assert.Equal(30, form.FirstWaveHeight, 9);
+      form.Dispose();
+    }
+
     /// <summary>
     /// API RP 2A 21st (2007) T joint: chord 36 in x 1 in, brace 18 in x 0.5 in at 90 degrees, Fy 36
     /// ksi, no chord load (Qf 1), Mipb 1000 and Mopb 500 kip-in. Hand values: Qu ip (5+0.7g)b^1.2,
