@@ -662,7 +662,7 @@ namespace com.solvetix.CapView.CodeCheck {
 
         /// <summary>
         /// Returns one row of 16 damages per SCF entry. Rows after a stop stay 0. On a curve error
-        /// the loop ends after the dialog but still returns the partly filled array.
+        /// it returns null after the dialog.
         /// </summary>
         public static float[,] GetFatigueLife(FatigueSnFile snFile,
                                               IList scfList,
@@ -714,7 +714,7 @@ namespace com.solvetix.CapView.CodeCheck {
                     MessageBox.Show("Please check stresses and assigned SN values of member "
                                     + scfRaw.ElemName + "." +
                                     except.GetBaseException());
-                    break;
+                    return null;
                 }
             } // end of each signal loop
             return fatLives;

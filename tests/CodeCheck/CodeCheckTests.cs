@@ -578,6 +578,33 @@ namespace Tests
     }
 
     /// <summary>
+    /// A hot spot stress the SN curve cannot place (here NaN) stops the damage sums after the
+    /// message: no damages come back, so the fatigue run reports a failure, not zero damage.
+    /// </summary>
+    [Fact]
+    public void FatigueLifeGivesNoDamagesWhenTheSnCurveCannotTakeAHotSpotStress()
+    {
+      string folder = TestUtil.NewFolder();
+      // version, wave line, then member 1 at node 2 at 0 and 45 degrees: eight stress ranges each
+      File.WriteAllText(Path.Combine(folder, FileFatigueStress.InputFileNameStatic),
+        "0\n10 5 0\n1 2 0 NaN 1 1 1 1 1 1 1\n1 2 45 1 1 1 1 1 1 1 1\n");
+      FileFatigueStress stresses = new FileFatigueStress(folder);
+      Assert.True(stresses.CheckReadAndClose());
+      FatigueSnFile sn = new FatigueSnFile(folder);
+      sn.Curves.Add(new FatigueSnCurve(FatigueSnCurve.DNVDAir));
+      ScfMem scf = new ScfMem { nelemId = 1, nodeId = 2, th = 0.05, ElemName = "B-1" };
+
+      float[,] damages;
+      using (Timer closer = new Timer { Interval = 200 })
+      {
+        closer.Tick += (o, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.Close(); break; } };
+        closer.Start();
+        damages = CapFatigue.GetFatigueLife(sn, new ArrayList { scf }, new SortedList(), 1, folder, stresses);
+      }
+      Assert.Null(damages);
+    }
+
+    /// <summary>
     /// Reading Fatigue.sn into a file object that already holds its curves replaces them: one
     /// curve written gives one curve after a second read.
     /// </summary>
