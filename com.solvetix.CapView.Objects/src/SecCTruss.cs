@@ -224,14 +224,10 @@ namespace com.solvetix.CapView.Objects
 		}
 
 		/// <summary>
-		/// The value is cached, and zero marks it as not yet computed, so a real centroid of zero
-		/// is worked out again on every call. The cache is not cleared when the sizes change
-		/// afterwards.
+		/// Worked out on every call, so it follows later size changes.
 		/// </summary>
 		public double GetCentroidDistanceToLeftWebEdge(){
-			if (CentroidDistanceToLeftWebEdge == 0){
-				CentroidDistanceToLeftWebEdge = GetCentroidDistanceToLeftWebEdge(0);
-			}
+			CentroidDistanceToLeftWebEdge = GetCentroidDistanceToLeftWebEdge(0);
 			return CentroidDistanceToLeftWebEdge;
 		}
 		public double GetCentroidDistanceToRightOpenEdge(double distanceToBase){	

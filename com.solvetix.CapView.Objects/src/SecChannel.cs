@@ -98,8 +98,8 @@ public class SecChannel : SecAiscSingleSymmetry {
     public override SecGeneral GetSecGen() {
         SecGeneral sec = new SecGeneral();
         double cd = GetCentroidDistanceToLeftWebEdge();
-        // The centroid passed here is the cached value from GetCentroidDistanceToLeftWebEdge, not
-        // K.
+        // The centroid passed here is the one GetCentroidDistanceToLeftWebEdge works out from the
+        // current dimensions, not K.
         sec.SetCHL(SacsA, SacsB, SacsC, SacsD, cd);
         return sec;
     }
@@ -170,14 +170,12 @@ public class SecChannel : SecAiscSingleSymmetry {
     }
 
     public double GetCentroidDistanceToLeftWebEdge() {
-        // Zero means not computed yet, so later dimension changes leave the cached value stale.
-        if (CentroidDistanceToLeftWebEdge == 0) {
-            double a = (Depth - 2 * FlangeThickness) * WebThickness;
-            double b = 2 * FlangeWidth * FlangeThickness;
-            // Moment balance about the web's outer face: flanges are centred at FlangeWidth/2 and
-            // the web at WebThickness/2.
-            CentroidDistanceToLeftWebEdge = (b * FlangeWidth / 2 + a * WebThickness / 2) / (a + b);
-        }
+        // Worked out on every call, so it follows later dimension changes.
+        double a = (Depth - 2 * FlangeThickness) * WebThickness;
+        double b = 2 * FlangeWidth * FlangeThickness;
+        // Moment balance about the web's outer face: flanges are centred at FlangeWidth/2 and
+        // the web at WebThickness/2.
+        CentroidDistanceToLeftWebEdge = (b * FlangeWidth / 2 + a * WebThickness / 2) / (a + b);
         return CentroidDistanceToLeftWebEdge;
     }
 

@@ -278,10 +278,8 @@ namespace com.solvetix.CapView.Objects
 		}
 
 		public double GetCentroidDistanceToLeftWebEdge(){
-			// This is cached, with zero meaning unset, and it is not reset by the size setters.
-			if (CentroidDistanceToLeftWebEdge == 0){
-				CentroidDistanceToLeftWebEdge = GetCentroidDistanceToLeftWebEdge(0);
-			}
+			// Worked out on every call, so it follows later size changes.
+			CentroidDistanceToLeftWebEdge = GetCentroidDistanceToLeftWebEdge(0);
 			return CentroidDistanceToLeftWebEdge;
 		}
 		public double GetCentroidDistanceToRightOpenEdge(double distanceToBase){	

@@ -27,9 +27,7 @@ namespace com.solvetix.CapView.Objects
 		public const double Cos45 = 0.707106781186547;
 		public const double Cos85 = 0.0871557427476582;
 		/// <summary>
-		/// This caches the I-end centroid distance, and 0 means it has not been computed yet. It is
-		/// filled lazily by the overload with no arguments and is never reset when the dimensions
-		/// change.
+		/// The I-end centroid distance last worked out by the overload with no arguments.
 		/// </summary>
 		private double CentroidDistanceToLeftWebEdge=0;
 
@@ -412,12 +410,9 @@ namespace com.solvetix.CapView.Objects
 		/// </summary>
 		public double GetCentroidDistanceToLeftWebEdge()
 		{//stem from left, that means it is Distance y=qbar0.root1~3 .exe
-			// Only the I-end value (distance 0) is cached. Other distances are computed each time
-			// by the overload below.
-			if(CentroidDistanceToLeftWebEdge==0)
-			{
-				CentroidDistanceToLeftWebEdge=GetCentroidDistanceToLeftWebEdge(0);
-			}
+			// The I-end value (distance 0), worked out on every call so it follows later size
+			// changes. Other distances come from the overload below.
+			CentroidDistanceToLeftWebEdge=GetCentroidDistanceToLeftWebEdge(0);
 			return CentroidDistanceToLeftWebEdge;
 		}
 		/// <summary>

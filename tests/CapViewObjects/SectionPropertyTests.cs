@@ -73,6 +73,18 @@ namespace Tests
     }
 
     [Fact]
+    public void ChannelWidenedAfterItsPropertiesWereTakenGivesThoseOfTheWiderChannel()
+    {
+      // C 12 x 4 (web and flanges 0.5) widened to 6: the centroid moves away from the web, so
+      // Iz about it is that of a channel made 6 wide.
+      SecChannel channel = new SecChannel(12, 4, 0.5, 0.5, 0);
+      channel.GetSecGen();
+      channel.FlangeWidth = 6;
+
+      Assert.Equal(new SecChannel(12, 6, 0.5, 0.5, 0).GetSecGen().MomentOfInertia33, channel.GetSecGen().MomentOfInertia33, 9);
+    }
+
+    [Fact]
     public void AngleWithTheLongerLegAcrossHasTheModuliOfTheMirroredAngle()
     {
       // L4x6x1/2 is L6x4x1/2 mirrored: its major principal axis lies 90 degrees from the other's
