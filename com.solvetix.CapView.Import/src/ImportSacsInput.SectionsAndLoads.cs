@@ -152,9 +152,9 @@ namespace com.solvetix.CapView.Import
 
 					if(options.CreateGroutingWeight) {
 						dbNFC.AddLoadCaseWhenNeeded(options.GroutingLoadCaseName);
-						// The grouted area is the ring between the outer and inner outside
-						// diameters, stored per section name for a later grouting weight.
-						double groutedArea = tube.GetAreaOutside()-innerTube.GetAreaOutside();
+						// The grouted area is the ring between the outer tube's inside and the inner
+						// tube's outside diameters, stored per section name for a later grouting weight.
+						double groutedArea = tube.GetAreaInside()-innerTube.GetAreaOutside();
 						SecVsGroutedAreaList.Add(SNAME, groutedArea);
 					}
 				}
