@@ -689,10 +689,27 @@ namespace com.solvetix.CapView.DB.Objects {
 				this.ndlFFcr[i] = DF.ReadDouble(10*n, 10);
 				n++;
 			}
-			// Skips the follower, temperature and pressure lines, then reads weight, buoyancy and
-			// current.
+			// Skips the follower line, reads the temperature line, skips the pressure line, then
+			// reads weight, buoyancy and current.
 			DF.GetNextLine(false);
 			DF.GetNextLine(false);
+			// Temperature factors are read on the temperature line, positionally against the
+			// LPTemperature names.
+			if (MacroProperties.CurrentDataFormat > 1026) {
+				IList names = DbStatic.LPTemperature.GetNameList();
+				this.ndlTFCount = names.Count;
+				this.ndlTFSFs = new double[ndlTFCount];
+				this.ndlTFChks = new char[ndlTFCount];
+				this.ndlTFNames = new string[ndlTFCount];
+				n = 0;
+				for (i = 0; i < ndlTFCount; i++) {
+					if (n == 8) { DF.GetNextLine(); n = 0; }
+					this.ndlTFChks[i] = (char) 1;
+					this.ndlTFNames[i] = GroupBase.GetGroupName(names[i].ToString());
+					this.ndlTFSFs[i] = DF.ReadDouble(10*n, 10);
+					n++;
+				}
+			}
 			DF.GetNextLine(false);
 			DF.GetNextLine(false);
 			this.facsw = DF.ReadDouble(0, 10);
@@ -718,23 +735,6 @@ namespace com.solvetix.CapView.DB.Objects {
 				this.ndlDFcrStr[i] = GroupBase.GetGroupName(keys[i].ToString());
 				this.ndlDFcr[i] = DF.ReadDouble(10*n, 10);
 				n++;
-			}
-			// Temperature factors are read right after the displacement line, positionally against
-			// the LPTemperature names.
-			if (MacroProperties.CurrentDataFormat > 1026) {
-				IList names = DbStatic.LPTemperature.GetNameList();
-				this.ndlTFCount = names.Count;
-				this.ndlTFSFs = new double[ndlTFCount];
-				this.ndlTFChks = new char[ndlTFCount];
-				this.ndlTFNames = new string[ndlTFCount];
-				n = 0;
-				for (i = 0; i < ndlTFCount; i++) {
-					if (n == 8) { DF.GetNextLine(); n = 0; }
-					this.ndlTFChks[i] = (char) 1;
-					this.ndlTFNames[i] = GroupBase.GetGroupName(names[i].ToString());
-					this.ndlTFSFs[i] = DF.ReadDouble(10*n, 10);
-					n++;
-				}
 			}
 		}
 

@@ -179,6 +179,30 @@ namespace Tests
     }
 
     [Fact]
+    public void StatMacroDeckReadsTheTemperatureFactorsFromTheTemperatureLine()
+    {
+      Db.DbOption = 1;
+      Db.CapMdbActive = false;
+      DbLoadPatternTemperature.List.Clear();
+      DbLoadPatternTemperature.List.Add("T1-", new DrLoadPatternTemperature { Name = "T1-" });
+      MacroProperties.CurrentDataFormat = MacroProperties.DataFormatVersion;
+      DfMacroStatSegment s = new DfMacroStatSegment(MacroStatSegment.STANDARD, new DfEditMacro());
+      s.ndlTFCount = 1;
+      s.ndlTFNames = new[] { "T1" };
+      s.ndlTFChks = new[] { '\u0001' };
+      s.ndlTFSFs = new[] { 2.5 };
+      string file = Path.Combine(TestUtil.NewFolder(), "stat.inp");
+      using (StreamWriter w = new StreamWriter(file)) s.WriteMacro(w, false);
+
+      ReadAsciiFixedFormatFile deck = new ReadAsciiFixedFormatFile(file);
+      Assert.True(deck.OpenFile());
+      DfMacroStatSegment read = new DfMacroStatSegment(MacroStatSegment.STANDARD, new DfEditMacro());
+      read.ReadMacro(deck);
+      deck.CloseFile();
+      Assert.Equal(new[] { 2.5 }, read.ndlTFSFs);
+    }
+
+    [Fact]
     public void RisaFileNeedsNodesAndMembers()
     {
       string file = Path.Combine(TestUtil.NewFolder(), "m.r3d");
