@@ -716,7 +716,7 @@ namespace com.solvetix.CapView.DB.Objects
             }
 
             string[] strs = (string[])datas[0];
-            // Only the first row's column count is checked before the existing cases are cleared.
+            // Only the first row's column count is checked; later short rows are skipped.
             if ( strs == null || strs.Length < 3 )
             {
                 MessageBox.Show("Need to have at least three columns data for load case name, wave direction, " +
@@ -724,37 +724,38 @@ namespace com.solvetix.CapView.DB.Objects
                 return;
             }
 
-            // Existing cases are cleared only after the first row has been checked; a parse error
-            // afterwards still leaves the lists partly filled.
-            base.ClearAllArrays();
+            // Rows are read into a copy that replaces the cases only when every row parses; a parse
+            // error throws and leaves the cases as they were.
+            LoadCaseGeneration read = new LoadCaseGeneration();
 
             foreach ( string[] a in datas )
             {
                 if (a != null && a.Length > 2)
                 {
-                    LoadCaseNames.Add(a[0]);
-                    WaveDirections.Add( double.Parse(a[1]) );
-                    WavePeriods.Add( double.Parse(a[2]) );
+                    read.LoadCaseNames.Add(a[0]);
+                    read.WaveDirections.Add( double.Parse(a[1]) );
+                    read.WavePeriods.Add( double.Parse(a[2]) );
 
                     if ( a.Length > 3 )
                     {
-                        WaveHeights.Add( unit.ToDbLength(a[3]) );
+                        read.WaveHeights.Add( unit.ToDbLength(a[3]) );
                     }
                     else
                     {
-                        WaveHeights.Add( (double)0 );
+                        read.WaveHeights.Add( (double)0 );
                     }
 
                     if ( a.Length > 4 )
                     {
-                        WaveProbabilities.Add( double.Parse(a[4]) );
+                        read.WaveProbabilities.Add( double.Parse(a[4]) );
                     }
                     else
                     {
-                        WaveProbabilities.Add( (double)0 );
+                        read.WaveProbabilities.Add( (double)0 );
                     }
                 }
             }
+            SetArraysOnly(read);
         }
     }
 }

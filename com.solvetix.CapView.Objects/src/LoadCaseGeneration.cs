@@ -144,23 +144,25 @@ namespace com.solvetix.CapView.Objects
 
 		/// <summary>
 		/// Each row is name, direction, period, height, probability. Rows with fewer than 5 items
-		/// are skipped. A non-numeric value makes double.Parse throw and leaves the lists partly
-		/// filled.
+		/// are skipped. A non-numeric value makes double.Parse throw and leaves this object as it
+		/// was.
 		/// </summary>
 		public void SetFromStrings(ArrayList dList1)
 		{
-			SetImportDefaults();
+			LoadCaseGeneration read = new LoadCaseGeneration();
 
 			for (int ii=0; ii< dList1.Count; ii++)
 			{
 				string [] items = (string [])dList1[ii];
 				if (items.Length < 5) continue;
-				LoadCaseNames.Add(items[0]);
-				WaveDirections.Add(double.Parse(items[1]));
-				WavePeriods.Add(double.Parse(items[2]));
-				WaveHeights.Add(double.Parse(items[3]));
-				WaveProbabilities.Add(double.Parse(items[4]));
+				read.LoadCaseNames.Add(items[0]);
+				read.WaveDirections.Add(double.Parse(items[1]));
+				read.WavePeriods.Add(double.Parse(items[2]));
+				read.WaveHeights.Add(double.Parse(items[3]));
+				read.WaveProbabilities.Add(double.Parse(items[4]));
 			}
+			SetImportDefaults();
+			SetArraysOnly(read);
 		}
 
 		public bool EqualD(LoadCaseGeneration lcG)

@@ -179,6 +179,24 @@ namespace Tests
     }
 
     [Fact]
+    public void LoadCasesImportedFromAFileWithANonNumericValueAreKept()
+    {
+      DfLoadCaseGeneration lcg = new DfLoadCaseGeneration();
+      lcg.LoadCaseNames.Add("W0"); lcg.WaveDirections.Add(0.0); lcg.WavePeriods.Add(8.0);
+      lcg.WaveHeights.Add(10.0); lcg.WaveProbabilities.Add(1.0);
+      string file = System.IO.Path.Combine(TestUtil.NewFolder(), "cases.txt");
+      System.IO.File.WriteAllLines(file, new[] { "W45 45 9 10 0.5", "W90 90 ten 10 0.5" });
+
+      Assert.Throws<FormatException>(() => ImportPicking(lcg, file));
+      Assert.Equal(new[] { "W0" }, lcg.LoadCaseNames.Cast<string>().ToArray());
+      Assert.Equal(new[] { 8.0 }, lcg.WavePeriods.Cast<double>().ToArray());
+      // read as the form's import button reads the file
+      Assert.Throws<FormatException>(() => lcg.SetFromStrings(FileUtil.Read(file, 5)));
+      Assert.Equal(new[] { "W0" }, lcg.LoadCaseNames.Cast<string>().ToArray());
+      Assert.Equal(new[] { 8.0 }, lcg.WavePeriods.Cast<double>().ToArray());
+    }
+
+    [Fact]
     public void LoadCasesReadFromABinaryFileAreNamedAndReplaceTheOldOnes()
     {
       DfLoadCaseGeneration lcg = new DfLoadCaseGeneration();
