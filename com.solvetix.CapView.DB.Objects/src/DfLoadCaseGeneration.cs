@@ -424,6 +424,8 @@ namespace com.solvetix.CapView.DB.Objects
                 wp = (double)this.WavePeriods[currrentId];
 
                 double wh = (double)this.WaveHeights[currrentId];
+                // A case without a height (0) takes the irregular sea's own Hs.
+                if ( wh == 0 && irrWaveData != null ) wh = irrWaveData.Hs;
 
                 // Key for sharing generated seas. For example, direction 90 and period 10 give
                 // "D90T10".
@@ -502,9 +504,9 @@ namespace com.solvetix.CapView.DB.Objects
 
                     // For a sea shared by several cases, the first case's Hs is kept, and the
                     // height of each case is applied through this factor. For example, a case
-                    // height of 6 on a sea with Hs 4 gives 1.5 times em0's factor. An Hs of 0
-                    // makes the factor infinite.
-                    em.IrregWaveScaleFactor = ( (double)this.WaveHeights[currrentId] / irrWave.Hs)*em0.IrregWaveScaleFactor;
+                    // height of 6 on a sea with Hs 4 gives 1.5 times em0's factor. Only a
+                    // reference sea of Hs 0 leaves an Hs of 0 here.
+                    em.IrregWaveScaleFactor = ( wh / irrWave.Hs)*em0.IrregWaveScaleFactor;
                 }
 
                 if ( this.WaveDirConsidered == 1 )

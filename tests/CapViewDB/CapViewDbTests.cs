@@ -197,6 +197,31 @@ namespace Tests
     }
 
     [Fact]
+    public void LoadCasesGeneratedOnAnIrregularSeaWithoutHeightsKeepTheSeaHeight()
+    {
+      string project = TestProject.Open();
+      DbIrregularSea.List.Clear();
+      DbIrregularSea.List.Add("S1", new DrIrregularSea { Name = "S1", Hs = 10, Tp = 8 });
+      System.IO.Directory.CreateDirectory(System.IO.Path.Combine(project, "typ.lcd"));
+      TestUtil.WriteStaticStep(System.IO.Path.Combine(project, "typ.lcd"), "TIP");
+      DfEditMacro em0 = new DfEditMacro();
+      Assert.True(em0.Read(System.IO.Path.Combine(project, "typ.lcd")));
+      em0.WaveLoad = '\u0001';
+      em0.WaveSelection = 1;
+      em0.IrregularWaveName = "S1";
+      // a case imported without its height column
+      DfLoadCaseGeneration lcg = new DfLoadCaseGeneration();
+      lcg.LoadCaseNames.Add("W45"); lcg.WaveDirections.Add(45.0); lcg.WavePeriods.Add(8.0);
+      lcg.WaveHeights.Add(0.0); lcg.WaveProbabilities.Add(1.0);
+
+      Assert.True(lcg.CreateLoadCaseFolders(project, em0));
+      DfEditMacro em = new DfEditMacro();
+      Assert.True(em.Read(System.IO.Path.Combine(project, "W45.lcd")));
+      Assert.Equal(1.0, em.IrregWaveScaleFactor);
+      Assert.Equal(10, ((DrIrregularSea)DbIrregularSea.List[em.IrregularWaveName]).Hs);
+    }
+
+    [Fact]
     public void LoadCasesReadFromABinaryFileAreNamedAndReplaceTheOldOnes()
     {
       DfLoadCaseGeneration lcg = new DfLoadCaseGeneration();
