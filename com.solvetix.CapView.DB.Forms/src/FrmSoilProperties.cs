@@ -582,22 +582,29 @@ namespace com.solvetix.CapView.DB.Forms
 		// implements abstract
 		override public void SetRecordDataFromScreen(Object record)
 		{
-			// Parse failures are only reported: fields assigned before the failing one keep their
-			// new values, later ones keep their old values, and the remaining steps still run.
+			// The numbers are parsed before any field is set. A parse failure is reported and
+			// thrown again, so the record is left as it was and the caller stores nothing.
 			DfSoilProperties prop = (DfSoilProperties) record;
+			double depth, angle, cu, density, gmod;
 
 			try
 			{
-				prop.Depth = unit.ToDbLength(txtMudline.Text);
-				prop.Angle = Double.Parse(txtAngle.Text);
-				prop.Cu = unit.ToDbStress(txtShearStrength.Text);
-				prop.Density = unit.ToDbWeightDensity(txtSubmergedWeight.Text);
-				prop.GMOD = unit.ToDbStress(txtShearModulus.Text);
+				depth = unit.ToDbLength(txtMudline.Text);
+				angle = Double.Parse(txtAngle.Text);
+				cu = unit.ToDbStress(txtShearStrength.Text);
+				density = unit.ToDbWeightDensity(txtSubmergedWeight.Text);
+				gmod = unit.ToDbStress(txtShearModulus.Text);
 			}
 			catch(Exception e)
 			{
 				MessageUtil.BadData("Please check data.\r\n" + e.Message + e.StackTrace);
+				throw;
 			}
+			prop.Depth = depth;
+			prop.Angle = angle;
+			prop.Cu = cu;
+			prop.Density = density;
+			prop.GMOD = gmod;
 			if(radClay.Checked)
 			{
 				prop.Type = '\0';

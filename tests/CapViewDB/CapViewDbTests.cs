@@ -305,5 +305,25 @@ namespace Tests
         Assert.Equal(answer == "Yes" ? 0.4 : 0.5, ((Double2D)agf.LoadCasesData["A.lcd"]).X);
       }
     }
+
+    [Fact]
+    public void SoilPropertiesWithANonNumericValueAreNotStored()
+    {
+      DfSoilData soil = new DfSoilData("S");
+      DfSoilProperties prop = new DfSoilProperties();
+      prop.Depth = 1;
+      soil.Props.Add(prop);
+      FrmSoilProperties form = new FrmSoilProperties(soil);
+      ((TextBox)typeof(FrmSoilProperties).GetField("txtMudline", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = "12";
+      ((TextBox)typeof(FrmSoilProperties).GetField("txtAngle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = "abc";
+      using (Timer boxes = new Timer { Interval = 200 })
+      {
+        boxes.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close(); };
+        boxes.Start();
+        // as Replace sets the record shown
+        Assert.ThrowsAny<FormatException>(() => form.SetRecordDataFromScreen(prop));
+      }
+      Assert.Equal(1, prop.Depth);
+    }
   }
 }
