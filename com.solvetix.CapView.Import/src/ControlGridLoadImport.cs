@@ -405,7 +405,7 @@ namespace com.solvetix.CapView.Import
             fgld.nos     = textDataList.Count;
 
             string[] data = (string[]) textDataList[0];
-            // The field count is taken from the first row only and applied to every later row.
+            // An empty first row gives no data; the field count is then taken from each row.
             int n         = data==null? 0: data.Length;
             if(n==0)
                 return null;
@@ -414,6 +414,7 @@ namespace com.solvetix.CapView.Import
             for(int i=0;i<textDataList.Count;i++)
             { 
                 data = (string[]) textDataList[i];
+                n    = data==null? 0: data.Length;
                 double[] surF = new double[fgld.nxs];
                 for(int t = 0; t < fgld.nxs; t++)
                     surF[t] = topelev;

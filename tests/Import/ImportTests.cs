@@ -40,6 +40,16 @@ namespace Tests
     }
 
     [Fact]
+    public void GridLoadRowShorterThanTheFirstLeavesItsMissingFieldsZero()
+    {
+      ControlGridLoadImport grid = new ControlGridLoadImport();
+      grid.SetDefaults(grid);
+      System.Collections.ArrayList rows = new System.Collections.ArrayList { new[] { "1", "2", "3", "4", "5" }, new[] { "6", "7" } };
+      com.solvetix.SpecialFiles.FileGridLoadData data = grid.ImportDataFromDoubleList(rows, new UnitSystem(1), 0);
+      Assert.Equal(new double[] { 6, 7, 0, 0, 0 }, (double[])((System.Collections.ArrayList)data.Hydrodynamics[1])[0]);
+    }
+
+    [Fact]
     public void MemberCodeCheckRowsSetTheCanAtTheNamedEnd()
     {
       GS.ProjProp.Put(CapPropList.PROJECT_LOCATION, TestUtil.NewFolder());
