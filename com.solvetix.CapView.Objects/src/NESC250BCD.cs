@@ -249,9 +249,9 @@ namespace com.solvetix.CapView.Objects
             // height. Type 2 and above read the velocity profile.
             if (WindDataType < 2)
             {
-                // A positive stored pressure takes precedence even when the data type is 0.
-                // Otherwise the zone default under rule 250B is used.
-                if (WindPressureInKsf > 0) { return GetWindVelInFpsFromOPressure(WindPressureInKsf, airMassDensity); }
+                // A positive stored pressure is used only for data type 1; type 0 always takes
+                // the zone default under rule 250B, as GetWindPressureInKsf reports.
+                if (WindDataType == 1 && WindPressureInKsf > 0) { return GetWindVelInFpsFromOPressure(WindPressureInKsf, airMassDensity); }
                 return GetWindVelInFtPerSecDefault(airMassDensity);
             }
             return GetVelocityFtPerSec(height);

@@ -142,6 +142,14 @@ namespace Tests
     }
 
     [Fact]
+    public void WindVelocityOfDataType0FollowsTheZoneDefaultPressure()
+    {
+      // Light zone (9 psf default) with a 4 psf pressure left over from data type 1.
+      NESC250BCD nesc = new NESC250BCD { LoadingZone = 2, WindDataType = 0, WindPressureInKsf = 0.004 };
+      Assert.Equal(NESC250BCD.GetWindVelInFpsFromOPressure(nesc.GetWindPressureInKsf(), 0.00256), nesc.GetWindVelInFtPerSec(0.00256, 30), 9);
+    }
+
+    [Fact]
     public void SacsFtcaseGivesTheLastBlockItsOwnProbabilities()
     {
       // Two FTCASE blocks of 2 heights x 2 periods; the reader keeps the last one.
