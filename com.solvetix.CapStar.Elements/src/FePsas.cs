@@ -1931,13 +1931,14 @@ namespace com.solvetix.CapStar.Elements
 
             file.SaveElementPst(ThisGroupType, 0, null, nval, vals, 0);
 
-            double cap = -PTC[NPTS[2], 2] * TUTR;
+            int last = Math.Max(NPTS[2] - 1, 0);
+            double cap = -PTC[last, 2] * TUTR;
             if (WriteSsPsasCap == null)
             {
                 WriteSsPsasCap = new SsWritePsasCapacity();
                 WriteSsPsasCap.Open();
             }
-            WriteSsPsasCap.SavePsas(cap, PTC[NPTS[2], 2]);
+            WriteSsPsasCap.SavePsas(cap, PTC[last, 2]);
         }
     }
 }

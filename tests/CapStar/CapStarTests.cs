@@ -8,6 +8,7 @@ using com.solvetix.CapStar.Elements;
 using com.solvetix.CapStar.Input;
 using com.solvetix.CapStar.Main;
 using com.solvetix.CapStar.Objects;
+using com.solvetix.CapStar.Util;
 using com.solvetix.Objects;
 using com.solvetix.UtilG;
 using Xunit;
@@ -209,6 +210,20 @@ namespace Tests
       // loaded 0.05 (past VSIG1 0.03), unloaded 0.01, reloaded 0.005: the curve degrades by DA1
       // on reloading (stiffness 7.5), from 0.04
       Assert.Equal(7.5 * 0.045, PushAxial(AxialPsas(0, 0.5), 0.05, -0.01, 0.005), 9);
+    }
+
+    [Fact]
+    public void PsasCapacityIsTheLastPointOfTheAxialCurve()
+    {
+      // the T-Z curve's last point (force 1, TUTR 1) is written as the pair -1, 1
+      string dir = TestUtil.NewFolder(), parent = CsUtil.ParentAnalysisFolder;
+      SsWritePsasCapacity saved = FePsas.WriteSsPsasCap;
+      SsWriteElementForces forces = new SsWriteElementForces(dir);
+      CsUtil.ParentAnalysisFolder = dir; FePsas.WriteSsPsasCap = null;
+      try { AxialPsas(0, 0).WMFss(forces); }
+      finally { forces.Close(); FePsas.WriteSsPsasCap?.Close(); FePsas.WriteSsPsasCap = saved; CsUtil.ParentAnalysisFolder = parent; }
+      using (BinaryReader r = new BinaryReader(File.OpenRead(Path.Combine(dir, "SSModel.psas"))))
+        Assert.Equal(new[] { -1.0, 1.0 }, new[] { r.ReadDouble(), r.ReadDouble() });
     }
 
     [Fact]
