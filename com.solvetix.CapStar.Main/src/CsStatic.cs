@@ -452,7 +452,7 @@ namespace com.solvetix.CapStar.Main
 						}
 						else
 						{
-							dacc[4] = CsUtil.Vdot(ddis,ddis, CM0.NEQ) + dacc[4];
+							dacc[4] = Math.Sqrt(CsUtil.Vdot(ddis,ddis, CM0.NEQ)) + dacc[4];
 							dstep[4] = dtot[4] - dacc[4];
 						}
 					}

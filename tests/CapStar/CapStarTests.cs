@@ -144,6 +144,21 @@ namespace Tests
       Assert.Equal(1.0, b[1], 12);
     }
 
+    [Fact]
+    public void StepControlAccumulatesTheLengthOfTheDisplacementIncrement()
+    {
+      // a later iteration under the displacement-norm rule adds |(3,4)| = 5 to the 1 so far;
+      // 10 - 6 = 4 of the step remains
+      int neq = CM0.NEQ;
+      CM0.NEQ = 2;
+      double[] dtot = new double[8], dacc = new double[8], dstep = new double[8];
+      dtot[4] = 10; dacc[4] = 1;
+      try { CsStatic.dstp(2, new[] { 3.0, 4.0 }, 1, new double[2], 2, dtot, dacc, dstep, new InpStatInc { knmi = 2 }); }
+      finally { CM0.NEQ = neq; }
+      Assert.Equal(6, dacc[4], 12);
+      Assert.Equal(4, dstep[4], 12);
+    }
+
     [Theory]
     [InlineData(0, 0.2, 0.5)]    // lateral P-Y spring with a gap (EGAP14): first breakpoint 0.1
     [InlineData(2, 0.4, 0.25)]   // axial T-Z spring (ENGP14): first breakpoint 0.1
