@@ -122,7 +122,7 @@ namespace com.solvetix.CapView.CodeCheck
 		public double Um13d6dh14Compressive(double sigmamax, double sigmaj, double fy)
 		{
 			double sumSq = sigmamax * sigmamax + sigmaj * sigmaj + sigmaj * Math.Abs(sigmamax);
-			return GammaRt * Math.Sqrt(sumSq)/fy;
+			return GammaRc * Math.Sqrt(sumSq)/fy;
 		}
 
 		public double Um13d6dh18BBuckling(double sigmamax, double sigmaj, double fy, double fh, double eta)

@@ -273,6 +273,18 @@ namespace Tests
     }
 
     /// <summary>
+    /// ISO 19902 cone junction in compression (13.6-14), N/mm2: sigma max 200, sigma j 100, fy 345:
+    /// Um = gRc sqrt(smax^2 + sj^2 + sj |smax|)/fy with the compressive factor gRc 1.18.
+    /// </summary>
+    [Fact]
+    public void IsoConeCompressiveJunctionUsesTheCompressiveFactor()
+    {
+      IsoCodeCheckCone cone = new IsoCodeCheckCone(new IsoPartialResistanceFactors(), new SecCone("C", 1000, 800, 20, 1000), 1000,
+        new Tube(1000, 20), new Tube(800, 20));
+      Assert.Equal(1.18 * Math.Sqrt(70000) / 345, cone.Um13d6dh14Compressive(200, 100, 345), 6);
+    }
+
+    /// <summary>
     /// AISC ASD 9th ed. W14 shape (d 14, bf 14.5, tf 0.71, tw 0.44 in) with KL/r 40, Lb 5 ft,
     /// 50 kips and Mx 150 kip-ft: fa/Fa &lt;= 0.15, so H1-3 (fa/Fa + fbx/Fbx) or H2-1 (fa/Ft +
     /// fbx/Fbx). Hand values: Fa by E2-1, Fbx 0.66 Fy (F1-1) or Fy(0.79 - 0.002 bf/2tf sqrt Fy)
