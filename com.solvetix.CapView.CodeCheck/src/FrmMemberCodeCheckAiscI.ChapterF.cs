@@ -77,7 +77,7 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
       }
 
       // The y-axis starts again from the plastic moment. Nothing computed above for x carries
-      // over, apart from the Mpx still used in the final flange check.
+      // over.
       Mny = Fy * sec.GetPlasticSM33();
       dsF6.Set(Mny, "Mny(F7-1)");
       if (wd != null) wd.WriteLineWithTab("Mny(F7-1)", unit.FromDbForce(Mny).ToString());
@@ -113,17 +113,16 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
         }
       }
 
-      // Flange-as-web check for y bending. The reduction is computed from Mpx and the section's
-      // GetElasticSM33 but subtracted from the current Mny.
+      // Flange-as-web check for y bending, as F7-5 for x: the reduction uses Mpy (Fy times
+      // GetPlasticSM33) and GetElasticSM33, is subtracted from Mpy, and only a lower result is kept.
       if (scf > 1) {
-        double MnyF5 = (Mpx - Fy * box.GetElasticSM33()) * (0.305 * box.GetFlangeInnerWidth()
+        double MnyF5 = (Fy * sec.GetPlasticSM33() - Fy * box.GetElasticSM33()) * (0.305 * box.GetFlangeInnerWidth()
           / box.FlangeThickness / efy2 - 0.738);
         if (wd != null) wd.WriteLineWithTab("Mny(F7-5)", unit.FromDbForce(MnyF5).ToString());
         
         if (MnyF5 > 0) {
-          double MnxF5 = Mny - MnyF5;
-          // Because MnyF5 is already positive here, this test always passes. It is kept parallel
-          // to the x-axis branch.
+          double MnxF5 = Fy * sec.GetPlasticSM33() - MnyF5;
+          // F7-2 or F7-3 above may already have lowered Mny below this value.
           if (MnxF5 < Mny) {
             dsF6.Set(MnxF5, "Mny(F7-5)");
             Mny = MnxF5;

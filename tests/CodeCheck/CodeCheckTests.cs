@@ -507,6 +507,22 @@ namespace Tests
     }
 
     /// <summary>
+    /// AISC 360-10 F7, box 20 x 10 in, webs 0.5 in, flanges 0.1 in (no corner radius: Zy 99.05
+    /// in^3, Sy 5565.8/60 in^3), Fy 36 ksi: the flange b/t 85 is past 2.42 sqrt(E/Fy), so about y
+    /// it buckles as a web and Mny = Mpy - (Mpy - Fy Sy)(0.305 b/t sqrt(Fy/E) - 0.738) (F7-5),
+    /// starting from Mpy = Fy Zy.
+    /// </summary>
+    [Fact]
+    public void Aisc14BoxSlenderFlangeReducesMnyFromMpy()
+    {
+      Aisc14SecBox sec = new Aisc14SecBox(new SecBox(20.0 / 12, 0.5 / 12, 10.0 / 12, 0.1 / 12));
+      double ag = sec.GetAxialArea(), cb = 1;
+      System.Collections.SortedList results = FrmMemberCodeCheckAiscI.processCDEFGH(0, new Sec6Forces(new Double6D(0, 0, 0, 0, 5, 0)), 0,
+        new System.Collections.ArrayList(), E, Fy, 58 * 144, 1, 0, sec, 1, 3, 3, ag, ag, KLr, KLr, 5, 1.2, false, 1, ref cb, KLr, null, null);
+      Assert.Equal(36 * (99.05 - (99.05 - 5565.8 / 60) * (0.305 * 85 / Math.Sqrt(E / Fy) - 0.738)) / 12, ((DoubleString)results["FMny"]).Data, 4);
+    }
+
+    /// <summary>
     /// ASCE 10 leg member, equal angle 4 x 4 in (no fillet), Fy 36 ksi, L 60 in, r 1.25 in, rz
     /// 0.79 in, 20 kips compression: KL/r = L/rz (3.7-4), Fa = [1 - (KL/r / Cc)^2 / 2] Fcr with
     /// Cc = pi sqrt(2E/Fy) (3.6-1), Fcr = Fy for w/t &lt;= 80/sqrt(Fy), else (1.677 - 0.677
