@@ -22,7 +22,7 @@ namespace com.solvetix.CapView.CodeCheck
 		public double tc = 0;
 
 		public IsoCodeCheckCone(SpecialFiles.IsoPartialResistanceFactors prf, CapView.Objects.SecCone sCone, double length, 
-			com.solvetix.Objects.Tube tubei, com.solvetix.Objects.Tube tubej)
+			com.solvetix.Objects.Tube tubei, com.solvetix.Objects.Tube tubej) : base(prf)
 		{
 			ConeLength = length;
 			SecConeI = new com.solvetix.Objects.TubeSaved(sCone.OutsideDiameterA, sCone.ThicknessA);

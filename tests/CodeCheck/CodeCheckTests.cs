@@ -274,14 +274,14 @@ namespace Tests
 
     /// <summary>
     /// ISO 19902 cone junction in compression (13.6-14), N/mm2: sigma max 200, sigma j 100, fy 345:
-    /// Um = gRc sqrt(smax^2 + sj^2 + sj |smax|)/fy with the compressive factor gRc 1.18.
+    /// Um = gRc sqrt(smax^2 + sj^2 + sj |smax|)/fy with the configured compressive factor gRc 1.3.
     /// </summary>
     [Fact]
     public void IsoConeCompressiveJunctionUsesTheCompressiveFactor()
     {
-      IsoCodeCheckCone cone = new IsoCodeCheckCone(new IsoPartialResistanceFactors(), new SecCone("C", 1000, 800, 20, 1000), 1000,
+      IsoCodeCheckCone cone = new IsoCodeCheckCone(new IsoPartialResistanceFactors(1.05, 1.3, 1.05, 1.05, 1.25), new SecCone("C", 1000, 800, 20, 1000), 1000,
         new Tube(1000, 20), new Tube(800, 20));
-      Assert.Equal(1.18 * Math.Sqrt(70000) / 345, cone.Um13d6dh14Compressive(200, 100, 345), 6);
+      Assert.Equal(1.3 * Math.Sqrt(70000) / 345, cone.Um13d6dh14Compressive(200, 100, 345), 6);
     }
 
     /// <summary>
