@@ -116,12 +116,13 @@ public partial class FrmMemberCodeCheckAiscI : FrmIndividualCodeCheck {
       // Flange-as-web check for y bending, as F7-5 for x: the reduction uses Mpy (Fy times
       // GetPlasticSM33) and GetElasticSM33, is subtracted from Mpy, and only a lower result is kept.
       if (scf > 1) {
-        double MnyF5 = (Fy * sec.GetPlasticSM33() - Fy * box.GetElasticSM33()) * (0.305 * box.GetFlangeInnerWidth()
+        double Mpy = Fy * sec.GetPlasticSM33();
+        double MnyF5 = (Mpy - Fy * box.GetElasticSM33()) * (0.305 * box.GetFlangeInnerWidth()
           / box.FlangeThickness / efy2 - 0.738);
         if (wd != null) wd.WriteLineWithTab("Mny(F7-5)", unit.FromDbForce(MnyF5).ToString());
         
         if (MnyF5 > 0) {
-          double MnxF5 = Fy * sec.GetPlasticSM33() - MnyF5;
+          double MnxF5 = Mpy - MnyF5;
           // F7-2 or F7-3 above may already have lowered Mny below this value.
           if (MnxF5 < Mny) {
             dsF6.Set(MnxF5, "Mny(F7-5)");
